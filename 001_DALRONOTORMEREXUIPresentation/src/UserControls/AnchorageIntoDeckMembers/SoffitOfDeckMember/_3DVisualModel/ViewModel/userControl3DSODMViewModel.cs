@@ -1,0 +1,14 @@
+using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
+using DALRONO.TORMEREX.BusinessLogic.Models;
+using System.Windows;
+using static DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
+using static DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.SoffitOfDeckMember.Main.SODMMainUserControl;
+
+namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.SoffitOfDeckMember._3DVisualModel.ViewModel;
+
+/// <summary>
+/// Declares no members, so nothing can bind to it yet.
+/// </summary>
+internal class userControl3DSODMViewModel
+{
+}

@@ -1,0 +1,44 @@
+using DALRONO.TORMEREX.Core;
+using DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted.Loads.ViewModel;
+using System.Text.RegularExpressions;
+using System.Windows.Input;
+
+namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted.Loads
+{
+    /// <summary>
+    /// Interaction logic for userControlBaseMountedLoadsView.xaml
+    /// </summary>
+    public partial class userControlBaseMountedLoadsView
+    {
+        #region Public Constructors
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="userControlBaseMountedLoadsView" /> class.
+        /// </summary>
+        public userControlBaseMountedLoadsView()
+        {
+            InitializeComponent();
+            // The view model is resolved from the service locator, and this throws if it was never
+            // registered.
+            DataContext = ServiceLocator.GetRequiredService<userControlBaseMountedLoadsViewModel>();
+        }
+
+        #endregion Public Constructors
+
+        #region Private Methods
+
+        /// <summary>
+        /// Validation for accepting only integer values in textboxes
+        /// </summary>
+        private void ValidationCheckforNumberTextBox(object sender, TextCompositionEventArgs e)
+        {
+            // The pattern matches any non-digit, so only the characters 0 to 9 are accepted; minus
+            // signs and decimal points are rejected.
+            var regex = new Regex("[^0-9]+");
+            // Marking the event handled drops the typed text before it reaches the text box.
+            e.Handled = regex.IsMatch(e.Text);
+        }
+
+        #endregion Private Methods
+    }
+}

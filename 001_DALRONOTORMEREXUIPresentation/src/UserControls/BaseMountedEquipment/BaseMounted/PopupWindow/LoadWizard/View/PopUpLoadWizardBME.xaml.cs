@@ -1,0 +1,27 @@
+namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted.PopupWindow.LoadWizard.View
+{
+    /// <summary>
+    /// Interaction logic for PopUpLoadWizardBME.xaml
+    /// </summary>
+    public partial class PopUpLoadWizardBME 
+    {
+        #region Public Constructors
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="PopUpLoadWizardBME" /> class.
+        /// </summary>
+        /// <param name="viewModel">The view model.</param>
+        public PopUpLoadWizardBME(PopUpLoadWizardBMEViewModel viewModel)
+        {
+            // InitializeComponent must run first so the named controls exist before bindings
+            // resolve against the view model set below.
+            InitializeComponent();
+
+            // The caller supplies the view model, so the pop-up shows whatever instance was passed
+            // in rather than resolving its own.
+            DataContext = viewModel;
+        }
+
+        #endregion Public Constructors
+    }
+}

@@ -1,0 +1,10 @@
+namespace DALRONO.TORMEREX.UIPresentation
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class ViewModelLocator
+    {
+        public ViewModelLocator() { }
+    }
+}

@@ -1,0 +1,23 @@
+using Newtonsoft.Json;
+using DALRONO.TORMEREX.BusinessLogic.Models;
+
+namespace DALRONO.TORMEREX.Services.Request
+{
+    /// <summary>
+    /// Carries a method option with its image.
+    /// </summary>
+    public class MethodData
+    {
+        public string Name { get; set; }
+        public int Value { get; set; }
+        public int ImageID { get; set; }
+        public byte[] Image { get; set; }
+        /// <summary>
+        /// A JSON round trip copies members by name. A null source gives null.
+        /// </summary>
+        public static explicit operator MethodData(Method v)
+        {
+            return JsonConvert.DeserializeObject<MethodData>(JsonConvert.SerializeObject(v));
+        }
+    }
+}

@@ -1,0 +1,43 @@
+namespace DALRONO.TORMEREX.Data.Models.Conditions.Substrates
+{
+    /// <summary>
+    /// Encapsulates a masonry substrate.
+    /// </summary>
+    public partial class SubstrateMasonry : TSubstrate
+    {
+        /// <summary>
+        /// Gets or sets the stacking pattern.
+        /// </summary>
+        public MasonryStackingPattern Pattern { get; set; }
+
+        /// <summary>
+        /// Gets or sets the structural type.
+        /// </summary>
+        public MasonryWallStructureType Structure { get; set; }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the masonry is grouted.
+        /// </summary>
+        public bool Grouted { get; set; }
+
+        /// <summary>
+        /// Gets the substrate type.
+        /// </summary>
+        public override SubstrateType Type { get; } = SubstrateType.Masonry;
+
+        /// <summary>
+        /// Gets or sets the grout.
+        /// </summary>
+        public MasonryElementGrout Grout { get; set; } = new();
+
+        /// <summary>
+        /// Gets or sets the unit.
+        /// </summary>
+        public MasonryElementUnit Unit { get; set; } = new();
+
+        /// <summary>
+        /// Gets or sets the joint.
+        /// </summary>
+        public MasonryElementJoint Joint { get; set; } = new();
+    }
+}

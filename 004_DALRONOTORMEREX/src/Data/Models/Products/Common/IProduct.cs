@@ -1,0 +1,10 @@
+namespace DALRONO.TORMEREX.Data.Models.Products.Common
+{
+	/// <summary>
+	/// Catalog is settable, so a product can be moved between catalogs.
+	/// </summary>
+	public interface IProduct
+	{
+		Catalog Catalog { get; set; }
+	}
+}

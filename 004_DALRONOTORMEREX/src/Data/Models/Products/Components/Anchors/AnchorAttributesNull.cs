@@ -1,0 +1,7 @@
+namespace DALRONO.TORMEREX.Data.Models.Products.Components.Anchors;
+
+/// <summary>
+/// Empty attributes used by AnchorNull.
+/// </summary>
+public class AnchorAttributesNull : TAnchorAttributes
+{}

@@ -1,0 +1,50 @@
+using DALRONO.TORMEREX.Data.Models.Evaluations;
+using DALRONO.TORMEREX.Data.Models.Interfaces;
+using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters;
+using System.Collections.ObjectModel;
+using UnitsNet;
+using UnitSystem = DALRONO.TORMEREX.Data.Models.UnitSystem;
+
+namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
+{
+	/// <summary>
+	/// Basic concrete breakout strength in shear
+	/// </summary>
+	public partial class Equation1707222 : TEquation
+	{
+		#region Properties (3) 
+		public Equation1707221B EquationB { get; set; }
+		public Equation1707222C EquationC { get; set; }
+		public Variable<Force> Vb { get; private set; }
+		#endregion Properties 
+
+		#region Constructors (1) 
+
+		public Equation1707222(Variable<Length> ca1, Variable<double> lambdaA, Variable<Pressure> fpc, Variable<Length> da, Variable<Length> le) : base()
+		{
+			// Child Equations
+			EquationC = new Equation1707222C(ca1, lambdaA, fpc, da, le);
+			// Reuses the 17.7.2.2.1b form as one candidate, next to EquationC. Both children get
+			// the same input variables.
+			EquationB = new Equation1707221B(ca1, lambdaA, fpc);
+
+			// Create output Vb
+			Vb = Chapters.ACI31819CH02.ACI_Vb;
+			Vb.Value = Force.Zero;
+
+			DisplayArray = new Collection<TNotation>
+			{
+				Vb,
+				EquationC.Vb,
+				EquationB.Vb
+			};
+
+			// Called with no unit system after both children are built, so Vb is filled at
+			// construction. The way the children are combined is defined elsewhere in this partial
+			// class.
+			Evaluate(UnitSystem.None);
+		}
+
+		#endregion Constructors 
+	}
+}

@@ -1,0 +1,186 @@
+using System;
+using UnitsNet;
+using BO = BusinessObjects;
+
+namespace DALRONO.TORMEREX.Shared.Utility
+{
+    /// <summary>
+    /// Converts values between the unit system held in TempCurrentDesignUnit and the one in
+    /// ToCurrentDesignUnit. Unit names come from GetMeasuringUnitsShared, keyed by quantity name
+    /// plus unit code.
+    /// </summary>
+    [Serializable]
+    public class DynamicUnitsConversions
+    {
+        private readonly GetMeasuringUnitsShared gmus = new GetMeasuringUnitsShared();
+        private object theValue;
+        private BO.QuantityAttribute.QuantityType quantityType;
+        private string toUnitValue = string.Empty;
+        private string fromUnitValue = string.Empty;
+        private const double V = 0.0;
+
+        #region Public Methods
+
+        /// <summary>
+        /// Performs conversion of the value passed from CurrentDesignUnit to ToCurrentDesignUnit to support the end user's desired unit system.
+        /// </summary>
+        /// <param name="value">The value.</param>
+        /// <param name="quantityType">Type of the quantity.</param>
+        /// <returns></returns>
+        public double ConversionValidation(double value, BO.QuantityAttribute.QuantityType quantityType = BO.QuantityAttribute.QuantityType.Length)
+        {
+            double conValue = 0;
+
+            // Converts only after a main unit switch to a different system. The result is rounded
+            // to 2 decimals, e.g. 1 in gives 25.4 mm.
+            if (Globals.Default.ToCurrentDesignUnit != Globals.Default.TempCurrentDesignUnit && Globals.Default.MainUnitSwitched)
+            {
+                fromUnitValue = gmus.GetLengthMeasuringUnit(quantityType.ToString() + Globals.Default.TempCurrentDesignUnit.ToString());
+                toUnitValue = gmus.GetLengthMeasuringUnit(quantityType.ToString() + Globals.Default.ToCurrentDesignUnit.ToString());
+                conValue = Math.Round(UnitsNet.UnitConverter.ConvertByName(Convert.ToDouble(value), quantityType.ToString(), fromUnitValue, toUnitValue), 2);
+            }
+            else if (Globals.Default.CurrentDesignUnit == Globals.Default.ToCurrentDesignUnit)
+            {
+                conValue = value;
+            }
+
+            return conValue;
+        }
+
+        /// <summary>
+        /// Converts the report.
+        /// </summary>
+        /// <param name="value">The value.</param>
+        /// <param name="quantityType">Type of the quantity.</param>
+        /// <returns></returns>
+        public double ConversionReport(double value, BO.QuantityAttribute.QuantityType quantityType = BO.QuantityAttribute.QuantityType.Length)
+        {
+            double conValue = 0;
+            // Unlike ConversionValidation, this does not depend on MainUnitSwitched; any
+            // difference between the two unit codes triggers a rounded conversion.
+            if (Globals.Default.ToCurrentDesignUnit == Globals.Default.TempCurrentDesignUnit)
+            {
+                conValue = value;
+            }
+            else
+            {
+
+                fromUnitValue = gmus.GetLengthMeasuringUnit(quantityType.ToString() + Globals.Default.TempCurrentDesignUnit.ToString());
+                toUnitValue = gmus.GetLengthMeasuringUnit(quantityType.ToString() + Globals.Default.ToCurrentDesignUnit.ToString());
+                conValue = Math.Round(UnitsNet.UnitConverter.ConvertByName(Convert.ToDouble(value), quantityType.ToString(), fromUnitValue, toUnitValue), 2);
+            }
+
+            return conValue;
+
+        }
+
+        /// <summary>
+        /// Converts the load.
+        /// </summary>
+        /// <param name="value">The value.</param>
+        /// <param name="quantityType">Type of the quantity.</param>
+        /// <returns></returns>
+        public double ConversionLoad(double value, BO.QuantityAttribute.QuantityType quantityType = BO.QuantityAttribute.QuantityType.Length)
+        {
+            double conValue = 0;
+            // The converted value computed here is always replaced below, because both branches of
+            // the following if assign the unconverted input.
+            if (Globals.Default.ToCurrentDesignUnit != Globals.Default.TempCurrentDesignUnit && Globals.Default.CurrentDesignUnit != Globals.Default.ToCurrentDesignUnit)
+            {
+                fromUnitValue = gmus.GetLengthMeasuringUnit(quantityType.ToString() + Globals.Default.TempCurrentDesignUnit.ToString());
+                toUnitValue = gmus.GetLengthMeasuringUnit(quantityType.ToString() + Globals.Default.ToCurrentDesignUnit.ToString());
+                conValue = UnitsNet.UnitConverter.ConvertByName(Convert.ToDouble(value), quantityType.ToString(), fromUnitValue, toUnitValue);
+            }
+
+            if (Globals.Default.CurrentDesignUnit == Globals.Default.ToCurrentDesignUnit)
+            {
+                conValue = value;
+            }
+            else
+            {
+                conValue = value;
+            }
+
+            return conValue;
+        }
+
+        /// <summary>
+        /// Performs conversion of the value passed for 3D tool tip from ToCurrentDesignUnit to CurrentDesignUnit.
+        /// </summary>
+        /// <param name="value">The value.</param>
+        /// <param name="quantityType">Type of the quantity.</param>
+        /// <returns></returns>
+        public string Conversion3DReverse(string value, BO.QuantityAttribute.QuantityType quantityType = BO.QuantityAttribute.QuantityType.Length)
+        {
+            var conValue = value;
+
+            // The "∞*" marker is passed through unchanged. Conversion runs in the reverse
+            // direction, from the To unit back to the Temp unit.
+            if (value != "∞*" && Globals.Default.ToCurrentDesignUnit != Globals.Default.TempCurrentDesignUnit && Globals.Default.CurrentDesignUnit != Globals.Default.ToCurrentDesignUnit)
+            {
+                fromUnitValue = gmus.GetLengthMeasuringUnit(quantityType.ToString() + Globals.Default.TempCurrentDesignUnit.ToString());
+                toUnitValue = gmus.GetLengthMeasuringUnit(quantityType.ToString() + Globals.Default.ToCurrentDesignUnit.ToString());
+                conValue = UnitsNet.UnitConverter.ConvertByName(Convert.ToDouble(value), quantityType.ToString(), toUnitValue, fromUnitValue).ToString();
+            }
+
+            return conValue;
+        }
+
+        /// <summary>
+        /// Perform conversion of the value passed for 3D tool tip from CurrentDesignUnit to ToCurrentDesignUnit.
+        /// </summary>
+        /// <param name="value">The value.</param>
+        /// <param name="quantityType">Type of the quantity.</param>
+        /// <returns></returns>
+        public string Conversion3D(string value, BO.QuantityAttribute.QuantityType quantityType = BO.QuantityAttribute.QuantityType.Length)
+        {
+            var conValue = value;
+            if (value != "∞*" && value != "∞")
+            {
+                if (value != Double.PositiveInfinity.ToString())
+                {
+                    if (Globals.Default.ToCurrentDesignUnit != Globals.Default.TempCurrentDesignUnit && Globals.Default.MainUnitSwitched
+                    )
+                    {
+                        fromUnitValue = gmus.GetLengthMeasuringUnit(quantityType.ToString() + Globals.Default.TempCurrentDesignUnit.ToString());
+                        toUnitValue = gmus.GetLengthMeasuringUnit(quantityType.ToString() + Globals.Default.ToCurrentDesignUnit.ToString());
+                        // The result is not rounded, and ToString uses the current culture, so the
+                        // decimal separator follows the user's locale.
+                        conValue = UnitsNet.UnitConverter.ConvertByName(Convert.ToDouble(value), quantityType.ToString(), fromUnitValue, toUnitValue).ToString();
+                    }
+                }
+            }
+
+            return conValue;
+        }
+
+        /// <summary>
+        /// Converts load wizard's value from CurrentDesignUnit to ToCurrentDesignUnit for var send's from Load wizard to 3D view
+        /// </summary>
+        /// <param name="value">The value.</param>
+        /// <param name="quantityType">Type of the quantity.</param>
+        /// <returns></returns>
+        public string Conversion_Loadwizard(string value, BO.QuantityAttribute.QuantityType quantityType = BO.QuantityAttribute.QuantityType.Length)
+        {
+            var conValue = value;
+            if (value != "∞*" && value != "∞")
+            {
+                if (value != Double.PositiveInfinity.ToString())
+                {
+                    // Unlike Conversion3D, this runs whenever the units differ, even if
+                    // MainUnitSwitched is false.
+                    if (Globals.Default.ToCurrentDesignUnit != Globals.Default.TempCurrentDesignUnit)
+                    {
+                        fromUnitValue = gmus.GetLengthMeasuringUnit(quantityType.ToString() + Globals.Default.TempCurrentDesignUnit.ToString());
+                        toUnitValue = gmus.GetLengthMeasuringUnit(quantityType.ToString() + Globals.Default.ToCurrentDesignUnit.ToString());
+                        conValue = UnitsNet.UnitConverter.ConvertByName(Convert.ToDouble(value), quantityType.ToString(), fromUnitValue, toUnitValue).ToString();
+                    }
+                }
+            }
+
+            return conValue;
+        }
+
+        #endregion Public Methods
+    }
+}

@@ -1,0 +1,23 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace DALRONO.TORMEREX.DataAccess.Entities
+{
+	/// <summary>
+	/// First design class list in four languages; Value must be unique per row.
+	/// </summary>
+	[Table("vw_DesignClass1_AllCultures")]
+	public class DesignClass1View
+	{
+		[Key]
+		[Column(Order = 0)]
+		public int Value { get; set; }
+
+		public string English { get; set; }
+		public string French { get; set; }
+		public string German { get; set; }
+		public string Spanish { get; set; }
+
+		public int DisplayOrder { get; set; }
+	}
+}

@@ -1,0 +1,25 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace DALRONO.TORMEREX.DataAccess.Entities
+{
+    /// <summary>
+    /// The key is Value alone, but a condition linked to several specifications yields one row
+    /// each, and those collapse into a single instance.
+    /// </summary>
+    [Table("vw_HoleConditions_AllCultures")]
+    public class HoleConditionView
+    {
+        [Key]
+        public int Value { get; set; }
+        public string English { get; set; }
+        public string French { get; set; }
+        public string Spanish { get; set; }
+        public string German { get; set; }
+        /// <summary>
+        /// Non-nullable, so a condition without an image throws on load.
+        /// </summary>
+        public int ImageID { get; set; }
+        public int SpecificationID { get; set; }
+    }
+}

@@ -1,0 +1,189 @@
+using DALRONO.TORMEREX.Core.Models.AnchorsInformation;
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+
+namespace DALRONO.TORMEREX.DataAccess.Entities
+{
+    /// <summary>
+    /// Maps to the per-unit variant of the cast-in-place view. It is read-only, like the other view
+    /// entities.
+    /// </summary>
+    [Table("vw_LoadAdditionalPropertiesForCastInPlaceBoltAnchorsCalculateAllUnit")]
+    public class LoadAdditionalPropertiesForCastInPlaceBoltAnchorsCalculateAllUnitView
+    {
+        public int AnchorGroupID { get; set; }
+        /// <summary>
+        /// Here the key is AnchorID, so each anchor is its own entity, unlike the group-keyed CIP
+        /// view. If a view returns duplicate AnchorID rows, Entity Framework can hand back repeated
+        /// objects for them.
+        /// </summary>
+        [Key]
+        public int AnchorID { get; set; }
+        public int AnchorFamilyID { get; set; }
+        public bool IsAnchorActive { get; set; }
+        public bool IsPrePositioned { get; set; }
+        public bool IsThroughFixtured { get; set; }
+        public bool IsFlushMounted { get; set; }
+        public bool IsStandoffPermitted { get; set; }
+        public bool IsClampingRequired { get; set; }
+        public bool IsAnchorCrackApproved { get; set; }
+        public bool IsInteractionSP { get; set; }
+        public double AnchorDiameter { get; set; }
+        /// <summary>
+        /// Spelled to match the view column. Correcting only the property name breaks the mapping.
+        /// </summary>
+        public double InteractionExponet { get; set; }
+        public double AnchorDiameterInsert { get; set; }
+        public double AnchorDiameterFixture { get; set; }
+        public int ConnectionStyleID { get; set; }
+        public string AnchorDisplaySize { get; set; }
+        public int ACIMechanicalEmbedmentID { get; set; }
+        public int ACIMechanicalID { get; set; }
+        public double EmbedmentNominal { get; set; }
+        public double EmbedmentEffective { get; set; }
+        public double HoleDepth { get; set; }
+        public double AnchorLength { get; set; }
+        public double AnchorLengthEffective { get; set; }
+        /// <summary>
+        /// Category, KCP, InstallationTorque and ACIMechanicalMaterial are ints. The view column
+        /// must hold a type that converts to int, or the read fails.
+        /// </summary>
+        public int Category { get; set; }
+        /// <summary>
+        /// Strength, spacing and edge values are plain doubles. A NULL in any of them fails the
+        /// whole row instead of defaulting, so the view must fill every column even for anchors the
+        /// value does not apply to.
+        /// </summary>
+        public double Kuncr { get; set; }
+        public double Kcr { get; set; }
+        public int KCP { get; set; }
+        public double FutaN { get; set; }
+        public double Nsa { get; set; }
+        public double nExpUc { get; set; }
+        public double nExpCr { get; set; }
+        public double nExpEq { get; set; }
+        public int InstallationTorque { get; set; }
+        public int ACIMechanicalMaterial { get; set; }
+        public double FyaV { get; set; }
+        public double FutaV { get; set; }
+        public double TestStrength { get; set; }
+        public int BaseMaterialID { get; set; }
+        public double Hmin { get; set; }
+        public double Cmin { get; set; }
+        public double SminC { get; set; }
+        public double Smin { get; set; }
+        public double CminS { get; set; }
+        public double Cac { get; set; }
+        public double NpUncr { get; set; }
+        public double NpCr { get; set; }
+        public double NpEq { get; set; }
+        public double Vsa { get; set; }
+        public double VsaEq { get; set; }
+        public double VsaEqC2 { get; set; }
+        public double NpEqC2 { get; set; }
+        public double ScrN { get; set; }
+        public double ScrSP { get; set; }
+        public double CcrN { get; set; }
+        public double CcrSP { get; set; }
+        public double DispDlsN { get; set; }
+        public double DispDlsV { get; set; }
+        public double DispUlsN { get; set; }
+        public double DispUlsV { get; set; }
+        public double Clearance { get; set; }
+        public int DrillBitID { get; set; }
+        public int SettingAccessoryID { get; set; }
+        public int MaterialID { get; set; }
+        public int MaterialSteelID { get; set; }
+        /// <summary>
+        /// IsDuctile and IsBrittle come from separate columns. Nothing here keeps them consistent,
+        /// so each is read exactly as the view returns it.
+        /// </summary>
+        public bool IsDuctile { get; set; }
+        public double AseN { get; set; }
+        public double AseV { get; set; }
+        public double PsiCN { get; set; }
+        public double PsiCP { get; set; }
+        public double Abrg { get; set; }
+        public double AlphaSeismicV { get; set; }
+        public int MaterialClassID { get; set; }
+        public int SpecificationID { get; set; }
+        public string MaterialGrade { get; set; }
+        public double MaterialYield { get; set; }
+        public double MaterialUltimate { get; set; }
+        public bool IsBrittle { get; set; }
+        /// <summary>
+        /// These are the localized names of the grade. MaterialGrade above is the raw value that
+        /// stays the same across languages.
+        /// </summary>
+        public string MaterialGradeEnglish { get; set; }
+        public string MaterialGradeFrench { get; set; }
+        public string MaterialGradeSpanish { get; set; }
+        public string MaterialGradeGerman { get; set; }
+        public int InsertGeometryID { get; set; }
+        public int InsertFamilyID { get; set; }
+        public double NominalDiameter { get; set; }
+        public string DisplayNominalDiameter { get; set; }
+        public double ThreadsPerInch { get; set; }
+        public double EffectiveSteelArea { get; set; }
+        public double DistanceF { get; set; }
+        public double DistanceFMin { get; set; }
+        public double DistanceFMax { get; set; }
+        public double DistanceC { get; set; }
+        public double DistanceCMin { get; set; }
+        public double DistanceCMax { get; set; }
+        public double DistanceH { get; set; }
+        public double DistanceHMin { get; set; }
+        public double DistanceHMax { get; set; }
+        public double DistanceAH { get; set; }
+        public double DistanceAD { get; set; }
+        public double BearingArea { get; set; }
+        public int AnchorBrandId { get; set; }
+        public string AnchorBrandNameEnglish { get; set; }
+        public string AnchorBrandNameFrench { get; set; }
+        public string AnchorBrandNameSpanish { get; set; }
+        public string AnchorBrandNameGerman { get; set; }
+        public string Approval { get; set; }
+        /// <summary>
+        /// Dates are non-nullable. An anchor without an approval date must still get a value from
+        /// the view, or loading throws.
+        /// </summary>
+        public DateTime IssuedDate { get; set; }
+        public DateTime ApprovalEndDate { get; set; }
+        public DateTime ApprovalDateRevision { get; set; }
+        public int ImageId { get; set; }
+        public string OrganizationAbbreviationEnglish { get; set; }
+        public string OrganizationAbbreviationFrench { get; set; }
+        public string OrganizationAbbreviationSpanish { get; set; }
+        public string OrganizationAbbreviationGerman { get; set; }
+        public string MaterialTypeEnglish { get; set; }
+        public string MaterialTypeFrench { get; set; }
+        public string MaterialTypeSpanish { get; set; }
+        public string MaterialTypeGerman { get; set; }
+        public string SpecificationNameEnglish { get; set; }
+        public string SpecificationNameGerman { get; set; }
+        public string SpecificationNameFrench { get; set; }
+        public string SpecificationNameSpanish { get; set; }
+        public string MaterialClassNameEnglish { get; set; }
+        public string MaterialClassNameFrench { get; set; }
+        public string MaterialClassNameSpanish { get; set; }
+        public string MaterialClassNameGerman { get; set; }
+        /// <summary>
+        /// Nut and washer sizes are carried flat on every anchor row. Changing a size in the view
+        /// therefore changes every anchor that shares it.
+        /// </summary>
+        public int NutGeometryID { get; set; }
+        public double NutHeight { get; set; }
+        public double WidthAcrossCorners { get; set; }
+        public double WidthAcrossFlats { get; set; }
+        public int WasherGeometryID { get; set; }
+        public double WasherOD { get; set; }
+        public double WasherThickness { get; set; }
+        public int NutFamilyID { get; set; }
+        public int WasherFamilyID { get; set; }
+
+
+
+    }
+}

@@ -1,0 +1,31 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace DALRONO.TORMEREX.DataAccess.Entities
+{
+    /// <summary>
+    /// Maps the mechanical insert families with their culture names and display size. Rows are
+    /// keyed by InsertFamilyId only.
+    /// </summary>
+    [Table("vw_LoadInsertFamilyTypesForCBP_Mechanical")]
+
+    public class LoadInsertFamilyTypesForCBPMechanicalView
+    {
+        // Matches: InsertFamilyId → int, marked as PK
+        [Key]
+        public int InsertFamilyId { get; set; }
+        /// <summary>
+        /// This is not part of the key, so the anchor families of one insert family are not all
+        /// kept within a context.
+        /// </summary>
+        public int AnchorFamilyID { get; set; }
+
+        // Matches: AFI.AnchorGroupID → int
+        public int AnchorGroupId { get; set; }
+        public string InsertFamilyName_English { get; set; }
+        public string InsertFamilyName_French { get; set; }
+        public string InsertFamilyName_Spanish { get; set; }
+        public string InsertFamilyName_German { get; set; }
+        public string AnchorDisplaySize { get; set; }
+    }
+}

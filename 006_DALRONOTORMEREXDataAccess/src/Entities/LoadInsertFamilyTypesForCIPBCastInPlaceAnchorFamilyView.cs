@@ -1,0 +1,27 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace DALRONO.TORMEREX.DataAccess.Entities
+{
+    /// <summary>
+    /// Maps the CIPB cast-in-place insert families by anchor family. It has no AnchorDisplaySize,
+    /// unlike the CBP family shapes.
+    /// </summary>
+    [Table("vw_LoadInsertFamilyTypesForCIPB_CastInPlaceAnchorFamily")]
+
+    public class LoadInsertFamilyTypesForCIPBCastInPlaceAnchorFamilyView
+    {
+        // Matches: InsertFamilyId → int, marked as PK
+        [Key]
+        public int InsertFamilyId { get; set; }
+        /// <summary>
+        /// This is not part of the key. Rows that share an InsertFamilyId collapse into one entity.
+        /// </summary>
+        public int AnchorFamilyID { get; set; }
+        public int AnchorGroupId { get; set; }
+        public string InsertFamilyName_English { get; set; }
+        public string InsertFamilyName_French { get; set; }
+        public string InsertFamilyName_Spanish { get; set; }
+        public string InsertFamilyName_German { get; set; }
+    }
+}

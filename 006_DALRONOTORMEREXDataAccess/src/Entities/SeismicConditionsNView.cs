@@ -1,0 +1,36 @@
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace DALRONO.TORMEREX.DataAccess.Entities
+{
+    /// <summary>
+    /// Read-only localized view of the seismic conditions in SeismicConditionN.
+    /// </summary>
+    [Table("vw_SeismicConditionsN_AllCultures")]
+    public class SeismicConditionsNView
+    {
+        /// <summary>
+        /// Declared key for the view; rows sharing a Value collapse into one tracked entity.
+        /// </summary>
+        [Key]
+        [Column(Order =0)]
+        public int Value { get; set; }
+
+        public string English { get; set; }
+
+        public string French { get; set; }
+
+        public string German { get; set; }
+
+        public string Spanish { get; set; }
+
+        public int? ImageID { get; set; }
+
+        /// <summary>
+        /// Not nullable, unlike the source entity, so null specifications fail materialization.
+        /// </summary>
+        public int SpecificationId { get; set; }
+
+        public int DisplayOrder { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using DALRONO.TORMEREX.DataAccess.Entities;
+using DALRONO.TORMEREX.Shared;
+using DALRONO.TORMEREX.Shared.Services.ApiServices.AnchorService.Request;
+
+namespace DALRONO.TORMEREX.DataAccess.IRepository
+{
+    /// <summary>
+    /// Contract for anchor lookups; members are declared on the implementing repository.
+    /// </summary>
+    public interface IAnchorRepository
+    {
+    }
+}

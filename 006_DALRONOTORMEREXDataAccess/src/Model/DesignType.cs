@@ -1,0 +1,16 @@
+using DALRONO.TORMEREX.DataAccess.Interfaces;
+
+namespace DALRONO.TORMEREX.DataAccess.Model
+{
+    /// <summary>
+    /// Lookup row for a design type; IsActive and DisplayOrder are nullable, so callers must decide
+    /// how to treat rows with no value.
+    /// </summary>
+    public class DesignType
+    {
+        public int ID { get; set; }
+        public string DesignTypeName { get; set; }
+        public bool? IsActive { get; set; }
+        public int? DisplayOrder { get; set; }
+    }
+}
