@@ -5,13 +5,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
     using System.Collections.Generic;
     using System.Data;
     using System.Linq;
-    using devDept.Geometry;
     using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
-    using DALRONO.TORMEREX.BusinessLogic.ExecuteSP;
     using DALRONO.TORMEREX.Logging;
     using DALRONO.TORMEREX.Shared;
-    using DALRONO.TORMEREX.Shared.ExceptionHandling;
-    using DALRONO.TORMEREX.Shared.Extensions;
 
     /// <summary>
     /// Strength-factor helpers for concrete anchor design; each method reads its inputs from the

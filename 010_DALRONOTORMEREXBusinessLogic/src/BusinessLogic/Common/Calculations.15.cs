@@ -5,7 +5,6 @@ using System.Linq;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.BaseMountedEquipment.BaseMounted;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted;
 using System.Collections.ObjectModel;
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common {

@@ -7,8 +7,6 @@ using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Logging;
 using MoreLinq;
 using System.Collections.ObjectModel;
-using devDept.Geometry;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Common;
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {
     public partial class Calculations

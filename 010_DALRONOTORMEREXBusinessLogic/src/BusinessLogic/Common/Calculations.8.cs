@@ -1,4 +1,3 @@
-using DALRONO.TORMEREX.Architecture.Models;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;

@@ -4,7 +4,6 @@ using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.BusinessObject;
 using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
-using DALRONO.TORMEREX.MasonryLogic.ExcelApplication;
 using DALRONO.TORMEREX.Shared;
 using System;
 using System.Collections.Generic;

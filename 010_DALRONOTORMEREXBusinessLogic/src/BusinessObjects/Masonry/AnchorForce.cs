@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.BusinessObject;
-using DALRONO.TORMEREX.BusinessLogic.Models.Masonry;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;

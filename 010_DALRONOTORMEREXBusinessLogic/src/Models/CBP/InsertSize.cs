@@ -1,8 +1,4 @@
 using BusinessObjects.BusinessObjects;
-using BusinessObjects.Interfaces;
-using BusinessObjects.Interfaces.ICBP;
-using DALRONO.TORMEREX.BusinessLogic.Extension;
-using DALRONO.TORMEREX.BusinessLogic.EyeShot.Entities;
 using AutoMapper;
 using Newtonsoft.Json;
 using DALRONO.TORMEREX.Shared.Helpers;

@@ -1,4 +1,3 @@
-using DALRONO.TORMEREX.BusinessLogic.DTO.AISC.DataObjects;
 using DALRONO.TORMEREX.BusinessLogic.Utility;
 using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging;

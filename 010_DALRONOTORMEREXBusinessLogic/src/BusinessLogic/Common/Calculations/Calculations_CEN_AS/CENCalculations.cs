@@ -1,10 +1,8 @@
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Calculations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.TesterIntegeration;
 using MoreLinq;
 using System;
 using System.Collections.Generic;
