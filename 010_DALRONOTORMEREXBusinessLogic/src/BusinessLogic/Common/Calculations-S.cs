@@ -9,7 +9,7 @@ using Breakout = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Breakout;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {
-    public partial class Calculations
+    public partial class CommonCalculations
     {
         #region Shear
 

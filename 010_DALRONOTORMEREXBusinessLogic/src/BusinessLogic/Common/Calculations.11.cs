@@ -13,7 +13,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
     /// Strength-factor helpers for concrete anchor design; each method reads its inputs from the
     /// AnchorForce passed in and several also write results back onto it.
     /// </summary>
-    public class Calculations
+    public partial class CommonCalculations
     {
         /// <summary>
         /// This older overload divides by sumF and by the count of loaded anchors without a guard,

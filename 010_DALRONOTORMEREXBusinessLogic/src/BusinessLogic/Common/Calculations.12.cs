@@ -9,11 +9,11 @@ using MoreLinq;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
 using System.Xml.XPath;
 using DALRONO.TORMEREX.Logging;
-using Anchor = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Anchors.Anchor;
+using Anchor = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Anchor;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {
-    public partial class Calculations
+    public partial class CommonCalculations
     {   /// <summary>
         /// ECCENTRICITY
         /// </summary>

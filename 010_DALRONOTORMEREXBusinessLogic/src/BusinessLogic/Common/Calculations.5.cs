@@ -8,7 +8,7 @@ using DALRONO.TORMEREX.Shared;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {
-    public partial class Calculations
+    public partial class CommonCalculations
     {
 
         /// <summary>

@@ -9,7 +9,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {
-    public partial class Calculations
+    public partial class CommonCalculations
     {
         #region 09-(LOOP_09)
 

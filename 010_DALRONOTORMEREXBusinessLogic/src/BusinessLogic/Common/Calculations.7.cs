@@ -9,7 +9,7 @@ using MoreLinq;
 using System.Collections.ObjectModel;
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {
-    public partial class Calculations
+    public partial class CommonCalculations
     {
         /// <summary>
         /// Splits the shear forces Nux and Nuy and the torsion Muz across the anchors. Each anchor

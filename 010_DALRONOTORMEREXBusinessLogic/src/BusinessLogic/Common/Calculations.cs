@@ -13,11 +13,11 @@ using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {
-    public partial class Calculations
+    public partial class CommonCalculations
     {
         public RectangularSlabBusinessObject _rectangularSlabBusinessObject;
 
-        public Calculations()
+        public CommonCalculations()
         {
             //Reset RectangularSlab Input 
             Messenger.Default.Send<RectangularSlabBusinessObject>(this._rectangularSlabBusinessObject, "ResetCalculations");

@@ -29,14 +29,16 @@ using System.Threading.Tasks;
 using System.Windows;
 using UnitsNet;
 using DesignPresets = DALRONO.TORMEREX.Shared.DesignPresets;
+using Design = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.Design;
+using Force = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.Force;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
 {
     public static class CommonValidations
     {
         private const double LedgerPlateThicknessInches = 0.5;
-        private const int AnchorToSteel = (int)AnchorTo.Steel;
-        private const int AnchorToConcrete = (int)AnchorTo.Concrete;
+        private const int AnchorToSteel = 1; // AnchorTo value of a steel member
+        private const int AnchorToConcrete = 2; // AnchorTo value of a concrete pad
         private static double NutHeight;
         private static double WasherOD;
         private static double WasherThickness;

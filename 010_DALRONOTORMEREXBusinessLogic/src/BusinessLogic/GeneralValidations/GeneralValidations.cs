@@ -13,7 +13,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using Globals = DALRONO.TORMEREX.Shared.Globals.Default;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
 {
@@ -25,6 +24,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
     /// </summary>
     public static class GeneralValidations
     {
+        // The checks read the shared settings instance under the name Globals.
+        private static DALRONO.TORMEREX.Shared.Globals Globals => DALRONO.TORMEREX.Shared.Globals.Default;
+
         /// <summary>
         /// Validates the name of the design.
         /// </summary>

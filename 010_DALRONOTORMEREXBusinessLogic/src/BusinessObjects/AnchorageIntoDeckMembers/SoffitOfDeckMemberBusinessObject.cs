@@ -16,6 +16,7 @@ using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using static DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember.SoffitOfDeckMember;
+using InsertSize = DALRONO.TORMEREX.BusinessLogic.Models.CBP.InsertSize;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorageIntoDeckMembers
 {

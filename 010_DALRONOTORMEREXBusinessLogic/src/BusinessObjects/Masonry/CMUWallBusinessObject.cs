@@ -15,6 +15,8 @@ using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using UnitsNet;
 using System.Drawing;
+using InsertSize = DALRONO.TORMEREX.BusinessLogic.Models.CBP.InsertSize;
+using Force = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects.Force;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry
 {

@@ -14,7 +14,7 @@ using System.Collections.ObjectModel;
 using System.Configuration;
 using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
-using Unit = DALRONO.TORMEREX.Shared.Models.Unit;
+using Unit = DALRONO.TORMEREX.BusinessLogic.Unit;
 
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry
 {

@@ -110,7 +110,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
                 RaisePropertyChanged(value, ref _anchorID);
             }
         }
-        [Quantity(QuantityAttribute.QuantityType.MaterialMaximumFactoredStrength, (int)Globals.QuantityUnit.MaterialMaximumFactoredStrength.N_per_mm2)]
+        [Quantity(QuantityAttribute.QuantityType.MaterialMaximumFactoredStrength, -1)]
         public double MaterialYield { get => _materialYield; set => RaisePropertyChanged(value, ref _materialYield); }
         [Quantity(QuantityAttribute.QuantityType.Length)]
         public int LengthMax { get => _lengthMax; set => RaisePropertyChanged(value, ref _lengthMax); }

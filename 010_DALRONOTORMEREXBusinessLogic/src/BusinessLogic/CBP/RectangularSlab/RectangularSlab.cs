@@ -28,6 +28,7 @@ using System.Collections.ObjectModel;
 using System.Configuration;
 using System.Linq;
 using System.Runtime.InteropServices;
+using AnchorFamily = DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorFamily;
 #endregion
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab

@@ -3,8 +3,6 @@ using System;
 using MoreLinq;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
 using DALRONO.TORMEREX.Logging;
-using StructureManager = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.BaseLogic.StructureManager;
-using Panel = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Methods.ManualReduction.Panel;
 using System.Data.SqlClient;
 using Newtonsoft.Json;
 

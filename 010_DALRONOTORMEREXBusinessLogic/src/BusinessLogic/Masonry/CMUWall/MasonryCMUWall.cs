@@ -26,8 +26,8 @@ using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using CMUWallConcrete = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.CMUWallBusinessObject;
-using Region = DALRONO.TORMEREX.BusinessLogic.Models.Region;
 using Warnings = DALRONO.TORMEREX.BusinessLogic.Models.Warnings;
+using AnchorFamily = DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorFamily;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall
 {

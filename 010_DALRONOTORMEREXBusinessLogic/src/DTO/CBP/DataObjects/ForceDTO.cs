@@ -9,7 +9,6 @@ using System.Linq;
 using System.Threading;
 using UnitsNet;
 using UnitsNet.Units;
-using role = BusinessObjects.claimsAttributes.roles;
 using static DALRONO.TORMEREX.Shared.Constants;
 using BusinessObjects.QuantityAttribute;
 using QuantityType = BusinessObjects.QuantityAttribute.QuantityType;

@@ -16,7 +16,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
     {
         private readonly Design design;
         private readonly Force force;
-        public Calculations.Blowout result;
+        public BusinessObjects.Masonry.Calculations.Blowout result;
         public double Demand { get; set; }
         public double Capacity { get; set; }
         public double DCR { get; set; }

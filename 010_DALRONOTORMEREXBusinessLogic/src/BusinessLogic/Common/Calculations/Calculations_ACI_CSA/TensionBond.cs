@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations;
+using TensionResult = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.TensionResult;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
 using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations;
+using TensionResult = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.TensionResult;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
 using MoreLinq;
 using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;

@@ -5,6 +5,7 @@ using System.Windows;
 using DALRONO.TORMEREX.Shared;
 using System.Linq;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations;
+using TensionResult = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.TensionResult;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.Logging.Interfaces;
 

@@ -24,7 +24,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
         public readonly bool IsCalculateReversal;
         public DataObjects.Design design;
         public DataObjects.Force force;
-        public CBP.Calculations.CalculationResult result;
+        public BusinessObjects.CBP.Calculations.CalculationResult result;
 
         /// <summary>
         /// Passing `IsCalculateReversal` as true also runs the case with reversed shear and keeps

@@ -8,8 +8,7 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using BO = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.TensionResult;
-using BOmasonery = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.TensionResult;
-using Anchor = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.Anchor;
+using Anchor = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Anchor;
 using Design = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.Design;
 using Force = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.Force;
 
