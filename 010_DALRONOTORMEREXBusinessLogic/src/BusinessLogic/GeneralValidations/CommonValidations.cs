@@ -598,7 +598,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
                 return randomErrorMessage;
             });
         }
-        public static Task<RandomErrorMessage> ValidateBaseMaterialThickness(double hmin, double baseMaterialThickness, int anchorTo = (int)AnchorTo.Concrete)
+        public static Task<RandomErrorMessage> ValidateBaseMaterialThickness(double hmin, double baseMaterialThickness, int anchorTo = AnchorToConcrete)
         {
             return Task.Factory.StartNew<RandomErrorMessage>(() =>
             {
@@ -610,7 +610,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
                 }
                 // Concrete bases must be at least hmin thick, and steel bases at least 3. Other
                 // base types always pass.
-                if (baseMaterialThickness < hmin && anchorTo == (int)AnchorTo.Concrete)
+                if (baseMaterialThickness < hmin && anchorTo == AnchorToConcrete)
                 {
                     randomErrorMessage.ErrorMessages = [];
                     randomErrorMessage.Value = string.Format(LocalizedText.BaseMaterialThicknessErrorMessageCBP, baseMaterialThickness, hmin);
@@ -622,7 +622,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
                         Shared.Globals.Default.ErrorList3D.Add("BaseMaterialThickness");
                     }
                 }
-                else if (baseMaterialThickness < 3 && anchorTo == (int)AnchorTo.Steel)//base element is steel and base material thickness is less than 3 
+                else if (baseMaterialThickness < 3 && anchorTo == AnchorToSteel)//base element is steel and base material thickness is less than 3 
                 {
                     randomErrorMessage.ErrorMessages = [];
                     randomErrorMessage.Value = string.Format(LocalizedText.BaseMaterialThicknessErrorMessageCBP, baseMaterialThickness, 3);

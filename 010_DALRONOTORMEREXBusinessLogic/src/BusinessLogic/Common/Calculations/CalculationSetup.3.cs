@@ -7,9 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Media;
-using static BusinessObjects.BetonITigLængdeDesign;
-using static BusinessObjects.BetonITigTværsnitDesign;
-using static DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.SkewDirectionalShear;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
 {

@@ -1,5 +1,4 @@
 using MoreLinq;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.BasePlate;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Utility;
