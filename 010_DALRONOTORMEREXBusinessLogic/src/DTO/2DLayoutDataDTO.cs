@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.Shared;
+using devDept.Geometry;
+using devDept.Graphics;
 
 
 namespace DALRONO.TORMEREX.BusinessLogic.DTO

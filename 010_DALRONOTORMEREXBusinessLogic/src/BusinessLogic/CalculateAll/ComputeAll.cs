@@ -25,6 +25,7 @@ using static DALRONO.TORMEREX.Shared.Utilities;
 using MoreLinq;
 using DALRONO.TORMEREX.Logic.Standards.AC058.Conditions;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.Conditions;
+using devDept.Eyeshot.Entities;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
 {

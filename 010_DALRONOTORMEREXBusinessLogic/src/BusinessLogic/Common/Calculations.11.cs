@@ -8,6 +8,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
     using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
     using DALRONO.TORMEREX.Logging;
     using DALRONO.TORMEREX.Shared;
+    using devDept.Geometry;
 
     /// <summary>
     /// Strength-factor helpers for concrete anchor design; each method reads its inputs from the

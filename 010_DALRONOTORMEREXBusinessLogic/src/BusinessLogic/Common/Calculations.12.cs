@@ -10,6 +10,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
 using System.Xml.XPath;
 using DALRONO.TORMEREX.Logging;
 using Anchor = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Anchor;
+using devDept.Geometry;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {

@@ -5,6 +5,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using System.Collections.ObjectModel;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;
+using devDept.Geometry;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {

@@ -7,6 +7,7 @@ using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Logging;
 using MoreLinq;
 using System.Collections.ObjectModel;
+using devDept.Geometry;
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {
     public partial class CommonCalculations

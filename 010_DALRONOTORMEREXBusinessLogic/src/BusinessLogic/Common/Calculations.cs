@@ -9,6 +9,7 @@ using System.Collections.ObjectModel;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using devDept.Geometry;
 
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common

@@ -13,6 +13,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using devDept.Eyeshot.Entities;
+using devDept.Geometry;
+using devDept.Graphics;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {

@@ -17,6 +17,7 @@ using UnitsNet;
 using System.Drawing;
 using InsertSize = DALRONO.TORMEREX.BusinessLogic.Models.CBP.InsertSize;
 using Force = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects.Force;
+using devDept.Geometry;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry
 {

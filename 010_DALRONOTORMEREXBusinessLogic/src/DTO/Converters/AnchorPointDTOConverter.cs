@@ -3,6 +3,7 @@ using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using devDept.Geometry;
 
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.Converters
 {

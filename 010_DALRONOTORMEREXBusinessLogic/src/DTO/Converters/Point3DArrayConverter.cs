@@ -2,6 +2,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
+using devDept.Geometry;
 
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.Converters
 {

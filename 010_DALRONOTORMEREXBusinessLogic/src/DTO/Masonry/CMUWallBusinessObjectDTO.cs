@@ -15,6 +15,7 @@ using System.Configuration;
 using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
 using Unit = DALRONO.TORMEREX.BusinessLogic.Unit;
+using devDept.Geometry;
 
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry
 {

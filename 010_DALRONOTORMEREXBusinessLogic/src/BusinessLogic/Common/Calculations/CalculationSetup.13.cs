@@ -11,5 +11,8 @@ using DALRONO.TORMEREX.MasonryLogic;
 using DALRONO.TORMEREX.Shared;
 
 using ServiceLocator = DALRONO.TORMEREX.Core.ServiceLocator;
+using devDept.Eyeshot.Entities;
+using devDept.Geometry;
+using devDept.Graphics;
 
 public partial class CalculationSetup {}

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
+using devDept.Geometry;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
 {

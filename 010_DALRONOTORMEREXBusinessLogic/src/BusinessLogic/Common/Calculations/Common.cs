@@ -9,6 +9,9 @@ using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 
 using ServiceLocator = DALRONO.TORMEREX.Core.ServiceLocator;
+using devDept.Eyeshot;
+using devDept.Geometry;
+using devDept.Graphics;
 
 [Serializable]
 public class Common : INotifyPropertyChanged {

@@ -13,6 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Constants = DALRONO.TORMEREX.Shared.Constants;
+using devDept.Geometry;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_ACI_CSA
 {
