@@ -23,6 +23,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
     using DALRONO.TORMEREX.Logging;
     using DALRONO.TORMEREX.Logging.Interfaces;
     using DALRONO.TORMEREX.Shared;
+    using DALRONO.TORMEREX.Shared.Helpers.SerializeObjectToXML;
 
     /// <summary>
     /// Utility class to load and save objects as JSON

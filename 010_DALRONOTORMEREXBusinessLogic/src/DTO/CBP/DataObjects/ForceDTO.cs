@@ -10,7 +10,7 @@ using System.Threading;
 using UnitsNet;
 using UnitsNet.Units;
 using static DALRONO.TORMEREX.Shared.Constants;
-using BusinessObjects.QuantityAttribute;
+using BusinessObjects;
 using QuantityType = BusinessObjects.QuantityAttribute.QuantityType;
 using Microsoft.IdentityModel.Logging;
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects

@@ -3,7 +3,7 @@ using DALRONO.TORMEREX.BusinessLogic.DTO.PIR.LapSplice;
 using DALRONO.TORMEREX.Shared;
 using System;
 using System.Globalization;
-using LocalizedText = DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts.LocalizedText;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.PIR.StarterBars
 {

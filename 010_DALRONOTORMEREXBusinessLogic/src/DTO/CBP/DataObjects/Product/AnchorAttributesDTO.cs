@@ -1,7 +1,7 @@
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects.Product
 {
     using System;
-    using BusinessObjects;
+    using global::BusinessObjects;
     using DALRONO.TORMEREX.Shared;
 
     /// <summary>
