@@ -50,7 +50,7 @@ namespace DALRONO.TORMEREX.Core
         /// interface mappings twice, and the provider resolves the last one for a single service.
         /// </summary>
         public static ServiceProvider BuildServiceProvider(
-            ServiceCollection services,
+            ServiceCollection additionalServices,
             bool enableDiagnostics = false,
             bool validateCriticalServices = false)
         {
@@ -58,13 +58,13 @@ namespace DALRONO.TORMEREX.Core
             EnableDiagnostics = enableDiagnostics;
 
             // Register base services
-            RegisterServicesByConvention(services);
+            RegisterServicesByConvention(additionalServices);
             // UI types are registered after the core assemblies, so a view model or view already
             // registered by a core pass keeps that registration.
-            RegisterUIPresentationServices(services);
+            RegisterUIPresentationServices(additionalServices);
 
             // Build the provider
-            var provider = services.BuildServiceProvider();
+            var provider = additionalServices.BuildServiceProvider();
 
             // Validate critical services
             if (validateCriticalServices)

@@ -3,7 +3,6 @@ using Newtonsoft.Json.Serialization;
 using RestSharp;
 using System;
 using System.Collections.Generic;
-using System.Net.Configuration;
 using System.Threading.Tasks;
 
 namespace DALRONO.TORMEREX.Logging.DataDog

@@ -137,6 +137,14 @@ namespace DALRONO.TORMEREX.Logging.Implementations
                     Directory.CreateDirectory(databaseDirectory);
                 }
 
+                // NLog.config builds its file and database paths from these two variables.
+                var nlogConfig = NLog.LogManager.Configuration;
+                if (nlogConfig != null)
+                {
+                    nlogConfig.Variables["logDirectory"] = logDirectory;
+                    nlogConfig.Variables["databaseDirectory"] = databaseDirectory;
+                }
+
                 // Copiar banco original se existir
                 CopyLogsDatabase(databaseDirectory);
 

@@ -6,6 +6,7 @@ using NLog.Targets.Wrappers;
 using DALRONO.TORMEREX.Logging.DataDog;
 using DALRONO.TORMEREX.Logging.ExtensionMethods;
 using DALRONO.TORMEREX.Logging.Interfaces;
+using LogLevel = DALRONO.TORMEREX.Logging.Interfaces.LogLevel;
 using DALRONO.TORMEREX.Logging.NLogSQLiteTarget;
 using System;
 using System.Collections.Concurrent;
@@ -39,7 +40,8 @@ namespace DALRONO.TORMEREX.Logging.Implementations
         /// </summary>
         /// <param name="loggerName">Logger name</param>
         public LoggingService(string loggerName = "DefaultLogger")
-            : base(LogManager.GetLogger(loggerName), new ConcurrentDictionary<string, object>())
+            : base(LogManager.GetLogger(loggerName), new ConcurrentDictionary<string, object>(),
+                  CreateAsyncLogQueue(), new LoggingConfiguration().AsyncLoggingEnabled)
         {
             // Callers use this service's LogLevel enum, and this map turns it into NLog levels.
             // Critical maps to Fatal and None to Off. Any lookup with a value not in this map
@@ -63,6 +65,15 @@ namespace DALRONO.TORMEREX.Logging.Implementations
             // Schema creation runs in the constructor, so the database file and Logs table exist
             // before the first event can be written.
             InitializeDatabaseSchema();
+            StartAutoFlushTimer();
+        }
+
+        /// <summary>
+        /// The queue exists only when the AsyncLoggingEnabled setting is on.
+        /// </summary>
+        private static AsyncLogQueue CreateAsyncLogQueue()
+        {
+            return new LoggingConfiguration().AsyncLoggingEnabled ? new AsyncLogQueue(10000, TimeSpan.FromSeconds(3)) : null;
         }
 
         /// <summary>
