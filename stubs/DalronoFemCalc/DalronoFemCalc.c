@@ -117,12 +117,14 @@ static int read_points(const char *p, const char *end, double *xs, double *ys)
     if (!p || *p != '[')
         return 0;
     end = closing(p, end);
-    for (p++; p && p < end && count < MAX_POINTS; p++)
+    for (p++; p < end && count < MAX_POINTS; p++)
     {
         if (*p == '[')
         {
             p = read_pair(p, &xs[count], &ys[count]);
             count++;
+            if (!p)
+                break;
         }
     }
     return count;

@@ -4,12 +4,24 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using DALRONO.TORMEREX.Logging.Implementations;
+using DALRONO.TORMEREX.Logging.Interfaces;
 using Xunit;
 
 namespace Tormerex.Tests.Part002
 {
     public class LoggingTests
     {
+        /// <summary>
+        /// Keeps the tests off the network: offline, the service skips the monitoring post.
+        /// </summary>
+        private class OfflineNetwork : INetworkStatusService
+        {
+            public bool IsOnline => false;
+            public event EventHandler<NetworkStatusChangedEventArgs> NetworkStatusChanged { add { } remove { } }
+            public Task StartMonitoringAsync() => Task.CompletedTask;
+            public void StopMonitoring() { }
+        }
+
         /// <summary>
         /// Sets logging up the way the program's LoggingServiceRegistration does and logs through ApplicationLogger.
         /// </summary>
@@ -19,7 +31,7 @@ namespace Tormerex.Tests.Part002
             LogConfigureExtension.ConfigureLoggingTargets();
             var loggingService = new LoggingService("Application");
             var logger = new ApplicationLogger(loggingService);
-            loggingService.SetNetworkStatusService(new NetworkStatusService(logger));
+            loggingService.SetNetworkStatusService(new OfflineNetwork());
 
             string message = "Part002 entry " + Guid.NewGuid();
             await logger.ErrorAsync(message, new InvalidOperationException("plate too thin"));
