@@ -25,26 +25,22 @@ namespace Tormerex.Tests.Part002
         /// <summary>
         /// Sets logging up the way the program's LoggingServiceRegistration does and logs through ApplicationLogger.
         /// </summary>
-        private static async Task<(string Message, LoggingConfiguration Configuration)> LogErrorAsync()
+        private static async Task<string> LogAsync(Func<IApplicationLogger, string, Task> log)
         {
             LogConfigureExtension.EnsureLoggingSetup();
             LogConfigureExtension.ConfigureLoggingTargets();
             var loggingService = new LoggingService("Application");
-            var logger = new ApplicationLogger(loggingService);
             loggingService.SetNetworkStatusService(new OfflineNetwork());
 
             string message = "Part002 entry " + Guid.NewGuid();
-            await logger.ErrorAsync(message, new InvalidOperationException("plate too thin"));
+            await log(new ApplicationLogger(loggingService), message);
             await loggingService.FlushAsync();
-            return (message, new LoggingConfiguration());
+            return message;
         }
 
-        [Fact]
-        public async Task ErrorGoesToLogsDatabaseWithItsExceptionAndCorrelationId()
+        private static object[] ReadLogRow(string message)
         {
-            var (message, configuration) = await LogErrorAsync();
-
-            using (var connection = new SQLiteConnection($"Data Source={configuration.DatabaseFilePath};Version=3;"))
+            using (var connection = new SQLiteConnection($"Data Source={new LoggingConfiguration().DatabaseFilePath};Version=3;"))
             {
                 connection.Open();
                 using (var command = new SQLiteCommand("SELECT Level, Exception, CorrelationId FROM Logs WHERE Message = @Message", connection))
@@ -52,21 +48,42 @@ namespace Tormerex.Tests.Part002
                     command.Parameters.AddWithValue("@Message", message);
                     using (var reader = command.ExecuteReader())
                     {
-                        Assert.True(reader.Read());
-                        Assert.Equal("Error", reader.GetString(0));
-                        Assert.Contains("plate too thin", reader.GetString(1));
-                        Assert.False(string.IsNullOrEmpty(reader.GetString(2)));
+                        Assert.True(reader.Read(), "no Logs row for " + message);
+                        var row = new object[3];
+                        reader.GetValues(row);
+                        return row;
                     }
                 }
             }
         }
 
         [Fact]
+        public async Task ErrorGoesToLogsDatabaseWithItsExceptionAndCorrelationId()
+        {
+            string message = await LogAsync((logger, text) => logger.ErrorAsync(text, new InvalidOperationException("plate too thin")));
+
+            object[] row = ReadLogRow(message);
+            Assert.Equal("Error", row[0]);
+            Assert.Contains("plate too thin", (string)row[1]);
+            Assert.False(string.IsNullOrEmpty(row[2] as string));
+        }
+
+        [Fact]
+        public async Task InfoGoesThroughTheQueueAndIsWrittenOnFlush()
+        {
+            string message = await LogAsync((logger, text) => logger.InfoAsync(text));
+
+            object[] row = ReadLogRow(message);
+            Assert.Equal("Info", row[0]);
+            Assert.Equal(DBNull.Value, row[1]);
+        }
+
+        [Fact]
         public async Task ErrorGoesToTodaysLogFile()
         {
-            var (message, configuration) = await LogErrorAsync();
+            string message = await LogAsync((logger, text) => logger.ErrorAsync(text, new InvalidOperationException("plate too thin")));
 
-            string logFile = Path.Combine(configuration.LogFileDirectory, DateTime.Now.ToString("yyyy-MM-dd") + ".log");
+            string logFile = Path.Combine(new LoggingConfiguration().LogFileDirectory, DateTime.Now.ToString("yyyy-MM-dd") + ".log");
             using (var stream = new FileStream(logFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             using (var reader = new StreamReader(stream))
             {

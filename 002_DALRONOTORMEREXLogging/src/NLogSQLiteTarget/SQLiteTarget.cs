@@ -1,5 +1,4 @@
 using System.Data.SQLite;
-using System.IO;
 using System.Linq;
 using System.Text.Json;
 using NLog;
