@@ -9,11 +9,11 @@ using System.Windows;
 using System.Reflection;
 using DALRONO.TORMEREX.Shared.CustomAttributes;
 using UnitsNet;
-using static DALRONO.TORMEREX.Shared.CustomAttributes.QuantityAttribute;
+using static BusinessObjects.QuantityAttribute;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Logging;
-using DALRONO.TORMEREX.Core.BalloonTipAlert;
+using DALRONO.TORMEREX.Shared.Enums;
 
 namespace DALRONO.TORMEREX.Shared
 {

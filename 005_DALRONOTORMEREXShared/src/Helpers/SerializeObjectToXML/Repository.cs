@@ -7,9 +7,6 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using System.Xml;
-using static DALRONO.TORMEREX.Shared.Helpers.RestClient;
-using static DALRONO.TORMEREX.Shared.HelperMethods.HelperMethods;
-using static DALRONO.TORMEREX.Shared.Helpers.Enums;
 namespace DALRONO.TORMEREX.Shared.Helpers.SerializeObjectToXML
 {
     ///<summary>

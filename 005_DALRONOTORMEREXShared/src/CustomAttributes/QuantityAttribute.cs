@@ -1,0 +1,14 @@
+namespace DALRONO.TORMEREX.Shared.CustomAttributes
+{
+    /// <summary>
+    /// The quantity tag under the name the shared code imports. It is the BusinessObjects
+    /// attribute itself (same QuantityType, QType and To), so readers that accept either type
+    /// treat both alike.
+    /// </summary>
+    public class QuantityAttribute : BusinessObjects.QuantityAttribute
+    {
+        public QuantityAttribute(QuantityType quantityType, int to = -1) : base(quantityType, to)
+        {
+        }
+    }
+}

@@ -1,0 +1,166 @@
+namespace DALRONO.TORMEREX.Shared
+{
+    /// <summary>
+    /// The design modules a design can be started from; Globals.SelectedDesignPreset maps each to
+    /// its DesignType and BaseMaterialId.
+    /// </summary>
+    public enum DesignPresets
+    {
+        RectangularSlab,
+        TopOfDeckMember,
+        SoffitOfDeckMember,
+        BaseMounted,
+        CMUWall,
+        StarterBars,
+        LapSplice,
+        ShearDowels,
+        SpecialMomentFrame,
+        SpecialStructuralWall,
+    }
+
+    /// <summary>
+    /// Languages the program is shown in.
+    /// </summary>
+    public enum Cultures
+    {
+        English,
+        French,
+        German,
+        Spanish,
+    }
+
+    /// <summary>
+    /// State of the plate FEA, sent through the Messenger under the key "FEAStatus".
+    /// </summary>
+    public enum FEAStatus
+    {
+        NotStarted,
+        ModelGenerated,
+        Calculated,
+        Error,
+    }
+
+    /// <summary>
+    /// Which stress ratio the FEA heat map shows.
+    /// </summary>
+    public enum FeaHeatmapType
+    {
+        StressDistributionToYield,
+        StressDistributionToMax,
+    }
+
+    /// <summary>
+    /// The group of design conditions whose errors and warnings changed
+    /// (Globals.OnErrorsAndWarningsChanged).
+    /// </summary>
+    public enum DesignConditionTypes
+    {
+        None,
+        Error,
+        GeometricConditions,
+        SlabConditions,
+        SoffitOfDeckTensile,
+        Design_Anchor_Pattern,
+        LRFD,
+        WarningsandErrors,
+    }
+
+    /// <summary>
+    /// Design unit systems as stored in Globals.ToCurrentDesignUnit: 1 is imperial (inch-pound),
+    /// 2 is metric.
+    /// </summary>
+    public enum DisplayUnits
+    {
+        IP = 1,
+        SI = 2,
+    }
+
+    /// <summary>
+    /// Same numbering as DisplayUnits, under the names Utilities compares with.
+    /// </summary>
+    public enum UnitSystem
+    {
+        Imperial = 1,
+        Metric = 2,
+    }
+
+    /// <summary>
+    /// Design method ids (Globals.CurrentDesignMethodValue) that change the default limits in
+    /// Constants.
+    /// </summary>
+    public enum DesignMethodTypes
+    {
+        ACI318_19 = 1,
+        CIP_Concrete = 4,
+    }
+
+    /// <summary>
+    /// The tension failure mode whose tooltip is shown.
+    /// </summary>
+    public enum TensionTooltip
+    {
+        Steel,
+        Pullout,
+        Cbreakout,
+        Bond,
+        SideFaceBlowout,
+        SplitCEN,
+    }
+
+    /// <summary>
+    /// The shear failure mode whose tooltip is shown.
+    /// </summary>
+    public enum ShearTooltip
+    {
+        Steel,
+        SteelW,
+        Cbreakout,
+        Cpyout,
+    }
+
+    /// <summary>
+    /// The masonry tension failure mode whose tooltip is shown.
+    /// </summary>
+    public enum MasonryTensionTooltip
+    {
+        Steel,
+        Pullout,
+        Cbreakout,
+        Bond,
+        Concrete,
+        Cracked,
+        Interaction,
+    }
+
+    /// <summary>
+    /// The masonry shear failure mode whose tooltip is shown.
+    /// </summary>
+    public enum MasonryShearTooltip
+    {
+        Steel,
+        Cbreakout,
+        Cpyout,
+        Pryout,
+        Crushing,
+        Concrete,
+        ConcreteSide,
+        ConcreteFar,
+        ConcreteSideFar,
+        TopPlate,
+        Anchorage,
+        ledgerStrength,
+    }
+
+    /// <summary>
+    /// The ACI 318 equation that governs the shear concrete breakout strength.
+    /// </summary>
+    public enum ShearConcreteBreakoutStrengthEquation
+    {
+        Eq0,
+        Eq1,
+        Eq2,
+        Eqn17_5_2_2a,
+        Eqn17_7_2_2_1b,
+        Eqn17_7_2_3_1,
+    }
+}
