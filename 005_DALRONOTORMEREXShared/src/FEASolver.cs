@@ -60,7 +60,9 @@ namespace DALRONO.TORMEREX.Shared
             try
             {
                 string appName = string.Empty;
-                appName = System.IO.Path.Combine(Utilities.GetApplicationFolder(), "FEASolverApp.exe");
+                // The solver is built beside this assembly: FEASolverApp.exe on Windows, an apphost
+                // without extension elsewhere.
+                appName = System.IO.Path.Combine(Utilities.GetApplicationFolder(), OperatingSystem.IsWindows() ? "FEASolverApp.exe" : "FEASolverApp");
                 ProcessStartInfo prc = new ProcessStartInfo();
                 if (IsCalcOnly)
                 {
@@ -69,9 +71,10 @@ namespace DALRONO.TORMEREX.Shared
                     prc.CreateNoWindow = true;
                     prc.FileName = appName;
                     prc.RedirectStandardOutput = true;
-                    // The whole JSON goes in one quoted argument, so it is limited by command-line
-                    // length and breaks on embedded double quotes.
-                    prc.Arguments = "\"" + JsonInput + "\" \"Calc\"";
+                    // The whole JSON goes in one argument, so it is limited by command-line length;
+                    // ArgumentList quotes it so that its own double quotes arrive intact.
+                    prc.ArgumentList.Add(JsonInput);
+                    prc.ArgumentList.Add("Calc");
                 }
                 else
                 {
@@ -80,7 +83,8 @@ namespace DALRONO.TORMEREX.Shared
                     prc.CreateNoWindow = true;
                     prc.FileName = appName;
                     prc.RedirectStandardOutput = true;
-                    prc.Arguments = "\"" + JsonInput + "\" \"Thickness\"";
+                    prc.ArgumentList.Add(JsonInput);
+                    prc.ArgumentList.Add("Thickness");
                 }
 
                 Process p = Process.Start(prc);
