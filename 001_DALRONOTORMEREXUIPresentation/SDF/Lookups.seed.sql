@@ -1,0 +1,1 @@
+-- Lookups.db seed rows (values written for this project). Applied after Lookups.schema.sql.
