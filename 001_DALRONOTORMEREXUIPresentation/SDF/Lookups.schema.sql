@@ -5152,7 +5152,7 @@ CREATE TABLE [vw_LoadInsertFamilyTypesForCIPB_CastInPlaceBolt] (
 
 -- DrillBitTypeView (InstallationsRepo.GetDrillBitTypesForPIR)
 CREATE TABLE [vw_DrillBitTypes_AllCultures] (
-    [Value] INT NOT NULL DEFAULT 0,
+    [Value] TEXT,
     [English] TEXT,
     [French] TEXT,
     [Spanish] TEXT,
