@@ -1,0 +1,15 @@
+// Stand-in for Eyeshot 2023's exception names as the program writes them unqualified. They sit in
+// the global namespace so that files importing both devDept and devDept.Eyeshot(.*) find one type.
+
+public class EyeshotException : devDept.EyeshotException
+{
+    public EyeshotException() { }
+    public EyeshotException(string message) : base(message) { }
+    public EyeshotException(string message, System.Exception inner) : base(message, inner) { }
+}
+
+public class EyeshotMemoryLeakException : devDept.EyeshotMemoryLeakException
+{
+    public EyeshotMemoryLeakException() { }
+    public EyeshotMemoryLeakException(string message) : base(message) { }
+}
