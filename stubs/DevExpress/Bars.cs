@@ -164,6 +164,7 @@ namespace DevExpress.Xpf.Bars
         public Size ItemGlyphSize { get; set; }
     }
 
+    [ContentProperty(nameof(Gallery))]
     public class GalleryControl : Control
     {
         public Gallery Gallery { get; set; }

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Xpf NavBar, LayoutControl, PdfViewer, DocumentViewer and WindowsUI: a nav bar of
-// headed groups, a layout control that stacks its children, a PDF viewer that only remembers the document it was
+// headed groups, a layout control that shows its one child, a PDF viewer that only remembers the document it was
 // given (it draws nothing), and a flip view that is a list box of pages.
 using System;
 using System.Collections.Generic;
@@ -44,7 +44,7 @@ namespace DevExpress.Xpf.NavBar
 
 namespace DevExpress.Xpf.LayoutControl
 {
-    public class LayoutControl : StackPanel
+    public class LayoutControl : ContentControl
     {
     }
 
