@@ -10,7 +10,6 @@ namespace DevExpress.XtraCharts
     {
         Auto,
         Qualitative,
-        Numerical,
         DateTime
     }
 
@@ -18,7 +17,6 @@ namespace DevExpress.XtraCharts
     {
         Empty,
         Solid,
-        Gradient,
         Hatch
     }
 

@@ -2,7 +2,6 @@
 // (a name only: nothing is restyled), the splash-screen service, the SVG image extension (a blank image) and the
 // dock pin-button presenter the main window looks for.
 using System;
-using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
@@ -21,9 +20,7 @@ namespace DevExpress.Xpf.Core
 
     public enum SplashScreenClosingMode
     {
-        Default,
-        OnParentClosed,
-        ManualOnly
+        Default
     }
 
     public static class DXSplashScreen
@@ -53,39 +50,27 @@ namespace DevExpress.Xpf.Core
         }
     }
 
+    /// <summary>A theme is a name only: registering and applying one restyles nothing.</summary>
     public class Theme
     {
-        private static readonly Dictionary<string, Theme> Registered = new Dictionary<string, Theme>();
-
         public Theme(string name, string fullName, string category, Uri smallGlyph, Uri largeGlyph, Uri svgGlyph)
         {
             Name = name;
-            FullName = fullName;
-            Category = category;
         }
 
         public string Name { get; }
-
-        public string FullName { get; }
-
-        public string Category { get; }
 
         public string AssemblyName { get; set; }
 
         public static void RegisterTheme(Theme theme)
         {
-            Registered[theme.Name] = theme;
         }
     }
 
     public static class ThemeManager
     {
-        public static readonly DependencyProperty ThemeNameProperty = DependencyProperty.RegisterAttached(
-            "ThemeName", typeof(string), typeof(ThemeManager), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.Inherits));
-
         public static void SetTheme(DependencyObject obj, Theme theme)
         {
-            obj.SetValue(ThemeNameProperty, theme?.Name);
         }
     }
 

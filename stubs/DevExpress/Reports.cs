@@ -15,8 +15,7 @@ namespace DevExpress.XtraReports.UI
     public enum ReportUnit
     {
         HundredthsOfAnInch,
-        TenthsOfAMillimeter,
-        Pixels
+        TenthsOfAMillimeter
     }
 
     [Flags]
