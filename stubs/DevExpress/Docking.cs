@@ -2,10 +2,9 @@
 // tabs, and a panel is a ContentControl with a caption. Nothing floats, docks or auto-hides.
 using System;
 using System.Collections.ObjectModel;
-using System.Collections.Specialized;
-using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Markup;
 using System.Windows.Media;
@@ -90,8 +89,9 @@ namespace DevExpress.Xpf.Docking
     {
         public LayoutGroup()
         {
-            Items.CollectionChanged += OnItemsChanged;
-            Content = CreateHost();
+            ItemsControl host = CreateHost();
+            host.ItemsSource = Items;
+            Content = host;
         }
 
         public ObservableCollection<BaseLayoutItem> Items { get; } = new ObservableCollection<BaseLayoutItem>();
@@ -114,25 +114,17 @@ namespace DevExpress.Xpf.Docking
                 host.ItemsPanel = new ItemsPanelTemplate(panel);
             }
         }
-
-        private void OnItemsChanged(object sender, NotifyCollectionChangedEventArgs e)
-        {
-            var host = (ItemsControl)Content;
-            host.ItemsSource = null;
-            host.ItemsSource = CreateViews();
-        }
-
-        protected virtual System.Collections.IEnumerable CreateViews() => Items.ToList();
     }
 
-    /// <summary>Shows its panels as tabs, with the caption as the tab header.</summary>
+    /// <summary>Shows its panels as tabs, with each panel's caption as the tab header.</summary>
     public class DocumentGroup : LayoutGroup
     {
-        protected override ItemsControl CreateHost() => new TabControl();
-
-        protected override System.Collections.IEnumerable CreateViews()
+        protected override ItemsControl CreateHost()
         {
-            return Items.Select(item => new TabItem { Header = item.Caption, Content = item, IsSelected = item.IsActive }).ToList();
+            var tabStyle = new Style(typeof(TabItem));
+            tabStyle.Setters.Add(new Setter(HeaderedContentControl.HeaderProperty,
+                new Binding("Content.Caption") { RelativeSource = RelativeSource.Self }));
+            return new TabControl { ItemContainerStyle = tabStyle };
         }
     }
 
