@@ -7,7 +7,7 @@ using DALRONO.TORMEREX.BusinessLogic.Utility;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.DataAccess.Entities;
 using DALRONO.TORMEREX.DataAccess.Helper;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.Repository;
 using DALRONO.TORMEREX.DataAccess.Repository.Interfaces;
 using DALRONO.TORMEREX.Logging;

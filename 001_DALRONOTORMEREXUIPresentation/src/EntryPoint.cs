@@ -12,7 +12,7 @@ using DevExpress.Xpf.Core;
 using System.Diagnostics;
 using System.Xml;
 using DALRONO.TORMEREX.AutoUpdate;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
 using System.Text.RegularExpressions;

@@ -13,7 +13,7 @@ using DALRONO.TORMEREX.UIPresentation.UserControls.Activation.View;
 using DALRONO.TORMEREX.UIPresentation.UserControls.EULAScreen.View;
 using DALRONO.TORMEREX.UIPresentation.Utility;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 namespace DALRONO.TORMEREX.UIPresentation
 {

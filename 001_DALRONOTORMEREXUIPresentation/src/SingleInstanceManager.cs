@@ -16,7 +16,7 @@ using DALRONO.TORMEREX.Shared.Helpers.SerializeObjectToXML;
 using DALRONO.TORMEREX.UIPresentation.UserControls;
 using System.Security.Policy;
 using static DALRONO.TORMEREX.Shared.Constants.SharedConstants;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 namespace DALRONO.TORMEREX.UIPresentation
 {

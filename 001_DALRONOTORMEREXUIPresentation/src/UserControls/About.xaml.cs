@@ -1,6 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using DALRONO.TORMEREX.Core;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;

@@ -11,7 +11,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
     using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
     using DALRONO.TORMEREX.BusinessLogic.Utility;
     using DALRONO.TORMEREX.DataAccess.Entities;
-    using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+    using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
     using DALRONO.TORMEREX.DataAccess.Repository;
     using DALRONO.TORMEREX.DataAccess.Repository.Interface;
     using DALRONO.TORMEREX.Logging.Interfaces;

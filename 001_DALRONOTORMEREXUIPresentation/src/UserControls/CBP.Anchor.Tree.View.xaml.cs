@@ -3,7 +3,7 @@ using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.Core.Enums;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll;

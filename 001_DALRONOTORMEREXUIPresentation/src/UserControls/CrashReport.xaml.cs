@@ -1,6 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using DALRONO.TORMEREX.Core;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using System.Windows;
 using System.Windows.Controls;

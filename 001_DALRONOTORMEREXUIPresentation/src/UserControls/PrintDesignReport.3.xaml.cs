@@ -21,7 +21,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.StarterBar;
 using DALRONO.TORMEREX.BusinessLogic.ExternalServiceRequestBL;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.Core.Contracts;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Drawings.PIR3D;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Masonry3D;

@@ -23,7 +23,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.WarningsandRemarks;
 using DALRONO.TORMEREX.BusinessLogic.Helpers;
 using DALRONO.TORMEREX.DataAccess;
 using DALRONO.TORMEREX.DataAccess.Helper;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.WebAPI;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;

@@ -13,7 +13,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.ThirdPartyApis;
 using DALRONO.TORMEREX.DataAccess.DataModels.Users;
 using DALRONO.TORMEREX.DataAccess.Helper.Enums;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.Helper.Interfaces;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Logging.Interfaces;

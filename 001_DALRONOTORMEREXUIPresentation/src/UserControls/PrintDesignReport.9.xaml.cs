@@ -10,7 +10,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Utilizatio
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.LAL;
 using DALRONO.TORMEREX.DataAccess.Helper;
 using DALRONO.TORMEREX.DataAccess.Helper.Apis.Entities;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.Windchill.Service;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.UIPresentation.DDUserPreferences;

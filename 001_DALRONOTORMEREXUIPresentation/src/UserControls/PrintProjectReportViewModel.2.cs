@@ -1,7 +1,7 @@
 using DALRONO.TORMEREX.BusinessLogic.Features.PrintProjectReport.PrintSetup;
 using DALRONO.TORMEREX.DataAccess;
 using DALRONO.TORMEREX.DataAccess.DbAccess.PrintProjectReport;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.Resources;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;

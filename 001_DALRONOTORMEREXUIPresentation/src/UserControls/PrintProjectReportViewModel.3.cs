@@ -11,7 +11,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.PIR.LapSplice;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.PIR.StarterBars;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.PIR.SpecialMomentFrames;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.PIR.SpecialStructuralWalls;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Services.Request;
 using DALRONO.TORMEREX.Shared.Helpers.SerializeObjectToXML;
 using DALRONO.TORMEREX.Shared.Utility;

@@ -9,7 +9,7 @@ using DALRONO.TORMEREX.BusinessLogic.Implementations.Localization;
 using DALRONO.TORMEREX.BusinessLogic.Implementations.PrintManager;
 using DALRONO.TORMEREX.BusinessLogic.Implementations.Projects;
 using DALRONO.TORMEREX.DataAccess.DTOs.Common;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.Helper.DALRONO.TORMEREX.DataAccess.Helper;
 using DALRONO.TORMEREX.DataAccess.IDTOs.Codes;
 using DALRONO.TORMEREX.DataAccess.IDTOs.Common;

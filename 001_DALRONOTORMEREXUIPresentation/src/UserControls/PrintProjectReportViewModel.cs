@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows;
 using DALRONO.TORMEREX.DataAccess.DataAccessControllers;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.Helper;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;

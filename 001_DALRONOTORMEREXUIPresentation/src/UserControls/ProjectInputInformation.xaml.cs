@@ -16,7 +16,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.SpecialStructuralWall;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.StarterBar;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.DataAccess.Entities;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.Repository;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;

@@ -43,7 +43,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.WIND.ColumnAnchorageToConcr
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.WIND.CoupledShearWallAnchors;
 using DALRONO.TORMEREX.DataAccess;
 using DALRONO.TORMEREX.DataAccess.DataConnection;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.Repositories.JsonData;
 using DALRONO.TORMEREX.Presentation.TORMEREXMessenger;
 using DALRONO.TORMEREX.Services;

@@ -2,7 +2,7 @@ using DevExpress.Xpf.Docking;
 using Newtonsoft.Json;
 using RestSharp;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Logging.Interfaces.Utility;
 using DALRONO.TORMEREX.Services;

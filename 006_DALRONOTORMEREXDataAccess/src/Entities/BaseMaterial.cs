@@ -36,3 +36,12 @@ public class BaseMaterial
     /// </summary>
     public virtual MaterialClass MaterialClass { get; set; }
 }
+
+/// <summary>
+/// BaseMaterial IDs that the anchor queries default to.
+/// </summary>
+public enum BaseMaterials
+{
+    Concrete = 1,
+    ConcreteOverDeck = 3
+}

@@ -1,4 +1,3 @@
-using DALRONO.TORMEREX.Core.Models.AnchorsInformation;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;

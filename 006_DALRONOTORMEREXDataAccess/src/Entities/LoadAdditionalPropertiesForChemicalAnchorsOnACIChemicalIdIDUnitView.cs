@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 
-using DALRONO.TORMEREX.Core.Models.AnchorsInformation;
 
 namespace DALRONO.TORMEREX.DataAccess.Entities
 {

@@ -3,7 +3,6 @@ using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Core;
 using System.ComponentModel;
 using System.Dynamic;
-using DALRONO.TORMEREX.DataAccess.Tables;
 
 namespace DALRONO.TORMEREX.DataAccess.Helper
 {

@@ -223,7 +223,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
         /// <param name="culture">The culture for which the property needs to be loaded.</param>
         /// <param name="prefix">The prefix that would used to filter the properties</param>
         /// <returns>The localized property</returns>
-        public static string GetLocalizedNameOnLang<T>(T item, Cultures culture, string prefix)
+        public static string GetLocalizedNameOnLang<T>(this T item, Cultures culture, string prefix)
         {
             var allProperties = typeof(T).GetProperties();
 
@@ -246,7 +246,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
         /// <param name="item">The instance whose property needs to be loaded for the specified <paramref name="culture"/></param>
         /// <param name="culture">The culture for which the property needs to be loaded.</param>
         /// <returns>The localized property</returns>
-        public static string GetLocalizedName<T>(T item, Cultures culture)
+        public static string GetLocalizedName<T>(this T item, Cultures culture)
         {
             var allProperties = typeof(T).GetProperties();
             var selectedProperty = allProperties.FirstOrDefault(p => p.Name.IndexOf(culture.ToString(), StringComparison.OrdinalIgnoreCase) >= 0);

@@ -8,7 +8,7 @@ namespace DALRONO.TORMEREX.DataAccess.IRepository
     /// Read-only lookups over the anchor catalogue, filtered by design method (SODM, CBP, CBPTODM,
     /// BME, CIPB, masonry, PIR) and design specification, each returning a list of view rows.
     /// </summary>
-    public interface IAnchorRepository
+    public partial interface IAnchorRepository
     {
         /// <summary>
         /// drillingMethodType defaults to 1 when a caller does not pass it, so every tree built

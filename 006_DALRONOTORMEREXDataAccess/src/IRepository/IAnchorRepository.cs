@@ -7,7 +7,7 @@ namespace DALRONO.TORMEREX.DataAccess.IRepository
     /// <summary>
     /// Contract for anchor lookups; members are declared on the implementing repository.
     /// </summary>
-    public interface IAnchorRepository
+    public partial interface IAnchorRepository
     {
     }
 }

@@ -294,5 +294,41 @@ namespace DALRONO.TORMEREX.DataAccess.LookupServices
             }
             return new List<T>();
         }
+
+        public List<T> GetAdditionalPropertiesForMasonryAdhesiveAnchorsForCalculations<T>(int AnchorGroupId, double Embedement, double NominalDiameter, int selectedHoleConditionId, string ProductMaterial, int holeLocationId, bool IsGrouting) where T : class
+        {
+            // Rows of the size, material, hole condition and hole location whose embedment range
+            // holds the given embedment.
+            return GetMasonryAdhesiveCalculationRows<T>(AnchorGroupId, NominalDiameter, selectedHoleConditionId, ProductMaterial,
+                x => x.HoleLocationID == holeLocationId && x.HefMin <= Embedement && Embedement <= x.HefMax);
+        }
+
+        public List<T> GetAdditionalPropertiesForMasonryAdhesiveAnchorsForRowCalculations<T>(int AnchorGroupId, double Embedement, double NominalDiameter, int selectedHoleConditionId, string ProductMaterial, int holeLocationId, bool IsGrouting) where T : class
+        {
+            // Fallback when no row fits the embedment and hole location: every row of the size,
+            // material and hole condition, from which the caller picks by embedment.
+            return GetMasonryAdhesiveCalculationRows<T>(AnchorGroupId, NominalDiameter, selectedHoleConditionId, ProductMaterial, x => true);
+        }
+
+        private List<T> GetMasonryAdhesiveCalculationRows<T>(int anchorGroupId, double nominalDiameter, int holeConditionId, string productMaterial,
+            System.Linq.Expressions.Expression<Func<GetAdditionalPropertiesForMasonryAdhesiveAnchorsForCalculationsView, bool>> filter) where T : class
+        {
+            try
+            {
+                if (typeof(T) == typeof(GetAdditionalPropertiesForMasonryAdhesiveAnchorsForCalculationsView))
+                {
+                    return _context.GetAdditionalPropertiesForMasonryAdhesiveAnchorsForCalculationsView.AsNoTracking()
+                        .Where(x => x.AnchorGroupId == anchorGroupId && x.NominalDiameter == nominalDiameter && x.HoleConditionID == holeConditionId && x.ProductMaterialEnglish == productMaterial)
+                        .Where(filter)
+                        .ToList()
+                        .Cast<T>().ToList();
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.ErrorAsync("Error while executing the GetAdditionalPropertiesForMasonryAdhesiveAnchors query " + anchorGroupId, ex);
+            }
+            return new List<T>();
+        }
     }
 }

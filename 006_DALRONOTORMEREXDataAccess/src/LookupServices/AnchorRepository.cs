@@ -14,7 +14,7 @@ namespace DALRONO.TORMEREX.DataAccess.LookupServices
     /// <summary>
     /// The AnchorRepository class extends the repository of Anchor Controller.
     /// </summary>
-    public class AnchorRepository : IAnchorRepository
+    public partial class AnchorRepository : IAnchorRepository
     {
         /// <summary>
         /// The _context

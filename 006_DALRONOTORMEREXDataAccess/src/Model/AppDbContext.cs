@@ -240,7 +240,6 @@ namespace DALRONO.TORMEREX.DataAccess.Model
         public DbSet<Coating> Coatings { get; set; }
         public DbSet<ConnectionStyle> ConnectionStyles { get; set; }
         public DbSet<Country> Countries { get; set; }
-        public DbSet<DesignAnalytic> DesignAnalytics { get; set; }
         public DbSet<DesignApplication> DesignApplications { get; set; }
         public DbSet<DesignClass1> DesignClass1 { get; set; }
         public DbSet<DesignClass2> DesignClass2 { get; set; }

@@ -1,5 +1,3 @@
-using DALRONO.TORMEREX.DataAccess.Interfaces;
-
 namespace DALRONO.TORMEREX.DataAccess.Model
 {
     /// <summary>
@@ -12,5 +10,7 @@ namespace DALRONO.TORMEREX.DataAccess.Model
         public string DesignTypeName { get; set; }
         public bool? IsActive { get; set; }
         public int? DisplayOrder { get; set; }
+        /// <summary>ID of the allowable (ASD) design type, which the anchor queries default to.</summary>
+        public const int Allowable = 2;
     }
 }

@@ -1,5 +1,3 @@
-using DALRONO.TORMEREX.DataAccess.Interfaces;
-
 namespace DALRONO.TORMEREX.DataAccess.Model
 {
     /// <summary>

@@ -1,4 +1,3 @@
-using DALRONO.TORMEREX.DataAccess.Interfaces;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Net;

@@ -6,7 +6,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.StarterBar;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Utility;
 using DALRONO.TORMEREX.BusinessObject;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Common.UtilityClasses;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;

@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 using CustomAttribute = DALRONO.TORMEREX.Shared.CustomAttributes.QuantityAttribute;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 namespace DALRONO.TORMEREX.BusinessLogic.Models
 {

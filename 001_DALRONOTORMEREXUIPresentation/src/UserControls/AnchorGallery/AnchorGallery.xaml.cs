@@ -9,7 +9,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using System.ComponentModel;
 using DALRONO.TORMEREX.DataAccess;
 using DALRONO.TORMEREX.UIPresentation.Utility;

@@ -22,7 +22,7 @@ using DALRONO.TORMEREX.BusinessLogic.Messages;
 using devDept.Eyeshot;
 using devDept.Geometry;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using Color = System.Drawing.Color;

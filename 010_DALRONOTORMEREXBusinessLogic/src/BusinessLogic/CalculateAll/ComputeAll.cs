@@ -13,7 +13,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Core;
 using System.Linq;

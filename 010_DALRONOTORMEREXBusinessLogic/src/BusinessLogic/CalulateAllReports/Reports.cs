@@ -3,7 +3,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.Calculations;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.Core;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.Infrastructure.Data.Enums;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;

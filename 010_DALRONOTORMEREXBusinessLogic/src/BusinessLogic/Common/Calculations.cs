@@ -11,7 +11,7 @@ using DALRONO.TORMEREX.BusinessLogic.EN1992_4;
 using System.Collections.ObjectModel;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common

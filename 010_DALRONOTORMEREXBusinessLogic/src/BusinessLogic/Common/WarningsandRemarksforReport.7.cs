@@ -1,7 +1,7 @@
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.Enums;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using MoreLinq;
 using Shared = DALRONO.TORMEREX.Shared;
 using ObjectsMessages= BusinessObjects.Messages;

@@ -26,7 +26,7 @@ using DALRONO.TORMEREX.BusinessLogic.UnitsNetExtensions;
 using DALRONO.TORMEREX.DataAccess.CMUWall;
 using DALRONO.TORMEREX.DataAccess.Export;
 using DALRONO.TORMEREX.DataAccess.Helper;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.Masonry.CMUWall;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 using BusinessObjects;
 using BusinessObjects.Messages.ErrorMessage;
 using System.Xml.XPath;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
 {

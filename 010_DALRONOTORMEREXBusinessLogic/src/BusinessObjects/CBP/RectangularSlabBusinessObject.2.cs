@@ -6,7 +6,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.PostInstalled;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP.LoadWizard;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP

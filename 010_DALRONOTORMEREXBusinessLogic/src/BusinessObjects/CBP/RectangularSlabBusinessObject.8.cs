@@ -2,7 +2,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP
 {
     using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations;
     using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
-    using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+    using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
     public partial class RectangularSlabBusinessObject
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry
 {

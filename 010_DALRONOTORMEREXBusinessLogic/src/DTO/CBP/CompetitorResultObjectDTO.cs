@@ -1,4 +1,4 @@
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using System;
 
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP

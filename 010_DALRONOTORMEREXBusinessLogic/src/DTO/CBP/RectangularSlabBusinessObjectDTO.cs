@@ -1,6 +1,6 @@
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.CommonLib;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using System;
 using System.Collections.Generic;

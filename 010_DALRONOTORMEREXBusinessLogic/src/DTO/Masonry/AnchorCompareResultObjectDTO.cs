@@ -1,7 +1,7 @@
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.DataAccess.Entities;
 using System;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.Helper;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.DataAccess.IRepository;

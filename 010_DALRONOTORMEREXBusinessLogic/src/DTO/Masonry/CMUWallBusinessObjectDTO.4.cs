@@ -2,7 +2,7 @@ using System.Drawing;
 using BusinessObjects;
 using System.Xml.Serialization;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry

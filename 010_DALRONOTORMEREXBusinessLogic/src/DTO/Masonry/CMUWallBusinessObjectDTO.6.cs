@@ -6,7 +6,7 @@ using DALRONO.TORMEREX.MasonryLogic.MasonryEnum;
 using DALRONO.TORMEREX.Shared.Extension;
 using DALRONO.TORMEREX.Shared.Helper;
 using DALRONO.TORMEREX.DataAccess.Helper.Enum;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry
 {
     public partial class CMUWallBusinessObjectDTO

@@ -1,6 +1,6 @@
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry
 {
-    using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+    using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
     public partial class CMUWallBusinessObjectDTO
     {

@@ -14,7 +14,7 @@ using DALRONO.TORMEREX.DataAccess.Helper.Excel.InputDataXcelReport;
 using DALRONO.TORMEREX.DataAccess.Helper.Excel.InputDataXcelReport.ExcelForAppData;
 using DALRONO.TORMEREX.DataAccess.Helper.Excel.InputDataXcelReport.ExcelForInProcessOrChangeDesign;
 using DALRONO.TORMEREX.DataAccess.Helper.Excel.ResultsXcelReport;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.SerializationHelper;
 using DALRONO.TORMEREX.DataAccess.SerializationHelper.BaseMaterial.Versions.V1;
 using DALRONO.TORMEREX.DataAccess.SerializationHelper.MechanicalAnchorInstallationProperties;

@@ -1,5 +1,5 @@
 using DALRONO.TORMEREX.BusinessLogic.DTO.CBP;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using System;
 using System.Collections.Generic;

@@ -24,7 +24,7 @@ using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.DataAccess.LookupServices;
 using System.Windows.Markup;
 using System.Windows.Interop;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.View
 {

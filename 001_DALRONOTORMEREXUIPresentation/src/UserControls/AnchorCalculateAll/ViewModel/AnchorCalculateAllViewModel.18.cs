@@ -27,7 +27,7 @@ using DALRONO.TORMEREX.BusinessLogic.Interfaces;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.Data.Models.Conditions;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.Localization.Enums;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;

@@ -27,7 +27,7 @@ using DALRONO.TORMEREX.BusinessLogic.Validators;
 using DALRONO.TORMEREX.DataAccess.AnchorCalculateAll;
 using DALRONO.TORMEREX.DataAccess.Data;
 using DALRONO.TORMEREX.DataAccess.Helper;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.Interface.Scope;
 using DALRONO.TORMEREX.DataAccess.Repositories;
 using DALRONO.TORMEREX.DataAccess.Utilities;

@@ -12,7 +12,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
 using DALRONO.TORMEREX.BusinessLogic.DataAccess;
 using DALRONO.TORMEREX.BusinessLogic.DataAccess.Interfaces;
 using DALRONO.TORMEREX.DataAccess.Helper;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Services.Enums;
 using DALRONO.TORMEREX.Services.Request;

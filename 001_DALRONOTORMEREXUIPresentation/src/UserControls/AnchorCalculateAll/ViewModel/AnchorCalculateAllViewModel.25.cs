@@ -15,7 +15,7 @@ using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.BusinessLogic.Services;
 using DALRONO.TORMEREX.DataAccess.Contracts;
 using DALRONO.TORMEREX.DataAccess.Helper;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.UIPresentation.DependencyInjectionSetup;
 using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.View;

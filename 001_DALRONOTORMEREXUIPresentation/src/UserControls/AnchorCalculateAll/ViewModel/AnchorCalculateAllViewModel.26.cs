@@ -6,7 +6,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Project;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.SuitabilityCheck.LoginToken;
 using DALRONO.TORMEREX.Core.Enums;
 using DALRONO.TORMEREX.DataAccess.GenericRepository;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.ConstantData;

@@ -19,7 +19,7 @@ using DALRONO.TORMEREX.DataAccess.BusinessObjects;
 using DALRONO.TORMEREX.DataAccess.DataOject.CBP;
 using DALRONO.TORMEREX.DataAccess.DataOject.SoffitPenetrationIntoMasonry;
 using DALRONO.TORMEREX.DataAccess.Helper;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Core.Utils;
 using DALRONO.TORMEREX.Reports;
 using DALRONO.TORMEREX.Services.Contracts.Common;

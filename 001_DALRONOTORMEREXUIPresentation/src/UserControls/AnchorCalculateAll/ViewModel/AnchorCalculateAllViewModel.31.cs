@@ -35,7 +35,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Memento;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.UIElements.BaseMounted;
 using DALRONO.TORMEREX.UIPresentation.Extensions;
 using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorAll.View;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.BAE.Calculations;
 using DALRONO.TORMEREX.Services.Request;
 using DALRONO.TORMEREX.DataAccess.Helper.Utils;

@@ -30,7 +30,7 @@ using DALRONO.TORMEREX.BusinessLogic.Services.CacheRepository;
 using DALRONO.TORMEREX.BusinessLogic.Validations.Common.CBP;
 using DALRONO.TORMEREX.DataAccess.CommonRetrievers;
 using DALRONO.TORMEREX.DataAccess.Helper;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Logging.Models;

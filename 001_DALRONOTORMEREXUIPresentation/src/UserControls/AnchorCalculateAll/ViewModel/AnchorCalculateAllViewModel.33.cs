@@ -55,7 +55,7 @@ using DALRONO.TORMEREX.Core.Services;
 using DALRONO.TORMEREX.DataAccess.BusinessLogic.BaseMountedLogic;
 using DALRONO.TORMEREX.DataAccess.GenericDataIndependent;
 using DALRONO.TORMEREX.DataAccess.GenericModels;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.Models.General.Parameters;
 using DALRONO.TORMEREX.DataAccess.Repositories.AnchorSize;
 using DALRONO.TORMEREX.DataAccess.Repositories.CIP.Common;
@@ -184,7 +184,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
     using DALRONO.TORMEREX.DataAccess.GenericDataIndependent;
     using DALRONO.TORMEREX.DataAccess.GenericModels;
     using DALRONO.TORMEREX.DataAccess.Helper;
-    using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+    using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
     using DALRONO.TORMEREX.DataAccess.Models;
     using DALRONO.TORMEREX.DataAccess.Models.BME.InputParameters;
     using DALRONO.TORMEREX.DataAccess.Models.Common;

@@ -22,7 +22,7 @@ using DALRONO.TORMEREX.BusinessLogic.PriceAujustmentDefaultCode;
 using DALRONO.TORMEREX.Core.Hubs;
 using DALRONO.TORMEREX.DataAccess.Entities.DBConnection;
 using DALRONO.TORMEREX.DataAccess.Entities.Procedures;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Index.Service;
 using DALRONO.TORMEREX.Logging.Contexts;
 using DALRONO.TORMEREX.Logging.Interfaces;

@@ -7,7 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using DevExpress.Xpf.Docking;
 using DALRONO.TORMEREX.Core;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.Base;
 using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.View;

@@ -13,7 +13,7 @@ using DALRONO.TORMEREX.Logging.Interfaces;
 using DevExpress.Xpf.Docking;
 using System.Windows.Controls;
 using System.Windows.Media;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.View;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 

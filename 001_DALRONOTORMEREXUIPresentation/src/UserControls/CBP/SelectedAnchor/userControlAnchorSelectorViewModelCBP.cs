@@ -18,7 +18,7 @@ using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.DataAccess.Entities;
 using DALRONO.TORMEREX.DataAccess.Helper;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.IRepository;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;

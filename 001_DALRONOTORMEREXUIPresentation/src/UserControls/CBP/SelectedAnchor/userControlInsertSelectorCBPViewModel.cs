@@ -17,7 +17,7 @@ using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.DataAccess.DataContracts.CBeamModule;
 using DALRONO.TORMEREX.DataAccess.Entities;
 using DALRONO.TORMEREX.DataAccess.Helper;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.IRepository;
 using DALRONO.TORMEREX.DataAccess.Service;
 using DALRONO.TORMEREX.Logging.Interfaces;

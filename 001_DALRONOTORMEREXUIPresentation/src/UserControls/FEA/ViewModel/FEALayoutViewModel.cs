@@ -8,7 +8,7 @@ using BusinessObjects.Messages.ErrorMessage;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Projects;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Services.Application.Main;
 using DALRONO.TORMEREX.Shared;

@@ -18,7 +18,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculati
 using System.Linq;
 using MoreLinq;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted
 {

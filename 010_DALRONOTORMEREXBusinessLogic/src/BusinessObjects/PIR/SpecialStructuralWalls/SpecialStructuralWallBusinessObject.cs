@@ -5,7 +5,7 @@ using AutoMapper;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessObject;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.PIR.SpecialStructuralWalls

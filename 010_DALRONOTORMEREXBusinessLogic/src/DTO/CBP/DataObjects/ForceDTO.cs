@@ -1,6 +1,6 @@
 using DALRONO.TORMEREX.BusinessLogic.DTO.AISC.DataObjects;
 using DALRONO.TORMEREX.BusinessLogic.Utility;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;

@@ -8,7 +8,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.PIR.LapSplice {
     using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.StarterBar;
     using DALRONO.TORMEREX.BusinessLogic.Messages;
     using DALRONO.TORMEREX.BusinessLogic.Utility;
-    using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+    using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
     using DALRONO.TORMEREX.Shared;
     using DALRONO.TORMEREX.Shared.Utility;
 

@@ -1,5 +1,5 @@
 using DALRONO.TORMEREX.BusinessLogic.DTO.PIR.LapSplice;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;
 using System;

@@ -8,7 +8,7 @@ using DevExpress.Xpf.Docking;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole_Layout.View;
 using DALRONO.TORMEREX.UIPresentation.Utility;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted.Geometric
 {

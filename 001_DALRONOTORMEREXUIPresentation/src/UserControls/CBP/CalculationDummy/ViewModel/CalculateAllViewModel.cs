@@ -17,7 +17,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Objects;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.Core.ViewModelBase;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Services.Services;
 using DALRONO.TORMEREX.Shared;

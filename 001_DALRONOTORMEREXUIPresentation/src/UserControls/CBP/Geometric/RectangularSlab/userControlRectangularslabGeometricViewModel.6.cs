@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.Core;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.Base;

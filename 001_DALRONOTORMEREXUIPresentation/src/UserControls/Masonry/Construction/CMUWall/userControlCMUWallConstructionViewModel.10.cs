@@ -12,7 +12,7 @@ using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.BusinessLogic.Models.CMU;
 using DALRONO.TORMEREX.BusinessLogic.Models.Project3D;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.Services.CMU.Interface;
 using DALRONO.TORMEREX.LocalService;
 using DALRONO.TORMEREX.Logging;

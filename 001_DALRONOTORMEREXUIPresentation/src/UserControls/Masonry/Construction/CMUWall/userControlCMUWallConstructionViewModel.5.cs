@@ -5,7 +5,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Concrete;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.DataAccess.Helper;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts.Enums;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared.Utility;

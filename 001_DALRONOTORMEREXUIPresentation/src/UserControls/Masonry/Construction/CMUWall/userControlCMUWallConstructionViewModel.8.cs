@@ -5,7 +5,7 @@ using Microsoft.Extensions.DependencyInjection;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall.Validations;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Enums;
 using DALRONO.TORMEREX.Shared.Utility;

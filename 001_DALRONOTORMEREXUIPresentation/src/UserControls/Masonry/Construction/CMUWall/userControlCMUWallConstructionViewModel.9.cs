@@ -9,7 +9,7 @@ using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.BusinessLogic.Models.CP;
 using DALRONO.TORMEREX.BusinessLogic.Models.TZ2;
 using DALRONO.TORMEREX.DataAccess.DataLogic;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using System;

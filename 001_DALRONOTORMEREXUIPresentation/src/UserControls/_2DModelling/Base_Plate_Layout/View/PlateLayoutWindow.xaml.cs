@@ -21,7 +21,7 @@ using devDept;
 using devDept.Eyeshot.Control;
 using devDept.Geometry;
 using DataGrid = System.Windows.Controls.DataGrid;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Base_Plate_Layout.ViewModel;
 using devDept.Eyeshot;
 using IApplicationLogger = DALRONO.TORMEREX.Logging.Interfaces.IApplicationLogger;

@@ -18,7 +18,7 @@ using Settings = DALRONO.TORMEREX.Settings;
 using DALRONO.TORMEREX.Properties;
 using Newtonsoft.Json;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using UnitsNet.Units;
 using Region = devDept.Eyeshot.Entities.Region;
 

@@ -2,7 +2,7 @@ using devDept.Eyeshot;
 using devDept.Eyeshot.Control;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using System;

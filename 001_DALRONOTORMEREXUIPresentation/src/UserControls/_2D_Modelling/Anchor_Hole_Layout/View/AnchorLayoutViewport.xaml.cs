@@ -1,4 +1,4 @@
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using devDept;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Control;

@@ -4,7 +4,7 @@ using DevExpress.Mvvm.DataAnnotations;
 using DevExpress.Xpf.LayoutControl.Core;
 using DevExpress.Xpo.DB.Helpers;
 using Microsoft.Extensions.DependencyInjection;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.Base;

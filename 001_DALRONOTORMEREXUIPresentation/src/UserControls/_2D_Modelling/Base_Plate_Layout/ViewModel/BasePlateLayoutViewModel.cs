@@ -1,5 +1,5 @@
 using DevExpress.Mvvm.Native;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.MasonryLogic.Interfaces;
 using DALRONO.TORMEREX.Shared;

@@ -12,7 +12,7 @@ using DALRONO.TORMEREX.BusinessLogic.Common;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.ServiceRequests.PIRServices;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Properties;
 using DALRONO.TORMEREX.Shared.Utility;

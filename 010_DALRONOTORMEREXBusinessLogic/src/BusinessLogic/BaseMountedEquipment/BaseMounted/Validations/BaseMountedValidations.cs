@@ -1,7 +1,7 @@
 using DALRONO.TORMEREX.Shared;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using BusinessObjects.Messages.ErrorMessage;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.Validations

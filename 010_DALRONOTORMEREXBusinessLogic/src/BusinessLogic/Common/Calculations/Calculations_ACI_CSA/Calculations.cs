@@ -9,7 +9,7 @@ using DALRONO.TORMEREX.Data.Interfaces.Common;
 using DALRONO.TORMEREX.Data.Models.Conditions;
 using DALRONO.TORMEREX.DataAccess.Helper.Common;
 using DALRONO.TORMEREX.DataAccess.Helper.ErrorLog;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;

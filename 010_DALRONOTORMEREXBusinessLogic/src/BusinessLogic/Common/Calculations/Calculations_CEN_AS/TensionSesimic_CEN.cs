@@ -5,7 +5,7 @@ using Design = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.De
 using System;
 using System.ComponentModel;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.TensionResult;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using System.Collections.Generic;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Core;

@@ -5,7 +5,7 @@ using UnitsNet;
 using System.Collections.Generic;
 using static System.Collections.Specialized.BitVector32;
 using System.Threading.Tasks;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.Helper.Units;
 using DALRONO.TORMEREX.DataAccess.Units.MasonryCMUWall;
 using DALRONO.TORMEREX.DataAccess.Units.MasonryCMUWall.AutoMapper;

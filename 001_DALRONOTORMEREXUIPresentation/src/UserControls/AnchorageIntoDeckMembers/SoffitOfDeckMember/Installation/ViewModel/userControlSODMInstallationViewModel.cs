@@ -14,7 +14,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations;
 using DALRONO.TORMEREX.BusinessLogic.Connections.AnchorageIntoDeckMember.SoffitOfDeckMember;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Logging.ExtensionMethods;
 using DALRONO.TORMEREX.Shared;

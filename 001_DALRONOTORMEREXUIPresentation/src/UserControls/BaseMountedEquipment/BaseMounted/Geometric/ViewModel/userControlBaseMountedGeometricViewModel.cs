@@ -7,7 +7,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.Validatio
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessObject;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;

@@ -30,7 +30,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
     using BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted;
     using BusinessLogic.BusinessLogic.GeneralValidations;
     using BusinessLogic.Models;
-    using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+    using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
     using System;
     using System.CodeDom.Compiler;
     using System.Windows;

@@ -24,7 +24,7 @@ using DALRONO.TORMEREX.BusinessLogic.Models.Cbp;
 using DALRONO.TORMEREX.BusinessLogic.Models.Cbp.Anchor;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
 using DALRONO.TORMEREX.Logging.Interfaces;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted._3DVisualModel.ViewModel;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
 using DALRONO.TORMEREX.UIPresentation.HelperClass;

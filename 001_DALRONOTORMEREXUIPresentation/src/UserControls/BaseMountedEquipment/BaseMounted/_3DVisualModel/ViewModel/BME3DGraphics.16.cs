@@ -4,7 +4,7 @@ using System.Linq;
 using DALRONO.TORMEREX.BusinessLogic.ApiServices;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.UserControls;

@@ -1,5 +1,5 @@
 using devDept.Eyeshot.Entities;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
 using System;

@@ -5,7 +5,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculati
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
 using DALRONO.TORMEREX.Core;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.ObjectModels.ObjectModelCBP;
 using DALRONO.TORMEREX.Services.Services;
 using DALRONO.TORMEREX.Shared;

@@ -1,5 +1,5 @@
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.MainView.ViewModel;

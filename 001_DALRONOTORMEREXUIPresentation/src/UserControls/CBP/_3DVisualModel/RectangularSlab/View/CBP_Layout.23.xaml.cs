@@ -15,7 +15,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.Definitio
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.Validations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Common_Classes;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Definitions;

@@ -1,6 +1,6 @@
 using BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.MasonryLogic.Services;
 using DALRONO.TORMEREX.Shared;

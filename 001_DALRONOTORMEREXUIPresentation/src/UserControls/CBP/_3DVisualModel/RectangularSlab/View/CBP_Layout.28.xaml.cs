@@ -17,7 +17,7 @@ using devDept.Eyeshot.Labels;
 using devDept.Geometry.Serialization;
 using devDept.Graphics;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
 using Line = devDept.Eyeshot.Entities.Line;
 using DALRONO.TORMEREX.Logging.Interfaces;

@@ -44,7 +44,7 @@ using DevExpress.Xpf.Charts;
 using DALRONO.TORMEREX.BusinessObjects.CBP.L_Shaped_Beam;
 using DevExpress.Pdf;
 using DALRONO.TORMEREX.DataAccess.Helper.Extension;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.UIPresentation.CustomControls.CBP;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
 using DevExpress.Xpf.Core;

@@ -4,7 +4,7 @@ using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using DALRONO.TORMEREX.UIPresentation.DesignEngines.Hooks.StateContextManager;
 using DALRONO.TORMEREX.UIPresentation.DesignEngines.StateManagement;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.Models;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;

@@ -11,7 +11,7 @@ using RestSharp.Extensions;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BMT.MultipleLoads;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.DataAccess.Entities;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Logger;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Enums.BMT;

@@ -12,7 +12,7 @@ using DALRONO.TORMEREX.BusinessLogic.Models.Interfaces;
 using DALRONO.TORMEREX.BusinessLogic.Queries;
 using DALRONO.TORMEREX.DataAccess.Helper;
 using DALRONO.TORMEREX.DataAccess.Helper.Interfaces;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;

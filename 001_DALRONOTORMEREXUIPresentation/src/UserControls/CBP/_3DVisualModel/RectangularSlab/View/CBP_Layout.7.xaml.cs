@@ -7,7 +7,7 @@ using System.Windows.Controls;
 using devDept;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;

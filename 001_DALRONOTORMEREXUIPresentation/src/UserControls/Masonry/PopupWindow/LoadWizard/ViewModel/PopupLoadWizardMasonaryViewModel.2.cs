@@ -19,7 +19,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
     using TORMEREX.Services;
     using Core;
     using DALRONO.TORMEREX.Logging.Interfaces;
-    using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+    using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
     using DALRONO.TORMEREX.UIPresentation.Utility;
     using System.Threading.Tasks;
     using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;

@@ -9,7 +9,7 @@ using DevExpress.XtraReports.Native;
 using DALRONO.TORMEREX.BusinessLogic.Models.Masonry.Shared.Constants.ErrorMessages;
 using DALRONO.TORMEREX.BusinessLogic.Services.Masonry;
 using DALRONO.TORMEREX.BusinessLogic.Services.Masonry.TempModels;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.MasonryLogic.MasonryLogic.CantileverWallTCEngine;
 using DALRONO.TORMEREX.Shared;

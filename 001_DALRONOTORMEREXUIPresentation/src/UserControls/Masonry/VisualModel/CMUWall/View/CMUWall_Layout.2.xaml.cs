@@ -26,7 +26,7 @@ using Keys = System.Windows.Forms.Keys;
 using MouseButton = devDept.Eyeshot.Control.MouseButton;
 using Label = devDept.Eyeshot.Control.Labels.Label;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.ApplicationGlobalData;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry;
 using System.Xml.Linq;

@@ -7,7 +7,7 @@ using BusinessObjects.QuantityAttribute;
 using devDept;
 using devDept.Eyeshot;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
 using Point3D = devDept.Geometry.Point3D;

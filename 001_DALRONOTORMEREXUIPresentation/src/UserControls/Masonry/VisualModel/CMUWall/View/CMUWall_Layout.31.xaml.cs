@@ -10,7 +10,7 @@ using DALRONO.TORMEREX.BusinessLogic;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.Masonry;
 using DALRONO.TORMEREX.BusinessLogic.Model.Msg.Common;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.Helper.Logging;
 using DALRONO.TORMEREX.Logging.Loggers;
 using DALRONO.TORMEREX.MasonryLogic.Billing;

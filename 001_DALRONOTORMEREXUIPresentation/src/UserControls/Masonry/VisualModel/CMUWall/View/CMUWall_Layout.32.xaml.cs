@@ -14,7 +14,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using static DALRONO.TORMEREX.Shared.Constants;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using LocalizedText = DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts.LocalizedText;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View_Model;
 using Color = System.Drawing.Color;

@@ -17,7 +17,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
     using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.ReportTemplate.PdfViewGeneration;
     using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
     using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.Providers;
-    using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+    using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
     using DALRONO.TORMEREX.Logging.Interfaces;
     using DALRONO.TORMEREX.Shared;
     using DALRONO.TORMEREX.Shared.ApplicationLogging.Logging.Extensions;

@@ -27,7 +27,7 @@ using DALRONO.TORMEREX.UIPresentation.Commands;
 using DALRONO.TORMEREX.DataAccess.IRepository;
 using DALRONO.TORMEREX.DataAccess.Commands;
 using DALRONO.TORMEREX.DataAccess.Helper;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Core;
 using BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
