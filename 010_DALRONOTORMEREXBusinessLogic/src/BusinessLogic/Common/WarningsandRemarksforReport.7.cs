@@ -1,6 +1,6 @@
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using MoreLinq;
 using Shared = DALRONO.TORMEREX.Shared;
 using ObjectsMessages= BusinessObjects.Messages;
