@@ -15,6 +15,7 @@ using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Windows;
 using System.Xml.Serialization;
+using DesignUnit = DALRONO.TORMEREX.BusinessLogic.Codes.DesignUnit;
 
 
 namespace DALRONO.TORMEREX.BusinessLogic.Messages

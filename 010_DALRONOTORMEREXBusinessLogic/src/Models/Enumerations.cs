@@ -27,3 +27,200 @@ namespace DALRONO.TORMEREX.BusinessLogic
         public enum Derivitive { Pressure = 37 }
     }
 }
+
+namespace DALRONO.TORMEREX.BusinessLogic
+{
+    // Codes the calculations and report texts compare Globals and Lookups.db values with. Design
+    // methods: 1 ACI 318-11, 2 ACI 318-14, 40 ACI 318-19, 4 CSA A23.3-14, 57 CSA A23.3-19,
+    // 3 EN 1992-4, 38 AS 5216. Design units: 1 US customary, 2 metric. Codes of products and
+    // standards this program does not offer are negative, so they never match a value it stores.
+
+    public enum DesignChoice { Asi = 1, AsiWithUnderlyingCriteria = 2, AsiWithUnderlyingCriteria1 = 40, CSA = 4, CSA1 = 57 }
+
+    public enum CodeDesignMethod { ACI318_11 = 1, ACI318_14 = 2, ACI318M_19 = 40, CSA23_14 = 4, CSA23_19 = 57, CheckIT_ETAG = 3, SIDA = 38 }
+
+    public enum DesignMethodType { ACI_2011 = 1, ACI_2019 = 40, CSA = 4, CSA_2019 = 57 }
+
+    public enum SApplicableCode { ACI11 = 1, ACI14 = 2, CSA = 4, ASCE16 = -1 }
+
+    public enum DesignMethods { ACI318_11 = 1, ACI318_14 = 2, AISC360_22_ASD = -1, AISC360_22_LRFD_Metric = -2 }
+
+    public enum DesignUnitsEnum { US = 1, Metric = 2 }
+
+    public enum UnitType { US = 1, Imperial = 1, Metric = 2 }
+
+    public enum DesignUnits { English = 1, EnglishInch = 1, Metric_SI = 2 }
+
+    public enum DesignUnitEnum { Imperial = 1, Metric = 2 }
+
+    public enum EnumDesignUnits { Imperial = 1, Metric = 2 }
+
+    public enum DesignUnitSystem { US = 1, Metric = 2 }
+
+    public enum WhichUnit { Imperial = 1, Metric = 2 }
+
+    public enum GlobalEnum { US = 1, Metric = 2 }
+
+    public enum DesignUnitChange { USCustomaryToSI = 2 }
+
+    public static class designUnitsEnum
+    {
+        /// <summary>Design methods whose nut and washer sizes are read in inches.</summary>
+        public enum eDesignUnit { US = 1, EN_1992_4 = 3 }
+    }
+
+    public static class Enums
+    {
+        public enum eUnits { imperial = 1, metric = 2 }
+    }
+
+    public static class CommonEnum
+    {
+        public enum UnitsType { Imperial = 1, Metric = 2 }
+    }
+
+    public static class ConcreteLibrary
+    {
+        public enum ConcreteStrengthDesignUnit { Imperial = 1, Metric = 2 }
+    }
+
+    /// <summary>Base material states as Lookups.db numbers them.</summary>
+    public enum ConcreteState { Cracked = 1, Uncracked = 2, CrackedSeismic = 3, UncrackedSeismic = 4, CrackedSeismicNearEdge = 5, UncrackedSeismicNearEdge = 6 }
+
+    public enum ConcreteStates { Cracked = 1, Uncracked = 2 }
+
+    public enum ConcreteStateEnumn { AssumeCrackedConcrete = 1, AssumeUncrackedConcrete = 2 }
+
+    public enum MaterialTypeEnum { NormalWeight = 1, LightWeight = 2, SandLightWeight = 3 }
+
+    /// <summary>Standoff conditions; 1 to 3 are the Lookups.db standoff types.</summary>
+    public enum StandOffType { F = 1, Grout = 2, UnClamped = 3, Clamped = 4, Shim = 5 }
+
+    public enum StandoffTypes { None = 1, Grouted = 2 }
+
+    public enum StandOffSizeEnumn { Zero = 0, OneInch = 1, FourInch = 4 }
+
+    public enum PlateShapeEnumn { None = 4, Round = 2, Circular = 2 }
+
+    /// <summary>Masonry fixture types as Lookups.db numbers them.</summary>
+    public enum FixtureTypes { None = 0, Plate = 1, Ledger = 2 }
+
+    public enum AnchorGroupEnumns { Group1 = 1, Group2 = 2, Group3 = 3 }
+
+    public enum AnchorGroupList { MECHANICAL_ANCHORS = 1, CAST_IN_PLACE_ANCHORS = 3 }
+
+    public enum AnchorGroups { GROUP_B = 2, GROUP_C = 3 }
+
+    public enum AnchorGroupId { MechanicalAnchor = 1, AdhesiveAnchor = 2 }
+
+    public enum SeismicCategoryIds { E1NR = -1, E1R = -2, E2NR = -3, E2R = -4 }
+
+    public enum SeismicCategoryEnumn { Structural_Seismic_Direct = -1, Structural_Seismic_Simulated = -2, Non_Structural_Seismic_Direct = -3, Non_Structural_Seismic_Simulated = -4 }
+
+    public enum LoadingTypes { f_c, c1_c, c2_c, c3_c }
+
+    public enum Edge_Code_Adjusted { DesignEdge, DesignEdgeDX1 }
+
+    public enum ManufacturersEnum { Generic = -1, BRATERIO = -2, Hilti = -3 }
+
+    public enum AnchorFamilyEnumns { DuraGripBits = -1, DuraGripSGT = -2, HeadedStudHoleDepth = -3, HexWithFlangeOrCapton = -4, HorizontalBond = -5, LagScrew = -6, PSlab1000 = -7, Preset5Custom = -8, RapidAnchorSingleAccessPoint = -9, RedHeadDS_Drop_In = -10, Screw = -11, ScrewHeads = -12, SingleAccessPointSingle = -13, ThreadedRodHilti = -14, WoodScrew = -15 }
+
+    public enum AnchorFamilies { Helical_and_Delta_Bolts = -1, SCREW_ICS_GXL = -2, SCREW_ICS_GxM = -3, SCREW_PcpMaxx = -4 }
+
+    public enum AnchorFamilyEquivalenceID { AT__HCR_ICOT = -1, HDB = -2, HIT_HY_200 = -3, HIT_HY_200_PLUS = -4, HIT_HY_200_R = -5 }
+
+    public enum AnchorGroupBolt { AnchorMasterLHWhizBolt = -1, AnchorMasterLWhizBolt = -2, AnchorMasterWhizBolt = -3, Boltsimpson = -4, CastInPlaceBolt = -5 }
+
+    public enum AnchorTypeEnumns { AnchorBoltASTMF1554 = -1, StandardHeadBolt = -2, StandardHook = -3, ThreadRodGroutTie = -4 }
+
+    public enum CastInPlaceBoltMaterialType { DeformedBarAnchor = -1, Welded_HeadedStudWith_TRA_SPLICE = -2, Welded_TRA_SPLICE = -3, WelderedHeadedStudWithWelderedScrap = -4 }
+
+    public static class SharedEnumBll
+    {
+        public enum BaseMaterialType { Normalweight = 1, Alllightweight = 2, Sandlightweight = 3 }
+
+        public enum UnitType { US = 1, Metric = 2 }
+    }
+
+    public static class EnumCollections
+    {
+        public enum BaseMaterialType { NormalWeightConcrete = 1, AllLightWeightConcrete = 2, SandLightWeightConcrete = 3 }
+    }
+}
+
+namespace DALRONO.TORMEREX.BusinessLogic
+{
+    public enum Inserttype { BoltedConnection = 2 }
+
+    public enum ConnectionStyle { Bolt = 2 }
+
+    public enum AnchorType { ADHESIVE = 2, Adhesive = 2, BASAchorsCT = -1 }
+
+    public enum HoleLocation { Default = 0 }
+
+    public enum MasonryForm { Grount = 1 }
+
+    public enum Measurement { US = 1, Metric = 2 }
+
+    public enum UnitMarker { US = 1, Metric = 2 }
+
+    public enum enumUnitOfMeasurements { Inch = 1, Millimeter = 2 }
+
+    public enum SeismicCondition { Seismic_with_Cracking_Below_SDC_D = -1, Seismic_without_Cracking_Below_SDC_D = -2 }
+
+    public enum SeismicTypes { C2_Condition = -1, Unknown_Seismic_Design_Category = -2 }
+
+    public enum DesignMethodsEnumns { DesignforTensionandShear_Melinla_A_B = -1, DesignforTensionandShear_Melinla_C = -2 }
+
+    public enum DesignMethodEnum { CEN = 3, AS = 38, CEN15650 = -1, AS5216 = -2 }
+
+    public enum ManufacturerDesignMethods { ACI_318_08_Appendix_D = -1, ACI_318_11_Appendix_D = -2 }
+
+    public enum InsertTypeFamily { TrustBeam = -1 }
+
+    public enum InserFamilyIdEnumns { ThreadRod = -1 }
+
+    public enum DrillMethodEnumns { SetActive = -1 }
+
+    public enum CBPLoadCombinations { ChapterC = -1 }
+
+    public static class ClassEnum
+    {
+        public enum ClassFactorType { ClassA = 1, ClassB = 2 }
+    }
+
+    public static class DALRONOCommonEnumns
+    {
+        public enum StandOffTypesEnumns { Grout = 2 }
+    }
+}
+
+namespace DALRONO.TORMEREX.BusinessLogic.Codes
+{
+    // Codes under names that are also classes elsewhere; files that compare with them name them
+    // through an alias.
+
+    /// <summary>Anchor groups as Lookups.db numbers them (1 mechanical, 2 adhesive, 3 cast-in-place).</summary>
+    public enum AnchorGroup
+    {
+        Mechanical = 1, MECHANICAL = 1, MechanicalAnchors = 1, Undercut = 1,
+        Adhesive = 2, ADHESIVE = 2, AdhesiveAnchors = 2, Chemical = 2, Screwbolt = 2,
+        CastInPlaceAnchors = 3, CASTINPLACE = 3, CastIn = 3, ExpansionBolt = 3, Bolt = 3,
+        CarbonSteel = -1, StainlessSteel = -2, Ferrule = -3, SheetedGroup = -4, StudGroup = -5
+    }
+
+    public enum Group { Mechanical = 1, NonMechanical = 2, CastInPlaceHeadedAnchor = 3 }
+
+    public enum AnchorFamily { CHWID = -1, SPHD = -2, SPIHD = -3, SPIHDKC2 = -4 }
+
+    public enum DesignUnit { English = 1, Imperial = 1, IMPERIAL = 1, ImperialDesignUnit = 1, Metric = 2, MetricDesignUnit = 2 }
+
+    public enum Method { ACI_318_11 = 1, ACI_318_14 = 2, ACI_318_19 = 40, CSA_A23_3_14 = 4, CSA_A23_3_24 = 57 }
+
+    public enum PlateShape { Round = 2 }
+
+    public enum BaseMaterialType { NormalConcrete = 1, NormalWeightConcrete = 1, Normalweight = 1, AllLightWeightConcrete = 2, Alllightweight = 2, SandLightWeightConcrete = 3, Sandlightweight = 3 }
+
+    /// <summary>Design methods of the masonry and steel reports; the steel ones are not offered here.</summary>
+    public enum DesignMethod { ACI = 40, ACISAD = -1, AISC360 = -2, AISC360METRIC = -3, Building = -4 }
+}

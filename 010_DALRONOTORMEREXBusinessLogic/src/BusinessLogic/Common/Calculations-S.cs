@@ -6,6 +6,8 @@ using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common;
 using AnchorForce = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.AnchorForce;
 using Breakout = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Breakout;
+using AnchorGroup = DALRONO.TORMEREX.BusinessLogic.Codes.AnchorGroup;
+using DesignUnit = DALRONO.TORMEREX.BusinessLogic.Codes.DesignUnit;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {

@@ -9,6 +9,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
     using DALRONO.TORMEREX.Logging;
     using DALRONO.TORMEREX.Shared;
     using devDept.Geometry;
+    using DesignUnit = DALRONO.TORMEREX.BusinessLogic.Codes.DesignUnit;
 
     /// <summary>
     /// Strength-factor helpers for concrete anchor design; each method reads its inputs from the

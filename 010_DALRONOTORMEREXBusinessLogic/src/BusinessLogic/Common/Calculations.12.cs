@@ -11,6 +11,9 @@ using System.Xml.XPath;
 using DALRONO.TORMEREX.Logging;
 using Anchor = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Anchor;
 using devDept.Geometry;
+using AnchorGroup = DALRONO.TORMEREX.BusinessLogic.Codes.AnchorGroup;
+using AnchorFamily = DALRONO.TORMEREX.BusinessLogic.Codes.AnchorFamily;
+using BaseMaterialType = DALRONO.TORMEREX.BusinessLogic.Codes.BaseMaterialType;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {

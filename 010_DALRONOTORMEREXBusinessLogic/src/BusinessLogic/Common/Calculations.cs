@@ -10,6 +10,7 @@ using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using devDept.Geometry;
+using PlateShape = DALRONO.TORMEREX.BusinessLogic.Codes.PlateShape;
 
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common

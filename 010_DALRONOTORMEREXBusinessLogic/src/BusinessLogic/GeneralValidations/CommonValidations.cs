@@ -34,6 +34,7 @@ using Force = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.For
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
+using DesignMethod = DALRONO.TORMEREX.BusinessLogic.Codes.DesignMethod;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
 {

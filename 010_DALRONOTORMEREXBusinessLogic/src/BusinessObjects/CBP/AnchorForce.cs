@@ -10,6 +10,7 @@ using System.Collections.ObjectModel;
 using System.Xml.Serialization;
 using static System.Math;
 using InsertSize = DALRONO.TORMEREX.BusinessLogic.Models.CBP.InsertSize;
+using DesignUnit = DALRONO.TORMEREX.BusinessLogic.Codes.DesignUnit;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP {
     /// <summary>

@@ -4,6 +4,7 @@ using System.Linq;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.BusinessLogic.Utility;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.Product;
+using AnchorGroup = DALRONO.TORMEREX.BusinessLogic.Codes.AnchorGroup;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry
 {

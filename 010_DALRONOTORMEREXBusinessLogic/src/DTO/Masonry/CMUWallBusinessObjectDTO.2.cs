@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Xml.Serialization;
 using UnitsNet.Units;
+using DesignMethod = DALRONO.TORMEREX.BusinessLogic.Codes.DesignMethod;
 
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry
 {

@@ -8,6 +8,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 using Result = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.TensionResult;
+using Method = DALRONO.TORMEREX.BusinessLogic.Codes.Method;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_ACI_CSA
 {

@@ -11,6 +11,7 @@ using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.Shared;
 using System.Linq;
+using AnchorGroup = DALRONO.TORMEREX.BusinessLogic.Codes.AnchorGroup;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_CEN_AS
 {

@@ -1,5 +1,6 @@
 using System;
 using BusinessObjects;
+using DesignUnit = DALRONO.TORMEREX.BusinessLogic.Codes.DesignUnit;
 
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects.Product
 {
