@@ -20,6 +20,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
     [Serializable]
     public class FixtureLocation : INotifyPropertyChanged
     {
+        /// <summary>
+        /// Location codes as Lookups.db numbers them (1 face shell, 2 top of wall); the side
+        /// locations are not offered.
+        /// </summary>
+        public const int Top = 2, Left = 3, Right = 4;
+
         #region Variables
 
         /// <summary>

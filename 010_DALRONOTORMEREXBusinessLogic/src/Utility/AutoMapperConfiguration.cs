@@ -101,7 +101,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
 					SafeCreateMap <SpacingTensionDTO, SpacingTension > ();
 					SafeCreateMap <StandoffTypeDTO, StandoffType > ();
 					SafeCreateMap <InsertSizeDTO, InsertSize > ();
-					SafeCreateMap <EdgeDTO, Edge > ();
+					SafeCreateMap <EdgeDTO, Models.Edge > ();
 					SafeCreateMap <TemperatureRangeDTO, TemperatureRange > ();
 					SafeCreateMap <WarningsDTO, DALRONO.TORMEREX.BusinessLogic.Models.Warnings > ();
 					SafeCreateMap <ErrorMessagesDTO, ErrorMessages > ();
@@ -179,7 +179,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
 					//MASONRY
 					SafeCreateMap<AnchorDataDTO, global::BusinessObjects.BusinessObjects.AnchorData>();
 					SafeCreateMap<DTO.Masonry.MasonryStructureDTO, MasonryStructure>();
-					SafeCreateMap<MasonryUnitFormDTO, MasonryUnitForm>();
+					SafeCreateMap<MasonryUnitFormDTO, Models.MasonryUnitForm>();
 					SafeCreateMap <MasonryUnitSizeDTO, MasonryUnitSize> ();
 					SafeCreateMap<MasonryStrengthDTO, MasonryStrength>();
 					SafeCreateMap<FixtureTypeDTO, FixtureType>();

@@ -289,7 +289,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                                     // null, and the next line's access then fails into the catch
                                     // below, which leaves result, DCopy and FCopy as they were
                                     // before the sweep.
-                                    var value = resultsAndDesigns.Where(x => x != null).MaxBy(x => x.Item3.Interaction.Interact).LastOrDefault();
+                                    var value = MoreEnumerable.MaxBy(resultsAndDesigns.Where(x => x != null), x => x.Item3.Interaction.Interact).LastOrDefault();
                                     result = value.Item3;
                                     DCopy = value.Item1;
                                     FCopy = value.Item2;

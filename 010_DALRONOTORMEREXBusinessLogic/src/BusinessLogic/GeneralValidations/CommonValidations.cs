@@ -35,6 +35,10 @@ using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using DesignMethod = DALRONO.TORMEREX.BusinessLogic.Codes.DesignMethod;
+using PresentationProperties = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.PresentationProperties;
+using LoadDistributionReport = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.LoadDistributionReport;
+using EdgeEnum = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.EdgeEnum;
+using Geometry = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects.Geometry;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
 {
@@ -2064,13 +2068,13 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
                             case (int)FixtureLocation.Right:
                                 // Points that share the face coordinates are collapsed, so the
                                 // outline holds each corner once.
-                                pointsWorldCoord = Shared.Globals.Default.PlateAndAnchorData.plateData.listPlateCoordiantes.DistinctBy(p => new { p.X, p.Z }).ToList();
+                                pointsWorldCoord = MoreEnumerable.DistinctBy(Shared.Globals.Default.PlateAndAnchorData.plateData.listPlateCoordiantes, p => new { p.X, p.Z }).ToList();
                                 break;
                             case (int)FixtureLocation.Top:
-                                pointsWorldCoord = Shared.Globals.Default.PlateAndAnchorData.plateData.listPlateCoordiantes.DistinctBy(p => new { p.X, p.Y }).ToList();
+                                pointsWorldCoord = MoreEnumerable.DistinctBy(Shared.Globals.Default.PlateAndAnchorData.plateData.listPlateCoordiantes, p => new { p.X, p.Y }).ToList();
                                 break;
                             case (int)FixtureLocation.Left:
-                                pointsWorldCoord = Shared.Globals.Default.PlateAndAnchorData.plateData.listPlateCoordiantes.DistinctBy(p => new { p.Y, p.Z }).ToList();
+                                pointsWorldCoord = MoreEnumerable.DistinctBy(Shared.Globals.Default.PlateAndAnchorData.plateData.listPlateCoordiantes, p => new { p.Y, p.Z }).ToList();
                                 break;
                         }
                         // Close the contour by repeating the first point

@@ -479,8 +479,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP {
         public double N_Demand_Pullout { get; set; }
         public List<double> Con_Edge_Array { get; set; }
         public double BaseMaterialThickness { get; set; }
-        public Edge SelectedEdge { get; set; }
-        public Edge R_Edge { get; set; }
+        public Models.Edge SelectedEdge { get; set; }
+        public Models.Edge R_Edge { get; set; }
         public List<double> BP_Centroids { get; set; }
         public double BP_Centroid_X { get; set; }
         public double BP_Centroid_Y { get; set; }

@@ -98,8 +98,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry
                 }
             }
         }
-        private MasonryUnitForm _selectedMasonryUnitForm;
-        public MasonryUnitForm SelectedMasonryUnitForm
+        private Models.MasonryUnitForm _selectedMasonryUnitForm;
+        public Models.MasonryUnitForm SelectedMasonryUnitForm
         {
             get
             {

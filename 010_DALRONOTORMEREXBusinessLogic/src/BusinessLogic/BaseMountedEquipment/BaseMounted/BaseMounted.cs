@@ -194,7 +194,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.Base
                 await Task.WhenAll(new Task<Task<bool>>[] { taskSeismic, taskWind });
 
                 if (resultants != null && resultants.Count > 0)
-                    return resultants.Where(x => x != null).MaxBy(x => x.Item3.Interaction.Interact).LastOrDefault();
+                    return MoreEnumerable.MaxBy(resultants.Where(x => x != null), x => x.Item3.Interaction.Interact).LastOrDefault();
 
                 return Tuple.Create(new Design(), new Force(), new CalculationResult());
             }

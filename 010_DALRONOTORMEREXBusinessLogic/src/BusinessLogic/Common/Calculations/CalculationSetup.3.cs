@@ -58,7 +58,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
                     sortedcoordinates = new List<Point3D>();
                     // Points count as duplicates when X and Y match, whatever their Z, and the
                     // first of each pair is kept.
-                    sortedcoordinates = platecoordinates.DistinctBy(p => new { p.X, p.Y }).ToList();
+                    sortedcoordinates = MoreEnumerable.DistinctBy(platecoordinates, p => new { p.X, p.Y }).ToList();
                     // Sorting runs after de-duplication so that repeated corners cannot appear
                     // twice in the ordering.
                     sortedcoordinates.Sort(SortNodesAntiClockwise);

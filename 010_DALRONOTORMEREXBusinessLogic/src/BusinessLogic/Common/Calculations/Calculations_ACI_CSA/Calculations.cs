@@ -738,7 +738,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                         if (Globals.Default.PlateAndAnchorData.plateData.listPlateCoordiantes != null && Globals.Default.PlateAndAnchorData.plateData.listPlateCoordiantes.Count > 1) // this condition for holes.
                         {
                             ListCoordinates = new List<Point3D>();
-                            ListCoordinates = Globals.Default.PlateAndAnchorData.plateData.listPlateCoordiantes.DistinctBy(p => new { p.X, p.Y }).ToList();
+                            ListCoordinates = MoreEnumerable.DistinctBy(Globals.Default.PlateAndAnchorData.plateData.listPlateCoordiantes, p => new { p.X, p.Y }).ToList();
                             ListCoordinates.Add(ListCoordinates[0]);
                         }
 

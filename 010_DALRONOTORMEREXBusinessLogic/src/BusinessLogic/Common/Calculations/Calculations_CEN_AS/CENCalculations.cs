@@ -572,7 +572,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                             // Duplicate XY points are dropped. The first point is then appended
                             // again so the outline is a closed ring. The count guard keeps `[0]`
                             // from running on an empty list.
-                            plateCoordinates = Globals.Default.PlateAndAnchorData.plateData.listPlateCoordiantes.DistinctBy(p => new { p.X, p.Y }).ToList();
+                            plateCoordinates = MoreEnumerable.DistinctBy(Globals.Default.PlateAndAnchorData.plateData.listPlateCoordiantes, p => new { p.X, p.Y }).ToList();
 
                             plateCoordinates.Add(plateCoordinates[0]);
                         }
