@@ -79,7 +79,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
 
                 var observableCollection = new ObservableCollection<Approval>(approvalOnAnchorGroupAndAnchorType.Select(item => new Approval
                 {
-                    Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
+                    Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
                     Value = item.Value
                 }));
                 // Insert necessary for global selection of Approvals

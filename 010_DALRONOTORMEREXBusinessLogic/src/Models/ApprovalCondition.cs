@@ -55,7 +55,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                 observableCollection = new ObservableCollection<ApprovalCondition>(LoadApprovalConditions().Select(item => new ApprovalCondition
                 {
                     Value = item.Value,
-                    Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture)
+                    Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture)
                 }));
             }
             catch (Exception ex)

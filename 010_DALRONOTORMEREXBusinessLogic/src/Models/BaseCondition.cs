@@ -103,7 +103,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                         baseConditions.Select(item => new BaseCondition()
                         {
                             Value=item.Value,
-                            Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
+                            Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
                             CoverBase = isMetric ? Length.FromInches(item.CoverBase).Millimeters : item.CoverBase,
                             CoverEdge = isMetric ? Length.FromInches(item.CoverEdge).Millimeters : item.CoverEdge,
                         }));

@@ -76,7 +76,10 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public static class CommonEnum
     {
-        public enum UnitsType { Imperial = 1, Metric = 2 }
+        public static class UnitsType
+        {
+            public const int Imperial = 1, Metric = 2;
+        }
     }
 
     public static class ConcreteLibrary
@@ -213,7 +216,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
 
     public enum AnchorFamily { CHWID = -1, SPHD = -2, SPIHD = -3, SPIHDKC2 = -4 }
 
-    public enum DesignUnit { English = 1, Imperial = 1, IMPERIAL = 1, ImperialDesignUnit = 1, Metric = 2, MetricDesignUnit = 2 }
+    /// <summary>Design unit codes, compared with Globals' unit numbers directly.</summary>
+    public static class DesignUnit
+    {
+        public const int English = 1, Imperial = 1, IMPERIAL = 1, ImperialDesignUnit = 1, Metric = 2, MetricDesignUnit = 2;
+    }
 
     public enum Method { ACI_318_11 = 1, ACI_318_14 = 2, ACI_318_19 = 40, CSA_A23_3_14 = 4, CSA_A23_3_24 = 57 }
 

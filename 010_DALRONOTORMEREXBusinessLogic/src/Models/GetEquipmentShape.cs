@@ -54,7 +54,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                 return new ObservableCollection<EquipmentShape>(equipmentShapeList.Select(item => new EquipmentShape
                 {
                     Value = item.Value,
-                    Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
+                    Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
                     EngName = item.English,
                     Height = item.Height,
                     Width = item.Width,

@@ -126,7 +126,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                     return Items.Select(item => new HoleCondition()
                     {
                         Value = item.Value.ToString(),
-                        Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
+                        Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
                         ImageID = item.ImageID,
                         Image = (item.ImageID > 0)
                          ? CommonDBHelper.LoadImageOnImageId(item.ImageID) : CommonDBHelper.LoadPlaceholderImage()

@@ -77,7 +77,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
             try
             {
                 observableCollection =
-                new ObservableCollection<Language>(_userRepository.LoadLanguageSelection().Select(item => new Language { LanguageID = item.ID , EngName = item.EngName, Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture) }));
+                new ObservableCollection<Language>(_userRepository.LoadLanguageSelection().Select(item => new Language { LanguageID = item.ID , EngName = item.EngName, Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture) }));
             }
             catch (Exception ex)
             {

@@ -112,7 +112,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                     return new ObservableCollection<LoadCombination>(Items.Select(item => new LoadCombination()
                     {
                         Value = item.Value,
-                        Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture)
+                        Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture)
                     }));
             }
             catch (Exception e)

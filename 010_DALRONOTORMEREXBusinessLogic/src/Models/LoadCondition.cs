@@ -51,7 +51,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                     return new ObservableCollection<LoadCondition>(items.Select(item => new LoadCondition()
                     {
                         Value = item.Value,
-                        Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
+                        Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
                         EngName = item.English,
                     }));
             }

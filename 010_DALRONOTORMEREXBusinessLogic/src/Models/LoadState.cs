@@ -139,7 +139,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                 _loadStates = new ObservableCollection<LoadState>(result.Select(item => new LoadState()
                 {
                     Value = item.Value,
-                    Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture)
+                    Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture)
                 }));
                 return _loadStates;
             }

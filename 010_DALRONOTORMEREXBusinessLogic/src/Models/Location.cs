@@ -90,7 +90,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                     var locations = _installationsRepository.GetLocations(designPreset);
                     lookup = locations.Select(item => new Location()
                     {
-                        Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
+                        Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
                         Value = item.Value,
                     });
                 }

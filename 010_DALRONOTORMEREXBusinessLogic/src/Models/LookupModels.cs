@@ -31,7 +31,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
             return new ObservableCollection<ProfileType>((items ?? []).Select(item => new ProfileType
             {
                 Value = item.Value,
-                Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
+                Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
                 EngName = item.EngName,
                 Description = item.Description,
                 FEAProfileName = item.FEAProfileName
@@ -76,7 +76,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
             return new ObservableCollection<StandoffType>((items ?? []).Select(item => new StandoffType
             {
                 Value = item.Value,
-                Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
+                Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
                 EngName = item.EngName,
                 ImageID = item.ImageID ?? 0
             }));
@@ -101,7 +101,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
             return new ObservableCollection<SeismicConditionN>((items ?? []).Select(item => new SeismicConditionN
             {
                 Value = item.Value,
-                Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture)
+                Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture)
             }));
         }
     }
@@ -124,7 +124,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
             return new ObservableCollection<SeismicConditionV>((items ?? []).Select(item => new SeismicConditionV
             {
                 Value = item.Value,
-                Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture)
+                Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture)
             }));
         }
     }
@@ -146,7 +146,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
             return new ObservableCollection<SpacingTension>((items ?? []).Select(item => new SpacingTension
             {
                 Value = item.Value,
-                Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture)
+                Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture)
             }));
         }
     }
@@ -189,7 +189,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
             return new ObservableCollection<TemperatureRange>((items ?? []).Select(item => new TemperatureRange
             {
                 ID = item.Value,
-                Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
+                Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
                 ShortTermName = isImperial ? item.ShortTermFName : item.ShortTermCelName,
                 ShortTermValue = item.ShortTermFValue ?? 0,
                 LongTermName = isImperial ? item.LongTermFName : item.LongTermCelName,
@@ -213,7 +213,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
             return new ObservableCollection<WorkingLife>((items ?? []).Select(item => new WorkingLife
             {
                 Value = item.Value,
-                Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture)
+                Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture)
             }));
         }
 

@@ -108,7 +108,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                         dtStructureBondTypes.Select(item => new MasonryStructure()
                         {
                             Value=item.BondTypeId,
-                            Name = Utility.GetLocalizedNameOnLang(item, Shared.Globals.Default.CurrentCulture, "BondType")
+                            Name = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Shared.Globals.Default.CurrentCulture, "BondType")
                         }));
             }
             catch (Exception exception)

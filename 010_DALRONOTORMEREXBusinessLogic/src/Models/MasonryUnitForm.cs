@@ -101,7 +101,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                         masonryUnitFormTypes.Select(item => new MasonryUnitForm()
                         {
                             Value = item.UnitId,
-                            Name = Utility.GetLocalizedNameOnLang(item, Shared.Globals.Default.CurrentCulture, "UnitName")
+                            Name = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Shared.Globals.Default.CurrentCulture, "UnitName")
                         }));
             }
             catch (Exception exception)

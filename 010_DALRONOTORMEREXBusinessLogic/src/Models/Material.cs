@@ -191,7 +191,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                     Material material = new Material
                     {
                         Value = item.Value,
-                        Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
+                        Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
                         Image = (item.ImageID > 0) ? CommonDBHelper.LoadImageOnImageId(item.ImageID.Value) : null,
                         EngName = item.English,
                     };

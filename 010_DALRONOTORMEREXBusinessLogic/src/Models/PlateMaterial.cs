@@ -148,7 +148,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                         {
                             Id = item.Id,
                             PlateMaterialId = item.PlateMaterialId,
-                            Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
+                            Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
                             YieldStrength = item.YieldStrength,
                             ElasticModulus=item.ElasticModulus,
                             PoissonsRatio=item.PoissonsRatio,

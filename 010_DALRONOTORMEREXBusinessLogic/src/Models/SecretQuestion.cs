@@ -92,7 +92,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                         SecretQuestion secretQuestionModel = new SecretQuestion
                         {
                             EngName = item.EngName,
-                            Name = Utility.GetLocalizedName(item, Shared.Globals.Default.CurrentCulture)
+                            Name = DataAccess.Helper.Utility.GetLocalizedName(item, Shared.Globals.Default.CurrentCulture)
                         };
                         secretQuestionCollection.Add(secretQuestionModel);
                     }

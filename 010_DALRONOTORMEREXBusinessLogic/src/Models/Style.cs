@@ -78,7 +78,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                         new Style()
                         {
                             Name =
-                                Utility.GetLocalizedName(item, Shared.Globals.Default.CurrentCulture),
+                                DataAccess.Helper.Utility.GetLocalizedName(item, Shared.Globals.Default.CurrentCulture),
                             Value = item.Value
                         }
                     ));

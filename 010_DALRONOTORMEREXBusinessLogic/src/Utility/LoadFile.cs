@@ -24,6 +24,15 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
     using DALRONO.TORMEREX.Logging.Interfaces;
     using DALRONO.TORMEREX.Shared;
     using DALRONO.TORMEREX.Shared.Helpers.SerializeObjectToXML;
+    using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
+    using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorageIntoDeckMembers;
+    using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
+    using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
+    using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.PIR;
+    using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.PIR.LapSplice;
+    using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.PIR.SpecialMomentFrames;
+    using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.PIR.SpecialStructuralWalls;
+    using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.PIR.StarterBars;
 
     /// <summary>
     /// Utility class to load and save objects as JSON

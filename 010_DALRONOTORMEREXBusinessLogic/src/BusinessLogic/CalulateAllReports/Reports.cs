@@ -255,11 +255,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalulateAllReports
                     // Capacity and Demand are unwrapped with .Value.Value, so a missing Steel
                     // entry or an empty value throws here and lands in the catch, which leaves
                     // TensionGraphdataProperties unchanged.
-                    var steelCapacity = failuremodesData[DALRONO.TORMEREX.Data.FailureModeType.Steel].UtilizationData.Capacity.Value.Value;
-                    var steelDemand = failuremodesData[DALRONO.TORMEREX.Data.FailureModeType.Steel].UtilizationData.Demand.Value.Value;
+                    var steelCapacity = failuremodesData[FailureModeType.N_Steel].UtilizationData.Capacity.Value.Value;
+                    var steelDemand = failuremodesData[FailureModeType.N_Steel].UtilizationData.Demand.Value.Value;
                     // Masonry tension utilization is scaled to a percentage before rounding to
                     // three decimals, e.g. a ratio of 0.45678 becomes 45.678.
-                    var steelUtilization = Math.Round(failuremodesData[DALRONO.TORMEREX.Data.FailureModeType.Steel].UtilizationData.Utilization * 100, 3);
+                    var steelUtilization = Math.Round(failuremodesData[FailureModeType.N_Steel].UtilizationData.Utilization * 100, 3);
 
 
 
@@ -277,14 +277,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalulateAllReports
                     // checked for pullout only.
                     if (IsMasonryGrouting)
                     {
-                        var breakOutCapacity = failuremodesData[DALRONO.TORMEREX.Data.FailureModeType.Breakout].UtilizationData.Capacity.Value.Value;
-                        var breakOutDemand = failuremodesData[DALRONO.TORMEREX.Data.FailureModeType.Breakout].UtilizationData.Demand.Value.Value;
-                        var breakOutUtilization = Math.Round(failuremodesData[DALRONO.TORMEREX.Data.FailureModeType.Breakout].UtilizationData.Utilization * 100, 3);
+                        var breakOutCapacity = failuremodesData[FailureModeType.N_Breakout].UtilizationData.Capacity.Value.Value;
+                        var breakOutDemand = failuremodesData[FailureModeType.N_Breakout].UtilizationData.Demand.Value.Value;
+                        var breakOutUtilization = Math.Round(failuremodesData[FailureModeType.N_Breakout].UtilizationData.Utilization * 100, 3);
 
                         // Only this lookup's result is null-tolerant. If the Bond model comes back
                         // null, the bond row is still added, with demand, capacity and utilization
                         // all 0.
-                        var pulloutModel = failuremodesData[DALRONO.TORMEREX.Data.FailureModeType.Bond];
+                        var pulloutModel = failuremodesData[FailureModeType.N_Bond];
                         var pulloutCapacity = pulloutModel?.UtilizationData.Capacity.Value.Value ?? 0;
                         var pulloutDemand = pulloutModel?.UtilizationData.Demand.Value.Value ?? 0;
                         // The null-conditional chain turns the whole product into 0 when
@@ -313,7 +313,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalulateAllReports
                     {
                         // In ungrouted masonry the Pullout entry is read without a null check, so
                         // a null model throws and goes to the catch.
-                        var pulloutModel = failuremodesData[DALRONO.TORMEREX.Data.FailureModeType.Pullout];
+                        var pulloutModel = failuremodesData[FailureModeType.N_Pullout];
                         var pulloutCapacity = pulloutModel.UtilizationData.Capacity.Value.Value;
                         var pulloutDemand = pulloutModel.UtilizationData.Demand.Value.Value;
                         var pulloutUtilization = Math.Round(pulloutModel.UtilizationData.Utilization * 100, 3);
@@ -359,18 +359,18 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalulateAllReports
                 {
                     var failuremodesData = result.crResult.Shear.Failuremodes;
 
-                    var steelCapacity = failuremodesData[DALRONO.TORMEREX.Data.FailureModeType.Steel].UtilizationData.Capacity.Value.Value;
-                    var steelDemand = failuremodesData[DALRONO.TORMEREX.Data.FailureModeType.Steel].UtilizationData.Demand.Value.Value;
+                    var steelCapacity = failuremodesData[FailureModeType.V_Steel].UtilizationData.Capacity.Value.Value;
+                    var steelDemand = failuremodesData[FailureModeType.V_Steel].UtilizationData.Demand.Value.Value;
                     // Shear utilization is rounded as the raw ratio, with no scaling to a
                     // percentage, e.g. 0.45678 becomes 0.457, unlike the masonry tension rows
                     // above.
-                    var steelUtilization = Math.Round(failuremodesData[DALRONO.TORMEREX.Data.FailureModeType.Steel].UtilizationData.Utilization, 3);
+                    var steelUtilization = Math.Round(failuremodesData[FailureModeType.V_Steel].UtilizationData.Utilization, 3);
 
 
                     // The crushing row comes from the ConcreteSide failure mode.
-                    var crashingCapacity = failuremodesData[DALRONO.TORMEREX.Data.FailureModeType.ConcreteSide].UtilizationData.Capacity.Value.Value;
-                    var crashingDemand = failuremodesData[DALRONO.TORMEREX.Data.FailureModeType.ConcreteSide].UtilizationData.Demand.Value.Value;
-                    var crashingUtilization = Math.Round(failuremodesData[DALRONO.TORMEREX.Data.FailureModeType.ConcreteSide].UtilizationData.Utilization, 3);
+                    var crashingCapacity = failuremodesData[FailureModeType.V_Crushing].UtilizationData.Capacity.Value.Value;
+                    var crashingDemand = failuremodesData[FailureModeType.V_Crushing].UtilizationData.Demand.Value.Value;
+                    var crashingUtilization = Math.Round(failuremodesData[FailureModeType.V_Crushing].UtilizationData.Utilization, 3);
 
 
                     var steelGraphData = new GraphData()
@@ -393,13 +393,13 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalulateAllReports
                     listGraphData.Add(crashingData);
                     if (IsMasonryGrouting)
                     {
-                        var breakOutCapacity = failuremodesData[DALRONO.TORMEREX.Data.FailureModeType.Breakout].UtilizationData.Capacity.Value.Value;
-                        var breakOutDemand = failuremodesData[DALRONO.TORMEREX.Data.FailureModeType.Breakout].UtilizationData.Demand.Value.Value;
-                        var breakOutUtilization = Math.Round(failuremodesData[DALRONO.TORMEREX.Data.FailureModeType.Breakout].UtilizationData.Utilization, 3);
+                        var breakOutCapacity = failuremodesData[FailureModeType.V_Breakout].UtilizationData.Capacity.Value.Value;
+                        var breakOutDemand = failuremodesData[FailureModeType.V_Breakout].UtilizationData.Demand.Value.Value;
+                        var breakOutUtilization = Math.Round(failuremodesData[FailureModeType.V_Breakout].UtilizationData.Utilization, 3);
 
-                        var pryoutCapacity = failuremodesData[DALRONO.TORMEREX.Data.FailureModeType.Pryout].UtilizationData.Capacity.Value.Value;
-                        var pryoutDemand = failuremodesData[DALRONO.TORMEREX.Data.FailureModeType.Pryout].UtilizationData.Demand.Value.Value;
-                        var pryoutUtilization = Math.Round(failuremodesData[DALRONO.TORMEREX.Data.FailureModeType.Pryout].UtilizationData.Utilization, 3);
+                        var pryoutCapacity = failuremodesData[FailureModeType.V_Pryout].UtilizationData.Capacity.Value.Value;
+                        var pryoutDemand = failuremodesData[FailureModeType.V_Pryout].UtilizationData.Demand.Value.Value;
+                        var pryoutUtilization = Math.Round(failuremodesData[FailureModeType.V_Pryout].UtilizationData.Utilization, 3);
 
                         // This label is a fixed string rather than a LocalizedText entry, so it is
                         // not translated with the other rows.
@@ -427,9 +427,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalulateAllReports
                     {
                         // Anchorage is read only for ungrouted masonry. A missing entry throws and
                         // is logged.
-                        var anchorageCapacity = failuremodesData[DALRONO.TORMEREX.Data.FailureModeType.Anchorage].UtilizationData.Capacity.Value.Value;
-                        var anchorageDemand = failuremodesData[DALRONO.TORMEREX.Data.FailureModeType.Anchorage].UtilizationData.Demand.Value.Value;
-                        var anchorageUtilization = Math.Round(failuremodesData[DALRONO.TORMEREX.Data.FailureModeType.Anchorage].UtilizationData.Utilization, 3);
+                        var anchorageCapacity = failuremodesData[FailureModeType.V_Anchorage].UtilizationData.Capacity.Value.Value;
+                        var anchorageDemand = failuremodesData[FailureModeType.V_Anchorage].UtilizationData.Demand.Value.Value;
+                        var anchorageUtilization = Math.Round(failuremodesData[FailureModeType.V_Anchorage].UtilizationData.Utilization, 3);
                         var anchorageData = new GraphData()
                         {
                             DesignProof = LocalizedText.Anchorage,

@@ -138,7 +138,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP
                     var _result = new ObservableCollection<State>(states.Select( item => new State
                     {
                         Value = item.Value.ToString(),
-                        Name = Utility.GetLocalizedName(item, DALRONO.TORMEREX.Shared.Globals.Default.CurrentCulture), 
+                        Name = DataAccess.Helper.Utility.GetLocalizedName(item, DALRONO.TORMEREX.Shared.Globals.Default.CurrentCulture), 
                         Image = (item.ImageID > 0) ? CommonDBHelper.LoadImageOnImageId(item.ImageID) : null
                     })
                     );

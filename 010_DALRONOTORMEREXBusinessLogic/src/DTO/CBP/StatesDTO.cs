@@ -126,7 +126,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP
                     {
                         Value = item.Value.ToString(),
 
-                        Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
+                        Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
                         Image = item.ImageID > 0 ? CommonDBHelper.LoadImageOnImageId(item.ImageID) : null
                     }));
 

@@ -120,7 +120,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry
                     {
                         Value = item.Value.ToString(),
                         Name =
-                            Utility.GetLocalizedName(item as BaseMaterialStateView,
+                            DataAccess.Helper.Utility.GetLocalizedName(item as BaseMaterialStateView,
                                 Globals.Default.CurrentCulture),
                         Image = (item.ImageID > 0) ? CommonDBHelper.LoadImageOnImageId(item.ImageID) : null
                     }));

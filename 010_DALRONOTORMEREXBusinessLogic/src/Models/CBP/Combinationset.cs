@@ -113,7 +113,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
                 var resultList = combinationSets.Select(item => new Combinationset
                 {
                     Engname = item.English,
-                    Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
+                    Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
                 }
                     );
 
@@ -165,7 +165,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
                 var resultList = combinationSets.Select(item => new Combinationset
                 {
                     Engname = item.English,
-                    Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
+                    Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
                 }
                     );
 

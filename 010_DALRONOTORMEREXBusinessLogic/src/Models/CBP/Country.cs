@@ -103,7 +103,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
                 // bind to the result directly.
                 return countries == null ? new ObservableCollection<Country>() : new ObservableCollection<Country>(countries.Select(item => new Country
                 {
-                    Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
+                    Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
                     EngName = item.EngName,
                     CountryID = item.CountryID
                 }));

@@ -112,7 +112,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
                 return new ObservableCollection<DesignPreset>(designPresets.Select(item => new DesignPreset()
                 {
                     Value = Convert.ToString(item.Value),
-                    Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
+                    Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
                     EngName = item.EngName,
                     SelectedDesignPresetEnum = item.SelectedDesignPresetEnum,
                     SelectedDesignType = item.SelectedDesignType

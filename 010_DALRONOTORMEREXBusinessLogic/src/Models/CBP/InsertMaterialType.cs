@@ -328,7 +328,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
                         insertMaterialType = new ObservableCollection<InsertMaterialType>(items.Select((item) => new InsertMaterialType()
                         {
                             InsertFamilyId = item.InsertFamilyId,
-                            InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "InsertFamily"),
+                            InsertFamilyName = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "InsertFamily"),
                             AnchorFamilyId = item.AnchorFamilyId ?? 0,
                             DisplayNominalDiameter = item.DisplayNominalDiameter,
                             NominalDiameter = item.NominalDiameter ?? 0,
@@ -343,9 +343,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
                             MaterialSteelSpecificationID = item.MaterialSteelSpecificationID ?? 0,
                             CoatingID = item.CoatingID ?? 0,
                             MaterialSteelID = item.MaterialSteelID ?? 0,
-                            MaterialGrade = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "MaterialGrade"),
-                            ProductMaterial = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterial"),
-                            ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterialFilter"),
+                            MaterialGrade = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "MaterialGrade"),
+                            ProductMaterial = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterial"),
+                            ProductMaterialFilter = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterialFilter"),
                             ImageId = item.ImageId ?? 0
                         }));
                     }
@@ -372,7 +372,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
                             insertMaterialType = new ObservableCollection<InsertMaterialType>(items.Select((item) => new InsertMaterialType()
                             {
                                 InsertFamilyId = item.InsertFamilyId,
-                                InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "InsertFamily"),
+                                InsertFamilyName = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "InsertFamily"),
                                 AnchorFamilyId = item.AnchorFamilyId ?? 0,
                                 AnchorFamilyName = item.AnchorFamilyName,
                                 DisplayNominalDiameter = item.DisplayNominalDiameter,
@@ -385,9 +385,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
                                 MaterialSteelSpecificationID = item.MaterialSteelSpecificationID ?? 0,
                                 CoatingID = item.CoatingID ?? 0,
                                 MaterialSteelID = item.MaterialSteelID ?? 0,
-                                MaterialGrade = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "MaterialGrade"), 
-                                ProductMaterial = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterial"),
-                                ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterialFilter"),
+                                MaterialGrade = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "MaterialGrade"), 
+                                ProductMaterial = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterial"),
+                                ProductMaterialFilter = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterialFilter"),
                                 ImageId = item.ImageId ?? 0
 
                             }));
@@ -411,7 +411,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
                             insertMaterialType = new ObservableCollection<InsertMaterialType>(items.Select((item) => new InsertMaterialType()
                             {
                                 InsertFamilyId = item.InsertFamilyId,
-                                InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "InsertFamily"),
+                                InsertFamilyName = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "InsertFamily"),
                                 AnchorFamilyId = item.AnchorFamilyId ?? 0,
                                 AnchorFamilyName = item.AnchorFamilyName,
                                 DisplayNominalDiameter = item.DisplayNominalDiameter,
@@ -424,9 +424,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
                                 MaterialSteelSpecificationID = item.MaterialSteelSpecificationID ?? 0,
                                 CoatingID = item.CoatingID ?? 0,
                                 MaterialSteelID = item.MaterialSteelID ?? 0,
-                                MaterialGrade = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "MaterialGrade"),
-                                ProductMaterial = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterial"),
-                                ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterialFilter"),
+                                MaterialGrade = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "MaterialGrade"),
+                                ProductMaterial = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterial"),
+                                ProductMaterialFilter = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterialFilter"),
                                 ImageId = item.ImageId ?? 0
 
                             }));
@@ -457,7 +457,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
                             insertMaterialType = new ObservableCollection<InsertMaterialType>(items.Select((item) => new InsertMaterialType()
                             {
                                 InsertFamilyId = item.InsertFamilyId,
-                                InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "InsertFamily"),
+                                InsertFamilyName = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "InsertFamily"),
                                 AnchorFamilyId = item.AnchorFamilyId ?? 0,
                                 AnchorFamilyName = item.AnchorFamilyName,
                                 DisplayNominalDiameter = item.DisplayNominalDiameter,
@@ -469,9 +469,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
                                 MaterialSteelSpecificationID = item.MaterialSteelSpecificationID ?? 0,
                                 CoatingID = item.CoatingID ?? 0,
                                 MaterialSteelID = item.MaterialSteelID ?? 0,
-                                MaterialGrade = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "MaterialGrade"),
-                                ProductMaterial = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterial"),
-                                ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterialFilter"),
+                                MaterialGrade = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "MaterialGrade"),
+                                ProductMaterial = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterial"),
+                                ProductMaterialFilter = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterialFilter"),
                                 ImageId = item.ImageId ?? 0
                             }));
                         }
@@ -492,7 +492,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
                             insertMaterialType = new ObservableCollection<InsertMaterialType>(items.Select((item) => new InsertMaterialType()
                             {
                                 InsertFamilyId = item.InsertFamilyId,
-                                InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "InsertFamily"),
+                                InsertFamilyName = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "InsertFamily"),
                                 AnchorFamilyId = item.AnchorFamilyId ?? 0,
                                 DisplayNominalDiameter = item.DisplayNominalDiameter,
                                 NominalDiameter = item.NominalDiameter ?? 0,
@@ -507,9 +507,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
                                 MaterialSteelSpecificationID = item.MaterialSteelSpecificationID ?? 0,
                                 CoatingID = item.CoatingID ?? 0,
                                 MaterialSteelID = item.MaterialSteelID ?? 0,
-                                MaterialGrade = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "MaterialGrade"),
-                                ProductMaterial = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterial"),
-                                ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterialFilter"),
+                                MaterialGrade = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "MaterialGrade"),
+                                ProductMaterial = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterial"),
+                                ProductMaterialFilter = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterialFilter"),
                                 ImageId = item.ImageId ?? 0
                             }));
                         }
@@ -621,7 +621,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
                             MaterialYield = item.MaterialYield ?? 0,
                             IsBrittle = item.IsBrittle,
                             ProductMaterial = item.ProductMaterial,
-                            ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterialFilter"),
+                            ProductMaterialFilter = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterialFilter"),
                             MaterialSteelOrganizationID = item.MaterialSteelOrganizationID ?? 0,
                             MaterialSteelSpecificationID = item.MaterialSteelSpecificationID ?? 0,
                             CoatingID = item.CoatingID ?? 0,
@@ -725,8 +725,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
                                 DisplayNominalDiameter = item.DisplayNominalDiameter,
                                 NominalDiameter = item.NominalDiameter ?? 0,
                                 MaterialYield = item.MaterialYield ?? 0,
-                                ProductMaterial = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterial"),
-                                ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterialFilter"),
+                                ProductMaterial = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterial"),
+                                ProductMaterialFilter = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterialFilter"),
                                 MaterialSteelOrganizationID = item.MaterialSteelOrganizationID ?? 0,
                                 MaterialSteelSpecificationID = item.MaterialSteelSpecificationID ?? 0,
                                 CoatingID = item.CoatingID ?? 0,
@@ -753,8 +753,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
                             DisplayNominalDiameter = item.DisplayNominalDiameter,
                             NominalDiameter = item.NominalDiameter ?? 0,
                             MaterialYield = item.MaterialYield ?? 0,
-                            ProductMaterial = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterial"),
-                            ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterialFilter"),
+                            ProductMaterial = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterial"),
+                            ProductMaterialFilter = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "ProductMaterialFilter"),
                             MaterialSteelOrganizationID = item.MaterialSteelOrganizationID ?? 0,
                             MaterialSteelSpecificationID = item.MaterialSteelSpecificationID ?? 0,
                             CoatingID = item.CoatingID ?? 0,

@@ -101,7 +101,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
                 // failures there still land in the catch block.
                 var resultList = titles.Select(item => new Title
                 {
-                    Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
+                    Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
                     EngName = item.EngName,
                 }
                     );

@@ -292,7 +292,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.Base
         /// exception is thrown, the result is a new CalculationResult paired with the design and
         /// force that were passed in, along with any errors recorded so far.
         /// </summary>
-        public (CalculationResult, Design, Force) CalculateBME(Design design, Force force)
+        public (CalculationResult result, Design d, Force f) CalculateBME(Design design, Force force)
         {
             try
             {

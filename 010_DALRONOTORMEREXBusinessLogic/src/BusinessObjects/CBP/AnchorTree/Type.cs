@@ -169,7 +169,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.AnchorTree
                     result.Select(item => new BaseMaterialType
                     {
                         Value = item.Value,
-                        Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
+                        Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
                         Image = item.ImageID > 0 ? CommonDBHelper.LoadImageOnImageId((int)item.ImageID) : null
                     }));
         }

@@ -113,7 +113,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.Calculations
                 ResultForcesShear shear = crResult?.Forces.Shear;
                 if (shear is null)
                     return null;
-                return shear.ShearPoints.Values.Select(V => V.Vx.ToString()).ToList();
+                return shear.ShearPoints.Values.Select(V => V.Item2.ToString()).ToList();
             }
         }
 
@@ -124,7 +124,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.Calculations
                 ResultForcesShear shear = crResult?.Forces.Shear;
                 if (shear is null)
                     return null;
-                return shear.ShearPoints.Values.Select(V => V.Vy.ToString()).ToList();
+                return shear.ShearPoints.Values.Select(V => V.Item3.ToString()).ToList();
             }
         }
 
@@ -137,7 +137,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.Calculations
                 if (shear is null)
                     return null;
 
-                return shear.ShearPoints.Values.Select(V => V.Vr.ToString()).ToList();
+                return shear.ShearPoints.Values.Select(V => V.Item1.ToString()).ToList();
             }
         }
 
@@ -150,23 +150,23 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.Calculations
         {
             get
             {
-                if (crResult?.Tension.ControllingFailuremode.HasValue is true)
+                if (crResult?.Tension != null)
                 {
-                    switch (crResult.Tension.ControllingFailuremode.Value)
+                    switch (crResult.Tension.ControllingFailuremode)
                     {
-                        case FailureModeType.ConcreteBreakout:
+                        case FailureModeType.N_Breakout:
                             Globals.Default.MasonryTensionTooltip = MasonryTensionTooltip.Concrete;
                             break;
-                        case FailureModeType.PulloutTension:
+                        case FailureModeType.N_Pullout:
                             Globals.Default.MasonryTensionTooltip = MasonryTensionTooltip.Pullout;
                             break;
-                        case FailureModeType.SteelTension:
+                        case FailureModeType.N_Steel:
                             Globals.Default.MasonryTensionTooltip = MasonryTensionTooltip.Steel;
                             break;
-                        case FailureModeType.PulloutSlip:
+                        case FailureModeType.N_Bond:
                             Globals.Default.MasonryTensionTooltip = MasonryTensionTooltip.Cracked;
                             break;
-                        case FailureModeType.Interaction:
+                        case FailureModeType.I_Combination:
                             Globals.Default.MasonryTensionTooltip = MasonryTensionTooltip.Interaction;
                             break;
                     }
@@ -184,29 +184,20 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.Calculations
         {
             get
             {
-                if (crResult?.Shear.ControllingFailuremode.HasValue is true)
+                if (crResult?.Shear != null)
                 {
-                    switch (crResult.Shear.ControllingFailuremode.Value)
+                    switch (crResult.Shear.ControllingFailuremode)
                     {
-                        case FailureModeType.ConcreteBreakout_Unconfined_X_Axis_Near_Edge:
+                        case FailureModeType.V_Breakout:
                             Globals.Default.MasonryShearTooltip = MasonryShearTooltip.Concrete;
                             break;
-                        case FailureModeType.ConcreteBreakout_Unconfined_X_Axis_Far_Edge:
-                            Globals.Default.MasonryShearTooltip = MasonryShearTooltip.ConcreteFar;
-                            break;
-                        case FailureModeType.ConcreteBreakout_Unconfined_Y_Axis_Near_Edge:
-                            Globals.Default.MasonryShearTooltip = MasonryShearTooltip.ConcreteSide;
-                            break;
-                        case FailureModeType.ConcreteBreakout_Unconfined_Y_Axis_Far_Edge:
-                            Globals.Default.MasonryShearTooltip = MasonryShearTooltip.ConcreteSideFar;
-                            break;
-                        case FailureModeType.ConcreteBreakout_X_Axis_Confined:
+                        case FailureModeType.V_Bearing:
                             Globals.Default.MasonryShearTooltip = MasonryShearTooltip.TopPlate;
                             break;
-                        case FailureModeType.SteelShear_X_Axis:
+                        case FailureModeType.V_Steel:
                             Globals.Default.MasonryShearTooltip = MasonryShearTooltip.Steel;
                             break;
-                        case FailureModeType.PryOut:
+                        case FailureModeType.V_Pryout:
                             Globals.Default.MasonryShearTooltip = MasonryShearTooltip.Pryout;
                             break;
                     }

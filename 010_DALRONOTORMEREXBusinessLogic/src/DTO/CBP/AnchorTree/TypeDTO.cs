@@ -180,7 +180,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.AnchorTree
             return new ObservableCollection<BaseMaterialType>(materialTypes.Select(item => new BaseMaterialType
             {
                 Value = item.Value,
-                Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
+                Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
                 Image = item.ImageID > 0 ? CommonDBHelper.LoadImageOnImageId(item.ImageID.Value) : null
             }));
         }

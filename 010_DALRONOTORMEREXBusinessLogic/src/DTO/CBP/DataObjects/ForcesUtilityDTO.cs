@@ -361,7 +361,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
         /// rotated Y, then rotates it back. It normalizes the coefficients and scales them so that
         /// evaluating at StressPoint gives StressPoint.Z.
         /// </summary>
-        public static (double CoeffA, double CoeffB, double CoeffC) ComputeNeutralAxis(List<PointXY> Coordinates, double Theta, double BearingLength, double Ratio, PointXYZ StressPoint)
+        public static (double A, double B, double C) ComputeNeutralAxis(List<PointXY> Coordinates, double Theta, double BearingLength, double Ratio, PointXYZ StressPoint)
         {
             var CoordinatesRotated = ForcesUtilityDTO.RotateCoordinates(Coordinates, Theta);
             var ThetaL = Angle.FromRadians(Theta);

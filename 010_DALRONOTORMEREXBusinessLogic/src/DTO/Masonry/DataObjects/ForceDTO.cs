@@ -540,7 +540,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
         /// </summary>
         private double ConvertForceToAppropriateUnits(double value)
         {
-            if (Design.Details.UnitId == (int)DataObjects.Utility.UsUnits.English)
+            if (Design.Details.UnitId == (int)Unit.English)
                 return value;
             return UnitsNet.UnitConverter.ConvertByName(value,
                 QuantityType.Force.ToString(),
@@ -552,7 +552,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
         /// </summary>
         private double ConvertPressureToAppropriateUnits(double value)
         {
-            if (Design.Details.UnitId == (int)DataObjects.Utility.UsUnits.Metric)
+            if (Design.Details.UnitId == (int)Unit.Metric)
                 return UnitsNet.UnitConverter.ConvertByName(value,
                     QuantityType.Pressure.ToString(),
                     PressureUnit.KilonewtonPerSquareMillimeter.ToString(),
@@ -565,7 +565,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
         }
         private double ConvertLengthToAppropriateUnits(double value)
         {
-            if (Design.Details.UnitId == (int)DataObjects.Utility.UsUnits.English)
+            if (Design.Details.UnitId == (int)Unit.English)
                 return value;
             return UnitsNet.UnitConverter.ConvertByName(value,
                 QuantityType.Length.ToString(),
@@ -578,7 +578,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
         /// </summary>
         private double ConvertForceToAppropriateImperialUnits(double value)
         {
-            if (Design.Details.UnitId == (int)DataObjects.Utility.UsUnits.English)
+            if (Design.Details.UnitId == (int)Unit.English)
                 return value;
             return Math.Round(UnitsNet.UnitConverter.ConvertByName(value,
                 QuantityType.Force.ToString(),
@@ -587,7 +587,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
         }
         private double ConvertMomentsToAppropriateImperialUnits(double value)
         {
-            if (Design.Details.UnitId == (int)DataObjects.Utility.UsUnits.English)
+            if (Design.Details.UnitId == (int)Unit.English)
                 return value;
             return Math.Round(UnitsNet.UnitConverter.ConvertByName(value,
                 QuantityType.Torque.ToString(),
@@ -845,10 +845,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
 
                     // Inverse returns null for a singular Jacobian. The loop then stops through
                     // CanResolve instead of stepping with undefined values.
-                    double[,] aKInv = BusinessLogic.Utility.Matrix.Inverse(BusinessLogic.Utility.Matrix.Transpose(aM));
+                    double[,] aKInv = Utility.Matrix.Inverse(Utility.Matrix.Transpose(aM));
                     if (aKInv != null)
                     {
-                        double[,] xKR = BusinessLogic.Utility.Matrix.Product(aKInv, bM);
+                        double[,] xKR = Utility.Matrix.Product(aKInv, bM);
                         Theta -= xKR[0, 0];
                         Max_T -= xKR[1, 0];
                         Min_T -= xKR[2, 0];
@@ -973,10 +973,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
                     bM[1, 0] = Solution[1];
                     bM[2, 0] = Solution[2];
 
-                    double[,] aKInv = BusinessLogic.Utility.Matrix.Inverse(BusinessLogic.Utility.Matrix.Transpose(aM));
+                    double[,] aKInv = Utility.Matrix.Inverse(Utility.Matrix.Transpose(aM));
                     if (aKInv != null)
                     {
-                        double[,] xKR = BusinessLogic.Utility.Matrix.Product(aKInv, bM);
+                        double[,] xKR = Utility.Matrix.Product(aKInv, bM);
                         Theta -= xKR[0, 0];
                         Max_T -= xKR[1, 0];
                         Min_T -= xKR[2, 0];
@@ -1082,10 +1082,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
                                 { (Solution_Theta[0] - Solution[0]) / h_Theta, (Solution_Theta[1] - Solution[1]) / h_Theta, (Solution_Theta[2] - Solution[2]) / h_Theta },
                                 { (Solution_Length_C[0] - Solution[0]) / h_Length_C, (Solution_Length_C[1] - Solution[1]) / h_Length_C, (Solution_Length_C[2] - Solution[2]) / h_Length_C } };
                             double[,] bM = { { Solution[0] }, { Solution[1] }, { Solution[2] } };
-                            double[,] aKInv = BusinessLogic.Utility.Matrix.Inverse(BusinessLogic.Utility.Matrix.Transpose(aM));
+                            double[,] aKInv = Utility.Matrix.Inverse(Utility.Matrix.Transpose(aM));
                             if (aKInv != null)
                             {
-                                double[,] xKR = BusinessLogic.Utility.Matrix.Product(aKInv, bM);
+                                double[,] xKR = Utility.Matrix.Product(aKInv, bM);
                                 Stress_C -= xKR[0, 0];
                                 Theta -= xKR[1, 0];
                                 Length_C -= xKR[2, 0];
@@ -1230,7 +1230,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
                                         { (Solution_Theta[0] - Solution[0]) / h_Theta, (Solution_Theta[1] - Solution[1]) / h_Theta, (Solution_Theta[2] - Solution[2]) / h_Theta },
                                         { (Solution_Length_C[0] - Solution[0]) / h_Length_C, (Solution_Length_C[1] - Solution[1]) / h_Length_C, (Solution_Length_C[2] - Solution[2]) / h_Length_C } };
                                     double[,] bM = { { Solution[0] }, { Solution[1] }, { Solution[2] } };
-                                    double[,] aKInv = BusinessLogic.Utility.Matrix.Inverse(BusinessLogic.Utility.Matrix.Transpose(aM));
+                                    double[,] aKInv = Utility.Matrix.Inverse(Utility.Matrix.Transpose(aM));
                                     // A singular Jacobian drops this stress level and continues
                                     // with the next one.
                                     if (aKInv == null)
@@ -1241,7 +1241,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
                                     }
                                     if (aKInv != null)
                                     {
-                                        double[,] xkr = BusinessLogic.Utility.Matrix.Product(aKInv, bM);
+                                        double[,] xkr = Utility.Matrix.Product(aKInv, bM);
                                         Stress_C2 -= xkr[0, 0];
                                         Theta2 -= xkr[1, 0];
                                         Length_C2 -= xkr[2, 0];
@@ -1351,10 +1351,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
                                 { (Solution_Theta[0] - Solution[0]) / h_Theta, (Solution_Theta[1] - Solution[1]) / h_Theta, (Solution_Theta[2] - Solution[2]) / h_Theta },
                                 { (Solution_Length[0] - Solution[0]) / h_Length, (Solution_Length[1] - Solution[1]) / h_Length, (Solution_Length[2] - Solution[2]) / h_Length } };
                             double[,] bM = { { Solution[0] }, { Solution[1] }, { Solution[2] } };
-                            double[,] aKInv = BusinessLogic.Utility.Matrix.Inverse(BusinessLogic.Utility.Matrix.Transpose(aM));
+                            double[,] aKInv = Utility.Matrix.Inverse(Utility.Matrix.Transpose(aM));
                             if (aKInv != null)
                             {
-                                double[,] xKR = BusinessLogic.Utility.Matrix.Product(aKInv, bM);
+                                double[,] xKR = Utility.Matrix.Product(aKInv, bM);
                                 Stress1 -= xKR[0, 0];
                                 Theta -= xKR[1, 0];
                                 Length_B -= xKR[2, 0];
@@ -1514,10 +1514,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
                         { (Solution_Theta[0] - Solution[0]) / h_Theta, (Solution_Theta[1] - Solution[1]) / h_Theta, (Solution_Theta[2] - Solution[2]) / h_Theta },
                         { (Solution_Length[0] - Solution[0]) / h_Length, (Solution_Length[1] - Solution[1]) / h_Length, (Solution_Length[2] - Solution[2]) / h_Length } };
                     double[,] bM = { { Solution[0] }, { Solution[1] }, { Solution[2] } };
-                    double[,] aKInv = BusinessLogic.Utility.Matrix.Inverse(BusinessLogic.Utility.Matrix.Transpose(aM));
+                    double[,] aKInv = Utility.Matrix.Inverse(Utility.Matrix.Transpose(aM));
                     if (aKInv != null)
                     {
-                        double[,] xKR = BusinessLogic.Utility.Matrix.Product(aKInv, bM);
+                        double[,] xKR = Utility.Matrix.Product(aKInv, bM);
                         Stress -= xKR[0, 0];
                         Theta -= xKR[1, 0];
                         Length -= xKR[2, 0];
@@ -1621,10 +1621,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
                                 { (Solution_Theta[0] - Solution[0]) / h_Theta, (Solution_Theta[1] - Solution[1]) / h_Theta, (Solution_Theta[2] - Solution[2]) / h_Theta },
                                 { (Solution_Length[0] - Solution[0]) / h_Length, (Solution_Length[1] - Solution[1]) / h_Length, (Solution_Length[2] - Solution[2]) / h_Length } };
                             double[,] bM = { { Solution[0] }, { Solution[1] }, { Solution[2] } };
-                            double[,] aKInv = BusinessLogic.Utility.Matrix.Inverse(BusinessLogic.Utility.Matrix.Transpose(aM));
+                            double[,] aKInv = Utility.Matrix.Inverse(Utility.Matrix.Transpose(aM));
                             if (aKInv != null)
                             {
-                                double[,] xKR = BusinessLogic.Utility.Matrix.Product(aKInv, bM);
+                                double[,] xKR = Utility.Matrix.Product(aKInv, bM);
                                 FStress -= xKR[0, 0];
                                 Theta -= xKR[1, 0];
                                 LengthK -= xKR[2, 0];

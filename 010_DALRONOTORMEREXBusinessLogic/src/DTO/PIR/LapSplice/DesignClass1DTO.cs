@@ -55,7 +55,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.PIR.LapSplice
                 {
                     Value = item.Value,
                     EngName = item.English,
-                    Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture)
+                    Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture)
                 }));
             }
             catch (Exception)

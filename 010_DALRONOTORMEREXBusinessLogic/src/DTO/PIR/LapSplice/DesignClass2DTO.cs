@@ -64,7 +64,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.PIR.LapSplice
                                                                         // query, not from the repository item, so every
                                                                         // entry gets that instance's value.
                                                                         Value = item.Value,
-                                                                        Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
+                                                                        Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
                                                                         EngName = EngName
                                                                     });
             }

@@ -61,7 +61,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.PIR.LapSplice
                                                                     select new LoadConditionDTO
                                                                     {
                                                                         Value = item.Value,
-                                                                        Name = Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
+                                                                        Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture),
                                                                         EngName = item.English
                                                                     });
             }
