@@ -231,3 +231,36 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
     /// <summary>Design methods of the masonry and steel reports; the steel ones are not offered here.</summary>
     public enum DesignMethod { ACI = 40, ACISAD = -1, AISC360 = -2, AISC360METRIC = -3, Building = -4 }
 }
+
+namespace DALRONO.TORMEREX.BusinessLogic.Codes
+{
+    // Lookup codes the EN 1992-4 / AS 5216 calculations compare with.
+    public enum ANCHOR_GROUPS { MECHANICAL = 1, CHEMICAL = 2, CASTINPLACE = 3 }
+
+    public enum CONCRETE_STATES { CRACKED = 1, NON_CRACKED = 2 }
+
+    public enum FIXTURESHAPES { RECTANGULAR = 1, CIRCULAR = 2, ROUND = 2, NOBASEPLATE = 4 }
+
+    public enum STANDOFF_TYPES { NONE = 1, GROUTPAD = 2, FLEXTENSION_ISOLATOR = -1 }
+
+    /// <summary>Seismic performance categories of EN 1992-4.</summary>
+    public enum SEISMIC_CATEGORIES { C1 = 1, C2 = 2 }
+
+    public enum DESIGN_METHODS { DL_EN = 3 }
+
+    /// <summary>Working lives in years, as Lookups.db lists them (50, 100).</summary>
+    public enum WORKING_LIFE_VALUES { DLS_1_YEAR = 1 }
+
+    public enum PRESETS { MECHANICAL = -1, SEISMIC = -2 }
+
+    public enum ANCHORTYPES { ADHESIVE_EMBEDMENT = -1 }
+
+    public enum ANCHOR_FAMILY { AC_AUGERSCREW = -1, Chem_Insert_71 = -2, EXPAN_INSERT_68 = -3, HbY2_Adh_Injection = -4, HbY2_Adh_Mortar = -5 }
+
+    public enum ANCHOR_INSTALLATION_DRILL_METHOD { SET_ACTIVE_EXPANDED_BY_TORQUE = -1, SET_ACTIVE_EXPANDED_BY_TORQUE_HOLLOW = -2 }
+
+    public static class AnchorGroupCodes
+    {
+        public const int AnchorGroup_1 = 1, AnchorGroup_2 = 2, AnchorGroup_3 = 3;
+    }
+}

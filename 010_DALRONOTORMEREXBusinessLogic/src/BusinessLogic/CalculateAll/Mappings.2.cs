@@ -214,7 +214,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
 
                                 // Hmin is only recomputed when an embedment selection exists;
                                 // otherwise the previous obj.Hmin stays.
-                                obj.Hmin = Utility.Calc_Hmins_ADH_Masonry(
+                                obj.Hmin = DataAccess.Helper.Utility.Calc_Hmins_ADH_Masonry(
                                     DrillBitTypeIDCol,
                                     Convert.ToDouble(anchorData != null ? anchorData.Embedment : obj.SelectedHnom.Value.ToString()),
                                     NominalDiameter);

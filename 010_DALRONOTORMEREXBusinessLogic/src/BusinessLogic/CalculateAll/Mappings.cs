@@ -395,7 +395,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                 {
                     // Writes the computed minimum thickness back into anchorData as well as into
                     // the design.
-                    anchorData.Hmin = Utility.Calc_Hmins_ADH(anchorData.DrillBitId, double.Parse(anchorData.Embedment), design.Anchor.Attributes.DiameterNominal);
+                    anchorData.Hmin = DataAccess.Helper.Utility.Calc_Hmins_ADH(anchorData.DrillBitId, double.Parse(anchorData.Embedment), design.Anchor.Attributes.DiameterNominal);
                     design.Anchor.Attributes.MinThickness = anchorData.Hmin;
                 }
 

@@ -644,14 +644,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
         {
             // Mechanical anchors take PsiCP from their size data. Other anchors in uncracked
             // concrete use a constant; everything else uses 1.0.
-            if (anchorForce.SelectedAnchor.AnchorGroupId == Constants.AnchorGroup_1)
+            if (anchorForce.SelectedAnchor.AnchorGroupId == Codes.AnchorGroupCodes.AnchorGroup_1)
             {
                 return anchorForce.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors.PsiCP;
             }
 
             if (anchorForce.SelectedState.Value == ((int)ConcreteStates.Uncracked).ToString())
             {
-                return Constants.uncrackedConcrete_140;
+                return 1.4; // modification factor for uncracked concrete
             }
 
             return 1.0;
@@ -664,14 +664,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
             int testStrength = anchorForce.A_Test_Strength;
             // Mechanical pullout is scaled by (f'c/test strength)^nExp. A test strength of 0 would
             // divide by zero. A_Np and nExp are written back onto anchorForce.
-            if (anchorForce.SelectedAnchor.AnchorGroupId == Constants.AnchorGroup_1)
+            if (anchorForce.SelectedAnchor.AnchorGroupId == Codes.AnchorGroupCodes.AnchorGroup_1)
             {
                 anchorForce.A_Np = phi_Basic_Pullout = Calc_Basic_Pullout_Mech(anchorForce);
                 ratio = Math.Pow(anchorForce.B_Strength / testStrength, anchorForce.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors.nExp);
                 anchorForce.nExp = anchorForce.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors.nExp;
                 return phi_Basic_Pullout * ratio;
             }
-            else if (anchorForce.SelectedAnchor.AnchorGroupId == Constants.AnchorGroup_3)
+            else if (anchorForce.SelectedAnchor.AnchorGroupId == Codes.AnchorGroupCodes.AnchorGroup_3)
             {
                 // Cast-in bolt families with insert family 7 use 0.9*f'c*cmin*d; insert families 1
                 // to 3 use 8*Abrg*f'c. All other cases return 0.
@@ -746,7 +746,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
             // to 3 (for example 0) falls through to the throw.
             if (anchorForce.R_SpacingN.Value == (int)Edge_Code_Adjusted.DesignEdge)
             {
-                if (anchorForce.SelectedAnchor.AnchorGroupId == Constants.AnchorGroup_3)
+                if (anchorForce.SelectedAnchor.AnchorGroupId == Codes.AnchorGroupCodes.AnchorGroup_3)
                 {
                     return 0.75;
                 }
@@ -765,7 +765,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
             }
             else if (anchorForce.R_SpacingN.Value == (int)Edge_Code_Adjusted.DesignEdgeDX1)
             {
-                if (anchorForce.SelectedAnchor.AnchorGroupId == Constants.AnchorGroup_3)
+                if (anchorForce.SelectedAnchor.AnchorGroupId == Codes.AnchorGroupCodes.AnchorGroup_3)
                 {
                     return 0.70;
                 }
@@ -792,7 +792,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 
             if (conditionSpacing == (int)Edge_Code_Adjusted.DesignEdge)
             {
-                if (anchorForce.SelectedAnchor.AnchorGroupId == Constants.AnchorGroup_3)
+                if (anchorForce.SelectedAnchor.AnchorGroupId == Codes.AnchorGroupCodes.AnchorGroup_3)
                 {
                     return 0.85;
                 }
@@ -811,7 +811,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
             }
             else if (conditionSpacing == (int)Edge_Code_Adjusted.DesignEdgeDX1)
             {
-                if (anchorForce.SelectedAnchor.AnchorGroupId == Constants.AnchorGroup_3)
+                if (anchorForce.SelectedAnchor.AnchorGroupId == Codes.AnchorGroupCodes.AnchorGroup_3)
                 {
                     return 0.75;
                 }
@@ -835,15 +835,15 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
         private static int GetAnchorCategory(AnchorForce anchorForce)
         {
             int category = 0;
-            if (anchorForce.SelectedAnchor.AnchorGroupId == Constants.AnchorGroup_1)
+            if (anchorForce.SelectedAnchor.AnchorGroupId == Codes.AnchorGroupCodes.AnchorGroup_1)
             {
                 category = anchorForce.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors.Category;
             }
-            else if (anchorForce.SelectedAnchor.AnchorGroupId == Constants.AnchorGroup_2)
+            else if (anchorForce.SelectedAnchor.AnchorGroupId == Codes.AnchorGroupCodes.AnchorGroup_2)
             {
                 category = anchorForce.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors.Category;
             }
-            else if (anchorForce.SelectedAnchor.AnchorGroupId == Constants.AnchorGroup_3)
+            else if (anchorForce.SelectedAnchor.AnchorGroupId == Codes.AnchorGroupCodes.AnchorGroup_3)
             {
                 // These cast-in families return category 0 and rely on the group 3 branches of the
                 // phi methods that do not check category.
@@ -865,11 +865,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
         {
             double cac = 0;
 
-            if (anchorForce.SelectedAnchor.AnchorGroupId == Constants.AnchorGroup_1)
+            if (anchorForce.SelectedAnchor.AnchorGroupId == Codes.AnchorGroupCodes.AnchorGroup_1)
             {
                 cac = anchorForce.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors.Cac;
             }
-            else if (anchorForce.SelectedAnchor.AnchorGroupId == Constants.AnchorGroup_2)
+            else if (anchorForce.SelectedAnchor.AnchorGroupId == Codes.AnchorGroupCodes.AnchorGroup_2)
             {
                 cac = anchorForce.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors.Cac;
             }
@@ -880,7 +880,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                 // camin is less than cac, when the state value is "2", and for non-cast-in
                 // anchors. It is floored at 1.5*heff/cac. For example, camin=4, cac=10 and heff=4
                 // give max(0.4, 0.6) = 0.6.
-                if ((anchorForce.Camin < cac) && (anchorForce.SelectedState.Value == "2") && (anchorForce.SelectedAnchor.AnchorGroupId != Constants.AnchorGroup_3))
+                if ((anchorForce.Camin < cac) && (anchorForce.SelectedState.Value == "2") && (anchorForce.SelectedAnchor.AnchorGroupId != Codes.AnchorGroupCodes.AnchorGroup_3))
                 {
                     double result1 = anchorForce.Camin / cac;
                     double result2 = 1.5 * anchorForce.A_Heff / cac;
@@ -897,15 +897,15 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
             // throws. Cracked concrete always gives 1.
             if (anchorForce.SelectedState.Value == Convert.ToInt32(ConcreteStates.Uncracked).ToString())
             {
-                if (anchorForce.SelectedAnchor.AnchorGroupId.Equals(Constants.AnchorGroup_1))
+                if (anchorForce.SelectedAnchor.AnchorGroupId.Equals(Codes.AnchorGroupCodes.AnchorGroup_1))
                 {
                     return anchorForce.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors.PsiCN;
                 }
-                if (anchorForce.SelectedAnchor.AnchorGroupId.Equals(Constants.AnchorGroup_2))
+                if (anchorForce.SelectedAnchor.AnchorGroupId.Equals(Codes.AnchorGroupCodes.AnchorGroup_2))
                 {
                     return 1;
                 }
-                if (anchorForce.SelectedAnchor.AnchorGroupId.Equals(Constants.AnchorGroup_3))
+                if (anchorForce.SelectedAnchor.AnchorGroupId.Equals(Codes.AnchorGroupCodes.AnchorGroup_3))
                 {
                     return 1.25;
                 }

@@ -423,7 +423,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab
                     baseObject.Hef = design.Anchor.Attributes.EmbedmentEffective;
 
                     var selectedInsertSize = baseObject.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors;
-                    baseObject.Hmin = Utility.Calc_Hmins_ADH(selectedInsertSize.DrillBitID, design.Anchor.Attributes.EmbedmentEffective, design.Anchor.Attributes.DiameterNominal);
+                    baseObject.Hmin = DataAccess.Helper.Utility.Calc_Hmins_ADH(selectedInsertSize.DrillBitID, design.Anchor.Attributes.EmbedmentEffective, design.Anchor.Attributes.DiameterNominal);
                     // The reduced-torque flag is read from the live instance, not the clone, and
                     // chooses between the reduced and the normal minimum edge distance.
                     if (Instance._rectangularSlabBusinessObject.IsReducedTorque)

@@ -11,7 +11,7 @@ using DALRONO.TORMEREX.Logging.Interfaces;
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
 {
   public partial class CalculationSetup {
-    private object BusinessObject;
+    private dynamic BusinessObject;
     public Design design;
     public Force force;
     private IApplicationLogger applicationLogger = ServiceLocator.GetRequiredService<IApplicationLogger>();

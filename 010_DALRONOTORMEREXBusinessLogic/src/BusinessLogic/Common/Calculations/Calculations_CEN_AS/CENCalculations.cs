@@ -99,7 +99,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                         // Under seismic category C2, a zero tension displacement value means the
                         // anchor cannot be checked. The whole calculation stops here, without
                         // interaction.
-                        if (design.Anchor.Attributes.DispDlsN == 0 && design.Actions.SeismicCategoryId == (int)Constants.SEISMIC_CATEGORIES.C2)
+                        if (design.Anchor.Attributes.DispDlsN == 0 && design.Actions.SeismicCategoryId == (int)Codes.SEISMIC_CATEGORIES.C2)
                         {
                             design.CanContinueCalculations = false;
                             // The message is removed before it is added again, so it never appears
@@ -125,7 +125,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                             result.Tension.Breakout = new TensionBreakout(design, force).result;
 
                         //chemical anchors are checked for bond instead of pullout
-                        if (design.Anchor.Classification.AnchorGroupId != (int)Constants.ANCHOR_GROUPS.CHEMICAL)
+                        if (design.Anchor.Classification.AnchorGroupId != (int)Codes.ANCHOR_GROUPS.CHEMICAL)
                             result.Tension.Pullout = new TensionPullout(design, force, result.Tension.Steel.Demand).result;
                         else
                         {
@@ -148,7 +148,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
 
                     if (result.Shear.Steel.Demand > 0)
                     {
-                        if (design.Anchor.Attributes.DispDlsV == 0 && design.Actions.SeismicCategoryId == (int)Constants.SEISMIC_CATEGORIES.C2)
+                        if (design.Anchor.Attributes.DispDlsV == 0 && design.Actions.SeismicCategoryId == (int)Codes.SEISMIC_CATEGORIES.C2)
                         {
                             design.CanContinueCalculations = false;
                             if (design.Errors.Contains(LocalizedText.AnchorDisplacementC2ErrorMessage))
@@ -367,7 +367,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
             {
                 // The grout strength floor only applies to grout-pad standoffs when
                 // `Details.TypeId` is 0.
-                if (design.Geometry.SelectedStandoffType != null && design.Geometry.SelectedStandoffType.Value == (int)Constants.STANDOFF_TYPES.GROUTPAD && design.Details.TypeId == 0 && design.Geometry.groutStrength < Constants.GetGroutStrength())
+                if (design.Geometry.SelectedStandoffType != null && design.Geometry.SelectedStandoffType.Value == (int)Codes.STANDOFF_TYPES.GROUTPAD && design.Details.TypeId == 0 && design.Geometry.groutStrength < Constants.GetGroutStrength())
                 {
                     design.CanContinueCalculations = false;
                     design.Errors.Add(string.Format(LocalizedText.GroutStrengthHardstopErrorMessage, Constants.GetGroutStrength().ToString() + LocalizedText.PSI));
@@ -424,7 +424,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 // For a single anchor, a shear load in one direction needs the attachment to line
                 // up with the anchor on the other axis, so no eccentric torsion arises. Preset 6
                 // and the seismic preset are exempt.
-                if (design.Anchor.Coordinates.Count == 1 && design.Details.PresetId != 6 && design.Details.PresetId != (int)Constants.PRESETS.SEISMIC)
+                if (design.Anchor.Coordinates.Count == 1 && design.Details.PresetId != 6 && design.Details.PresetId != (int)Codes.PRESETS.SEISMIC)
                 {
                     if (Math.Round(design.Anchor.Coordinates[0].X, 0) != design.Attachment.LocationX && design.Actions.ForceY != 0)
                     {
@@ -440,17 +440,17 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                     }
                 }
                 // Without a base plate, only one anchor is allowed.
-                if (design.Anchor.Coordinates.Count > 1 && design.Fixture.Shape == (int)Constants.FIXTURESHAPES.NOBASEPLATE)
+                if (design.Anchor.Coordinates.Count > 1 && design.Fixture.Shape == (int)Codes.FIXTURESHAPES.NOBASEPLATE)
                 {
                     design.CanContinueCalculations = false;
                     design.Errors.Add(LocalizedText.NoPlateAnchorCountErrorMessage);
                     design.Errorskeys.Add("NoPlateAnchorCountErrorMessage");
                 }
-                if (design.Fixture.Shape > 0 && design.Fixture.Shape != (int)Constants.FIXTURESHAPES.NOBASEPLATE && design.Member.Strength <= 0)
+                if (design.Fixture.Shape > 0 && design.Fixture.Shape != (int)Codes.FIXTURESHAPES.NOBASEPLATE && design.Member.Strength <= 0)
                 {
                     design.CanContinueCalculations = false;
                 }
-                if (design.Fixture.Shape > 0 && design.Fixture.Shape != (int)Constants.FIXTURESHAPES.NOBASEPLATE && design.Fixture.Thickness <= 0)
+                if (design.Fixture.Shape > 0 && design.Fixture.Shape != (int)Codes.FIXTURESHAPES.NOBASEPLATE && design.Fixture.Thickness <= 0)
                 {
                     design.CanContinueCalculations = false;
                 }
@@ -467,9 +467,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 int intSeismicType = Convert.ToInt32(design.Actions.SeismicCategoryId);
 
                 // Seismic categories C1 and C2 are rejected on non-cracked concrete.
-                if (intSeismicType == (int)Constants.SEISMIC_CATEGORIES.C1 || intSeismicType == (int)Constants.SEISMIC_CATEGORIES.C2)
+                if (intSeismicType == (int)Codes.SEISMIC_CATEGORIES.C1 || intSeismicType == (int)Codes.SEISMIC_CATEGORIES.C2)
                 {
-                    if (Convert.ToInt32(design.Member.StateId) == (int)Constants.CONCRETE_STATES.NON_CRACKED)
+                    if (Convert.ToInt32(design.Member.StateId) == (int)Codes.CONCRETE_STATES.NON_CRACKED)
                     {
                         design.CanContinueCalculations = false;
                         design.Errors.Add(LocalizedText.SeismicLoadsWithUnCrackedConcreteErrorMessageforCEN);
@@ -479,7 +479,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
 
                 // Torsion on a single anchor blocks the calculation without a message, except for
                 // preset 6 and the seismic preset.
-                if (design.Anchor.Count == 1 && design.Actions.MomentZ != 0 && design.Details.PresetId != 6 && design.Details.PresetId != (int)Constants.PRESETS.SEISMIC)
+                if (design.Anchor.Count == 1 && design.Actions.MomentZ != 0 && design.Details.PresetId != 6 && design.Details.PresetId != (int)Codes.PRESETS.SEISMIC)
                 {
                     design.CanContinueCalculations = false;
                 }
@@ -487,7 +487,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 // Chemical anchors and the listed families must have a nominal embedment within
                 // the effective minimum and maximum. Both limits are inclusive, and the same
                 // message is used whether the value is too low or too high.
-                if (design.Anchor.Classification.AnchorGroupId == (int)Constants.ANCHOR_GROUPS.CHEMICAL || design.Anchor.Classification.AnchorFamilyId == 20
+                if (design.Anchor.Classification.AnchorGroupId == (int)Codes.ANCHOR_GROUPS.CHEMICAL || design.Anchor.Classification.AnchorFamilyId == 20
                     || design.Anchor.Classification.AnchorFamilyId == 36
                     || design.Anchor.Classification.AnchorFamilyId == 37
                     || design.Anchor.Classification.AnchorFamilyId == 38
@@ -507,7 +507,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
 
                 // The plate geometry checks need fixture coordinates and a real base plate. Preset
                 // 6 skips them all.
-                if (design.Details.PresetId != 6 && design.Fixture.Coordinates != null && design.Fixture.Coordinates.Count > 0 && design.Fixture.Shape > 0 && design.Fixture.Shape != (int)Constants.FIXTURESHAPES.NOBASEPLATE)
+                if (design.Details.PresetId != 6 && design.Fixture.Coordinates != null && design.Fixture.Coordinates.Count > 0 && design.Fixture.Shape > 0 && design.Fixture.Shape != (int)Codes.FIXTURESHAPES.NOBASEPLATE)
                 {
                     if (design.Anchor.Classification.AnchorFamilyId != 72)
                     {
@@ -598,7 +598,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                         // Circular plates, and round plates with a positive radius, are tested
                         // with the design's own coordinates instead of the drawn plate and hole
                         // data.
-                        if (design.Fixture.Shape == (int)Constants.FIXTURESHAPES.CIRCULAR || (design.Fixture.Shape == (int)Constants.FIXTURESHAPES.ROUND && design.Fixture.Radius > 0))
+                        if (design.Fixture.Shape == (int)Codes.FIXTURESHAPES.CIRCULAR || (design.Fixture.Shape == (int)Codes.FIXTURESHAPES.ROUND && design.Fixture.Radius > 0))
                         {
                             plateCoordinate2D = design.Fixture.Coordinates;
                             anchorCoordinate2D = design.Anchor.Coordinates;
@@ -648,7 +648,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                             // For family `EXPAN_INSERT_68`, the edge clearance uses the insert
                             // diameter. It comes from the size itself or, if that is null, from
                             // the mechanical-anchor properties.
-                            if (design.Anchor.Classification.AnchorFamilyId == (int)Constants.ANCHOR_FAMILY.EXPAN_INSERT_68)
+                            if (design.Anchor.Classification.AnchorFamilyId == (int)Codes.ANCHOR_FAMILY.EXPAN_INSERT_68)
                                 nmx = (double)(design.Anchor.Attributes.SelectedAnchorSize.AnchorDiameterInsert != null ? design.Anchor.Attributes.SelectedAnchorSize.AnchorDiameterInsert : design.Anchor.Attributes.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors.AnchorDiameterInsert);
 
                             for (int j = 0; j < anchorCoordinate.Count; j++)
@@ -696,7 +696,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                         }
                     }
                 }
-                if (design.Details.PresetId == (int)Constants.PRESETS.MECHANICAL || design.Details.PresetId == 7)
+                if (design.Details.PresetId == (int)Codes.PRESETS.MECHANICAL || design.Details.PresetId == 7)
                 {
                     // Short-term loading cannot be combined with sustained tension. The fraction
                     // is shown as a percentage, so 0.6 is reported as 60.
@@ -711,25 +711,25 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                         param = new List<string>();
                     }
                 }
-                if (design.Details.PresetId == (int)Constants.PRESETS.MECHANICAL || design.Details.PresetId == 7 || design.Details.PresetId == (int)Constants.PRESETS.SEISMIC)
+                if (design.Details.PresetId == (int)Codes.PRESETS.MECHANICAL || design.Details.PresetId == 7 || design.Details.PresetId == (int)Codes.PRESETS.SEISMIC)
                 {
                     // Set-active torque installation is refused for mechanical anchors. For
                     // chemical anchors, family 49 and `Chem_Insert_71` are allowed except in
                     // cracked concrete, and every other chemical family is refused.
-                    if ((design.Anchor.Installation.Drill.MethodId == (int)Constants.ANCHOR_INSTALLATION_DRILL_METHOD.SET_ACTIVE_EXPANDED_BY_TORQUE))
+                    if ((design.Anchor.Installation.Drill.MethodId == (int)Codes.ANCHOR_INSTALLATION_DRILL_METHOD.SET_ACTIVE_EXPANDED_BY_TORQUE))
                     {
-                        if (design.Anchor.Classification.AnchorGroupId == (int)Constants.ANCHOR_GROUPS.MECHANICAL)
+                        if (design.Anchor.Classification.AnchorGroupId == (int)Codes.ANCHOR_GROUPS.MECHANICAL)
                         {
                             design.CanContinueCalculations = false;
 
                             design.Errors.Add(LocalizedText.SetActiveError);
                             design.Errorskeys.Add("SetActiveError");
                         }
-                        else if (design.Anchor.Classification.AnchorGroupId == (int)Constants.ANCHOR_GROUPS.CHEMICAL)
+                        else if (design.Anchor.Classification.AnchorGroupId == (int)Codes.ANCHOR_GROUPS.CHEMICAL)
                         {
-                            if (design.Anchor.Classification.AnchorFamilyId == 49 || (int)design.Anchor.Classification.AnchorFamilyId == (int)Constants.ANCHOR_FAMILY.Chem_Insert_71)
+                            if (design.Anchor.Classification.AnchorFamilyId == 49 || (int)design.Anchor.Classification.AnchorFamilyId == (int)Codes.ANCHOR_FAMILY.Chem_Insert_71)
                             {
-                                if (design.Member.StateId == (int)Constants.CONCRETE_STATES.CRACKED)
+                                if (design.Member.StateId == (int)Codes.CONCRETE_STATES.CRACKED)
                                 {
                                     design.CanContinueCalculations = false;
 
@@ -746,18 +746,18 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                             }
                         }
                     }
-                    if ((design.Anchor.Installation.Drill.MethodId == (int)Constants.ANCHOR_INSTALLATION_DRILL_METHOD.SET_ACTIVE_EXPANDED_BY_TORQUE_HOLLOW))
+                    if ((design.Anchor.Installation.Drill.MethodId == (int)Codes.ANCHOR_INSTALLATION_DRILL_METHOD.SET_ACTIVE_EXPANDED_BY_TORQUE_HOLLOW))
                     {
-                        if (design.Anchor.Classification.AnchorGroupId == (int)Constants.ANCHOR_GROUPS.MECHANICAL)
+                        if (design.Anchor.Classification.AnchorGroupId == (int)Codes.ANCHOR_GROUPS.MECHANICAL)
                         {
                             design.CanContinueCalculations = false;
 
                             design.Errors.Add(LocalizedText.SetActiveErrorHollow);
                             design.Errorskeys.Add("SetActiveErrorHollow");
                         }
-                        else if (design.Anchor.Classification.AnchorGroupId == (int)Constants.ANCHOR_GROUPS.CHEMICAL)
+                        else if (design.Anchor.Classification.AnchorGroupId == (int)Codes.ANCHOR_GROUPS.CHEMICAL)
                         {
-                            if ((design.Anchor.Classification.AnchorFamilyId != (int)Constants.ANCHOR_FAMILY.AC_AUGERSCREW) && (design.Anchor.Classification.AnchorFamilyId != (int)Constants.ANCHOR_FAMILY.Chem_Insert_71))
+                            if ((design.Anchor.Classification.AnchorFamilyId != (int)Codes.ANCHOR_FAMILY.AC_AUGERSCREW) && (design.Anchor.Classification.AnchorFamilyId != (int)Codes.ANCHOR_FAMILY.Chem_Insert_71))
                             {
                                 design.CanContinueCalculations = false;
 
@@ -766,7 +766,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                             }
                         }
                     }
-                    if (!design.Anchor.Classification.AllowCracked && design.Member.StateId == (int)Constants.CONCRETE_STATES.CRACKED)
+                    if (!design.Anchor.Classification.AllowCracked && design.Member.StateId == (int)Codes.CONCRETE_STATES.CRACKED)
                     {
                         design.CanContinueCalculations = false;
                         // The cracked-concrete message may already have been added above for the
@@ -779,14 +779,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                         design.Errors.Add(LocalizedText.CrackedConcreteStateError);
                         design.Errorskeys.Add("CrackedConcreteStateError");
                     }
-                    if (design.Fixture.Standoff == (int)Constants.STANDOFF_TYPES.FLEXTENSION_ISOLATOR && design.Anchor.Attributes.IsClampingRequired)
+                    if (design.Fixture.Standoff == (int)Codes.STANDOFF_TYPES.FLEXTENSION_ISOLATOR && design.Anchor.Attributes.IsClampingRequired)
                     {
                         design.CanContinueCalculations = false;
 
                         design.Errors.Add(LocalizedText.ClampingRequiredError);
                         design.Errorskeys.Add("ClampingRequiredError");
                     }
-                    if (!design.Anchor.Classification.AllowStandoff && design.Fixture.Standoff != (int)Constants.STANDOFF_TYPES.NONE)
+                    if (!design.Anchor.Classification.AllowStandoff && design.Fixture.Standoff != (int)Codes.STANDOFF_TYPES.NONE)
                     {
                         design.CanContinueCalculations = false;
 
@@ -797,14 +797,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
 
                 // Under the `DL_EN` method, a one-year working life rejects mechanical anchors
                 // outright. It rejects chemical anchors only when `TauS` is zero.
-                if (design.Actions.SelectedWorkingLifeValue == (int)Constants.WORKING_LIFE_VALUES.DLS_1_YEAR && design.Anchor.Classification.AnchorGroupId == (int)Constants.ANCHOR_GROUPS.MECHANICAL && Globals.Default.CurrentDesignMethodValue == (int)Constants.DESIGN_METHODS.DL_EN)
+                if (design.Actions.SelectedWorkingLifeValue == (int)Codes.WORKING_LIFE_VALUES.DLS_1_YEAR && design.Anchor.Classification.AnchorGroupId == (int)Codes.ANCHOR_GROUPS.MECHANICAL && Globals.Default.CurrentDesignMethodValue == (int)Codes.DESIGN_METHODS.DL_EN)
                 {
                     design.CanContinueCalculations = false;
 
                     design.Errors.Add(LocalizedText.WorkingLifeValidationForMechanicalAnchors);
                     design.Errorskeys.Add("WorkingLifeValidationForMechanicalAnchors");
                 }
-                if (design.Anchor.Attributes.TauS == 0 && design.Actions.SelectedWorkingLifeValue == (int)Constants.WORKING_LIFE_VALUES.DLS_1_YEAR && design.Anchor.Classification.AnchorGroupId == (int)Constants.ANCHOR_GROUPS.CHEMICAL && Globals.Default.CurrentDesignMethodValue == (int)Constants.DESIGN_METHODS.DL_EN)
+                if (design.Anchor.Attributes.TauS == 0 && design.Actions.SelectedWorkingLifeValue == (int)Codes.WORKING_LIFE_VALUES.DLS_1_YEAR && design.Anchor.Classification.AnchorGroupId == (int)Codes.ANCHOR_GROUPS.CHEMICAL && Globals.Default.CurrentDesignMethodValue == (int)Codes.DESIGN_METHODS.DL_EN)
                 {
                     design.CanContinueCalculations = false;
 
@@ -816,16 +816,16 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
 
                 // Chemical anchors need a nonzero seismic shear alpha for the chosen category:
                 // `AlphaSeismicV` for C1 and `AlphaSeismicVC2` for C2.
-                if (design.Anchor.Classification.AnchorGroupId == (int)Constants.ANCHOR_GROUPS.CHEMICAL)
+                if (design.Anchor.Classification.AnchorGroupId == (int)Codes.ANCHOR_GROUPS.CHEMICAL)
                 {
-                    if (intseismicType == (int)Constants.SEISMIC_CATEGORIES.C1 && design.Anchor.Attributes.AlphaSeismicV == 0)
+                    if (intseismicType == (int)Codes.SEISMIC_CATEGORIES.C1 && design.Anchor.Attributes.AlphaSeismicV == 0)
                     {
                         design.CanContinueCalculations = false;
                         design.Errorskeys.Add("AlphaSeismicVforSeismicC1");
                         design.Errors.Add(LocalizedText.AlphaSeismicVforSeismicC1);
                     }
 
-                    if (intseismicType == (int)Constants.SEISMIC_CATEGORIES.C2 && design.Anchor.Attributes.AlphaSeismicVC2 == 0)
+                    if (intseismicType == (int)Codes.SEISMIC_CATEGORIES.C2 && design.Anchor.Attributes.AlphaSeismicVC2 == 0)
                     {
                         design.CanContinueCalculations = false;
                         design.Errorskeys.Add("AlphaSeismicVC2forSeismicC2");
@@ -833,16 +833,16 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                     }
                 }
 
-                if (((design.Anchor.Attributes.SelectedAnchorSize != null) && (design.Anchor.Attributes.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors != null)) && (design.Anchor.Attributes.StrengthSteelVe == 0) && (design.Actions.SeismicCategoryId == (int)Constants.SEISMIC_CATEGORIES.C1))
+                if (((design.Anchor.Attributes.SelectedAnchorSize != null) && (design.Anchor.Attributes.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors != null)) && (design.Anchor.Attributes.StrengthSteelVe == 0) && (design.Actions.SeismicCategoryId == (int)Codes.SEISMIC_CATEGORIES.C1))
                 {
                     design.CanContinueCalculations = false;
                     design.Errorskeys.Add("AnchorDisplacementC1ErrorMessage");
                     design.Errors.Add(LocalizedText.AnchorDisplacementC1ErrorMessage);
                 }
 
-                if (design.Anchor.Classification.AnchorTypeId == (int)Constants.ANCHORTYPES.ADHESIVE_EMBEDMENT && design.Fixture.Shape != (int)Constants.FIXTURESHAPES.NOBASEPLATE)
+                if (design.Anchor.Classification.AnchorTypeId == (int)Codes.ANCHORTYPES.ADHESIVE_EMBEDMENT && design.Fixture.Shape != (int)Codes.FIXTURESHAPES.NOBASEPLATE)
                 {
-                    if ((design.Anchor.Classification.AnchorFamilyId == (int)Constants.ANCHOR_FAMILY.HbY2_Adh_Injection) || (design.Anchor.Classification.AnchorFamilyId == (int)Constants.ANCHOR_FAMILY.HbY2_Adh_Mortar))
+                    if ((design.Anchor.Classification.AnchorFamilyId == (int)Codes.ANCHOR_FAMILY.HbY2_Adh_Injection) || (design.Anchor.Classification.AnchorFamilyId == (int)Codes.ANCHOR_FAMILY.HbY2_Adh_Mortar))
                     {
                         design.CanContinueCalculations = false;
                         design.Errors.Add(LocalizedText.AnchorTypewithBasePlateError);
