@@ -155,12 +155,6 @@ namespace DALRONO.TORMEREX.BusinessLogic
 {
     public enum Inserttype { BoltedConnection = 2 }
 
-    public enum ConnectionStyle { Bolt = 2 }
-
-    public enum AnchorType { ADHESIVE = 2, Adhesive = 2, BASAchorsCT = -1 }
-
-    public enum HoleLocation { Default = 0 }
-
     public enum MasonryForm { Grount = 1 }
 
     public enum Measurement { US = 1, Metric = 2 }
@@ -213,6 +207,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
     }
 
     public enum Group { Mechanical = 1, NonMechanical = 2, CastInPlaceHeadedAnchor = 3 }
+
+    public enum ConnectionStyle { Bolt = 2 }
+
+    public enum AnchorType { ADHESIVE = 2, Adhesive = 2, BASAchorsCT = -1 }
+
+    public enum HoleLocation { Default = 0 }
 
     public enum AnchorFamily { CHWID = -1, SPHD = -2, SPIHD = -3, SPIHDKC2 = -4 }
 

@@ -63,6 +63,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
     [Serializable]
     public class StandoffType
     {
+        /// <summary>
+        /// Codes of the base a grout pad sits on; no base of this kind is offered in Lookups.db.
+        /// </summary>
+        public const int CONCRETE_OVER_STEEL = -1, CONCRETE_OVER_METAL_DECK = -2, CONCRETE_OVER_FILL_MASONRY = -3,
+            CONCRETE_ON_MASONRY = -4, CONCRETE_ON_AND_OVER_FILL_MASONRY = -5;
+
         public int Value { get; set; }
         public string Name { get; set; }
         public string EngName { get; set; }

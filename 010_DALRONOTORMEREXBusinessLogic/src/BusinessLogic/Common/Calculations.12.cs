@@ -14,6 +14,8 @@ using devDept.Geometry;
 using AnchorGroup = DALRONO.TORMEREX.BusinessLogic.Codes.AnchorGroup;
 using AnchorFamily = DALRONO.TORMEREX.BusinessLogic.Codes.AnchorFamily;
 using BaseMaterialType = DALRONO.TORMEREX.BusinessLogic.Codes.BaseMaterialType;
+using AnchorType = DALRONO.TORMEREX.BusinessLogic.Codes.AnchorType;
+using ConnectionStyle = DALRONO.TORMEREX.BusinessLogic.Codes.ConnectionStyle;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {

@@ -30,7 +30,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                 double T_Max_Min_Tension = 0;
                 // OUTPUT is replaced up front so a result from an earlier call never survives into
                 // this one.
-                anchorForce.OUTPUT = new CBP.Output();
+                anchorForce.OUTPUT = new BusinessObjects.CBP.Output();
                 // Concrete_Strength is a fixed modulus here, not read from the input. Econc
                 // divides strains and stresses later, so it must stay non-zero.
                 Concrete_Strength = 4.3512E6;
@@ -67,11 +67,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                 // zeros, with no iteration.
                 if (anchorForce.Loading_Pn == 0 && anchorForce.Mxx == 0 && anchorForce.Myy == 0)
                 {
-                    foreach (CBP.AnchorLocation Point in anchorForce.AnchorLocations)
+                    foreach (BusinessObjects.CBP.AnchorLocation Point in anchorForce.AnchorLocations)
                     {
                         Point.Tensions_N = 0.0;
                     }
-                    anchorForce.OUTPUT = new CBP.Output
+                    anchorForce.OUTPUT = new BusinessObjects.CBP.Output
                     {
                         MaxConcreteCompressionStrain = 0.0,
                         MaxConcreteCompressionStress = 0.0,
@@ -102,8 +102,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                     anchorForce.Iy = anchorForce.Arr_Ixy[0].PointY;
                     anchorForce.Y_Max = anchorForce.A_Coordinates_R.Max(T => T.PointY);
                     anchorForce.Y_Min = anchorForce.A_Coordinates_R.Min(T => T.PointY);
-                    anchorForce.Moments = new CBP.AnchorLocation { PointX = anchorForce.Mxx, PointY = anchorForce.Myy };
-                    ObservableCollection<CBP.AnchorLocation> MomentCollection = new ObservableCollection<CBP.AnchorLocation> { anchorForce.Moments };
+                    anchorForce.Moments = new BusinessObjects.CBP.AnchorLocation { PointX = anchorForce.Mxx, PointY = anchorForce.Myy };
+                    ObservableCollection<BusinessObjects.CBP.AnchorLocation> MomentCollection = new ObservableCollection<BusinessObjects.CBP.AnchorLocation> { anchorForce.Moments };
                     // The moment pair is rotated as if it were a point, so the same transform
                     // applies to moments and coordinates. The centroid shift is then added again
                     // in rotated terms.
@@ -146,8 +146,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                     anchorForce.Iy = anchorForce.Arr_Ixy[0].PointY;
                     anchorForce.Y_Max = anchorForce.A_Coordinates_R.Max(T => T.PointY);
                     anchorForce.Y_Min = anchorForce.A_Coordinates_R.Min(T => T.PointY);
-                    anchorForce.Moments = new CBP.AnchorLocation { PointX = anchorForce.Mxx, PointY = anchorForce.Myy };
-                    ObservableCollection<CBP.AnchorLocation> MomentCollection = new ObservableCollection<CBP.AnchorLocation> { anchorForce.Moments };
+                    anchorForce.Moments = new BusinessObjects.CBP.AnchorLocation { PointX = anchorForce.Mxx, PointY = anchorForce.Myy };
+                    ObservableCollection<BusinessObjects.CBP.AnchorLocation> MomentCollection = new ObservableCollection<BusinessObjects.CBP.AnchorLocation> { anchorForce.Moments };
                     anchorForce.Moments_R = Rotate_Coords_New(MomentCollection, anchorForce.Theta).FirstOrDefault();
                     anchorForce.Moments_R.PointX = anchorForce.Moments_R.PointX + (anchorForce.Loading_Pn * anchorForce.Ybar);
                     anchorForce.Moments_R.PointY = anchorForce.Moments_R.PointY - (anchorForce.Loading_Pn * anchorForce.Xbar);
@@ -275,13 +275,13 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                     if (anchorForce.Loading_Pn > 0 && anchorForce.Mxx == 0 && anchorForce.Myy == 0)
                     {
                         Area_Plate = Calc_Area_Plate(anchorForce.BasePlatePoints, anchorForce.Theta);
-                        foreach (CBP.AnchorLocation Pt in anchorForce.AnchorLocations)
+                        foreach (BusinessObjects.CBP.AnchorLocation Pt in anchorForce.AnchorLocations)
                         {
                             Pt.Tensions_N = 0;
                         }
                         // T_Max_Min_Tension is still 0, so the strain written here is always 0.
                         // The factor 1000 scales strain to per-mille.
-                        anchorForce.OUTPUT = new CBP.Output
+                        anchorForce.OUTPUT = new BusinessObjects.CBP.Output
                         {
                             MaxConcreteCompressionStrain = ((T_Max_Min_Tension) / anchorForce.Econc) * 1000,
                             MaxConcreteCompressionStress = anchorForce.Loading_Pn / Area_Plate,
@@ -350,8 +350,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                             anchorForce.B_Coordinates_R = Rotate_Coords_New(anchorForce.BasePlatePoints, Mnew);
                             anchorForce.I_Sum = Moment_Inertia(anchorForce.B_Coordinates_R, Mnew);
                             anchorForce.Theta = Mnew;
-                            anchorForce.Moments = new CBP.AnchorLocation { PointX = anchorForce.Mxx, PointY = anchorForce.Myy };
-                            ObservableCollection<CBP.AnchorLocation> MomentCollection = new ObservableCollection<CBP.AnchorLocation> { anchorForce.Moments };
+                            anchorForce.Moments = new BusinessObjects.CBP.AnchorLocation { PointX = anchorForce.Mxx, PointY = anchorForce.Myy };
+                            ObservableCollection<BusinessObjects.CBP.AnchorLocation> MomentCollection = new ObservableCollection<BusinessObjects.CBP.AnchorLocation> { anchorForce.Moments };
                             anchorForce.Moments_R = Rotate_Coords_New(MomentCollection, Mnew).FirstOrDefault();
                             anchorForce.Y_Max = anchorForce.B_Coordinates_R.Max(T => T.PointY);
                             anchorForce.Y_Min = anchorForce.B_Coordinates_R.Min(T => T.PointY);

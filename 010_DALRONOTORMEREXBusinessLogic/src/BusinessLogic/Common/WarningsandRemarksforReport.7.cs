@@ -10,6 +10,7 @@ using UnitsNet;
 using UnitsNet.Units;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using System.Threading.Tasks;
+using AnchorGroup = DALRONO.TORMEREX.BusinessLogic.Codes.AnchorGroup;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {
@@ -206,7 +207,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                             case (int)StandoffType.CONCRETE_OVER_STEEL:
                                 // Adhesive anchors are never valid over steel because this case
                                 // only sets true for non-adhesive types.
-                                if (rectangularSlabBusinessObject.SelectedAnchor.AnchorTypeID != (int)Models.AnchorType.ADHESIVE)
+                                if (rectangularSlabBusinessObject.SelectedAnchor.AnchorTypeID != (int)Codes.AnchorType.ADHESIVE)
                                 {
                                     // Lower bound is twice the sum of the two values, rounded to
                                     // three decimals. For example, 0.5 and 0.125 give 1.25. The
@@ -219,7 +220,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                                 }
                                 break;
                             case (int)StandoffType.CONCRETE_OVER_METAL_DECK:
-                                if (rectangularSlabBusinessObject.SelectedAnchor.AnchorTypeID != (int)Models.AnchorType.ADHESIVE)
+                                if (rectangularSlabBusinessObject.SelectedAnchor.AnchorTypeID != (int)Codes.AnchorType.ADHESIVE)
                                 {
                                     // Over metal deck the lower bound is half that of concrete
                                     // over steel: 0.5 and 0.125 give 0.625.
@@ -244,7 +245,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                                 {
                                     isValidStandoffDistance = true;
                                 }
-                                else if (rectangularSlabBusinessObject.SelectedAnchor.AnchorTypeID == (int)Models.AnchorType.ADHESIVE)
+                                else if (rectangularSlabBusinessObject.SelectedAnchor.AnchorTypeID == (int)Codes.AnchorType.ADHESIVE)
                                 {
                                     isValidStandoffDistance = false;
                                 }
@@ -252,12 +253,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                                 // check decides the result and overrides the masonry range check
                                 // above. Without clamping, the first check stands.
                                 if (rectangularSlabBusinessObject.StandoffDistance >= fillMasonryStandOffDistanceCompare && rectangularSlabBusinessObject.StandoffDistance <= Shared.Constants.StandOffValue()
-                                    && rectangularSlabBusinessObject.SelectedAnchor.AnchorTypeID != (int)Models.AnchorType.ADHESIVE
+                                    && rectangularSlabBusinessObject.SelectedAnchor.AnchorTypeID != (int)Codes.AnchorType.ADHESIVE
                                     && clampingrequired)
                                 {
                                     isValidStandoffDistance = true;
                                 }
-                                else if (rectangularSlabBusinessObject.SelectedAnchor.AnchorTypeID != (int)Models.AnchorType.ADHESIVE
+                                else if (rectangularSlabBusinessObject.SelectedAnchor.AnchorTypeID != (int)Codes.AnchorType.ADHESIVE
                                     && clampingrequired)
                                 {
                                     isValidStandoffDistance = false;
@@ -267,7 +268,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                             // non-adhesive anchors; adhesive anchors stay false.
                             case (int)StandoffType.CONCRETE_OVER_FILL_MASONRY:
                             case (int)StandoffType.CONCRETE_ON_AND_OVER_FILL_MASONRY:
-                                if (rectangularSlabBusinessObject.SelectedAnchor.AnchorTypeID != (int)Models.AnchorType.ADHESIVE)
+                                if (rectangularSlabBusinessObject.SelectedAnchor.AnchorTypeID != (int)Codes.AnchorType.ADHESIVE)
                                 {
                                     // Exact floating-point equality with zero, so any tiny
                                     // non-zero distance is rejected.

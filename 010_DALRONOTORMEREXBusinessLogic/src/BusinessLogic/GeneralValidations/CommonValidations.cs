@@ -39,6 +39,7 @@ using PresentationProperties = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CB
 using LoadDistributionReport = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.LoadDistributionReport;
 using EdgeEnum = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.EdgeEnum;
 using Geometry = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects.Geometry;
+using HoleLocation = DALRONO.TORMEREX.BusinessLogic.Codes.HoleLocation;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
 {

@@ -14,13 +14,13 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP
         /// stores 12 or 12.35. The unit is read when the value is set, and a later unit switch does
         /// not re-round values already stored.
         /// </summary>
-        public double Avco { get { return avco; } set { if (value != avco) { if (Shared.Globals.Default.CurrentDesignUnit == Shared.enunDesignUnit.Imperial) { avco = Math.Round(value, 0); } else { avco = Math.Round(value, 2); } } } }
-        public double Avc { get { return avc; } set { if (value != avc) { if (Shared.Globals.Default.CurrentDesignUnit == Shared.enunDesignUnit.Imperial) { avc = Math.Round(value, 0); } else { avc = Math.Round(value, 2); } } } }
+        public double Avco { get { return avco; } set { if (value != avco) { if (Shared.Globals.Default.CurrentDesignUnit == Codes.DesignUnit.Imperial) { avco = Math.Round(value, 0); } else { avco = Math.Round(value, 2); } } } }
+        public double Avc { get { return avc; } set { if (value != avc) { if (Shared.Globals.Default.CurrentDesignUnit == Codes.DesignUnit.Imperial) { avc = Math.Round(value, 0); } else { avc = Math.Round(value, 2); } } } }
         /// <summary>
         /// Vu is rounded the other way round: two decimals for Imperial and whole numbers
         /// otherwise, so 1234.567 stores 1234.57 or 1235.
         /// </summary>
-        public double Vu { get { return vu; } set { if (value != vu) { if (Shared.Globals.Default.CurrentDesignUnit == Shared.enunDesignUnit.Imperial) { vu = Math.Round(value, 2); } else { vu = Math.Round(value, 0); } } } }
+        public double Vu { get { return vu; } set { if (value != vu) { if (Shared.Globals.Default.CurrentDesignUnit == Codes.DesignUnit.Imperial) { vu = Math.Round(value, 2); } else { vu = Math.Round(value, 0); } } } }
         public double Vb { get; set; }
         public double PSI_EC_V { get; set; }
         public double PSI_ED_V { get; set; }
@@ -32,7 +32,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP
         /// This uses the same rounding as Vu: two decimals for Imperial and whole numbers
         /// otherwise.
         /// </summary>
-        public double PHI_Vcbg { get { return pHI_Vcbg; } set { if (value != pHI_Vcbg) { if (Shared.Globals.Default.CurrentDesignUnit == Shared.enunDesignUnit.Imperial) { pHI_Vcbg = Math.Round(value, 2); } else { pHI_Vcbg = Math.Round(value, 0); } } } }
+        public double PHI_Vcbg { get { return pHI_Vcbg; } set { if (value != pHI_Vcbg) { if (Shared.Globals.Default.CurrentDesignUnit == Codes.DesignUnit.Imperial) { pHI_Vcbg = Math.Round(value, 2); } else { pHI_Vcbg = Math.Round(value, 0); } } } }
         public double DCR_V_Breakout { get; set; }
         public int Critical_Edge { get; set; }
         public double A_Length_B { get; set; }
@@ -41,7 +41,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP
         /// This uses the same rounding as Avco: whole numbers for Imperial and two decimals
         /// otherwise. Caone_Min and Caone_Max_Prime are stored unrounded.
         /// </summary>
-        public double Caone_Min_Prime { get { return caone_Min_Prime; } set { if (value != caone_Min_Prime) { if (Shared.Globals.Default.CurrentDesignUnit == Shared.enunDesignUnit.Imperial) { caone_Min_Prime = Math.Round(value, 0); } else { caone_Min_Prime = Math.Round(value, 2); } } } }
+        public double Caone_Min_Prime { get { return caone_Min_Prime; } set { if (value != caone_Min_Prime) { if (Shared.Globals.Default.CurrentDesignUnit == Codes.DesignUnit.Imperial) { caone_Min_Prime = Math.Round(value, 0); } else { caone_Min_Prime = Math.Round(value, 2); } } } }
         public double Caone_Min { get; set; }
         public int Capacity_Factor { get; set; }
         public double PSI_S_V { get; set; }
@@ -54,20 +54,20 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP
         /// <summary>
         /// Both unit branches round to two decimals, so 3.14159 stores 3.14 in either system.
         /// </summary>
-        public double V_RD { get { return v_RD; } set { if (value != v_RD) { if (Shared.Globals.Default.CurrentDesignUnit == Shared.enunDesignUnit.Imperial) { v_RD = Math.Round(value, 2); } else { v_RD = Math.Round(value, 2); } } } }
-        public double V_ED { get { return v_ED; } set { if (value != v_ED) { if (Shared.Globals.Default.CurrentDesignUnit == Shared.enunDesignUnit.Imperial) { v_ED = Math.Round(value, 2); } else { v_ED = Math.Round(value, 2); } } } }
+        public double V_RD { get { return v_RD; } set { if (value != v_RD) { if (Shared.Globals.Default.CurrentDesignUnit == Codes.DesignUnit.Imperial) { v_RD = Math.Round(value, 2); } else { v_RD = Math.Round(value, 2); } } } }
+        public double V_ED { get { return v_ED; } set { if (value != v_ED) { if (Shared.Globals.Default.CurrentDesignUnit == Codes.DesignUnit.Imperial) { v_ED = Math.Round(value, 2); } else { v_ED = Math.Round(value, 2); } } } }
         /// <summary>
         /// Unlike the other V_RK values, this one is whole numbers for Imperial and two decimals
         /// otherwise.
         /// </summary>
-        public double V_RK_F { get { return v_RK_F; } set { if (value != v_RK_F) { if (Shared.Globals.Default.CurrentDesignUnit == Shared.enunDesignUnit.Imperial) { v_RK_F = Math.Round(value, 0); } else { v_RK_F = Math.Round(value, 2); } } } }
-        public double V_RK { get { return v_RK; } set { if (value != v_RK) { if (Shared.Globals.Default.CurrentDesignUnit == Shared.enunDesignUnit.Imperial) { v_RK = Math.Round(value, 2); } else { v_RK = Math.Round(value, 2); } } } }
+        public double V_RK_F { get { return v_RK_F; } set { if (value != v_RK_F) { if (Shared.Globals.Default.CurrentDesignUnit == Codes.DesignUnit.Imperial) { v_RK_F = Math.Round(value, 0); } else { v_RK_F = Math.Round(value, 2); } } } }
+        public double V_RK { get { return v_RK; } set { if (value != v_RK) { if (Shared.Globals.Default.CurrentDesignUnit == Codes.DesignUnit.Imperial) { v_RK = Math.Round(value, 2); } else { v_RK = Math.Round(value, 2); } } } }
         /// <summary>
         /// These backing fields are declared after the properties that use them, which C# allows.
         /// Their zero defaults mean a first set of exactly 0 is skipped.
         /// </summary>
         private double v_RK_0, v_RD, v_ED, v_RK_F, v_RK;
-        public double V_RK_0 { get { return v_RK_0; } set { if (value != v_RK_0) { if (Shared.Globals.Default.CurrentDesignUnit == Shared.enunDesignUnit.Imperial) { v_RK_0 = Math.Round(value, 2); } else { v_RK_0 = Math.Round(value, 2); } } } }
+        public double V_RK_0 { get { return v_RK_0; } set { if (value != v_RK_0) { if (Shared.Globals.Default.CurrentDesignUnit == Codes.DesignUnit.Imperial) { v_RK_0 = Math.Round(value, 2); } else { v_RK_0 = Math.Round(value, 2); } } } }
         public double PSI_RE_Breakout { get; set; }
         public double Alpha_V_Breakout { get; set; }
         public double Beta_V_Breakout { get; set; }

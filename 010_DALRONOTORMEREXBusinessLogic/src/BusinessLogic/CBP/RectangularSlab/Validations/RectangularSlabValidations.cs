@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using static DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.Validations.RectangularSlabValidations;
+using AnchorType = DALRONO.TORMEREX.BusinessLogic.Codes.AnchorType;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.Validations
 {
