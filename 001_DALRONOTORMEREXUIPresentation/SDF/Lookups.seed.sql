@@ -13,7 +13,7 @@ INSERT INTO [vw_LoadDesignMethods_AllCultures] (Value, Spec_English, Spec_French
 (3, 'EN 1992-4:2018', 'EN 1992-4:2018', 'EN 1992-4:2018', 'EN 1992-4:2018', 'CEN', 'CEN', 'CEN', 'CEN', 6, 1),
 (38, 'AS 5216:2021', 'AS 5216:2021', 'AS 5216:2021', 'AS 5216:2021', 'SA', 'SA', 'SA', 'SA', 7, 1);
 
--- Design types on the start screen; the start screen filters them per method (1 and 2 always, 3 and 4 for ACI, 5 for ACI 318-19)
+-- Design types on the start screen; the start screen offers them per method (1 always, 2 except EN/AS, 3 and 4 for ACI, 5 for ACI 318-19)
 INSERT INTO [vw_LoadDesignTypes_AllCultures] (Value, English, French, Spanish, German) VALUES
 (1, 'Anchorage to concrete', 'Ancrage dans le béton', 'Anclaje en hormigón', 'Verankerung in Beton'),
 (2, 'Anchorage into deck members', 'Ancrage dans les dalles sur bac acier', 'Anclaje en losas sobre chapa', 'Verankerung in Verbunddecken'),
