@@ -12,10 +12,11 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.BusinessObject;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using static DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember.SoffitOfDeckMember;
+using InsertSize = DALRONO.TORMEREX.BusinessLogic.Models.CBP.InsertSize;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorageIntoDeckMembers
 {
@@ -97,7 +98,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorageIntoDeckMember
         /// <summary>
         /// Path of the application folder that the report equation images are loaded from.
         /// </summary>
-        private Utility.DynamicUnitsConversions uc = new Utility.DynamicUnitsConversions();
+        private Shared.Utility.DynamicUnitsConversions uc = new Shared.Utility.DynamicUnitsConversions();
         private string _cLOmega = "User Defined Loads";
         private string path = Utilities.GetApplicationFolder();
 

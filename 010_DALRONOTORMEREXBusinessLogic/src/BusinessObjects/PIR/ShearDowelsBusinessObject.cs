@@ -1,12 +1,11 @@
 using System;
 using System.Globalization;
 using System.Xml.Serialization;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Header;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.ShearDowels;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessObject;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Helpers;

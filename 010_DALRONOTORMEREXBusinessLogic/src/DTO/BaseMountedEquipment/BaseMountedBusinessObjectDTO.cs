@@ -1,11 +1,10 @@
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted;
 using DALRONO.TORMEREX.BusinessLogic.DTO.CBP;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using System;
 using System.Globalization;
 using System.Text.RegularExpressions;
-using static DALRONO.TORMEREX.Shared.EnumCollections;
 
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.BaseMountedEquipment
 {

@@ -1,11 +1,11 @@
 using BO = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.TensionResult;
-using Anchor = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.Anchor;
+using Anchor = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Anchor;
 using Force = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.Force;
 using Design = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.Design;
 using System;
 using System.ComponentModel;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.TensionResult;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using System.Collections.Generic;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Core;
