@@ -11,7 +11,7 @@ namespace DALRONO.TORMEREX.DataAccess.Entities
 	public class DrillBitTypeView
 	{
 		[Key]
-		public int Value { get; set; }
+		public string Value { get; set; }
 
 		public string English { get; set; }
 		public string French { get; set; }
