@@ -12,6 +12,8 @@ using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using Color = System.Drawing.Color;
 using Point = System.Drawing.Point;
+using Brush = System.Windows.Media.Brush;
+using Brushes = System.Windows.Media.Brushes;
 
 [assembly: XmlnsDefinition("http://schemas.devdept.com/winfx/2008/xaml/control", "devDept.Eyeshot.Control")]
 [assembly: XmlnsPrefix("http://schemas.devdept.com/winfx/2008/xaml/control", "ddes")]
@@ -43,7 +45,7 @@ namespace devDept.Eyeshot.Control
     public class ToolBarButton
     {
         public enum styleType { PushButton, ToggleButton, Button, Check, Separator }
-        public delegate void ClickEventHandler(object sender, EventArgs e);
+        public delegate void ClickEventHandler(object sender, System.ComponentModel.HandledEventArgs e);
 
         public ImageSource Image { get; set; }
         public ImageSource HoverImage { get; set; }
@@ -63,7 +65,7 @@ namespace devDept.Eyeshot.Control
             : this(image, name, toolTipText, style, visible) { Enabled = enabled; HoverImage = hoverImage; DownImage = downImage; }
 
         /// <summary>Raises Click, as pressing the button would.</summary>
-        public void PerformClick() => Click?.Invoke(this, EventArgs.Empty);
+        public void PerformClick() => Click?.Invoke(this, new System.ComponentModel.HandledEventArgs());
     }
 
     public class HomeToolBarButton : ToolBarButton { }
@@ -85,7 +87,7 @@ namespace devDept.Eyeshot.Control
         public static Color[] RedToBlue9 => new[] { Color.Red, Color.OrangeRed, Color.Orange, Color.Yellow, Color.GreenYellow, Color.Lime, Color.Cyan, Color.DodgerBlue, Color.Blue };
         public new bool Visible { get; set; }
         public System.Drawing.Size ItemSize { get; set; }
-        public System.Windows.Point Position { get; set; }
+        public Point Position { get; set; }
         public float TitleFontSize { get; set; }
         public float FontSize { get; set; }
         public FontWeight FontWeight { get; set; }
@@ -111,8 +113,8 @@ namespace devDept.Eyeshot.Control
 
     public class BackgroundSettings
     {
-        public System.Windows.Media.Color TopColor { get; set; }
-        public System.Windows.Media.Color BottomColor { get; set; }
+        public Brush TopColor { get; set; }
+        public Brush BottomColor { get; set; }
     }
 
     public class Grid
@@ -158,6 +160,9 @@ namespace devDept.Eyeshot.Control
         public new bool IsInitialized { get; set; }
         public new void InvalidateVisual() { }
         public void Invalidate() { }
+        public void SetView(viewType view, bool zoomFit = false, bool animate = false) { }
+        public void SetView(Vector3D direction, bool zoomFit = false, bool animate = false) { }
+        public void ZoomFit() { }
     }
 
     public class ViewportList : ObservableCollection<Viewport> { }
@@ -179,15 +184,15 @@ namespace devDept.Eyeshot.Control
 
         public event EventHandler<ErrorOccurredEventArgs> ErrorOccurred;
         public event EventHandler InitializeScene;
-        public event EventHandler Rendered;
+        public DisplayModeSettingsRendered Rendered { get; } = new DisplayModeSettingsRendered();
 
         public void Invalidate() { }
         public void Refresh() { }
         public void ZoomFit() { }
-        public void ZoomFit(IList<Entity> entities, bool selectedOnly) { }
-        public void ZoomFit(bool includeLabels) { }
-        public void SetView(viewType view) { }
-        public void SetView(viewType view, bool zoomFit, bool animate) { }
+        public void ZoomFit(IList<Entity> entities, bool selectedOnly, int margin = 0) { }
+        public void ZoomFit(int margin) { }
+        public void SetView(viewType view, bool zoomFit = false, bool animate = false, int margin = 0, bool keepTarget = false) { }
+        public void SetView(Vector3D direction, bool zoomFit = false, int margin = 0, bool animate = false) { }
         public void RotateUp(double angle = 10) { }
         public void CompileUserInterfaceElements() { }
         public void CreateControl() { }
@@ -218,16 +223,17 @@ namespace devDept.Eyeshot.Control
         /// <summary>A blank bitmap of the requested size (nothing is rendered).</summary>
         public Bitmap RenderToBitmap(double scale) => new Bitmap(Math.Max(1, (int)(Math.Max(ActualWidth, 1) * scale)), Math.Max(1, (int)(Math.Max(ActualHeight, 1) * scale)));
         public Bitmap RenderToBitmap(System.Drawing.Size size) => new Bitmap(Math.Max(1, size.Width), Math.Max(1, size.Height));
-        public Point GetMousePosition(System.Windows.Input.MouseEventArgs e)
-        {
-            var p = e.GetPosition(this);
-            return new Point((int)p.X, (int)p.Y);
-        }
+        public System.Windows.Point GetMousePosition(System.Windows.Input.MouseEventArgs e) => e.GetPosition(this);
         /// <summary>No entity is picked: nothing is drawn on screen.</summary>
-        public int GetEntityUnderMouseCursor(Point mousePosition) => -1;
-        public int GetLabelUnderMouseCursor(Point mousePosition) => -1;
-        public bool ScreenToPlane(Point mousePosition, Plane plane, out Point3D point) { point = new Point3D(); return false; }
+        public int GetEntityUnderMouseCursor(Point mousePosition, bool firstOnly = false) => -1;
+        public int GetEntityUnderMouseCursor(System.Windows.Point mousePosition, bool firstOnly = false) => -1;
+        public int GetLabelUnderMouseCursor(Point mousePosition, bool firstOnly = false) => -1;
+        public int GetLabelUnderMouseCursor(System.Windows.Point mousePosition, bool firstOnly = false) => -1;
+        /// <summary>No point is found: nothing is on screen. Callers pass the point either out or ref.</summary>
+        public bool ScreenToPlane(Point mousePosition, Plane plane, out Point3D point) { point = null; return false; }
+        public bool ScreenToPlane<T>(Point mousePosition, Plane plane, ref T point) where T : Point3D => false;
         protected virtual void OnSelectionChanged(SelectionChangedEventArgs e) => SelectionChanged?.Invoke(this, e);
+        protected virtual void OnGotFocus(EventArgs e) { }
         protected virtual void PaintBackBuffer() { }
         protected virtual void SwapBuffers() { }
     }
@@ -235,6 +241,7 @@ namespace devDept.Eyeshot.Control
     public class KeyedTextStyles : KeyedCollection<string, TextStyle>
     {
         protected override string GetKeyForItem(TextStyle item) => item.Name;
+        public void Add(string name, TextStyle style) { style.Name = name; Add(style); }
     }
 
     public class BlockKeyedCollection : KeyedCollection<string, Block>
@@ -247,13 +254,28 @@ namespace devDept.Eyeshot.Control
         protected override string GetKeyForItem(Layer item) => item.Name;
     }
 
-    public class ButtonStyle { }
-    public class ShortcutKeysSettings { }
+    public class ButtonStyle
+    {
+        public int Size { get; set; }
+        public Brush HighlightColor { get; set; }
+    }
+
+    public class ShortcutKeysSettings
+    {
+        public System.Windows.Forms.Keys CopySelection { get; set; }
+        public System.Windows.Forms.Keys CutSelection { get; set; }
+        public System.Windows.Forms.Keys PasteSelection { get; set; }
+        public System.Windows.Forms.Keys DeleteSelection { get; set; }
+        public System.Windows.Forms.Keys SelectAll { get; set; }
+        public System.Windows.Forms.Keys InvertSelection { get; set; }
+        public System.Windows.Forms.Keys GroupSelection { get; set; }
+        public System.Windows.Forms.Keys UngroupSelection { get; set; }
+    }
 
     public static class Extensions
     {
-        public static Material CreateMaterial(this Color color, string name = null) => new Material(name, color);
-        public static byte[] ToByteArray(Bitmap bitmap)
+        public static Material CreateMaterial(Bitmap texture, string name) => new Material(name);
+        public static byte[] ToByteArray(Image bitmap)
         {
             using var ms = new System.IO.MemoryStream();
             bitmap.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
@@ -272,8 +294,8 @@ namespace devDept.Eyeshot.Control.Labels
         public bool Selected { get; set; }
         public bool AutoHide { get; set; }
         public ContentAlignment Alignment { get; set; }
-        public Color Color { get; set; } = Color.Black;
-        public Color FillColor { get; set; } = Color.White;
+        public Brush Color { get; set; } = Brushes.Black;
+        public Color FillColor { get; set; } = System.Drawing.Color.White;
         public Point3D AnchorPoint { get; set; }
         public string Text { get; set; }
         public Font Font { get; set; }
@@ -281,21 +303,24 @@ namespace devDept.Eyeshot.Control.Labels
         public float BorderWidth { get; set; }
         public bool WordWrap { get; set; }
         public void Dispose() { }
+        protected static Brush ToBrush(Color c) => new SolidColorBrush(System.Windows.Media.Color.FromArgb(c.A, c.R, c.G, c.B));
     }
 
     public class TextOnly : Label
     {
         public TextOnly(Point3D anchorPoint, string text, Font font, Color color)
-        { AnchorPoint = anchorPoint; Text = text; Font = font; Color = color; }
+        { AnchorPoint = anchorPoint; Text = text; Font = font; Color = ToBrush(color); }
         public TextOnly(double x, double y, double z, string text, Font font, Color color) : this(new Point3D(x, y, z), text, font, color) { }
     }
 
     public class LeaderAndText : Label
     {
-        public System.Drawing.Size Offset { get; set; }
-        public LeaderAndText(Point3D anchorPoint, string text, Font font, Color color, System.Drawing.Size offset)
-        { AnchorPoint = anchorPoint; Text = text; Font = font; Color = color; Offset = offset; }
-        public LeaderAndText(double x, double y, double z, string text, Font font, Color color, System.Drawing.Size offset)
+        public Vector2D Offset { get; set; }
+        public LeaderAndText(Point3D anchorPoint, string text, Font font, Color color, Vector2D offset = null)
+        { AnchorPoint = anchorPoint; Text = text; Font = font; Color = ToBrush(color); Offset = offset ?? new Vector2D(0, 0); }
+        public LeaderAndText(Point3D anchorPoint, string text, Font font, Color color, double offsetX, double offsetY)
+            : this(anchorPoint, text, font, color, new Vector2D(offsetX, offsetY)) { }
+        public LeaderAndText(double x, double y, double z, string text, Font font, Color color, Vector2D offset = null)
             : this(new Point3D(x, y, z), text, font, color, offset) { }
     }
 }

@@ -218,7 +218,7 @@ namespace devDept.Eyeshot.Entities
         }
 
         public override void TransformBy(Transformation t) { foreach (var c in CurveList) c.TransformBy(t); }
-        public ICurve[] Explode() => CurveList.ToArray();
+        public CurveEntity[] Explode() => CurveList.Cast<CurveEntity>().ToArray();
         public override object Clone() => new CompositeCurve(this);
 
         /// <summary>A straight slot (stadium) on a plane: its centre line runs from the plane origin

@@ -51,7 +51,7 @@ namespace devDept.Eyeshot.Entities
     {
         public Plane Plane { get; set; }
         public Point3D DimLinePosition { get; set; }
-        public Point3D TextLocation { get; set; }
+        public elementPositionType TextLocation { get; set; }
         public string TextOverride { get; set; }
         public string TextPrefix { get; set; }
         public string TextSuffix { get; set; }
@@ -67,20 +67,25 @@ namespace devDept.Eyeshot.Entities
         /// <summary>The text shown: the override, or the measured value with prefix and suffix.</summary>
         public string TextString => !string.IsNullOrEmpty(TextOverride) ? TextOverride
             : (TextPrefix ?? "") + Distance.ToString("0.###", System.Globalization.CultureInfo.CurrentCulture) + (TextSuffix ?? "");
-        public string Text => TextString;
+        Text label;
+        /// <summary>The dimension's text as an entity (display settings only).</summary>
+        public Text Text => label ??= new Text(Plane ?? Plane.XY, DimLinePosition ?? new Point3D(), TextString, TextHeight);
     }
 
     public class LinearDim : Dimension
     {
         public Point3D ExtLine1 { get; set; }
         public Point3D ExtLine2 { get; set; }
-        internal override Point3D[] Anchors => new[] { ExtLine1, ExtLine2, DimLinePosition, TextLocation };
+        internal override Point3D[] Anchors => new[] { ExtLine1, ExtLine2, DimLinePosition };
 
         public LinearDim(Plane plane, Point3D extLine1, Point3D extLine2, Point3D dimLinePosition, double textHeight)
         {
             Plane = plane; ExtLine1 = Copy(extLine1); ExtLine2 = Copy(extLine2);
             DimLinePosition = Copy(dimLinePosition); TextHeight = textHeight;
         }
+
+        public LinearDim(Plane plane, Point2D extLine1, Point2D extLine2, Point2D dimLinePosition, double textHeight)
+            : this(plane, plane.PointAt(extLine1.X, extLine1.Y), plane.PointAt(extLine2.X, extLine2.Y), plane.PointAt(dimLinePosition.X, dimLinePosition.Y), textHeight) { }
 
         /// <summary>The length measured along the plane's X axis.</summary>
         public override double Distance => Math.Abs(Plane.Project(ExtLine2).X - Plane.Project(ExtLine1).X);
@@ -90,7 +95,7 @@ namespace devDept.Eyeshot.Entities
     {
         public Point3D DefiningPoint { get; set; }
         public bool IsXType { get; set; }
-        internal override Point3D[] Anchors => new[] { DefiningPoint, DimLinePosition, TextLocation };
+        internal override Point3D[] Anchors => new[] { DefiningPoint, DimLinePosition };
 
         public OrdinateDim(Plane plane, Point3D definingPoint, Point3D leaderEndPoint, bool isXType, double textHeight)
         {
@@ -163,11 +168,11 @@ namespace devDept.Eyeshot.Entities
         internal override IEnumerable<Point3D> BoxPoints() => Body.Vertices;
         public override void TransformBy(Transformation t) => Body.TransformBy(t);
 
-        public static Surface[] CreateEllipsoid(double rx, double ry, double rz)
+        public static Surface CreateEllipsoid(double rx, double ry, double rz)
         {
             var m = Mesh.CreateSphere(1, 24, 12);
             m.Scale(rx, ry, rz);
-            return new[] { new Surface { Body = m } };
+            return new Surface { Body = m };
         }
     }
 

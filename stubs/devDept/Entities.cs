@@ -135,6 +135,9 @@ namespace devDept.Eyeshot.Entities
         }
         public override object Clone() => new Region(this);
 
+        /// <summary>The index-th separate piece of the region (an outer contour with its holes).</summary>
+        public Region this[int index] => new Region(Kernel.Boolean(ClipType.Union, Paths(), null)[index], Plane);
+
         public bool IsPointInside(Point3D point)
         {
             var q = Plane.Project(point);
@@ -161,16 +164,20 @@ namespace devDept.Eyeshot.Entities
         /// <summary>The parts shared by both regions; empty when they do not overlap.</summary>
         public static Region[] Intersection(Region a, Region b) => Combine(ClipType.Intersection, a, new[] { b });
         public static Region[] Union(Region a, Region b) => Combine(ClipType.Union, a, new[] { b });
-        public static Region[] Difference(Region a, Region b) => Combine(ClipType.Difference, a, new[] { b });
-        public static Region[] Difference(Region a, params Region[] b) => Combine(ClipType.Difference, a, b);
+        /// <summary>The region less all the holes, as one region (its pieces and holes as contours).</summary>
+        public static Region Difference(Region a, params Region[] holes)
+        {
+            var parts = Combine(ClipType.Difference, a, holes);
+            return new Region(new PathsD(parts.SelectMany(p => p.Paths())), a.Plane);
+        }
 
         /// <summary>The outline moved outwards by the amount (inwards when negative), round at corners.</summary>
-        public ICurve[] Offset(double amount, double tolerance, bool sharp = false)
+        public CurveEntity[] Offset(double amount, double tolerance, bool sharp = false)
         {
             var normalized = new PathsD(Kernel.Boolean(ClipType.Union, Paths(), null).SelectMany(s => s));
             var result = Clipper.InflatePaths(normalized, amount, sharp ? JoinType.Miter : JoinType.Round, EndType.Polygon,
                 2, Kernel.Precision, Math.Max(Math.Abs(tolerance), 1e-5));
-            return result.Select(p => (ICurve)new LinearPath(Kernel.ToPoints(p, Plane, true))).ToArray();
+            return result.Select(p => (CurveEntity)new LinearPath(Kernel.ToPoints(p, Plane, true))).ToArray();
         }
 
         /// <summary>A prism: the region swept along its plane normal by the amount (negative goes the other way).</summary>
@@ -270,14 +277,15 @@ namespace devDept.Eyeshot.Entities
 
     public class Mesh : Entity
     {
-        public enum natureType { Plain, Smooth, ColorPlain, ColorSmooth, MulticolorPlain, MulticolorSmooth, RichPlain, RichSmooth }
-        public enum edgeStyleType { None, Sharp, Free, Boundaries, Default }
+        public enum natureType { Plain, Smooth, ColorPlain, ColorSmooth, MulticolorPlain, MulticolorSmooth, RichPlain, RichSmooth, Basic, BodyColor, PlainMesh, Plastic, PlasticGlossy, ShinyPlastic, ShrinkWrap, SmoothPlain, SmoothPlasticWithWireframe }
+        public enum edgeStyleType { None, Sharp, Free, FreeEdges, Boundaries, Default, Edges, Feature, HiddenAsDashed, NoSharpEdges, Silhouette, Simple, Simplified, Smooth, Visible }
 
         public Point3D[] Vertices { get; set; } = new Point3D[0];
         public IndexTriangle[] Triangles { get; set; } = new IndexTriangle[0];
         public Vector3D[] Normals { get; set; } = new Vector3D[0];
         public natureType MeshNature { get; set; } = natureType.Plain;
         public edgeStyleType EdgeStyle { get; set; } = edgeStyleType.Default;
+        public selectionFilterType SelectionMode { get; set; } = selectionFilterType.Entity;
 
         public Mesh() { }
         public Mesh(natureType nature) { MeshNature = nature; }
@@ -335,8 +343,8 @@ namespace devDept.Eyeshot.Entities
         }
 
         public Solid ConvertToSolid() => new Solid(this);
-        public void ApplyMaterial(string materialName, textureMappingType mapping, double scaleU, double scaleV) => MaterialName = materialName;
-        public void ApplyTextureMapping(textureMappingType mapping, double scaleU, double scaleV) { }
+        public void ApplyMaterial(string materialName, textureMappingType mapping = textureMappingType.Default, double scaleU = 1, double scaleV = 1) => MaterialName = materialName;
+        public void ApplyTextureMapping(textureMappingType mapping, double scaleU = 1, double scaleV = 1) { }
         public void RemoveMaterial() => MaterialName = null;
         protected virtual void DrawEntity(RenderContextBase context, object myParams) { }
 
@@ -424,8 +432,8 @@ namespace devDept.Eyeshot.Entities
         public static Solid[] Intersection(Solid a, Solid b, double tolerance = 0) => new[] { (Solid)a.Clone() };
         public static Solid[] Union(Solid a, Solid b, double tolerance = 0) => new[] { (Solid)a.Clone() };
 
-        public Mesh ConvertToMesh() => new Mesh(Body);
-        public void ApplyMaterial(string materialName, textureMappingType mapping, double scaleU, double scaleV) => MaterialName = materialName;
+        public Mesh ConvertToMesh(double tolerance = 0, double angle = 0, Mesh.natureType nature = Mesh.natureType.Plain, bool weld = false) => new Mesh(Body) { MeshNature = nature };
+        public void ApplyMaterial(string materialName, textureMappingType mapping = textureMappingType.Default, double scaleU = 1, double scaleV = 1) => MaterialName = materialName;
         public void RemoveMaterial() => MaterialName = null;
         public bool IsPointInside(Point3D p) => Body.IsPointInside(p);
     }

@@ -46,9 +46,11 @@ namespace devDept.Eyeshot
     public class EntityList : List<Entity>
     {
         public void Regen() { }
-        public void RegenAllCurved() { }
+        public void RegenAllCurved(double tolerance = 0, int startIndex = 0, object progress = null) { }
         public void Add(Entity entity, string layerName) { if (layerName != null) entity.LayerName = layerName; Add(entity); }
         public void Add(Entity entity, Color color) { entity.Color = color; entity.ColorMethod = colorMethodType.byEntity; Add(entity); }
+        public void Add(Entity entity, string layerName, Color color) { entity.Color = color; entity.ColorMethod = colorMethodType.byEntity; Add(entity, layerName); }
+        public void Add(Entity entity, int layerIndex, Color color) { entity.Color = color; entity.ColorMethod = colorMethodType.byEntity; Add(entity); }
         public void ClearSelection() { foreach (var e in this) e.Selected = false; }
     }
 
@@ -121,6 +123,13 @@ namespace devDept.Eyeshot
         public devDept.Graphics.shadowType ShadowMode { get; set; }
     }
 
+    public class DisplayModeSettingsRendered : DisplayModeSettingsShaded
+    {
+        public bool ShowEdges { get; set; } = true;
+        public bool PlanarReflections { get; set; }
+        public silhouettesDrawingType SilhouettesDrawingMode { get; set; }
+    }
+
     public class ShaderParameters
     {
         public bool Lighting { get; set; } = true;
@@ -171,6 +180,5 @@ namespace devDept.Graphics
     public static class RenderContextUtility
     {
         public static System.Drawing.Point ConvertPoint(System.Windows.Point p) => new System.Drawing.Point((int)p.X, (int)p.Y);
-        public static System.Windows.Point ConvertPoint(System.Drawing.Point p) => new System.Windows.Point(p.X, p.Y);
     }
 }

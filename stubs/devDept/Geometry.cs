@@ -6,18 +6,16 @@ using System.Globalization;
 
 namespace devDept.Geometry
 {
-    public class Point3D : IComparable<Point3D>
+    public class Point3D : Point2D, IComparable<Point3D>
     {
-        public double X { get; set; }
-        public double Y { get; set; }
         public double Z { get; set; }
 
         public Point3D() { }
         public Point3D(double x, double y) : this(x, y, 0) { }
-        public Point3D(double x, double y, double z) { X = x; Y = y; Z = z; }
+        public Point3D(double x, double y, double z) : base(x, y) { Z = z; }
         public Point3D(double[] xyz) : this(xyz[0], xyz[1], xyz.Length > 2 ? xyz[2] : 0) { }
 
-        public static Point3D Origin => new Point3D(0, 0, 0);
+        public static new Point3D Origin => new Point3D(0, 0, 0);
 
         public double DistanceTo(Point3D other) => Distance(this, other);
         public static double Distance(Point3D a, Point3D b)
@@ -26,7 +24,7 @@ namespace devDept.Geometry
             return Math.Sqrt(dx * dx + dy * dy + dz * dz);
         }
 
-        public virtual object Clone() => new Point3D(X, Y, Z);
+        public override object Clone() => new Point3D(X, Y, Z);
         public void TransformBy(Transformation t) { var p = t * this; X = p.X; Y = p.Y; Z = p.Z; }
         public double[] ToArray() => new[] { X, Y, Z };
         public Vector3D AsVector => new Vector3D(X, Y, Z);
@@ -58,6 +56,7 @@ namespace devDept.Geometry
 
         public override string ToString() =>
             string.Format(CultureInfo.InvariantCulture, "{0}, {1}, {2}", X, Y, Z);
+        public Point3D(Point2D p) : this(p.X, p.Y, 0) { }
     }
 
     public class PointRGB : Point3D
@@ -76,6 +75,7 @@ namespace devDept.Geometry
         public Point2D(Point3D p) : this(p.X, p.Y) { }
 
         public static Point2D Origin => new Point2D(0, 0);
+        public virtual object Clone() => new Point2D(X, Y);
         public double DistanceTo(Point2D other) => Distance(this, other);
         public static double Distance(Point2D a, Point2D b) => Math.Sqrt((a.X - b.X) * (a.X - b.X) + (a.Y - b.Y) * (a.Y - b.Y));
         public static Point2D operator +(Point2D a, Point2D b) => new Point2D(a.X + b.X, a.Y + b.Y);
@@ -173,6 +173,9 @@ namespace devDept.Geometry
         public Vector3D AxisZ => Vector3D.Cross(AxisX, AxisY).Unit();
 
         public Plane() : this(new Point3D(), Vector3D.AxisX, Vector3D.AxisY) { }
+        /// <summary>The plane through three points: origin, a point along X and a point in the plane.</summary>
+        public Plane(Point3D origin, Point3D pointOnX, Point3D pointOnPlane)
+            : this(origin, new Vector3D(origin, pointOnX), new Vector3D(origin, pointOnPlane)) { }
         public Plane(Point3D origin, Vector3D xAxis, Vector3D yAxis)
         {
             Origin = new Point3D(origin.X, origin.Y, origin.Z);
@@ -325,5 +328,5 @@ namespace devDept.Geometry
     /// <summary>Only a name that a using-alias points at.</summary>
     public class Point { }
 
-    public enum textureMappingType { Plane, Cubic, Spherical, Cylindrical }
+    public enum textureMappingType { Default, NoChange, Plane, Planar, Box, Cube, Cubic, Cubical, Spherical, Cylindrical, Triplanar, triPlanar }
 }

@@ -13,3 +13,9 @@ public class EyeshotMemoryLeakException : devDept.EyeshotMemoryLeakException
     public EyeshotMemoryLeakException() { }
     public EyeshotMemoryLeakException(string message) : base(message) { }
 }
+
+/// <summary>Screen point conversion as the viewport code calls it on a mouse position.</summary>
+public static class EyeshotPointExtensions
+{
+    public static System.Drawing.Point ConvertPoint(this System.Windows.Point p) => devDept.Graphics.RenderContextUtility.ConvertPoint(p);
+}

@@ -1,0 +1,31 @@
+// Stand-in for namespaces of Eyeshot 2023 that the program imports but takes no type from.
+
+namespace devDept.CommandParameters.Countable { internal static class NamespaceMarker { } }
+namespace devDept.Data { internal static class NamespaceMarker { } }
+namespace devDept.Data.Metadata { internal static class NamespaceMarker { } }
+namespace devDept.Eyeshot.Attributes { internal static class NamespaceMarker { } }
+namespace devDept.Eyeshot.Collections { internal static class NamespaceMarker { } }
+namespace devDept.Eyeshot.Control.Categories { internal static class NamespaceMarker { } }
+namespace devDept.Eyeshot.Control.Configuration { internal static class NamespaceMarker { } }
+namespace devDept.Eyeshot.Control.ModelTree { internal static class NamespaceMarker { } }
+namespace devDept.Eyeshot.Control.ObjectManipulators { internal static class NamespaceMarker { } }
+namespace devDept.Eyeshot.Entities.PdfUtils { internal static class NamespaceMarker { } }
+namespace devDept.Eyeshot.Environment { internal static class NamespaceMarker { } }
+namespace devDept.Eyeshot.Graph { internal static class NamespaceMarker { } }
+namespace devDept.Eyeshot.Graphics { internal static class NamespaceMarker { } }
+namespace devDept.Eyeshot.Header { internal static class NamespaceMarker { } }
+namespace devDept.Eyeshot.Labels { internal static class NamespaceMarker { } }
+namespace devDept.Eyeshot.Nodes { internal static class NamespaceMarker { } }
+namespace devDept.Eyeshot.Nurbs { internal static class NamespaceMarker { } }
+namespace devDept.Eyeshot.Rendering { internal static class NamespaceMarker { } }
+namespace devDept.Eyeshot.Scene { internal static class NamespaceMarker { } }
+namespace devDept.Eyeshot.Scripts.Dimensions { internal static class NamespaceMarker { } }
+namespace devDept.Eyeshot.Shaders { internal static class NamespaceMarker { } }
+namespace devDept.Eyeshot.Targa { internal static class NamespaceMarker { } }
+namespace devDept.Eyeshot.Translators.Tessellation { internal static class NamespaceMarker { } }
+namespace devDept.Eyeshot.Trim { internal static class NamespaceMarker { } }
+namespace devDept.Eyeshot.Visualization { internal static class NamespaceMarker { } }
+namespace devDept.Geometry.Serialization { internal static class NamespaceMarker { } }
+namespace devDept.Graphics.Jpeg { internal static class NamespaceMarker { } }
+namespace devDept.Serialization { internal static class NamespaceMarker { } }
+namespace devDept.Eyeshot.Rendering.Rendering3DView { internal static class NamespaceMarker { } }
