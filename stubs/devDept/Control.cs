@@ -85,7 +85,7 @@ namespace devDept.Eyeshot.Control
     public class Legend : FrameworkElement
     {
         public static Color[] RedToBlue9 => new[] { Color.Red, Color.OrangeRed, Color.Orange, Color.Yellow, Color.GreenYellow, Color.Lime, Color.Cyan, Color.DodgerBlue, Color.Blue };
-        public new bool Visible { get; set; }
+        public bool Visible { get; set; }
         public System.Drawing.Size ItemSize { get; set; }
         public Point Position { get; set; }
         public float TitleFontSize { get; set; }
@@ -215,7 +215,7 @@ namespace devDept.Eyeshot.Control
         public int MinimumFramerate { get; set; }
         public ButtonStyle ButtonStyle { get; set; } = new ButtonStyle();
         public ShortcutKeysSettings ShortcutKeys { get; set; } = new ShortcutKeysSettings();
-        public new event SelectionChangedEventHandler SelectionChanged;
+        public event SelectionChangedEventHandler SelectionChanged;
 
         public void AddEntity(Entity entity) => Entities.Add(entity);
         public void EnableToolTip(bool enable) { }

@@ -27,7 +27,6 @@ namespace devDept.Geometry
         public override object Clone() => new Point3D(X, Y, Z);
         public void TransformBy(Transformation t) { var p = t * this; X = p.X; Y = p.Y; Z = p.Z; }
         public double[] ToArray() => new[] { X, Y, Z };
-        public Vector3D AsVector => new Vector3D(X, Y, Z);
 
         public static Point3D operator +(Point3D a, Point3D b) => new Point3D(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
         public static Point3D operator +(Point3D a, Vector3D b) => new Point3D(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
@@ -55,7 +54,7 @@ namespace devDept.Geometry
         }
 
         public override string ToString() =>
-            string.Format(CultureInfo.InvariantCulture, "{0}, {1}, {2}", X, Y, Z);
+            string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", X, Y, Z);
         public Point3D(Point2D p) : this(p.X, p.Y, 0) { }
     }
 
