@@ -10,7 +10,6 @@ namespace DevExpress.CodeParser { internal static class NamespaceMarker { } }
 namespace DevExpress.CodeParser.CSharp.Annotation { internal static class NamespaceMarker { } }
 namespace DevExpress.Data { internal static class NamespaceMarker { } }
 namespace DevExpress.Data.Export { internal static class NamespaceMarker { } }
-namespace DevExpress.Data.Extensions { internal static class NamespaceMarker { } }
 namespace DevExpress.Data.Filtering { internal static class NamespaceMarker { } }
 namespace DevExpress.Data.TreeList { internal static class NamespaceMarker { } }
 namespace DevExpress.DataAccess.Json { internal static class NamespaceMarker { } }
@@ -30,7 +29,6 @@ namespace DevExpress.Drawing.Printing.Internal { internal static class Namespace
 namespace DevExpress.Entity.Model.Metadata { internal static class NamespaceMarker { } }
 namespace DevExpress.Internal.WinApi.Windows.UI.Notifications { internal static class NamespaceMarker { } }
 namespace DevExpress.Mvvm.DataAnnotations { internal static class NamespaceMarker { } }
-namespace DevExpress.Mvvm.Native { internal static class NamespaceMarker { } }
 namespace DevExpress.Mvvm.POCO { internal static class NamespaceMarker { } }
 namespace DevExpress.Mvvm.UI.Native { internal static class NamespaceMarker { } }
 namespace DevExpress.Mvvm.UI.Native.ViewGenerator { internal static class NamespaceMarker { } }
