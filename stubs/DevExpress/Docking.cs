@@ -36,7 +36,9 @@ namespace DevExpress.Xpf.Docking
 
         public bool Closed { get; set; }
 
-        public bool IsAutoHidden { get; set; }
+        public bool AutoHidden { get; set; }
+
+        public bool IsAutoHidden => AutoHidden;
 
         public bool AllowClose { get; set; } = true;
 

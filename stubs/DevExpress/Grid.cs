@@ -11,6 +11,10 @@ namespace DevExpress.Xpf.Grid
     {
         public string FieldName { get; set; }
 
+        public object Header { get; set; }
+
+        public int VisibleIndex { get; set; }
+
         public DataTemplate CellTemplate { get; set; }
 
         public int GroupIndex { get; set; } = -1;
