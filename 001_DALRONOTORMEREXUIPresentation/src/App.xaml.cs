@@ -7,7 +7,7 @@ using DALRONO.TORMEREX.BusinessLogic.Utility;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.DataAccess.Entities;
 using DALRONO.TORMEREX.DataAccess.Helper;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.Repository;
 using DALRONO.TORMEREX.DataAccess.Repository.Interfaces;
 using DALRONO.TORMEREX.Logging;
@@ -227,6 +227,7 @@ namespace DALRONO.TORMEREX.UIPresentation
         {
             var services = new ServiceCollection();
             LoggingServiceRegistration.ConfigureLoggingServices(services);
+            services.ConfigureBusinessLogicServices();
             // The logging registrations must be added to the collection before the provider is
             // built. Services added after the build would not be resolvable.
             _serviceProvider = ServiceConfigurator.BuildServiceProvider(

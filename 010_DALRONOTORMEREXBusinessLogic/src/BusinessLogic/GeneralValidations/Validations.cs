@@ -1,11 +1,9 @@
-using DALRONO.TORMEREX.BusinessLogic.Helper;
-using BusinessObjects.EntityClasses;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using BusinessObjects;
 using BusinessObjects.Messages.ErrorMessage;
 using System.Xml.XPath;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
 {
