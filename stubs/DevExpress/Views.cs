@@ -1,5 +1,5 @@
-// Stand-in for DevExpress.Xpf NavBar, LayoutControl, PdfViewer, DocumentViewer and WindowsUI: a nav bar of
-// headed groups, a layout control that shows its one child, a PDF viewer that only remembers the document it was
+// Stand-in for DevExpress.Xpf NavBar, LayoutControl, PdfViewer, DocumentViewer and WindowsUI: a nav bar that lists
+// its headed groups, a layout control that shows its one child, a PDF viewer that only remembers the document it was
 // given (it draws nothing), and a flip view that is a list box of pages.
 using System;
 using System.Collections.Generic;
@@ -19,6 +19,14 @@ namespace DevExpress.Xpf.NavBar
 
         public bool IsExpanded { get; set; } = true;
 
+        public new bool IsVisible
+        {
+            get => Visibility == Visibility.Visible;
+            set => Visibility = value ? Visibility.Visible : Visibility.Collapsed;
+        }
+
+        public ImageSource ImageSource { get; set; }
+
         protected override void OnMouseLeftButtonUp(MouseButtonEventArgs e)
         {
             base.OnMouseLeftButtonUp(e);
@@ -34,6 +42,11 @@ namespace DevExpress.Xpf.NavBar
     [ContentProperty(nameof(Groups))]
     public class NavBarControl : ItemsControl
     {
+        public NavBarControl()
+        {
+            ItemsSource = Groups;
+        }
+
         public ObservableCollection<NavBarGroup> Groups { get; } = new ObservableCollection<NavBarGroup>();
 
         public NavBarViewBase View { get; set; } = new NavBarViewBase();
