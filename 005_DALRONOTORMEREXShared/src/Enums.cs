@@ -1,35 +1,6 @@
 namespace DALRONO.TORMEREX.Shared
 {
     /// <summary>
-    /// The design modules a design can be started from; Globals.SelectedDesignPreset maps each to
-    /// its DesignType and BaseMaterialId.
-    /// </summary>
-    public enum DesignPresets
-    {
-        RectangularSlab,
-        TopOfDeckMember,
-        SoffitOfDeckMember,
-        BaseMounted,
-        CMUWall,
-        StarterBars,
-        LapSplice,
-        ShearDowels,
-        SpecialMomentFrame,
-        SpecialStructuralWall,
-    }
-
-    /// <summary>
-    /// Languages the program is shown in.
-    /// </summary>
-    public enum Cultures
-    {
-        English,
-        French,
-        German,
-        Spanish,
-    }
-
-    /// <summary>
     /// State of the plate FEA, sent through the Messenger under the key "FEAStatus".
     /// </summary>
     public enum FEAStatus
