@@ -114,20 +114,20 @@ namespace DALRONO.TORMEREX.Shared.Helpers
                 var currentVersion = GetCurrentApplicationVersion();
                 if (string.IsNullOrWhiteSpace(currentVersion))
                 {
-                    Log.WriteLog("Unable to determine current application version; skipping DisplayVersion repair.", LogType.WARNING);
+                    Log.WriteLog("Unable to determine current application version; skipping DisplayVersion repair.", LogType.Warn);
                     return;
                 }
 
                 foreach (var productCode in relatedProductCodes)
                 {
-                    Log.WriteLog("Found related MSI installation with product code " + productCode + ".", LogType.INFO);
+                    Log.WriteLog("Found related MSI installation with product code " + productCode + ".", LogType.Info);
                     ReconcileUninstallRegistryValues(productCode, currentVersion);
                 }
             }
             catch (Exception ex)
             {
                 // Everything is caught here so a repair failure never stops application startup.
-                Log.WriteLog("Error repairing registry after auto-update: " + ex, LogType.ERROR);
+                Log.WriteLog("Error repairing registry after auto-update: " + ex, LogType.Error);
             }
         }
 
@@ -179,7 +179,7 @@ namespace DALRONO.TORMEREX.Shared.Helpers
                 {
                     if (uninstallKey == null)
                     {
-                        Log.WriteLog("Uninstall registry key not found for product code " + productCode + ".", LogType.WARNING);
+                        Log.WriteLog("Uninstall registry key not found for product code " + productCode + ".", LogType.Warn);
                         return;
                     }
                     ReconcileUninstallEntryValues(subKeyPath, uninstallKey, currentVersion);
@@ -187,15 +187,15 @@ namespace DALRONO.TORMEREX.Shared.Helpers
             }
             catch (System.Security.SecurityException ex)
             {
-                Log.WriteLog($"Access denied reading Uninstall registry key '{subKeyPath}' for product code {productCode}: {ex}", LogType.WARNING);
+                Log.WriteLog($"Access denied reading Uninstall registry key '{subKeyPath}' for product code {productCode}: {ex}", LogType.Warn);
             }
             catch (UnauthorizedAccessException ex)
             {
-                Log.WriteLog($"Access denied reading Uninstall registry key '{subKeyPath}' for product code {productCode}: {ex}", LogType.WARNING);
+                Log.WriteLog($"Access denied reading Uninstall registry key '{subKeyPath}' for product code {productCode}: {ex}", LogType.Warn);
             }
             catch (Exception ex)
             {
-                Log.WriteLog($"Error reading/repairing Uninstall registry values for product code {productCode}: {ex}", LogType.ERROR);
+                Log.WriteLog($"Error reading/repairing Uninstall registry values for product code {productCode}: {ex}", LogType.Error);
             }
         }
 
@@ -223,7 +223,7 @@ namespace DALRONO.TORMEREX.Shared.Helpers
             // currently running, do NOT reprompt here.
             if (string.Equals(GetDeclinedVersion(productCode), currentVersion, StringComparison.OrdinalIgnoreCase))
             {
-                Log.WriteLog($"Skipping repair under '{subKeyPath}': user previously declined elevation for version '{currentVersion}'.", LogType.INFO);
+                Log.WriteLog($"Skipping repair under '{subKeyPath}': user previously declined elevation for version '{currentVersion}'.", LogType.Info);
                 return;
             }
 
@@ -245,10 +245,10 @@ namespace DALRONO.TORMEREX.Shared.Helpers
             }
             else
             {
-                Log.WriteLog($"Skipping EstimatedSize repair under '{subKeyPath}': unable to calculate installed size.", LogType.WARNING);
+                Log.WriteLog($"Skipping EstimatedSize repair under '{subKeyPath}': unable to calculate installed size.", LogType.Warn);
             }
 
-            Log.WriteLog($"DisplayVersion mismatch under '{subKeyPath}': registry='{currentDisplayVersion ?? "(missing)"}', current='{currentVersion}'. Repairing {string.Join(", ", pendingValues.Keys)}.", LogType.WARNING);
+            Log.WriteLog($"DisplayVersion mismatch under '{subKeyPath}': registry='{currentDisplayVersion ?? "(missing)"}', current='{currentVersion}'. Repairing {string.Join(", ", pendingValues.Keys)}.", LogType.Warn);
             // The dictionary goes on as one batch so a refused direct write leads to a single
             // elevated process covering every value.
             WriteUninstallEntryValues(subKeyPath, productCode, currentVersion, pendingValues);
@@ -266,7 +266,7 @@ namespace DALRONO.TORMEREX.Shared.Helpers
                 var installDirectory = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
                 if (string.IsNullOrWhiteSpace(installDirectory) || !Directory.Exists(installDirectory))
                 {
-                    Log.WriteLog("Unable to determine install directory for EstimatedSize calculation.", LogType.WARNING);
+                    Log.WriteLog("Unable to determine install directory for EstimatedSize calculation.", LogType.Warn);
                     return null;
                 }
 
@@ -285,7 +285,7 @@ namespace DALRONO.TORMEREX.Shared.Helpers
             }
             catch (Exception ex)
             {
-                Log.WriteLog("Error calculating EstimatedSize: " + ex, LogType.ERROR);
+                Log.WriteLog("Error calculating EstimatedSize: " + ex, LogType.Error);
                 return null;
             }
         }
@@ -307,7 +307,7 @@ namespace DALRONO.TORMEREX.Shared.Helpers
                     {
                         // A null key means the entry disappeared after the read; no elevation is
                         // tried in that case.
-                        Log.WriteLog($"Could not open Uninstall registry key '{subKeyPath}' for write access (missing or insufficient rights).", LogType.WARNING);
+                        Log.WriteLog($"Could not open Uninstall registry key '{subKeyPath}' for write access (missing or insufficient rights).", LogType.Warn);
                         return;
                     }
 
@@ -318,7 +318,7 @@ namespace DALRONO.TORMEREX.Shared.Helpers
                         // them.
                         writableKey.SetValue(update.Key, update.Value.Data, update.Value.Kind);
                     }
-                    Log.WriteLog($"Updated {string.Join(", ", updates.Keys)} under '{subKeyPath}'.", LogType.INFO);
+                    Log.WriteLog($"Updated {string.Join(", ", updates.Keys)} under '{subKeyPath}'.", LogType.Info);
 
                     // A decline marker from an earlier launch is stale once the direct write succeeds.
                     ClearDeclinedVersion(productCode);
@@ -338,7 +338,7 @@ namespace DALRONO.TORMEREX.Shared.Helpers
             }
             catch (Exception ex)
             {
-                Log.WriteLog($"Error updating Uninstall registry values under '{subKeyPath}': {ex}", LogType.ERROR);
+                Log.WriteLog($"Error updating Uninstall registry values under '{subKeyPath}': {ex}", LogType.Error);
             }
         }
 
@@ -372,7 +372,7 @@ namespace DALRONO.TORMEREX.Shared.Helpers
 
                     if (ContainsUnsafeCommandChars(hklmSubKeyPath) || ContainsUnsafeCommandChars(update.Key) || ContainsUnsafeCommandChars(regData))
                     {
-                        Log.WriteLog($"Skipping elevated update under '{subKeyPath}': value for {update.Key} contains characters unsafe for the command line.", LogType.WARNING);
+                        Log.WriteLog($"Skipping elevated update under '{subKeyPath}': value for {update.Key} contains characters unsafe for the command line.", LogType.Warn);
                         // One unsafe value stops the whole batch, so nothing is half written
                         // through cmd; no decline marker is recorded, so the next launch checks
                         // again.
@@ -407,26 +407,26 @@ namespace DALRONO.TORMEREX.Shared.Helpers
 
                     if (process.ExitCode == ERROR_SUCCESS)
                     {
-                        Log.WriteLog($"Updated {string.Join(", ", updates.Keys)} under '{subKeyPath}' via elevated reg.exe.", LogType.INFO);
+                        Log.WriteLog($"Updated {string.Join(", ", updates.Keys)} under '{subKeyPath}' via elevated reg.exe.", LogType.Info);
                         ClearDeclinedVersion(productCode);
                     }
                     else
                     {
                         // A non-zero exit does not set the decline marker, so the prompt comes
                         // back on the next launch.
-                        Log.WriteLog($"Elevated reg.exe update of {string.Join(", ", updates.Keys)} under '{subKeyPath}' exited with code {process.ExitCode}.", LogType.WARNING);
+                        Log.WriteLog($"Elevated reg.exe update of {string.Join(", ", updates.Keys)} under '{subKeyPath}' exited with code {process.ExitCode}.", LogType.Warn);
                     }
                 }
             }
             catch (System.ComponentModel.Win32Exception ex)
             {
                 // E.g. the user clicked No on the UAC prompt – nothing else to try.
-                Log.WriteLog($"User declined elevation (or it was unavailable) to update Uninstall registry values under '{subKeyPath}': {ex.Message}", LogType.WARNING);
+                Log.WriteLog($"User declined elevation (or it was unavailable) to update Uninstall registry values under '{subKeyPath}': {ex.Message}", LogType.Warn);
                 SetDeclinedVersion(productCode, currentVersion);
             }
             catch (Exception ex)
             {
-                Log.WriteLog($"Error elevating to update Uninstall registry values under '{subKeyPath}': {ex}", LogType.ERROR);
+                Log.WriteLog($"Error elevating to update Uninstall registry values under '{subKeyPath}': {ex}", LogType.Error);
             }
         }
 
@@ -462,7 +462,7 @@ namespace DALRONO.TORMEREX.Shared.Helpers
             }
             catch (Exception ex)
             {
-                Log.WriteLog($"Error reading declined-version marker for product code {productCode}: {ex}", LogType.WARNING);
+                Log.WriteLog($"Error reading declined-version marker for product code {productCode}: {ex}", LogType.Warn);
                 return null;
             }
         }
@@ -488,7 +488,7 @@ namespace DALRONO.TORMEREX.Shared.Helpers
             }
             catch (Exception ex)
             {
-                Log.WriteLog($"Error writing declined-version marker for product code {productCode}: {ex}", LogType.WARNING);
+                Log.WriteLog($"Error writing declined-version marker for product code {productCode}: {ex}", LogType.Warn);
             }
         }
 
@@ -513,7 +513,7 @@ namespace DALRONO.TORMEREX.Shared.Helpers
             }
             catch (Exception ex)
             {
-                Log.WriteLog($"Error clearing declined-version marker for product code {productCode}: {ex}", LogType.WARNING);
+                Log.WriteLog($"Error clearing declined-version marker for product code {productCode}: {ex}", LogType.Warn);
             }
         }
 
@@ -526,7 +526,7 @@ namespace DALRONO.TORMEREX.Shared.Helpers
             var configuredUpgradeCode = ConfigurationManager.AppSettings["MsiUpgradeCode"];
             if (string.IsNullOrWhiteSpace(configuredUpgradeCode))
             {
-                Log.WriteLog("MsiUpgradeCode setting is missing or empty in application configuration.", LogType.WARNING);
+                Log.WriteLog("MsiUpgradeCode setting is missing or empty in application configuration.", LogType.Warn);
                 return null;
             }
 
@@ -570,13 +570,13 @@ namespace DALRONO.TORMEREX.Shared.Helpers
                     }
                     else if (result != ERROR_NO_MORE_ITEMS)
                     {
-                        Log.WriteLog($"MsiEnumRelatedProducts returned unexpected error code {result} for upgrade code {upgradeCode}.", LogType.WARNING);
+                        Log.WriteLog($"MsiEnumRelatedProducts returned unexpected error code {result} for upgrade code {upgradeCode}.", LogType.Warn);
                     }
                 } while (result == ERROR_SUCCESS);
             }
             catch (Exception ex)
             {
-                Log.WriteLog("Error enumerating related MSI products for upgrade code " + upgradeCode + ": " + ex, LogType.ERROR);
+                Log.WriteLog("Error enumerating related MSI products for upgrade code " + upgradeCode + ": " + ex, LogType.Error);
             }
 
             return productCodes;
