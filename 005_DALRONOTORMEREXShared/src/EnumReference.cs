@@ -5,6 +5,10 @@ namespace DALRONO.TORMEREX.Shared
     /// </summary>
     public static class EnumReference
     {
+        /// <summary>
+        /// Masonry fixture locations (vw_MS_FixtureLocation): the face shell, the top of the wall, the
+        /// wall's end.
+        /// </summary>
         public enum FixtureLocationType
         {
             SCSide = 1,
@@ -23,10 +27,13 @@ namespace DALRONO.TORMEREX.Shared
             ConcreteWithMetallicHSS = 2,
         }
 
+        /// <summary>
+        /// Masonry design methods; their ids are apart from the concrete methods (1-4, 38, 40, 57).
+        /// </summary>
         public enum CBPDesignMethodType
         {
-            Masonry = 38,
-            MasonryANDEmbedmentANDProfile = 40,
+            Masonry = 58,
+            MasonryANDEmbedmentANDProfile = 59,
         }
     }
 }

@@ -56,13 +56,14 @@ namespace DALRONO.TORMEREX.Shared
     }
 
     /// <summary>
-    /// Design method ids (Globals.CurrentDesignMethodValue) that change the default limits in
-    /// Constants.
+    /// Design method ids (Globals.CurrentDesignMethodValue, the Value of vw_LoadDesignMethods) that
+    /// change the default limits in Constants: 40 is ACI 318-19; cast-in-place concrete has an id of
+    /// its own that no other method takes.
     /// </summary>
     public enum DesignMethodTypes
     {
-        ACI318_19 = 1,
-        CIP_Concrete = 4,
+        CIP_Concrete = 39,
+        ACI318_19 = 40,
     }
 
     /// <summary>

@@ -32,7 +32,7 @@ namespace Tormerex.Tests.Part005
         [Fact]
         public void MetricDesignConvertsTaggedImperialValuesToMetric()
         {
-            var anchor = Convert(2, 1, new AnchorSizeAdditionalPropertiesForCastInPlaceAnchors { AnchorDiameter = 0.5, EmbedmentEffective = 4.0, Nsa = 10000.0, Kcr = 24.0, AnchorID = 7 });
+            var anchor = Convert(2, 40, new AnchorSizeAdditionalPropertiesForCastInPlaceAnchors { AnchorDiameter = 0.5, EmbedmentEffective = 4.0, Nsa = 10000.0, Kcr = 24.0, AnchorID = 7 });
 
             Assert.Equal(12.7, anchor.AnchorDiameter, 6);
             Assert.Equal(101.6, anchor.EmbedmentEffective, 6);
@@ -82,13 +82,25 @@ namespace Tormerex.Tests.Part005
         public void LookupTableRowsConvertToMetricForAMetricDesign()
         {
             Globals.Default.ToCurrentDesignUnit = 2;
-            Globals.Default.SelectedDesignMethod = new DesignMethod { Value = 1 };
+            Globals.Default.SelectedDesignMethod = new DesignMethod { Value = 40 };
 
             var anchor = LookupRow().ToObservableCollection<AnchorSizeAdditionalPropertiesForCastInPlaceAnchors>().Single();
 
             Assert.Equal(12.7, anchor.AnchorDiameter, 6);
             Assert.Equal(44.482216, anchor.Nsa, 5);
             Assert.Equal(7, anchor.AnchorID);
+        }
+
+        [Fact]
+        public void LookupTableRowsOfTheProgramsOwnMethodKeepTheirValuesInAMetricDesign()
+        {
+            Globals.Default.ToCurrentDesignUnit = 2;
+            Globals.Default.SelectedDesignMethod = new DesignMethod { Value = (int)DALRONO.TORMEREX.Shared.Enums.DesignMethod.TORMEREX };
+
+            var anchor = LookupRow().ToObservableCollection<AnchorSizeAdditionalPropertiesForCastInPlaceAnchors>().Single();
+
+            Assert.Equal(0.5, anchor.AnchorDiameter);
+            Assert.Equal(10000.0, anchor.Nsa);
         }
     }
 }

@@ -2,11 +2,11 @@ namespace DALRONO.TORMEREX.Shared.Enums
 {
     /// <summary>
     /// Design method ids (DesignMethod.Value) whose lookup values are copied without unit
-    /// conversion in ExtensionMethods.
+    /// conversion in ExtensionMethods; their ids are apart from the other methods.
     /// </summary>
     public enum DesignMethod
     {
-        TORMEREX = 57,
-        LTA40FrpRecommendations = 58,
+        TORMEREX = 60,
+        LTA40FrpRecommendations = 61,
     }
 }
