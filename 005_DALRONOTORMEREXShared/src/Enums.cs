@@ -47,11 +47,13 @@ namespace DALRONO.TORMEREX.Shared
     }
 
     /// <summary>
-    /// Same numbering as DisplayUnits, under the names Utilities compares with.
+    /// Same numbering as DisplayUnits, under the names the code compares with; English is the
+    /// imperial system.
     /// </summary>
     public enum UnitSystem
     {
         Imperial = 1,
+        English = Imperial,
         Metric = 2,
     }
 
