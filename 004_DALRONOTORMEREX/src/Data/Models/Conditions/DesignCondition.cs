@@ -72,5 +72,10 @@ namespace DALRONO.TORMEREX.Data.Models.Conditions
             // design condition.
             return [];
         }
+
+        ///<inheritdoc/>
+        public void SetDisplayValues(TDesignUnits units)
+        {
+        }
     }
 }

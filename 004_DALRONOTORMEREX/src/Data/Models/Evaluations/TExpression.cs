@@ -34,7 +34,7 @@ public abstract class TExpression
 
     public abstract string DisplayWithValues(TDesignUnits units, bool html = false);
 
-    protected abstract string Formula(string[] s);
+    protected abstract string Formula(params string[] s);
 
     public Validation Message { get; set; }
 

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using DALRONO.TORMEREX.Data.Models.Evaluations;
 using DALRONO.TORMEREX.Data.Models.Design.Units;
 using DALRONO.TORMEREX.Data.Models.Interfaces;
 using DALRONO.TORMEREX.Logic.Geometry;
@@ -49,6 +51,19 @@ namespace DALRONO.TORMEREX.Logic.Solvers.Forces
             output += "</tbody></table>";
 
             return output;
+        }
+
+        /// <summary>
+        /// The forces are shown as one table, so they add no data variables of their own.
+        /// </summary>
+        public Dictionary<int, DataVar> GetDataVars(TDesignUnits units)
+        {
+            return [];
+        }
+
+        ///<inheritdoc/>
+        public void SetDisplayValues(TDesignUnits units)
+        {
         }
 
         private void Compute()

@@ -2,6 +2,8 @@ using DALRONO.TORMEREX.Data.Models.Design.Reports;
 using DALRONO.TORMEREX.Logic.Solvers.Forces;
 using DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Strengths;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths;
+using StrengthTension = DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Strengths.StrengthTension;
+using StrengthShear = DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Strengths.StrengthShear;
 using System.Collections.Generic;
 
 namespace Masonry.AC58.Strengths

@@ -35,5 +35,14 @@ namespace DALRONO.TORMEREX.Data.Models.Conditions.Attachements
         {
             this.ConstructBoundry();
         }
+
+        /// <summary>
+        /// No dimensions are defined for this profile yet, so, as for AttachmentNull, the
+        /// boundary has null outline and inline lists.
+        /// </summary>
+        protected override void ConstructBoundry()
+        {
+            Boundry = new ProfileBoundry();
+        }
     }
 }

@@ -1,3 +1,5 @@
+using DALRONO.TORMEREX.Data.Models.Conditions.Geometric;
+
 namespace DALRONO.TORMEREX.Data.Models.Conditions.Attachements
 {
 	public partial class AttachmentProfileZ : TAttachment
@@ -8,6 +10,15 @@ namespace DALRONO.TORMEREX.Data.Models.Conditions.Attachements
         public AttachmentProfileZ()
         {
             ConstructBoundry();
+        }
+
+        /// <summary>
+        /// No dimensions are defined for this profile yet, so, as for AttachmentNull, the
+        /// boundary has null outline and inline lists.
+        /// </summary>
+        protected override void ConstructBoundry()
+        {
+            Boundry = new ProfileBoundry();
         }
     }
 }

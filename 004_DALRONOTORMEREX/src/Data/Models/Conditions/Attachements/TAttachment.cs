@@ -3,6 +3,7 @@ using DALRONO.TORMEREX.Data.Models.Design.Units;
 using DALRONO.TORMEREX.Data.Models.Evaluations;
 using DALRONO.TORMEREX.Data.Models.Interfaces;
 using DALRONO.TORMEREX.Logic.Geometry;
+using System.Collections.Generic;
 using UnitsNet;
 
 namespace DALRONO.TORMEREX.Data.Models.Conditions.Attachements
@@ -65,5 +66,24 @@ namespace DALRONO.TORMEREX.Data.Models.Conditions.Attachements
 		/// must assign Boundry, because it is not built anywhere else.
 		/// </summary>
 		protected abstract void ConstructBoundry();
+
+		/// <summary>
+		/// Returns an empty string for any units, so a attachment adds no markup of its own.
+		/// </summary>
+		public virtual string DisplayHTML(TDesignUnits units)
+		{
+		    return string.Empty;
+		}
+
+		///<inheritdoc/>
+		public virtual Dictionary<int, DataVar> GetDataVars(TDesignUnits units)
+		{
+		    return [];
+		}
+
+		///<inheritdoc/>
+		public virtual void SetDisplayValues(TDesignUnits units)
+		{
+		}
 	}
 }

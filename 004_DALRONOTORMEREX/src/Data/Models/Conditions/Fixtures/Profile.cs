@@ -19,5 +19,12 @@ namespace DALRONO.TORMEREX.Data.Models.Conditions.Fixtures
     /// </summary>
     public partial class FixtureProfile : TFixture
     {
+        /// <summary>
+        /// A profile carries no plate, so like an empty fixture it has no thickness.
+        /// </summary>
+        public override UnitsNet.Length GetThickness()
+        {
+            return UnitsNet.Length.Zero;
+        }
     }
 }

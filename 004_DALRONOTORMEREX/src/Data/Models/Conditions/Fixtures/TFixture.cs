@@ -56,5 +56,24 @@ namespace DALRONO.TORMEREX.Data.Models.Conditions.Fixtures
         /// </summary>
         /// <remarks>This is overrriden in eact inherited type.</remarks>
         public abstract Length GetThickness();
+
+        /// <summary>
+        /// Returns an empty string for any units, so a fixture adds no markup of its own.
+        /// </summary>
+        public virtual string DisplayHTML(TDesignUnits units)
+        {
+            return string.Empty;
+        }
+
+        ///<inheritdoc/>
+        public virtual Dictionary<int, DataVar> GetDataVars(TDesignUnits units)
+        {
+            return [];
+        }
+
+        ///<inheritdoc/>
+        public virtual void SetDisplayValues(TDesignUnits units)
+        {
+        }
     }
 }

@@ -10,7 +10,7 @@ namespace DALRONO.TORMEREX.Data.Models.Conditions.Geometric
     /// <remarks>Useful for assigning common profiles or import from a CAD detail.
     /// If providing a void, the boundry without a void is the outline, while the
     /// boundry with the void is the inline.</remarks>
-    public struct ProfileBoundry
+    public class ProfileBoundry
     {
         /// <summary>
         /// Gets or sets the vertex coordinates of the outline or outer boundry.

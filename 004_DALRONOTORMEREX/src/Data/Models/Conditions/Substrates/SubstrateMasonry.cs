@@ -1,3 +1,6 @@
+using DALRONO.TORMEREX.Data.Models.Design.Units;
+using DALRONO.TORMEREX.Data.Models.Evaluations;
+using System.Collections.Generic;
 namespace DALRONO.TORMEREX.Data.Models.Conditions.Substrates
 {
     /// <summary>
@@ -39,5 +42,24 @@ namespace DALRONO.TORMEREX.Data.Models.Conditions.Substrates
         /// Gets or sets the joint.
         /// </summary>
         public MasonryElementJoint Joint { get; set; } = new();
+
+        /// <summary>
+        /// Returns an empty string for any units, so a masonry substrate adds no markup of its own.
+        /// </summary>
+        public override string DisplayHTML(TDesignUnits units)
+        {
+            return string.Empty;
+        }
+
+        ///<inheritdoc/>
+        public override Dictionary<int, DataVar> GetDataVars(TDesignUnits units)
+        {
+            return [];
+        }
+
+        ///<inheritdoc/>
+        public override void SetDisplayValues(TDesignUnits units)
+        {
+        }
     }
 }

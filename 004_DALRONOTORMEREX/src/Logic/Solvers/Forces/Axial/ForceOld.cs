@@ -54,7 +54,7 @@ namespace DALRONO.TORMEREX.Logic.Solvers.Forces.Axial
 
         // Check whether the coordinates are multi-row, for either the x-axis or the y-axis
 
-        private static bool IsMultiRow(List<PointXY> Coords, TypesAxis XY)
+        private static bool IsMultiRow(List<PointXY> Coords, Axis XY)
         {
             // The first coordinate is the reference. An empty list throws here, so at least one
             // anchor is required.
@@ -63,14 +63,14 @@ namespace DALRONO.TORMEREX.Logic.Solvers.Forces.Axial
 
             foreach (PointXY point in Coords)
             {
-                if (XY == TypesAxis.X)
+                if (XY == Axis.X)
                 {
                     // Any single X that differs from the first one is enough to count as more than
                     // one row.
                     if (xo != point.X) return true;
                 }
                 // ReSharper disable once RedundantIfElseBlock
-                else if (XY == TypesAxis.Y)
+                else if (XY == Axis.Y)
                 {
                     if (yo != point.Y) return true;
                 }
@@ -116,11 +116,11 @@ namespace DALRONO.TORMEREX.Logic.Solvers.Forces.Axial
 
             // IsMultiRowX
 
-            temporary.IsMultiRowX = IsMultiRow(temporary.ACoordinates, TypesAxis.X);
+            temporary.IsMultiRowX = IsMultiRow(temporary.ACoordinates, Axis.X);
 
             // IsMultiRowY
 
-            temporary.IsMultiRowY = IsMultiRow(temporary.ACoordinates, TypesAxis.Y);
+            temporary.IsMultiRowY = IsMultiRow(temporary.ACoordinates, Axis.Y);
 
             // MemberStrength
 

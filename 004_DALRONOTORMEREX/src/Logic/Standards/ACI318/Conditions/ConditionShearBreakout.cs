@@ -4,7 +4,7 @@ using DALRONO.TORMEREX.Data.Models.Design;
 using DALRONO.TORMEREX.Data.Models.Evaluations;
 using DALRONO.TORMEREX.Data.Models.Tables.Performance;
 using DALRONO.TORMEREX.Logic.Geometry;
-using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.ACI31819CH17.Shear.Breakout;
+using static DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.ACI31819CH17.Shear.Breakout;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters;
 using System;
 using System.Collections.Generic;
@@ -39,10 +39,10 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.Conditions
     public class ConditionShearBreakout : ICloneable
     {
         /// <summary>
-        /// Each anchor location maps to its tension and shear forces. The key is the point, so
+        /// Each anchor location maps to its shear forces along X and Y. The key is the point, so
         /// duplicate points collapse into one entry.
         /// </summary>
-        public Dictionary<PointXY, (Force tension, Force shear)> AnchorShearPoints { get; set; } = [];
+        public Dictionary<PointXY, (Force forceX, Force forceY)> AnchorShearPoints { get; set; } = [];
         public ClassifyAnchorGroup AnchorGroup { get; set; }
         public ClassifyAnchorType AnchorType { get; set; }
         public Length DiameterNominal { get; set; } = Length.Zero;

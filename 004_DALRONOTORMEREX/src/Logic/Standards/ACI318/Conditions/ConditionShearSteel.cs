@@ -2,7 +2,7 @@ using DALRONO.TORMEREX.Data.Models;
 using DALRONO.TORMEREX.Data.Models.Design;
 using DALRONO.TORMEREX.Data.Models.Tables.Performance;
 using DALRONO.TORMEREX.Logic.Geometry;
-using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.ACI31819CH17.Shear.Steel;
+using static DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.ACI31819CH17.Shear.Steel;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using UnitsNet;

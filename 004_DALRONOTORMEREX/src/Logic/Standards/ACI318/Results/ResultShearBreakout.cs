@@ -1,7 +1,7 @@
 using DALRONO.TORMEREX.Data.Models.Design.Reports;
 using DALRONO.TORMEREX.Data.Models.Design.Units;
 using DALRONO.TORMEREX.Data.Models.Evaluations;
-using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.ACI31819CH17.Shear.Breakout;
+using static DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.ACI31819CH17.Shear.Breakout;
 using UnitsNet;
 
 namespace DALRONO.TORMEREX.Logic.Standards.ACI318.Results

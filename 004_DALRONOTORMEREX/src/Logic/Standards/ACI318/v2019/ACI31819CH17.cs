@@ -1,13 +1,10 @@
 using DALRONO.TORMEREX.Data.Models;
-using DALRONO.TORMEREX.Data.Models.Attachements;
 using DALRONO.TORMEREX.Data.Models.Conditions;
 using DALRONO.TORMEREX.Data.Models.Conditions.Actions;
 using DALRONO.TORMEREX.Data.Models.Design.Reports;
 using DALRONO.TORMEREX.Data.Models.Design.Standard;
 using DALRONO.TORMEREX.Data.Models.Evaluations;
-using DALRONO.TORMEREX.Data.Models.Loading;
 using DALRONO.TORMEREX.Data.Models.Messages;
-using DALRONO.TORMEREX.Data.Models.Performance;
 using DALRONO.TORMEREX.Data.Models.Tables.Accounts;
 using DALRONO.TORMEREX.Data.Models.Tables.Performance;
 using DALRONO.TORMEREX.Logic.Geometry;
@@ -3114,6 +3111,31 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019
                             return new Validation();
                     }
                 }
+                /// <summary>
+                /// 17.10.5.3(b): the anchors are designed for the tension that a ductile yield
+                /// mechanism of the attachment can transmit.
+                /// </summary>
+                public static Validation ValidateAnchorsAndAttachementsB() => SeismicOption("17.10.5.3(b)",
+                    "Anchors shall be designed for the maximum tension that can be transmitted to the anchors by a ductile yield mechanism of the attachment.");
+                /// <summary>
+                /// 17.10.5.3(c): the anchors are designed for the tension that a non-yielding
+                /// attachment can transmit.
+                /// </summary>
+                public static Validation ValidateAnchorsAndAttachementsC() => SeismicOption("17.10.5.3(c)",
+                    "Anchors shall be designed for the maximum tension that can be transmitted to the anchors by a non-yielding attachment.");
+                /// <summary>
+                /// 17.10.5.3(d): the anchors are designed for the tension with the overstrength
+                /// factor applied to the seismic load.
+                /// </summary>
+                public static Validation ValidateAnchorsAndAttachementsD() => SeismicOption("17.10.5.3(d)",
+                    "Anchors shall be designed for the maximum tension obtained from design load combinations that include E, with E increased by the overstrength factor Ω0.");
+                private static Validation SeismicOption(string reference, string statement) => new Validation
+                {
+                    Reference = reference,
+                    Statement = statement,
+                    Type = ValidationType.SOFT,
+                    Code = ValidationCode.NONE,
+                };
                 public static Force ModifiedSteelStrength(Force nsa)
                 {
                     // For example, Nsa = 30 kip becomes 36 kip.
@@ -3352,6 +3374,15 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019
             /// </summary>
             public static class Bearing
             {
+                public static StrengthShearLugBearing ComputeStrength(ConditionShearLugBearing condition)
+                {
+                    return new StrengthShearLugBearing()
+                    {
+                        Reference = "17.11.2",
+                        Title = "Bearing Strength in Shear of Attachements with Shear Lugs, Vbrg,sl",
+                        Condition = condition
+                    };
+                }
                 public static Force ComputeNominalBearingStrengthOfLug(Pressure fprimec, Area aefsl, double psibrg)
                 {
                     // Nominal bearing is 1.7 · f'c · Aefsl · ψbrg. For example, f'c = 4 ksi, Aefsl
@@ -3460,6 +3491,15 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019
             #region 17.11.3 -- breakout strength of shear lug anchors
             public static class Breakout
             {
+                public static StrengthShearLugBreakout ComputeStrength(ConditionShearLugBreakout condition)
+                {
+                    return new StrengthShearLugBreakout()
+                    {
+                        Reference = "17.11.3",
+                        Title = "Concrete Breakout Strength of Shear Lug, Vcb,sl",
+                        Condition = condition
+                    };
+                }
                 public static Force ComputeNominalBreakoutStrengthShearLugPerp()
                 {
                     return Force.Zero;

@@ -57,7 +57,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Strengths
             // the highest utilisation becomes the result.
             var results = new List<StrengthShearSteelElement>();
 
-            if (Condition.Anchor != null && Condition.AnchorType != ClassifySteelElementType.None)
+            if (Condition.Anchor != null && Condition.AnchorType != Data.Models.ClassifyAnchorType.None)
             {
                 //ductile element
                 var ea = new StrengthShearSteelElement(Condition.AnchorType, Condition.Anchor, Result.Vua, Condition.HasGroutPad, Condition.IsSeismic)
@@ -67,10 +67,10 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Strengths
                 };
                 results.Add(ea);
             }
-            if (Condition.Insert != null && Condition.InsertType != ClassifySteelElementType.None)
+            if (Condition.Insert != null && Condition.InsertType != Data.Models.ClassifyInsertType.None)
             {
                 //ductile element
-                var ei = new StrengthShearSteelElement(Condition.InsertType, Condition.Insert, Result.Vua, Condition.HasGroutPad, Condition.IsSeismic)
+                var ei = new StrengthShearSteelElement(Condition.AnchorType, Condition.Insert, Result.Vua, Condition.HasGroutPad, Condition.IsSeismic)
                 {
                     Reference = Reference,
                     Title = Title

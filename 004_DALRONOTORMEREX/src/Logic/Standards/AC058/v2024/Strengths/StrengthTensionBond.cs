@@ -14,8 +14,7 @@ using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters;
 using UnitsNet;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations;
 using DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Evaluations;
-using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Tables;
-using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.ACI31819CH17.Tensile;
+using static DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.ACI31819CH17.Tensile;
 using ACI31819CH17 = DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.ACI31819CH17;
 
 namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Strengths

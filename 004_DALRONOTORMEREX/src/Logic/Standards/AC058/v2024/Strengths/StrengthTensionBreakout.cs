@@ -12,7 +12,6 @@ using DALRONO.TORMEREX.Data.Models.Tables.Performance;
 using DALRONO.TORMEREX.Data.Models.Design.Reports;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations;
 using DALRONO.TORMEREX.Data.Models;
-using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Tables;
 using UnitsNet;
 
 namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Strengths

@@ -5,7 +5,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Strengths
 	using DALRONO.TORMEREX.Logic.Standards.AC058.Conditions;
 	using DALRONO.TORMEREX.Logic.Standards.AC058.Results;
 	using DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Chapters;
-	using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.ACI31819CH17.Tensile;
+	using static DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.ACI31819CH17.Tensile;
 	using static DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters.ACI31819CH02;
 	using static DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Chapters.AC5824CH01;
 

@@ -1,9 +1,10 @@
 using System.Linq;
 using DALRONO.TORMEREX.Data.Models;
+using DALRONO.TORMEREX.Data.Models.Design.Reports;
 using DALRONO.TORMEREX.Logic.Standards.AC058.Conditions;
 using DALRONO.TORMEREX.Logic.Standards.AC058.Results;
 using DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Chapters;
-using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.ACI31819CH17.Tensile;
+using static DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.ACI31819CH17.Tensile;
 using static DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters.ACI31819CH02;
 using static DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Chapters.AC5824CH01;
 

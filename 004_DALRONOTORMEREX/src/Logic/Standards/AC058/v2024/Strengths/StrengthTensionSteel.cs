@@ -73,7 +73,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Strengths
 
 			// An element is checked only when it is present and its type is not None. The insert
 			// follows the same rule.
-			if (this.Condition.Anchor is not null && this.Condition.AnchorType != ACI.ACI31819CH17.Tensile.AnchorSteelElement.None)
+			if (this.Condition.Anchor is not null && this.Condition.AnchorType != Data.Models.ClassifyAnchorType.None)
 			{
 				var anchor = new StrengthTensionSteelElement(this.Condition.Anchor, this.Result.Nua)
 				{
@@ -83,7 +83,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Strengths
 				evaluatables.Add(anchor);
 			}
 
-			if (this.Condition.Insert is not null && this.Condition.InsertType != ACI.ACI31819CH17.Tensile.AnchorSteelElement.None)
+			if (this.Condition.Insert is not null && this.Condition.InsertType != Data.Models.ClassifyInsertType.None)
 			{
 				var insert = new StrengthTensionSteelElement(this.Condition.Insert, this.Result.Nua)
 				{

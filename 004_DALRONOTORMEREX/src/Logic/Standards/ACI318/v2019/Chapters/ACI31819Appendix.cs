@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using DALRONO.TORMEREX.Data.Models;
-using DALRONO.TORMEREX.Data.Models.Materials;
 using DALRONO.TORMEREX.Data.Models.Products.Components.Inserts;
 using UnitsNet;
+using UnitSystem = DALRONO.TORMEREX.Data.Models.UnitSystem;
 using UnitsNet.Units;
 
 namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters

@@ -6,7 +6,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters
     /**
      * <summary>ACI 318-19 Ch.2 Notation and Terminology.</summary>
      */
-    public static class ACI31819CH02
+    public static partial class ACI31819CH02
     {
         #region Untiless Coefficient
         /**

@@ -12,7 +12,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters
     /// shared value must keep the instance it read once. Reading the same member twice gives two
     /// separate objects.
     /// </summary>
-    public static class ACI31819CH02
+    public static partial class ACI31819CH02
     {
         /// <summary>
         /// The "=&gt;" form runs the initializer on every read, just like the get blocks below. It

@@ -331,5 +331,32 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters
             // outcome.
             return netForceIncrease ? 1.2 : 0.9;
         }
+
+        /**
+         * <summary>ACI 318-19 5.3.1: the required strength U of every combination, keyed by its
+         * definition. A component without a load counts as zero.</summary>
+         */
+        public static Dictionary<string, Resultant> ComputeRequiredStrengths(Dictionary<LoadComponent, Resultant> components)
+        {
+            var required = new Dictionary<string, Resultant>();
+            foreach (var combo in CreateLoadCombinations(new LoadCombinationModifiers()))
+            {
+                var u = new Resultant();
+                foreach (var factor in combo.Factors)
+                {
+                    if (!components.TryGetValue(factor.Key, out Resultant c))
+                        continue;
+                    u.Fx += factor.Value * c.Fx;
+                    u.Fy += factor.Value * c.Fy;
+                    u.Fz += factor.Value * c.Fz;
+                    u.Mx += factor.Value * c.Mx;
+                    u.My += factor.Value * c.My;
+                    u.Mz += factor.Value * c.Mz;
+                    u.Dy += factor.Value * c.Dy;
+                }
+                required[combo.Definition] = u;
+            }
+            return required;
+        }
     }
 }

@@ -1,5 +1,4 @@
 using DALRONO.TORMEREX.Data.Models;
-using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters.Part_3___ACI31819CH20___Subclasses;
 using UnitsNet;
 
 namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters

@@ -3,7 +3,6 @@ using System.Linq;
 using UnitsNet;
 using DALRONO.TORMEREX.Data.Models.Messages;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations;
-using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.References;
 using Density = UnitsNet.Density;
 using Math = System.Math;
 
@@ -250,7 +249,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters
 			switch (Coating)
 			{
 				case RebarCoating.Epoxy:
-				case RebarCoating.ZincEpoxyDual:
+				case RebarCoating.Hybrid:
 					return GetFactorForEpoxyCoating(db, clearCover, clearSpacing);
 				default:
 					return 1.0;
@@ -311,7 +310,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters
 
 		private static double GetPsiEH(RebarCoating Coating)
 		{
-			return Coating == RebarCoating.Epoxy || Coating == RebarCoating.ZincEpoxyDual ? 1.2 : 1;
+			return Coating == RebarCoating.Epoxy || Coating == RebarCoating.Hybrid ? 1.2 : 1;
 		}
 
 		private static double GetPsiR(string Reinforcement)

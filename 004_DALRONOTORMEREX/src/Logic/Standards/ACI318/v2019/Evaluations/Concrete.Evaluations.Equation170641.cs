@@ -2,6 +2,7 @@
 using System.Collections.ObjectModel;
 using System;
 using UnitsNet;
+using UnitSystem = DALRONO.TORMEREX.Data.Models.UnitSystem;
 
 using DALRONO.TORMEREX.Data.Models.Design.Units;
 using DALRONO.TORMEREX.Data.Models.Evaluations;

@@ -2,11 +2,11 @@
 using System;
 using System.Collections.ObjectModel;
 using UnitsNet;
+using UnitSystem = DALRONO.TORMEREX.Data.Models.UnitSystem;
 using DALRONO.TORMEREX.Data.Models.Design.Units;
 using DALRONO.TORMEREX.Data.Models.Evaluations;
 using DALRONO.TORMEREX.Data.Models.Interfaces;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters;
-using DALRONO.TORMEREX.Shared;
 using static System.Math;
 using static UnitsNet.Length;
 using static UnitsNet.Force;

@@ -1,3 +1,5 @@
+using UnitSystem = DALRONO.TORMEREX.Data.Models.UnitSystem;
+using DALRONO.TORMEREX.Data.Models.Design.Units;
 #nullable enable annotations
 using UnitsNet;
 using DALRONO.TORMEREX.Data.Models.Evaluations;
@@ -23,5 +25,22 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
         }
 
         #endregion
+
+        /// <summary>
+        /// No terms are defined for this clause yet, so there is nothing to work out.
+        /// </summary>
+        protected override void Evaluate(UnitSystem unitSystem)
+        {
+        }
+
+        public override string DisplayWithValues(TDesignUnits units, bool html = false)
+        {
+            return Formula(new string[0]);
+        }
+
+        protected override string Formula(string[] s)
+        {
+            return string.Join(" ", s);
+        }
     }
 }

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.ObjectModel;
 using UnitsNet;
+using UnitSystem = DALRONO.TORMEREX.Data.Models.UnitSystem;
 
 
 using DALRONO.TORMEREX.Data.Models.Design.Units;

@@ -1,6 +1,7 @@
 #nullable enable annotations
 using System.Collections.ObjectModel;
 using UnitsNet;
+using UnitSystem = DALRONO.TORMEREX.Data.Models.UnitSystem;
 
 using DALRONO.TORMEREX.Data.Models.Design.Units;
 using DALRONO.TORMEREX.Data.Models.Evaluations;

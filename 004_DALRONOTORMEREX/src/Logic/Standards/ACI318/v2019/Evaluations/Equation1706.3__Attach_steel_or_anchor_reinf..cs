@@ -4,6 +4,7 @@ using DALRONO.TORMEREX.Data.Models.Evaluations;
 using DALRONO.TORMEREX.Data.Models.Interfaces;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters;
 using UnitsNet;
+using UnitSystem = DALRONO.TORMEREX.Data.Models.UnitSystem;
 
 namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
 {

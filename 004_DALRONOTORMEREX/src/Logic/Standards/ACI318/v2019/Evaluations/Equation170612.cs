@@ -5,6 +5,7 @@ using DALRONO.TORMEREX.Data.Models.Interfaces;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters;
 using System.Collections.ObjectModel;
 using UnitsNet;
+using UnitSystem = DALRONO.TORMEREX.Data.Models.UnitSystem;
 
 namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
 {

@@ -3,6 +3,7 @@ using DALRONO.TORMEREX.Data.Models.Design.Units;
 using DALRONO.TORMEREX.Data.Models.Evaluations;
 using DALRONO.TORMEREX.Data.Models.Interfaces;
 using UnitsNet;
+using UnitSystem = DALRONO.TORMEREX.Data.Models.UnitSystem;
 
 namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
 {

@@ -74,7 +74,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
             DisplayArray = new Collection<TNotation>() { PsiEcNa, AxisX.PsiEcNa, AxisY.PsiEcNa };
         }
 
-        public override (string Block1, string Block2) GetDisplayBlockHTML(TDesignUnits units, int index, out int next)
+        public override (string, string) GetDisplayBlockHTML(TDesignUnits units, int index, out int next)
         {
             return base.GetDisplayBlockHTML(units, index, out next);
         }

@@ -68,7 +68,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
         /// The limit-check blocks come first and share a running index, so numbering continues into
         /// the equation's own blocks.
         /// </summary>
-        public override (string Block1, string Block2) GetDisplayBlockHTML(TDesignUnits units, int index, out int next)
+        public override (string, string) GetDisplayBlockHTML(TDesignUnits units, int index, out int next)
         {
             (string Block1, string Block2) = FutaLimit.GetDisplayBlockHTML(units, index, out index);
             (string Block3, string Block4) = base.GetDisplayBlockHTML(units, index, out index);

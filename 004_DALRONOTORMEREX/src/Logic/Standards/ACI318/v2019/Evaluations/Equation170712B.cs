@@ -66,7 +66,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
         /// Prepends the futa limit blocks and passes the updated index on to the base blocks,
         /// returning the final index through next.
         /// </summary>
-        public override (string Block1, string Block2) GetDisplayBlockHTML(TDesignUnits units, int index, out int next)
+        public override (string, string) GetDisplayBlockHTML(TDesignUnits units, int index, out int next)
         {
             (string Block1, string Block2) = FutaLimit.GetDisplayBlockHTML(units, index, out index);
             (string Block3, string Block4) = base.GetDisplayBlockHTML(units, index, out index);

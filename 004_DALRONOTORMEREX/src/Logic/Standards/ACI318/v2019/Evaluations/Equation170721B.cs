@@ -1,8 +1,6 @@
 using DALRONO.TORMEREX.Data.Models.Design.Units;
 using DALRONO.TORMEREX.Data.Models.Evaluations;
 using DALRONO.TORMEREX.Data.Models.Interfaces;
-using DALRONO.TORMEREX.Data.Models.Standards.ACI318;
-using DALRONO.TORMEREX.Logic.Formulas.Units;
 using System.Collections.ObjectModel;
 using UnitsNet;
 using UnitsNet.Units;

@@ -1,3 +1,4 @@
+using DALRONO.TORMEREX.Data.Models.Design.Units;
 using DALRONO.TORMEREX.Data.Models.Evaluations;
 using DALRONO.TORMEREX.Data.Models.Interfaces;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters;
@@ -39,5 +40,27 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
 		}
 
 		#endregion Constructors 
+
+		public override string DisplayWithValues(TDesignUnits units, bool html = false)
+		{
+			return Formula(new string[0]);
+		}
+
+		/// <summary>
+		/// The welded-attachment value of 17.7.2.2.2 governs where it is given; otherwise the
+		/// general value of 17.7.2.2.1. Vb stays zero while neither child is assigned.
+		/// </summary>
+		protected override void Evaluate(UnitSystem unitSystem)
+		{
+			if (Equation2 is not null)
+				Vb = Equation2.Vb;
+			else if (Equation1 is not null)
+				Vb = Equation1.Vb;
+		}
+
+		protected override string Formula(string[] s)
+		{
+			return string.Join(" ", s);
+		}
 	}
 }

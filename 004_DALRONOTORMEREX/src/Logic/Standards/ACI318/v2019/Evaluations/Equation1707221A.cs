@@ -1,8 +1,6 @@
 using DALRONO.TORMEREX.Data.Models.Design.Units;
 using DALRONO.TORMEREX.Data.Models.Evaluations;
 using DALRONO.TORMEREX.Data.Models.Interfaces;
-using DALRONO.TORMEREX.Data.Models.Standards.ACI318;
-using DALRONO.TORMEREX.Logic.Formulas.Units;
 using System;
 using System.Collections.ObjectModel;
 using UnitsNet;
@@ -132,6 +130,8 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
 			// Customary is the fallback for every system other than Metric, including None. For
 			// example, with le 8 in, da 0.5 in, λa 1, f'c 4000 psi and ca1 6 in: 7 ∙ 16^0.2 ∙
 			// 0.707 ∙ 63.2 ∙ 14.7 ≈ 7,330 lbf.
+			// The customary terms get their own block, apart from the metric names above.
+			{
 			C0.Value = 7;
 
 			double
@@ -148,6 +148,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
 			}
 
 			Vb.Value = Force.FromPoundsForce(c0 * Math.Pow(le / da, E0.Value) * Math.Sqrt(da) * LambdaA.Value * Math.Sqrt(fpc) * Math.Pow(Math.Abs(ca), E1.Value));
+			}
 		}
 		public override string DisplayWithValues(TDesignUnits units, bool html = false)
 		{

@@ -1,8 +1,6 @@
 using DALRONO.TORMEREX.Data.Models.Design.Units;
 using DALRONO.TORMEREX.Data.Models.Evaluations;
 using DALRONO.TORMEREX.Data.Models.Interfaces;
-using DALRONO.TORMEREX.Data.Models.Standards.ACI318;
-using DALRONO.TORMEREX.Logic.Formulas.Units;
 using System;
 using System.Collections.ObjectModel;
 using UnitsNet;
@@ -103,6 +101,8 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
 				return;
 			}
 
+			// The customary terms get their own block, apart from the metric names above.
+			{
 			C0 = 9.0;
 
 			double
@@ -111,6 +111,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
 
 			// For example, f'c 4000 psi, ca1 6 in and λa 1 give 9 ∙ 63.2 ∙ 14.7 ≈ 8,370 lbf.
 			Vb.Value = Force.FromPoundsForce(C0 * LambdaA.Value * Math.Sqrt(fpc) * Math.Pow(Math.Abs(ca), E0.Value));
+			}
 		}
 		protected override string Formula(string[] s)
 		{

@@ -1,3 +1,4 @@
+using DALRONO.TORMEREX.Data.Models.Design.Units;
 using DALRONO.TORMEREX.Data.Models.Evaluations;
 using DALRONO.TORMEREX.Data.Models.Interfaces;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters;
@@ -46,5 +47,30 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
 		}
 
 		#endregion Constructors 
+
+		public override string DisplayWithValues(TDesignUnits units, bool html = false)
+		{
+			return Formula(new string[]
+			{
+					Vb.Value.ToUnit(units.MeasureForce).ToString(units.PrecisionForce),
+					EquationC.Vb.Value.ToUnit(units.MeasureForce).ToString(units.PrecisionForce),
+					EquationB.Vb.Value.ToUnit(units.MeasureForce).ToString(units.PrecisionForce)
+			});
+		}
+
+		/// <summary>
+		/// 17.7.2.2.2: for a welded attachment Vb is the lesser of Eq. 17.7.2.2.2 and
+		/// Eq. 17.7.2.2.1b; as in Equation1707221, Vb becomes the smaller child's variable.
+		/// </summary>
+		protected override void Evaluate(UnitSystem unitSystem)
+		{
+			Vb = EquationC.Vb.Value < EquationB.Vb.Value ? EquationC.Vb : EquationB.Vb;
+		}
+
+		protected override string Formula(string[] s)
+		{
+			// Slots: s[0] is the governing Vb, and s[1] and s[2] are the welded and b candidates.
+			return $"{s[0]} = MIN[{s[1]}, {s[2]}]";
+		}
 	}
 }

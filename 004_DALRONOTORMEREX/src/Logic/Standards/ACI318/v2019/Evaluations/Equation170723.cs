@@ -1,3 +1,4 @@
+using UnitSystem = DALRONO.TORMEREX.Data.Models.UnitSystem;
 using UnitsNet;
 using DALRONO.TORMEREX.Data.Models;
 using DALRONO.TORMEREX.Data.Models.Design.Units;
@@ -16,5 +17,22 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
         /// </summary>
         public int MyProperty1 { get; set; }
         public Equation1707231 MyProperty { get; private set; }
+
+        /// <summary>
+        /// No terms are defined for this clause yet, so there is nothing to work out.
+        /// </summary>
+        protected override void Evaluate(UnitSystem unitSystem)
+        {
+        }
+
+        public override string DisplayWithValues(TDesignUnits units, bool html = false)
+        {
+            return Formula(new string[0]);
+        }
+
+        protected override string Formula(string[] s)
+        {
+            return string.Join(" ", s);
+        }
     } // end of Class File
 }

@@ -1,5 +1,6 @@
 using System.Collections.ObjectModel;
 using UnitsNet;
+using UnitSystem = DALRONO.TORMEREX.Data.Models.UnitSystem;
 using DALRONO.TORMEREX.Data.Models;
 using DALRONO.TORMEREX.Data.Models.Design.Units;
 using DALRONO.TORMEREX.Data.Models.Evaluations;

@@ -1,3 +1,4 @@
+using UnitSystem = DALRONO.TORMEREX.Data.Models.UnitSystem;
 using DALRONO.TORMEREX.Data.Models;
 using DALRONO.TORMEREX.Data.Models.Design.Units;
 using DALRONO.TORMEREX.Data.Models.Evaluations;
@@ -12,5 +13,22 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
     public class Equation1707251 : TEquation
     {
 
+
+        /// <summary>
+        /// No terms are defined for this clause yet, so there is nothing to work out.
+        /// </summary>
+        protected override void Evaluate(UnitSystem unitSystem)
+        {
+        }
+
+        public override string DisplayWithValues(TDesignUnits units, bool html = false)
+        {
+            return Formula(new string[0]);
+        }
+
+        protected override string Formula(string[] s)
+        {
+            return string.Join(" ", s);
+        }
     } // end of Class File
 }

@@ -71,5 +71,10 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
             Satisfied = true;
             Symbol = "≤";
         }
+
+        protected override string Formula(string[] s)
+        {
+            return string.Join($" {Symbol} ", s);
+        }
     }
 }

@@ -79,5 +79,10 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
                 };
             }
         }
+
+        protected override string Formula(string[] s)
+        {
+            return string.Join($" {Symbol} ", s);
+        }
     }
 }

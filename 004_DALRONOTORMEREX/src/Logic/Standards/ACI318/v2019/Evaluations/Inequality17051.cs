@@ -103,7 +103,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
             }
         }
 
-        public override (string statementHtml, string noteDisplayHtml) GetDisplayBlockHTML(TDesignUnits units, int index, out int next)
+        public override (string, string) GetDisplayBlockHTML(TDesignUnits units, int index, out int next)
         {
             string id = string.Empty;
             string note = string.Empty;

@@ -1,3 +1,4 @@
+using DALRONO.TORMEREX.Data.Models.Design.Units;
 using DALRONO.TORMEREX.Data.Models.Evaluations;
 using DALRONO.TORMEREX.Data.Models.Messages;
 using UnitsNet;
@@ -57,6 +58,16 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
                 return $"{vars[1]} {Symbol} {vars[2]}";
             }
             return $"{vars[0]} {Symbol} {vars[1]} {Symbol} {vars[2]}";
+        }
+
+        public override string DisplayWithValues(TDesignUnits units, bool html = false)
+        {
+            return Formula(new string[]
+            {
+                LowerBound.ToUnit(units.MeasureShortLength).ToString(units.PrecisionShortLength),
+                Hef.Value.ToUnit(units.MeasureShortLength).ToString(units.PrecisionShortLength),
+                UpperBound.ToUnit(units.MeasureShortLength).ToString(units.PrecisionShortLength)
+            });
         }
     }
 }

@@ -83,5 +83,15 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
             }
             return $"{vars[0]} {Symbol} {vars[1]} {Symbol} {vars[2]}";
         }
+
+        public override string DisplayWithValues(TDesignUnits units, bool html = false)
+        {
+            return Formula(new string[]
+            {
+                LowerBound.ToUnit(units.MeasureShortLength).ToString(units.PrecisionShortLength),
+                Eh.Value.ToUnit(units.MeasureShortLength).ToString(units.PrecisionShortLength),
+                UpperBound.ToUnit(units.MeasureShortLength).ToString(units.PrecisionShortLength)
+            });
+        }
     }
 }

@@ -78,5 +78,16 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
         }
 
         #endregion
+
+        public override string DisplayWithValues(TDesignUnits units, bool html = false)
+        {
+            // Slots as Formula reads them: tfix, da and the 3/8 in limit.
+            return Formula(new string[]
+            {
+                Tfix.Value.ToUnit(units.MeasureShortLength).ToString(units.PrecisionShortLength),
+                Da.Value.ToUnit(units.MeasureShortLength).ToString(units.PrecisionShortLength),
+                TfixLimitB.Value.ToUnit(units.MeasureShortLength).ToString(units.PrecisionShortLength)
+            });
+        }
     }
 }

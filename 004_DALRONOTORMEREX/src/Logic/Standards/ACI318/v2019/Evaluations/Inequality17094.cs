@@ -31,6 +31,8 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
             // Example: ha = 18 in gives Limit A = 12 in and Limit B = 14 in, so 14 in governs.
             HefLimitA = ha * 2.0 / 3.0;
             HefLimitB = ha - UnitsNet.Length.FromInches(4.00);
+
+            Compare();
         }
         #endregion
 
@@ -70,5 +72,21 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
         }
 
         #endregion
+
+        public override string DisplayWithValues(TDesignUnits units, bool html = false)
+        {
+            return Formula(new string[]
+            {
+                Hef.Value.ToUnit(units.MeasureShortLength).ToString(units.PrecisionShortLength),
+                HefLimitA.ToUnit(units.MeasureShortLength).ToString(units.PrecisionShortLength),
+                HefLimitB.ToUnit(units.MeasureShortLength).ToString(units.PrecisionShortLength)
+            });
+        }
+
+        protected override string Formula(string[] s)
+        {
+            // Slots: hef, 2/3·ha and ha − 4 in.
+            return $"{s[0]} {Symbol} MAX[{s[1]}, {s[2]}]";
+        }
     }
 }

@@ -58,5 +58,19 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
         }
 
         #endregion
+
+        public override string DisplayWithValues(TDesignUnits units, bool html = false)
+        {
+            return Formula(new string[]
+            {
+                Csa.Value.ToUnit(units.MeasureForce).ToString(units.PrecisionForce),
+                Nsa.Value.ToUnit(units.MeasureForce).ToString(units.PrecisionForce)
+            });
+        }
+
+        protected override string Formula(string[] s)
+        {
+            return $"{s[0]} {Symbol} {s[1]}";
+        }
     }
 }

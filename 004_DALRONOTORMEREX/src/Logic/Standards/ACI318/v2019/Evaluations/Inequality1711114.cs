@@ -107,7 +107,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
 
          #region Method(s) - public override (string,string) GetDisplayBlockHTML(TDesignUnits units, int index, out int next)
 
-    public override (string ExpressionDiv, string StatementDiv) GetDisplayBlockHTML(TDesignUnits units, int index, out int next)
+    public override (string, string) GetDisplayBlockHTML(TDesignUnits units, int index, out int next)
     {
         string idx = string.Empty;
         string remark = string.Empty;

@@ -49,5 +49,20 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
                 };
             }
         }
+
+        public override string DisplayWithValues(TDesignUnits units, bool html = false)
+        {
+            return Formula(new string[]
+            {
+                Hef.Value.ToUnit(units.MeasureShortLength).ToString(units.PrecisionShortLength),
+                Csl.Value.ToUnit(units.MeasureShortLength).ToString(units.PrecisionShortLength)
+            });
+        }
+
+        protected override string Formula(string[] s)
+        {
+            // hef / csl against the 2.5 minimum ratio.
+            return $"{s[0]} ∕ {s[1]} {(Satisfied ? "≥" : "<")} {RatioMin}";
+        }
     }
 }

@@ -3,7 +3,6 @@ using DALRONO.TORMEREX.Data.Models.Design.Units;
 using DALRONO.TORMEREX.Data.Models.Evaluations;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.Conditions;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters;
-using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.References;
 
 namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
 {

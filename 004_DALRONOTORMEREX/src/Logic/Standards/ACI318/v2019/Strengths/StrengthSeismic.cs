@@ -1,8 +1,6 @@
 using UnitsNet;
-using DALRONO.TORMEREX.Data.Models.Design.Entities;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations;
-using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.References;
 using Force = UnitsNet.Force;
 using Math = System.Math;
 using Pressure = UnitsNet.Pressure;

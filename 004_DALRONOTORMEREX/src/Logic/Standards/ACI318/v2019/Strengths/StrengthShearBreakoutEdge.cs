@@ -3,7 +3,7 @@ using DALRONO.TORMEREX.Logic.Standards.ACI318.Conditions;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.Results;
 using DALRONO.TORMEREX.Logic.Geometry;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters;
-using ACI31819CH17.Shear.Breakout;
+using static DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.ACI31819CH17.Shear.Breakout;
 using System.Collections.Generic;
 using System.Linq;
 using UnitsNet;

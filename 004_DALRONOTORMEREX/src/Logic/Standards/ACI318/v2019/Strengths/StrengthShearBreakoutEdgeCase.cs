@@ -95,12 +95,12 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
                     case Edge.XM:
                         // Only the force component along the edge's axis counts: XP and XM sum
                         // V_X, so two anchors at 3 kN and 5 kN give 8 kN.
-                        Result.Vua.Value = Condition.AnchorShearPoints.Aggregate(Force.Zero, (V, a) => V + a.Value.V_X);
+                        Result.Vua.Value = Condition.AnchorShearPoints.Aggregate(Force.Zero, (V, a) => V + a.Value.forceX);
                         break;
 
                     case Edge.YP:
                     case Edge.YM:
-                        Result.Vua.Value = Condition.AnchorShearPoints.Aggregate(Force.Zero, (V, a) => V + a.Value.V_Y);
+                        Result.Vua.Value = Condition.AnchorShearPoints.Aggregate(Force.Zero, (V, a) => V + a.Value.forceY);
                         break;
 
                     // Edges other than the four axis directions get zero demand, which makes the
@@ -124,12 +124,12 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
                     case Edge.XM:
                         // First() throws if the dictionary is empty, so a single-anchor condition
                         // needs at least one shear point.
-                        Result.Vua.Value = Condition.AnchorShearPoints.First().Value.V_X;
+                        Result.Vua.Value = Condition.AnchorShearPoints.First().Value.forceX;
                         break;
 
                     case Edge.YP:
                     case Edge.YM:
-                        Result.Vua.Value = Condition.AnchorShearPoints.First().Value.V_Y;
+                        Result.Vua.Value = Condition.AnchorShearPoints.First().Value.forceY;
                         break;
 
                     default:

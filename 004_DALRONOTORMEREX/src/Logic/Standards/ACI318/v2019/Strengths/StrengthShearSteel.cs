@@ -57,9 +57,9 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
                 list.Add(anchor);
             }
 
-            if (Condition.Insert != null && Condition.InsertType != ClassifyAnchorType.None)
+            if (Condition.Insert != null && Condition.InsertType != ClassifyInsertType.None)
             {
-                var insert = new StrengthShearSteelElement(Condition.InsertType, Condition.Insert, Result.Vua, Condition.HasGroutPad)
+                var insert = new StrengthShearSteelElement(Condition.AnchorType, Condition.Insert, Result.Vua, Condition.HasGroutPad)
                 {
                     Reference = Reference,
                     Title = Title

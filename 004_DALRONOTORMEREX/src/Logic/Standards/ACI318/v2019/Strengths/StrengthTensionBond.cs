@@ -1,5 +1,4 @@
 using DALRONO.TORMEREX.Data.Models;
-using DALRONO.TORMEREX.Data.Models.BuiltIn;
 using DALRONO.TORMEREX.Data.Models.Design.Reports;
 using DALRONO.TORMEREX.Data.Models.Evaluations;
 using DALRONO.TORMEREX.Data.Models.Messages;

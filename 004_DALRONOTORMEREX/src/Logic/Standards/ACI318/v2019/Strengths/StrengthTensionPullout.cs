@@ -4,17 +4,11 @@ using DALRONO.TORMEREX.Data.Models.Design.Reports;
 using DALRONO.TORMEREX.Data.Models.Evaluations;
 using DALRONO.TORMEREX.Data.Models.Messages;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.Conditions;
-using DALRONO.TORMEREX.Logic.Standards.ACI318.Configurations.Anchorables;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters;
-using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Configurations;
-using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Configurations.Anchorables;
-using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Configurations.Locators;
 using UnitsNet;
 using DALRONO.TORMEREX.Logic.Geometry;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.Results;
-using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Configurations.Concrete;
-using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters.CH17;
 
 namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
 {

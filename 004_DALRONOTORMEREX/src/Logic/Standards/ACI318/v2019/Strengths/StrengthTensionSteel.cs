@@ -4,18 +4,11 @@ using DALRONO.TORMEREX.Data.Models;
 using DALRONO.TORMEREX.Data.Models.Design.Reports;
 using DALRONO.TORMEREX.Data.Models.Messages;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.Conditions;
-using DALRONO.TORMEREX.Logic.Standards.ACI318.Configurations;
-using DALRONO.TORMEREX.Logic.Standards.ACI318.Configurations.Anchorables;
 using DALRONO.TORMEREX.Logic.Geometry;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters;
-using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Configurations;
 using UnitsNet;
-using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters.CH17;
-using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Configurations.Anchorables;
-using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Configurations.Locators;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.Results;
-using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Configurations.Concrete;
 using DALRONO.TORMEREX.Data.Models.Evaluations;
 
 namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
@@ -55,7 +48,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
 
             List<StrengthTensionSteelElement> evalElements = new List<StrengthTensionSteelElement>();
             // An element with type NONE is skipped even if its data is present.
-            if (Condition.Anchor != null && Condition.AnchorType != ClassifyAnchorType.NONE)
+            if (Condition.Anchor != null && Condition.AnchorType != ClassifyAnchorType.None)
             {
                 var evaSteelA = new StrengthTensionSteelElement(Condition.Anchor, Result.Nua)
                 {
@@ -64,7 +57,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
                 };
                 evalElements.Add(evaSteelA);
             }
-            if (Condition.Insert != null && Condition.InsertType != ClassifyAnchorType.NONE)
+            if (Condition.Insert != null && Condition.InsertType != ClassifyInsertType.None)
             {
                 var basinsE = new StrengthTensionSteelElement(Condition.Insert, Result.Nua)
                 {
