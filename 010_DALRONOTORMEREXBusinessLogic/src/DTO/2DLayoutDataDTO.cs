@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using devDept.Geometry;
-using devDept.Graphics;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.Shared;
 

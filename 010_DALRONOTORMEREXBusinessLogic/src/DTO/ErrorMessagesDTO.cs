@@ -2,6 +2,7 @@ using DALRONO.TORMEREX.Shared;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using DALRONO.TORMEREX.BusinessLogic.Messages;
 
 namespace DALRONO.TORMEREX.BusinessLogic.DTO
 {

@@ -1,4 +1,3 @@
-using devDept.Geometry;
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;

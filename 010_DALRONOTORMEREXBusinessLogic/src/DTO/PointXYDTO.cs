@@ -2,8 +2,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Controls;
 using System.Windows;
 using System;
-using devDept.Eyeshot;
-using devDept.Eyeshot.Entities;
 
 namespace DALRONO.TORMEREX.BusinessLogic.DTO
 {

@@ -1,4 +1,3 @@
-using DALRONO.TORMEREX.BusinessLogic.InstallationParamterLogic.Temperature;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.DataAccess.IRepository;
 using DALRONO.TORMEREX.Shared.CustomAttributes;

@@ -1,4 +1,3 @@
-using DALRONO.TORMEREX.BusinessLogic.Helpers;
 using DALRONO.TORMEREX.DataAccess.Entities;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using System;

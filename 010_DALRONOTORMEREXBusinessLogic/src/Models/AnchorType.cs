@@ -1,4 +1,3 @@
-using DALRONO.TORMEREX.BusinessLogic.Helpers;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.DataAccess.IRepository;
 using DALRONO.TORMEREX.Logging.Interfaces;

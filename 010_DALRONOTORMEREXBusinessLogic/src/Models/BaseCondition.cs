@@ -6,7 +6,6 @@ using DALRONO.TORMEREX.DataAccess.Helper;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Core;
-using DALRONO.TORMEREX.Core.Helpers;
 using UnitsNet;
 using DALRONO.TORMEREX.Shared.CustomAttributes;
 

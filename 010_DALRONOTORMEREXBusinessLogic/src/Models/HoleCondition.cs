@@ -12,8 +12,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
-using static DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.ShearDowels.ShearDowelsBaseTables;
-using static DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.StarterBar.StarterBarBaseTables;
 
 namespace DALRONO.TORMEREX.BusinessLogic.Models
 {

@@ -15,7 +15,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using Utilities = DALRONO.TORMEREX.Shared.Utilities;
-using static DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.ShearDowels.ShearDowelsBaseTables;
 
 namespace DALRONO.TORMEREX.BusinessLogic.Models
 {

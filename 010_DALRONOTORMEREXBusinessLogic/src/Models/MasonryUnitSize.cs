@@ -1,4 +1,3 @@
-using CommonLibrary.ModelDisplay;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.DataAccess.Entities;
 using DALRONO.TORMEREX.DataAccess.IRepository;

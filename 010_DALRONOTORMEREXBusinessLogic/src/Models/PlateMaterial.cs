@@ -2,7 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using DALRONO.TORMEREX.Core;
-using DALRONO.TORMEREX.Core.Helpers;
 using DALRONO.TORMEREX.DataAccess.Helper;
 using DALRONO.TORMEREX.DataAccess.IRepository;
 using DALRONO.TORMEREX.Logging.Interfaces;

@@ -1,5 +1,6 @@
 using BusinessObjects.BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.AnchorTree;
+using ContextMenuOption = DALRONO.TORMEREX.BusinessLogic.DTO.CBP.AnchorTree.ContextMenuOptionDTO;
 
 namespace DALRONO.TORMEREX.BusinessLogic.Models
 {

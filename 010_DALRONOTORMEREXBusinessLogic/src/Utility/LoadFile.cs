@@ -14,15 +14,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
     using DALRONO.TORMEREX.BusinessLogic.DTO.PIR.LapSplice;
     using DALRONO.TORMEREX.BusinessLogic.DTO.PIR.ShearDowels;
     using DALRONO.TORMEREX.BusinessLogic.DTO.SoffitOfDeckMember;
-    using DALRONO.TORMEREX.BusinessObjects.BaseMountedEquipment;
-    using DALRONO.TORMEREX.BusinessObjects.CBP;
-    using DALRONO.TORMEREX.BusinessObjects.Masonry;
-    using DALRONO.TORMEREX.BusinessObjects.PIR.LapSplice;
-    using DALRONO.TORMEREX.BusinessObjects.PIR.ShearDowels;
-    using DALRONO.TORMEREX.BusinessObjects.PIR.SpecialMomentFrames;
-    using DALRONO.TORMEREX.BusinessObjects.PIR.SpecialStructuralWalls;
-    using DALRONO.TORMEREX.BusinessObjects.PIR.StarterBars;
-    using DALRONO.TORMEREX.BusinessObjects.SoffitOfDeckMember;
     using DALRONO.TORMEREX.Core;
     using DALRONO.TORMEREX.DataAccess;
     using DALRONO.TORMEREX.DataAccess.Entities;
@@ -32,7 +23,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
     using DALRONO.TORMEREX.Logging;
     using DALRONO.TORMEREX.Logging.Interfaces;
     using DALRONO.TORMEREX.Shared;
-    using static DALRONO.TORMEREX.Shared.Helpers.SerializeObjectToXML;
 
     /// <summary>
     /// Utility class to load and save objects as JSON

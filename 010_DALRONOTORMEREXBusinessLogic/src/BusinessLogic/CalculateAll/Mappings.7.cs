@@ -1,6 +1,4 @@
 using BusinessObjects.BusinessObjects;
-using Shared.Shared;
-using static Logging.Logging.ExceptionLogger;
 using DALRONO.TORMEREX.Data.MasonryCalculations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
 using DALRONO.TORMEREX.DataAccess.Entities;

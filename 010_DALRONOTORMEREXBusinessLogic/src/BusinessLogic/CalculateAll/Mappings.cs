@@ -1,11 +1,9 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
-using Acad;
 using BusinessObjects.BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.Calculations;
-using DALRONO.TORMEREX.BusinessLogic.Comparers;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.Data.Models;
 using DALRONO.TORMEREX.Data.Models.Conditions;

@@ -4,7 +4,6 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.Calculations;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.Core;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
-using DALRONO.TORMEREX.DataAccess.Infrastructure.Data.Enums;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using System;

@@ -3,15 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.Common;
-using DALRONO.TORMEREX.BusinessLogic.Models.DataContracts;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common;
 using AnchorForce = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.AnchorForce;
 using Breakout = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Breakout;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {
-    public partial class Calculations
+    public partial class CommonCalculations
     {
         #region Shear
 

@@ -7,7 +7,7 @@ using DALRONO.TORMEREX.Logging;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {
-    public partial class Calculations
+    public partial class CommonCalculations
     {
 
         #region Shear

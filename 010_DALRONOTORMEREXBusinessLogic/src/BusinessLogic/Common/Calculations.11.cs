@@ -5,19 +5,15 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
     using System.Collections.Generic;
     using System.Data;
     using System.Linq;
-    using devDept.Geometry;
     using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
-    using DALRONO.TORMEREX.BusinessLogic.ExecuteSP;
     using DALRONO.TORMEREX.Logging;
     using DALRONO.TORMEREX.Shared;
-    using DALRONO.TORMEREX.Shared.ExceptionHandling;
-    using DALRONO.TORMEREX.Shared.Extensions;
 
     /// <summary>
     /// Strength-factor helpers for concrete anchor design; each method reads its inputs from the
     /// AnchorForce passed in and several also write results back onto it.
     /// </summary>
-    public class Calculations
+    public partial class CommonCalculations
     {
         /// <summary>
         /// This older overload divides by sumF and by the count of loaded anchors without a guard,

@@ -3,27 +3,17 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Linq.Expressions;
-using devDept.Geometry;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Anchors;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.HeadedAnchors;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Members;
 using DALRONO.TORMEREX.Shared;
 using MoreLinq;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Data_Access.Parametric.HeadedAnchors;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Base_Materials;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.User;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Warnings;
 using System.Xml.XPath;
 using DALRONO.TORMEREX.Logging;
-using Anchor = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Anchors.Anchor;
-using DALRONO.TORMEREX.DataAccess.CBP.HeadedAnchor;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Calculations;
+using Anchor = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Anchor;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {
-    public partial class Calculations
+    public partial class CommonCalculations
     {   /// <summary>
         /// ECCENTRICITY
         /// </summary>

@@ -2,15 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Contracts;
 using System.Collections.ObjectModel;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;
-using devDept.Geometry;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {
-    public partial class Calculations
+    public partial class CommonCalculations
     {
         #region PrivateMethods
         /// <summary>

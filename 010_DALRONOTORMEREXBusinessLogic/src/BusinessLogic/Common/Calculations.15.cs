@@ -5,11 +5,10 @@ using System.Linq;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.BaseMountedEquipment.BaseMounted;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted;
 using System.Collections.ObjectModel;
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common {
-  public partial class Calculations {
+  public partial class CommonCalculations {
     /// <summary>
     /// Returns one row per anchor: column 0 is 1 when the anchor is inside the base plate outline
     /// and 0 otherwise, and column 1 is the smallest distance from the anchor to the line through

@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {
-	public partial class Calculations
+	public partial class CommonCalculations
 	{
 		/// <summary>
 		/// Returns the force coefficient Cf for round equipment. Cf is flat below H/D 1 and above

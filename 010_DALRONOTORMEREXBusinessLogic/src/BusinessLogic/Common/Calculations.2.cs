@@ -6,7 +6,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.Logging;
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {
-    public partial class Calculations
+    public partial class CommonCalculations
     {
         public AnchorForce Anchor_Forces_N(AnchorForce anchorForce)
         {

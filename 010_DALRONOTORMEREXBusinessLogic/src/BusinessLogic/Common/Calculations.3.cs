@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {
-    public partial class Calculations
+    public partial class CommonCalculations
     {
 
         /// <summary>
@@ -15,7 +15,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
         /// </summary>
         /// <param name="anchorForce"></param>
         /// <returns></returns>
-        public CBP.AnchorForce Anchor_Forces_N_New(CBP.AnchorForce anchorForce)
+        public BusinessObjects.CBP.AnchorForce Anchor_Forces_N_New(BusinessObjects.CBP.AnchorForce anchorForce)
         {
             // Each branch below leaves results on anchorForce. Any exception is logged and the
             // same object is returned, so a caller cannot tell a failure from a finished result

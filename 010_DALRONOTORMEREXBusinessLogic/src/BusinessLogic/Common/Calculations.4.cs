@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {
-    public partial class Calculations
+    public partial class CommonCalculations
     {
         /// <summary>
         /// rotates anchor coordinates about the origin

@@ -1,34 +1,15 @@
 using System;
 using System.Collections.ObjectModel;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BusinessLogicHelper;
 using DALRONO.TORMEREX.DataAccess;
 using System.Collections.Generic;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.OutputReports;
-using DALRONO.TORMEREX.DataAccess.BusinessHelper;
 using System.Linq;
-using DALRONO.TORMEREX.Shared.CustomException;
-using DALRONO.TORMEREX.Shared.Constants;
 using System.Net.Mail;
-using System.Runtime.Remoting.Contexts;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.DALRONO.TORMEREX.AnchorRods;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.DALRONO.TORMEREX.BasePlate;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.DALRONO.TORMEREX.ConcreteBreakout;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.DALRONO.TORMEREX.ConcreteMasonryBlock;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.DALRONO.TORMEREX.ConcretePedestal;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.DALRONO.TORMEREX.ConcreteShear;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.DALRONO.TORMEREX.HeaderPlates;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.DALRONO.TORMEREX.PunchingShear;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.DALRONO.TORMEREX.RestrainedBeam;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.DALRONO.TORMEREX.ShearStud;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.DALRONO.TORMEREX.SteelPlate;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.DALRONO.TORMEREX.TensionMember;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
-using DALRONO.TORMEREX.DataAccess.CBP;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {
-    public partial class Calculations
+    public partial class CommonCalculations
     {
         #region 09-(LOOP_09)
 

@@ -7,11 +7,9 @@ using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Logging;
 using MoreLinq;
 using System.Collections.ObjectModel;
-using devDept.Geometry;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Common;
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {
-    public partial class Calculations
+    public partial class CommonCalculations
     {
         /// <summary>
         /// Splits the shear forces Nux and Nuy and the torsion Muz across the anchors. Each anchor

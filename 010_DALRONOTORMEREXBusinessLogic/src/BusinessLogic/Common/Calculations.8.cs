@@ -1,4 +1,3 @@
-using DALRONO.TORMEREX.Architecture.Models;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
@@ -11,7 +10,7 @@ using System.Linq;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {
-    public partial class Calculations
+    public partial class CommonCalculations
     {
         /// <summary>
         /// Newtons method equation solver for 3 equations, 3 unknowns for nonlinear cases

@@ -5,9 +5,6 @@ using System.Windows;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
 using DALRONO.TORMEREX.Logging;
-using devDept.Geometry;
-using DALRONO.TORMEREX.BusinessLogic.Helper;
-using DALRONO.TORMEREX.BusinessLogic.EN1992_4;
 using System.Collections.ObjectModel;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
@@ -16,11 +13,11 @@ using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {
-    public partial class Calculations
+    public partial class CommonCalculations
     {
         public RectangularSlabBusinessObject _rectangularSlabBusinessObject;
 
-        public Calculations()
+        public CommonCalculations()
         {
             //Reset RectangularSlab Input 
             Messenger.Default.Send<RectangularSlabBusinessObject>(this._rectangularSlabBusinessObject, "ResetCalculations");

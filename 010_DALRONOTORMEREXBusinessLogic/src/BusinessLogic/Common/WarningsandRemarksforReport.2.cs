@@ -1,8 +1,6 @@
 using BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
 using BusinessObjects.Messages.ErrorMessage;
-using BendingMomentCalculation;
-using AttributesCalc;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using System;
@@ -10,18 +8,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using BusinessObjects.Messages;
-using BusinessObjects.Messages.WarningMessage;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.ApplyProfileToSOD;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.Common;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.Validations;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PoiLogs;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorageIntoDeckMembers;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
-using DALRONO.TORMEREX.DataAccess.Poi.Common.DataObjects;
-using static DALRONO.TORMEREX.Shared.AttributeReader;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {

@@ -1,17 +1,11 @@
 using BusinessObjects.Messages.ErrorMessage;
-using devDept.Eyeshot.Entities;
-using devDept.Geometry;
-using devDept.Graphics;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.Validations;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.Design;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorageIntoDeckMembers;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
-using DALRONO.TORMEREX.Core.Constants;
-using DALRONO.TORMEREX.Core.StaticClasses;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;

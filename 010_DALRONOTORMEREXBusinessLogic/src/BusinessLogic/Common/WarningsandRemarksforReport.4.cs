@@ -1,13 +1,9 @@
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
-using DALRONO.TORMEREX.Shared.Common.Service.Contracts;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
 using DALRONO.TORMEREX.Logging;
 using System;
 using System.Security.Claims;
-using DALRONO.TORMEREX.Shared.Context;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.ResponceModel.Masonry.Wall;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.ResponceModel.CBP.Wall.Slab;
 
 
 

@@ -1,19 +1,9 @@
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CBPD_432;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Mechanical;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Mechanical;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.PrimarySecondary;
-using DALRONO.TORMEREX.BusinessLogic.Common;
-using DALRONO.TORMEREX.Shared.Application;
-using DALRONO.TORMEREX.Shared.CalculationBusinessObjects;
-using DALRONO.TORMEREX.Shared.Constants;
-using DALRONO.TORMEREX.Shared.Exceptions;
 using DALRONO.TORMEREX.Shared.Utility;
-using DALRONO.TORMEREX.Shared.ViewModels;
 using System;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common

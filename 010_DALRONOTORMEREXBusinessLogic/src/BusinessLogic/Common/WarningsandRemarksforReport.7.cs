@@ -1,5 +1,4 @@
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
-using DALRONO.TORMEREX.BusinessLogic.Enums;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using MoreLinq;
@@ -10,7 +9,6 @@ using System.Collections.Generic;
 using UnitsNet;
 using UnitsNet.Units;
 using DALRONO.TORMEREX.Logging.Interfaces;
-using DALRONO.TORMEREX.BusinessLogic.Models.CBPOutput;
 using System.Threading.Tasks;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common

@@ -1,17 +1,10 @@
 using AutoMapper;
-using BusinessObjects.APIObjects;
 using BusinessObjects.Messages.ErrorMessage;
-using BusinessObjects.Models;
-using devDept.Eyeshot;
-using devDept.Eyeshot.Entities;
-using devDept.Geometry;
 using MoreLinq;
 using Newtonsoft.Json;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.Validations;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Json;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CIP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall.Validations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
@@ -19,15 +12,10 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects;
-using DALRONO.TORMEREX.BusinessLogic.EyeshotBusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
-using DALRONO.TORMEREX.BusinessLogic.UnitsNetExtensions;
-using DALRONO.TORMEREX.DataAccess.CMUWall;
-using DALRONO.TORMEREX.DataAccess.Export;
 using DALRONO.TORMEREX.DataAccess.Helper;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
-using DALRONO.TORMEREX.DataAccess.Masonry.CMUWall;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
@@ -41,14 +29,16 @@ using System.Threading.Tasks;
 using System.Windows;
 using UnitsNet;
 using DesignPresets = DALRONO.TORMEREX.Shared.DesignPresets;
+using Design = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.Design;
+using Force = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.Force;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
 {
     public static class CommonValidations
     {
         private const double LedgerPlateThicknessInches = 0.5;
-        private const int AnchorToSteel = (int)AnchorTo.Steel;
-        private const int AnchorToConcrete = (int)AnchorTo.Concrete;
+        private const int AnchorToSteel = 1; // AnchorTo value of a steel member
+        private const int AnchorToConcrete = 2; // AnchorTo value of a concrete pad
         private static double NutHeight;
         private static double WasherOD;
         private static double WasherThickness;
@@ -608,7 +598,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
                 return randomErrorMessage;
             });
         }
-        public static Task<RandomErrorMessage> ValidateBaseMaterialThickness(double hmin, double baseMaterialThickness, int anchorTo = (int)AnchorTo.Concrete)
+        public static Task<RandomErrorMessage> ValidateBaseMaterialThickness(double hmin, double baseMaterialThickness, int anchorTo = AnchorToConcrete)
         {
             return Task.Factory.StartNew<RandomErrorMessage>(() =>
             {
@@ -620,7 +610,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
                 }
                 // Concrete bases must be at least hmin thick, and steel bases at least 3. Other
                 // base types always pass.
-                if (baseMaterialThickness < hmin && anchorTo == (int)AnchorTo.Concrete)
+                if (baseMaterialThickness < hmin && anchorTo == AnchorToConcrete)
                 {
                     randomErrorMessage.ErrorMessages = [];
                     randomErrorMessage.Value = string.Format(LocalizedText.BaseMaterialThicknessErrorMessageCBP, baseMaterialThickness, hmin);
@@ -632,7 +622,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
                         Shared.Globals.Default.ErrorList3D.Add("BaseMaterialThickness");
                     }
                 }
-                else if (baseMaterialThickness < 3 && anchorTo == (int)AnchorTo.Steel)//base element is steel and base material thickness is less than 3 
+                else if (baseMaterialThickness < 3 && anchorTo == AnchorToSteel)//base element is steel and base material thickness is less than 3 
                 {
                     randomErrorMessage.ErrorMessages = [];
                     randomErrorMessage.Value = string.Format(LocalizedText.BaseMaterialThicknessErrorMessageCBP, baseMaterialThickness, 3);

@@ -1,13 +1,9 @@
 using BusinessObjects.Messages.ErrorMessage;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.Rectangular;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.rflSlab;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.Calculations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
-using DALRONO.TORMEREX.BusinessLogic.Models.Masonry.Insert;
-using DALRONO.TORMEREX.Core.Enums.CBP;
 using DALRONO.TORMEREX.DataAccess.Helper;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
@@ -17,8 +13,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using static DALRONO.TORMEREX.BusinessLogic.Models.Masonry.Insert.FixtureEdgeSpacingPreviewModel;
-using Globals = DALRONO.TORMEREX.Shared.Globals.Default;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
 {
@@ -30,6 +24,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
     /// </summary>
     public static class GeneralValidations
     {
+        // The checks read the shared settings instance under the name Globals.
+        private static DALRONO.TORMEREX.Shared.Globals Globals => DALRONO.TORMEREX.Shared.Globals.Default;
+
         /// <summary>
         /// Validates the name of the design.
         /// </summary>

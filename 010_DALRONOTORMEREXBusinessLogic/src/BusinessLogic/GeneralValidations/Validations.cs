@@ -1,5 +1,3 @@
-using DALRONO.TORMEREX.BusinessLogic.Helper;
-using BusinessObjects.EntityClasses;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using BusinessObjects;

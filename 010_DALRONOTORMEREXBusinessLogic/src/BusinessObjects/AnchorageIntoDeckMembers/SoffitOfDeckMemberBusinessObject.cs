@@ -16,6 +16,7 @@ using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using static DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember.SoffitOfDeckMember;
+using InsertSize = DALRONO.TORMEREX.BusinessLogic.Models.CBP.InsertSize;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorageIntoDeckMembers
 {
@@ -97,7 +98,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorageIntoDeckMember
         /// <summary>
         /// Path of the application folder that the report equation images are loaded from.
         /// </summary>
-        private Utility.DynamicUnitsConversions uc = new Utility.DynamicUnitsConversions();
+        private Shared.Utility.DynamicUnitsConversions uc = new Shared.Utility.DynamicUnitsConversions();
         private string _cLOmega = "User Defined Loads";
         private string path = Utilities.GetApplicationFolder();
 

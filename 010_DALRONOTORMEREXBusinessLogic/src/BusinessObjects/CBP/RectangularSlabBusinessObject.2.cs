@@ -1,8 +1,5 @@
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.CommonLogic;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.PostInstalled;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.PostInstalled;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP.LoadWizard;

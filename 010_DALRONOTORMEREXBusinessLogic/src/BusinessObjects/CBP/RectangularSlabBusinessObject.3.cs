@@ -1,16 +1,6 @@
-using DALRONO.TORMEREX.BusinessLogic.Helpers.CBP;
-using DALRONO.TORMEREX.BusinessLogic.Managers.CBP;
-using DALRONO.TORMEREX.BusinessLogic.Managers.RFP.CBP;
-using DALRONO.TORMEREX.BusinessLogic.MathFunctionsUnitsNet;
-using DALRONO.TORMEREX.BusinessLogic.PostTensionProcessing;
-using DALRONO.TORMEREX.BusinessLogic.RefCalculation;
-using DALRONO.TORMEREX.BusinessLogic.Resources;
-using DALRONO.TORMEREX.BusinessLogic.SeismicManager;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.Package.Utilities;
 using System.Drawing;
 using System.Xml.Serialization;
-using static DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.SelectedAnchorOutput;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP
 {

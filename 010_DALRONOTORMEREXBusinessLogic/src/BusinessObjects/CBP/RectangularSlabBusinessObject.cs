@@ -4,7 +4,6 @@ using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.BusinessObject;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
-using DALRONO.TORMEREX.MasonryLogic.ExcelApplication;
 using DALRONO.TORMEREX.Shared;
 using System;
 using System.Collections.Generic;
@@ -14,22 +13,13 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Xml.Serialization;
 using UnitsNet;
+using InsertSize = DALRONO.TORMEREX.BusinessLogic.Models.CBP.InsertSize;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP
 {
     [Serializable]
     public partial class RectangularSlabBusinessObject
     {
-        public AnchorForce CalculationResult { get; set; }
-        public string BaseMaterialType { get; set; }
-        /// <summary>
-        /// Get-only public properties are skipped by XmlSerializer, so these four are not written
-        /// to or read from saved XML.
-        /// </summary>
-        public string Edge { get; }
-        public string ElasticModulus { get; }
-        public string WorkingLife { get; }
-        public string Direction { get; }
         public Calculations.CalculationResult result { get; set; }
         public bool IsHnomSavedAfterSwitch { get; set; }
         /// <summary>

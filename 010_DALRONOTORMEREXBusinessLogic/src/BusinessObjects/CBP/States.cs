@@ -1,3 +1,6 @@
+// The nested State is the state every caller means by the plain name State.
+global using State = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State;
+
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP
 {
     using System;

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Xml.Serialization;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Header;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.ShearDowels;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.BusinessLogic.Models;

@@ -5,7 +5,6 @@ using DALRONO.TORMEREX.Shared;
 using System;
 using System.Globalization;
 using System.Text.RegularExpressions;
-using static DALRONO.TORMEREX.Shared.EnumCollections;
 
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.BaseMountedEquipment
 {

@@ -1,5 +1,6 @@
 using BusinessObjects;
 using System.ComponentModel;
+using System;
 
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.BaseMountedEquipment
 {

@@ -5,7 +5,6 @@ using System.Collections.ObjectModel;
 using DALRONO.TORMEREX.BusinessObject;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.Enums;
 
 using BaseMaterialType = DALRONO.TORMEREX.BusinessLogic.Models.BaseMaterialType;
 using EquipmentShape = DALRONO.TORMEREX.BusinessObject.EquipmentShape;

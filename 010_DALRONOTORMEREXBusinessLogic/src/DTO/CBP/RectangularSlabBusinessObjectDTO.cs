@@ -1,4 +1,3 @@
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.CommonLib;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;

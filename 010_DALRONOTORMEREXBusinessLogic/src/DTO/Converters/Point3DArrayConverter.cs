@@ -1,4 +1,3 @@
-using devDept.Geometry;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

@@ -7,9 +7,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry
     using DALRONO.TORMEREX.BusinessLogic.Models;
     using DALRONO.TORMEREX.Shared;
     using DALRONO.TORMEREX.BusinessObject;
-    using DALRONO.TORMEREX.BusinessObject.ExtensionMethods;
-    using DALRONO.TORMEREX.BusinessLogic.Factories;
-    using DALRONO.TORMEREX.BusinessLogic.DTO.GlobalDTO;
 
     /// <summary>
     /// This class holds the anchor design inputs, the intermediate values and the results. Many

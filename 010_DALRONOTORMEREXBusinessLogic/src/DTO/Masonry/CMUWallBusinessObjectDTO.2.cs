@@ -1,6 +1,5 @@
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.AnchorGroup.Classic;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP.LoadWizard;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;

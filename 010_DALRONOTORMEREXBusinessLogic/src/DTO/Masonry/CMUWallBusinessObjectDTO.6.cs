@@ -1,11 +1,4 @@
 using MoreLinq;
-using DALRONO.TORMEREX.BusinessLogic.ExtensionMethods;
-using DALRONO.TORMEREX.BusinessLogic.Helpers;
-using DALRONO.TORMEREX.Logging.Controller;
-using DALRONO.TORMEREX.MasonryLogic.MasonryEnum;
-using DALRONO.TORMEREX.Shared.Extension;
-using DALRONO.TORMEREX.Shared.Helper;
-using DALRONO.TORMEREX.DataAccess.Helper.Enum;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry
 {

@@ -1,6 +1,5 @@
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.CustomMessageBox;
 using System;
 using System.Xml.Serialization;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;

@@ -1,36 +1,20 @@
-using devDept.Geometry;
 using MoreLinq;
 using Newtonsoft.Json;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.Calculations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects;
-using DALRONO.TORMEREX.BusinessLogic.DTO.Instance;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.BusinessLogic.View;
-using DALRONO.TORMEREX.BusinessLogic.View.Svg;
-using DALRONO.TORMEREX.DataAccess.Enumerations;
 using DALRONO.TORMEREX.DataAccess.Helper;
-using DALRONO.TORMEREX.DataAccess.Helper.Excel.InputDataXcelReport;
-using DALRONO.TORMEREX.DataAccess.Helper.Excel.InputDataXcelReport.ExcelForAppData;
-using DALRONO.TORMEREX.DataAccess.Helper.Excel.InputDataXcelReport.ExcelForInProcessOrChangeDesign;
-using DALRONO.TORMEREX.DataAccess.Helper.Excel.ResultsXcelReport;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
-using DALRONO.TORMEREX.DataAccess.SerializationHelper;
-using DALRONO.TORMEREX.DataAccess.SerializationHelper.BaseMaterial.Versions.V1;
-using DALRONO.TORMEREX.DataAccess.SerializationHelper.MechanicalAnchorInstallationProperties;
-using DALRONO.TORMEREX.DataAccess.SerializationHelper.Settings;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.DataObjects;
-using DALRONO.TORMEREX.Shared.Helper;
-using DALRONO.TORMEREX.Shared.Models;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Configuration;
 using System.Drawing.Drawing2D;
 using System.Xml.Serialization;
-using Unit = DALRONO.TORMEREX.Shared.Models.Unit;
+using Unit = DALRONO.TORMEREX.BusinessLogic.Unit;
 
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry
 {

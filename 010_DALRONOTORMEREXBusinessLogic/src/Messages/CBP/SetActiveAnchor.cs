@@ -1,5 +1,6 @@
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorTree;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.AnchorTree;
+using ContextMenuOption = DALRONO.TORMEREX.BusinessLogic.DTO.CBP.AnchorTree.ContextMenuOptionDTO;
 
 namespace DALRONO.TORMEREX.BusinessLogic.Messages.CBP
 {

@@ -1,11 +1,9 @@
 using DALRONO.TORMEREX.Core;
-using DALRONO.TORMEREX.DataAccess.EFCodeFirst;
 using DALRONO.TORMEREX.DataAccess.Entities;
 using DALRONO.TORMEREX.DataAccess.Helper;
 using DALRONO.TORMEREX.DataAccess.IRepository;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.AppSettings.OlmoShared;
 using DALRONO.TORMEREX.Shared.CustomAttributes;
 using System;
 using System.ComponentModel;

@@ -1,8 +1,4 @@
 using BusinessObjects.BusinessObjects;
-using BusinessObjects.Interfaces;
-using BusinessObjects.Interfaces.ICBP;
-using DALRONO.TORMEREX.BusinessLogic.Extension;
-using DALRONO.TORMEREX.BusinessLogic.EyeShot.Entities;
 using AutoMapper;
 using Newtonsoft.Json;
 using DALRONO.TORMEREX.Shared.Helpers;
@@ -114,7 +110,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
                 RaisePropertyChanged(value, ref _anchorID);
             }
         }
-        [Quantity(QuantityAttribute.QuantityType.MaterialMaximumFactoredStrength, (int)Globals.QuantityUnit.MaterialMaximumFactoredStrength.N_per_mm2)]
+        [Quantity(QuantityAttribute.QuantityType.MaterialMaximumFactoredStrength, -1)]
         public double MaterialYield { get => _materialYield; set => RaisePropertyChanged(value, ref _materialYield); }
         [Quantity(QuantityAttribute.QuantityType.Length)]
         public int LengthMax { get => _lengthMax; set => RaisePropertyChanged(value, ref _lengthMax); }

@@ -7,25 +7,17 @@ using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_ACI_CSA;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorageIntoDeckMembers;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.MSM.SteelmasterProducts;
-using DALRONO.TORMEREX.BusinessLogic.BusinessRules.Common.Context;
-using DALRONO.TORMEREX.BusinessLogic.Interfaces;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
-using DALRONO.TORMEREX.DataAccess.Enums;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.BusinessLogic.BusinessRules.AnchorSpecificRules;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations;
-using DALRONO.TORMEREX.BusinessLogic.BusinessRules.Validations;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.Logging;
-using DALRONO.TORMEREX.Logging.Implementation;
-using DALRONO.TORMEREX.Logging.Extensions;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember
 {

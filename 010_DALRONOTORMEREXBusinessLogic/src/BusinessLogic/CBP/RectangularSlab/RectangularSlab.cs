@@ -1,7 +1,6 @@
 #region Resharper Disable
 
 using AutoMapper;
-using BusinessObjects.CBP;
 using MoreLinq;
 using MoreLinq.Extensions;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations;
@@ -10,11 +9,9 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
-using DALRONO.TORMEREX.BusinessLogic.Mapper;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
-using DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorGallery;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP.LoadWizard;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.DataAccess.Entities;
@@ -22,7 +19,6 @@ using DALRONO.TORMEREX.DataAccess.Helper;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.IRepository;
 using DALRONO.TORMEREX.Logging.Interfaces;
-using DALRONO.TORMEREX.MasonryLogic.Models;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using System;
@@ -32,6 +28,7 @@ using System.Collections.ObjectModel;
 using System.Configuration;
 using System.Linq;
 using System.Runtime.InteropServices;
+using AnchorFamily = DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorFamily;
 #endregion
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab

@@ -1,27 +1,10 @@
 using AutoMapper;
 using System;
 using MoreLinq;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.BaseLogic;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Enums;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AdminManagement;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.FactorLogic;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Methods.CalcSetup;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Methods.LoadCaseSetup;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Methods.ManualReduction;
 using DALRONO.TORMEREX.Logging;
-using StructureManager = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.BaseLogic.StructureManager;
-using DALRONO.TORMEREX.Shared.Common;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Interfaces.CS;
-using DALRONO.TORMEREX.Shared.Shared;
-using Panel = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Methods.ManualReduction.Panel;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Manage_Library_Forms;
 using System.Data.SqlClient;
-using DALRONO.TORMEREX.Core.ComponentModel.Composition;
-using DALRONO.TORMEREX.DataAccess.Dto.LookUps;
-using DALRONO.TORMEREX.DataAccess.Repository.Interfaces.LookUps;
 using Newtonsoft.Json;
-using DALRONO.TORMEREX.Shared.Common.Enums;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
 {

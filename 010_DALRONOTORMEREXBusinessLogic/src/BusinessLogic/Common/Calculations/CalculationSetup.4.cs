@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using devDept.Geometry;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;

@@ -6,9 +6,6 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.Shared;
 using System.Runtime.CompilerServices;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Materials;
-using DALRONO.TORMEREX.BusinessLogic.Models.LookUps;
-using DALRONO.TORMEREX.Shared.Enums;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
 {

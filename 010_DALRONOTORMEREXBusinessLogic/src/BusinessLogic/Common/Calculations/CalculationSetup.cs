@@ -4,9 +4,6 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorageIntoDeckMembers;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.GeneralModel;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Miscellaneous;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Miscellaneous.DataObjects;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.Logging.Interfaces;
 

@@ -3,14 +3,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations;
 using System;
 using System.ComponentModel;
 
-using devDept.Eyeshot;
-using devDept.Eyeshot.Header;
-using devDept.Geometry;
-using devDept.Graphics;
-using devDept.Serialization;
 
 using DALRONO.TORMEREX.Core;
-using DALRONO.TORMEREX.DataAccess.ServiceContracts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 

@@ -11,16 +11,13 @@ using System.Runtime.InteropServices;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_ACI_CSA;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.WallWizard;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.Calculations;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.Data;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP.LoadWizard;
-using DALRONO.TORMEREX.BusinessLogic.Models.UpliftForce;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.DataAccess.Entities;
 using DALRONO.TORMEREX.DataAccess.Helper;
@@ -29,8 +26,8 @@ using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using CMUWallConcrete = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.CMUWallBusinessObject;
-using Region = DALRONO.TORMEREX.BusinessLogic.Models.Region;
 using Warnings = DALRONO.TORMEREX.BusinessLogic.Models.Warnings;
+using AnchorFamily = DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorFamily;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall
 {

@@ -1,16 +1,11 @@
-using DALRONO.TORMEREX.BusinessLogic.BusinessCalculations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.Validations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.PIR.SpecialStructuralWalls;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.BusinessLogic.Services.Interfaces;
-using DALRONO.TORMEREX.BusinessLogic.Utilities;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.Handlers;
-using DALRONO.TORMEREX.Shared.Services.Interfaces;
 using DALRONO.TORMEREX.Shared.Utility;
 using System;
 using System.Collections.Generic;

@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Material = DALRONO.TORMEREX.BusinessLogic.Models.Material;
 
 /// <summary>
 /// Namespace containing business logic validations for PIR.

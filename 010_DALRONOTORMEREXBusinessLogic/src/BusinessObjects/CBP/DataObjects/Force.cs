@@ -1,10 +1,7 @@
 using MoreLinq;
-using DALRONO.TORMEREX.Shared.Helper;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.BasePlate;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Utility;
-using DALRONO.TORMEREX.DataAccess.BusinessEntity;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
@@ -17,9 +14,6 @@ using System; // Required for TimeSpan
 using System.Collections.Generic;
 using System.Linq;
 using DALRONO.TORMEREX.Logging;
-using DALRONO.TORMEREX.Shared.Exceptions.ResolverService;
-using BusinessObjects.VerNewInterface;
-using DALRONO.TORMEREX.Logging.Helpers;
 
 using static DALRONO.TORMEREX.BusinessLogic.Models.FEAOutputModel;
 

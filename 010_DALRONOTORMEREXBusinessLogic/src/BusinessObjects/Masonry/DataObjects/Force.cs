@@ -4,7 +4,6 @@ using DALRONO.TORMEREX.BusinessLogic.Utility;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.Resources;
 using DALRONO.TORMEREX.Shared.Utility;
 using System;
 using System.Collections.Generic;

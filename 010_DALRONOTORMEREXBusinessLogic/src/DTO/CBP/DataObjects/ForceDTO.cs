@@ -1,4 +1,3 @@
-using DALRONO.TORMEREX.BusinessLogic.DTO.AISC.DataObjects;
 using DALRONO.TORMEREX.BusinessLogic.Utility;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging;
@@ -10,7 +9,6 @@ using System.Linq;
 using System.Threading;
 using UnitsNet;
 using UnitsNet.Units;
-using role = BusinessObjects.claimsAttributes.roles;
 using static DALRONO.TORMEREX.Shared.Constants;
 using BusinessObjects.QuantityAttribute;
 using QuantityType = BusinessObjects.QuantityAttribute.QuantityType;

@@ -1,5 +1,4 @@
 using BusinessObjects.Messages.ErrorMessage;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.ConcreteBeam.Validation;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;

@@ -1,14 +1,9 @@
-using devDept.Geometry;
 using MoreLinq;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.DbConversions;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
 using DALRONO.TORMEREX.Core;
-using DALRONO.TORMEREX.Data.Interfaces.Common;
 using DALRONO.TORMEREX.Data.Models.Conditions;
-using DALRONO.TORMEREX.DataAccess.Helper.Common;
-using DALRONO.TORMEREX.DataAccess.Helper.ErrorLog;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Logging.Interfaces;

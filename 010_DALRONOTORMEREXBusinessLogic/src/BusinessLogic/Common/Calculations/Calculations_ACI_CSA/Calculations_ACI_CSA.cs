@@ -1,17 +1,12 @@
-using devDept.Geometry;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted;
-using DALRONO.TORMEREX.Shared.Extensions;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Common.DataObjects;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Common;
-using DALRONO.TORMEREX.Shared.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_ACI_CSA

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
-using DALRONO.TORMEREX.BusinessLogic.Models.Anchor;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_ACI_CSA
 {
@@ -17,7 +16,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
     {
         private readonly Design design;
         private readonly Force force;
-        public Calculations.Blowout result;
+        public BusinessObjects.Masonry.Calculations.Blowout result;
         public double Demand { get; set; }
         public double Capacity { get; set; }
         public double DCR { get; set; }

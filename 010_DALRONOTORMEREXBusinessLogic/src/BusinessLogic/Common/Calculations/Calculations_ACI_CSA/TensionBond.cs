@@ -3,8 +3,8 @@ using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations;
+using TensionResult = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.TensionResult;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Constructability.Masonry;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_ACI_CSA

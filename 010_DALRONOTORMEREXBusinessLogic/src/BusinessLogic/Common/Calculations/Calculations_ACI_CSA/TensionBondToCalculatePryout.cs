@@ -2,9 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations;
+using TensionResult = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.TensionResult;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
 using MoreLinq;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Constructability.Masonry;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_ACI_CSA

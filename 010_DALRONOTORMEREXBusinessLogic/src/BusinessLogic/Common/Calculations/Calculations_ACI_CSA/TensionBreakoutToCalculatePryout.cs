@@ -1,17 +1,12 @@
-using DALRONO.TORMEREX.BusinessLogic.Extensions;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Parameters.Anchor;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
 using System;
 using System.ComponentModel;
 using System.Windows;
 using DALRONO.TORMEREX.Shared;
 using System.Linq;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Data_References;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Parameters.PostInstalledPlanFlexCompOptions;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Parameters;
+using TensionResult = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.TensionResult;
 using DALRONO.TORMEREX.Core;
-using DALRONO.TORMEREX.Logging.Extensions;
 using DALRONO.TORMEREX.Logging.Interfaces;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_ACI_CSA 

@@ -1,10 +1,8 @@
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Calculations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
 using DALRONO.TORMEREX.Core;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.TesterIntegeration;
 using MoreLinq;
 using System;
 using System.Collections.Generic;
@@ -26,7 +24,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
         public readonly bool IsCalculateReversal;
         public DataObjects.Design design;
         public DataObjects.Force force;
-        public CBP.Calculations.CalculationResult result;
+        public BusinessObjects.CBP.Calculations.CalculationResult result;
 
         /// <summary>
         /// Passing `IsCalculateReversal` as true also runs the case with reversed shear and keeps

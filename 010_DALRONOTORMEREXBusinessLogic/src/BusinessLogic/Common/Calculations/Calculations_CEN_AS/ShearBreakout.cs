@@ -4,7 +4,6 @@ using System.Linq;
 using System.ComponentModel;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.ShearResult;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Common;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Core;
 

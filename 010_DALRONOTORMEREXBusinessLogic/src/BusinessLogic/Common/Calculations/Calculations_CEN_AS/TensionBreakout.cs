@@ -6,14 +6,10 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
 using System;
 using System.ComponentModel;
 using System.Linq;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Interface;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Message;
 using BO = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.TensionResult;
-using BOmasonery = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.TensionResult;
-using Anchor = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.Anchor;
+using Anchor = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Anchor;
 using Design = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.Design;
 using Force = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.Force;
-using DALRONO.AttributeHelper;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_CEN_AS

@@ -6,14 +6,7 @@ using System.Collections.Generic;
 using static System.Collections.Specialized.BitVector32;
 using System.Threading.Tasks;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
-using DALRONO.TORMEREX.DataAccess.Helper.Units;
-using DALRONO.TORMEREX.DataAccess.Units.MasonryCMUWall;
-using DALRONO.TORMEREX.DataAccess.Units.MasonryCMUWall.AutoMapper;
-using DALRONO.TORMEREX.DataAccess.Units.MasonryCMUWall.VersionLog;
-using DALRONO.TORMEREX.DataAccess.Units.UserAndProjectUnit;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.Globals;
-using DALRONO.TORMEREX.DataAccess.Units.Miscellaneous;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall.Validations
 {

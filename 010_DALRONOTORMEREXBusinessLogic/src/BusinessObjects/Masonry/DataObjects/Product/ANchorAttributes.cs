@@ -6,7 +6,6 @@ using BusinessObjects;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
-using DALRONO.TORMEREX.BusinessLogic.Models.BLFacades;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects.Product
 {

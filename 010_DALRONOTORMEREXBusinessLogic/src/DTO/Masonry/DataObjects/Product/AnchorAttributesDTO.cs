@@ -1,6 +1,5 @@
 using System;
 using BusinessObjects;
-using DALRONO.TORMEREX.Core.Models.Masonry.Enums;
 
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects.Product
 {
