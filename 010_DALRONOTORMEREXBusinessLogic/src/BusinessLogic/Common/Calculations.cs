@@ -9,6 +9,8 @@ using System.Collections.ObjectModel;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using devDept.Geometry;
+using PlateShape = DALRONO.TORMEREX.BusinessLogic.Codes.PlateShape;
 
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
