@@ -414,7 +414,8 @@ namespace devDept.Eyeshot.Entities
         }
     }
 
-    /// <summary>A closed body; its geometry is kept as a mesh. Booleans are display-only and keep the first body.</summary>
+    /// <summary>A closed body; its geometry is kept as a mesh. Its booleans only serve the drawing: they
+    /// judge by bounding boxes and hand back the first body whole (or nothing).</summary>
     public class Solid : Entity
     {
         internal Mesh Body;
@@ -428,9 +429,21 @@ namespace devDept.Eyeshot.Entities
         public override object Clone() => new Solid(this);
 
         public static Solid CreateBox(double x, double y, double z) => new Solid(Mesh.CreateBox(x, y, z));
-        public static Solid[] Difference(Solid a, Solid b, double tolerance = 0) => new[] { (Solid)a.Clone() };
-        public static Solid[] Intersection(Solid a, Solid b, double tolerance = 0) => new[] { (Solid)a.Clone() };
+        public static Solid[] Difference(Solid a, Solid b, double tolerance = 0) => Inside(a, b) ? new Solid[0] : new[] { (Solid)a.Clone() };
+        public static Solid[] Intersection(Solid a, Solid b, double tolerance = 0) => Overlap(a, b) ? new[] { (Solid)a.Clone() } : new Solid[0];
         public static Solid[] Union(Solid a, Solid b, double tolerance = 0) => new[] { (Solid)a.Clone() };
+
+        static bool Overlap(Solid a, Solid b)
+        {
+            Point3D a0 = a.BoxMin, a1 = a.BoxMax, b0 = b.BoxMin, b1 = b.BoxMax;
+            return a0 != null && b0 != null && a0.X < b1.X && b0.X < a1.X && a0.Y < b1.Y && b0.Y < a1.Y && a0.Z < b1.Z && b0.Z < a1.Z;
+        }
+
+        static bool Inside(Solid a, Solid b)
+        {
+            Point3D a0 = a.BoxMin, a1 = a.BoxMax, b0 = b.BoxMin, b1 = b.BoxMax;
+            return a0 != null && b0 != null && b0.X <= a0.X && a1.X <= b1.X && b0.Y <= a0.Y && a1.Y <= b1.Y && b0.Z <= a0.Z && a1.Z <= b1.Z;
+        }
 
         public Mesh ConvertToMesh(double tolerance = 0, double angle = 0, Mesh.natureType nature = Mesh.natureType.Plain, bool weld = false) => new Mesh(Body) { MeshNature = nature };
         public void ApplyMaterial(string materialName, textureMappingType mapping = textureMappingType.Default, double scaleU = 1, double scaleV = 1) => MaterialName = materialName;
