@@ -1,5 +1,6 @@
-// Stand-in for Eyeshot 2023's exception names as the program writes them unqualified. They sit in
-// the global namespace so that files importing both devDept and devDept.Eyeshot(.*) find one type.
+// Stand-in for Eyeshot 2023 names as the program writes them unqualified: the exceptions (found by
+// files importing both devDept and devDept.Eyeshot(.*)) and the mouse-position ConvertPoint call
+// (found by viewport code that imports no devDept namespace). They sit in the global namespace.
 
 public class EyeshotException : devDept.EyeshotException
 {
