@@ -137,7 +137,12 @@ namespace DevExpress.Xpf.Bars
         public static readonly DependencyProperty GroupsSourceProperty = DependencyProperty.Register(
             nameof(GroupsSource), typeof(System.Collections.IEnumerable), typeof(Gallery));
 
-        public event EventHandler<GalleryItemEventArgs> ItemClick;
+        /// <summary>Never raised: the gallery is not drawn, so no item is clicked.</summary>
+        public event EventHandler<GalleryItemEventArgs> ItemClick
+        {
+            add { }
+            remove { }
+        }
 
         public System.Collections.IEnumerable GroupsSource
         {

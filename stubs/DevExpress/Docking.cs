@@ -133,9 +133,19 @@ namespace DevExpress.Xpf.Docking
     [ContentProperty(nameof(LayoutRoot))]
     public class DockLayoutManager : ContentControl
     {
-        public event EventHandler<Base.ShowingDockHintsEventArgs> ShowingDockHints;
+        /// <summary>Never raised: nothing is dragged or docked.</summary>
+        public event EventHandler<Base.ShowingDockHintsEventArgs> ShowingDockHints
+        {
+            add { }
+            remove { }
+        }
 
-        public event Base.DockItemDockingEventHandler DockItemEndDocking;
+        /// <summary>Never raised: nothing is dragged or docked.</summary>
+        public event Base.DockItemDockingEventHandler DockItemEndDocking
+        {
+            add { }
+            remove { }
+        }
 
         public LayoutGroup LayoutRoot
         {

@@ -89,7 +89,12 @@ namespace DevExpress.XtraReports.UI
             Controls = new XRControlCollection(this);
         }
 
-        public event EventHandler BeforePrint;
+        /// <summary>Never raised: reports are not printed.</summary>
+        public event CancelEventHandler BeforePrint
+        {
+            add { }
+            remove { }
+        }
 
         public XRControl Parent { get; internal set; }
 
@@ -191,11 +196,6 @@ namespace DevExpress.XtraReports.UI
         {
             brick.BackColor = BackColor;
             brick.Sides = Borders;
-        }
-
-        protected void OnBeforePrint(EventArgs e)
-        {
-            BeforePrint?.Invoke(this, e);
         }
     }
 
@@ -421,6 +421,8 @@ namespace DevExpress.XtraReports.UI
         public List<object> ComponentStorage { get; } = new List<object>();
 
         public object DataSource { get; set; }
+
+        public string Version { get; set; }
 
         public DXMargins Margins { get; set; } = new DXMargins(100, 100, 100, 100);
 
