@@ -269,8 +269,8 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019
         /// <returns></returns>
         public static Variable<double> ComputeLambdaABreakout(double lambda , ClassifyAnchorType anchorType)
         {
-            // Expansion, adhesive and screw post-installed anchors get 0.8·λ. All other types,
-            // including undefined values, keep λ.
+            // ACI 318-19 17.2.4.1: in lightweight concrete (λ < 1) expansion, adhesive and screw
+            // post-installed anchors get 0.8·λ; all other types, and normalweight concrete, keep λ.
             Variable<double> modification = ACI31819CH02.ACI_lambdaa;
             switch (anchorType)
             {
@@ -278,7 +278,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019
                 case ClassifyAnchorType.PI_Expansion_DC:
                 case ClassifyAnchorType.PI_Adhesive:
                 case ClassifyAnchorType.PI_Screw:
-                    modification.Value = 0.8d * lambda;
+                    modification.Value = lambda < 1.0 ? 0.8d * lambda : lambda;
                     break;
                 case ClassifyAnchorType.CI_ShearLug:
                 case ClassifyAnchorType.None:
@@ -295,8 +295,8 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019
         public static Variable<double> ComputeLambdaABond(double lambda)
         {
             Variable<double> modification = ACI31819CH02.ACI_lambdaa;
-            // Bond always uses 0.6·λ, whatever the anchor type.
-            modification.Value = 0.6d * lambda;
+            // Bond uses 0.6·λ in lightweight concrete (λ < 1); normalweight concrete keeps λ.
+            modification.Value = lambda < 1.0 ? 0.6d * lambda : lambda;
             return modification;
         }
         /// <summary>
@@ -1479,18 +1479,12 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019
                     Variable<double> psicp = ACI31819CH02.ACI_PsicP;
                     switch(group)
                     {
-                        // the modification factors in this column relates to 
-                        // condition table 17.6.3.2.2a which only applies to 
-                        // grouted bolt anchors.
-                        case ClassifyAnchorGroup.CastIn:
-                            // Cast-in anchors get 0.0 and post-installed anchors get 1.0
-                            // regardless of cracking. Only other group values use the cracked or
-                            // uncracked choice.
-                            psicp.Value = 0.0;
-                            return psicp;
+                        // Post-installed anchors get 1.0: their tested pullout strengths
+                        // already stand for the cracked or uncracked member.
                         case ClassifyAnchorGroup.PostIn:
                             psicp.Value = 1.0;
                             return psicp;
+                        case ClassifyAnchorGroup.CastIn:
                         default:
                             // A cracked member gives 1.0 and an uncracked member gives 1.4. Only
                             // this branch sets a reference on the factor.

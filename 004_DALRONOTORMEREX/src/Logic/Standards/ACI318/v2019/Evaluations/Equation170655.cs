@@ -87,9 +87,9 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
 
         protected override void Evaluate(UnitSystem unitSystem)
         {
-            // Either flag turns on the 17.6.5.5.1 rules. With neither set, 17.6.5.5.2 applies with
-            // a factor of 1.
-            if (Cracking || SplittingRebar)
+            // Uncracked concrete without splitting reinforcement takes the 17.6.5.5.1 rules. Any
+            // other case takes 17.6.5.5.2, with a factor of 1.
+            if (!Cracking && !SplittingRebar)
             {
                 if (CaminCheck.Satisfied)
                 {

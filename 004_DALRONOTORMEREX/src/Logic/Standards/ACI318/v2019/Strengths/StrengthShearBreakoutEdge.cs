@@ -232,12 +232,12 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
                 s = arrs.Max();
             }
 
-            // These shared values are set immediately before the condition that reads them is
-            // built. Keep the assignments ahead of the initializer.
-            ACI31819CH02.ACI_ca1.Value = ca11;
-            ACI31819CH02.ACI_ca2.Value = ca2a;
-            ACI31819CH02.ACI_ca2.Value = ca2b;
-            ACI31819CH02.ACI_s.Value = s;
+            // Each ACI31819CH02 notation getter hands out a new variable, so the values are set on
+            // locals that the condition below takes.
+            var caOne = ACI31819CH02.ACI_ca1; caOne.Value = ca11;
+            var caTwoA = ACI31819CH02.ACI_ca2; caTwoA.Value = ca2a;
+            var caTwoB = ACI31819CH02.ACI_ca2; caTwoB.Value = ca2b;
+            var spacingMax = ACI31819CH02.ACI_s; spacingMax.Value = s;
 
             var condition = new ConditionShearBreakoutCase()
             {
@@ -258,10 +258,10 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
                 ServiceLoadCracked = Condition.ServiceLoadCracked,
                 Fpc = Condition.Fpc,
                 FixtureWeldToAnchorage = Condition.FixtureWeldToAnchorage,
-                Caone = ACI31819CH02.ACI_ca1,
-                CatwoA = ACI31819CH02.ACI_ca2,
-                CatwoB = ACI31819CH02.ACI_ca2,
-                SpacingMax = ACI31819CH02.ACI_s,
+                Caone = caOne,
+                CatwoA = caTwoA,
+                CatwoB = caTwoB,
+                SpacingMax = spacingMax,
                 AnchorShearPoints = anchorRowFront,
             };
 
@@ -315,10 +315,10 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
                 s = arrs.Max();
             }
 
-            ACI31819CH02.ACI_ca1.Value = ca12;
-            ACI31819CH02.ACI_ca2.Value = ca2a;
-            ACI31819CH02.ACI_ca2.Value = ca2b;
-            ACI31819CH02.ACI_s.Value = s;
+            var caOne = ACI31819CH02.ACI_ca1; caOne.Value = ca12;
+            var caTwoA = ACI31819CH02.ACI_ca2; caTwoA.Value = ca2a;
+            var caTwoB = ACI31819CH02.ACI_ca2; caTwoB.Value = ca2b;
+            var spacingMax = ACI31819CH02.ACI_s; spacingMax.Value = s;
 
             var condition = new ConditionShearBreakoutCase()
             {
@@ -339,10 +339,10 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
                 ServiceLoadCracked = Condition.ServiceLoadCracked,
                 Fpc = Condition.Fpc,
                 FixtureWeldToAnchorage = Condition.FixtureWeldToAnchorage,
-                Caone = ACI31819CH02.ACI_ca1,
-                CatwoA = ACI31819CH02.ACI_ca2,
-                CatwoB = ACI31819CH02.ACI_ca2,
-                SpacingMax = ACI31819CH02.ACI_s,
+                Caone = caOne,
+                CatwoA = caTwoA,
+                CatwoB = caTwoB,
+                SpacingMax = spacingMax,
                 AnchorShearPoints = anchorRowFront,
             };
 
@@ -397,10 +397,10 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
                 s = arrs.Max();
             }
 
-            ACI31819CH02.ACI_ca1.Value = ca11;
-            ACI31819CH02.ACI_ca2.Value = ca2a;
-            ACI31819CH02.ACI_ca2.Value = ca2b;
-            ACI31819CH02.ACI_s.Value = s;
+            var caOne = ACI31819CH02.ACI_ca1; caOne.Value = ca11;
+            var caTwoA = ACI31819CH02.ACI_ca2; caTwoA.Value = ca2a;
+            var caTwoB = ACI31819CH02.ACI_ca2; caTwoB.Value = ca2b;
+            var spacingMax = ACI31819CH02.ACI_s; spacingMax.Value = s;
 
             var condition = new ConditionShearBreakoutCase()
             {
@@ -420,10 +420,10 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
                 FixtureWeldToAnchorage = Condition.FixtureWeldToAnchorage,
                 Case = ShearBreakoutCase.Case3,
                 Edge = Edge,
-                Caone = ACI31819CH02.ACI_ca1,
-                CatwoA = ACI31819CH02.ACI_ca2,
-                CatwoB = ACI31819CH02.ACI_ca2,
-                SpacingMax = ACI31819CH02.ACI_s,
+                Caone = caOne,
+                CatwoA = caTwoA,
+                CatwoB = caTwoB,
+                SpacingMax = spacingMax,
                 AnchorShearPoints = anchorRow,
             };
 

@@ -21,8 +21,8 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
             if (Condition is null)
                 return;
 
-            // Result is not created here, so it must be assigned before Evaluate runs or these
-            // writes throw.
+            // A result assigned before Evaluate runs is kept; otherwise a new one is made.
+            Result ??= new ResultShearBreakout();
             Result.Case = Condition.Case;
             Result.Edge = Condition.Edge;
             Result.LambdaA = ACI31819CH17.ComputeLambdaABreakout(Condition.Lambda, Condition.AnchorType);
@@ -137,6 +137,10 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
                         break;
                 }
             }
+
+            // Shear toward the XM or YM edge has a negative component; the demand is its size.
+            if (Result.Vua.Value < Force.Zero)
+                Result.Vua.Value = -Result.Vua.Value;
 
             //Reduction Strength
             Result.Phi = ACI31819CH17.DesignStrength.SelectReductionFactorConcreteV(false);

@@ -68,6 +68,8 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths {
                 // Each group starts from a copy of the partly filled Result so Tau, LambdaA and
                 // Phi carry into it.
                 var resultGroup = (ResultTensionBond)Result.Clone();
+                // The group evaluation reads its anchors from the result.
+                resultGroup.Anchors = group;
 
                 conditionAnchorGroup.AnchorForcePoints = group;
 

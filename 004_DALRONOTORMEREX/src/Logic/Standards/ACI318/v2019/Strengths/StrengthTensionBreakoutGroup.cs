@@ -33,6 +33,9 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
             if (Condition == null)
                 return;
 
+            // The result above is new, so λa is worked out here from the group's own condition.
+            Result.LambdaA = ACI31819CH17.ComputeLambdaABreakout(Condition.Lambda, Condition.AnchorType);
+
             // The tensile force acting in the group
             var sumForce = Condition.AnchorForcePoints.Select(a => a.Value).Aggregate((s, f) => s + f);
             Result.Nua = Condition.AnchorForcePoints.Count == 1 ? ACI31819CH02.ACI_Nua : ACI31819CH02.ACI_Nuag;

@@ -27,6 +27,8 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
 
         protected override void Evaluate()
         {
+            // A fresh result, as the other failure modes start with, so an early return leaves one.
+            Result = new ResultTensionSteel();
             if (Condition == null)
                 return;
 
