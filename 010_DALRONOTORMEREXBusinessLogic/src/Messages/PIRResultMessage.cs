@@ -6,7 +6,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.StarterBar;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Utility;
 using DALRONO.TORMEREX.BusinessObject;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using System;
@@ -15,6 +15,7 @@ using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Windows;
 using System.Xml.Serialization;
+using DesignUnit = DALRONO.TORMEREX.BusinessLogic.Codes.DesignUnit;
 
 
 namespace DALRONO.TORMEREX.BusinessLogic.Messages

@@ -8,7 +8,9 @@ using DALRONO.TORMEREX.Logging;
 using System.Collections.ObjectModel;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using devDept.Geometry;
+using PlateShape = DALRONO.TORMEREX.BusinessLogic.Codes.PlateShape;
 
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common

@@ -2,7 +2,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP.LoadWizard;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.MasonryLogic;
 using DALRONO.TORMEREX.Shared;
 using System;
@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Xml.Serialization;
 using UnitsNet.Units;
+using DesignMethod = DALRONO.TORMEREX.BusinessLogic.Codes.DesignMethod;
 
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry
 {

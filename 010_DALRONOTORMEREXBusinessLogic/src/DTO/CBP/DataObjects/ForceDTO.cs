@@ -1,5 +1,5 @@
 using DALRONO.TORMEREX.BusinessLogic.Utility;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
@@ -10,7 +10,7 @@ using System.Threading;
 using UnitsNet;
 using UnitsNet.Units;
 using static DALRONO.TORMEREX.Shared.Constants;
-using BusinessObjects.QuantityAttribute;
+using BusinessObjects;
 using QuantityType = BusinessObjects.QuantityAttribute.QuantityType;
 using Microsoft.IdentityModel.Logging;
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects

@@ -5,12 +5,13 @@ using Design = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.De
 using System;
 using System.ComponentModel;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.TensionResult;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using System.Collections.Generic;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.Shared;
 using System.Linq;
+using AnchorGroup = DALRONO.TORMEREX.BusinessLogic.Codes.AnchorGroup;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_CEN_AS
 {
