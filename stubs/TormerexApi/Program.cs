@@ -337,7 +337,7 @@ namespace TormerexApi
             app.MapPost("/api/design/uploadv5", async (HttpRequest request) =>
             {
                 var form = await request.ReadFormAsync();
-                var record = new JsonObject();
+                var record = new JsonObject(new JsonNodeOptions { PropertyNameCaseInsensitive = true });
                 foreach (var field in form)
                 {
                     record[field.Key] = field.Value.ToString();
@@ -366,7 +366,9 @@ namespace TormerexApi
                     if (id == null || !store.DesignAnalytics.TryGetValue(id, out var record)) return Error(400, "EC5006", "Unknown design file.");
                     foreach (var field in model.ToList())
                     {
-                        record[field.Key.ToLowerInvariant() == "designfileid" ? "designfileid" : field.Key] = field.Value?.DeepClone();
+                        // The file comes as a list of bytes here and as an uploaded file there: keep it as base64.
+                        record[field.Key] = field.Value is JsonArray bytes && field.Key.Equals("DesignFile", StringComparison.OrdinalIgnoreCase)
+                            ? Convert.ToBase64String(bytes.Select(b => (byte)b).ToArray()) : field.Value?.DeepClone();
                     }
                     return Results.Ok(new { Message = "SC6001" });
                 }
