@@ -33,6 +33,12 @@ namespace DALRONO.TORMEREX.Logging
         /// <summary>
         /// Fatal level log
         /// </summary>
-        Fatal
+        Fatal,
+
+        // Other names the business logic logs under, each standing for one of the levels above.
+        ERROR = Error, EXCEPTION = Error, Exception = Error, ErrorLog = Error,
+        WARNING = Warn,
+        INFO = Info, INFORMATION = Info, InfoLog = Info, Audit = Info, BusniessLogicLogs = Info, ServiceLayer = Info,
+        HardCoded = Debug, PermanentStack = Debug
     }
 }

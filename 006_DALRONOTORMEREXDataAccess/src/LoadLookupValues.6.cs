@@ -1,4 +1,3 @@
-using DALRONO.TORMEREX.Shared.Constants;
 using System;
 using System.Data;
 

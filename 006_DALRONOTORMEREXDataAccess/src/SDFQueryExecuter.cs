@@ -105,7 +105,7 @@ namespace DALRONO.TORMEREX.DataAccess
 				}
 				catch (Exception exp)
 				{
-					Log.WriteLog("GetConnection: " + exp.Message, LogType.FATAL);
+					Log.WriteLog("GetConnection: " + exp.Message, LogType.Fatal);
 					return null;
 				}
 			}

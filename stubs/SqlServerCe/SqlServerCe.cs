@@ -27,6 +27,8 @@ namespace System.Data.SqlServerCe
             adapter = new SQLiteDataAdapter(selectCommandText, selectConnection.Connection);
         }
 
+        public SQLiteCommand SelectCommand => adapter.SelectCommand;
+
         public int Fill(DataSet dataSet) => adapter.Fill(dataSet);
 
         public void Dispose() => adapter.Dispose();

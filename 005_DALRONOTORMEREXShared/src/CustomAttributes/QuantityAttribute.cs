@@ -10,5 +10,18 @@ namespace DALRONO.TORMEREX.Shared.CustomAttributes
         public QuantityAttribute(QuantityType quantityType, int to = -1) : base(quantityType, to)
         {
         }
+
+        /// <summary>
+        /// The stress unit the stored value is given in, kept in To.
+        /// </summary>
+        public QuantityAttribute(QuantityType quantityType, eStress to) : base(quantityType, (int)to)
+        {
+        }
+    }
+
+    public enum eStress
+    {
+        MPa,
+        psi
     }
 }

@@ -8,5 +8,15 @@ namespace DALRONO.TORMEREX.Shared.Enums
     {
         TORMEREX = 57,
         LTA40FrpRecommendations = 58,
+        // Specification IDs that DataAccess compares with: EN 1992-4 (3), AS 5216 (38), ACI 318-19 (40);
+        // the CEN cylinder-strength pair; and methods that the shipped Lookups.db does not list.
+        E397_2018 = 3,
+        E108_2021 = 38,
+        ACI_318_19_Chapter_17_Edition529 = 40,
+        KWU_CD_CN = 3,
+        KWU_RD_CN = 38,
+        E397_2022 = 61,
+        E108_2022 = 62,
+        ACI_368_1_19 = 63,
     }
 }

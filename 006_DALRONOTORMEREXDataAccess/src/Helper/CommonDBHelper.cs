@@ -9,6 +9,7 @@ using System.Data.SQLite;
 using System.Deployment.Application;
 using System.Drawing;
 using System.Drawing.Imaging;
+using Image = System.Drawing.Image;
 using System.IO;
 using System.Linq;
 

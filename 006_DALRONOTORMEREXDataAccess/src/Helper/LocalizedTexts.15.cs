@@ -691,7 +691,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 			// array. Editing a returned array therefore never affects later reads. Under both E108
 			// methods, all of these N and V symbols collapse to the same pair, "N" with subscript
 			// "sar".
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E108_2021 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E108_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E108_2021 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E108_2022)
             {
 				return new string[] { "N", "sar" };
             }
@@ -711,7 +711,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E108_2021 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E108_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E108_2021 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E108_2022)
 			{
 				return new string[] { "N", "sar" };
 			}
@@ -731,7 +731,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E108_2021 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E108_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E108_2021 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E108_2022)
 			{
 				return new string[] { "N", "sar" };
 			}
@@ -751,7 +751,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E108_2021 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E108_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E108_2021 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E108_2022)
 			{
 				return new string[] { "N", "sar" };
 			}
@@ -771,7 +771,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E108_2021 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E108_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E108_2021 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E108_2022)
 			{
 				return new string[] { "N", "sar" };
 			}
@@ -791,7 +791,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E108_2021 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E108_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E108_2021 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E108_2022)
 			{
 				return new string[] { "N", "sar" };
 			}
@@ -811,7 +811,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E108_2021 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E108_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E108_2021 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E108_2022)
 			{
 				return new string[] { "N", "sar" };
 			}
@@ -831,7 +831,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E108_2021 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E108_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E108_2021 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E108_2022)
 			{
 				return new string[] { "N", "sar" };
 			}
@@ -851,7 +851,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E108_2021 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E108_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E108_2021 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E108_2022)
 			{
 				return new string[] { "N", "sar" };
 			}
@@ -872,7 +872,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E108_2021 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E108_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E108_2021 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E108_2022)
 			{
 				return new string[] { "N", "sar" };
 			}
@@ -896,7 +896,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 		{
 			// This is the only symbol in the group with a distinct E108 form, "fa", instead of the
 			// shared "sar".
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E108_2021 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E108_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E108_2021 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E108_2022)
 			{
 				return new string[] { "N", "fa" };
 			}
@@ -1471,7 +1471,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 		{
 			// The symbols in this region only have text under the two E397 methods. Every other
 			// method gets a pair of empty strings, so the label renders blank rather than failing.
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2022)
 			{
 				return new string[] { "N", "ed" };
 			}
@@ -1489,7 +1489,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2022)
 			{
 				return new string[] { "V", "ed" };
 			}
@@ -1506,7 +1506,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2022)
 			{
 				return new string[] { "N", "Rd,s" };
 			}
@@ -1523,7 +1523,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2022)
 			{
 				return new string[] { "N", "Rd,sp" };
 			}
@@ -1540,7 +1540,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2022)
 			{
 				// Three-element symbols carry a middle part between the letter and the subscript,
 				// here "0". The non-E397 branch still returns only two elements, so consumers must
@@ -1560,7 +1560,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2022)
 			{
 				return new string[] { "M", "Rk,s" };
 			}
@@ -1577,7 +1577,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2022)
 			{
 				return new string[] { "V", "Rd,s" };
 			}
@@ -1594,7 +1594,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2022)
 			{
 				return new string[] { "N", "Rk,s" };
 			}
@@ -1611,7 +1611,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2022)
 			{
 				return new string[] { "N", "Rk,sp" };
 			}
@@ -1628,7 +1628,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2022)
 			{
 				return new string[] { "V", "Rk,s" };
 			}
@@ -1645,7 +1645,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2022)
 			{
 				// Three elements under E397, but only two empty elements otherwise. Index 2 exists
 				// only when an E397 method is active.
@@ -1664,7 +1664,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2022)
 			{
 				return new string[] { "N", "0", "Rk,sp" };
 			}
@@ -1681,7 +1681,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2022)
 			{
 				return new string[] { "V", "0", "Rk,s" };
 			}
@@ -1698,7 +1698,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2022)
 			{
 				return new string[] { "h", "ef" };
 			}
@@ -1717,7 +1717,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2022)
 			{
 				return new string[] { "A", "c,N" };
 			}
@@ -1734,7 +1734,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2022)
 			{
 				// Same three-part layout as the other "0" symbols; the length depends on the
 				// design method.
@@ -1753,7 +1753,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2022)
 			{
 				// The subscript distinguishes the partial factors: "Ms", "Msp" and "Mc" below.
 				// Each is a separate property with its own change event.
@@ -1772,7 +1772,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2022)
 			{
 				return new string[] { "γ", "Msp" };
 			}
@@ -1789,7 +1789,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 	{
 		get
 		{
-			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.DesignMethod.E397_2022)
+			if (Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2018 || Shared.Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.E397_2022)
 			{
 				// This returns "Mc" although the property name differs. Views bind by the property
 				// name GammaNBRSign.

@@ -1,5 +1,4 @@
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.Reports;
 using System;
 using System.ComponentModel;
 using System.Linq;
@@ -832,7 +831,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 // property yields different text after the unit system changes. No change
                 // notification is raised when that happens, and bound controls keep the old text
                 // until they read it again.
-                if (DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)UnitSystem.English)
+                if (DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)UnitSystem.Imperial)
                 {
                     return "Short Term Temperature must be 20 degrees warmer than Long Term temperature.";
                 }
@@ -856,7 +855,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 }
                 // The two format masks differ by unit system: three decimals under English units
                 // and one decimal otherwise. The fallback is chosen each time it is read.
-                if (DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)UnitSystem.English)
+                if (DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)UnitSystem.Imperial)
                 {
                     return "Eccentricity Y must be in the format 99.999";
                 }
@@ -877,7 +876,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 {
                     return masonryEccentricityXErrorMessage;
                 }
-                if (DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)UnitSystem.English)
+                if (DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)UnitSystem.Imperial)
                 {
                     return "Eccentricity X must be in the format 99.999";
                 }
@@ -1343,8 +1342,8 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
             {
                 // Only the two listed design methods pick the cylinder-strength text; every other
                 // method value, including unknown ones, falls through to the ACI text.
-                if (DALRONO.TORMEREX.Shared.Globals.Default.CurrentDesignMethodValue == Convert.ToInt32(DALRONO.TORMEREX.Shared.Designmethod.KWU_CD_CN)
-                    || DALRONO.TORMEREX.Shared.Globals.Default.CurrentDesignMethodValue == Convert.ToInt32(DALRONO.TORMEREX.Shared.Designmethod.KWU_RD_CN))
+                if (DALRONO.TORMEREX.Shared.Globals.Default.CurrentDesignMethodValue == Convert.ToInt32(DALRONO.TORMEREX.Shared.Enums.DesignMethod.KWU_CD_CN)
+                    || DALRONO.TORMEREX.Shared.Globals.Default.CurrentDesignMethodValue == Convert.ToInt32(DALRONO.TORMEREX.Shared.Enums.DesignMethod.KWU_RD_CN))
                 {
                     return ValidateStrengthMessageForCENRectangularSlab;
                 }
@@ -1358,8 +1357,8 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 // Both branches store into the same field and raise the same notification. The
                 // getter never reads this field, so a value assigned here does not change what the
                 // getter returns; it goes only through the CEN or ACI properties.
-                if (DALRONO.TORMEREX.Shared.Globals.Default.CurrentDesignMethodValue == Convert.ToInt32(DALRONO.TORMEREX.Shared.Designmethod.KWU_CD_CN)
-                    || DALRONO.TORMEREX.Shared.Globals.Default.CurrentDesignMethodValue == Convert.ToInt32(DALRONO.TORMEREX.Shared.Designmethod.KWU_RD_CN))
+                if (DALRONO.TORMEREX.Shared.Globals.Default.CurrentDesignMethodValue == Convert.ToInt32(DALRONO.TORMEREX.Shared.Enums.DesignMethod.KWU_CD_CN)
+                    || DALRONO.TORMEREX.Shared.Globals.Default.CurrentDesignMethodValue == Convert.ToInt32(DALRONO.TORMEREX.Shared.Enums.DesignMethod.KWU_RD_CN))
                 {
                     if (value != validateStrengthMessageForRectangularSlab)
                     {
@@ -1408,7 +1407,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 // unit system each time it is read. The limits are fixed in the text rather than
                 // passed as {0} and {1}, so a changed range must be edited here for both unit
                 // systems.
-                if (DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)UnitSystem.English)
+                if (DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)UnitSystem.Imperial)
                 {
                     localizedString = "Strength should be between 2500 and 10000";
                 }

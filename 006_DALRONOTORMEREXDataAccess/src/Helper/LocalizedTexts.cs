@@ -22,11 +22,10 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
         /// </summary>
         private static Cultures currentCulture;
         /// <summary>
-        /// Static repository shared by all instances. It must be assigned before anything reads
-        /// wording through it. A reference type left unassigned is null, so a read before
-        /// assignment would fail.
+        /// Repository of this instance, resolved when the texts are first loaded. It must be
+        /// assigned before anything reads wording through it; a read before assignment would fail.
         /// </summary>
-        private static ILocalizationRepository _localizationRepository;
+        private ILocalizationRepository _localizationRepository;
         /// <summary>
         /// The per-label text fields start here. Each one is null until it is assigned, so readers
         /// must allow for null if they can run before the text is loaded. Each field holds one

@@ -38,7 +38,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
 
             // The threshold and adder are in the current design unit: 12.7 mm equals 0.5 in, and
             // anchorDiameter and hef must be given in that same unit.
-            if (Globals.Default.ToCurrentDesignUnit == (int)DesignUnit.Metric)
+            if (Globals.Default.ToCurrentDesignUnit == (int)UnitSystem.Metric)
             {
                 anchorDiameterThreshold = 12.7;
                 adderValue = 30.0;
@@ -55,9 +55,9 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
 
             // Under the two ACI 19 methods the stored nominal diameter is used as is; otherwise,
             // in metric, it is converted from inches to millimetres.
-            if (Globals.Default.CurrentDesignMethodValue != (int)DesignMethod.ACI_368_1_19
-                && Globals.Default.CurrentDesignMethodValue != (int)DesignMethod.ACI_318_19_Chapter_17_Edition529
-                && Globals.Default.ToCurrentDesignUnit == (int)DesignUnit.Metric)
+            if (Globals.Default.CurrentDesignMethodValue != (int)Shared.Enums.DesignMethod.ACI_368_1_19
+                && Globals.Default.CurrentDesignMethodValue != (int)Shared.Enums.DesignMethod.ACI_318_19_Chapter_17_Edition529
+                && Globals.Default.ToCurrentDesignUnit == (int)UnitSystem.Metric)
             {
                 // Example: a stored 0.625 becomes 15.875 mm.
                 nominalDiameter *= 25.4;
@@ -73,8 +73,8 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     hMin = hef + adderValue;
                     // The 100 floor is applied in every unit, so under imperial units any hMin
                     // below 100 becomes 100.
-                    if ((Globals.Default.CurrentDesignMethodValue == (int)DesignMethod.ACI_368_1_19
-                        || Globals.Default.CurrentDesignMethodValue == (int)DesignMethod.ACI_318_19_Chapter_17_Edition529) && hMin < 100)
+                    if ((Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.ACI_368_1_19
+                        || Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.ACI_318_19_Chapter_17_Edition529) && hMin < 100)
                     {
                         // Example, metric under an ACI 19 method: hef 50 gives 80, which is raised
                         // to 100.
@@ -105,10 +105,10 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
             double anchorDiameterThreshold;
             double adderValue;
             bool isACI368_1_19 =
-                    Globals.Default.CurrentDesignMethodValue == (int)DesignMethod.ACI_368_1_19 ||
-                    Globals.Default.CurrentDesignMethodValue == (int)DesignMethod.ACI_318_19_Chapter_17_Edition529;
+                    Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.ACI_368_1_19 ||
+                    Globals.Default.CurrentDesignMethodValue == (int)Shared.Enums.DesignMethod.ACI_318_19_Chapter_17_Edition529;
 
-            if (Globals.Default.ToCurrentDesignUnit == (int)DesignUnit.Metric)
+            if (Globals.Default.ToCurrentDesignUnit == (int)UnitSystem.Metric)
             {
                 anchorDiameterThreshold = 12.7;
                 // 31.75 mm equals the imperial adder of 1.25 in.
@@ -137,7 +137,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     double nominalDiameter = GetNominalDiameterForDrillBit(drillBitId);
 
                     if (!isACI368_1_19 &&
-                        Globals.Default.ToCurrentDesignUnit == (int)DesignUnit.Metric)
+                        Globals.Default.ToCurrentDesignUnit == (int)UnitSystem.Metric)
                     {
                         nominalDiameter *= 25.4;
                     }

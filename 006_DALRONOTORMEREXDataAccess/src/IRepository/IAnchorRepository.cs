@@ -1,6 +1,5 @@
 using DALRONO.TORMEREX.DataAccess.Entities;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.Services.ApiServices.AnchorService.Request;
 
 namespace DALRONO.TORMEREX.DataAccess.IRepository
 {

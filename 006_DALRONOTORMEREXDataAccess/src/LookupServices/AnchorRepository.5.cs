@@ -3,7 +3,6 @@ using DALRONO.TORMEREX.DataAccess.IRepository;
 using DALRONO.TORMEREX.DataAccess.Model;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.Model;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Entity.Core.Objects;

@@ -1,3 +1,4 @@
+using DALRONO.TORMEREX.DataAccess.Common;
 using DALRONO.TORMEREX.DataAccess.Entities;
 using DALRONO.TORMEREX.DataAccess.IRepository;
 using DALRONO.TORMEREX.DataAccess.Model;

@@ -10,7 +10,8 @@ namespace DALRONO.TORMEREX.DataAccess.Model
         public string DesignTypeName { get; set; }
         public bool? IsActive { get; set; }
         public int? DisplayOrder { get; set; }
-        /// <summary>ID of the allowable (ASD) design type, which the anchor queries default to.</summary>
+        /// <summary>ID of the allowable (ASD, service-load) design type, which the anchor queries default to.</summary>
         public const int Allowable = 2;
+        public const int Service = Allowable;
     }
 }

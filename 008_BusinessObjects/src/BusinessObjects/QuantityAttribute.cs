@@ -126,6 +126,42 @@ namespace BusinessObjects
             VitaminA,
             Volume,
             VolumeFlow,
+            /// <summary>
+            /// Names the program's own attributes use: further quantities (added at the end, so no
+            /// value above moves), then case variants that stand for the quantity of the same name.
+            /// </summary>
+            Distance,
+            DiameterOrDistance,
+            Distance_Anchor_Diameter,
+            Dimension,
+            Displacement,
+            Inch,
+            InchLength,
+            LengthThin,
+            LengthForce,
+            LinearLoad,
+            ForcePerUnitLength,
+            ForceMetric,
+            ForceOn1Meters,
+            Force_SmallPounds,
+            Moment,
+            MomentPoundForce,
+            Stress,
+            Strength,
+            BondStrength,
+            MaterialMaximumFactoredStrength,
+            Stiffness,
+            LoadFactor,
+            PlateDepth,
+            SectionalArea,
+            Thickness,
+            MetricMarginThickness,
+            Steel,
+            Unknown,
+            length = Length,
+            LENGTH = Length,
+            temperature = Temperature,
+            stress = Stress,
         }
     }
 }
