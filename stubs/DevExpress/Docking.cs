@@ -36,7 +36,9 @@ namespace DevExpress.Xpf.Docking
 
         public bool Closed { get; set; }
 
-        public bool IsAutoHidden { get; set; }
+        public bool AutoHidden { get; set; }
+
+        public bool IsAutoHidden => AutoHidden;
 
         public bool AllowClose { get; set; } = true;
 
@@ -131,9 +133,19 @@ namespace DevExpress.Xpf.Docking
     [ContentProperty(nameof(LayoutRoot))]
     public class DockLayoutManager : ContentControl
     {
-        public event EventHandler<Base.ShowingDockHintsEventArgs> ShowingDockHints;
+        /// <summary>Never raised: nothing is dragged or docked.</summary>
+        public event EventHandler<Base.ShowingDockHintsEventArgs> ShowingDockHints
+        {
+            add { }
+            remove { }
+        }
 
-        public event Base.DockItemDockingEventHandler DockItemEndDocking;
+        /// <summary>Never raised: nothing is dragged or docked.</summary>
+        public event Base.DockItemDockingEventHandler DockItemEndDocking
+        {
+            add { }
+            remove { }
+        }
 
         public LayoutGroup LayoutRoot
         {

@@ -1,5 +1,6 @@
-// Stand-in for Eyeshot 2023's exception names as the program writes them unqualified. They sit in
-// the global namespace so that files importing both devDept and devDept.Eyeshot(.*) find one type.
+// Stand-in for Eyeshot 2023 names as the program writes them unqualified: the exceptions (found by
+// files importing both devDept and devDept.Eyeshot(.*)) and the mouse-position ConvertPoint call
+// (found by viewport code that imports no devDept namespace). They sit in the global namespace.
 
 public class EyeshotException : devDept.EyeshotException
 {
@@ -12,4 +13,10 @@ public class EyeshotMemoryLeakException : devDept.EyeshotMemoryLeakException
 {
     public EyeshotMemoryLeakException() { }
     public EyeshotMemoryLeakException(string message) : base(message) { }
+}
+
+/// <summary>Screen point conversion as the viewport code calls it on a mouse position.</summary>
+public static class EyeshotPointExtensions
+{
+    public static System.Drawing.Point ConvertPoint(this System.Windows.Point p) => devDept.Graphics.RenderContextUtility.ConvertPoint(p);
 }

@@ -1,13 +1,10 @@
 using DALRONO.TORMEREX.Data.Models;
-using DALRONO.TORMEREX.Data.Models.Attachements;
 using DALRONO.TORMEREX.Data.Models.Conditions;
 using DALRONO.TORMEREX.Data.Models.Conditions.Actions;
 using DALRONO.TORMEREX.Data.Models.Design.Reports;
 using DALRONO.TORMEREX.Data.Models.Design.Standard;
 using DALRONO.TORMEREX.Data.Models.Evaluations;
-using DALRONO.TORMEREX.Data.Models.Loading;
 using DALRONO.TORMEREX.Data.Models.Messages;
-using DALRONO.TORMEREX.Data.Models.Performance;
 using DALRONO.TORMEREX.Data.Models.Tables.Accounts;
 using DALRONO.TORMEREX.Data.Models.Tables.Performance;
 using DALRONO.TORMEREX.Logic.Geometry;
@@ -272,8 +269,8 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019
         /// <returns></returns>
         public static Variable<double> ComputeLambdaABreakout(double lambda , ClassifyAnchorType anchorType)
         {
-            // Expansion, adhesive and screw post-installed anchors get 0.8·λ. All other types,
-            // including undefined values, keep λ.
+            // ACI 318-19 17.2.4.1: in lightweight concrete (λ < 1) expansion, adhesive and screw
+            // post-installed anchors get 0.8·λ; all other types, and normalweight concrete, keep λ.
             Variable<double> modification = ACI31819CH02.ACI_lambdaa;
             switch (anchorType)
             {
@@ -281,7 +278,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019
                 case ClassifyAnchorType.PI_Expansion_DC:
                 case ClassifyAnchorType.PI_Adhesive:
                 case ClassifyAnchorType.PI_Screw:
-                    modification.Value = 0.8d * lambda;
+                    modification.Value = lambda < 1.0 ? 0.8d * lambda : lambda;
                     break;
                 case ClassifyAnchorType.CI_ShearLug:
                 case ClassifyAnchorType.None:
@@ -298,8 +295,8 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019
         public static Variable<double> ComputeLambdaABond(double lambda)
         {
             Variable<double> modification = ACI31819CH02.ACI_lambdaa;
-            // Bond always uses 0.6·λ, whatever the anchor type.
-            modification.Value = 0.6d * lambda;
+            // Bond uses 0.6·λ in lightweight concrete (λ < 1); normalweight concrete keeps λ.
+            modification.Value = lambda < 1.0 ? 0.6d * lambda : lambda;
             return modification;
         }
         /// <summary>
@@ -1482,18 +1479,12 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019
                     Variable<double> psicp = ACI31819CH02.ACI_PsicP;
                     switch(group)
                     {
-                        // the modification factors in this column relates to 
-                        // condition table 17.6.3.2.2a which only applies to 
-                        // grouted bolt anchors.
-                        case ClassifyAnchorGroup.CastIn:
-                            // Cast-in anchors get 0.0 and post-installed anchors get 1.0
-                            // regardless of cracking. Only other group values use the cracked or
-                            // uncracked choice.
-                            psicp.Value = 0.0;
-                            return psicp;
+                        // Post-installed anchors get 1.0: their tested pullout strengths
+                        // already stand for the cracked or uncracked member.
                         case ClassifyAnchorGroup.PostIn:
                             psicp.Value = 1.0;
                             return psicp;
+                        case ClassifyAnchorGroup.CastIn:
                         default:
                             // A cracked member gives 1.0 and an uncracked member gives 1.4. Only
                             // this branch sets a reference on the factor.
@@ -3114,6 +3105,31 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019
                             return new Validation();
                     }
                 }
+                /// <summary>
+                /// 17.10.5.3(b): the anchors are designed for the tension that a ductile yield
+                /// mechanism of the attachment can transmit.
+                /// </summary>
+                public static Validation ValidateAnchorsAndAttachementsB() => SeismicOption("17.10.5.3(b)",
+                    "Anchors shall be designed for the maximum tension that can be transmitted to the anchors by a ductile yield mechanism of the attachment.");
+                /// <summary>
+                /// 17.10.5.3(c): the anchors are designed for the tension that a non-yielding
+                /// attachment can transmit.
+                /// </summary>
+                public static Validation ValidateAnchorsAndAttachementsC() => SeismicOption("17.10.5.3(c)",
+                    "Anchors shall be designed for the maximum tension that can be transmitted to the anchors by a non-yielding attachment.");
+                /// <summary>
+                /// 17.10.5.3(d): the anchors are designed for the tension with the overstrength
+                /// factor applied to the seismic load.
+                /// </summary>
+                public static Validation ValidateAnchorsAndAttachementsD() => SeismicOption("17.10.5.3(d)",
+                    "Anchors shall be designed for the maximum tension obtained from design load combinations that include E, with E increased by the overstrength factor Ω0.");
+                private static Validation SeismicOption(string reference, string statement) => new Validation
+                {
+                    Reference = reference,
+                    Statement = statement,
+                    Type = ValidationType.SOFT,
+                    Code = ValidationCode.NONE,
+                };
                 public static Force ModifiedSteelStrength(Force nsa)
                 {
                     // For example, Nsa = 30 kip becomes 36 kip.
@@ -3352,6 +3368,15 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019
             /// </summary>
             public static class Bearing
             {
+                public static StrengthShearLugBearing ComputeStrength(ConditionShearLugBearing condition)
+                {
+                    return new StrengthShearLugBearing()
+                    {
+                        Reference = "17.11.2",
+                        Title = "Bearing Strength in Shear of Attachements with Shear Lugs, Vbrg,sl",
+                        Condition = condition
+                    };
+                }
                 public static Force ComputeNominalBearingStrengthOfLug(Pressure fprimec, Area aefsl, double psibrg)
                 {
                     // Nominal bearing is 1.7 · f'c · Aefsl · ψbrg. For example, f'c = 4 ksi, Aefsl
@@ -3460,6 +3485,15 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019
             #region 17.11.3 -- breakout strength of shear lug anchors
             public static class Breakout
             {
+                public static StrengthShearLugBreakout ComputeStrength(ConditionShearLugBreakout condition)
+                {
+                    return new StrengthShearLugBreakout()
+                    {
+                        Reference = "17.11.3",
+                        Title = "Concrete Breakout Strength of Shear Lug, Vcb,sl",
+                        Condition = condition
+                    };
+                }
                 public static Force ComputeNominalBreakoutStrengthShearLugPerp()
                 {
                     return Force.Zero;
