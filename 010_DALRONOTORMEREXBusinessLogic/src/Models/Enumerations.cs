@@ -59,6 +59,8 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum WhichUnit { Imperial = 1, Metric = 2 }
 
+    public enum Units { Imperial = 1, Metric = 2 }
+
     public enum GlobalEnum { US = 1, Metric = 2 }
 
     public enum DesignUnitChange { USCustomaryToSI = 2 }
@@ -66,7 +68,7 @@ namespace DALRONO.TORMEREX.BusinessLogic
     public static class designUnitsEnum
     {
         /// <summary>Design methods whose nut and washer sizes are read in inches.</summary>
-        public enum eDesignUnit { US = 1, EN_1992_4 = 3 }
+        public enum eDesignUnit { US = 1, EN_1992_4 = 3, EU = 3, EU_AS = 38 }
     }
 
     public static class Enums

@@ -18,6 +18,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
     [Serializable]
     public class FixtureType : INotifyPropertyChanged
     {
+        /// <summary>Fixture type code of a base plate, the rigid fixture (Lookups.db: 1 base plate, 2 ledger).</summary>
+        public const int Rigid = 1;
+
         #region Variables
 
         /// <summary>

@@ -82,14 +82,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
 					SafeCreateMap <_2DLayoutDataDTO, DALRONO.TORMEREX.Shared._2DLayoutData > ();
 					SafeCreateMap <DTO.CBP.AnchorSpacingDTO, DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.AnchorSpacing > ();
 					SafeCreateMap <DTO.CBP.EdgeSpacingDTO, DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.EdgeSpacing > ();
-					SafeCreateMap <BreakoutDTO, Breakout > ();
+					SafeCreateMap <DTO.CBP.BreakoutDTO, DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Breakout > ();
 					SafeCreateMap <PlateLayoutDataDTO, PlateLayoutData > ();
 					SafeCreateMap <AnchorHoleLayoutDataDTO,AnchorHoleLayoutData>();
 					SafeCreateMap <AnchorPointDTO, AnchorPoint> ();
 					SafeCreateMap <PlateMaterialDTO, DALRONO.TORMEREX.BusinessLogic.Models.PlateMaterial > ();
 					SafeCreateMap <stBeamProfileTransDataDTO, DALRONO.TORMEREX.Shared.stBeamProfileTransData >();
-					SafeCreateMap <AnchorLocationDTO, DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.AnchorLocation > ();
-					SafeCreateMap <BasePlatePointDTO, DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.BasePlatePoint > ();
+					SafeCreateMap <DTO.CBP.AnchorLocationDTO, DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.AnchorLocation > ();
+					SafeCreateMap <DTO.CBP.BasePlatePointDTO, DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.BasePlatePoint > ();
 					SafeCreateMap <AnchorFamilyDTO, DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorFamily > ();
 					SafeCreateMap <DesignMethodDTO, DesignMethod > ();
 					SafeCreateMap <InsertFamilyTypeDTO, InsertFamilyType > ();
@@ -100,7 +100,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
 					SafeCreateMap <LoadCombinationDTO, LoadCombination > ();
 					SafeCreateMap <SpacingTensionDTO, SpacingTension > ();
 					SafeCreateMap <StandoffTypeDTO, StandoffType > ();
-					SafeCreateMap <InsertSizeDTO, InsertSize > ();
+					SafeCreateMap <InsertSizeDTO, DALRONO.TORMEREX.BusinessLogic.Models.CBP.InsertSize > ();
 					SafeCreateMap <EdgeDTO, Models.Edge > ();
 					SafeCreateMap <TemperatureRangeDTO, TemperatureRange > ();
 					SafeCreateMap <WarningsDTO, DALRONO.TORMEREX.BusinessLogic.Models.Warnings > ();

@@ -16,6 +16,7 @@ using System.Threading.Tasks;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using devDept.Graphics;
+using AnchorGroup = DALRONO.TORMEREX.BusinessLogic.Codes.AnchorGroup;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {
@@ -285,11 +286,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
             {
                 double diameterOfAnchor = 0, washerDiameter = 0, standardNutDiameter = 0, heavyHexNutDiameter = 0, headedStudDiameter = 0;
                 var outputTuple = GetNutFamilyAndDiameter(rectangularSlabBusinessObject);
-                diameterOfAnchor = outputTuple.diameterOfAnchor;
-                standardNutDiameter = outputTuple.standardNutDiameter;
-                heavyHexNutDiameter = outputTuple.heavyHexNutDiameter;
-                washerDiameter = outputTuple.washerDiameter;
-                headedStudDiameter = outputTuple.headedStudDiameter;
+                diameterOfAnchor = outputTuple.nominaldiameter;
+                standardNutDiameter = outputTuple.widthwithcorners;
+                heavyHexNutDiameter = outputTuple.widthwithcorners;
+                washerDiameter = outputTuple.diameterwasher;
+                headedStudDiameter = outputTuple.widthwithcorners;
                 // The clearance diameter is the washer, except for non-TrustBeam inserts: the
                 // standard nut is used for anchors outside family 60 that have a nut size, and the
                 // headed stud size is used for families 60 and 65 or for a headed stud with no

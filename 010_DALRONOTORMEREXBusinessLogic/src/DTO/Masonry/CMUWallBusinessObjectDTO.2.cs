@@ -423,7 +423,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry
                 {
                     // The value is reported in inches for imperial designs and in millimetres
                     // otherwise, so its unit follows the global design unit at read time.
-                    if (UIHelper.CurrentDesignUnit == DesignUnit.Imperial)
+                    if (Shared.Globals.Default.CurrentDesignUnit == Codes.DesignUnit.Imperial)
                         return CNa.Value.Inches;
                     else
                         return CNa.Value.Millimeters;
@@ -822,7 +822,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry
                 {
                     // ACI and Building design methods show only the report number. Other methods
                     // prefix the organization abbreviation with its tab characters removed.
-                    if ((Globals.Default.SelectedDesignMethod == DesignMethod.ACI || Globals.Default.SelectedDesignMethod == DesignMethod.Building) == true)
+                    if ((Globals.Default.SelectedDesignMethod?.Value == (int)DesignMethod.ACI || Globals.Default.SelectedDesignMethod?.Value == (int)DesignMethod.Building) == true)
                     {
                         return SelectedAnchor.ApprovalReportNumber;
                     }

@@ -29,6 +29,7 @@ using System.Configuration;
 using System.Linq;
 using System.Runtime.InteropServices;
 using AnchorFamily = DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorFamily;
+using AnchorGroup = DALRONO.TORMEREX.BusinessLogic.Codes.AnchorGroup;
 #endregion
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab
@@ -204,7 +205,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab
                             applicationLogger.DebugAsync("Performing ACI_CSA calculations");
                             // The engine may replace the design and force objects, so both are
                             // read back from it and not taken from the setup.
-                            var calculationsACI_CAN = new DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_ACI_CSA.Calculations(calculationSetup.design, calculationSetup.force, setValidation: true);
+                            var calculationsACI_CAN = new DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_ACI_CSA.Calculations(calculationSetup.design, calculationSetup.force);
                             calculationSetup.design = calculationsACI_CAN.design;
                             calculationSetup.force = calculationsACI_CAN.force;
                             output = calculationsACI_CAN.result;
@@ -212,7 +213,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab
                         else if (calculationSetup.design.Details.IsCEN_AS())
                         {
                             applicationLogger.DebugAsync("Performing CEN_AS calculations");
-                            var calculations = new DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_CEN_AS.CENCalculations(calculationSetup.design, calculationSetup.force, setValidation: true);
+                            var calculations = new DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_CEN_AS.CENCalculations(calculationSetup.design, calculationSetup.force);
                             calculationSetup.design = calculations.design;
                             calculationSetup.force = calculations.force;
                             output = calculations.result;
@@ -446,7 +447,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab
                 // an empty CalculationResult, and the design is not reassigned from the engine.
                 if (design.Details.IsACI_CSA())
                 {
-                    var calculationsACI_CAN = new DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_ACI_CSA.Calculations(design, force, setValidation: true, isCompetitorAcnhor: true);
+                    var calculationsACI_CAN = new DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_ACI_CSA.Calculations(design, force, isCompititorAnchorCalculation: true);
                     output = calculationsACI_CAN.result;
                     force = calculationsACI_CAN.force;
                 }

@@ -391,7 +391,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.Validations
             Dictionary<string, List<string>> errorDetails = new Dictionary<string, List<string>>();
 
             // Calculate edge distance based on PI_Ccmin and CI_Ccmin using the conversion method
-            double edgeDistance = Math.Max(conversion.ConversionValidation(PI_Ccmin, BusinessObjects.QuantityAttribute.QuantityType.Inch), conversion.ConversionValidation(CI_Ccmin, BusinessObjects.QuantityAttribute.QuantityType.Inch));
+            double edgeDistance = Math.Max(conversion.ConversionValidation(PI_Ccmin, global::BusinessObjects.QuantityAttribute.QuantityType.Inch), conversion.ConversionValidation(CI_Ccmin, global::BusinessObjects.QuantityAttribute.QuantityType.Inch));
 
             double ec = endCover;
             // Check if the provided endCover is less than the calculated edge distance
@@ -473,11 +473,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.Validations
             Dictionary<string, List<string>> errorDetails = new Dictionary<string, List<string>> { };
 
             // Convert the PI Spacing using the conversion utility
-            double spacing = conversion.ConversionValidation(pI_Spacing, BusinessObjects.QuantityAttribute.QuantityType.Inch);
+            double spacing = conversion.ConversionValidation(pI_Spacing, global::BusinessObjects.QuantityAttribute.QuantityType.Inch);
             // Get the PI Edge Distance
             double edgeDistance = pI_Edge_Distance;
             // Calculate the critical distance based on hole diameter and maximum of PI Ccmin or CI Ccmin
-            double criticalDistance = conversion.ConversionValidation(PI_Diameter_Hole, BusinessObjects.QuantityAttribute.QuantityType.Inch) / 2 + Math.Max(PI_Ccmin, conversion.ConversionValidation(CI_Ccmin, BusinessObjects.QuantityAttribute.QuantityType.Inch));
+            double criticalDistance = conversion.ConversionValidation(PI_Diameter_Hole, global::BusinessObjects.QuantityAttribute.QuantityType.Inch) / 2 + Math.Max(PI_Ccmin, conversion.ConversionValidation(CI_Ccmin, global::BusinessObjects.QuantityAttribute.QuantityType.Inch));
             // Calculate half of the spacing
             double halfSpacing = spacing / 2;
             // Determine the minimum distance between critical distance and half spacing
@@ -519,7 +519,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.Validations
             Dictionary<string, List<string>> errorDetails = new Dictionary<string, List<string>> { };
 
             // Calculate the minimum spacing from the converted hole diameter and Ccmin
-            double minSpacing = dynamicUnitsConversions.ConversionValidation(PI_Diameter_Hole, BusinessObjects.QuantityAttribute.QuantityType.Inch) + dynamicUnitsConversions.ConversionValidation(PI_Ccmin, BusinessObjects.QuantityAttribute.QuantityType.Inch);
+            double minSpacing = dynamicUnitsConversions.ConversionValidation(PI_Diameter_Hole, global::BusinessObjects.QuantityAttribute.QuantityType.Inch) + dynamicUnitsConversions.ConversionValidation(PI_Ccmin, global::BusinessObjects.QuantityAttribute.QuantityType.Inch);
             double spacing = pI_Spacing;
             // Check if the spacing is less than the minimum spacing
             if (spacing < minSpacing)

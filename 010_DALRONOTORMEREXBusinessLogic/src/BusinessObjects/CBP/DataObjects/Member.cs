@@ -196,13 +196,13 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
 
         public bool IsReinforcedSupplemental { get; set; }
 
-        public object IsHouseKeepingPadChecked { get; set; }
+        public dynamic IsHouseKeepingPadChecked { get; set; }
 
-        public object PadStrength { get; set; }
+        public dynamic PadStrength { get; set; }
 
-        public object PadThickness { get; set; }
+        public dynamic PadThickness { get; set; }
 
-        public object AnchorTo { get; set; }
+        public dynamic AnchorTo { get; set; }
 
         public double SlabEdgeOffsetsXM { get; set; }
 

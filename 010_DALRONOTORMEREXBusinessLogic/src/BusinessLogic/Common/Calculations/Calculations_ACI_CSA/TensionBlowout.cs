@@ -39,12 +39,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
             if (design.Member.IsHouseKeepingPadChecked != null && (design.Member.IsHouseKeepingPadChecked &&
                                                                    design.Member.AnchorTo != null && design.Member.AnchorTo.Value == 2))
             {
-                result = new Calculations.Blowout();
+                result = new BusinessObjects.Masonry.Calculations.Blowout();
                 return;
             }
             #endregion
 
-            result = new Calculations.Blowout();
+            result = new BusinessObjects.Masonry.Calculations.Blowout();
             Calculate();
 
         }
