@@ -8,6 +8,7 @@ using DALRONO.TORMEREX.DataAccess.Entities;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using DALRONO.TORMEREX.Shared;
 
 namespace DALRONO.TORMEREX.BusinessLogic.Models
 {

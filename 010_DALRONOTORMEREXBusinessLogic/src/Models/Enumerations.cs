@@ -59,7 +59,10 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum WhichUnit { Imperial = 1, Metric = 2 }
 
-    public enum Units { Imperial = 1, Metric = 2 }
+    public static class Units
+    {
+        public const int Imperial = 1, Metric = 2;
+    }
 
     public enum GlobalEnum { US = 1, Metric = 2 }
 
@@ -161,7 +164,10 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum Measurement { US = 1, Metric = 2 }
 
-    public enum UnitMarker { US = 1, Metric = 2 }
+    public static class UnitMarker
+    {
+        public const int US = 1, Metric = 2;
+    }
 
     public enum enumUnitOfMeasurements { Inch = 1, Millimeter = 2 }
 
@@ -185,7 +191,10 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public static class ClassEnum
     {
-        public enum ClassFactorType { ClassA = 1, ClassB = 2 }
+        public static class ClassFactorType
+        {
+            public const int ClassA = 1, ClassB = 2;
+        }
     }
 
     public static class DALRONOCommonEnumns
@@ -217,6 +226,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
     public enum HoleLocation { Default = 0 }
 
     public enum AnchorFamily { CHWID = -1, SPHD = -2, SPIHD = -3, SPIHDKC2 = -4 }
+
+    public enum LoadCombination { Eighteen2 = -1 }
+
+    public enum Seismic { First = -1, Seventh = -7 }
+
+    public enum ProfileType { PolyvaleAdhesive = -1, WoodConnectors = -2 }
 
     /// <summary>Design unit codes, compared with Globals' unit numbers directly.</summary>
     public static class DesignUnit

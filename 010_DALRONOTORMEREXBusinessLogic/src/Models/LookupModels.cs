@@ -25,6 +25,20 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
         [XmlIgnore]
         public byte[] Image { get; set; }
 
+        public ProfileType()
+        {
+        }
+
+        public ProfileType(ProfileType source)
+        {
+            Value = source.Value;
+            Name = source.Name;
+            EngName = source.EngName;
+            Description = source.Description;
+            FEAProfileName = source.FEAProfileName;
+            Image = source.Image;
+        }
+
         public static ObservableCollection<ProfileType> GetProfileTypes(int selectedDesignMethod)
         {
             var items = ServiceLocator.GetRequiredService<IGeometryRepository>().GetProfileTypes(selectedDesignMethod);

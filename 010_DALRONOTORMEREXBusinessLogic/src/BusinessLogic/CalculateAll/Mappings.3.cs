@@ -97,7 +97,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                 selectedMechanicalProperties?.EmbedmentNominal ??
                 (anchorData.InitialEmbedment);
 
-            obj.SelectedHnom = new Hnom()
+            obj.SelectedHnom = new BusinessObjects.Masonry.Hnom()
             {
                 Name = anchorData.Embedment,
                 Value = selectedHnomValue,

@@ -10,6 +10,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
     using DALRONO.TORMEREX.Shared;
     using devDept.Geometry;
     using DesignUnit = DALRONO.TORMEREX.BusinessLogic.Codes.DesignUnit;
+    using LoadCombination = DALRONO.TORMEREX.BusinessLogic.Codes.LoadCombination;
 
     /// <summary>
     /// Strength-factor helpers for concrete anchor design; each method reads its inputs from the

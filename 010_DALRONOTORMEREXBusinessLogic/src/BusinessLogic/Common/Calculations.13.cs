@@ -433,7 +433,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
         /// <summary>
         /// Finding Min value of Y and X for each row
         /// </summary>
-        private double Min_Value( ObservableCollection<AnchorLocation> Coordinates, Points point)
+        private double Min_Value( ObservableCollection<AnchorLocation> Coordinates, Shared.Points point)
         {
             // With an empty list this method returns the seed 9999999. Coordinates beyond ±9999999
             // are not detected.
@@ -455,7 +455,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
             }
             return Min_Value;
         }
-        private double Max_Value(ObservableCollection<AnchorLocation> Coordinates, Points point)
+        private double Max_Value(ObservableCollection<AnchorLocation> Coordinates, Shared.Points point)
         {
             double Max_Value = -9999999;
 
@@ -479,7 +479,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 
         //* Finding Min value of Y and X for each row
         //* Output Min Y coord, Min X coord
-        private double Min_Value(ObservableCollection<BasePlatePoint> Coordinates, Points point)
+        private double Min_Value(ObservableCollection<BasePlatePoint> Coordinates, Shared.Points point)
         {
             double Min_Value = 9999999;
 
@@ -500,7 +500,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
             return Min_Value;
         }
     
-        private double Max_Value(ObservableCollection<BasePlatePoint> Coordinates, Points point)
+        private double Max_Value(ObservableCollection<BasePlatePoint> Coordinates, Shared.Points point)
         {
             double Max_Value = -9999999; // Should be small
 

@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using Seismic = DALRONO.TORMEREX.BusinessLogic.Codes.Seismic;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {

@@ -11,6 +11,7 @@ using DALRONO.TORMEREX.Shared;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using EdgeEnum = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.EdgeEnum;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 {

@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Geometry = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects.Geometry;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
 {

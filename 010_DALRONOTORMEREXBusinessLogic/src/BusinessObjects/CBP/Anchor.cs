@@ -135,8 +135,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP
             double centroidX = Coordinates.Sum(coord => coord.X) / Count;
             double centroidY = Coordinates.Sum(coord => coord.Y) / Count;
             Centroid = new Shared.PointXY(centroidX, centroidY);
-            IsMultiRowX = Utility.Points.IsMultiRow(Coordinates, Shared.TypesAxis.X);
-            IsMultiRowY = Utility.Points.IsMultiRow(Coordinates, Shared.TypesAxis.Y);
+            IsMultiRowX = Utility.Points.IsMultiRow(Coordinates, Axis.X);
+            IsMultiRowY = Utility.Points.IsMultiRow(Coordinates, Axis.Y);
         }
 
         /// <summary>
@@ -166,7 +166,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP
                         return Attributes.Kcr;
                     }
                 case 3:
-                    if (Shared.Globals.Default.ToCurrentDesignUnit == BusinessObjects.enumDesignUnit.USCS)
+                    if (Shared.Globals.Default.ToCurrentDesignUnit == Codes.DesignUnit.Imperial)
                     {
                         return 24.0;
                     }

@@ -895,6 +895,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP {
         public double T_Height { get; set; }
         public double T_Lh { get; set; }
         public double Wind_Velocity { get; set; }
+        public double EQ_Interaction_Exp { get; set; }
         public double EQ_Length { get; set; }
         public double EQ_Width { get; set; }
         public double EQ_Diameter { get; set; }

@@ -11,6 +11,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
+using AnchorGroup = DALRONO.TORMEREX.BusinessLogic.Codes.AnchorGroup;
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP
 {
     public partial class RectangularSlabBusinessObject

@@ -126,7 +126,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP
                     Stopwatch dbCall = Stopwatch.StartNew();
                      List<BaseMaterialStateView> states = _installationsRepository.GetStates();
                     dbCall.Stop();
-                    Log.WriteLog(string.Format("DB call to GetStates took {0} ms", dbCall.ElapsedMilliseconds));
+                    Log.WriteLog(string.Format("DB call to GetStates took {0} ms", dbCall.ElapsedMilliseconds), LogType.Debug);
 
                     if(states == null)
                     {

@@ -5,6 +5,7 @@ using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.BusinessLogic.Utility;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.Product;
 using AnchorGroup = DALRONO.TORMEREX.BusinessLogic.Codes.AnchorGroup;
+using Points = DALRONO.TORMEREX.BusinessLogic.Utility.Points;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry
 {
@@ -14,6 +15,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry
     [Serializable]
     public class Anchor
     {
+        /// <summary>Anchor groups as Lookups.db numbers them.</summary>
+        public enum Types { Mechanical = 1, Adhesive = 2, CastInPlace = 3 }
+
+        /// <summary>Connection style of an adhesive insert.</summary>
+        public enum ConnectionStyles { INSERT = 3 }
+
         public bool HasInsert { get; set; }
 
         public bool CanContinueCalculations { get; set; }
@@ -126,8 +133,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry
             Centroid = new PointXY(x, y);
 
             // Check for Multirows
-            IsMultiRowX = Points.IsMultiRow(Coordinates, TypesAxis.XInInch);
-            IsMultiRowY = Points.IsMultiRow(Coordinates, TypesAxis.YInInch);
+            IsMultiRowX = Points.IsMultiRow(Coordinates, Axis.XInInch);
+            IsMultiRowY = Points.IsMultiRow(Coordinates, Axis.YInInch);
         }
 
         /// <summary>

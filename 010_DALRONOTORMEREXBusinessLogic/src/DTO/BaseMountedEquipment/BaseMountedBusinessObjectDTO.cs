@@ -5,6 +5,7 @@ using DALRONO.TORMEREX.Shared;
 using System;
 using System.Globalization;
 using System.Text.RegularExpressions;
+using ProfileType = DALRONO.TORMEREX.BusinessLogic.Codes.ProfileType;
 
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.BaseMountedEquipment
 {

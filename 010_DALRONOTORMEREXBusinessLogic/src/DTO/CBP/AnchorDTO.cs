@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls.Primitives;
+using Points = DALRONO.TORMEREX.BusinessLogic.Utility.Points;
 
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP
 {
@@ -109,8 +110,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP
             Centroid = new PointXY(x, y);
 
 
-            IsMultiRowX = Points.IsMultiRow(Coordinates, TypesAxis.X);
-            IsMultiRowY = Points.IsMultiRow(Coordinates, TypesAxis.Y);
+            IsMultiRowX = Points.IsMultiRow(Coordinates, Axis.X);
+            IsMultiRowY = Points.IsMultiRow(Coordinates, Axis.Y);
         }
 
         /// <summary>

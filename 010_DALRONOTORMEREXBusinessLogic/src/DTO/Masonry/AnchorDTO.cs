@@ -6,6 +6,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry
     using DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects.Product;
     using DALRONO.TORMEREX.BusinessLogic.Utility;
     using DALRONO.TORMEREX.Shared;
+    using Points = DALRONO.TORMEREX.BusinessLogic.Utility.Points;
        
 
     /// <summary>
@@ -121,8 +122,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry
             double cY = Coordinates.Sum<PointXY>((PointXY coord) => coord.Y) / Count;
             Centroid = new PointXY(cX, cY);
 
-            IsMultiRowX = Points.IsMultiRow(Coordinates, TypesAxis.X);
-            IsMultiRowY = Points.IsMultiRow(Coordinates, TypesAxis.Y);
+            IsMultiRowX = Points.IsMultiRow(Coordinates, Axis.X);
+            IsMultiRowY = Points.IsMultiRow(Coordinates, Axis.Y);
         }
 
         /// <summary>

@@ -517,7 +517,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
                 }
 
                 // Rebuilds the collection from a list copy before the image pass.
-                insertMaterialType = Utilities.ToObservableCollectionFromList(insertMaterialType.ToList());
+                insertMaterialType = Utilities.ToObservableCollectionFromList<InsertMaterialType, InsertMaterialType>(insertMaterialType.ToList());
 
                 if (insertMaterialType != null)
                 {
@@ -670,7 +670,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
                     }
                     else return insertMaterialType;
                 }
-                insertMaterialType = Utilities.ToObservableCollectionFromList(insertMaterialType.ToList());
+                insertMaterialType = Utilities.ToObservableCollectionFromList<InsertMaterialType, InsertMaterialType>(insertMaterialType.ToList());
 
                 if (insertMaterialType != null)
                 {
@@ -767,7 +767,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
 
                 // The image pass runs only when both branches were skipped or produced rows, since
                 // a null repository result returns early.
-                insertMaterialType = Utilities.ToObservableCollectionFromList(insertMaterialType.ToList());
+                insertMaterialType = Utilities.ToObservableCollectionFromList<InsertMaterialType, InsertMaterialType>(insertMaterialType.ToList());
 
                 if (insertMaterialType != null)
                 {

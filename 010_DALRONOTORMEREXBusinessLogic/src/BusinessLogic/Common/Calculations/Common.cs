@@ -85,7 +85,7 @@ public class Common : INotifyPropertyChanged {
         var max_psi = 1.0;
         // The cap depends on the global design unit; for any other unit it stays 1.0, which then
         // limits every result to at most 1.
-        if (Globals.Default.ToCurrentDesignUnit == Globals.DesignUnits.Metric_SI) {
+        if (Globals.Default.ToCurrentDesignUnit == (int)DesignUnits.Metric_SI) {
             max_psi = 860.0;
         } else if (Globals.Default.ToCurrentDesignUnit == Globals.DesignUnits.English) {
             max_psi = 125000.0;

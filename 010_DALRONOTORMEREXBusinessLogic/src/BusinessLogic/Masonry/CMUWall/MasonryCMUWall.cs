@@ -28,6 +28,7 @@ using DALRONO.TORMEREX.Shared.Utility;
 using CMUWallConcrete = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.CMUWallBusinessObject;
 using Warnings = DALRONO.TORMEREX.BusinessLogic.Models.Warnings;
 using AnchorFamily = DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorFamily;
+using Image = System.Drawing.Image;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall
 {

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Xml.Serialization;
+using Points = DALRONO.TORMEREX.BusinessLogic.Utility.Points;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
 {

@@ -375,8 +375,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
             double BearingLinest = Length.FromInches(BearingLinestTemp).Millimeters - Length.FromInches(BearingLength).Millimeters;
 
             // Orders that the negative value is always first X
-            PointXY Bearing1 = new PointXY(x: -100, y: BearingLinest);
-            PointXY Bearing2 = new PointXY(x: 100, y: BearingLinest);
+            PointXY Bearing1 = new PointXY(valx: -100, valy: BearingLinest);
+            PointXY Bearing2 = new PointXY(valx: 100, valy: BearingLinest);
 
             double ThetaBack = -Theta;
             double Bearing1_x = Bearing1.X * Math.Cos(ThetaBack) + Bearing1.Y * Math.Sin(ThetaBack);
@@ -437,8 +437,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
             double BearingLinestTemp = Length.FromInches(CoordinatesRotated.Select(p => p.Y).Max()).Millimeters;
             double stressTenis = Pressure.FromPoundsForcePerSquareInch(-Sc).Megapascals;
 
-            PointXYZ stressPoint = new PointXYZ(x: 0, y: BearingLinestTemp, z: stressTenis);
-            PointXYZ bearing2Point = new PointXYZ(x: 0, y: BearingLinestTemp - BearingLinest, z: 0);
+            PointXYZ stressPoint = new PointXYZ(valx: 0, valy: BearingLinestTemp, valz: stressTenis);
+            PointXYZ bearing2Point = new PointXYZ(valx: 0, valy: BearingLinestTemp - BearingLinest, valz: 0);
 
             // Rotate points based on the theta angle
             double ThetaBack = -Theta;

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using static DALRONO.TORMEREX.Logging.Log;
+using DALRONO.TORMEREX.Logging;
 
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
 {

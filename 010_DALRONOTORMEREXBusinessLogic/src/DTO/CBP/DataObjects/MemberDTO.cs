@@ -172,7 +172,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
             Boundrys = new Dictionary<EdgeEnum, double>();
 
             // Reads the global design method, not the Details of this design.
-            if (Globals.Default.SelectedDesignMethod.Value != (int)Shared.DesignMethodEnum.CEN &&  Globals.Default.SelectedDesignMethod.Value != (int)Shared.DesignMethodEnum.AS)
+            if (Globals.Default.SelectedDesignMethod.Value != (int)DesignMethodEnum.CEN &&  Globals.Default.SelectedDesignMethod.Value != (int)DesignMethodEnum.AS)
             {
                 for (int i = 0; i < Coordinates.Count; i++)
                 {

@@ -69,7 +69,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
             }
 
             // Need to round off in some scenario (SD-5948)
-            result.Interact = Math.Round(result.Interact, decimals: 6);
+            result.Interact = Math.Round(result.Interact, 6);
         }
 
         /// <summary>

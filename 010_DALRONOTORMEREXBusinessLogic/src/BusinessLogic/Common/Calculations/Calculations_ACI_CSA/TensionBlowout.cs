@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
+using DALRONO.TORMEREX.Shared;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_ACI_CSA
 {
@@ -16,7 +17,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
     {
         private readonly Design design;
         private readonly Force force;
-        public BusinessObjects.Masonry.Calculations.Blowout result;
+        public BusinessObjects.CBP.Calculations.Blowout result;
         public double Demand { get; set; }
         public double Capacity { get; set; }
         public double DCR { get; set; }
@@ -39,12 +40,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
             if (design.Member.IsHouseKeepingPadChecked != null && (design.Member.IsHouseKeepingPadChecked &&
                                                                    design.Member.AnchorTo != null && design.Member.AnchorTo.Value == 2))
             {
-                result = new BusinessObjects.Masonry.Calculations.Blowout();
+                result = new BusinessObjects.CBP.Calculations.Blowout();
                 return;
             }
             #endregion
 
-            result = new BusinessObjects.Masonry.Calculations.Blowout();
+            result = new BusinessObjects.CBP.Calculations.Blowout();
             Calculate();
 
         }

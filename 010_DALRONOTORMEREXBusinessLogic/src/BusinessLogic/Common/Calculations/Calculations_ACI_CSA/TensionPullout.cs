@@ -121,7 +121,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 result.StrengthBasic = Design.Anchor.Attributes.StrengthPulloutEQ;
                 result.nExp = Design.Anchor.Attributes.NormalizationExponetEQ;
             }
-            else if(Design.Member.StateId == (int)State.Uncracked)
+            else if(Design.Member.StateId == (int)ConcreteState.Uncracked)
             {
                 result.StrengthBasic = Design.Anchor.Attributes.StrengthPulloutUC;
                 result.nExp = Design.Anchor.Attributes.NormalizationExponetUC;
@@ -182,7 +182,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
             {
                 return Design.Anchor.Attributes.PsiCP;
             }
-            else if (Design.Member.StateId == (int)State.Uncracked || Design.Member.State == "Uncracked")
+            else if (Design.Member.StateId == (int)ConcreteState.Uncracked || Design.Member.State == "Uncracked")
             {
                 return 1.4;
             }

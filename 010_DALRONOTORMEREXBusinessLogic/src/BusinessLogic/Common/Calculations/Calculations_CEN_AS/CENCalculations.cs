@@ -37,7 +37,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
             this.design = design;
             this.force = force;
 
-            result = new CBP.Calculations.CalculationResult();
+            result = new BusinessObjects.CBP.Calculations.CalculationResult();
 
             Setup();
         }
@@ -80,7 +80,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
         {
             // A fresh result keeps values from an earlier call, such as the forward case, from
             // leaking into this one.
-            result = new CBP.Calculations.CalculationResult();
+            result = new BusinessObjects.CBP.Calculations.CalculationResult();
 
             // This seeds the tension and shear demands. The gates below use `Demand > 0`, so a
             // zero or failed force resolution skips the tension and shear sections entirely.

@@ -48,7 +48,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
         {
             // Sent from the constructor, when the slab object field has not been assigned yet, so
             // the message carries null.
-            _ = Messenger.Default.Send(_rectangularSlabBusinessObject, "ResetCalculations");
+            Messenger.Default.Send(_rectangularSlabBusinessObject, "ResetCalculations");
         }
 
         /// <summary>
@@ -117,11 +117,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
         public void CalculationsTriggered(bool canReportPreviewClose)
         {
             // Carries the flag telling listeners whether the report preview may close.
-            _ = Messenger.Default.Send(canReportPreviewClose, "CalculationsCompleted");
+            Messenger.Default.Send(canReportPreviewClose, "CalculationsCompleted");
         }
         public void CalculationsStartTrigger(bool calcStarted = true)
         {
-            _ = Messenger.Default.Send(calcStarted, "CalculationsStarted");
+            Messenger.Default.Send(calcStarted, "CalculationsStarted");
         }
 
 

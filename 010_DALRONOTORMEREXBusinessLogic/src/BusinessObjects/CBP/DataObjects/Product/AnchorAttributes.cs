@@ -97,7 +97,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.Product
             ScrN = source.ScrN;
             ScrSP = source.ScrSP;
             // A new AnchorSize instance, so edits to the copy's size do not reach the source.
-            SelectedAnchorSize = new BusinessLogic.Models.CBP.AnchorSize(source.SelectedAnchorSize);
+            SelectedAnchorSize = new Models.CBP.AnchorSize(source.SelectedAnchorSize);
             ShortTermFactor = source.ShortTermFactor;
             ShortTermLimit = source.ShortTermLimit;
             StrengthPulloutCR = source.StrengthPulloutCR;
