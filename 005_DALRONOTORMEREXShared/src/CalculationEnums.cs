@@ -30,4 +30,16 @@ namespace DALRONO.TORMEREX.Shared
         TorsionX,
         TorsionY
     }
+
+    /// <summary>
+    /// The axis anchor rows are counted along; the InInch axes are the masonry layout's, for which
+    /// no row count applies.
+    /// </summary>
+    public enum TypesAxis
+    {
+        X,
+        Y,
+        XInInch,
+        YInInch
+    }
 }

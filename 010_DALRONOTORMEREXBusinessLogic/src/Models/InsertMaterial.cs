@@ -22,6 +22,7 @@ using System.Xml.Serialization;
 using static DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall.MasonryCMUWall;
 using static DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.LapSplice.LapSplice;
 using Utilities = DALRONO.TORMEREX.Shared.Utilities;
+using Image = System.Drawing.Image;
 
 namespace DALRONO.TORMEREX.BusinessLogic.Models
 {
@@ -270,7 +271,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                 }
                 // The collection is rebuilt from a list. In the empty case this still yields an
                 // empty collection.
-                insertMaterial = Utilities.ToObservableCollectionFromList(insertMaterial.ToList());
+                insertMaterial = Utilities.ToObservableCollectionFromList<InsertMaterial, InsertMaterial>(insertMaterial.ToList());
 
                 if (insertMaterial != null)
                 {

@@ -210,7 +210,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                         MaterialYield = (int)v.MaterialYield,
                         DrillBitName = v.DrillBitName
                     }))
-                    .ToList().ToObservableCollectionFromList();
+                    .ToList().ToObservableCollectionFromList<InsertSize, InsertSize>();
                 // Only one preset branch can match, so at most one business object supplies a
                 // value. With any other preset, the value stays empty and no write-back block
                 // below runs.

@@ -39,7 +39,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                 if (_loadRepository == null)
                     _loadRepository = ServiceLocator.GetRequiredService<ILoadRepository>();
 
-                var items = _loadRepository.GetLoadConditions((int)Globals.Default.SelectedDesignMethod);
+                var items = _loadRepository.GetLoadConditions(Globals.Default.SelectedDesignMethod.Value);
 
                 if (items == null || items.Count == 0)
                 {

@@ -33,6 +33,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
     using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.PIR.SpecialMomentFrames;
     using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.PIR.SpecialStructuralWalls;
     using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.PIR.StarterBars;
+    using global::BusinessObjects.BusinessObjects;
 
     /// <summary>
     /// Utility class to load and save objects as JSON

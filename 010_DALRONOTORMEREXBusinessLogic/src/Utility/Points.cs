@@ -259,7 +259,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
         /// Determines whether the points lie on more than one row along the given axis
         /// </summary>
         /// <param name="Coords">Points to check</param>
-        public static bool IsMultiRow(List<PointXY> Coords, Axis XY)
+        public static bool IsMultiRow(List<PointXY> Coords, TypesAxis XY)
         {
             // Throws for an empty list. Coordinates are compared for exact equality, so float
             // noise counts as a second row. An axis other than X or Y always returns false.
@@ -267,7 +267,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
 
             foreach (PointXY point in Coords)
             {
-                if (XY == Axis.X)
+                if (XY == TypesAxis.X)
                 {
                     if (startingX == point.X)
                     {
@@ -278,7 +278,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
                         return true; // more rows are there
                     }
                 }
-                else if (XY == Axis.Y)
+                else if (XY == TypesAxis.Y)
                 {
                     if (startingY == point.Y)
                     {

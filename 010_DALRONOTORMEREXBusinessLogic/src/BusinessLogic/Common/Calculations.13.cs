@@ -241,10 +241,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 
             // Clamping with 0 means the origin always counts as part of the extent. A plate lying
             // wholly above or below y = 0 is measured as though it reached the origin.
-            C_Max = Math.Max(NA_BaseP_Rotated.Max(T => T.PointY),value2: 0);
-            C_Min = Math.Min(NA_BaseP_Rotated.Min(T => T.PointY),value2: 0);
-            A_Max = Math.Max(NA_Anchors_Rotated.Max(T => T.PointY), value2: 0);
-            A_Min = Math.Min(NA_Anchors_Rotated.Min(T => T.PointY), value2: 0);
+            C_Max = Math.Max(NA_BaseP_Rotated.Max(T => T.PointY),val2: 0);
+            C_Min = Math.Min(NA_BaseP_Rotated.Min(T => T.PointY),val2: 0);
+            A_Max = Math.Max(NA_Anchors_Rotated.Max(T => T.PointY), val2: 0);
+            A_Min = Math.Min(NA_Anchors_Rotated.Min(T => T.PointY), val2: 0);
 
             Total_Height = C_Max - A_Min;
             BasePlateHeight = C_Max - C_Min;

@@ -135,8 +135,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP
             double centroidX = Coordinates.Sum(coord => coord.X) / Count;
             double centroidY = Coordinates.Sum(coord => coord.Y) / Count;
             Centroid = new Shared.PointXY(centroidX, centroidY);
-            IsMultiRowX = Utility.Points.IsMultiRow(Coordinates, Axis.X);
-            IsMultiRowY = Utility.Points.IsMultiRow(Coordinates, Axis.Y);
+            IsMultiRowX = Utility.Points.IsMultiRow(Coordinates, Shared.TypesAxis.X);
+            IsMultiRowY = Utility.Points.IsMultiRow(Coordinates, Shared.TypesAxis.Y);
         }
 
         /// <summary>

@@ -133,8 +133,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry
             Centroid = new PointXY(x, y);
 
             // Check for Multirows
-            IsMultiRowX = Points.IsMultiRow(Coordinates, Axis.XInInch);
-            IsMultiRowY = Points.IsMultiRow(Coordinates, Axis.YInInch);
+            IsMultiRowX = Points.IsMultiRow(Coordinates, TypesAxis.XInInch);
+            IsMultiRowY = Points.IsMultiRow(Coordinates, TypesAxis.YInInch);
         }
 
         /// <summary>

@@ -110,8 +110,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP
             Centroid = new PointXY(x, y);
 
 
-            IsMultiRowX = Points.IsMultiRow(Coordinates, Axis.X);
-            IsMultiRowY = Points.IsMultiRow(Coordinates, Axis.Y);
+            IsMultiRowX = Points.IsMultiRow(Coordinates, TypesAxis.X);
+            IsMultiRowY = Points.IsMultiRow(Coordinates, TypesAxis.Y);
         }
 
         /// <summary>

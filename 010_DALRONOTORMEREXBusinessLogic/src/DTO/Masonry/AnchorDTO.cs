@@ -122,8 +122,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry
             double cY = Coordinates.Sum<PointXY>((PointXY coord) => coord.Y) / Count;
             Centroid = new PointXY(cX, cY);
 
-            IsMultiRowX = Points.IsMultiRow(Coordinates, Axis.X);
-            IsMultiRowY = Points.IsMultiRow(Coordinates, Axis.Y);
+            IsMultiRowX = Points.IsMultiRow(Coordinates, TypesAxis.X);
+            IsMultiRowY = Points.IsMultiRow(Coordinates, TypesAxis.Y);
         }
 
         /// <summary>

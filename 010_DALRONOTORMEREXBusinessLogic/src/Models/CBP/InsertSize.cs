@@ -1040,7 +1040,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
                     // The cached file is read and decrypted through the profile repository. The
                     // first call's list is not used, and the returned collection comes from the
                     // second call.
-                    SerializeObjectToXML.Repository repository = new SerializeObjectToXML.Repository();
+                    Shared.Helpers.SerializeObjectToXML.Repository repository = new Shared.Helpers.SerializeObjectToXML.Repository();
                     var temp = repository.DecryptProfile<ObservableCollection<InsertSizeAdditionalPropertiesForAdhesiveAnchors>>(AnchorOutputXMLPath).ToList();
                     observableCollection = repository.DecryptProfile<ObservableCollection<InsertSizeAdditionalPropertiesForAdhesiveAnchors>>(AnchorOutputXMLPath);
 

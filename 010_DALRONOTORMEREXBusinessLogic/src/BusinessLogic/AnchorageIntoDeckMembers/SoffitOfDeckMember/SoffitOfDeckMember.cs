@@ -297,7 +297,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.
                 design.Errors = new List<string>();
                 design.Errorskeys = new List<string>();
                 design.ErrorMessage = new Messages.ErrorMessages();
-                design.ErrorMessage.ErrorMessageType = Shared.ErrorMessageType.Error;
+                design.ErrorMessage.ErrorMessageType = Messages.ErrorMessageType.Error;
                 // SelectedLocation must have a value. If it does not, .Value throws and the catch
                 // returns null without publishing an error.
                 List<AnchorSizeAdditionalPropertiesForMechanicalAnchors> matchAll = nearestMinHmins.Where(t => t.HoleLocationID == Instance._soffitOfDeckMemberBusinessObject.SelectedLocation.Value).ToList();
@@ -352,7 +352,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.
                 design.Errors = new List<string>();
                 design.Errorskeys = new List<string>();
                 design.ErrorMessage = new Messages.ErrorMessages();
-                design.ErrorMessage.ErrorMessageType = Shared.ErrorMessageType.Error;
+                design.ErrorMessage.ErrorMessageType = Messages.ErrorMessageType.Error;
                 List<AnchorSizeAdditionalPropertiesForCastInPlaceAnchors> matchAll = nearestMinHmins.Where(t => t.HoleLocationID == Instance._soffitOfDeckMemberBusinessObject.SelectedLocation.Value).ToList();
                 if (matchAll == null || matchAll.Count == 0)
                 {

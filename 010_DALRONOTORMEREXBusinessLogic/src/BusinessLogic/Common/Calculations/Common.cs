@@ -87,7 +87,7 @@ public class Common : INotifyPropertyChanged {
         // limits every result to at most 1.
         if (Globals.Default.ToCurrentDesignUnit == (int)DesignUnits.Metric_SI) {
             max_psi = 860.0;
-        } else if (Globals.Default.ToCurrentDesignUnit == Globals.DesignUnits.English) {
+        } else if (Globals.Default.ToCurrentDesignUnit == (int)DesignUnits.English) {
             max_psi = 125000.0;
         }
 
