@@ -695,7 +695,7 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
             var pulloutStrengths = new Dictionary<StrengthLevel, StrengthPullout>
             {
                 {
-                    StrengthLevel.RegularNormal,
+                    StrengthLevel.UC,
                     new StrengthPullout
                     {
                         NormalizationExponent = GetPreferredPositiveValue(
@@ -706,7 +706,7 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
                     }
                 },
                 {
-                    StrengthLevel.RegularCracked,
+                    StrengthLevel.CR,
                     new StrengthPullout
                     {
                         NormalizationExponent = GetPreferredPositiveValue(
@@ -717,7 +717,7 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
                     }
                 },
                 {
-                    StrengthLevel.SeismicCategoryC,
+                    StrengthLevel.EQ,
                     new StrengthPullout
                     {
                         NormalizationExponent = GetPreferredPositiveValue(
@@ -776,8 +776,8 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
 
             // Axis X holds the tension steel strength and axis Y holds the shear steel strength.
             // Add throws if SteelStrengths already holds either key.
-            performance.SteelStrengths.Add(LoadAxis.X, steelN);
-            performance.SteelStrengths.Add(LoadAxis.Y, steelV);
+            performance.SteelStrengths.Add(LoadAxis.Axial, steelN);
+            performance.SteelStrengths.Add(LoadAxis.Shear, steelV);
 
             if (obj?.SelectedAnchor != null)
             {
@@ -845,7 +845,7 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
                 },
                 Performance = performance,
                 Catalog = new Catalog(),
-                Group = ClassifyAnchorGroup.Mechanical,
+                Group = ClassifyAnchorGroup.PostIn,
                 Type = GetMechanicalAnchorType(obj),
                 Embedment = ToDesignLength(nominalEmbedment)
             };
@@ -863,26 +863,26 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
             var anchorTypeName = obj?.SelectedAnchorSize?.AnchorTypeName;
             if (string.IsNullOrWhiteSpace(anchorTypeName))
             {
-                return ClassifyAnchorType.CastIn;
+                return ClassifyAnchorType.CI_HeadedBolt;
             }
 
             var name = anchorTypeName.ToLowerInvariant();
             if (name.Contains("screw"))
             {
-                return ClassifyAnchorType.TensionControlled;
+                return ClassifyAnchorType.PI_Expansion_TC;
             }
 
             if (name.Contains("undercut"))
             {
-                return ClassifyAnchorType.Undercut;
+                return ClassifyAnchorType.PI_Undercut;
             }
 
             if (name.Contains("displacement"))
             {
-                return ClassifyAnchorType.DisplacementControlled;
+                return ClassifyAnchorType.PI_Expansion_DC;
             }
 
-            return ClassifyAnchorType.CastIn;
+            return ClassifyAnchorType.CI_HeadedBolt;
         }
 
         /// <summary>
@@ -990,8 +990,8 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
                     Attributes = attributes,
                     Performance = GetDataCMUHollow(obj),
                     Catalog = new Catalog(),
-                    Group = ClassifyAnchorGroup.Adhesive,
-                    Type = ClassifyAnchorType.Epoxy,
+                    Group = ClassifyAnchorGroup.PostIn,
+                    Type = ClassifyAnchorType.PI_Adhesive,
                     Embedment = Globals.Default.ToCurrentDesignUnit == 1 ?
                         UnitsNet.Length.FromInches(obj.SelectedHnom != null ? obj.SelectedHnom.Value : 0) :
                         UnitsNet.Length.FromMillimeters(obj.SelectedHnom != null ? obj.SelectedHnom.Value : 0)
@@ -1005,8 +1005,8 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
                     Performance = GetDataCMUGrouted(obj),
 
                     Catalog = new Catalog(),
-                    Group = ClassifyAnchorGroup.Adhesive,
-                    Type = ClassifyAnchorType.Epoxy,
+                    Group = ClassifyAnchorGroup.PostIn,
+                    Type = ClassifyAnchorType.PI_Adhesive,
                     Embedment = Globals.Default.ToCurrentDesignUnit == 1 ?
                         UnitsNet.Length.FromInches(obj.SelectedHnom != null ? obj.SelectedHnom.Value : 0) :
                         UnitsNet.Length.FromMillimeters(obj.SelectedHnom != null ? obj.SelectedHnom.Value : 0)
@@ -1056,7 +1056,7 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
             var dict_AF = new Dictionary<AlphaFactor, double>
             {
                 {
-                    AlphaFactor.ShortTerm,
+                    AlphaFactor.Sustained,
                     obj.SelectedInsertSize
                         .SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors
                         .ShortTermLF1
@@ -1074,13 +1074,11 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
                         .AlphaSeismicV
                 },
                 {
-                    AlphaFactor.SeismicSAT,
+                    AlphaFactor.WaterSat,
                     obj.SelectedInsertSize
                         .SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors
                         .AlphaSat
                 },
-                { AlphaFactor.T, 0 },
-                { AlphaFactor.HighStrength, 0 }
             };
 
             // The two service-temperature ranges are the dictionary keys. If both ranges read the
@@ -1133,7 +1131,7 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
                 new Dictionary<StrengthLevel, StrengthBond>
                 {
                     {
-                        StrengthLevel.RegularNormal, new StrengthBond
+                        StrengthLevel.UC, new StrengthBond
                         {
                             AlphaFactors = dict_AF,
                             Strength = Globals.Default.ToCurrentDesignUnit == 1
@@ -1144,7 +1142,7 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
                         }
                     },
                     {
-                        StrengthLevel.RegularCracked, new StrengthBond
+                        StrengthLevel.CR, new StrengthBond
                         {
                             AlphaFactors = dict_AF,
                             Strength = Globals.Default.ToCurrentDesignUnit == 1
@@ -1155,7 +1153,7 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
                         }
                     },
                     {
-                        StrengthLevel.SeismicCategoryC, new StrengthBond
+                        StrengthLevel.EQ, new StrengthBond
                         {
                             AlphaFactors = dict_AF,
                             Strength = Globals.Default.ToCurrentDesignUnit == 1
@@ -1212,7 +1210,7 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
                 new Dictionary<StrengthLevel, StrengthBond>
                 {
                     {
-                        StrengthLevel.RegularNormal, new StrengthBond
+                        StrengthLevel.UC, new StrengthBond
                         {
                             AlphaFactors = dict_AF,
                             Strength = Globals.Default.ToCurrentDesignUnit == 1
@@ -1223,7 +1221,7 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
                         }
                     },
                     {
-                        StrengthLevel.RegularCracked, new StrengthBond
+                        StrengthLevel.CR, new StrengthBond
                         {
                             AlphaFactors = dict_AF,
                             Strength = Globals.Default.ToCurrentDesignUnit == 1
@@ -1234,7 +1232,7 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
                         }
                     },
                     {
-                        StrengthLevel.SeismicCategoryC, new StrengthBond
+                        StrengthLevel.EQ, new StrengthBond
                         {
                             AlphaFactors = dict_AF,
                             Strength = Globals.Default.ToCurrentDesignUnit == 1
@@ -1325,8 +1323,8 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
             Dictionary<LoadAxis, StrengthSteel> bondListXY =
                 new Dictionary<LoadAxis, StrengthSteel>
                 {
-                    { LoadAxis.X, bondNX },
-                    { LoadAxis.Y, bondVX }
+                    { LoadAxis.Axial, bondNX },
+                    { LoadAxis.Shear, bondVX }
                 };
 
             // The steel strengths are keyed by the insert object built just above. A lookup
@@ -1340,8 +1338,8 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
             // Moisture level 1 is dry; every other value is wet. Only that one moisture level gets
             // a category.
             BoreholeMoistureLevel moistureLevel = obj.SelectedBoreholeMoistureLevel.Value == 1 ?
-                    BoreholeMoistureLevel.Dry :
-                    BoreholeMoistureLevel.Wet;
+                    BoreholeMoistureLevel.DRY :
+                    BoreholeMoistureLevel.SAT;
 
             // The category is cast directly with no range check, unlike the mechanical path.
             ClassifyAnchorSensitivity sensitivity =
@@ -1442,7 +1440,7 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
             var dict_AF = new Dictionary<AlphaFactor, double>
             {
                 {
-                    AlphaFactor.ShortTerm,
+                    AlphaFactor.Sustained,
                     obj.SelectedInsertSize
                         .SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors
                         .ShortTermLF1
@@ -1460,13 +1458,11 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
                         .AlphaSeismicV
                 },
                 {
-                    AlphaFactor.SeismicSAT,
+                    AlphaFactor.WaterSat,
                     obj.SelectedInsertSize
                         .SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors
                         .AlphaSat
                 },
-                { AlphaFactor.T, 0 },
-                { AlphaFactor.HighStrength, 0 }
             };
 
             ServiceTemp serviceCMUHollowOne = new ServiceTemp
@@ -1539,9 +1535,9 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
             Dictionary<StrengthLevel, StrengthAnchor> strengthAnchor1 =
                 new Dictionary<StrengthLevel, StrengthAnchor>
                 {
-                    { StrengthLevel.RegularNormal, hollowAnchorNormalOne },
-                    { StrengthLevel.RegularCracked, hollowAnchorCrackedOne },
-                    { StrengthLevel.SeismicCategoryC, hollowAnchorCrackedOne }
+                    { StrengthLevel.UC, hollowAnchorNormalOne },
+                    { StrengthLevel.CR, hollowAnchorCrackedOne },
+                    { StrengthLevel.EQ, hollowAnchorCrackedOne }
                 };
 
             ServiceTemp serviceTempCMUHollowTwo = new ServiceTemp
@@ -1612,9 +1608,9 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
             Dictionary<StrengthLevel, StrengthAnchor> strengthAnchor2 =
                 new Dictionary<StrengthLevel, StrengthAnchor>
                 {
-                    { StrengthLevel.RegularNormal, hollowAnchorNormalTwo },
-                    { StrengthLevel.RegularCracked, hollowAnchorCrackedTwo },
-                    { StrengthLevel.SeismicCategoryC, hollowAnchorCrackedTwo }
+                    { StrengthLevel.UC, hollowAnchorNormalTwo },
+                    { StrengthLevel.CR, hollowAnchorCrackedTwo },
+                    { StrengthLevel.EQ, hollowAnchorCrackedTwo }
                 };
 
             Dictionary<ServiceTemp, Dictionary<StrengthLevel, StrengthAnchor>> serviceTemps =
@@ -1694,8 +1690,8 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
             Dictionary<LoadAxis, StrengthSteel> hollowInsertXY =
                 new Dictionary<LoadAxis, StrengthSteel>
                 {
-                    { LoadAxis.X, hollowInsertNX },
-                    { LoadAxis.Y, hollowInsertVK }
+                    { LoadAxis.Axial, hollowInsertNX },
+                    { LoadAxis.Shear, hollowInsertVK }
                 };
 
             Dictionary<TInsert, Dictionary<LoadAxis, StrengthSteel>> hollowInsertBond =
@@ -1705,8 +1701,8 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
                 };
 
             BoreholeMoistureLevel moistureLevel = obj.SelectedBoreholeMoistureLevel.Value == 1 ?
-                    BoreholeMoistureLevel.Dry :
-                    BoreholeMoistureLevel.Wet;
+                    BoreholeMoistureLevel.DRY :
+                    BoreholeMoistureLevel.SAT;
 
             ClassifyAnchorSensitivity sensivity =
                 (ClassifyAnchorSensitivity)obj.SelectedInsertSize
@@ -2031,15 +2027,15 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
             MasonryUnitForm unitMasonry;
             if (obj.SelectedMasonryUnitForm?.Value == 1)
             {
-                unitMasonry = MasonryUnitForm.FormCMU;
+                unitMasonry = MasonryUnitForm.Standard;
             }
             else if (obj.SelectedMasonryUnitForm?.Value == 2)
             {
-                unitMasonry = MasonryUnitForm.FormClayBrickWide;
+                unitMasonry = MasonryUnitForm.Standard;
             }
             else
             {
-                unitMasonry = MasonryUnitForm.FormUndefined;
+                unitMasonry = MasonryUnitForm.None;
             }
 
             // The wall type, stacking pattern, hollow unit class, finishes, mortar and joint
@@ -2047,12 +2043,12 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
             // vary.
             return new SubstrateMasonry
             {
-                Structure = MasonryWallStructureType.Wall,
-                Pattern = MasonryStackingPattern.Stacked,
+                Structure = MasonryWallStructureType.Segment,
+                Pattern = MasonryStackingPattern.StackVertical,
                 Grouted = obj.IsMasonryGrouting,
                 Unit = new MasonryElementUnit
                 {
-                    Type = MasonryUnitClass.Hollow,
+                    Type = MasonryUnitClass.Block,
                     Size = new Cuboid
                     {
                         Height = Globals.Default.ToCurrentDesignUnit == 1 ?
@@ -2071,14 +2067,14 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
                     },
                     Material = material,
                     Form = unitMasonry,
-                    Finish = MasonrySurfaceFinish.FinishStandardSmooth
+                    Finish = MasonrySurfaceFinish.Standard
                 },
                 Joint = new MasonryElementJoint
                 {
-                    Finish = MasonryJointFinish.McadamA,
+                    Finish = MasonryJointFinish.Concave,
                     Mortar = new MasonryElementMortar
                     {
-                        Type = MasonryMortarType.TypeN
+                        Type = MasonryMortarType.N
                     },
                     Thickness = Globals.Default.ToCurrentDesignUnit == 1 ?
                      UnitsNet.Length.FromInches(0.375) :
@@ -2106,10 +2102,10 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
                              UnitsNet.Length.FromMillimeters(
                              obj.SelectedInsertMaterialType
                              ?.DrillHoleSize ?? 0),
-                    Means = DrillingMeans.Standard, // STD by default
+                    Means = DrillingMeans.Hammer, // STD by default
                     Moisture = obj.SelectedBoreholeMoistureLevel.Value == 1 ?
-                        BoreholeMoistureLevel.Dry :
-                        BoreholeMoistureLevel.Wet,
+                        BoreholeMoistureLevel.DRY :
+                        BoreholeMoistureLevel.SAT,
                     Orientation = UnitsNet.Angle.Zero
                 },
                 Thickness = Globals.Default.ToCurrentDesignUnit == 1 ?
@@ -2572,7 +2568,7 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
 
                 return new FixturePlate
                 {
-                    AnchorFixtureConnection = AnchorFixtureConnectionType.Embedded,
+                    AnchorFixtureConnection = AnchorFixtureConnectionType.None,
                     Material = new Material(),
                     Vertices = new Boundry
                     {
@@ -2652,7 +2648,7 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
                     // marks the bottom orientation.
                     return new FixtureLedger
                     {
-                        AnchorFixtureConnection = AnchorFixtureConnectionType.Embedded,
+                        AnchorFixtureConnection = AnchorFixtureConnectionType.None,
                         Vertices = new Boundry
                         {
                             Outline = Shapes.DrawRectangular(spacing, ledgerLength)
@@ -2790,19 +2786,19 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
 
             var ductilityN = obj.SelectedSeismicConditionN.Value switch
             {
-                2 => SeismicDuctilityMode.Brittle,
-                3 => SeismicDuctilityMode.Ductile,
-                4 => SeismicDuctilityMode.SteelDuctile,
-                5 => SeismicDuctilityMode.Nonductile,
+                2 => SeismicDuctilityMode.Crushing,
+                3 => SeismicDuctilityMode.Anchor,
+                4 => SeismicDuctilityMode.Anchor,
+                5 => SeismicDuctilityMode.Overstrength,
                 _ => SeismicDuctilityMode.None
             };
 
             // Shear has no SteelDuctile option, so code 4 maps to None here.
             var ductilityV = obj.SelectedSeismicConditionV.Value switch
             {
-                2 => SeismicDuctilityMode.Brittle,
-                3 => SeismicDuctilityMode.Ductile,
-                5 => SeismicDuctilityMode.Nonductile,
+                2 => SeismicDuctilityMode.Crushing,
+                3 => SeismicDuctilityMode.Anchor,
+                5 => SeismicDuctilityMode.Overstrength,
                 _ => SeismicDuctilityMode.None
             };
 
@@ -2853,8 +2849,8 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
             return new ServiceConditions
             {
                 Cracking = obj.IsMasonryCracking,
-                Exposure = ConcreteExposure.Dry,
-                Corrosivity = CorrosivityCategory.B,
+                Exposure = ConcreteExposure.A,
+                Corrosivity = CorrosivityCategory.C2,
                 Temps = new ServiceTemp
                 {
                     LongTerm =
