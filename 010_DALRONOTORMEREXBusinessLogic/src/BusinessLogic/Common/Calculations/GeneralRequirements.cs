@@ -50,12 +50,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         #region ACI 318 / CSA A23.3
 
         /// <summary>λa (17.2.4): 1.0λ cast-in and undercut, 0.8λ other post-installed, 0.6λ adhesive bond.</summary>
-        public static double ComputeLambdaA(Design design, bool isBond)
+        public static double ComputeLambdaA(Design design, bool anchor)
         {
             double lambda = design.Member.Lambda > 0 ? design.Member.Lambda : 1.0;
             int group = design.Anchor.Classification.AnchorGroupId;
             if (group == 3) return lambda;
-            if (group == 2 && isBond) return 0.6 * lambda;
+            if (group == 2 && anchor) return 0.6 * lambda;
             return 0.8 * lambda;
         }
 
@@ -195,7 +195,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         /// factor R: ACI uses φ = 0.70 for cast-in anchors and 0.65 for post-installed anchors
         /// (condition B); CSA uses φc = 0.65 with R = 1.0 for cast-in anchors, 0.85 otherwise.
         /// </summary>
-        public static (double, double) ComputePhiConcreteN(Design design, Failuremode mode)
+        public static (double RCSAnBlw, double PhiCnBlw) ComputePhiConcreteN(Design design, Failuremode mode)
         {
             bool castIn = design.Anchor.Classification.AnchorGroupId == 3;
             if (IsCsa(design)) return (castIn ? 1.0 : 0.85, 0.65);
@@ -232,11 +232,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         /// ca1 for an anchor loaded towards an edge (17.7.2.1.2): when ca2 on both sides is below
         /// 1.5ca1 and ha is below 1.5ca1, ca1 is the largest of ca2,max/1.5, ha/1.5 and s/3.
         /// </summary>
-        public static double ComputeCaonePrime(int sgn, int orthDir, int prllDir, double distToEdge, double minCaOne, int i, int cl, Design design, Force force)
+        public static double ComputeCaonePrime(double sgn, int orthDir, int prllDir, double[,] distToEdge, double minCaOne, int i, bool[,] cl, Design design, Force force)
         {
-            double ca1 = Math.Max(distToEdge, minCaOne);
             var p = design.Anchor.Coordinates[i];
             var e = EdgeDistances(design, p);
+            double ca1 = Math.Max(orthDir == 0 ? (sgn > 0 ? e[1] : e[0]) : (sgn > 0 ? e[3] : e[2]), minCaOne);
             double ca2a = prllDir == 0 ? e[0] : e[2], ca2b = prllDir == 0 ? e[1] : e[3];
             double ha = design.Member.Thickness;
             if (ca2a < 1.5 * ca1 && ca2b < 1.5 * ca1 && ha < 1.5 * ca1)
@@ -245,7 +245,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         }
 
         /// <summary>AVc (17.7.2.1.1): width 1.5ca1 each side of the anchor, limited by the side edges, times min(1.5ca1, ha).</summary>
-        public static double ComputeAvc(int sgn, int orthDir, int prllDir, int forceDir, double caOne, int cl, int i, Design design, Force force)
+        public static double ComputeAvc(double sgn, int orthDir, int prllDir, int forceDir, double caOne, bool[,] cl, int i, Design design, Force force)
         {
             var p = design.Anchor.Coordinates[i];
             var e = EdgeDistances(design, p);
@@ -255,7 +255,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         }
 
         /// <summary>ψec,V (17.7.2.3.1): 1 / (1 + e'V / (1.5ca1)).</summary>
-        public static double ComputePsiECV(Design design, Force force, int i, int sgn, int prllDir, double caOne)
+        public static double ComputePsiECV(Design design, Force force, int i, double sgn, int prllDir, double caOne)
         {
             double ev = ComputeEnPrime(design, force, prllDir == 0 ? Points.X : Points.Y, ShearTension.Default);
             return Math.Min(1.0, 1 / (1 + ev / (1.5 * caOne)));
@@ -332,8 +332,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         /// <summary>(7.6) ψec,N = 1 / (1 + 2eN / scr,N) ≤ 1.</summary>
         public static double CENComputeEQ706(double eN, double scrN) => Math.Min(1.0, 1 / (1 + 2 * eN / scrN));
 
-        /// <summary>(7.7) ψM,N = 2 − z / (1.5hef) ≥ 1, with the compression lever arm taken as the edge distance.</summary>
-        public static double CENComputeEQ707(double z, double hef) => Math.Max(1.0, 2 - z / (1.5 * hef));
+        /// <summary>(7.7) ψM,N = 2 − z / (1.5hef) ≥ 1 when the edge is closer than 1.5hef, else 1.</summary>
+        public static double CENComputeEQ707(double c, double hef, double z = 0) => c < 1.5 * hef ? Math.Max(1.0, 2 - z / (1.5 * hef)) : 1.0;
 
         /// <summary>(7.10a) h'ef = cmax / ccr,N · hef.</summary>
         public static double CENComputeEQ710A(double ccrN, double cMax, double hef) => cMax / ccrN * hef;
@@ -413,7 +413,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         }
 
         /// <summary>c2 of an anchor: the nearer side edge parallel to the load.</summary>
-        public static double CENComputeCatwo(int i, int sgn, int orthDir, int prllDir, double c1, Design design, Force force)
+        public static double CENComputeCatwo(int i, double sgn, int orthDir, int prllDir, double c1, Design design, Force force)
         {
             var e = EdgeDistances(design, design.Anchor.Coordinates[i]);
             return prllDir == 0 ? Math.Min(e[0], e[1]) : Math.Min(e[2], e[3]);
@@ -439,6 +439,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
 
         /// <summary>k7 (7.35): the product's value, else 1.0 for ductile steel and 0.8 otherwise.</summary>
         public static double CENSelectK7(double k7, Design design) => k7 > 0 ? k7 : (design.Anchor.Attributes.IsBrittle ? 0.8 : 1.0);
+
+        /// <summary>k7 (7.35): 1.0 for ductile steel, 0.8 otherwise.</summary>
+        public static double CENSelectK7(bool ductile) => ductile ? 1.0 : 0.8;
 
         /// <summary>k8 (7.39c): 1.0 for hef &lt; 60 mm, 2.0 otherwise.</summary>
         public static double CENSelectK8(double hef) => hef < 60 ? 1.0 : 2.0;
