@@ -296,7 +296,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                 return new ObservableCollection<FixtureLocation>(data.Select(item => new FixtureLocation
                 {
                     Value = item.LocationId,
-                    Name = item.GetLocalizedNameOnLang(Globals.Default.CurrentCulture, nameof(item.FixtureLocation))
+                    Name = item.GetLocalizedNameOnLang(Globals.Default.CurrentCulture, "FixtureLocation")
                 }));
 
             }
@@ -442,7 +442,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                 return new ObservableCollection<FixtureLocation>(data.Select(item => new FixtureLocation
                 {
                     Value = item.InstallationLayoutId,
-                    Name = Globals.Default.ToCurrentDesignUnit == CommonEnum.UnitsType.Metric ? item.GetLocalizedNameOnLang(Globals.Default.CurrentCulture, nameof(item.InstallationLayout_Metric)) : item.GetLocalizedNameOnLang(Globals.Default.CurrentCulture, nameof(item.InstallationLayout)),
+                    Name = Globals.Default.ToCurrentDesignUnit == CommonEnum.UnitsType.Metric ? item.GetLocalizedNameOnLang(Globals.Default.CurrentCulture, "InstallationLayout_Metric") : item.GetLocalizedNameOnLang(Globals.Default.CurrentCulture, "InstallationLayout"),
                     FixtureTypeId = item.FixtureTypeId,
                     AnchorCount = item.AnchorCount ?? 0,
                     Image = item.FixtureTypeId == 3 ? null : item.Image ?? (item.InstallationLayoutId == 9 ? CommonDBHelper.LoadPlaceholderImage() : null),

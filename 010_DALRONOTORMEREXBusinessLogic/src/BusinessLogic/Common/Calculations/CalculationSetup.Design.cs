@@ -1,0 +1,146 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
+using DALRONO.TORMEREX.Shared;
+
+namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
+{
+    public partial class CalculationSetup
+    {
+        /// <summary>
+        /// Builds the design and the force of a calculation from the business object of the
+        /// rectangular slab, base-mounted or soffit-of-deck module: details, member, anchor
+        /// (classification, product attributes and layout), loads and fixture, then the spacings,
+        /// edges, bond stress and specification text the checks read.
+        /// </summary>
+        private void SetDesign(string objName)
+        {
+            var x = BusinessObject;
+            design = new Design();
+            if (x == null)
+            {
+                force = new Force(design);
+                return;
+            }
+
+            design.Details.MethodId = Globals.Default.SelectedDesignMethod?.Value ?? 0;
+            design.Details.Method = Globals.Default.SelectedDesignMethod?.ToString();
+            design.Details.UnitId = Globals.Default.ToCurrentDesignUnit;
+            design.Details.PresetId = (int)Globals.Default.SelectedDesignPreset;
+            design.Details.TypeId = Globals.Default.DesignType;
+            design.Details.Title = x.DesignName;
+
+            // Member: the base material and the state of the concrete.
+            design.Member.Strength = (double)x.BaseMaterialStrength;
+            design.Member.Thickness = (double)x.BaseMaterialThickness;
+            design.Member.StateId = int.TryParse(Convert.ToString(x.SelectedState?.Value), out int state) ? state : 1;
+            design.Member.State = state == 2 ? "Uncracked" : "Cracked";
+            design.Member.EdgeXM = ParseEdge(x.EdgeCxMinus);
+            design.Member.EdgeXP = ParseEdge(x.EdgeCxPlus);
+            design.Member.EdgeYM = ParseEdge(x.EdgeCyMinus);
+            design.Member.EdgeYP = ParseEdge(x.EdgeCyPlus);
+
+            // Anchor: the selected family classifies it; the selected size (or insert) holds the
+            // product data, copied member by member onto the attributes.
+            if (x.SelectedAnchor != null)
+            {
+                design.Anchor.Classification.AnchorGroupId = x.SelectedAnchor.AnchorGroupId;
+                design.Anchor.Classification.AnchorFamilyId = x.SelectedAnchor.AnchorFamilyID;
+                design.Anchor.Classification.AnchorTypeId = x.SelectedAnchor.AnchorTypeID;
+                design.Anchor.Classification.AnchorBrandId = x.SelectedAnchor.AnchorBrandId;
+                design.Anchor.Classification.AnchorFamilyName = x.SelectedAnchor.AnchorFamilyName;
+            }
+            var size = x.SelectedAnchorSize;
+            if (size != null)
+            {
+                design.Anchor.Classification.ConnectionStyleId = size.ConnectionStyleID;
+                CopyMatching(size, design.Anchor.Attributes);
+                CopyMatching(size.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors, design.Anchor.Attributes);
+                CopyMatching(size.SelectedAnchorSizeAdditionalPropertiesForCastInPlaceAnchors, design.Anchor.Attributes);
+            }
+            var insert = x.SelectedInsertSize;
+            if (insert != null && design.Anchor.Classification.AnchorGroupId != 1)
+            {
+                CopyMatching(insert.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors, design.Anchor.Attributes);
+                CopyMatching(insert.SelectedInsertSizeAdditionalPropertiesForCastInPlaceBolt, design.Anchor.Attributes);
+            }
+            if (x.SelectedHnom != null)
+            {
+                design.Anchor.Attributes.EmbedmentEffective = (double)x.SelectedHnom.Value;
+            }
+
+            var points = x.PlateAndAnchorData?.holeData?.listAnchorPoints as System.Collections.IEnumerable;
+            design.Anchor.Coordinates = points == null
+                ? new List<PointXY>()
+                : points.Cast<dynamic>().Select(p => new PointXY((double)p.X, (double)p.Y)).ToList();
+            design.Member.Coordinates = design.Anchor.Coordinates;
+
+            // Loads.
+            design.Actions.ForceX = (double)x.ForceXAxis;
+            design.Actions.ForceY = (double)x.ForceYAxis;
+            design.Actions.ForceZ = (double)x.ForceZAxis;
+            design.Actions.MomentX = (double)x.MomentXAxis;
+            design.Actions.MomentY = (double)x.MomentYAxis;
+            design.Actions.MomentZ = (double)x.MomentZAxis;
+            design.Actions.SustainedN = (double)x.SustainedLoadN;
+            design.Actions.LoadReversalX = (double)x.LoadReversalX;
+            design.Actions.LoadReversalY = (double)x.LoadReversalY;
+            design.Actions.IsShortTerm = (bool)x.IsShorttermLoading;
+            design.Actions.IsTorqued = (bool)x.IsTorquedAnchor;
+            design.Actions.IsReducedTorqued = (bool)x.IsReducedTorque;
+            design.Actions.SeismicConditionNId = x.SelectedSeismicConditionN?.Value ?? 0;
+            design.Actions.SeismicConditionVId = x.SelectedSeismicConditionV?.Value ?? 0;
+
+            // Fixture: the base plate outline.
+            var plate = x.PlateAndAnchorData?.plateData?.listPlateCoordiantes as System.Collections.IEnumerable;
+            design.Fixture.Coordinates = plate == null
+                ? new List<PointXY>()
+                : plate.Cast<dynamic>().Select(p => new PointXY((double)p.X, (double)p.Y)).ToList();
+            design.Fixture.HasFixture = design.Fixture.Coordinates.Count > 0;
+            design.Fixture.Thickness = (double)x.BasePlateThickness;
+
+            SetMemberBoundaries();
+
+            force = new Force(design);
+            force.Nz = design.Anchor.Coordinates.Select(_ => 0.0).ToList();
+
+            SetPlateCoordinates(design, objName);
+            CalculateSpacingsAndEdges(design);
+            ComputeTauFinal(design);
+            GenerateSpecTextForActiveAnchor(design);
+        }
+
+        // The member edges as coordinates: each edge lies its edge distance beyond the outermost
+        // anchor on that side; an edge without a distance (infinite) stays far away.
+        private void SetMemberBoundaries()
+        {
+            var a = design.Anchor.Coordinates;
+            if (a.Count == 0) return;
+            design.Member.BoundryXM = a.Min(p => p.X) - design.Member.EdgeXM;
+            design.Member.BoundryXP = a.Max(p => p.X) + design.Member.EdgeXP;
+            design.Member.BoundryYM = a.Min(p => p.Y) - design.Member.EdgeYM;
+            design.Member.BoundryYP = a.Max(p => p.Y) + design.Member.EdgeYP;
+        }
+
+        private static double ParseEdge(object value) =>
+            double.TryParse(Convert.ToString(value), out double edge) ? edge : 1e6;
+
+        // Copies the values of the source's public properties onto the target's writable
+        // properties of the same name and type.
+        private static void CopyMatching(object source, object target)
+        {
+            if (source == null || target == null) return;
+            var targetProps = target.GetType().GetProperties().Where(p => p.CanWrite).ToDictionary(p => p.Name);
+            foreach (var p in source.GetType().GetProperties().Where(p => p.CanRead && p.GetIndexParameters().Length == 0))
+            {
+                if (!targetProps.TryGetValue(p.Name, out var t)) continue;
+                var value = p.GetValue(source);
+                if (value == null) continue;
+                var type = Nullable.GetUnderlyingType(t.PropertyType) ?? t.PropertyType;
+                if (type.IsInstanceOfType(value)) t.SetValue(target, value);
+                else if (value is IConvertible && typeof(IConvertible).IsAssignableFrom(type)) t.SetValue(target, Convert.ChangeType(value, type));
+            }
+        }
+    }
+}
