@@ -20,11 +20,11 @@ namespace DALRONO.TORMEREX.DataAccess.LookupServices
 
     public enum AnchorFamily
     {
-        CAMISTransitBoltNTGRTKB = 101,
-        EscoFormanningScrewNTGRTKB = 102,
-        ITWTapperNTGRTKB = 103,
-        EurotecFormanningScrewNTGRTKB = 104,
-        AKAScrewAnchorAKATractionII = 105
+        CAMISTransitBoltNTGRTKB = 901,
+        EscoFormanningScrewNTGRTKB = 902,
+        ITWTapperNTGRTKB = 903,
+        EurotecFormanningScrewNTGRTKB = 904,
+        AKAScrewAnchorAKATractionII = 905
     }
 
     public enum eApprovalCondition
@@ -93,10 +93,10 @@ namespace DALRONO.TORMEREX.DataAccess
     {
         public enum AnchorFamilies
         {
-            ACIEleSlab = 106,
-            ACIEleSlabSladloc = 107,
-            ACIEleSlabSlab = 108,
-            ACIEleSlabSoloHD = 109
+            ACIEleSlab = 906,
+            ACIEleSlabSladloc = 907,
+            ACIEleSlabSlab = 908,
+            ACIEleSlabSoloHD = 909
         }
     }
 }

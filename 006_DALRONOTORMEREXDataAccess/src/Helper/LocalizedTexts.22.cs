@@ -983,8 +983,9 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 foreach (var item in this.GetType().GetProperties())
                 {
                     // Skipped by name so the reflection pass never tries to write a property
-                    // called LocalizedText.
-                    if (item.Name != "LocalizedText")
+                    // called LocalizedText, and skipped when read-only (a text built from others),
+                    // so a stored row of that name cannot end the pass.
+                    if (item.Name != "LocalizedText" && item.CanWrite)
                     {
                         // A missing key leaves val null. A missing, empty or whitespace value is
                         // not applied, so the property keeps its previous text instead of being
@@ -1004,8 +1005,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                             else
                             {
                                 // Going through the setter raises PropertyChanged, so bound views
-                                // refresh with the loaded culture. A read-only string property
-                                // would throw here and end the loop via the catch.
+                                // refresh with the loaded culture.
                                 propertyInfo.SetValue(this, val);
                             }
                         }

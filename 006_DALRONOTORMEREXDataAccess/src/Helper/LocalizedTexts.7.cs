@@ -565,7 +565,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     // otherwise. In IMPERIAL the text reads "Edge distance value should be between
                     // 0 X and 150 X", where X is LocalizedText.InchMeasurement and appears after
                     // both numbers.
-                    return "Edge distance value should be between 0 " + LocalizedText.InchMeasurement + " " + "and " + (Globals.Default.ToCurrentDesignUnit == TORMEREX.Shared.UnitSystem.Imperial ? 150 : 3800) + " " + LocalizedText.InchMeasurement;
+                    return "Edge distance value should be between 0 " + LocalizedText.InchMeasurement + " " + "and " + (Globals.Default.ToCurrentDesignUnit == (int)TORMEREX.Shared.UnitSystem.Imperial ? 150 : 3800) + " " + LocalizedText.InchMeasurement;
                 }
             }
             set
@@ -646,7 +646,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     // IMPERIAL, 3800 otherwise, with LocalizedText.InchMeasurement after both
                     // bounds. It is rebuilt on each read and raises no change notice when the unit
                     // changes.
-                    return "Edge distance value should be between 0 " + LocalizedText.InchMeasurement + " " + "and " + (Globals.Default.ToCurrentDesignUnit == TORMEREX.Shared.UnitSystem.Imperial ? 150 : 3800) + " " + LocalizedText.InchMeasurement;
+                    return "Edge distance value should be between 0 " + LocalizedText.InchMeasurement + " " + "and " + (Globals.Default.ToCurrentDesignUnit == (int)TORMEREX.Shared.UnitSystem.Imperial ? 150 : 3800) + " " + LocalizedText.InchMeasurement;
                 }
             }
             set
@@ -725,7 +725,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     // Same unit-dependent default as the other edge max-limit texts: 150 in
                     // IMPERIAL, 3800 otherwise. It is rebuilt on each read and gives no change
                     // notice when the unit changes.
-                    return "Edge distance value should be between 0 " + LocalizedText.InchMeasurement + " " + "and " + (Globals.Default.ToCurrentDesignUnit == TORMEREX.Shared.UnitSystem.Imperial ? 150 : 3800) + " " + LocalizedText.InchMeasurement;
+                    return "Edge distance value should be between 0 " + LocalizedText.InchMeasurement + " " + "and " + (Globals.Default.ToCurrentDesignUnit == (int)TORMEREX.Shared.UnitSystem.Imperial ? 150 : 3800) + " " + LocalizedText.InchMeasurement;
                 }
             }
             set
@@ -804,7 +804,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     // Same unit-dependent default as the other edge max-limit texts: 150 in
                     // IMPERIAL, 3800 otherwise. It is rebuilt on each read and gives no change
                     // notice when the unit changes.
-                    return "Edge distance value should be between 0 " + LocalizedText.InchMeasurement + " " + "and " + (Globals.Default.ToCurrentDesignUnit == TORMEREX.Shared.UnitSystem.Imperial ? 150 : 3800) + " " + LocalizedText.InchMeasurement;
+                    return "Edge distance value should be between 0 " + LocalizedText.InchMeasurement + " " + "and " + (Globals.Default.ToCurrentDesignUnit == (int)TORMEREX.Shared.UnitSystem.Imperial ? 150 : 3800) + " " + LocalizedText.InchMeasurement;
                 }
             }
             set

@@ -1,0 +1,114 @@
+using System;
+using System.IO;
+using System.Linq;
+using DALRONO.TORMEREX.Core;
+using DALRONO.TORMEREX.DataAccess.Entities;
+using DALRONO.TORMEREX.DataAccess.Helper;
+using DALRONO.TORMEREX.DataAccess.IRepository;
+using DALRONO.TORMEREX.Shared;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+
+namespace Tormerex.Tests.Part006
+{
+    /// <summary>
+    /// The lookup repositories as the program resolves them (ServiceConfigurator, ServiceLocator), on a copy of the
+    /// Lookups.db built from the shipped SQL, placed where Globals.Default.SdfFilePath points before CommonDBHelper
+    /// first builds its connection string.
+    /// </summary>
+    public class LookupRepositoryTests
+    {
+        private static readonly string SdfFolder = CopyLookupsDb();
+
+        private static string CopyLookupsDb()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "tormerex-sdf-" + Guid.NewGuid().ToString("N"))).FullName;
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "SDF", "Lookups.db"), Path.Combine(folder, "Lookups.db"));
+            Globals.Default.SdfFilePath = folder;
+            return folder;
+        }
+
+        public LookupRepositoryTests()
+        {
+            ServiceLocator.Initialize(ServiceConfigurator.BuildServiceProvider(additionalServices: new ServiceCollection()));
+            Assert.Contains(Path.Combine(SdfFolder, "Lookups.db"), CommonDBHelper.ConnString);
+        }
+
+        private static T Repository<T>() => ServiceLocator.GetRequiredService<T>();
+
+        [Fact]
+        public void StartScreenListsDesignMethodsTypesUnitsAndPresets()
+        {
+            var design = Repository<IDesignRepository>();
+
+            Assert.Equal("ACI 318-19", design.LoadDesignMethods().Single(m => m.Value == 40).Spec_English);
+            Assert.Equal(new[] { 1, 2, 3, 4, 5 }, design.LoadDesignTypes().Select(t => t.Value).OrderBy(v => v));
+            DesignUnitsView metric = design.LoadDesignUnits().Single(u => u.Value == 2);
+            Assert.Equal("Métrique", metric.GetLocalizedName(Cultures.French));
+            Assert.Contains(design.LoadDesignPresets(), p => p.EngName == "Starter bars" && p.SelectedDesignType == 3);
+        }
+
+        [Fact]
+        public void AnAnchorIsFoundInTheTreeAndItsSizesMaterialsAndPropertiesFollow()
+        {
+            var anchors = Repository<IAnchorRepository>();
+
+            var wedge = anchors.GetAnchorTreeData(1, Cultures.English).First(a => a.AnchorFamily == "PBM-W2 Wedge Anchor");
+            var sizes = anchors.GetAnchorsizesForSelectedAnchorCBP<GetAnchorsizesForSelectedAnchorCBPMechanicalView>(wedge.AnchorFamilyId, wedge.AnchorGroupId, wedge.AnchorTypeID, wedge.MaterialID.Value);
+            Assert.Contains(sizes, s => s.AnchorDisplaySize == "3/8");
+            var materials = anchors.GetAnchorMaterialsForSelectedAnchorCBP<GetAnchorMaterialsForSelectedAnchorCBPMechanicalView>(wedge.AnchorFamilyId, wedge.AnchorGroupId, wedge.AnchorTypeID, specificationID: 1);
+            Assert.Equal("SAE 1038, zinc plated", Assert.Single(materials).MaterialGradeEnglish);
+            var properties = anchors.LoadAdditionalPropertiesForMechanicalAnchors<LoadAdditionalPropertiesForMechanicalAnchorsView>(wedge.AnchorFamilyId, wedge.AnchorGroupId, wedge.AnchorTypeID, wedge.MaterialID.Value, "3/8", 1);
+            Assert.Equal(new[] { 10111, 10112 }, properties.Select(p => p.ACIMechanicalEmbedmentID).OrderBy(id => id));
+        }
+
+        [Fact]
+        public void InstallationListsFollowTheDesignMethod()
+        {
+            var installations = Repository<IInstallationsRepository>();
+
+            Assert.Equal(new[] { "Down (floor)", "Overhead", "Horizontal (wall)" }, installations.GetDirections().OrderBy(d => d.Value).Select(d => d.English));
+            Assert.Equal(new[] { 1, 2 }, installations.GetHoleConditions(1).Select(h => h.Value).OrderBy(v => v));
+            Assert.Equal("Espacement < 150 mm", installations.GetSpacingTension(1).Single(s => s.Value == 2).GetLocalizedName(Cultures.French));
+            Assert.Equal("Hollow drill bit", installations.GetDrillBitTypesForPIR().Single(d => Convert.ToString(d.Value) == "3").English);
+        }
+
+        [Fact]
+        public void GeometryListsHoldThePlateShapes()
+        {
+            var geometry = Repository<IGeometryRepository>();
+
+            Assert.Equal(new[] { "Rectangular", "Circular", "No plate" }, geometry.GetPlateShapes().OrderBy(s => s.DisplayOrder).Select(s => s.EngName));
+        }
+
+        [Fact]
+        public void LoadListsFollowTheDesignMethod()
+        {
+            var loads = Repository<ILoadRepository>();
+
+            Assert.Equal(new[] { 11, 12 }, loads.GetLoadCombinations(1).Select(c => c.Value).OrderBy(v => v));
+            Assert.Equal(new[] { 21, 22 }, loads.GetSeismicConditionsV(2).Select(c => c.Value).OrderBy(v => v));
+        }
+
+        [Fact]
+        public void LabelsComeInTheCurrentCultureAndFallBackToEnglish()
+        {
+            var labels = Repository<ILocalizationRepository>().LoadAllLocalizedLabels(Cultures.French);
+            Assert.Equal("Taux de travail", labels["Utilization"]);
+            Assert.Equal("h/min", labels["HminLabel"]);
+
+            Cultures before = Globals.Default.CurrentCulture;
+            try
+            {
+                Globals.Default.CurrentCulture = Cultures.French;
+                Assert.Equal("Taux de travail", LocalizedTexts.LocalizedText.Utilization);
+                Globals.Default.CurrentCulture = Cultures.German;
+                Assert.Equal("Ausnutzung", LocalizedTexts.LocalizedText.Utilization);
+            }
+            finally
+            {
+                Globals.Default.CurrentCulture = before;
+            }
+        }
+    }
+}
