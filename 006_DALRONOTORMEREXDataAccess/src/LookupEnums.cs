@@ -2,8 +2,7 @@ namespace DALRONO.TORMEREX.DataAccess.LookupServices
 {
     /// <summary>
     /// Lookup IDs the repositories compare with: AnchorGroup IDs (1 mechanical, 2 adhesive,
-    /// 3 cast-in-place), AnchorFamily IDs of the families with views of their own, and
-    /// ApprovalCondition IDs.
+    /// 3 cast-in-place) and AnchorFamily IDs of the families with views of their own.
     /// </summary>
     public enum Group
     {
@@ -27,10 +26,13 @@ namespace DALRONO.TORMEREX.DataAccess.LookupServices
         AKAScrewAnchorAKATractionII = 905
     }
 
+    /// <summary>
+    /// The approval condition values ApprovalCondition.LoadApprovalConditions lists.
+    /// </summary>
     public enum eApprovalCondition
     {
-        AND = 1,
-        OR = 2
+        OR = 1,
+        AND = 2
     }
 }
 

@@ -63,6 +63,17 @@ namespace Tormerex.Tests.Part006
         }
 
         [Fact]
+        public void TwoApprovalsFilterAsEitherUnderOrAndAsBothUnderAnd()
+        {
+            var library = Repository<IOpenLibraryRepository>();
+
+            // Condition values as ApprovalCondition lists them: 1 OR, 2 AND.
+            Assert.Equal(new[] { 201, 202 }, library.LoadApprovalsOnAnchorGroupandAnchorTypeID(2, 3, "201,202", 1).Select(a => a.ApprovalId).OrderBy(id => id));
+            Assert.Empty(library.LoadApprovalsOnAnchorGroupandAnchorTypeID(2, 3, "201,202", 2));
+            Assert.Equal(202, Assert.Single(library.LoadApprovalsOnAnchorGroupandAnchorTypeID(2, 3, "0,202", 2)).ApprovalId);
+        }
+
+        [Fact]
         public void InstallationListsFollowTheDesignMethod()
         {
             var installations = Repository<IInstallationsRepository>();
