@@ -46,6 +46,9 @@ namespace Tormerex.Tests.Part006
             DesignUnitsView metric = design.LoadDesignUnits().Single(u => u.Value == 2);
             Assert.Equal("Métrique", metric.GetLocalizedName(Cultures.French));
             Assert.Contains(design.LoadDesignPresets(), p => p.EngName == "Starter bars" && p.SelectedDesignType == 3);
+            // A preset opens from its template, which ships in Lookups.db.
+            string template = Repository<IAnalyticsRepository>().GetJsonData("sampledatastarterbar").JsonDataString;
+            Assert.Contains("\"SelectedDesignPreset\":0", (string)Newtonsoft.Json.Linq.JObject.Parse(template)["XML"]);
         }
 
         [Fact]
