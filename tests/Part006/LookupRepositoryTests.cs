@@ -65,6 +65,46 @@ namespace Tormerex.Tests.Part006
             Assert.Equal(new[] { 10111, 10112 }, properties.Select(p => p.ACIMechanicalEmbedmentID).OrderBy(id => id));
         }
 
+        /// <summary>
+        /// The shipped SQL has no table for this view yet: the test lays one out from the entity (value columns default
+        /// to 0) and adds its own rows.
+        /// </summary>
+        private static void AddMasonryCalculationRows(params (int Id, double Diameter, int HoleLocation, double HefMin, double HefMax)[] rows)
+        {
+            // ACIChemicalID and ACIChemicalId name one column: SQLite compares names without case.
+            var properties = typeof(GetAdditionalPropertiesForMasonryAdhesiveAnchorsForCalculationsView).GetProperties().DistinctBy(p => p.Name.ToUpperInvariant());
+            string columns = string.Join(", ", properties.Select(p => "[" + p.Name + "]" + (p.PropertyType.IsValueType && Nullable.GetUnderlyingType(p.PropertyType) == null ? " NUMERIC NOT NULL DEFAULT 0" : (p.PropertyType == typeof(string) ? " TEXT" : " NUMERIC"))));
+            using var connection = new System.Data.SQLite.SQLiteConnection(CommonDBHelper.ConnString);
+            connection.Open();
+            using (var create = new System.Data.SQLite.SQLiteCommand("CREATE TABLE IF NOT EXISTS [vw_GetAdditionalPropertiesForMasonryAdhesiveAnchorsForCalculations] (" + columns + ")", connection))
+            {
+                create.ExecuteNonQuery();
+            }
+            foreach (var row in rows)
+            {
+                using var insert = new System.Data.SQLite.SQLiteCommand("INSERT INTO [vw_GetAdditionalPropertiesForMasonryAdhesiveAnchorsForCalculations] (ACIChemicalID, AnchorGroupId, NominalDiameter, HoleConditionID, HoleLocationID, ProductMaterialEnglish, HefMin, HefMax) VALUES (@id, 2, @diameter, 9, @location, 'Threaded rod', @hefMin, @hefMax)", connection);
+                insert.Parameters.AddWithValue("@id", row.Id);
+                insert.Parameters.AddWithValue("@diameter", row.Diameter);
+                insert.Parameters.AddWithValue("@location", row.HoleLocation);
+                insert.Parameters.AddWithValue("@hefMin", row.HefMin);
+                insert.Parameters.AddWithValue("@hefMax", row.HefMax);
+                insert.ExecuteNonQuery();
+            }
+        }
+
+        [Fact]
+        public void MasonryCalculationRowsFitTheEmbedmentAndLocationElseEveryRowOfTheSizeComes()
+        {
+            AddMasonryCalculationRows((9001, 0.5, 1, 3.0, 6.0), (9002, 0.5, 2, 6.5, 10.0), (9003, 0.625, 1, 3.0, 10.0));
+            var anchors = Repository<IAnchorRepository>();
+
+            var fitting = anchors.GetAdditionalPropertiesForMasonryAdhesiveAnchorsForCalculations<GetAdditionalPropertiesForMasonryAdhesiveAnchorsForCalculationsView>(2, 4.0, 0.5, 9, "Threaded rod", 1, true);
+            Assert.Equal(9001, Assert.Single(fitting).ACIChemicalID);
+            Assert.Empty(anchors.GetAdditionalPropertiesForMasonryAdhesiveAnchorsForCalculations<GetAdditionalPropertiesForMasonryAdhesiveAnchorsForCalculationsView>(2, 8.0, 0.5, 9, "Threaded rod", 1, true));
+            var ofTheSize = anchors.GetAdditionalPropertiesForMasonryAdhesiveAnchorsForRowCalculations<GetAdditionalPropertiesForMasonryAdhesiveAnchorsForCalculationsView>(2, 8.0, 0.5, 9, "Threaded rod", 1, true);
+            Assert.Equal(new int?[] { 9001, 9002 }, ofTheSize.Select(r => r.ACIChemicalID).OrderBy(id => id));
+        }
+
         [Fact]
         public void TwoApprovalsFilterAsEitherUnderOrAndAsBothUnderAnd()
         {
