@@ -25,13 +25,20 @@ namespace Tormerex.Tests.Part006
             string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "tormerex-sdf-" + Guid.NewGuid().ToString("N"))).FullName;
             File.Copy(Path.Combine(AppContext.BaseDirectory, "SDF", "Lookups.db"), Path.Combine(folder, "Lookups.db"));
             Globals.Default.SdfFilePath = folder;
+            // CommonDBHelper takes its logger from the ServiceLocator when it first builds the connection string.
+            ServiceLocator.Initialize(ServiceConfigurator.BuildServiceProvider(additionalServices: new ServiceCollection()));
+            if (CommonDBHelper.ConnString?.Contains(folder) != true)
+            {
+                // Another test built the connection string first: point it at this copy as the static constructor does.
+                CommonDBHelper.ConnString = $@"Data Source=""{Path.Combine(folder, "Lookups.db")}"";Version=3;";
+            }
             return folder;
         }
 
         public LookupRepositoryTests()
         {
+            Assert.NotNull(SdfFolder);
             ServiceLocator.Initialize(ServiceConfigurator.BuildServiceProvider(additionalServices: new ServiceCollection()));
-            Assert.Contains(Path.Combine(SdfFolder, "Lookups.db"), CommonDBHelper.ConnString);
         }
 
         private static T Repository<T>() => ServiceLocator.GetRequiredService<T>();
