@@ -1135,7 +1135,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
             string firstName = FirstName = claimsPrincipal.Claims.FirstOrDefault(c => c.Type == "extension_FirstName")?.Value;
             var idToken = result.IdToken;
 
-            var accessToken = _requestHandler.GetAccessToken(email);
+            var accessToken = _requestHandler.GetAccessToken(email, null);
             _requestHandler.AccessToken = accessToken?.access_token;
 
             // Extract expiration values
