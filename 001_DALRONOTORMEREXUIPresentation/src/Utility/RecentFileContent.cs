@@ -1,10 +1,7 @@
 using System;
 using System.IO;
-using DALRONO.TORMEREX.Core.Syncfusion.LicenseRegister;
 using DALRONO.TORMEREX.DataAccess.Helper;
-using DALRONO.TORMEREX.DataAccess.Helper.Configuration;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
-using DALRONO.TORMEREX.DataAccess.Helper.StringExtension;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
 

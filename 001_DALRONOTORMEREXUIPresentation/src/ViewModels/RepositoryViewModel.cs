@@ -1,13 +1,10 @@
 using System;
-using DALRONO.TORMEREX.UIPresentation.Bootstrap;
 using System.Windows;
 using DALRONO.TORMEREX.Shared.Helpers.SerializeObjectToXML;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.Helpers.KeyWords;
 using BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic.Utility;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
-using DALRONO.TORMEREX.BusinessLogic.Helpers.cleaner;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.StarterBar;
