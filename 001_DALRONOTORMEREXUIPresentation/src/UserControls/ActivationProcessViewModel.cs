@@ -447,6 +447,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
             RegisterCommand = CreateCommand(OnRegisterClick, () => { return true; }, "RegisterCommand");
             CancelButtonCommand = CreateCommand(OnCancelButtonClick, () => { return true; }, "CancelButtonCommand");
             SignInLinkCommand = CreateCommand(OnSignInLinkClick, () => { return true; }, "SignInLinkCommand");
+            RegistartionbuttonCommand = CreateCommand(OnRegistartionbuttonClick, () => { return true; }, "RegistartionbuttonCommand");
+            BackbuttonCommand = CreateCommand(OnBackbuttonClick, () => { return true; }, "BackbuttonCommand");
 
             if (!_isLanguageAlreadySet)
             {

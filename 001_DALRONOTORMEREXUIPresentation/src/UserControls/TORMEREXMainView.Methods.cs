@@ -105,17 +105,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         /// </summary>
         private readonly DALRONO.TORMEREX.Logging.Interfaces.IApplicationLogger _applicationLogger;
 
-        internal DALRONO.TORMEREX.UIPresentation.Utility.RecentFileList RecentFileList;
-        internal System.Windows.Controls.MenuItem ActivationMenuItem;
-        internal System.Windows.Controls.MenuItem CheckUpdateItem;
-        internal System.Windows.Controls.MenuItem PreferencesIcon;
-        internal System.Windows.Controls.CheckBox chkHardwareAccelaration;
-        internal System.Windows.Controls.MenuItem CrashReportMenuItem;
-        internal System.Windows.Controls.MenuItem ReleaseNotesMenuItem;
-        internal System.Windows.Controls.Label Profile;
-        internal DALRONO.TORMEREX.UIPresentation.UserControls.TORMEREXUserDetails.View.TORMEREXUserDetails DetailsPopup;
-        internal System.Windows.Controls.Button ImgUpdateIndicator;
-        internal System.Windows.Controls.Image Logo;
 
         /// <summary>
         /// Path of the currently loaded design file
