@@ -9,7 +9,6 @@ using DALRONO.TORMEREX.DataAccess.Entities;
 using DALRONO.TORMEREX.DataAccess.Helper;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.Repository;
-using DALRONO.TORMEREX.DataAccess.Repository.Interfaces;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Logging.Implementations;
 using DALRONO.TORMEREX.Logging.Interfaces;
@@ -228,6 +227,9 @@ namespace DALRONO.TORMEREX.UIPresentation
             var services = new ServiceCollection();
             LoggingServiceRegistration.ConfigureLoggingServices(services);
             services.ConfigureBusinessLogicServices();
+            // Fetched by its own type from the start screen and the menu bar; its name follows none
+            // of the conventions ServiceConfigurator registers by.
+            services.AddTransient<BindDesignNameInTitle>();
             // The logging registrations must be added to the collection before the provider is
             // built. Services added after the build would not be resolvable.
             _serviceProvider = ServiceConfigurator.BuildServiceProvider(

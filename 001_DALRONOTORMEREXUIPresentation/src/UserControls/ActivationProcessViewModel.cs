@@ -1,7 +1,6 @@
 namespace DALRONO.TORMEREX.UIPresentation.UserControls
 {
     #region Using directives
-    using BusinessObjects.Activation;
     using Microsoft.Identity.Client;
     using Newtonsoft.Json;
     using RestSharp;
@@ -13,7 +12,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
     using DALRONO.TORMEREX.DataAccess.Entities;
     using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
     using DALRONO.TORMEREX.DataAccess.Repository;
-    using DALRONO.TORMEREX.DataAccess.Repository.Interface;
     using DALRONO.TORMEREX.Logging.Interfaces;
     using DALRONO.TORMEREX.Services;
     using DALRONO.TORMEREX.Services.Request;

@@ -7,7 +7,6 @@ using System.Configuration;
 using System.Globalization;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
-using DALRONO.TORMEREX.UIPresentation.ViewModel.StartupProjectViewModel;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using System.Windows.Threading;
 using System.Windows.Input;

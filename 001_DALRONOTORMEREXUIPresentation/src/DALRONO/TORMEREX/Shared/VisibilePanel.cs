@@ -1,0 +1,11 @@
+namespace DALRONO.TORMEREX.Shared
+{
+    /// <summary>
+    /// The panels of the activation screen.
+    /// </summary>
+    public enum VisibilePanel
+    {
+        Login,
+        UserRegistrationPanel
+    }
+}
