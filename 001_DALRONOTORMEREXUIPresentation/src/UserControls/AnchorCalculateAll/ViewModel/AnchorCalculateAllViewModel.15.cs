@@ -468,21 +468,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
         #endregion Private Methods
 
         #region Fields
-        private ObservableCollection<AnchorData> _anchorSize;
-        private ObservableCollection<AnchorData> _masterAnchorSizeForSODM;
-        private DataSet _anchorData;
-        private ObservableCollection<AnchorData> _mechanicalResults;
-        private ObservableCollection<AnchorData> _adhesiveResults;
-        private ObservableCollection<AnchorData> _cIPResults;
-        private ObservableCollection<ContextMenuOption> _ctxMenuOptions;
-
-        private bool _showLoadingPanel;
-        private bool _calculateButtonIsEnable;
-        private bool _compareButtonIsEnable;
-
-        private ObservableCollection<HoleCondition> _holeConditions;
-        private ObservableCollection<Method> _methods;
-        private ObservableCollection<Location> _locationList;
         #endregion Fields
 
         #region Properties

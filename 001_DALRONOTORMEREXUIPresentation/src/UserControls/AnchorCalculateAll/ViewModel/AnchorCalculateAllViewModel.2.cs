@@ -35,40 +35,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
     /// anchors, splits them into groups by AnchorGroupId, and computes extra values for each group
     /// in parallel. It then writes a versioned cache file and restores the user's checked anchors.
     /// </summary>
-    public class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged
+    public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged
     {
 
-        /// <summary>
-        /// Used together with GetDataFromFile() to decide whether each preset recalculates or uses
-        /// the cached data.
-        /// </summary>
-        bool calcallfile = false;
         #region Public Properties
-
-        public ObservableCollection<BusinessObjects.BusinessObjects.AnchorData> AnchorSize { get; set; }
-        public ObservableCollection<BusinessObjects.BusinessObjects.AnchorData> MasterAnchorSizeForSODM { get; set; }
-        public static IAnchorRepository _anchorRepository;
-
-        public RectangularSlabBusinessObject _rectangularSlabBusinessObjectCopy;
-        public CMUWallBusinessObject _CMUWallBusinessObjectCopy;
-        public SoffitOfDeckMemberBusinessObject _soffitOfDeckMemberBusinessObjectCopy;
-        public BaseMountedBusinessObject _baseMountedBusinessObject;
-        public BaseMountedBusinessObject _baseMountedBusinessObjectCopy;
-        private Logging.Interfaces.IApplicationLogger applicationLogger;
-        public DataSet AnchorData { get; set; }
-
-        public ObservableCollection<BusinessObjects.BusinessObjects.AnchorData> MechanicalResults { get; set; }
-        public ObservableCollection<BusinessObjects.BusinessObjects.AnchorData> AdhesiveResults { get; set; }
-        public ObservableCollection<BusinessObjects.BusinessObjects.AnchorData> CIPResults { get; set; }
-        #region Public Properties
-        private int _baseMaterialID;
-        public RectangularSlabBusinessObject _rectangularSlabBusinessObject;
-        private MasonryCMUWall CMUWall;
-        public CMUWallBusinessObject _CMUWallBusinessObject;
-
-        public bool ShowLoadingPanel { get; set; }
-        public bool CalculateButtonIsEnable { get; set; }
-        #endregion
 
         /// <summary>
         /// The method is async void, so callers cannot await it or observe its completion.

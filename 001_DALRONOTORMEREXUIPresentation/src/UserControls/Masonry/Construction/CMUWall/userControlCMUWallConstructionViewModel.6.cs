@@ -160,7 +160,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private ObservableCollection<ProfileMember> _attachmentSizes;
         /// <summary>
         /// Sizes offered for the selected attachment type. Every set raises PropertyChanged, even
         /// for the same instance, so a rebound list refreshes the combo.
@@ -179,7 +178,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private ProfileMember _selectedAttachmentSize;
 
         /// <summary>
         /// Each assignment, including null and unchanged values, is forwarded to the 3D preview and
@@ -219,7 +217,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
         /// </summary>
         public ProfileMember SelectedProfileMemberUS { get; set; }
 
-        private bool _isProfileMemberEnable;
 
         public bool IsProfileMemberEnable
         {
@@ -235,7 +232,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isAttachmentTypeEnable;
 
         public bool IsAttachmentTypeEnable
         {
@@ -252,7 +248,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isProfileTypeEnabled;
 
         public bool IsProfileTypeEnabled
         {
@@ -264,7 +259,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private string _isAttachmentPanelGridVisible;
 
         public string IsAttachmentPanelGridVisible
         {
@@ -281,7 +275,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
         }
 
 
-        private int _count;
         /// <summary>
         /// Anchor count. Every set also updates Globals.Default.AnchorCount, and under the CMU wall
         /// preset the business object too, even when the value is unchanged.
@@ -306,7 +299,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private string _isFixtureEdgePanelGridVisible;
 
         public string IsFixtureEdgePanelGridVisible
         {
@@ -322,7 +314,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private string _islabelFixtureSizeVisible;
 
         public string IslabelFixtureSizeVisible
         {
@@ -338,7 +329,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private string _iscomboBoxFixtureSizeVisible;
 
         public string IscomboBoxFixtureSizeVisible
         {
@@ -354,7 +344,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isMasonryLayoutEnabled;
 
         public bool IsMasonryLayoutEnabled
         {
@@ -370,7 +359,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isMasonryStructureEnabled;
 
         public bool IsMasonryStructureEnabled
         {
@@ -386,7 +374,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private string _islabelThicknessVisible;
 
         public string IslabelThicknessVisible
         {
@@ -402,7 +389,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private string _istextBoxThicknessVisible;
 
         public string IstextBoxThicknessVisible
         {
@@ -418,7 +404,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private string _isLabelEccentricityVisible;
 
         public string IsLabelEccentricityVisible
         {
@@ -434,7 +419,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private string _isTxtEccentricityXVisible;
 
         public string IsTxtEccentricityXVisible
         {
@@ -450,7 +434,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private string _isTxtEccentricityYVisible;
 
         public string IsTxtEccentricityYVisible
         {
@@ -466,7 +449,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private string _islabelOrientationVisible;
 
         public string IslabelOrientationVisible
         {
@@ -482,7 +464,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private string _iscomboBoxOrientationVisible;
 
         public string IscomboBoxOrientationVisible
         {
@@ -498,7 +479,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isMasonryUnitFormEnabled;
 
         public bool IsMasonryUnitFormEnabled
         {
@@ -513,7 +493,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                 RaisePropertyChanged("IsMasonryUnitFormEnabled");
             }
         }
-        private bool _isFixtureEdgePanelGridEnabled;
 
         public bool IsFixtureEdgePanelGridEnabled
         {
@@ -529,7 +508,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isMasonryThicknessEnabled;
 
         public bool IsMasonryThicknessEnabled
         {
@@ -545,7 +523,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isMasonryGroutingEnabled;
 
         public bool IsMasonryGroutingEnabled
         {
@@ -562,7 +539,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isMasonryGrouting;
 
         /// <summary>
         /// Grouting flag. Unit form 2 or fixture location 2 forces it to true whatever value is
@@ -601,7 +577,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
         #endregion
         #region Masonry Cracking
 
-        private bool _isMasonryCracking;
 
         /// <summary>
         /// Cracking flag. The old value is kept in _previousCrackingValue before each set so it can
@@ -625,7 +600,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isMasonryCrackingEnabled;
 
         /// <summary>
         /// Also raises the tooltip property, because its text depends on whether cracking can be
@@ -648,7 +622,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
 
         #endregion Masonry
 
-        private bool _isFixtureEdgeYMEnabled;
 
         /// <summary>
         /// The previous enabled state changes only on a real change, so a repeated set keeps the
@@ -669,7 +642,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isFixtureEdgeYPEnabled;
 
         public bool IsFixtureEdgeYPEnabled
         {
@@ -686,7 +658,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isFixtureEdgeXPEnabled;
 
         public bool IsFixtureEdgeXPEnabled
         {
@@ -703,7 +674,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isFixtureEdgeXMEnabled;
 
         public bool IsFixtureEdgeXMEnabled
         {
@@ -719,7 +689,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                 RaisePropertyChanged("IsFixtureEdgeXMEnabled");
             }
         }
-        private bool _isRotationEnable;
 
         public bool IsRotationEnable
         {
@@ -735,7 +704,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isInstaEditEnable;
 
         public bool IsInstaEditEnable
         {
@@ -751,7 +719,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isMasonryOrientationEnabled;
 
         public bool IsMasonryOrientationEnabled
         {
@@ -766,7 +733,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                 RaisePropertyChanged("IsMasonryOrientationEnabled");
             }
         }
-        private bool _isMasonryFixtureLocationEnabled;
 
         public bool IsMasonryFixtureLocationEnabled
         {
@@ -782,7 +748,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isMasonryFixtureSizeEnabled;
 
         public bool IsMasonryFixtureSizeEnabled
         {
@@ -798,7 +763,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isRotationAttachmentEnable;
 
         public bool IsRotationAttachmentEnable
         {
@@ -814,7 +778,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isPopUpPlateMaterialEnabled;
 
         public bool IsPopUpPlateMaterialEnabled
         {
@@ -830,7 +793,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private double _rotation;
 
         /// <summary>
         /// Attachment rotation. The preview is updated at once. The business object update and
@@ -875,7 +837,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private double _anchorRotation;
 
         /// <summary>
         /// Anchor rotation is applied at once to the preview and, under the CMU wall preset, to the
@@ -898,7 +859,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private double _locationX;
 
         /// <summary>
         /// Position along X. It is sent to the preview on every set. A failure while writing the
@@ -929,7 +889,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isLocationXEnable;
 
         public bool IsLocationXEnable
         {
@@ -945,7 +904,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private double _locationY;
 
         /// <summary>
         /// Position along Y. It follows the same pattern as LocationX.
@@ -975,7 +933,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isLocationYEnable;
 
         public bool IsLocationYEnable
         {
@@ -991,7 +948,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isSupplemental;
 
         /// <summary>
         /// PropertyChanged is raised before the preview is updated on a background task, so the
@@ -1022,7 +978,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isEdgeVisible;
 
         public bool IsEdgeVisible
         {
@@ -1038,7 +993,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private int _nNumOfCols;
 
         /// <summary>
         /// Anchor grid column count. The grid, spacing, corner and shell setters below raise no
@@ -1066,7 +1020,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private int _nNumOfRows;
 
         public int nNumOfRows
         {
@@ -1091,7 +1044,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private double _nYSpacing;
 
         public double nYSpacing
         {
@@ -1116,7 +1068,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private double _nXSpacing;
 
         public double nXSpacing
         {
@@ -1141,7 +1092,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isExcludeCorners;
 
         public bool IsExcludeCorners
         {
@@ -1166,7 +1116,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isShellPattern;
         public bool IsShellPattern
         {
             get { return _isShellPattern; }
@@ -1190,7 +1139,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private ObservableCollection<PlateShape> _plateShapes;
         /// <summary>
         /// Plate shapes offered. After a language change the list is rebuilt, so the selection is
         /// re-matched by Value. With nothing selected it defaults to Value 4, and with no match it

@@ -31,7 +31,7 @@ using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Loads.CMUWall.ViewMod
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUWall
 {
-   public class userControlCMUWallConstructionViewModel : LoggingViewModelBase, INotifyPropertyChanged, INotifyDataErrorInfo
+   public partial class userControlCMUWallConstructionViewModel : LoggingViewModelBase, INotifyPropertyChanged, INotifyDataErrorInfo
    {
       #region PrivateMembers
         private const int DefaultMasonryUnitStrengthValue = 1;

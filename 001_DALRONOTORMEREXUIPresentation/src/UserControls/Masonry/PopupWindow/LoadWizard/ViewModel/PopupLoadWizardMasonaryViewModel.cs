@@ -20,6 +20,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
 {
     public partial class PopupLoadWizardMasonaryViewModel: LoggingViewModelBase, INotifyPropertyChanged, INotifyDataErrorInfo
     {
+        public event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged;
+
         #region Event Methods
 
         public void CreateLoadDefinitions()
