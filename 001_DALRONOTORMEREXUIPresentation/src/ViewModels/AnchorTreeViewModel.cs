@@ -286,8 +286,8 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
 
                 }
                 // The result is forwarded even when no matching anchor size is found, so listeners
-                // on "CheckedAnchorChanged" always receive it.
-                Messenger.Default.Send(obj, "CheckedAnchorChanged");
+                // on "CBPCheckedAnchorChanged" (the calculate-all list) always receive it.
+                Messenger.Default.Send(obj, "CBPCheckedAnchorChanged");
             }
             catch (Exception ex)
             {

@@ -256,6 +256,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.Rectangular
                         canExecute: () => true,
                         commandName: "OpenHeatMapCommand"
                     );
+                    FEAAnalyzerCommand = CreateCommand(
+                        execute: () => OnFEAAnalysisClick(),
+                        canExecute: () => true,
+                        commandName: "FEAAnalyzerCommand"
+                    );
                     MaterialEditCommand = CreateCommand(
                         execute: () => OnMaterialEdit(),
                         canExecute: () => true,

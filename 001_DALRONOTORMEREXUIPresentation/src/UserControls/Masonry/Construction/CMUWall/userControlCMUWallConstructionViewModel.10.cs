@@ -192,6 +192,17 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
         }
 
         /// <summary>
+        /// The unit switch's "BasePlateSwitch" step: converts the masonry plate and hole data once.
+        /// </summary>
+        public void BasePlateSwitch(bool UnitSwitch)
+        {
+            if (Globals.Default.SelectedDesignPreset == DesignPresets.MasonryCMU)
+            {
+                ConvertAnchorAndPlateDataByUnitSwitch();
+            }
+        }
+
+        /// <summary>
         /// Converts the stored plate and hole sizes in place for the current unit; calling it twice
         /// for one switch would convert the values twice.
         /// </summary>

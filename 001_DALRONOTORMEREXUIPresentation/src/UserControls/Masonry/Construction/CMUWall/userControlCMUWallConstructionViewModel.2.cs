@@ -79,6 +79,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             // Unit switching flips between US and SI, and ConstructionSwitch gets the new flag
             // value as a bool.
             Messenger.Default.Register<bool>("UnitSwitch", ConstructionSwitch, "ConstructionSwitch");
+            Messenger.Default.Unregister("UnitSwitch", "BasePlateSwitch");
+            Messenger.Default.Register<bool>("UnitSwitch", BasePlateSwitch, "BasePlateSwitch");
 
             Logger.DebugAsync("Message handlers registered successfully");
         }

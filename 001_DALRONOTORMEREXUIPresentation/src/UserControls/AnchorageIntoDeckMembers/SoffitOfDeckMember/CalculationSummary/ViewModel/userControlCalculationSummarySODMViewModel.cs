@@ -117,6 +117,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
             Messenger.Default.Register<SoffitOfDeckMemberBusinessObject>(
               "SODMCalculationResultForCalculationSummary", this.OnSODMResultReceived,
               "SODMCalculationCompleted");
+
+            // The unit switch sends "AllUnitConversions" after every input panel has converted.
+            Messenger.Default.Unregister("SODMCalculationSummaryUnitSwitch", "AllUnitConversions");
+            Messenger.Default.Register<bool>("SODMCalculationSummaryUnitSwitch", this.SummarySwitch, "AllUnitConversions");
         }
         #endregion
         #region Public Methods

@@ -2296,6 +2296,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
             LoadedCommand = new CustomCommand(OnUserControlLoaded, CanUserControlLoadedExecute);
             KeyUp = new CustomCommand(OnTextBoxKeyUp, CanOnTextBoxKeyUpExecute);
             OpenButtonCommand = new CustomCommand(OnOpenButtonClick, CanOpen);
+            UpdateButtonCommand = new CustomCommand(OnUpdateButtonClick, CanSourceUpdateExecute);
             OnSourceUpdated = new CustomCommand(OnSourceUpdate, CanSourceUpdateExecute);
             OnSourceUpdatedBMEWind = new CustomCommand(OnSourceUpdateBMEWind, CanSourceUpdateExecute);
         }

@@ -40,6 +40,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.CalculationSummary.Re
             // The token "CBPCalculationCompleted" must match the one the sender uses, or
             // OnCBPResultReceived is never called.
             Messenger.Default.Register<RectangularSlabBusinessObject>("CBPCalculationResultForCalculationSummary", OnCBPResultReceived, "CBPCalculationCompleted");
+
+            // The unit switch sends "AllUnitConversions" after every input panel has converted.
+            Messenger.Default.Unregister("CBPCalculationSummaryUnitSwitch", "AllUnitConversions");
+            Messenger.Default.Register<bool>("CBPCalculationSummaryUnitSwitch", SummarySwitch, "AllUnitConversions");
         }
 
         /// <summary>
