@@ -792,6 +792,8 @@ namespace DALRONO.TORMEREX.UIPresentation
 
                                 applicationLogger.DebugAsync($"Showing Anchor Tree for CBP");
                                 AnchorTreeLayoutGroup.Visibility = Visibility.Visible;
+                                AnchorTreeElement.Children.Clear();
+                                AnchorTreeElement.Children.Add(new DALRONO.TORMEREX.UIPresentation.UserControls.AnchorTree(designPreset, applicationLogger));
                                 AnchorSelectionLayoutGroup.Orientation = System.Windows.Controls.Orientation.Horizontal;
 
                                 applicationLogger.DebugAsync($"Setting up PIRSelectedAnchorElement");

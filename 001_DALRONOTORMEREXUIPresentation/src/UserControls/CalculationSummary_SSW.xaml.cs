@@ -24,6 +24,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         public CalculationSummary_SSW()
         {
             InitializeComponent();
+            // The summary reads its values from its view model, which listens for the results.
+            DataContext = ServiceLocator.GetRequiredService<UIPresentation.ViewModels.CalculationSummary.SSW_CalculationSummaryViewModel>();
         }
     }
 }

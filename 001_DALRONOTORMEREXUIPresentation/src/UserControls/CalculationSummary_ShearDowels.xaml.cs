@@ -24,6 +24,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         public CalculationSummary_ShearDowels()
         {
             InitializeComponent();
+            // The summary reads its values from its view model, which listens for the results.
+            DataContext = ServiceLocator.GetRequiredService<UIPresentation.ViewModels.CalculationSummary.ShearDowels_CalculationSummaryViewModel>();
         }
     }
 }

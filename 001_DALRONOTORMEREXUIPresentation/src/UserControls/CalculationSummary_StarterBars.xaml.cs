@@ -23,6 +23,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         public CalculationSummary_StarterBars()
         {
             InitializeComponent();
+            // The summary reads its values from its view model, which listens for the results.
+            DataContext = ServiceLocator.GetRequiredService<UIPresentation.UserControls.CalculationSummary.PIR.StarterBar.ViewModel.CalculationSummary_StarterBarsViewModel>();
         }
     }
 }

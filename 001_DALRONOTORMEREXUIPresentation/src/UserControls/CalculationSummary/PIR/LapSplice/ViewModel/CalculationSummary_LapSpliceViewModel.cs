@@ -37,7 +37,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CalculationSummary.PIR.La
         double _areaRatioCastIn;
         bool _isCompression;
 
-        private ObservableCollection<CalculationSummary> _calculationSummary;
+        private ObservableCollection<DALRONO.TORMEREX.BusinessLogic.Models.CalculationSummary> _calculationSummary;
 
 
         /// <summary>
@@ -385,7 +385,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CalculationSummary.PIR.La
         /// The summary list is swapped for the instance carried by the message. Because equality is
         /// by reference, the field is only rewritten when a different instance arrives.
         /// </summary>
-        public ObservableCollection<CalculationSummary> CalculationSummary
+        public ObservableCollection<DALRONO.TORMEREX.BusinessLogic.Models.CalculationSummary> CalculationSummary
         {
             get { return _calculationSummary; }
             set

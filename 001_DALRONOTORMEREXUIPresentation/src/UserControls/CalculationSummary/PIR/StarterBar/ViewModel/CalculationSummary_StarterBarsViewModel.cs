@@ -27,7 +27,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CalculationSummary.PIR.St
         double _lambda;
         double _barDiameter;
         double _yieldStrength;
-        private ObservableCollection<CalculationSummary> _calculationSummary;
+        private ObservableCollection<DALRONO.TORMEREX.BusinessLogic.Models.CalculationSummary> _calculationSummary;
 
         public event PropertyChangedEventHandler PropertyChanged = delegate { };
 
@@ -265,7 +265,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CalculationSummary.PIR.St
         /// instance carried by the latest message. For a reference type the equality check compares
         /// references.
         /// </summary>
-        public ObservableCollection<CalculationSummary> CalculationSummary
+        public ObservableCollection<DALRONO.TORMEREX.BusinessLogic.Models.CalculationSummary> CalculationSummary
         {
             get { return _calculationSummary; }
             set
