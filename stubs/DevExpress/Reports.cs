@@ -312,7 +312,14 @@ namespace DevExpress.XtraReports.UI
 
         public string Text { get; set; }
 
-        public Font Font { get; set; } = new Font(FontFamily.GenericSansSerif, 60);
+        private Font _font;
+
+        /// <summary>Made when first read: a font needs GDI+, which nothing else in a report needs.</summary>
+        public Font Font
+        {
+            get => _font ??= new Font(FontFamily.GenericSansSerif, 60);
+            set => _font = value;
+        }
 
         public Color ForeColor { get; set; }
 
