@@ -15,6 +15,8 @@ namespace DALRONO.TORMEREX.Shared
         zh_CN = 4, ZH_CN = zh_CN,
         Finnish = 5,
         INCHES_POUNDS = 6,
-        NA = 7
+        NA = 7,
+        AR = 8,
+        FR_CH = 9
     }
 }

@@ -9,7 +9,7 @@ namespace DevExpress.DataAccess.ObjectBinding
     {
     }
 
-    public class ObjectDataSource : Component
+    public class ObjectDataSource : Component, ISupportInitialize
     {
         public ObjectDataSource()
         {
@@ -25,6 +25,14 @@ namespace DevExpress.DataAccess.ObjectBinding
         public object DataSource { get; set; }
 
         public ObjectConstructorInfo Constructor { get; set; }
+
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+        }
     }
 }
 

@@ -1,5 +1,6 @@
 // Stand-in for DevExpress.XtraReports.UI: report, band and control objects that hold what the code sets on them.
-// Nothing is laid out or rendered; exporting writes a blank one-page PDF (see PdfPlaceholder).
+// Nothing is laid out or rendered: creating the document fills the controls' bound texts from the data source, and
+// exporting writes a blank one-page PDF (see PdfPlaceholder).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -413,7 +414,7 @@ namespace DevExpress.XtraReports.UI
         public PdfExportOptions Pdf { get; } = new PdfExportOptions();
     }
 
-    public class XtraReport : Band
+    public class XtraReport : Band, ISupportInitialize
     {
         public XtraReport()
         {
@@ -441,8 +442,86 @@ namespace DevExpress.XtraReports.UI
 
         public PrintingSystemBase PrintingSystem { get; }
 
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+        }
+
+        /// <summary>
+        /// Fills each control's Text from its "Text" expression binding where the expression names a member path
+        /// of the data source's object, such as [Design.Name]; other expressions are not evaluated. Nothing is laid out.
+        /// </summary>
         public void CreateDocument()
         {
+            object data = DataSource is DevExpress.DataAccess.ObjectBinding.ObjectDataSource source ? source.DataSource : DataSource;
+            if (data == null || data is Type)
+            {
+                return;
+            }
+            foreach (Band band in Bands)
+            {
+                Bind(band, data);
+            }
+        }
+
+        private static void Bind(XRControl control, object data)
+        {
+            foreach (ExpressionBinding binding in control.ExpressionBindings)
+            {
+                if (binding.PropertyName == "Text" && TryRead(data, binding.Expression, out object value))
+                {
+                    control.Text = string.Format(control.TextFormatString ?? "{0}", value);
+                }
+            }
+            var children = new List<XRControl>(control.Controls);
+            if (control is DetailBand detail)
+            {
+                children.AddRange(detail.SubBands);
+            }
+            if (control is DetailReportBand detailReport)
+            {
+                children.AddRange(detailReport.Bands);
+            }
+            if (control is XRTable table)
+            {
+                children.AddRange(table.Rows);
+            }
+            if (control is XRTableRow row)
+            {
+                children.AddRange(row.Cells);
+            }
+            foreach (XRControl child in children)
+            {
+                Bind(child, data);
+            }
+        }
+
+        /// <summary>Reads a member path in square brackets; a null on the way reads as null.</summary>
+        private static bool TryRead(object data, string expression, out object value)
+        {
+            value = null;
+            if (expression == null || !expression.StartsWith("[") || !expression.EndsWith("]") || expression.IndexOf('[', 1) >= 0)
+            {
+                return false;
+            }
+            value = data;
+            foreach (string member in expression.Substring(1, expression.Length - 2).Split('.'))
+            {
+                if (value == null)
+                {
+                    return true;
+                }
+                System.Reflection.PropertyInfo property = value.GetType().GetProperty(member);
+                if (property == null)
+                {
+                    return false;
+                }
+                value = property.GetValue(value);
+            }
+            return true;
         }
 
         public void ModifyDocument(Action<IDocumentModifier> callback)
@@ -452,11 +531,13 @@ namespace DevExpress.XtraReports.UI
 
         public void ExportToPdf(string path, PdfExportOptions options = null)
         {
+            CreateDocument();
             PrintingSystem.ExportToPdf(path, options);
         }
 
         public void ExportToPdf(Stream stream, PdfExportOptions options = null)
         {
+            CreateDocument();
             PrintingSystem.ExportToPdf(stream, options);
         }
     }

@@ -1,21 +1,12 @@
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using DALRONO.TORMEREX.UIPresentation.Reports.Base;
 using DevExpress.XtraReports.Parameters;
-using DALRONO.TORMEREX.BusinessLogic.EngineeringLogic;
-using DALRONO.TORMEREX.Shared.Models;
 using System.Xml.Serialization;
 using System.ComponentModel.Design;
 using DevExpress.Charts.Native;
 using DALRONO.TORMEREX.BusinessLogic;
-using DALRONO.TORMEREX.BusinessLogic.ACI_DesignLogic;
-using DALRONO.TORMEREX.Shared.ServerModels.ServerToClient;
-using DALRONO.TORMEREX.BusinessLogic.CSA_DesignLogic;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows;
-using DALRONO.TORMEREX.BusinessLogic.ICC_DesignLogic;
-using DALRONO.TORMEREX.Shared.ClientModels;
-using DALRONO.TORMEREX.Shared.ServerModels;
 
 namespace DALRONO.TORMEREX.UIPresentation.Reports.Deck
 {

@@ -7,6 +7,72 @@ namespace DALRONO.TORMEREX.UIPresentation.Reports.Deck
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
+        #region Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support: the bands, the data source and the styles that
+        /// BindCustomStyles sets fonts on.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            Detail = new DevExpress.XtraReports.UI.DetailBand();
+            TopMargin = new DevExpress.XtraReports.UI.TopMarginBand();
+            BottomMargin = new DevExpress.XtraReports.UI.BottomMarginBand();
+            objectDataSource1 = new DevExpress.DataAccess.ObjectBinding.ObjectDataSource(components);
+            SubHeadingFormattingRule = new DevExpress.XtraReports.UI.FormattingRule();
+            LabelsBoldFormattingRule = new DevExpress.XtraReports.UI.FormattingRule();
+            SubLabelsBoldFormattingRule = new DevExpress.XtraReports.UI.FormattingRule();
+            ValidDesignTextStyle = new DevExpress.XtraReports.UI.FormattingRule();
+            FooterNoteRule = new DevExpress.XtraReports.UI.FormattingRule();
+            xrControlStyle1 = new DevExpress.XtraReports.UI.XRControlStyle();
+            ((System.ComponentModel.ISupportInitialize)(objectDataSource1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
+            // 
+            // Detail
+            // 
+            Detail.HeightF = 0F;
+            Detail.Name = "Detail";
+            // 
+            // TopMargin
+            // 
+            TopMargin.HeightF = 25F;
+            TopMargin.Name = "TopMargin";
+            // 
+            // BottomMargin
+            // 
+            BottomMargin.HeightF = 24F;
+            BottomMargin.Name = "BottomMargin";
+            // 
+            // objectDataSource1
+            // 
+            objectDataSource1.Name = "objectDataSource1";
+            // 
+            // formatting rules
+            // 
+            SubHeadingFormattingRule.Name = "SubHeadingFormattingRule";
+            LabelsBoldFormattingRule.Name = "LabelsBoldFormattingRule";
+            SubLabelsBoldFormattingRule.Name = "SubLabelsBoldFormattingRule";
+            ValidDesignTextStyle.Name = "ValidDesignTextStyle";
+            FooterNoteRule.Name = "FooterNoteRule";
+            // 
+            // SoffitOfDeckMemberXtraReport_DUS
+            // 
+            Bands.AddRange(new DevExpress.XtraReports.UI.Band[] {
+            Detail,
+            TopMargin,
+            BottomMargin});
+            ComponentStorage.AddRange(new System.ComponentModel.IComponent[] {
+            objectDataSource1});
+            DataSource = objectDataSource1;
+            Margins = new DevExpress.Drawing.DXMargins(100F, 100F, 25F, 24F);
+            Version = "23.2";
+            ((System.ComponentModel.ISupportInitialize)(objectDataSource1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
+        }
+
+        #endregion
+
         private DevExpress.XtraReports.UI.DetailBand Detail;
         private DevExpress.XtraReports.UI.TopMarginBand TopMargin;
         private DevExpress.XtraReports.UI.BottomMarginBand BottomMargin;

@@ -1,0 +1,12 @@
+namespace DALRONO.TORMEREX.UIPresentation.Reports
+{
+    /// <summary>
+    /// Design report for shear dowels.
+    /// </summary>
+    public class ShearDowelsXtraReport : PIRXtraReport
+    {
+        public ShearDowelsXtraReport() : base("[RebarSize]", "[DevelopLength]")
+        {
+        }
+    }
+}
