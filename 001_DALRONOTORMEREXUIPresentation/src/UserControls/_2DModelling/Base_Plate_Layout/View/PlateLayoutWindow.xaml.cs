@@ -655,7 +655,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2DModelling.Base_Plate_L
                 ResourceDictionary resourceDict = new ResourceDictionary();
                 // The shared resources are loaded again for each generated column. Only the X and
                 // Y headers get the units header style.
-                resourceDict.Source = new Uri("/ZalleVo;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
+                resourceDict.Source = new Uri("/BraterioDesignAssist;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
 
                 if (e.PropertyName == "X" || e.PropertyName == "Y")
                 {

@@ -105,12 +105,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
                
                 if(Globals.Default.ToCurrentDesignUnit == 1)
                 {
-                    resourceDictionary.Source = new Uri("/ZalleVo;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
+                    resourceDictionary.Source = new Uri("/BraterioDesignAssist;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
                     ((DataGridTextColumn)e.Column).EditingElementStyle = resourceDictionary["DataGridTextBox"] as Style;
                 }
                 else
                 {
-                    resourceDictionary.Source = new Uri("/ZalleVo;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
+                    resourceDictionary.Source = new Uri("/BraterioDesignAssist;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
                     ((DataGridTextColumn)e.Column).EditingElementStyle = resourceDictionary["DataGridTextBoxMetric"] as Style;
                 }
                 DataGridTextColumn textColumn = e.Column as DataGridTextColumn;
@@ -217,7 +217,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
                 else
                 {
                     ResourceDictionary resourceDictionary = new ResourceDictionary();
-                    resourceDictionary.Source = new Uri("/ZalleVo;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
+                    resourceDictionary.Source = new Uri("/BraterioDesignAssist;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
                     if (e.PropertyName == "N" || e.PropertyName == "V" || e.PropertyName == "I")
                     {
                         e.Column.IsReadOnly = true;
@@ -690,12 +690,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
                
                 if (Globals.Default.ToCurrentDesignUnit == 1)
                 {
-                    resourceDictionary.Source = new Uri("/ZalleVo;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
+                    resourceDictionary.Source = new Uri("/BraterioDesignAssist;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
                     ((DataGridTextColumn)e.Column).EditingElementStyle = resourceDictionary["DataGridTextBox"] as Style;
                 }
                 else
                 {
-                    resourceDictionary.Source = new Uri("/ZalleVo;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
+                    resourceDictionary.Source = new Uri("/BraterioDesignAssist;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
                     ((DataGridTextColumn)e.Column).EditingElementStyle = resourceDictionary["DataGridTextBoxMetric"] as Style;
                 }
 
@@ -725,7 +725,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
                 else
                 {
                     ResourceDictionary resourceDictionary = new ResourceDictionary();
-                    resourceDictionary.Source = new Uri("/ZalleVo;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
+                    resourceDictionary.Source = new Uri("/BraterioDesignAssist;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
 
                     if (e.PropertyName == "N" || e.PropertyName == "V" || e.PropertyName == "I")
                     {

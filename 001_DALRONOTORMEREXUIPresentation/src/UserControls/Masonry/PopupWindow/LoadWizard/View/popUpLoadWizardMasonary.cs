@@ -166,13 +166,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                 // selects DataGridTextBoxMetric.
                 if (Globals.Default.ToCurrentDesignUnit == 1)
                 {
-                    resourceDictionary.Source = new Uri("/ZalleVo;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
+                    resourceDictionary.Source = new Uri("/BraterioDesignAssist;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
                     ((DataGridTextColumn)e.Column).EditingElementStyle = resourceDictionary["DataGridTextBox"] as Style;
 
                 }
                 else
                 {
-                    resourceDictionary.Source = new Uri("/ZalleVo;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
+                    resourceDictionary.Source = new Uri("/BraterioDesignAssist;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
                     ((DataGridTextColumn)e.Column).EditingElementStyle = resourceDictionary["DataGridTextBoxMetric"] as Style;
 
                 }
@@ -284,7 +284,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                 else
                 {
                     ResourceDictionary resourceDictionary = new ResourceDictionary();
-                    resourceDictionary.Source = new Uri("/ZalleVo;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
+                    resourceDictionary.Source = new Uri("/BraterioDesignAssist;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
 
                     if (e.PropertyName == "N" || e.PropertyName == "V" || e.PropertyName == "I")
                     {
@@ -908,13 +908,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                 ResourceDictionary resourceDictionary = new ResourceDictionary();
                 if (Globals.Default.ToCurrentDesignUnit == 1)
                 {
-                    resourceDictionary.Source = new Uri("/ZalleVo;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
+                    resourceDictionary.Source = new Uri("/BraterioDesignAssist;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
                     ((DataGridTextColumn)e.Column).EditingElementStyle = resourceDictionary["DataGridTextBox"] as Style;
 
                 }
                 else
                 {
-                    resourceDictionary.Source = new Uri("/ZalleVo;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
+                    resourceDictionary.Source = new Uri("/BraterioDesignAssist;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
                     ((DataGridTextColumn)e.Column).EditingElementStyle = resourceDictionary["DataGridTextBoxMetric"] as Style;
 
                 }
@@ -959,7 +959,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                 else
                 {
                     ResourceDictionary resourceDictionary = new ResourceDictionary();
-                    resourceDictionary.Source = new Uri("/ZalleVo;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
+                    resourceDictionary.Source = new Uri("/BraterioDesignAssist;component/Resources/MainAppResources.xaml", UriKind.RelativeOrAbsolute);
 
                     if (e.PropertyName == "N" || e.PropertyName == "V" || e.PropertyName == "I")
                     {
