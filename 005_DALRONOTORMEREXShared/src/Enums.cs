@@ -1,14 +1,40 @@
 namespace DALRONO.TORMEREX.Shared
 {
     /// <summary>
-    /// State of the plate FEA, sent through the Messenger under the key "FEAStatus".
+    /// State of the plate FEA, sent through the Messenger under the keys "FEAStatus" and
+    /// "OptimizedThickness", and kept with the design. The listeners take Enabled and Partial as
+    /// a usable result, so the names the senders use for a usable state stand for those two.
     /// </summary>
     public enum FEAStatus
     {
         NotStarted,
         ModelGenerated,
-        Calculated,
+        Enabled,
+        Calculated = Enabled,
+        Valid = Enabled,
+        enabled = Enabled,
+        Active = Enabled,
+        Ready = Enabled,
+        Partial,
+        Warnings = Partial,
         Error,
+        ErrorOccured,
+        Fail,
+        Failed,
+        FailedStress,
+        NoStress,
+        NotPassed,
+        RecalculationRequired,
+        False,
+        Invalid,
+        disabled,
+        Inactive,
+        Thickness,
+        Dirty,
+        Success,
+        InValidPreset,
+        SPIFEAPassed,
+        SPIFEAFailed,
     }
 
     /// <summary>
@@ -34,6 +60,34 @@ namespace DALRONO.TORMEREX.Shared
         Design_Anchor_Pattern,
         LRFD,
         WarningsandErrors,
+        Anchor,
+        BME,
+        BaseMountedEquipment,
+        CalculationSummary,
+        Design,
+        Design_Base_Plate_Anchor,
+        Diagram,
+        FEA,
+        General,
+        GeoMetricSettings,
+        INSTALLATION,
+        Installation,
+        LoadWizard,
+        Loadconditions,
+        Loading,
+        Loads,
+        MasonaryCMUWall,
+        OnDesign,
+        PIRGeometricConditions,
+        Quality,
+        RectangularSlab,
+        Resistance,
+        Rod,
+        TabUserControl,
+        UIPresenation,
+        UseControl,
+        Validations,
+        installationConditions,
     }
 
     /// <summary>

@@ -70,6 +70,26 @@ namespace DALRONO.TORMEREX.Shared
         public bool bSnapToGrid { get; set; } = true;
 
         public double bGridSize { get; set; } = _2DLayoutData.GridSizeForDesign();
+
+        public eNodeDrawMode eNodeDrawMode { get; set; }
+
+        public void SetPlateCoordinates(List<Point3D> listInputPoints)
+        {
+            listPlateCoordiantes = new List<Point3D>(listInputPoints);
+        }
+
+        /// <summary>
+        /// The concrete under the plate is the base material of the layout.
+        /// </summary>
+        public void SetConcreteCoordinates(List<Point3D> listInputPoints)
+        {
+            SetBaseMaterialCoordinates(listInputPoints);
+        }
+
+        public void SetBaseMaterialCoordinates(List<Point3D> listInputPoints)
+        {
+            listBaseMtlCoordiantes = new List<Point3D>(listInputPoints);
+        }
     }
 
     /// <summary>
@@ -115,6 +135,8 @@ namespace DALRONO.TORMEREX.Shared
         public bool bSnapToGrid { get; set; } = true;
 
         public double bGridSize { get; set; } = _2DLayoutData.GridSizeForDesign();
+
+        public eSlotDirection slotDir { get; set; }
     }
 
     /// <summary>
