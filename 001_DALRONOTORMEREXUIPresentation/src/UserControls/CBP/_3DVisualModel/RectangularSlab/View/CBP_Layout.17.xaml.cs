@@ -28,7 +28,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
     public partial class CBP_Layout : UserControl
     {
         #region Class Variables
-        private bool IsCustomBP = false;
         #endregion
         #region Function Definition
 

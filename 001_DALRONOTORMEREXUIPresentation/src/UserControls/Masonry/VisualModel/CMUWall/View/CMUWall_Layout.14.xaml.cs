@@ -28,13 +28,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
     /// </summary>
     public partial class CMUWall_Layout : UserControl
     {
-        private enum CustomBPScaleResult
-        {
-            NotApplicable,
-            Succeeded,
-            Rejected
-        }
-
         /// <summary>
         /// Scales the active custom base plate outline along the one axis that the edited fixture
         /// dimension maps to, about the centre of that axis. NotApplicable means the current

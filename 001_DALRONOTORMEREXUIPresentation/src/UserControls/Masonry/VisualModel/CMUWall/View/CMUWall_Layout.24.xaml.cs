@@ -32,11 +32,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
     /// </summary>
     public partial class CMUWall_Layout : UserControl
     {
-        public CMUWallValuesTo3D _valuesTo3D;
-        private LeaderAndText SelectedLabel;
-        private TextOnly SelectedTextLabel;
-        private Text SelectedText;
-        private IApplicationLogger applicationLogger;
 
         private List<Point3D> GenerateSmoothCurvePoints(ICurve Curve)
         {

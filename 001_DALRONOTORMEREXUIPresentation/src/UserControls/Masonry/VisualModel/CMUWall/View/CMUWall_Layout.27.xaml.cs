@@ -48,29 +48,22 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
     {
         #region Variable declaration
 
-        public System.Drawing.Color BlackColor { get; } = System.Drawing.Color.Black;
-        public CMUWallValuesTo3D _valuesTo3D = new();
         /// <summary>
         /// The BPThickness
         /// </summary>
-        private double BPThickness;
         /// <summary>
         /// The BMYMaxDistance
         /// </summary>
-        private double BMYMaxDistance;
         /// <summary>
         /// The BMYMinDistance
         /// </summary>
-        private double BMYMinDistance;
 
         /// <summary>
         /// The wallRef
         /// </summary>
-        private devDept.Eyeshot.Entities.BlockReference wallRef;
         /// <summary>
         /// The applicationLogger
         /// </summary>
-        IApplicationLogger applicationLogger;
         /// <summary>
         /// Model view for 3D
         /// </summary>
@@ -79,21 +72,17 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
         /// <summary>
         /// The AxisForceMomentEntityList
         /// </summary>
-        private List<devDept.Eyeshot.Entities.Entity> AxisForceMomentEntityList = new();
 
         /// <summary>
         /// The Line thickness
         /// </summary>
-        private float LineThickness;
         /// <summary>
         /// The ScaleFactor
         /// </summary>
-        private double ScaleFactor;
 
         /// <summary>
         /// The is3DRendered
         /// </summary>
-        private bool is3DRendered;
         #endregion
 
         #region DrawXYZLines3D

@@ -46,31 +46,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
     public partial class CMUWall_Layout : UserControl
     {
         #region [Public Variables]
-        public ViewModel.CMUWallValuesTo3D _valuesTo3D;
-        private Point3D AnchorMaxYPoint;
-        private double EdgeCxMinusValue = 0, EdgeCxPlusValue = 0, EdgeCyMinusValue = 0, EdgeCyPlusValue = 0, AnchorXMaxDistance = 0, AnchorXMinDistance = 0, AnchorYMaxDistance = 0, AnchorYMinDistance = 0, BPYMaxDistance, BPYMinDistance, BMYMaxDistance, BMYMinDistance;
-        private bool NoBP = false;
-        private bool NoAnchorOnXPlus = false, NoAnchorOnXMinus = false, NoAnchorOnYPlus = false, NoAnchorOnYMinus = false;
-        private bool IsEdgeCxPlusInfinity = false;
-        private List<Shared.AnchorPoint> TempAnchorPointsList = new();
-        private List<Point3D> TempBMPointsList = new();
-        private List<Point3D> BMPointsList = new();
        
 
-        private IApplicationLogger applicationLogger;
 
-        public static CMUWall_Layout Instance { get; } = new CMUWall_Layout();
         #endregion
         #region [Private Variables]
-        double EdgeUpperLimit;
 
 
-        double EdgeXLevy = 0;
-        double EdgeYLevy = 0;
 
-        bool IsEdgeCxMinusInfinity;
-        bool IsEdgeCyMinusInfinity;
-        bool IsEdgeCyPlusInfinity;
         #endregion
 
         #region [Co-Ordinates Calculations]
@@ -594,12 +577,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
         #endregion
 
         #region [Private Methods]
-        double ScaleFactor;
-        double DefaultEdgeWithZero;
-        double BlockW;
-        double BlockH;
-        double DefaultEdgeVal;
-        List<Shared.AnchorPoint> AnchorPointList;
 
 
         #endregion

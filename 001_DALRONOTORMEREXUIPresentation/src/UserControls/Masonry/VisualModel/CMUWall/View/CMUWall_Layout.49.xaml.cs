@@ -20,47 +20,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 
     public partial class CMUWall_Layout : UserControl
     {
-        public _valuesTo3D _valuesTo3D;
-        private Point3D AnchorMaxXPoint;
-        private Point3D AnchorMinYPoint;
-        private Point3D AnchorMaxYPoint;
-        private double EdgeCxMinusValue;
-        private double EdgeCxPlusValue;
-        private double EdgeCyMinusValue;
-        private double EdgeCyPlusValue;
-        private double BPThickness;
-        private double AnchorXMaxDistance;
-        private double AnchorXMinDistance;
-        private double AnchorYMaxDistance;
-        private double AnchorYMinDistance;
-        private bool IsCustomAnchorLayout;
-        private bool IsCustomStandardAnchorLayout;
 
-        private BlockReference wallRef;
-        public static CMUWall_Layout Instance { get; }
-        private bool Isedgecyplus;
-        private IApplicationLogger applicationLogger;
-        private double wallHeight;
-        private BusinessLogic.Models.MasonryStructure SelectedMasonryStructure;
         #region Fields
-        internal Custom3DViewportLayout ViewportLayout_CMUWall;
-        private List<AnchorPoint> TempAnchorPointsList = null!;
 
-        private double DefaultDimTextGap;
 
-        private bool IsEdgeCyMinusInfinity;
-        private bool IsEdgeCyPlusInfinity;
-        private Color EdgeDimensionColor;
-        private double ScaleFactor;
-        private double DimensionCorrectionFactor2;
-        private float DimensionlineThickness;
-        private float arrowHeadSize;
 
-        /// <summary>
-        /// When true, the automatic CY dim-to-controls auto-push is suppressed.
-        /// </summary>
-        private bool _suppressCyMinusAutoPush;
-        private double BlockW;
         #endregion
         /// <summary>
         /// Draws the top edge dimensions of the anchor points.

@@ -15,7 +15,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
     public partial class CMUWall_Layout : UserControl
     {
         // Variables
-        public ViewModel.CMUWallValuesTo3D _valuesTo3D;
 
         /// <summary>
         /// Get the nearest right side anchor points
