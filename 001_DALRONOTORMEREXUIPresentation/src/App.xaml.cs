@@ -228,6 +228,7 @@ namespace DALRONO.TORMEREX.UIPresentation
             var services = new ServiceCollection();
             LoggingServiceRegistration.ConfigureLoggingServices(services);
             services.ConfigureBusinessLogicServices();
+            services.ConfigureVisualModelServices();
             // The logging registrations must be added to the collection before the provider is
             // built. Services added after the build would not be resolvable.
             _serviceProvider = ServiceConfigurator.BuildServiceProvider(

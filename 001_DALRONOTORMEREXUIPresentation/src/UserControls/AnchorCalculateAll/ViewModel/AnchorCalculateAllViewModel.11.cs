@@ -11,7 +11,6 @@ using MoreLinq;
 using Org.BouncyCastle.Pkix;
 using Serilog;
 using Serilog.Events;
-using SevenZip.Compression.LZ;
 using SharpVectors.Css;
 using SharpVectors.Dom;
 using DALRONO.TORMEREX.BusinessLogic.ApiClasses.EniBusinessInsert;
