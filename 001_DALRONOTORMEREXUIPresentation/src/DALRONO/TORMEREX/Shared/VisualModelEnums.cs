@@ -1,0 +1,128 @@
+namespace DALRONO.TORMEREX.Shared
+{
+    /// <summary>
+    /// The CMU wall input whose change the wall layout is told of.
+    /// </summary>
+    public enum MasonryProperties
+    {
+        All,
+        AnchorRotationPattern,
+        AnchorRotationvalue,
+        EccentricityX,
+        EccentricityY,
+        FixtureEdgeXM,
+        FixtureEdgeXMinus,
+        FixtureEdgeXMinusValue,
+        FixtureEdgeXP,
+        FixtureEdgeXPlus,
+        FixtureEdgeXPlusValue,
+        FixtureEdgeYM,
+        FixtureEdgeYMinus,
+        FixtureEdgeYMinusValue,
+        FixtureEdgeYP,
+        FixtureEdgeYPlus,
+        FixtureEdgeYPlusValue,
+        FixtureHeight,
+        FixtureThickness,
+        FixtureWidth,
+        ForceXAxis,
+        ForceYAxis,
+        ForceYAxisLinear,
+        ForceZAxis,
+        Hnom,
+        IsMasonryGrouting,
+        MomentXAxis,
+        MomentYAxis,
+        MomentZAxis,
+        Physical,
+        ProfileEccentrictyX,
+        ProfileEccentrictyY,
+        ProfileMemberProperty,
+        ProfileRotation,
+        ProfileTypeProperty,
+        Rotationvalue,
+        SelectedFixedtureType,
+        SelectedFixtureLocation,
+        SelectedFixtureType,
+        SelectedLayoutPattern,
+        SelectedLayoutPatternType,
+        SelectedLedgerOrientation,
+        SelectedLedgerSize,
+        SelectedLoadcombination,
+        SelectedMasonryStructure,
+        SelectedMasonryUnitForm,
+        SelectedMasonryUnitSize,
+        UpdateCMUWall,
+    }
+
+    /// <summary>
+    /// The kind of plate outline the 2D plate layout draws.
+    /// </summary>
+    public enum eLayoutType
+    {
+        CIRCULAR,
+        General,
+        NORMAL_LAYOUT,
+        PolygonPlate,
+        e3DLayout,
+    }
+
+    /// <summary>
+    /// The 2D layout editor (plate or anchor holes) that sent its data back to a design module.
+    /// </summary>
+    public enum eActive2DModule
+    {
+        Anchor,
+        AnchorLayoutModule,
+        BME,
+        BasePlate,
+        BasePlateLayout,
+        BasePlateModule,
+        MasonryAnchorLayout,
+        ModuleAnchor,
+        ModuleBasePlate,
+        Plate,
+        SRFrame,
+        TSP,
+    }
+
+    /// <summary>
+    /// What a click in the 2D layout editors does at the moment.
+    /// </summary>
+    public enum eCommandState
+    {
+        Add,
+        AddHole,
+        CREATEPLATE,
+        DELETE_POINT,
+        Delete,
+        ESDLayout,
+        EditHole,
+        MODIFYGEOMETRY,
+        Move,
+        NONE,
+        NOSTATE,
+        NodeDeletionMode,
+        None,
+        csAddNode,
+        csDeleteNode,
+        csMoveNode,
+        csNone,
+        eIdle_AnchorMove,
+        eIdle_DropAnchor,
+        eNone,
+    }
+
+    /// <summary>
+    /// The predefined anchor hole pattern of the 2D hole layout.
+    /// </summary>
+    public enum ePredefinedLayoutType
+    {
+        AnchorMatrixPattern,
+        CircularPattern,
+        ExcludeCorners,
+        MatrixPattern,
+        None,
+        Shell,
+    }
+}

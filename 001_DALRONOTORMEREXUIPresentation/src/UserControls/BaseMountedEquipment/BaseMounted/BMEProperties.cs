@@ -1,0 +1,50 @@
+namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted
+{
+    /// <summary>
+    /// The base-mounted equipment input whose change the 3D model is told of.
+    /// </summary>
+    public enum BMEProperties
+    {
+        BPNumberOfSides_Overall3D,
+        BaseMaterialStrength,
+        BaseMaterialThickness,
+        BaseMaterialThickness_Overall3D,
+        BasePlateLength_Overall3D,
+        BasePlateRadius_Overall3D,
+        BasePlateThickness_Overall3D,
+        BasePlateWidth_Overall3D,
+        Custom_Anchor_Overall3D,
+        CylinderEquipmentHeight_Overall3D,
+        CylinderEquipmentRadius_Overall3D,
+        EdgeCxMinus_Overall3D,
+        EdgeCxPlus_Overall3D,
+        EdgeCyMinus_Overall3D,
+        EdgeCyPlus_Overall3D,
+        EquipmentCGxD_Overall3D,
+        EquipmentCGyD_Overall3D,
+        EquipmentCGzD_Overall3D,
+        IsReducedTorque,
+        IsRotateAnchorPattern,
+        IsSupplemental,
+        IsTorquedAnchor,
+        None,
+        OnBMELoadResultChanged,
+        OnCoverBaseChanged,
+        OnCoverEdgeChanged,
+        OnForceXAxisChanged,
+        OnForceYAxisChanged,
+        OnForceZAxisChanged,
+        OnInstallationTypeChanged,
+        OnMomentXAxisChanged,
+        OnMomentYAxisChanged,
+        OnMomentZAxisChanged,
+        PadStrength,
+        PadThickness_Overall3D,
+        RectangularEquipmentHeight_Overall3D,
+        RectangularEquipmentLength_Overall3D,
+        RectangularEquipmentWidth_Overall3D,
+        RotationCheck_Overall3D,
+        SelectedPlateShape_Overall3D,
+        SelectedState,
+    }
+}
