@@ -256,8 +256,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.Rectangular
                         canExecute: () => true,
                         commandName: "OpenHeatMapCommand"
                     );
-                    // The FEA analyser runs the same plate stress analysis as the heat map button.
-                    FEAAnalyzerCommand = OpenHeatMapCommand;
                     MaterialEditCommand = CreateCommand(
                         execute: () => OnMaterialEdit(),
                         canExecute: () => true,
