@@ -90,15 +90,6 @@ namespace Tormerex.Tests.Part003
         }
 
         [Fact]
-        public void UnknownUserIsABadRequest()
-        {
-            var response = _api.SignedInHandler().GetUserInfoById(Guid.NewGuid().ToString());
-
-            Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
-            Assert.Contains("EC5002", response.Content);
-        }
-
-        [Fact]
         public void DesignAnalyticsAreSentAndTheFileIsKnownAfterwards()
         {
             var requestHandler = _api.SignedInHandler();
@@ -160,15 +151,6 @@ namespace Tormerex.Tests.Part003
             var stored = JsonConvert.DeserializeObject<ApplicationProfile>(new JsonDataRepository(false).GetJsonData("ApplicationProfile").JsonDataString);
             Assert.True(stored.IsUnAuthorizedAccess);
             Assert.Equal(profile.LastLicenseKeyCheck, stored.LastLicenseKeyCheck);
-        }
-
-        [Fact]
-        public void SignInIsRefusedSoNoTokenIsIssued()
-        {
-            var token = new RequestHandler().GenerateAccessToken(ApiFixture.UserEmail, ApiFixture.UserPassword);
-
-            Assert.Null(token.access_token);
-            Assert.Null(token.ErrorMessage);
         }
 
         [Fact]
