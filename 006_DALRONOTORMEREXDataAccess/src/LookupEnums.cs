@@ -2,8 +2,7 @@ namespace DALRONO.TORMEREX.DataAccess.LookupServices
 {
     /// <summary>
     /// Lookup IDs the repositories compare with: AnchorGroup IDs (1 mechanical, 2 adhesive,
-    /// 3 cast-in-place), AnchorFamily IDs of the families with views of their own, and
-    /// ApprovalCondition IDs.
+    /// 3 cast-in-place) and AnchorFamily IDs of the families with views of their own.
     /// </summary>
     public enum Group
     {
@@ -20,17 +19,20 @@ namespace DALRONO.TORMEREX.DataAccess.LookupServices
 
     public enum AnchorFamily
     {
-        CAMISTransitBoltNTGRTKB = 101,
-        EscoFormanningScrewNTGRTKB = 102,
-        ITWTapperNTGRTKB = 103,
-        EurotecFormanningScrewNTGRTKB = 104,
-        AKAScrewAnchorAKATractionII = 105
+        CAMISTransitBoltNTGRTKB = 901,
+        EscoFormanningScrewNTGRTKB = 902,
+        ITWTapperNTGRTKB = 903,
+        EurotecFormanningScrewNTGRTKB = 904,
+        AKAScrewAnchorAKATractionII = 905
     }
 
+    /// <summary>
+    /// The approval condition values ApprovalCondition.LoadApprovalConditions lists.
+    /// </summary>
     public enum eApprovalCondition
     {
-        AND = 1,
-        OR = 2
+        OR = 1,
+        AND = 2
     }
 }
 
@@ -93,10 +95,10 @@ namespace DALRONO.TORMEREX.DataAccess
     {
         public enum AnchorFamilies
         {
-            ACIEleSlab = 106,
-            ACIEleSlabSladloc = 107,
-            ACIEleSlabSlab = 108,
-            ACIEleSlabSoloHD = 109
+            ACIEleSlab = 906,
+            ACIEleSlabSladloc = 907,
+            ACIEleSlabSlab = 908,
+            ACIEleSlabSoloHD = 909
         }
     }
 }
