@@ -2,7 +2,6 @@ using DevExpress.Mvvm.UI.Interactivity;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
 using DALRONO.TORMEREX.Core;
-using DALRONO.TORMEREX.Core.Enums;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.ViewModels;
 using System.Windows;

@@ -14,7 +14,6 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.SelectedAnchor
     using DALRONO.TORMEREX.BusinessLogic.Models;
     using DALRONO.TORMEREX.Shared;
     using DALRONO.TORMEREX.Shared.Utility;
-    using DALRONO.TORMEREX.Shared.Messages;
     using DALRONO.TORMEREX.UIPresentation.Utility;
 
     /// <summary>

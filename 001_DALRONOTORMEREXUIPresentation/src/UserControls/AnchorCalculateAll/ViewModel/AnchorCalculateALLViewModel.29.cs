@@ -7,19 +7,15 @@ using DevExpress.XtraReports.UI;
 using DevExpress.XtraRichEdit.Layout.Engine;
 
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Cbp.Calculation;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.CalculationSODM;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorageIntoDeckMembers;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.Services.Request;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.Helper;
 using DALRONO.TORMEREX.Shared.Helpers.SerializeObjectToXML;
 using DALRONO.TORMEREX.UIPresentation.Reports.CBP;
 using DALRONO.TORMEREX.UIPresentation.Reports.Deck;
-using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel.Interface;
 
 using System;
 using System.Collections.Generic;

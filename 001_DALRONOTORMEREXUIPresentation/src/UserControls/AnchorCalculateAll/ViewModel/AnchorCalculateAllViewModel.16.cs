@@ -2,11 +2,7 @@ using BusinessObjects.BusinessObjects;
 using DevExpress.Mvvm;
 using Microsoft.Extensions.DependencyInjection;
 using RestSharp;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.BeamDesign;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.Design;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.HSS_MomentPlateOrSinglePlate;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.SubSlabOpening;
 using System;
 using System.Collections.Generic;
 

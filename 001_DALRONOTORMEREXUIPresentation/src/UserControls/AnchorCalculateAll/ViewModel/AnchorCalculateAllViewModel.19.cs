@@ -5,7 +5,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorageIntoDeckMembers;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
-using DALRONO.TORMEREX.BusinessLogic.Enums;
+using static DALRONO.TORMEREX.BusinessLogic.Enums;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.DataAccess.Entities;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;

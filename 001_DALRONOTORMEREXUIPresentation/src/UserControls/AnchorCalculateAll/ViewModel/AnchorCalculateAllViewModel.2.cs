@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.Model;
 using DALRONO.TORMEREX.DataAccess.IRepository;
 using System;
 using DALRONO.TORMEREX.Core;
@@ -9,9 +8,7 @@ using DALRONO.TORMEREX.Shared;
 using System.Linq;
 using DALRONO.TORMEREX.DataAccess.Entities;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.BusinessLogic.Models.Anchor;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.EmbedmentPlate;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
@@ -20,13 +17,10 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorageIntoDeckMembers;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorageIntoDeckMembers.SoffitOfDeckMember;
-using DALRONO.TORMEREX.Core.BinaryExtension;
 using System.Data;
 using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel;
 using System.Windows.Markup;
 using System.ComponentModel.DataAnnotations;
-using DALRONO.TORMEREX.BusinessLogic.IBusinessLogic.Common;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {

@@ -19,26 +19,18 @@ using System.Threading;
 using System.Web;
 using System.Net.NetworkInformation;
 using System.Net.Http;
-using DALRONO.TORMEREX.Services.Interfaces;
-using DALRONO.TORMEREX.Services.Services;
 using DALRONO.TORMEREX.AutoUpdate;
 using System.Globalization;
 using UserControl = System.Windows.Controls.UserControl;
 using ToolTip = System.Windows.Controls.ToolTip;
-using DALRONO.TORMEREX.Logging.Interface;
 using System.Diagnostics.Eventing.Reader;
 using System.Runtime.Remoting.Services;
-using DALRONO.TORMEREX.Shared.Logging;
 using System.Windows.Interop;
-using DALRONO.TORMEREX.UIPresentation.ServiceFactory;
 using System.IO.Compression;
-using DALRONO.TORMEREX.Services.Models.CBP;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using System.Runtime.CompilerServices;
-using DALRONO.TORMEREX.Core.Repositories.CBP;
 using static DALRONO.TORMEREX.Shared.Logging.ApplicationLoggerHolder;
 using DALRONO.TORMEREX.DataAccess.Entities;
-using DALRONO.TORMEREX.DataAccess.Entities.CBP;
 using DALRONO.TORMEREX.DataAccess.Helper;
 using ReshowableDialog.View;
 using ReshowableDialog.ViewModel;
@@ -48,8 +40,6 @@ using iTextSharp.text;
 using DevExpress.Xpf.Core;
 using BusinessObjects.BusinessObjects;
 using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.DesignAssistProjectCatalog.Services;
-using DALRONO.TORMEREX.UIPresentation.Common;
 
 #endregion
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel

@@ -1,8 +1,5 @@
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
-using DALRONO.TORMEREX.BusinessLogic.Events;
-using DALRONO.TORMEREX.BusinessLogic.Factories;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
-using DALRONO.TORMEREX.BusinessLogic.ViewModels.CBP.UserControls.UserControl.AnchorsInformation;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;

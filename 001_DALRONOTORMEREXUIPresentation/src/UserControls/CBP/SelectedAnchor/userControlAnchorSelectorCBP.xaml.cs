@@ -1,6 +1,5 @@
 using DevExpress.Xpf.Core;
 using Microsoft.Extensions.DependencyInjection;
-using DALRONO.TORMEREX.BusinessLogic.Orchestrators;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.DataAccess;
 using DALRONO.TORMEREX.Logging;

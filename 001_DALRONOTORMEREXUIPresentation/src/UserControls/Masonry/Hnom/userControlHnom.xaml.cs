@@ -1,17 +1,9 @@
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
-using DALRONO.TORMEREX.BusinessLogic.ExceptionLogs;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.Core;
-using DALRONO.TORMEREX.LIB;
-using DALRONO.TORMEREX.LIB.Masonry;
 using DALRONO.TORMEREX.Logging.Interfaces;
-using DALRONO.TORMEREX.Services.Api.Domain;
-using DALRONO.TORMEREX.Services.Api.IServices;
-using DALRONO.TORMEREX.Services.Api.Services;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Hnom.Model;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor.Hnom.ViewModel;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.BlockWall.View;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View;
 using System;
 using System.Linq;
@@ -19,10 +11,6 @@ using System.Windows.Controls;
 using System.Windows;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
-using DALRONO.TORMEREX.Shared.Alerts;
-using DALRONO.TORMEREX.UIPresentation.PlugIns.BM;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.Masonry;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.MasonryFBBL.View;
 using DevExpress.Mvvm.Native;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Hnom

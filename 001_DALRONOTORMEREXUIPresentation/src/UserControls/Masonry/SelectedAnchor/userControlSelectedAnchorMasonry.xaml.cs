@@ -1,6 +1,5 @@
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
-using DALRONO.TORMEREX.BusinessLogic.Models.Mason;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;

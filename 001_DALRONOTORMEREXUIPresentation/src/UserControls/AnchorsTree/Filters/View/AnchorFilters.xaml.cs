@@ -1,10 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using DALRONO.TORMEREX.Core;
-using DALRONO.TORMEREX.Services.Infrastructure;
-using DALRONO.TORMEREX.UIPresentation.UserControls.SearchCriteria.Anchors.ViewModels;
 using System.Windows.Interactivity;
-using DALRONO.TORMEREX.Shared.Model;
 using DALRONO.TORMEREX.Logging;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorsTree.Filters.View

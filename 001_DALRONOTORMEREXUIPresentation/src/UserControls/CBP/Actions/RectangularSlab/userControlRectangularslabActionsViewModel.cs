@@ -9,10 +9,8 @@ using System.Windows;
 using System.Windows.Input;
 using Microsoft.Win32;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.UpdateInputValues;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
-using DALRONO.TORMEREX.BusinessLogic.Models.DuctileBracket;
 using DALRONO.TORMEREX.Core;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
@@ -20,14 +18,9 @@ using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.Base;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Controls.AddRemoveNA;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Interfaces.RectangularSlab;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.BreakerNotesPopup.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.FtgControl.View;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizard;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizard.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.OneRowTensionArray.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.RefOnlySymbol.View;
 using DALRONO.TORMEREX.UIPresentation.Utility;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Actions.RectangularSlab

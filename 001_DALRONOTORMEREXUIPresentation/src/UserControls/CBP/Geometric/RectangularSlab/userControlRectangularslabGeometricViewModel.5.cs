@@ -1,16 +1,11 @@
 using BusinessObjects.Messages.ErrorMessage;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.ModelDataManagement;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.Validations;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.Validations.RectangularSlabWarningsValidations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations;
-using DALRONO.TORMEREX.BusinessLogic.LoadData;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.Base;
-using DALRONO.TORMEREX.UIPresentation.ExceptionHandler;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.RectangularSlab.Result;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.ObjectModel;

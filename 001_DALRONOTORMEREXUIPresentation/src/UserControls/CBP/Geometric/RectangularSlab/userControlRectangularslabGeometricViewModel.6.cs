@@ -1,5 +1,5 @@
 using BusinessObjects.Messages.ErrorMessage;
-using BusinessObjects.QuantityAttribute;
+using static BusinessObjects.QuantityAttribute;
 using Newtonsoft.Json;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;

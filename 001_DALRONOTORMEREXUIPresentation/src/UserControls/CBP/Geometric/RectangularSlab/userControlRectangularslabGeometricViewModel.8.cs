@@ -6,27 +6,18 @@ using System.Windows.Media.Media3D;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.Base;
-using DALRONO.TORMEREX.WebServices.WebServices.CBP.RectangularSlab;
 using System.ComponentModel;
-using DALRONO.TORMEREX.BusinessObjects;
-using DALRONO.TORMEREX.UIPresentation.Base.Commands;
 using DALRONO.TORMEREX.UIPresentation.ViewModels;
-using DALRONO.TORMEREX.UIPresentation.Views;
-using DALRONO.TORMEREX.UIPresentation.DataAccessProviders;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.Services;
-using DALRONO.TORMEREX.BusinessObjects.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common;
 using DevExpress.Mvvm.Native;
-using DALRONO.TORMEREX.WebServices.WebServices.Common;
-using DALRONO.TORMEREX.BusinessObjects.BusinessObjects.CBP.RectangularSlab;
 using UIPresentation.DataAccessProviders;
-using DALRONO.TORMEREX.UIPresentation.ViewModels.Common;
 using DevExpress.XtraPrinting.Native;
 using SevenZip;
 using DevExpress.Mvvm.POCO;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Interfaces.RectangularSlab;
-using BusinessObjects.QuantityAttribute;
+using static BusinessObjects.QuantityAttribute;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.RectangularSlab
 {

@@ -12,7 +12,6 @@ using DALRONO.TORMEREX.Logging.Interfaces;
 using System.Windows.Input;
 using System.ComponentModel;
 using DALRONO.TORMEREX.UIPresentation.Base;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Factory.Abstract;
 
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.RegularPolygonPlate

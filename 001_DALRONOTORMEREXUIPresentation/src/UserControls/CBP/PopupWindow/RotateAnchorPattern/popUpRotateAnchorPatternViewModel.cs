@@ -1,12 +1,10 @@
 #region "  U S I N G   S Y S T E M   N A M E S P A C E S  "
 
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.AnchorPattern;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.Base;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.AnchorPattern.Properties.View;
 using System;
 using System.Collections;
 using System.Collections.Concurrent;

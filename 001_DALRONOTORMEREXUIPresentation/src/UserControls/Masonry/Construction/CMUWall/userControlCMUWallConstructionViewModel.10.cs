@@ -1,33 +1,19 @@
-using BusinessObjects.HelperObject;
 using BusinessObjects.Messages.ErrorMessage;
-using BusinessObjects.QuantityAttribute;
+using static BusinessObjects.QuantityAttribute;
 using RestSharp.Extensions;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.General;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.AnchorForcesService;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall.Validations;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.MasonryCommon;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
-using DALRONO.TORMEREX.BusinessLogic.Models.CMU;
-using DALRONO.TORMEREX.BusinessLogic.Models.Project3D;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
-using DALRONO.TORMEREX.DataAccess.Services.CMU.Interface;
-using DALRONO.TORMEREX.LocalService;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Helpers;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.Base;
 using DALRONO.TORMEREX.UIPresentation.Reports;
-using DALRONO.TORMEREX.UIPresentation.RevitPlugin;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Additional;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Anchors;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Fixture;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Loads;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Pullout;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.UISupport;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.ViewModel;
@@ -49,7 +35,6 @@ using CommonLocalizedText = DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts.Lo
 using FontAwesome.WPF;
 using static System.Net.Mime.MediaTypeNames;
 using System.Text.RegularExpressions;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CBP;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUWall
 {

@@ -12,13 +12,10 @@ using Microsoft.Extensions.DependencyInjection;
 
 using DALRONO.TORMEREX.BusinessLogic;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.BusinessLogic.Workflow.Masonry;
 using DALRONO.TORMEREX.DataAccess;
 using DALRONO.TORMEREX.Services;
 using DALRONO.TORMEREX.UIPresentation.Base;
-using DALRONO.TORMEREX.UIPresentation.Base.Utility;
 using DALRONO.TORMEREX.Logging;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Reports.Impl.CMUWallQuote;
 
 using categoriesSummaryDTO = DALRONO.TORMEREX.BusinessLogic.Workflow.Masonry.categoriesSummaryDTO;
 using categoryDTO = DALRONO.TORMEREX.BusinessLogic.Workflow.Masonry.categoryDTO;

@@ -6,7 +6,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
     using BusinessLogic.Models;
     using BusinessObjects;
     using BusinessObjects.Messages.ErrorMessage;
-    using BusinessObjects.QuantityAttribute;
+    using static BusinessObjects.QuantityAttribute;
     using DevExpress.Xpf.Grid;
     using DALRONO.TORMEREX.Shared;
     using DALRONO.TORMEREX.Shared.Utility;

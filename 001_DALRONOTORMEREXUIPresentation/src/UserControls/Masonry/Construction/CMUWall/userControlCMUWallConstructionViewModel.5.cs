@@ -1,27 +1,14 @@
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Core;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Concrete;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.DataAccess.Helper;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts.Enums;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.Base;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Common;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Concrete.PrecastTopingSlabs;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Controls.DragDropListBox;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Controls.RebarSchedule;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Controls.ViewControl;
-using DALRONO.TORMEREX.UIPresentation.UserControls.ContactUsWindow;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.MasonryWall;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.MasonryMessageMgr;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Tabulation;
-using DALRONO.TORMEREX.UIPresentation.VisualModel.Masonry.View;
 using System;
 using System.Collections.ObjectModel;
 using System.Data;
@@ -31,10 +18,8 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Threading;
 using Point = System.Windows.Point;
-using DALRONO.TORMEREX.Shared.DAHelpers;
 using System.Text.RegularExpressions;
 using UnitsNet;
-using DALRONO.TORMEREX.UIPresentation.ViewModels.Tab;
 using UnitsNet.Enums;
 using Length = UnitsNet.Length;
 using DALRONO.TORMEREX.UIPresentation.Converters;
@@ -43,8 +28,7 @@ using System.Windows.Controls;
 using System.Xml.Serialization;
 using static DALRONO.TORMEREX.UIPresentation.UserControls.Controls.RebarSchedule.UC_UnequalRebarLayout;
 using static DALRONO.TORMEREX.Shared.Globals;
-using BusinessObjects.QuantityAttribute;
-using DALRONO.TORMEREX.UIPresentation.Data;
+using static BusinessObjects.QuantityAttribute;
 
 
 

@@ -1,24 +1,7 @@
 using DevExpress.Xpf.Bars;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.MasonryCommonVerbs;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.Validation;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.BusinessLogic.Calculations.Masonry.UnitMasonry;
-using DALRONO.TORMEREX.BusinessLogic.Constants;
-using DALRONO.TORMEREX.BusinessLogic.Factory;
-using DALRONO.TORMEREX.BusinessLogic.Models.Masonry;
-using DALRONO.TORMEREX.BusinessLogic.Models.SteelTable;
-using DALRONO.TORMEREX.DataAccess.MasonryMaterialData;
-using DALRONO.TORMEREX.DataAccess.Models.Masonry;
-using DALRONO.TORMEREX.DataAccess.Models.Masonry.Profiles;
-using DALRONO.TORMEREX.DataAccess.Models.SteelTable;
-using DALRONO.TORMEREX.DataAccess.Models.WBPlate;
-using DALRONO.TORMEREX.DataAccess.Serialization;
-using DALRONO.TORMEREX.DataAccess.Serialization.Masonry;
-using DALRONO.TORMEREX.DataAccess.Serialization.SteelTable;
-using DALRONO.TORMEREX.DataAccess.Serialization.WBPlate;
 using DALRONO.TORMEREX.Logging;
-using DALRONO.TORMEREX.Services.Document;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation;
@@ -35,10 +18,6 @@ using System.Windows;
 using UnitsNet.NumberExtensions.NumberToLength;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.Validations;
 using System.Data.SqlClient;
-using DALRONO.TORMEREX.DataAccess.DataFetcher;
-using DALRONO.TORMEREX.BusinessLogic.Calculations.Masonry;
-using DALRONO.TORMEREX.DataAccess.Models.PlateLib;
-using DALRONO.TORMEREX.BusinessLogic.Calculations;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUWall
 {

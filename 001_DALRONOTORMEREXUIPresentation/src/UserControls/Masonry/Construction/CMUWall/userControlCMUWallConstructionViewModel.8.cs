@@ -10,8 +10,6 @@ using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Enums;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.Base;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Action;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.Model;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View;
 using System;
 using System.Collections.Concurrent;

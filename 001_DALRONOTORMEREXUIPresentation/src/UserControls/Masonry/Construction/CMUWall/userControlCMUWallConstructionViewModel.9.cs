@@ -1,14 +1,8 @@
 using DevExpress.Xpf.Core;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.Drawing;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.Results;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.Results.OutputSummaries;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
-using DALRONO.TORMEREX.BusinessLogic.Models.CP;
-using DALRONO.TORMEREX.BusinessLogic.Models.TZ2;
-using DALRONO.TORMEREX.DataAccess.DataLogic;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;

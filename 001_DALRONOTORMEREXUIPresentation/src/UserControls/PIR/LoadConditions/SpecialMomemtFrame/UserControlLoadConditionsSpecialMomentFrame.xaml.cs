@@ -1,5 +1,4 @@
 using DALRONO.TORMEREX.Core;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Tab;
 using DALRONO.TORMEREX.UIPresentation.ViewModels;
 using DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.LoadConditions.SpecialMomentFrame;
 using System.Windows;

@@ -14,7 +14,7 @@ using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.Base;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Modeling;
-using BusinessObjects.QuantityAttribute;
+using static BusinessObjects.QuantityAttribute;
 using Constants = DALRONO.TORMEREX.Shared.Constants;
 
 namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.LapSplice

@@ -11,7 +11,6 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.Validations;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.UIPresentation.Base;
-using DALRONO.TORMEREX.Logging.Extensions;
 
 namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.ShearDowels
 {

@@ -8,10 +8,8 @@ using System.Linq;
 using System.Windows;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.Validations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.StarterBar;
-using DALRONO.TORMEREX.BusinessLogic.Common;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.BusinessLogic.ServiceRequests.PIRServices;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Properties;
@@ -19,7 +17,6 @@ using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.UIPresentation.Base;
 using DALRONO.TORMEREX.Logging.ExtensionMethods;
-using DALRONO.TORMEREX.BusinessLogic.Models.AutoRecord;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic;
 
 

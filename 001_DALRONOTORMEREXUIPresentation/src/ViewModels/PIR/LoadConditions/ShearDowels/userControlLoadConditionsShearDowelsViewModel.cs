@@ -1,13 +1,7 @@
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.ShearDowels;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.TSC;
-using DALRONO.TORMEREX.BusinessLogic.Definitions.PIR.ShearDowels;
-using DALRONO.TORMEREX.BusinessLogic.Handlers;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.BusinessLogic.Services;
-using DALRONO.TORMEREX.BusinessLogic.Utilities;
 using DALRONO.TORMEREX.Logging;
-using DALRONO.TORMEREX.Logging.Extensions;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;

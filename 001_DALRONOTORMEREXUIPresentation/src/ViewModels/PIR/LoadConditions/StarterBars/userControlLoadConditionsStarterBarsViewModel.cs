@@ -2,8 +2,6 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.StarterBar;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.Validations;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.BusinessLogic.PIRModels;
-using DALRONO.TORMEREX.Core.Params;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;

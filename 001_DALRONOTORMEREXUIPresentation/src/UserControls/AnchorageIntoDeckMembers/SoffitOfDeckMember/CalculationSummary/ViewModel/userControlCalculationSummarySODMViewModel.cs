@@ -11,11 +11,9 @@ using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.Base;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.Interfaces;
 using DevExpress.Xpf.Core;
 using System.Windows;
 using System.Windows.Threading;
-using DALRONO.TORMEREX.Shared.EntityModels.PredefinedModels.UsersOrganizationsLicensingProjects.Models;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.SoffitOfDeckMember.CalculationSummary.ViewModel
 {

@@ -11,7 +11,6 @@ using System.Windows.Input;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember.Validations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations;
-using DALRONO.TORMEREX.BusinessLogic.Connections.AnchorageIntoDeckMember.SoffitOfDeckMember;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
@@ -22,11 +21,8 @@ using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.SoffitOfDeckMember._3DVisualModel.View;
 using DALRONO.TORMEREX.UIPresentation.Utility;
 using BusinessObjects.Messages.ErrorMessage;
-using BusinessObjects.QuantityAttribute;
+using static BusinessObjects.QuantityAttribute;
 using DALRONO.TORMEREX.UIPresentation.Base;
-using BusinessObjects.Models.AnchorageIntoDeck.SoffitOfDeckMemberModel;
-using DALRONO.TORMEREX.UIPresentation.Common._2DVisualModel.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.DisplayElements;
 using SoffitOfDeckMemberLogic = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember.SoffitOfDeckMember;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.SoffitOfDeckMember.Installation.ViewModel

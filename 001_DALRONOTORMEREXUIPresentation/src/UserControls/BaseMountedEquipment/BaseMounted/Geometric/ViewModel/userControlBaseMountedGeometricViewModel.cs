@@ -1,5 +1,4 @@
 using BusinessObjects;
-using BusinessObjects.BaseMountedEquipment;
 using BusinessObjects.BusinessObjects;
 using BusinessObjects.Messages.ErrorMessage;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.Validations;

@@ -24,7 +24,6 @@ using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
 using DALRONO.TORMEREX.UIPresentation.Base;
 using DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted._3DVisualModel.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted.Installation.Interfaces;
 using DALRONO.TORMEREX.UIPresentation.Utility;
 using RectangularSlabLoadState = DALRONO.TORMEREX.BusinessLogic.Messages.LoadStateRectangularSlab;
 

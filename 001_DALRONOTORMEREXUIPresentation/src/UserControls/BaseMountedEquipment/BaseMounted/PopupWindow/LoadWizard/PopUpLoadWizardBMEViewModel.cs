@@ -6,7 +6,6 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMoun
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.Validations;
 using DALRONO.TORMEREX.BusinessObject;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.Commands;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.Base;
 using DALRONO.TORMEREX.UIPresentation.Utility;

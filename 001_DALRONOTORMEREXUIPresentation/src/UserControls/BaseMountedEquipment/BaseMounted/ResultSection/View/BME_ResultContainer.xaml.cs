@@ -1,5 +1,4 @@
 using DALRONO.TORMEREX.Core;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Pakage.ResultSection.View;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted.ResultSection.View
 {

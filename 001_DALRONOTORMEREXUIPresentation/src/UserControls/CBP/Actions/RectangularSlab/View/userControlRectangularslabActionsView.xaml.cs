@@ -1,4 +1,3 @@
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Actions.RectangularSlab.ViewModel;
 using DALRONO.TORMEREX.Core;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,15 +1,10 @@
-using BusinessObjects.FlexibleDesignMessages.DesignInput;
-using BusinessObjects.FlexibleDesignMessages.DesignOutput;
 using DevExpress.Xpf.Bars;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.UIPresentation.Base;
-using DALRONO.TORMEREX.DataAccess.CBP.BolTData;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.BasePlate.Properties.View;
 using System;
 using System.Windows;
 using System.Windows.Controls;
 using DALRONO.TORMEREX.Shared.Utility;
-using DALRONO.TORMEREX.Shared.Resources;
 using System.Linq;
 using System.IO.Packaging;
 using DevExpress.Printing.Core;

@@ -1,7 +1,6 @@
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.Logging.Interfaces;
-using DALRONO.TORMEREX.UIPresentation.Framework;
 using DALRONO.TORMEREX.Shared;
 using System;
 using System.Collections.Concurrent;
@@ -10,7 +9,6 @@ using System.Windows;
 using System.Windows.Controls;
 using static DALRONO.TORMEREX.Shared.Globals;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.Settings.ViewModel;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.RectangularSlab.ViewModel;
 
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.Settings.View

@@ -1,6 +1,5 @@
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic;
 using DALRONO.TORMEREX.Core;
-using DALRONO.TORMEREX.UIPresentation.Framework;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.Settings.ViewModel;
@@ -9,7 +8,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using static DALRONO.TORMEREX.Shared.Globals;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.RectangularSlab.ViewModel;
 
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.Settings.View

@@ -7,7 +7,6 @@ using System.Windows.Input;
 using System;
 using System.Linq;
 using System.Net.NetworkInformation;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Messages;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations;
 using DALRONO.TORMEREX.Shared;
@@ -15,8 +14,6 @@ using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using DALRONO.TORMEREX.Core;
-using DALRONO.TORMEREX.UIPresentation.Framework;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.RectangularSlab.ViewModel;
 using static DALRONO.TORMEREX.Shared.CommonSettingsAttributes;
 using static DALRONO.TORMEREX.Shared.Globals;
 

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.Shared.Utility;
-using DALRONO.TORMEREX.BusinessLogic.QueryModel;
 using System.Collections.ObjectModel;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CalculationSummary.PIR.LapSplice.ViewModel

@@ -5,8 +5,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
-using DALRONO.TORMEREX.BusinessLogic.Models.Masonry;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts.LocalizedText;
 using DALRONO.TORMEREX.Data.Models.Design.Reports;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Logic.Standards.AC058.Conditions;

@@ -3,7 +3,6 @@ using DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole_Lay
 using DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole_Layout.ViewModel;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.GridPattern.ViewModel;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadWizard.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.RightControlPanels.ViewModel;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
 using System;
 using System.Linq;
@@ -19,7 +18,6 @@ using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Core;
 using System.Collections.Generic;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.Shared;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;

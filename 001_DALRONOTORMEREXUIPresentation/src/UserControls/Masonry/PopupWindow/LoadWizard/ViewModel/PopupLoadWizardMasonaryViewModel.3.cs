@@ -2,7 +2,6 @@ using Microsoft.Win32;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP.LoadWizard;
 using DALRONO.TORMEREX.DataAccess.Repository;
-using DALRONO.TORMEREX.Shared.Dialog.Common;
 using DevExpress.Mvvm;
 using System;
 using System.Collections.Generic;
@@ -18,17 +17,12 @@ using FontAwesome.WPF;
 using Image = System.Windows.Controls.Image;
 using DevExpress.Xpf.Core;
 using Window = System.Windows.Window;
-using DALRONO.TORMEREX.Shared.Utilities;
+using static DALRONO.TORMEREX.Shared.Utilities;
 
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry;
-using DALRONO.TORMEREX.AutoUpdate.Common;
-using DALRONO.TORMEREX.MasonryLogic.MasonryDesign.CMUWall;
 using DevExpress.Xpf.Grid;
-using DALRONO.TORMEREX.UI_Presentation.Configs.Utilities.MsaonryCMU;
-using DALRONO.TORMEREX.UI_Presentation.Configs.Utilities.CMUWall;
 
-using DALRONO.TORMEREX.UI_Presentation.Views.Masonry.Moments;
 using DALRONO.TORMEREX.UIPresentation.Base;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadWizard.ViewModel

@@ -20,7 +20,6 @@ using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.Base;
 using DALRONO.TORMEREX.UIPresentation.Utility;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Messanger;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
 using BusinessObjects.BusinessObjects;
 

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using BusinessObjects.QuantityAttribute;
+using static BusinessObjects.QuantityAttribute;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.Core;
