@@ -1,4 +1,3 @@
-using ACSIntegration;
 using BusinessLogic.BusinessObjects.BaseMaterialThickness;
 using BusinessObjects.BusinessObjects;
 using DevExpress.Mvvm;

@@ -5,15 +5,9 @@ using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.LayoutControl;
-using Eyeshot.WpfPreview.HitTesting;
 using Microsoft.IdentityModel.Tokens;
 using MoreLinq;
-using Org.BouncyCastle.Pkix;
-using Serilog;
-using Serilog.Events;
 using SevenZip.Compression.LZ;
-using SharpVectors.Css;
-using SharpVectors.Dom;
 using static DALRONO.TORMEREX.BusinessLogic.Enums;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
@@ -63,8 +57,6 @@ using ValidationResult = System.ComponentModel.DataAnnotations.ValidationResult;
 using Microsoft.Win32;
 using LoginRequest = BusinessObjects.Models.LoginRequest;
 using CurrentUser = BusinessObjects.Models.CurrentUser;
-using static Eyeshot.Displays;
-using static IronPython.Modules._ast;
 using Color = System.Windows.Media.Color;
 using Application = System.Windows.Application;
 using DevExpress.Xpo;
@@ -73,7 +65,6 @@ using System.Windows.DataTransfer.Provider;
 using System.Windows.Annotations;
 using DevExpress.Xpf.DemoBase;
 using CalculationOption = BusinessObjects.BusinessObjects.CalculationOption;
-using DocumentFormat.OpenXml.Wordprocessing;
 
 
 

@@ -55,15 +55,8 @@ using DevExpress.XtraPrinting.Drawing;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
     using BusinessLogic.BusinessObjects;
-    using BusinessLogic.BusinessObjects.AnchorSize;
-    using BusinessLogic.BusinessObjects.BaseMountedEquipment;
-    using BusinessLogic.BusinessObjects.Notification;
-    using BusinessLogic.Constants.BME;
-    using BusinessLogic.Constants.CBP;
-    using BusinessLogic.Constants.NotificationConstants;
-    using BusinessLogic.Enums;
+    using static DALRONO.TORMEREX.BusinessLogic.Enums;
     using BusinessLogic.Models.CBP;
-    using BusinessLogic.Models.Notification;
     using DevExpress.Utils.Extensions;
     using DevExpress.Xpf.Docking;
     using DevExpress.XtraCharts;
@@ -87,7 +80,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
     using DevExpress.XtraPrinting.Preview;
     using entity = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.WindLoad.ASCE;
     using System.Windows.Threading;
-    using BusinessLogic.Constants.Masonry;
     using DevExpress.XtraPrinting.Drawing;
     using WindLoadASCEVM = DALRONO.TORMEREX.UIPresentation.UserControls.WindLoad.ASCE.Summary.StringResult.ViewModels.StringResultVM;
     using WindLoadASCEView = DALRONO.TORMEREX.UIPresentation.UserControls.WindLoad.ASCE.Summary.StringResult.Views.StringResultV;

@@ -18,7 +18,6 @@ using System.Net.NetworkInformation;
 using RestSharp;
 using System.IO.Compression;
 using D3 = devDept.Geometry;
-using dalrono.tormerex.biz;
 using DALRONO.TORMEREX.MasonryLogic;
 using DevExpress.Mvvm.Native;
 using Microsoft.Extensions.DependencyInjection;

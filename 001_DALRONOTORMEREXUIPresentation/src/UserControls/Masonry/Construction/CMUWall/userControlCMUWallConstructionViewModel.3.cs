@@ -14,7 +14,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using static Eyeshot_Managed_Wrapper;
 using static DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.ElementClasses.CMUWall.MathHelpers.GenericCalculations;
 using Logger = DALRONO.TORMEREX.Logging.LoggerProvider;
 using ProgressBar = DALRONO.TORMEREX.UIPresentation.Base.ProgressBar;

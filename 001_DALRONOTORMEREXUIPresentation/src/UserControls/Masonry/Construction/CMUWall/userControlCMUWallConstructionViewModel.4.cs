@@ -2,7 +2,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
 {
     using BusinessLogic.BusinessLogic.GeneralValidations;
     using BusinessLogic.BusinessLogic.Masonry.CMUWall;
-    using BusinessLogic.Masonry.CMUWall;
     using BusinessLogic.Models;
     using BusinessObjects;
     using BusinessObjects.Messages.ErrorMessage;

@@ -5,7 +5,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
     using System.Collections.ObjectModel;
     using System.Windows;
 
-    using Model;
     using BusinessLogic.Models.CBP.LoadWizard;
         
     using System.Runtime.CompilerServices;
@@ -14,8 +13,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
     using System;
     using System.Linq;
     using BusinessLogic.Models;
-    using Core.Enums;
-    using Core.Extensions;
     using TORMEREX.Services;
     using Core;
     using DALRONO.TORMEREX.Logging.Interfaces;

@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Interop;
 using System.Windows.Threading;
 using Microsoft.Office.Interop.Excel;
-using NetSdkDemo;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.MasonryLogic;
