@@ -21,6 +21,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 
+using FilterLevel = DALRONO.TORMEREX.BusinessLogic.DTO.CBP.AnchorTree.FilterLevelDTO;
 namespace DALRONO.TORMEREX.UIPresentation.ViewModels
 {
     /// <summary>

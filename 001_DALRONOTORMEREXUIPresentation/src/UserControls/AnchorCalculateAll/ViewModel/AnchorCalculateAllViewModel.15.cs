@@ -16,6 +16,7 @@ using System.Data;
 using System.Linq;
 using HelperUtility = DALRONO.TORMEREX.DataAccess.Helper.Utility;
 
+using ContextMenuOption = DALRONO.TORMEREX.BusinessLogic.DTO.CBP.AnchorTree.ContextMenuOptionDTO;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
     public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged
