@@ -18,6 +18,8 @@ namespace DevExpress.Xpf.Grid
         public DataTemplate CellTemplate { get; set; }
 
         public int GroupIndex { get; set; } = -1;
+
+        public TableView View { get; set; }
     }
 
     public class GridColumnCollection : ObservableCollection<GridColumn>
@@ -28,6 +30,8 @@ namespace DevExpress.Xpf.Grid
     public class TableView : FrameworkContentElement
     {
         internal GridControl Grid { get; set; }
+
+        public GridControl DataControl => Grid;
 
         public ObservableCollection<GridColumn> GroupedColumns { get; } = new ObservableCollection<GridColumn>();
 

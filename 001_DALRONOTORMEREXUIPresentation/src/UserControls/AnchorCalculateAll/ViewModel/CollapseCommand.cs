@@ -20,6 +20,24 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
         public event EventHandler CanExecuteChanged;
 
         /// <summary>
+        /// Runs from a column's menu: every group row of the grid is collapseed at that column's level.
+        /// </summary>
+        public void Execute(object parameter)
+        {
+            if (parameter is GridColumn column && column.View?.DataControl is GridControl grid)
+            {
+                for (int item = 0; item < grid.VisibleRowCount; item++)
+                {
+                    int rowHandle = grid.GetRowHandleByVisibleIndex(item);
+                    if (grid.IsGroupRowHandle(rowHandle) && grid.GetRowLevelByRowHandle(rowHandle) == 0)
+                    {
+                        CollapseRows(rowHandle, grid, column.FieldName);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// Walks down the group tree until it reaches the level whose grouped column matches
         /// fieldName; data rows are skipped, and an invalid start handle returns at once.
         /// </summary>

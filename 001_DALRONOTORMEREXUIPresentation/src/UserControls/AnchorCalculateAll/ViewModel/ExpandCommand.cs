@@ -19,6 +19,24 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
         }
         public event EventHandler CanExecuteChanged;
 
+        /// <summary>
+        /// Runs from a column's menu: every group row of the grid is expanded at that column's level.
+        /// </summary>
+        public void Execute(object parameter)
+        {
+            if (parameter is GridColumn column && column.View?.DataControl is GridControl grid)
+            {
+                for (int item = 0; item < grid.VisibleRowCount; item++)
+                {
+                    int rowHandle = grid.GetRowHandleByVisibleIndex(item);
+                    if (grid.IsGroupRowHandle(rowHandle) && grid.GetRowLevelByRowHandle(rowHandle) == 0)
+                    {
+                        ExpandRows(rowHandle, grid, column.FieldName);
+                    }
+                }
+            }
+        }
+
         public void ExpandRows(int groupRowHandle, GridControl grid, string fieldName)
         {
             try
