@@ -7,7 +7,6 @@ using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.LayoutControl;
 using Microsoft.IdentityModel.Tokens;
 using MoreLinq;
-using SevenZip.Compression.LZ;
 using static DALRONO.TORMEREX.BusinessLogic.Enums;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
