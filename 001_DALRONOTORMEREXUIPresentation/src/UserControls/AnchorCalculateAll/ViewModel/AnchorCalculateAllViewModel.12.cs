@@ -31,7 +31,7 @@ using DevExpress.CodeParser;
 using DevExpress.DataProcessing;
 using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.View;
 using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.View;
-using static DALRONO.TORMEREX.Shared.Globals.Constants;
+using static DALRONO.TORMEREX.Shared.Constants;
 
 #endregion
 

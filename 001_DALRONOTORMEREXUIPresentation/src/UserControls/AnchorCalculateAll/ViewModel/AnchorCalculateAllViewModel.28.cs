@@ -24,7 +24,6 @@ using System.Windows;
 using CommonHelper = DALRONO.TORMEREX.BusinessLogic.Helpers.CommonHelper;
 using Constants = DALRONO.TORMEREX.BusinessLogic.Helpers.Constants;
 using Force = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.Force;
-using LocalizedText = DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts.LocalizedText;
 using ObjectCopier = DALRONO.TORMEREX.Shared.ObjectCopier;
 using System.Xml.Linq;
 using System.Linq.Expressions;

@@ -63,7 +63,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
     using DevExpress.XtraCharts.Native;
     using DevExpress.XtraCharts.Printing;
     using DevExpress.XtraReports.UI;
-    using global::UIPresentation.Reports.AnchorCalculateAllModules;
     using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted;
     using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common;
     using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;

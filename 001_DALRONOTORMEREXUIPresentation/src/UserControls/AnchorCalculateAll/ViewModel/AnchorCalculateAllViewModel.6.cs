@@ -18,7 +18,7 @@ using DALRONO.TORMEREX.DataAccess.Helper;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab;
-using LocalizedText = DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts.LocalizedText;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {

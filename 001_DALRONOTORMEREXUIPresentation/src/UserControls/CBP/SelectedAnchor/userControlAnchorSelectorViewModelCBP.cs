@@ -45,7 +45,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor
         private ObservableCollection<AnchorFamily> _castInPlaceAnchorsClone;
         private bool _isPopUpOpen;
 
-        public Hnom previousSelectedHnom { get; set; }
+        public BusinessLogic.BusinessObjects.CBP.Hnom previousSelectedHnom { get; set; }
         public InsertSize previousSelectedInsertSize { get; set; }
         public AnchorMaterial previousSelectedAnchorMaterial { get; set; }
         public InsertMaterialType previousSelectedInsertMaterialType { get; set; }
@@ -701,7 +701,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor
                     {
                         previousSelectedAnchorMaterial = RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchorMaterial;
                         previousSelectedHnom = RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedHnom;
-                        Messenger.Default.Send<Hnom>(previousSelectedHnom, "PreviousSelectedHnomForRectangularSlab");
+                        Messenger.Default.Send<BusinessLogic.BusinessObjects.CBP.Hnom>(previousSelectedHnom, "PreviousSelectedHnomForRectangularSlab");
                     }
 
                     // The insert values are captured only when an insert family type exists, so

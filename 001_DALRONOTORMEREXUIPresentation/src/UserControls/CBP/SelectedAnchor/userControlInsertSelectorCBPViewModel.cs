@@ -25,7 +25,6 @@ using DALRONO.TORMEREX.UIPresentation.Base;
 using DALRONO.TORMEREX.UIPresentation.Properties;
 using static DALRONO.TORMEREX.UIPresentation.UserControls.AnchorTree;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
-using ErrorWarningInfoMessage = DALRONO.TORMEREX.Shared.Utilities.ErrorWarningInfoMessage;
 using Globals = DALRONO.TORMEREX.Shared.Globals;
 using AnchorSize = DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorSize;
 
@@ -106,7 +105,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor
         public AnchorSize _selectedAnchorSize { get; set; }
         public AnchorFamily _selectedAnchorFamily { get; set; }
         public InsertFamilyType previousSelectedInsertFamilyType { get; set; }
-        public Hnom previousSelectedHnom { get; set; }
+        public BusinessLogic.BusinessObjects.CBP.Hnom previousSelectedHnom { get; set; }
         public InsertMaterialType previousSelectedInsertMaterialType { get; set; }
         public InsertSize previousSelectedInsertSize { get; set; }
         private int _selectedIndexInsertMaterial;

@@ -57,7 +57,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
         /// name, diameter text or product material rather than by reference, because the reloaded
         /// items are new objects.
         /// </summary>
-        public Hnom previousSelectedHnom { get; set; }
+        public BusinessLogic.BusinessObjects.Masonry.Hnom previousSelectedHnom { get; set; }
 
         public InsertMaterialType previousSelectedInsertMaterialType { get; set; }
 
@@ -670,7 +670,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
                 if (MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedHnom is not null && !_isSetActiveAnchorFromAnchorTree)
                 {
                     previousSelectedHnom = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedHnom;
-                    Messenger.Default.Send<Hnom>(previousSelectedHnom, "PreviousSelectedHnomForRectangularSlab");
+                    Messenger.Default.Send<BusinessLogic.BusinessObjects.Masonry.Hnom>(previousSelectedHnom, "PreviousSelectedHnomForRectangularSlab");
                 }
                 else if (_isSetActiveAnchorFromAnchorTree)
                 {
@@ -819,7 +819,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
                     if (MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedHnom is not null && !_isSetActiveAnchorFromAnchorTree)
                     {
                         previousSelectedHnom = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedHnom;
-                        Messenger.Default.Send<Hnom>(previousSelectedHnom, "PreviousSelectedHnomForRectangularSlab");
+                        Messenger.Default.Send<BusinessLogic.BusinessObjects.Masonry.Hnom>(previousSelectedHnom, "PreviousSelectedHnomForRectangularSlab");
                     }
                     else if (_isSetActiveAnchorFromAnchorTree)
                     {

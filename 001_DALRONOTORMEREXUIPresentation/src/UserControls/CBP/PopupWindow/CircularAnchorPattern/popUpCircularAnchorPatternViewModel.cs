@@ -8,7 +8,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
-using static DALRONO.TORMEREX.Shared.Utility;
+using DALRONO.TORMEREX.Shared.Utility;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.CircularAnchorPattern
 {

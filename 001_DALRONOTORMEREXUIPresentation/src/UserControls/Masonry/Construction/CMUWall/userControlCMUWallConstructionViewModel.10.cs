@@ -31,7 +31,6 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using static DALRONO.TORMEREX.BusinessLogic.Masonry.CBP.CBPPlateUtils;
 using DataTable = System.Data.DataTable;
-using CommonLocalizedText = DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts.LocalizedText;
 using FontAwesome.WPF;
 using static System.Net.Mime.MediaTypeNames;
 using System.Text.RegularExpressions;
@@ -469,7 +468,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             if (!regex.IsMatch(value))
             {
                 // Handle invalid input
-                _PropertyErrors["Eccentrivalues"] = new List<string>() { CommonLocalizedText.MasonryEccentricityYErrorMessage };
+                _PropertyErrors["Eccentrivalues"] = new List<string>() { LocalizedText.MasonryEccentricityYErrorMessage };
                 // An invalid entry leaves EccentricityY unchanged, and a later valid entry does
                 // not clear this error here.
                 ErrorsChanged(this, new DataErrorsChangedEventArgs("Eccentrivalues"));
@@ -492,7 +491,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
         {
             get
             {
-                return CommonLocalizedText.HelpEccentricityXPosition;
+                return LocalizedText.HelpEccentricityXPosition;
             }
         }
 
@@ -503,7 +502,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
         {
             get
             {
-                return CommonLocalizedText.HelpEccentricityYPosition;
+                return LocalizedText.HelpEccentricityYPosition;
             }
         }
 

@@ -33,7 +33,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
         private bool isLangChange;
         public bool _isSetActiveFromAnchorTree { get; set; }
         public BusinessLogic.BusinessObjects.AnchorTree.AnchorSize ActiveAnchor { get; set; }
-        public Hnom previousSelectedHnom { get; set; }
+        public BusinessLogic.BusinessObjects.CBP.Hnom previousSelectedHnom { get; set; }
         public InsertMaterialType previousSelectedInsertMaterialType { get; set; }
         public string previousSelectedAnchorSize = string.Empty;
 
@@ -504,7 +504,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                         if (!_isSetActiveFromAnchorTree)
                         {
                             this.previousSelectedHnom = SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObject.SelectedHnom;
-                            Messenger.Default.Send<Hnom>(previousSelectedHnom, "PreviousSelectedHnomForSODM");
+                            Messenger.Default.Send<BusinessLogic.BusinessObjects.CBP.Hnom>(previousSelectedHnom, "PreviousSelectedHnomForSODM");
                         }
                     }
 

@@ -78,7 +78,7 @@ public class userControlInsertSelectorSODMViewModel : LoggingViewModelBase, INot
     /// </summary>
     public bool _isSetActiveAnchorFromAnchorTree { get; set; }
     public BusinessLogic.BusinessObjects.AnchorTree.AnchorSize _activeAnchorFromAnchorTree { get; set; }
-    public Hnom previousSelectedHnom { get; set; }
+    public BusinessLogic.BusinessObjects.CBP.Hnom previousSelectedHnom { get; set; }
     public InsertMaterialType previousSelectedInsertMaterialType { get; set; }
     #endregion
 
