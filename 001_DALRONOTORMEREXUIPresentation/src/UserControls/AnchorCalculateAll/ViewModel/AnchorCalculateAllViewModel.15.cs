@@ -4,16 +4,10 @@ using DevExpress.Xpo;
 using DALRONO.TORMEREX.BusinessLogic;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.AnchorTree;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.BusinessLogic.Models.Masonry;
-using DALRONO.TORMEREX.BusinessLogic.ViewModel;
 using DALRONO.TORMEREX.DataAccess.Entities;
 using DALRONO.TORMEREX.DataAccess.Helper;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.UIPresentation.UIHelper;
-using DALRONO.TORMEREX.UIPresentation.UIHelper.Enum;
-using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.Helper;
-using DALRONO.TORMEREX.UIPresentation.UserControls.ProjectExplorer.CustomComponent;
 using DALRONO.TORMEREX.UIPresentation.Utility;
 using System;
 using System.Collections.ObjectModel;
@@ -22,6 +16,7 @@ using System.Data;
 using System.Linq;
 using HelperUtility = DALRONO.TORMEREX.DataAccess.Helper.Utility;
 
+using ContextMenuOption = DALRONO.TORMEREX.BusinessLogic.DTO.CBP.AnchorTree.ContextMenuOptionDTO;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
     public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged
