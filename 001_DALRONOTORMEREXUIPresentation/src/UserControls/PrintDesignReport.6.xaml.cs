@@ -6,11 +6,8 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PostInstalled;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
-using DALRONO.TORMEREX.BusinessLogic.Presets;
-using DALRONO.TORMEREX.DataAccess.DataConextServices;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
@@ -26,10 +23,8 @@ using System.Windows.Media;
 using UnitsNet;
 using UnitsNet.Units;
 using static DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AssignOverStrengthByRegion;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PI.BaseplateandAnchors;
 using DALRONO.TORMEREX.Shared.Helpers;
 using DALRONO.TORMEREX.UIPresentation.Reports.CBP;
-using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorFitmentUC;
 
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls

@@ -4,7 +4,6 @@ using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Printing;
 using DevExpress.XtraReports.UI;
 using DALRONO.TORMEREX.UIPresentation.Base;
-using DALRONO.TORMEREX.UIPresentation.Models;
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;

@@ -10,7 +10,6 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.Calculations;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Helpers;
-using DALRONO.TORMEREX.Shared.Models;
 using DALRONO.TORMEREX.UIPresentation.Base;
 using DALRONO.TORMEREX.UIPresentation.ViewModels;
 using System;

@@ -1,12 +1,8 @@
-using DALRONO.TORMEREX.BusinessLogic.Features.PrintProjectReport.PrintSetup;
 using DALRONO.TORMEREX.DataAccess;
-using DALRONO.TORMEREX.DataAccess.DbAccess.PrintProjectReport;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.UIPresentation.Resources;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
 using DALRONO.TORMEREX.UIPresentation.Utility;
-using DALRONO.TORMEREX.MasonryLogic.MasonryUtility;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -15,7 +11,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using DALRONO.TORMEREX.Logging.Services;
 using DALRONO.TORMEREX.UIPresentation.Base;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls

@@ -1,11 +1,8 @@
 #region namespaces
 
-using DALRONO.TORMEREX.BusinessLayer;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.BusinessObjects;
 using DALRONO.TORMEREX.UIPresentation.Base;
-using DALRONO.TORMEREX.UIPresentation.UserControls.ListView;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -18,21 +15,16 @@ using UnitsNet.Units;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.SpecialMomentFrame;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.ShearDowels;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.LapSplice;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Common;
-using DALRONO.TORMEREX.BusinessLogic.Helpers;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.StarterBar;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.SpecialStructuralWall;
 using System.Windows.Controls;
-using DALRONO.TORMEREX.Print;
 using ListView = DALRONO.TORMEREX.UIPresentation.UserControls.ListView.ListView;
 using System.Net.NetworkInformation;
 using System.Windows.Shell;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
-using DALRONO.TORMEREX.Design.UI.Popups.PrintProjectReview;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
-using DALRONO.TORMEREX.Design.UI.Messages;
 
 #endregion
 

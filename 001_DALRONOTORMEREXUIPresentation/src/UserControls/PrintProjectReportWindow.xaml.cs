@@ -1,6 +1,5 @@
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.UIPresentation.PrintProject;
 using System;
 using System.Windows;
 using System.Windows.Media;
