@@ -22,9 +22,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 {
     public partial class PrintDesignReport : UserControl
     {
-        private readonly IApplicationLogger logger;
-        private CompetitorCalculationResult competitorCalculationResult;
-        public bool IncludeCompetitorReport { get; set; }
 
         /// <summary>
         /// Builds the object behind the comparison table: each field pairs the current design's

@@ -3,14 +3,6 @@ using DevExpress.XtraRichEdit.Layout;
 using DevExpress.XtraRichEdit.Layout.Export;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Control;
-using Eyeshot.CBP._3DDrawing;
-using Eyeshot.CBP._3DDrawing.RectangularSlab;
-using Eyeshot.Masonry._3DVisualModel.CMUWall;
-using Eyeshot.PIR._3DDrawing;
-using Eyeshot.PIR._3DDrawing.ShearDowels;
-using Eyeshot.PIR._3DDrawing.SpecialMomentFrame;
-using Eyeshot.PIR._3DDrawing.SpecialStructuralWall;
-using Eyeshot.PIR._3DDrawing.StarterBar;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
@@ -560,7 +552,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         /// image in a 600 x 800 rectangle gives 600 x 900, which is then scaled by 800/900 to 533 x
         /// 800. A zero image width divides by zero.
         /// </summary>
-        private void ScaleImageSizeToPrintRect(RectangleF printRect, Size imageSize, out Size scaledSize)
+        private void ScaleImageSizeToPrintRect(RectangleF printRect, System.Drawing.Size imageSize, out System.Drawing.Size scaledSize)
         {
             double outWidth, outHeight;
             double widthScale = printRect.Width / imageSize.Width;

@@ -11,6 +11,7 @@ using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.UserControls.FEA.ViewModel;
+using DALRONO.TORMEREX.UIPresentation.UIPresentation.Windows.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Configuration;

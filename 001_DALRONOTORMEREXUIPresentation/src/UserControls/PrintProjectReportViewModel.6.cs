@@ -28,7 +28,8 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculati
 using DevExpress.XtraRichEdit.Import.Doc;
 using DevExpress.XtraCharts;
 using Vec3 = devDept.Geometry.Vec3;
-using Constants = DALRONO.TORMEREX.Shared.Constants.Constants;
+using Constants = DALRONO.TORMEREX.Shared.Constants;
+using System;
 using DALRONO.TORMEREX.UIPresentation.Base;
 using System.ComponentModel;
 using System.Security;

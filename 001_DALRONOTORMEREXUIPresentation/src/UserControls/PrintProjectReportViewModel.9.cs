@@ -18,7 +18,6 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.LapSplice;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.StarterBar;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.SpecialStructuralWall;
 using System.Windows.Controls;
-using ListView = DALRONO.TORMEREX.UIPresentation.UserControls.ListView.ListView;
 using System.Net.NetworkInformation;
 using System.Windows.Shell;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
