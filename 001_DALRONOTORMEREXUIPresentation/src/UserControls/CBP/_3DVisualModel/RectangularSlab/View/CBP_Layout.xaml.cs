@@ -234,21 +234,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
         
         Region CirclePlateRegion;
         #endregion
-        #region Named elements
-        internal DimensionPopup DimPopup;
-        internal ButtonEdit DimValue;
-        internal ButtonInfo btn_Apply;
-        internal ButtonInfo btn_Cancel;
-        internal ButtonInfo btn_Infinity;
-        internal Popup HidePopup;
-        internal CheckBox btn_HideBMDimentions;
-        internal CheckBox btn_HideBPDimentions;
-        internal CheckBox btn_LoadsDimentions;
-        internal CheckBox btn_AnchorSpacing;
-        internal CheckBox btn_AnchorNumbering;
-        internal CheckBox btn_ProfileDimentions;
-        internal Custom3DViewportLayout ViewportLayout_CBP;
-        #endregion
         #region Constructors
         /// <summary>
         /// Returns all design state to defaults, then reloads plate outline and anchor points from

@@ -67,7 +67,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
         /// <summary>
         /// Model view for 3D
         /// </summary>
-        internal DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View.Custom3DViewportLayout ViewportLayout_CMUWall;
 
         /// <summary>
         /// The AxisForceMomentEntityList
