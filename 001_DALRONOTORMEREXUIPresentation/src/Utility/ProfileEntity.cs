@@ -1,9 +1,6 @@
 using devDept.Geometry;
-using DALRONO.TORMEREX.BusinessLogic.Results;
-using DALRONO.TORMEREX.DataAccess.Entities.SaveEntityLogic;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.ViewModels;
-using DALRONO.TORMEREX.UIPresentation.ViewModels.CalculationResults.Result;
 using System.Collections.Generic;
 
 namespace DALRONO.TORMEREX.UIPresentation.Utility

@@ -9,7 +9,6 @@ using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using System.Collections.Generic;
 using System.Linq;
-using DALRONO.TORMEREX.Logging.Constants;
 using System;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole_Layout.View
 {

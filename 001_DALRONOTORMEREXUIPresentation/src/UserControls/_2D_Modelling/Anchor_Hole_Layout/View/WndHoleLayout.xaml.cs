@@ -1,7 +1,6 @@
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.NavBar;
 using DALRONO.TORMEREX.Logging.Interfaces;
-using DALRONO.TORMEREX.Services.Flurl.ApiSetupService.Parameters;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.CircularAnchorPattern.View;

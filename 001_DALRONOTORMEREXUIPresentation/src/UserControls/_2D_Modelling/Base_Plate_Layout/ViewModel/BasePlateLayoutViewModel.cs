@@ -1,13 +1,9 @@
 using DevExpress.Mvvm.Native;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
-using DALRONO.TORMEREX.MasonryLogic.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.Base;
-using DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Base_Plate_Layout.Command;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Custom_Toast_Notification.ViewModel;
 using DALRONO.TORMEREX.UIPresentation.Utility;
-using DALRONO.TORMEREX.UIPresentation.Utility.Factory;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;

@@ -6,11 +6,8 @@ using DALRONO.TORMEREX.BusinessLogic;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
-using DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMount._3DVisualModel.View;
 using DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted._3DVisualModel.View;
 using DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted._3DVisualModel.ViewModel;
-using DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted.RectangularWithCoverPlate_Value.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted.RectangularWithCoverPlate_Value.ViewModel;
 
 using devDept.Eyeshot;
 using devDept.Eyeshot.Control;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DALRONO.TORMEREX.BusinessLogic.ApiServices;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
@@ -9,8 +8,6 @@ using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.UserControls;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Model;
-using DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted.ViewModel;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.LayoutControl;
 using devDept.Eyeshot.Entities;

@@ -1,4 +1,3 @@
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.BME.DataObjects;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;

@@ -1,10 +1,6 @@
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessObject;
-using DALRONO.TORMEREX.DataAccess.PropertyManager.DefaultPropertyValues;
-using DALRONO.TORMEREX.DataAccess.PropertyManager.Models;
-using DALRONO.TORMEREX.UIPresentation.Models;
-using DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment._3DVisualModel.ViewModel;
 using System;
 using static DALRONO.TORMEREX.UIPresentation.UserControls.Base._3DVisualModel.ViewModel.UserControl3DBaseViewModel;
 

@@ -1,5 +1,4 @@
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Global;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.Shared;
 using devDept.Eyeshot;
@@ -15,10 +14,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Data.Common;
-using DALRONO.TORMEREX.UIPresentation.Utility.HelperService;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using System.Configuration;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.Business_Logic;
 using System.Windows.Media;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View

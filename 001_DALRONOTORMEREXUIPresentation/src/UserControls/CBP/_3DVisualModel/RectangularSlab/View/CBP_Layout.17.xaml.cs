@@ -12,8 +12,6 @@ using devDept.Eyeshot.Entities;
 using devDept.Eyeshot.Rendering;
 using devDept.Geometry;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.BusinessObjects;
-using DALRONO.TORMEREX.DataAccess.DataAccess.CBP.RectangularSlab.Result;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;                                                                   // Used for Globals to access value that stores in LocalData folder
 using DP = System.Windows.DependencyProperty;

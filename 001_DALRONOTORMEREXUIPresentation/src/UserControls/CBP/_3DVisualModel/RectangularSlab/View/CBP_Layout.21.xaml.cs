@@ -6,8 +6,6 @@ using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Enums;
-using DALRONO.TORMEREX.Shared.Helper;
-using DALRONO.TORMEREX.UIPresentation.UserControls.UCProductInformation;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -17,17 +15,8 @@ using System.Windows.Controls;
 using System.Windows.Media.Media3D;
 using Point = System.Windows.Point;
 using devDept.Eyeshot.Control;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.UCCoburnPre_Installed.Interface;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.UCCoburnPre_Installed;
-using DALRONO.TORMEREX.UIPresentation.UserControls.UCCheckMinDisOfPenetration;
-using BusinessObjects.Masonry;
 using DALRONO.TORMEREX.BusinessLogic;
-using DALRONO.TORMEREX.Services.Base;
 using devDept.Geometry;
-using DALRONO.TORMEREX.BusinessLogic.Services;
-using DALRONO.TORMEREX.BusinessLogic.Services.Interfaces;
-using DALRONO.TORMEREX.Shared.Application;
-using DALRONO.TORMEREX.UIPresentation.Masonry.UserControls.View.Models;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View
 {

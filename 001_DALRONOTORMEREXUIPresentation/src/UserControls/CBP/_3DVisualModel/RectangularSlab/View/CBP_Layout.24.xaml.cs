@@ -1,6 +1,5 @@
 #region Using Directives
 
-using BusinessObjects.Common.CBP;
 using BusinessObjects.Messages;
 using BusinessObjects.Messages.ErrorMessage;
 using DevExpress.Utils.Extensions;
@@ -13,25 +12,12 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.Validations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.Design;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjectMappers.CBP;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
-using DALRONO.TORMEREX.BusinessLogic.Services;
-using DALRONO.TORMEREX.DataAccess.Fasteners.MCK;
-using DALRONO.TORMEREX.DataAccess.ServiceClients;
-using DALRONO.TORMEREX.DataAccess.UOW;
-using DALRONO.TORMEREX.Logging.Models;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.Entities;
 using DALRONO.TORMEREX.Shared.Enums;
-using DALRONO.TORMEREX.Shared.Models.CBP;
 using DALRONO.TORMEREX.Shared.Utility;
-using DALRONO.TORMEREX.UIPresentation.CustomControls.CBP.View;
-using DALRONO.TORMEREX.UIPresentation.Helpers;
-using DALRONO.TORMEREX.UIPresentation.Resources;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.WarningsandRemarks.View;
 using System;
 using System.Configuration;
 using MessageBoxImage = System.Windows.MessageBoxImage;
@@ -46,11 +32,8 @@ using DevExpress.Xpf.Docking;
 using System.Windows.Controls;
 using System.Windows;
 using DevExpress.Xpf.Ribbon;
-using DALRONO.TORMEREX.DataAccess.Entities.Performance;
-using DALRONO.TORMEREX.Services.APIPackage.MasonryAPIServices;
 using System.Windows.Media.Animation;
 using System.Windows.Input;
-using DALRONO.TORMEREX.BusinessLogic.Models.CBP.FEA;
 #endregion
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View

@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System;
 using System.Linq;
-using DALRONO.TORMEREX.UIPresentation.Helper;
 using DALRONO.TORMEREX.Shared;
 using System.Windows.Media.Media3D;
 using devDept.Eyeshot.Control;
@@ -21,7 +20,6 @@ using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
 using Line = devDept.Eyeshot.Entities.Line;
 using DALRONO.TORMEREX.Logging.Interfaces;
-using DALRONO.TORMEREX.Logging.Extensions;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View
 {

@@ -2,11 +2,7 @@ using DevExpress.Mvvm.Native;
 using devDept.Eyeshot.Control;
 using devDept.Geometry;
 using DALRONO.TORMEREX.BusinessLogic;
-using DALRONO.TORMEREX.BusinessLogic.Implementations.AutoCAD.Services;
-using DALRONO.TORMEREX.MasonryLogic.Interfaces;
-using DALRONO.TORMEREX.Shared.Shared;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -28,8 +24,6 @@ using DevExpress.Xpf.Editors.Helpers;
 using System.Net.NetworkInformation;
 using System.Windows.Threading;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP;
-using DALRONO.TORMEREX.UIPresentation.UI_Models.CBP.Reports.ModelExports;
-using DALRONO.TORMEREX.BusinessEntities;
 
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View

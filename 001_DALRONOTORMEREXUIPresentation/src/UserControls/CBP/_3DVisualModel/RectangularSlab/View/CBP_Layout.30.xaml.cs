@@ -8,21 +8,17 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Media3D;
 
-using DALRONO.TORMEREX.BusinessLogic.ThreeDModelEngine3D;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
 
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging;
-using DALRONO.TORMEREX.Logging.Factories;
 using DALRONO.TORMEREX.Logging.Interfaces;
 
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.Model;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Enums;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
 using DALRONO.TORMEREX.UIPresentation.Utility;
 

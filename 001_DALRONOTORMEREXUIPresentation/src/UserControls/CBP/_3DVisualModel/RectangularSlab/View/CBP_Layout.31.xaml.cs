@@ -19,18 +19,13 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.BusinessLogic;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Logging.Interfaces;
-using DALRONO.TORMEREX.Core.ExtensionMethods;
 using UnitsNet.Units;
 using UnitsNet;
 using devDept.Eyeshot;
-using DALRONO.TORMEREX.Shared.UiModels;
-using DALRONO.TORMEREX.Shared.CBP;
 using DALRONO.TORMEREX.Services;
-using DALRONO.TORMEREX.Core.Utilities;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common;
 using System.Windows.Media;
-using DALRONO.TORMEREX.UIPresentation.Struct_Ribbon.Ribbon_Tabs.Home.CBP.ViewSection.View;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View
 {

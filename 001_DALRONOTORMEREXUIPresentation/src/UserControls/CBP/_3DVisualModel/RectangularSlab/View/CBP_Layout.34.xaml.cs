@@ -1,5 +1,3 @@
-using BusinessLogic.CommandHandler.CBP;
-using BusinessLogic.CommandHandler.CBP.Model;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Control;
 using devDept.Eyeshot.Control.Labels;
@@ -17,10 +15,7 @@ using System.Drawing;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.ViewModel;
 using DALRONO.TORMEREX.Shared.Enums;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Projects.ViewModel;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Projects.View;
 using Microsoft.Win32;
-using DALRONO.TORMEREX.Shared.Helper;
 using DALRONO.TORMEREX.Logging.Interfaces;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View

@@ -7,8 +7,6 @@ using devDept.Eyeshot.Translators;
 using devDept.Geometry;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.BIM;
-using DALRONO.TORMEREX.UIPresentation.UserControls._3DVisualization.View.Interfaces;
 using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.ViewModel;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;

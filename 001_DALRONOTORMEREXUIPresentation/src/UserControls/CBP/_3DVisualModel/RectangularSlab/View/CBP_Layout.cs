@@ -9,7 +9,6 @@ using devDept.Eyeshot.Entities;
 using DALRONO.TORMEREX.Shared.Utility;
 using devDept.Eyeshot;
 using System.Numerics;
-using BusinessObjects.QuantityAttribute;
 using System.Windows;
 using devDept.Eyeshot.Graph;
 using devDept.Geometry;
@@ -21,25 +20,15 @@ using DevExpress.Xpo.Logger.Transport;
 using System.Windows.Media;
 using devDept.Eyeshot.Control;
 using DALRONO.TORMEREX.Logging.Interfaces;
-using DALRONO.TORMEREX.Logging.Managers;
-using DALRONO.TORMEREX.Logging.Factories;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Services.Interfaces;
-using DALRONO.TORMEREX.DataAccess.Repositories.CommonData;
-using DALRONO.TORMEREX.UIPresentation.Helpers;
-using DALRONO.TORMEREX.DataAccess.Commands.CommonData;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
 using DALRONO.TORMEREX.DataAccess.Helper;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole_Layout.View;
 using xBaseplateAnchorCalculationModel.Cbp;
-using DALRONO.TORMEREX.Shared.SectionProperties;
 using Weld_Check;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.UIPresentation.Models.Minted.Response;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Common.PrintPreview.View;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.GraphicsCalculations;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View
 {

@@ -8,8 +8,6 @@ using devDept.Geometry;
 using devDept.Graphics;
 using DALRONO.TORMEREX.MasonryLogic;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.UIPresentation.Common;
-using DALRONO.TORMEREX.UIPresentation.SupportPresentationClasses;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -11,8 +11,6 @@ using UnitsNet;
 
 /* Project References */
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.ViewModel;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.Panel.ViewModel;
-using DALRONO.TORMEREX.UIPresentation.VisualProperties;
 
 /* Eyeshot Reference */
 using devDept.Eyeshot.Entities;

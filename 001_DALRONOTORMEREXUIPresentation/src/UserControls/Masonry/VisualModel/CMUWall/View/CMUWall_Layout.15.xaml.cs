@@ -7,15 +7,8 @@ using devDept.Eyeshot.Entities;
 using devDept.Eyeshot.Translators;
 using devDept.Geometry;
 using DALRONO.TORMEREX.Logging;
-using DALRONO.TORMEREX.MasonryLogic.BillOfMaterials.CMUWall;
 using DALRONO.TORMEREX.Services;
-using DALRONO.TORMEREX.Shared.Methods.DependencyInjection;
-using DALRONO.TORMEREX.SU_DataAccess.Core.Repositories;
-using DALRONO.TORMEREX.UIPresentation.Helper;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Data;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.Common.ViewModel;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.ViewModel;
-using DALRONO.Potential.Geometry3D;
 using FileOperations = DALRONO.TORMEREX.UIPresentation.Helper.FileOperations;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View

@@ -27,7 +27,6 @@ using MouseButton = devDept.Eyeshot.Control.MouseButton;
 using Label = devDept.Eyeshot.Control.Labels.Label;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.ApplicationGlobalData;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry;
 using System.Xml.Linq;
 using DALRONO.TORMEREX.UIPresentation.Utility;

@@ -1,8 +1,6 @@
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.Logging.Contracts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.ViewModel;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.ViewModel;
 using System;
 using System.Windows;

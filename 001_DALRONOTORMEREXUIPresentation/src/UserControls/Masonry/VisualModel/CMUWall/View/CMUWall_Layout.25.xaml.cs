@@ -7,24 +7,14 @@ using devDept.Eyeshot.Entities;
 using devDept.Eyeshot.Translators;
 using devDept.Geometry;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
-using DALRONO.TORMEREX.GlobalSettings;
-using DALRONO.TORMEREX.Shared.ASIC.BaseplateGeometry.GeometryParameters;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.ViewModel.CMUWall;
-using DALRONO.TORMEREX.UIPresentation.UserControls.ViewModelBase;
-using DALRONO.TORMEREX.Services.Library3Ds;
 using System.Text.Json;
 using System.Linq;
 using RestSharp.Serializers;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Core.Native;
-using DALRONO.TORMEREX.Services.NoticeService;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.VM;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View;
 using Font = System.Drawing.Font;
 using TextAlignment = devDept.Eyeshot.Entities.TextAlignment;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.LiteView;
-using DALRONO.TORMEREX.UIPresentation.Resources;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Utilities;
 using Microsoft.Win32;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View

@@ -12,8 +12,6 @@ using devDept.Geometry;
 using devDept.Graphics;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry;
-using DALRONO.TORMEREX.Controls.WPF;
-using DALRONO.TORMEREX.DataAccess.Reinforce;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.ViewModel;
 

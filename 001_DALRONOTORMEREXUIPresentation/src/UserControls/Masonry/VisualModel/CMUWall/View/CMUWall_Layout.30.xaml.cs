@@ -9,8 +9,6 @@ using DALRONO.TORMEREX.Shared;
 using System.Collections.Generic;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using System.Windows;
-using DALRONO.TORMEREX.BusinessLogic.BPStudy.BaseSectionMethods.BaseSection.VisualModel.BaseSection.ViewModel;
-using DALRONO.TORMEREX.Logging.Extension;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {

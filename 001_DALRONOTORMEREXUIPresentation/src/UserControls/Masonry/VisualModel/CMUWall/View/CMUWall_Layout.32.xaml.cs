@@ -16,7 +16,6 @@ using System.Windows.Controls;
 using static DALRONO.TORMEREX.Shared.Constants;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using LocalizedText = DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts.LocalizedText;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View_Model;
 using Color = System.Drawing.Color;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View

@@ -5,7 +5,6 @@ using devDept.Eyeshot.Control;
 using devDept.Eyeshot.Control.Labels;
 using devDept.Geometry;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.ModalEntityCreation.Models.GlobalInteractions;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;

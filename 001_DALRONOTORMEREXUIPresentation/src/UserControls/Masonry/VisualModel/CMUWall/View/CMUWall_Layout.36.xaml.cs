@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.DataAccess.ADO;
 using DALRONO.TORMEREX.Shared;
 using System.Windows;
 using System.Windows.Controls;

@@ -6,7 +6,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 
     #region Inner Namespace References
     using DALRONO.TORMEREX.BusinessLogic;
-    using DALRONO.TORMEREX.BusinessLogic.InterfaceClasses;
     using System.Collections.Generic;
     using System.Windows;
     using System.Windows.Controls;
@@ -14,9 +13,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 #endregion Inner Namespace References
 
     #region Partial Class
-    using DALRONO.TORMEREX.Services.UnitOfMeasurements;
     using DALRONO.TORMEREX.Shared;
-    using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.Basic.View;
     using System.Windows.Media.Media3D;
     using System.Threading.Tasks;
     using System.Windows.Threading;

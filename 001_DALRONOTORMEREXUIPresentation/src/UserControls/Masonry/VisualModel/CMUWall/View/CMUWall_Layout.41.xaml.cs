@@ -9,13 +9,7 @@ using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.Logging;
-using DALRONO.TORMEREX.Services.Service;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.EF_Models_For_Anchor_Reaction;
-using DALRONO.TORMEREX.Shared.Helper_Class.Anchor_Calculation;
-using DALRONO.TORMEREX.Shared.Model;
-using DALRONO.TORMEREX.TranslationEngine.ThreeDTranslation;
-using DALRONO.TORMEREX.UIPresentation.Global;
 using DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole_Layout.View;
 using BlockModel = DALRONO.TORMEREX.TranslationEngine.ThreeDTranslation.Coordinate3D;
 using Point2D = devDept.Geometry.Point2D;
@@ -27,12 +21,7 @@ using Line = devDept.Eyeshot.Entities.Line;
 using Point = devDept.Geometry.Point;
 using Microsoft.Extensions.DependencyInjection;
 using DALRONO.TORMEREX.UIPresentation.UserControls;
-using DALRONO.TORMEREX.Shared.Structural;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.Services;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.Controllers;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.ViewModel;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.Models;
-using DALRONO.TORMEREX.Services.Implementation;
 using DALRONO.TORMEREX.Services;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View {

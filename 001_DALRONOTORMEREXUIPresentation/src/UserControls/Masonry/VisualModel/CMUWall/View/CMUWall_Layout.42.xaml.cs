@@ -1,5 +1,4 @@
 using devDept.Geometry;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CommonElements.View;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;

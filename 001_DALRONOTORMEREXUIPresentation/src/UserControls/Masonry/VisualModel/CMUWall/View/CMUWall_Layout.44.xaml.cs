@@ -10,17 +10,12 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 using static DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View.CMUWall_Layout;
 
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.Model;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.ViewModel;
 
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
-using DALRONO.TORMEREX.BusinessLogic.GeneralValidations;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic;
-using DALRONO.TORMEREX.BusinessLogic.Models.Masonry;
-using DALRONO.TORMEREX.UIPresentation.UI.Masonry.PopUpWindows.CMUWall;
-using DALRONO.TORMEREX.MasonryLogic.CMUWall;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View;
 using System.Windows.Forms;
 using Control = System.Windows.Controls.Control;

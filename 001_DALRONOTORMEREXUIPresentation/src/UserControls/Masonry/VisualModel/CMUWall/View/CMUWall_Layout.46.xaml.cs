@@ -14,21 +14,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
     using DevExpress.Xpf.Grid.HitTesting;
 
     using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
-    using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.ReportTemplate.PdfViewGeneration;
     using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
-    using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.Providers;
     using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
     using DALRONO.TORMEREX.Logging.Interfaces;
     using DALRONO.TORMEREX.Shared;
-    using DALRONO.TORMEREX.Shared.ApplicationLogging.Logging.Extensions;
     using DALRONO.TORMEREX.Shared.Utility;
     using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
     using System.Windows.Controls.Primitives;
     using devDept.Eyeshot.Shaders;
-    using DALRONO.TORMEREX.MasonryLogic.BusinessLogic.Extensions;
-    using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.CMUWall;
-    using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.JobProperties;
-    using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.CMUWall.Render3DModel;
     public partial class CMUWall_Layout : UserControl
     {
         #region FillSelectedAnchor

@@ -1,11 +1,8 @@
 using DevExpress.Xpf.Docking;
-using DALRONO.TORMEREX.BusinessLogic.DataConverters.EnumValueConverter;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Messages;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Report.Command.CommonButtonControl.Commands.Default;
 using System;
 using System.Collections.Generic;
 using System.Linq;

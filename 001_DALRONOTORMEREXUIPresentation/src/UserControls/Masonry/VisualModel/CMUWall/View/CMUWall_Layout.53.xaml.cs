@@ -15,16 +15,10 @@ using RestSharp;
 using UnitsNet;
 
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
-using DALRONO.TORMEREX.BusinessLogic.Helpers.Modeling;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Enums;
-using DALRONO.TORMEREX.UIPresentation.Extensions;
-using DALRONO.TORMEREX.UIPresentation.Helpers;
-using DALRONO.TORMEREX.UIPresentation.ScreenLogic.AnchorLogic.WPF;
-using DALRONO.TORMEREX.UIPresentation.ScreenLogic.MasonryLogic.Anchor;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.Mapper;
 
 using devDept;
 using devDept.Eyeshot.Entities;

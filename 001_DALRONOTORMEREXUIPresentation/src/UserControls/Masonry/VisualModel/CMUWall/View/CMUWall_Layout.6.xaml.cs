@@ -15,8 +15,6 @@ using Vector3D = devDept.Geometry.Vector3D;
 using DALRONO.TORMEREX.BusinessLogic;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.MasonryViolations.ViewModel;
-using DALRONO.TORMEREX.UIPresentation.UserControls.MasonryLoadList.ViewModel;
 using DALRONO.TORMEREX.Shared;
 
 

@@ -8,13 +8,9 @@ using devDept.Eyeshot.Translators;
 using devDept.Geometry;
 using devDept.Graphics;
 using DALRONO.TORMEREX.Logging;
-using DALRONO.TORMEREX.Logging.Service.Interface;
 using Microsoft.Extensions.DependencyInjection;
 using DALRONO.TORMEREX.UIPresentation.Utility;
 using DALRONO.TORMEREX.UIPresentation.ViewModels;
-using DALRONO.TORMEREX.UIPresentation.VisualModel.CMUWall;
-using DALRONO.TORMEREX.UIPresentation.VisualModel.Shared;
-using DALRONO.TORMEREX.UIPresentation.VisualModel.WoodWall;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -27,9 +23,7 @@ using Color = System.Drawing.Color;
 using System.Windows.Interop;
 using DALRONO.TORMEREX.Shared;
 using devDept.Eyeshot.Control.Categories;
-using DALRONO.TORMEREX.UIPresentation.Utility.LicenseHelper;
 using Newtonsoft.Json;
-using DALRONO.TORMEREX.UIPresentation.VisualModel.Masonry;
 
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View

@@ -1,19 +1,8 @@
 #region ***************	Namespaces	 *******************
 using Microsoft.Extensions.DependencyInjection;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.FeatureLogic;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUPilaster.Logic;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall.Logic;
-using DALRONO.TORMEREX.MasonryLogic.Business_Logic;
-using DALRONO.TORMEREX.MasonryLogic.Models_and_Tables;
-using DALRONO.TORMEREX.MasonryLogic.Utility;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.CMUPilaster;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.Model_AnchorRods;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.Model_Fixtures;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.Model_FixtureThree;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.Model_FixtureTwo;
 using System;
 using System.Collections.Generic;
 #endregion
