@@ -1,13 +1,8 @@
 using DevExpress.Xpf.LayoutControl;
 using DevExpress.XtraSpreadsheet;
 using FontAwesome.WPF;
-using HelixToolkit.SharpDX;
-using HelixToolkit.Wpf.SharpDX;
 using Httpclientinfra.HttpConfiguration;
 using Microsoft.Extensions.DependencyInjection;
-using MongoDB.Bson.Serialization.IdGenerators;
-using NPOI.SS.Formula.Functions;
-using NPOI.Util;
 using RestSharp;
 using RestSharp.Authenticators;
 using DALRONO.TORMEREX.DataAccess;

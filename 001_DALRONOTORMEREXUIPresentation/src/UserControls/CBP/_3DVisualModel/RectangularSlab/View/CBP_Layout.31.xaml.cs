@@ -9,7 +9,6 @@ using devDept.Eyeshot.Collections;
 using P = devDept.Geometry;
 using devDept.Eyeshot.Graphics;
 using devDept.Eyeshot.Targa;
-using FD = FontDefinition;
 using devDept;
 using CAV = devDept.Eyeshot.Control.CameraAnglesChangedEventHandler;
 using TORMEREXRegistry = DALRONO.TORMEREX.BusinessLogic.RegistryData;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.ViewModel;
 using System.Windows.Controls;
-using CivilFEM.BaseplateAnchorModeling;
-using CivilFEM.PostProcessing.Supports;
 using devDept.Eyeshot.Entities;
 using DALRONO.TORMEREX.Shared.Utility;
 using devDept.Eyeshot;

@@ -2,7 +2,6 @@ using devDept;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using DevExpress.XtraRichEdit.Layout;
-using LogitekReports.BusinessObjects.Masonry;
 using DALRONO.TORMEREX.BusinessLogic;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.Models;
