@@ -2,7 +2,6 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using System.Windows;
 using static DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
-using static DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.SoffitOfDeckMember.Main.SODMMainUserControl;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.SoffitOfDeckMember._3DVisualModel.ViewModel;
 

@@ -9,7 +9,6 @@ using System;
 using UnitsNet;
 using Microsoft.Extensions.DependencyInjection;
 using static DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted._3DVisualModel.ViewModel.BME3DGraphics;
-using static DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted._3DVisualModel.ViewModel.EmbedPlates;
 using System.Windows.Media;
 using System.Security.Cryptography;
 using System.Linq;

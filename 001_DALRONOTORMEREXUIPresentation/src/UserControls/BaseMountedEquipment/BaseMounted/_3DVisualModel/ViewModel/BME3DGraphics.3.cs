@@ -12,7 +12,6 @@ using System.Linq;
 using System.Windows;
 using UnitsNet;
 using Line = devDept.Eyeshot.Entities.Line;
-using MMMath = DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalulation.Model.MMMath;
 using Point3d = devDept.Geometry.Point3D;
 using Triangle = devDept.Eyeshot.Entities.Triangle;
 

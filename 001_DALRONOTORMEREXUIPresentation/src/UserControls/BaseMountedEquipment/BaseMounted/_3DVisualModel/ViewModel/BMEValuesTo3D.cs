@@ -2,7 +2,6 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessObject;
 using System;
-using static DALRONO.TORMEREX.UIPresentation.UserControls.Base._3DVisualModel.ViewModel.UserControl3DBaseViewModel;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted._3DVisualModel.ViewModel
 {

@@ -33,7 +33,6 @@ using System.Threading;
 using System.Windows.Media.Effects;
 using System.Web;
 using DevExpress.Xpf.Grid;
-using static DALRONO.TORMEREX.UIPresentation.Converters.IntToBoolConverters;
 
 using DataTable = System.Data.DataTable;
 using Point = System.Windows.Point;

@@ -22,7 +22,6 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using devDept.Geometry;
 using devDept.Eyeshot;
-using PlaneXZ = DALRONO.TORMEREX.Shared.PlaneXZ;
 using System.Configuration;
 using DevExpress.XtraPrinting;
 using RectangularSlabLogic = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab;

@@ -15,8 +15,6 @@ using devDept.Eyeshot.Translators;
 using RestSharp;
 using System.Text.Json;
 using System.Web;
-using static DALRONO.TORMEREX.Shared.CBP_Constants;
-using static DALRONO.TORMEREX.Shared.Constant;
 using DevExpress.Xpf.LayoutControl;
 using DevExpress.Xpo;
 using System.Net.Http;

@@ -1,7 +1,6 @@
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
-using Coordinates = DALRONO.TORMEREX.Shared.Utility.CoordinatesUtils;
 using System;
 using System.Resources;
 using System.Windows;

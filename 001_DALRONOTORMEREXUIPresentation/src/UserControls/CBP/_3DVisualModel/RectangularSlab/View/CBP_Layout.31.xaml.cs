@@ -11,7 +11,6 @@ using devDept.Eyeshot.Graphics;
 using devDept.Eyeshot.Targa;
 using devDept;
 using CAV = devDept.Eyeshot.Control.CameraAnglesChangedEventHandler;
-using TORMEREXRegistry = DALRONO.TORMEREX.BusinessLogic.RegistryData;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.ViewModel;
 using devDept.Eyeshot.Entities.PdfUtils;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;

@@ -17,7 +17,6 @@ using devDept.Eyeshot.Entities;
 using devDept.Graphics;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.UIPresentation.Utility;
-using static DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.Panel.View.Panel_Layout;
 using Color = System.Drawing.Color;
 using Constants = DALRONO.TORMEREX.Shared.Constants;
 using Point = devDept.Geometry.Point;

@@ -17,9 +17,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using static DevExpress.Xpo.DB.DataStoreLongrunnersWatch;
-using BusinessLogic_Masonry_CMUWall_Paper = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall.Paper;
 using Color = System.Windows.Media.Color;
-using TORMEREX_Comp_Plates = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.TORMEREXComponents.Plates;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {

@@ -9,7 +9,6 @@ using devDept.Geometry;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Services;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.ViewModel;
-using FileOperations = DALRONO.TORMEREX.UIPresentation.Helper.FileOperations;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {

@@ -24,7 +24,6 @@ using devDept.Eyeshot.Control;
 using DevExpress.Utils.Extensions;
 using DevExpress.Pdf.Native;
 using DevExpress.Utils.Serializing;
-using static DALRONO.TORMEREX.UIPresentation.ViewModelClass.MasonryViewModel;
 using BusinessObjects;
 using DevExpress.Office.Utils;
 using devDept.Eyeshot.Attributes;

@@ -23,9 +23,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Xml.Linq;
 using UnitsNetHelper;
-using ComboBoxEditView = DALRONO.TORMEREX.UIPresentation.UserControls.ContextualTab.MasonryContextualTab.Views.UserControls.GeneralTab.PatternLayout.ComboBoxEditView;
 using Constants = DALRONO.TORMEREX.Shared.Constants;
-using UnitName = DALRONO.TORMEREX.Shared.UnitName;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {

@@ -15,7 +15,6 @@ using System.Windows;
 using System.Windows.Controls;
 using static DALRONO.TORMEREX.Shared.Constants;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
-using LocalizedText = DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts.LocalizedText;
 using Color = System.Drawing.Color;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View

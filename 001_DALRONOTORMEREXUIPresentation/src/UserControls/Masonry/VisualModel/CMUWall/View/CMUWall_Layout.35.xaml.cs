@@ -22,7 +22,6 @@ using ComboBox = System.Windows.Controls.ComboBox;
 using DALRONO.TORMEREX.Core;
 using System.ComponentModel.Design;
 using System.Windows.Interop;
-using static DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View.ShapeService;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {

@@ -20,7 +20,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
     using System;
     using DALRONO.TORMEREX.Logging;
     using System.Linq;
-    using static DALRONO.TORMEREX.Services.Constants.AnalysisProgressWindowsConstants;
     using System.Windows.Controls.Primitives;
     using MasonryCMUWall = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall.MasonryCMUWall;
     #region partial class cmuwall.xaml

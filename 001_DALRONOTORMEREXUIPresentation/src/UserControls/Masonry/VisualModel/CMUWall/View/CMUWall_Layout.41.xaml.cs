@@ -11,7 +11,6 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole_Layout.View;
-using BlockModel = DALRONO.TORMEREX.TranslationEngine.ThreeDTranslation.Coordinate3D;
 using Point2D = devDept.Geometry.Point2D;
 using FontAwesome.WPF;
 using System.Windows.Interop;
