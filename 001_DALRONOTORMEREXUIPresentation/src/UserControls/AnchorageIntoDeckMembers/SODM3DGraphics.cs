@@ -297,8 +297,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers
                 // extrusion to +X, so flute widths run along world Y, height along world Z and
                 // length along world X.
                 MeshConcreteDeckBlock = new Region(CondCrete, Plane.XY, false).ExtrudeAsMesh(DeckMemberLength, 0.005, Mesh.natureType.ShrinkWrap);
-                MeshConcreteDeckBlock.Rotate(Utility.DegToRad(90), Vector3D.AxisZ);
-                MeshConcreteDeckBlock.Rotate(Utility.DegToRad(90), Vector3D.AxisY);
+                MeshConcreteDeckBlock.Rotate(devDept.Geometry.Utility.DegToRad(90), Vector3D.AxisZ);
+                MeshConcreteDeckBlock.Rotate(devDept.Geometry.Utility.DegToRad(90), Vector3D.AxisY);
                 // The extrusion runs from X = 0 to X = DeckMemberLength, so shifting by half the
                 // length centres it on the origin. Every later Z lookup (anchor, axes, dimensions)
                 // reads from these vertices, so changing this offset moves all of them together.
@@ -308,8 +308,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers
                 Globals.Default.MeshConcreteDeckBlock = MeshConcreteDeckBlock;
 
                 Mesh MeshSteelDeckPlate = this.GetSteelDeckPlate();
-                MeshSteelDeckPlate.Rotate(Utility.DegToRad(90), Vector3D.AxisZ);
-                MeshSteelDeckPlate.Rotate(Utility.DegToRad(90), Vector3D.AxisY);
+                MeshSteelDeckPlate.Rotate(devDept.Geometry.Utility.DegToRad(90), Vector3D.AxisZ);
+                MeshSteelDeckPlate.Rotate(devDept.Geometry.Utility.DegToRad(90), Vector3D.AxisY);
                 // The steel plate gets the same rotation and offset as the concrete, minus
                 // 0.001·ScaleFactor. This keeps the plate's faces from lying exactly on the
                 // concrete underside.
@@ -1468,7 +1468,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers
                 double r1 = r * 2;
                 double hh = r * 4;
 
-                double angleX = Utility.DegToRad(-180);
+                double angleX = devDept.Geometry.Utility.DegToRad(-180);
 
                 int sides = 200;
                 LeaderAndText LeaderArrow = null;
@@ -1626,9 +1626,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers
                 double r1 = r * 2;
                 double hh = r * 4;
                 double offsetangleval = 0.001;
-                double a = Utility.DegToRad(270);
-                double angleX = Utility.DegToRad(-272);
-                double angleY = Utility.DegToRad(180);
+                double a = devDept.Geometry.Utility.DegToRad(270);
+                double angleX = devDept.Geometry.Utility.DegToRad(-272);
+                double angleY = devDept.Geometry.Utility.DegToRad(180);
                 int sides = 200;
                 double Rhh = hh + r;
                 Plane pl = null;
@@ -1688,7 +1688,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers
                     sweepEdgePt = new Point3D(d, 0, 0);
                     // For the Z axis the head is turned by +272° rather than −272°, to match the
                     // plane used.
-                    angleX = Utility.DegToRad(272);
+                    angleX = devDept.Geometry.Utility.DegToRad(272);
                     LineName = Shared.Constants.ZTwsitedArrow;
 
                     leaderpts.Add(new Point3D(arrowCenter.X, arrowCenter.Y, arrowCenter.Z));

@@ -125,4 +125,11 @@ namespace DALRONO.TORMEREX.Shared
         None,
         Shell,
     }
+
+    /// <summary>
+    /// The design mode the 2D layout viewports are put in (SetDesignMode); no mode is read yet.
+    /// </summary>
+    public enum eDesignMode
+    {
+    }
 }

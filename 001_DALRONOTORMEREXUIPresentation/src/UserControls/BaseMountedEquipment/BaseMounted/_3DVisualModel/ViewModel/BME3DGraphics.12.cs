@@ -50,7 +50,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 double forceArrowLength = rodLength + head_Length;
                 // A half turn about Z is enough to reverse an arrow that lies in the XY plane. For
                 // Z the same angle is applied about X instead.
-                double arrowRotationAngle = Utility.DegToRad(-180);
+                double arrowRotationAngle = devDept.Geometry.Utility.DegToRad(-180);
                 int sides = 200;
                 Point3D forceArrowsOrigin = null;
                 List<Point3D> arrowEndPoints = new List<Point3D>();
@@ -260,11 +260,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 double finTolerance = 0.001;
 
                 // The arc sweeps 270 degrees, which leaves a gap that shows the rotation sense.
-                double arrowRotationAngle = Utility.DegToRad(270);
+                double arrowRotationAngle = devDept.Geometry.Utility.DegToRad(270);
                 // The cone is turned a little past 270 degrees, and for Z this becomes +272
                 // degrees. This seats the head on the arc end.
-                double negativeRotation = Utility.DegToRad(-272);
-                double arrowRotationAngle90 = Utility.DegToRad(180);
+                double negativeRotation = devDept.Geometry.Utility.DegToRad(-272);
+                double arrowRotationAngle90 = devDept.Geometry.Utility.DegToRad(180);
                 int sides = 200;
                 LeaderAndText forceArrowLabel = null;
                 List<int> faceIndex = new List<int>();
@@ -378,7 +378,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     arrowEndPoints.Add(new Point3D(pltPoint.X - (3 * ScaleFactor), pltPoint.Y - (3 * ScaleFactor), pltPoint.Z + (3 * ScaleFactor)));
 
                     // This overrides the default of -272 degrees for the Z head only.
-                    negativeRotation = Utility.DegToRad(272);
+                    negativeRotation = devDept.Geometry.Utility.DegToRad(272);
                     lineStyle = Constants.ZTwsitedArrow;
 
                     forceArrowLabel = new LeaderAndText(pltPoint.X 

@@ -435,7 +435,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     // The ZY plane is turned -45 degrees about Z so the height dimension faces the
                     // corner diagonally rather than lying along one face.
                     Plane plane = Plane.ZY;
-                    plane.Rotate(Utility.DegToRad(-45), Vector3D.AxisZ);
+                    plane.Rotate(devDept.Geometry.Utility.DegToRad(-45), Vector3D.AxisZ);
 
                     dimensions = DrawLinearDimension(plane, point3DOne, point3DTwo, point3DCenter, 2, Constants.LDConcreteMaterialHeight, -2.5, true);
                 }

@@ -38,7 +38,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
         // 2, PadThickness = 6 gives (10 + 2 + 6) / 2 = 9.
         pt.Z = (p1.Z + BaseMaterialThickness + PadThickness) / 2;
         var plane = Plane.ZY;
-        plane.Rotate(Utility.DegToRad(-45), Vector3D.AxisZ);
+        plane.Rotate(devDept.Geometry.Utility.DegToRad(-45), Vector3D.AxisZ);
         // Rotating the ZY plane by -45 degrees about Z turns the height dimension to face the
         // diagonal corner where p1 and p2 sit, both offset by three correction factors in X and Y.
         linearDim = DrawLinearDimension(plane, p1, p2, pt, 2, Constants.LDLowerConcreteMaterialHeight, -2.2);
@@ -217,7 +217,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
         var plane = Plane.ZY;
         // Rotating by +45 degrees turns the plane toward the other diagonal from the concrete
         // height, so the two vertical dimensions do not overlap.
-        plane.Rotate(Utility.DegToRad(45), Vector3D.AxisZ);
+        plane.Rotate(devDept.Geometry.Utility.DegToRad(45), Vector3D.AxisZ);
         linearDim = DrawLinearDimension(plane, p1, p2, pt, 2, Constants.LDRectangularEquipmentHeight, -3);
       }
       catch (System.Exception exception)
@@ -364,7 +364,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
         }
         
         var plane = Plane.ZY;
-        plane.Rotate(Utility.DegToRad(45), Vector3D.AxisZ);
+        plane.Rotate(devDept.Geometry.Utility.DegToRad(45), Vector3D.AxisZ);
         linearDim = DrawLinearDimension(plane, p1, p2, pt, 2, Constants.LDBasePlateThickness, -3);
       }
       catch (System.Exception exception)

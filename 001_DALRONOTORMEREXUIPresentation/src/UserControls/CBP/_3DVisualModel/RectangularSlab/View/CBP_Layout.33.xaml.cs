@@ -128,7 +128,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                 double headLength = 4 * totalDiameter;
 
                 // A half turn used to flip the arrow when the force is negative.
-                double RADIAN = Utility.DegToRad(-180);
+                double RADIAN = devDept.Geometry.Utility.DegToRad(-180);
 
                 int numberOfEdges = 200;
 

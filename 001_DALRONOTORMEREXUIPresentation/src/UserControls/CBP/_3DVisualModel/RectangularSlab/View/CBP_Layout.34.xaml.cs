@@ -39,9 +39,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                 double r = thickness * 2;
                 double r2 = thickness * 4;
                 double tol = 0.001;
-                double revolveAngle = Utility.DegToRad(270);
-                double rotationAngle = Utility.DegToRad(-(270 + 2));
-                double rotationAngle2 = Utility.DegToRad(180);
+                double revolveAngle = devDept.Geometry.Utility.DegToRad(270);
+                double rotationAngle = devDept.Geometry.Utility.DegToRad(-(270 + 2));
+                double rotationAngle2 = devDept.Geometry.Utility.DegToRad(180);
                 int sides = 200;
                 Plane p = null;
                 Vector3D revolveAxis = null;
@@ -159,7 +159,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                     translate2 = new Point3D(SectionHeight, 0, 0);
                     // The Z case overrides the default cone angle with the opposite sign, because
                     // its ring is built in a different plane.
-                    rotationAngle = Utility.DegToRad(270 + 2);
+                    rotationAngle = devDept.Geometry.Utility.DegToRad(270 + 2);
                     ObjectName = Constants.ZTwsitedArrow;
 
                     momentValue = MomentZAxisValue;

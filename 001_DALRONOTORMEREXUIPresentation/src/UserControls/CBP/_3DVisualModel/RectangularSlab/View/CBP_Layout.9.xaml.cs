@@ -144,8 +144,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
 
                     Mesh mshSteelDeckPlate = objDeckMemGraphics.GetSteelDeckPlate();
 
-                    mshSteelDeckPlate.Rotate(Utility.DegToRad(90), Vector3D.AxisZ);
-                    mshSteelDeckPlate.Rotate(Utility.DegToRad(90), Vector3D.AxisY);
+                    mshSteelDeckPlate.Rotate(devDept.Geometry.Utility.DegToRad(90), Vector3D.AxisZ);
+                    mshSteelDeckPlate.Rotate(devDept.Geometry.Utility.DegToRad(90), Vector3D.AxisY);
                     // The offset stacks the block thickness, deck concrete height, plate
                     // thickness, clamped stand-off and slant edge width, so the deck plate sits
                     // under the concrete block; the two rotations above must come first because

@@ -39,7 +39,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                 double headHeight = shaftRadius * 4.0;
                 // Half a turn is used to reverse the arrow for negative forces. A force of exactly
                 // 0 counts as positive.
-                double startAngle = Utility.DegToRad(-180.0);
+                double startAngle = devDept.Geometry.Utility.DegToRad(-180.0);
                 int division = 200;
 
                 LeaderAndText lt = null;
