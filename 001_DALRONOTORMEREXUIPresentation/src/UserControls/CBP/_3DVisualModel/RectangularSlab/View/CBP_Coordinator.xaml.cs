@@ -1,7 +1,6 @@
 using DevExpress.Xpf.LayoutControl;
 using DevExpress.XtraSpreadsheet;
 using FontAwesome.WPF;
-using Httpclientinfra.HttpConfiguration;
 using Microsoft.Extensions.DependencyInjection;
 using RestSharp;
 using RestSharp.Authenticators;

@@ -8,7 +8,6 @@ using devDept.Eyeshot.Nurbs;
 using devDept.Geometry;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
-using PresentationDesktop;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.Models;
