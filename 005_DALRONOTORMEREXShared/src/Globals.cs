@@ -442,7 +442,7 @@ namespace DALRONO.TORMEREX.Shared
         public System.Collections.Generic.IEnumerable<devDept.Eyeshot.Entities.ICurve> ProfileOffsetForProfileExtend { get; set; }
 
 
-        public object FEAResult { get; set; }
+        public dynamic FEAResult { get; set; }
 
         public double MaxYieldStress { get; set; }
         public FEAStatus FEAStatus { get; set; }
