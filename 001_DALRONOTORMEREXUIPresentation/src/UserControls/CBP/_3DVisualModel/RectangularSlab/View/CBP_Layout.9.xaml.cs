@@ -7,8 +7,6 @@ using devDept.Eyeshot.Translators;
 using devDept.Geometry;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.BIM;
-using DALRONO.TORMEREX.UIPresentation.UserControls._3DVisualization.View.Interfaces;
 using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.ViewModel;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
@@ -146,8 +144,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
 
                     Mesh mshSteelDeckPlate = objDeckMemGraphics.GetSteelDeckPlate();
 
-                    mshSteelDeckPlate.Rotate(Utility.DegToRad(90), Vector3D.AxisZ);
-                    mshSteelDeckPlate.Rotate(Utility.DegToRad(90), Vector3D.AxisY);
+                    mshSteelDeckPlate.Rotate(devDept.Geometry.Utility.DegToRad(90), Vector3D.AxisZ);
+                    mshSteelDeckPlate.Rotate(devDept.Geometry.Utility.DegToRad(90), Vector3D.AxisY);
                     // The offset stacks the block thickness, deck concrete height, plate
                     // thickness, clamped stand-off and slant edge width, so the deck plate sits
                     // under the concrete block; the two rotations above must come first because

@@ -2,15 +2,11 @@ using devDept;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using DevExpress.XtraRichEdit.Layout;
-using LogitekReports.BusinessObjects.Masonry;
 using DALRONO.TORMEREX.BusinessLogic;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Beam.ViewModel;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Custom;
-using DALRONO.TORMEREX.UIPresentation.UserControls.EyeShotHandler.View;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.ViewModel;
 using System;
@@ -18,7 +14,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Xml.Linq;
-using static DALRONO.TORMEREX.Shared.UIConstants;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {
