@@ -113,7 +113,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 {
                     // The stored "ApplicationProfile" JSON is read only when there is no in-memory
                     // profile, or when it has neither e-mail nor username.
-                    var repository = new JsonDataRepository(merge: false);
+                    var repository = new JsonDataRepository(false);
                     var jsonData = repository.GetJsonData("ApplicationProfile");
                     if (jsonData != null && !string.IsNullOrWhiteSpace(jsonData.JsonDataString))
                     {

@@ -95,7 +95,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                 {
                     System.IO.Directory.CreateDirectory(_sdfFilePath);
                 }
-                if (UIPresentation.Properties.Settings.Default.IsFirstLaunch)
+                if (Properties.Settings.Default.IsFirstLaunch)
                 {
                     // Counts processes with this executable's name whose main window title equals
                     // the Environment setting. Because the check runs during startup, the current
@@ -126,8 +126,8 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                             // the SDF is copied again on every start.
                             if(!System.Windows.Forms.Application.StartupPath.Contains(@"\bin\"))
                             {
-                                UIPresentation.Properties.Settings.Default.IsFirstLaunch = false;
-                                UIPresentation.Properties.Settings.Default.Save();
+                                Properties.Settings.Default.IsFirstLaunch = false;
+                                Properties.Settings.Default.Save();
                                 applicationLogger.InfoAsync("SDF copy complete - isFirstLaunch value set to False");
                             }                            
                         }

@@ -33,7 +33,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                 // An empty email skips every check and falls through to the default of true.
                 if (!string.IsNullOrWhiteSpace(email))
                 {
-                    var dataRepository = new JsonDataRepository(decrypt: false);
+                    var dataRepository = new JsonDataRepository(false);
                     JsonData jsonData = dataRepository.GetJsonData("IDPToken");
 
                     if (jsonData != null)
