@@ -17,7 +17,6 @@ using System.Security.Claims;
 using System.Security.Policy;
 using System.Threading.Tasks;
 using System.Windows;
-using static DALRONO.TORMEREX.BusinessLogic.Shared.Utilities.ErrorHandlerUtility;
 using System.Net.Sockets;
 using Microsoft.Identity.Client.Advanced;
 using DALRONO.TORMEREX.Core;
