@@ -12,7 +12,6 @@ using DALRONO.TORMEREX.BusinessLogic;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
-using DALRONO.TORMEREX.BusinessLogic.ServiceReference;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.DataAccess;
 using DALRONO.TORMEREX.DataAccess.Entities;

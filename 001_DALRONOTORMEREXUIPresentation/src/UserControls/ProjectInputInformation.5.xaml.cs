@@ -5,24 +5,14 @@ using System.Linq;
 using System.Windows.Media.Imaging;
 using DevExpress.Xpf.NavBar;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Steel;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.DataAccess.Entities.Combined;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.UIPresentation.Models;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUWall;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.Veneer;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Loads;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Loads.CMUWall;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Loads.CMUWall.ViewModel;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Loads.Loading;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.MasonryBraceBracing.ViewModel;
-using DALRONO.TORMEREX.UIPresentation.UserControls.ProjectSummary;
-using DALRONO.TORMEREX.UIPresentation.UserControls.SteelBraceBracing;
-using DALRONO.TORMEREX.UIPresentation.Utilities;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.VeneerAnchor.ViewModels;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls
 {

@@ -14,16 +14,10 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.FileProperty;
 using DALRONO.TORMEREX.Shared.Helpers;
-using DALRONO.TORMEREX.Shared.OutlookTopic;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.Utility;
-using DALRONO.TORMEREX.UIPresentation.Utility.Outlook;
 using DALRONO.TORMEREX.UIPresentation.ViewModels;
-using DALRONO.TORMEREX.UIPresentation.ViewModels.CBP;
-using DALRONO.TORMEREX.UIPresentation.Views.CBP;
-using DALRONO.TORMEREX.UIPresentation.Windows;
 using DALRONO.TORMEREX.Services;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 

@@ -24,12 +24,8 @@ using DALRONO.TORMEREX.Services.Request;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.CalculationDummy.Testing.View;
 using DALRONO.TORMEREX.UIPresentation.UserControls.GeneralNotes.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.HelpContents.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.MainTab.View;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
 using DALRONO.TORMEREX.UIPresentation.UserControls.PDFViewer;
-using DALRONO.TORMEREX.UIPresentation.UserControls.StructuralAnchors.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.WedgeBased.MainTab.View;
 using DALRONO.TORMEREX.UIPresentation.Utility;
 using Path = System.IO.Path;
 
