@@ -3,14 +3,6 @@ using DevExpress.XtraRichEdit.Layout;
 using DevExpress.XtraRichEdit.Layout.Export;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Control;
-using Eyeshot.CBP._3DDrawing;
-using Eyeshot.CBP._3DDrawing.RectangularSlab;
-using Eyeshot.Masonry._3DVisualModel.CMUWall;
-using Eyeshot.PIR._3DDrawing;
-using Eyeshot.PIR._3DDrawing.ShearDowels;
-using Eyeshot.PIR._3DDrawing.SpecialMomentFrame;
-using Eyeshot.PIR._3DDrawing.SpecialStructuralWall;
-using Eyeshot.PIR._3DDrawing.StarterBar;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
@@ -18,14 +10,9 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.ShearDowels;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.SpecialMomentFrame;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.SpecialStructuralWall;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.StarterBar;
-using DALRONO.TORMEREX.BusinessLogic.ExternalServiceRequestBL;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
-using DALRONO.TORMEREX.Core.Contracts;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
-using DALRONO.TORMEREX.Drawings.PIR3D;
 using DALRONO.TORMEREX.Logging.Interfaces;
-using DALRONO.TORMEREX.Masonry3D;
-using DALRONO.TORMEREX.Services.EmailServices;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View;
@@ -41,7 +28,6 @@ using System.Net.Http;
 using System.Net.Mail;
 using System.Net.Mime;
 using System.Runtime.CompilerServices;
-using System.Runtime.Remoting.Contexts;
 using System.Security.Cryptography;
 using System.Security.Policy;
 using System.Text.Json;
@@ -566,7 +552,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         /// image in a 600 x 800 rectangle gives 600 x 900, which is then scaled by 800/900 to 533 x
         /// 800. A zero image width divides by zero.
         /// </summary>
-        private void ScaleImageSizeToPrintRect(RectangleF printRect, Size imageSize, out Size scaledSize)
+        private void ScaleImageSizeToPrintRect(RectangleF printRect, System.Drawing.Size imageSize, out System.Drawing.Size scaledSize)
         {
             double outWidth, outHeight;
             double widthScale = printRect.Width / imageSize.Width;

@@ -2,29 +2,12 @@
 using BusinessObjects;
 using DevExpress.Xpf.Core.ConditionalFormatting;
 using DevExpress.Xpf.Ribbon.Customization;
-using DALRONO.TORMEREX.BusinessLogic.BL_Action;
-using DALRONO.TORMEREX.BusinessLogic.BL_Failures;
-using DALRONO.TORMEREX.BusinessLogic.BL_Slab;
-using DALRONO.TORMEREX.BusinessLogic.BL_Utility;
-using DALRONO.TORMEREX.Core.Interfaces.ICBP;
-using DALRONO.TORMEREX.DataAccess.Helpers;
-using DALRONO.TORMEREX.DataAccess.Interfaces;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.MasonryLogic;
-using DALRONO.TORMEREX.Services.Services;
 using DALRONO.TORMEREX.Shared.Enums;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View.ExportAndImportReport;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Infill._3DVisualModel.SeatBearingWall.ViewModel;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMU100Withtrussshaped.ViewModel;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.ViewModel;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.Masonry_CMUWall.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.Masonry_CMUWall.ViewModel;
 using DALRONO.TORMEREX.UIPresentation.ViewModels;
-using DALRONO.TORMEREX.UIPresentation.ViewModels.Masonry;
-using DALRONO.TORMEREX.UIPresentation.ViewModels.Masonry.TrialDetailsViewModel;
-using DALRONO.TORMEREX.UIPresentation.WPF.MessageBoxService;
-using DALRONO.TORMEREX.UIPresentation.WPF.Ribbon;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -67,7 +50,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
         /// <summary>
         /// Model view for 3D
         /// </summary>
-        internal DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View.Custom3DViewportLayout ViewportLayout_CMUWall;
 
         /// <summary>
         /// The AxisForceMomentEntityList

@@ -13,8 +13,6 @@ using devDept.Graphics;
 using devDept.Eyeshot;
 using DALRONO.TORMEREX.Services;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.UIBusinessLogic;
-using DALRONO.TORMEREX.UIBusinessLogic.MasonryWallLogic;
 using DALRONO.TORMEREX.BusinessLogic;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.Logging;
@@ -22,10 +20,8 @@ using DALRONO.TORMEREX.DataAccess;
 using Grid = System.Windows.Controls.Grid;
 using ComboBox = System.Windows.Controls.ComboBox;
 using DALRONO.TORMEREX.Core;
-using DALRONO.TORMEREX.MasonryLogics;
 using System.ComponentModel.Design;
 using System.Windows.Interop;
-using static DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View.ShapeService;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {
