@@ -22,6 +22,7 @@ using System.Windows;
 using System.Windows.Input;
 
 using FilterLevel = DALRONO.TORMEREX.BusinessLogic.DTO.CBP.AnchorTree.FilterLevelDTO;
+using AnchorGroup = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorTree.AnchorGroup;
 namespace DALRONO.TORMEREX.UIPresentation.ViewModels
 {
     /// <summary>

@@ -1,4 +1,3 @@
-using BusinessLogic.BusinessObjects.BaseMaterialThickness;
 using BusinessObjects.BusinessObjects;
 using DevExpress.Mvvm;
 using DevExpress.Xpf.Core;
@@ -18,7 +17,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows;
-using static DALRONO.TORMEREX.UIPresentation.Helper.Constants;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {

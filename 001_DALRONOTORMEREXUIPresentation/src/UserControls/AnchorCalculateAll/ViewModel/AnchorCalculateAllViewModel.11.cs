@@ -41,29 +41,19 @@ using Annotation = DevExpress.CodeParser.CSharp.Annotation;
 using DXBinding = DevExpress.Mvvm.UI.Interactivity.Behavior<DevExpress.Xpf.LayoutControl.LayoutControlItem>;
 using System.Windows.Interop;
 using MessageBoxResult = DevExpress.Xpf.Core.MessageBoxResult;
-using static DALRONO.TORMEREX.UIPresentation.Commands.RoutedCommands;
 using System.Reflection;
 using DevExpress.Mvvm.Native;
-using CFS = DALRONO.TORMEREX.UIPresentation.Models.CFSData;
 using System.Windows.Forms;
-using BaseMaterialAndFilter = BusinessObjects.BusinessObjects.BaseMaterialAndFilter;
 using AnchorData = BusinessObjects.BusinessObjects.AnchorData;
 using System.ComponentModel.Design;
-using CFSData = DALRONO.TORMEREX.BusinessLogic.Services.ProtoTypes.CFS.CFSData;
-using Climate = DALRONO.TORMEREX.BusinessLogic.Models.CBP.Climate;
-using IResult = DALRONO.TORMEREX.Shared.IResult;
 using ValidationResult = System.ComponentModel.DataAnnotations.ValidationResult;
 using Microsoft.Win32;
-using LoginRequest = BusinessObjects.Models.LoginRequest;
-using CurrentUser = BusinessObjects.Models.CurrentUser;
 using Color = System.Windows.Media.Color;
 using Application = System.Windows.Application;
 using DevExpress.Xpo;
 using DevExpress.Utils.CommonDialogs.Internal;
-using System.Windows.DataTransfer.Provider;
 using System.Windows.Annotations;
 using DevExpress.Xpf.DemoBase;
-using CalculationOption = BusinessObjects.BusinessObjects.CalculationOption;
 
 
 

@@ -11,18 +11,11 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
-using twv = BusinessObjects.BusinessLogic.Tools.Window.Validation;
-using twcm = BusinessObjects.BusinessLogic.Tools.Window.Calculation.CrackMechanical;
-using twvm = BusinessObjects.BusinessLogic.Tools.Window.Validation.Mechanical;
-using twoc = BusinessObjects.BusinessLogic.Tools.Window.Output.CrackMechanical;
-using tevom = BusinessObjects.BusinessLogic.Tools.Element.Validation.Mechanical;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.DataAccess.Entities;
 using DALRONO.TORMEREX.Core;
 using System.Windows.Threading;
 using System.Windows;
-using twc =
-    BusinessObjects.BusinessLogic.Tools.Window.Calculation;
 using DevExpress.XtraPrinting;
 using System.Globalization;
 using DevExpress.XtraRichEdit.Fields;

@@ -23,14 +23,9 @@ using DevExpress.Xpf.Bars;
 using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.View;
 using System.Configuration;
 using DevExpress.Xpo.DB;
-using static BusinessObjects.BusinessObjects.ELoadStateWrapper;
 using static DevExpress.Dialogs.Core.View.LookUp;
-using System.Web.UI.WebControls;
 using DevExpress.Mvvm.DataAnnotations;
 using BusinessObjects.BusinessObjects;
-using MaterialColor = DALRONO.TORMEREX.Shared.Configuration.MaterialColor;
-using ApplicationConfigurationManager = DALRONO.TORMEREX.Shared.Configuration.ApplicationConfigurationManager;
-using Environment = DALRONO.TORMEREX.Shared.EmailService.Environment;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel;
 

@@ -25,7 +25,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using System.Runtime.Remoting.Messaging;
 using System.Security.Principal;
 using Newtonsoft.Json;
 

@@ -18,14 +18,12 @@ using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using static DALRONO.TORMEREX.UIPresentation.ViewModels.Masonry.MasonryCalculateAllLoadsViewModel;
 using DevExpress.XtraCharts;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
 using BusinessObjects.BusinessObjects;
 using System.Windows.Markup;
 using System.Windows;
 using DevExpress.XtraCharts.Native;
-using static DALRONO.TORMEREX.UIPresentation.UserControls.SeismicDataUserControl.SeismicDataUserControlViewModel;
 using ObjectCopier = DALRONO.TORMEREX.Shared.ObjectCopier;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel

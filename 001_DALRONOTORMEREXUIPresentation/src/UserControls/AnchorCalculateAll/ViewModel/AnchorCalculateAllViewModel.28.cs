@@ -21,8 +21,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows;
-using CommonHelper = DALRONO.TORMEREX.BusinessLogic.Helpers.CommonHelper;
-using Constants = DALRONO.TORMEREX.BusinessLogic.Helpers.Constants;
 using Force = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.Force;
 using ObjectCopier = DALRONO.TORMEREX.Shared.ObjectCopier;
 using System.Xml.Linq;

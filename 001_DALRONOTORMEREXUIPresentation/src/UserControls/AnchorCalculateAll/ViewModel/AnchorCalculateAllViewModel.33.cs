@@ -77,11 +77,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
     using DevExpress.XtraReports.Parameters;
     using DevExpress.XtraPrinting;
     using DevExpress.XtraPrinting.Preview;
-    using entity = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.WindLoad.ASCE;
     using System.Windows.Threading;
     using DevExpress.XtraPrinting.Drawing;
-    using WindLoadASCEVM = DALRONO.TORMEREX.UIPresentation.UserControls.WindLoad.ASCE.Summary.StringResult.ViewModels.StringResultVM;
-    using WindLoadASCEView = DALRONO.TORMEREX.UIPresentation.UserControls.WindLoad.ASCE.Summary.StringResult.Views.StringResultV;
     using Image = System.Windows.Controls.Image;
 
     public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged

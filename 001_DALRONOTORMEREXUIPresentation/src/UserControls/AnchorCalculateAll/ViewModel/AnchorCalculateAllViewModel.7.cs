@@ -24,8 +24,6 @@ using System.Windows.Input;
 using AnchorData = BusinessObjects.BusinessObjects.AnchorData;
 using SelectedAnchorDetails = DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab.SelectedAnchorDetails;
 using SODMManager = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember.SoffitOfDeckMember;
-using CalculateAll_BO = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.BusinessObjects.CalculateAll;
-using ConcreteBusinessLogic = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Concrete.ConcreteBusinessLogic;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
     public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged

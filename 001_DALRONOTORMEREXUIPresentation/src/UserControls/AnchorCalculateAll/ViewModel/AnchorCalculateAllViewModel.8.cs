@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DALRONO.TORMEREX.Logging;
-using UIPresentation.Views.AnchorData;
-using ACI = DALRONO.TORMEREX.BusinessLogic.Models.ACI;
-using AnchorDataModel = DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorData;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.DataAccess.Entities;
 using DALRONO.TORMEREX.DataAccess.IRepository;
@@ -30,7 +27,6 @@ using DALRONO.TORMEREX.DataAccess.Helper;
 // Alias to make code analysis and intellisense work
 using AnchorData = BusinessObjects.BusinessObjects.AnchorData;
 using DataRowView = System.Data.DataRowView;
-using DetailInfoFromODX = BusinessObjects.BusinessObjects.DetailInfoFromODX;
 using DevExpress.Xpo.Logger;
 using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.View;
 using BusinessObjects.BusinessObjects;

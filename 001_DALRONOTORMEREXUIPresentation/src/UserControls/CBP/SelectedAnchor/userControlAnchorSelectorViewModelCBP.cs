@@ -31,6 +31,7 @@ using AnchorSize = DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorSize;
 using TreeAnchorSize = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorTree.AnchorSize;
 using AnchorSizeAdditionalPropertiesForCastInPlaceAnchors = BusinessObjects.BusinessObjects.AnchorSizeAdditionalPropertiesForCastInPlaceAnchors;
 
+using AnchorFamily = DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorFamily;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor
 {
     public class userControlAnchorSelectorViewModelCBP : LoggingViewModelBase, System.ComponentModel.INotifyPropertyChanged

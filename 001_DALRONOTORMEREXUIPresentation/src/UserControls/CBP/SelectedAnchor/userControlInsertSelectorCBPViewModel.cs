@@ -28,6 +28,8 @@ using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
 using Globals = DALRONO.TORMEREX.Shared.Globals;
 using AnchorSize = DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorSize;
 
+using AnchorFamily = DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorFamily;
+using ConnectionStyle = DALRONO.TORMEREX.BusinessLogic.Messages.CBP.ConnectionStyle;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor
 {
     using RectangularSlab = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab;

@@ -23,6 +23,7 @@ using System.Linq;
 using System.Windows.Input;
 using BusinessLogic_Hnom = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.Hnom;
 
+using AnchorFamily = DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorFamily;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
 {
     /// <summary>

@@ -15,7 +15,6 @@ using System.ComponentModel;
 using System.Configuration;
 using System.Linq;
 using System.Threading.Tasks;
-using static DALRONO.TORMEREX.BusinessLogic.ModelServices.RSPlateCalculationService;
 using RectangularSlabLogic = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab;
 
 

@@ -12,7 +12,6 @@ using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.Services;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common;
 using DevExpress.Mvvm.Native;
-using UIPresentation.DataAccessProviders;
 using DevExpress.XtraPrinting.Native;
 using SevenZip;
 using DevExpress.Mvvm.POCO;

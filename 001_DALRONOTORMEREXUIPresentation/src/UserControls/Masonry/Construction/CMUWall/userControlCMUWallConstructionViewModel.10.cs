@@ -29,7 +29,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
-using static DALRONO.TORMEREX.BusinessLogic.Masonry.CBP.CBPPlateUtils;
 using DataTable = System.Data.DataTable;
 using FontAwesome.WPF;
 using static System.Net.Mime.MediaTypeNames;

@@ -17,10 +17,6 @@ using DALRONO.TORMEREX.Services;
 using DALRONO.TORMEREX.UIPresentation.Base;
 using DALRONO.TORMEREX.Logging;
 
-using categoriesSummaryDTO = DALRONO.TORMEREX.BusinessLogic.Workflow.Masonry.categoriesSummaryDTO;
-using categoryDTO = DALRONO.TORMEREX.BusinessLogic.Workflow.Masonry.categoryDTO;
-using Element = DALRONO.TORMEREX.BusinessLogic.Models.Element;
-using ComponentDTO = DALRONO.TORMEREX.BusinessLogic.Workflow.Masonry.ComponentDTO;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUWall
 {

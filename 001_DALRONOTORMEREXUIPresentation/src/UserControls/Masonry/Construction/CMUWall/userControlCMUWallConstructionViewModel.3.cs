@@ -14,9 +14,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using static DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.ElementClasses.CMUWall.MathHelpers.GenericCalculations;
 using Logger = DALRONO.TORMEREX.Logging.LoggerProvider;
-using ProgressBar = DALRONO.TORMEREX.UIPresentation.Base.ProgressBar;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUWall
 {

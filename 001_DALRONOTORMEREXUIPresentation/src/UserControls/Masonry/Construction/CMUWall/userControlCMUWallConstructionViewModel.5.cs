@@ -20,13 +20,11 @@ using System.Windows.Threading;
 using Point = System.Windows.Point;
 using System.Text.RegularExpressions;
 using UnitsNet;
-using UnitsNet.Enums;
 using Length = UnitsNet.Length;
 using DALRONO.TORMEREX.UIPresentation.Converters;
 using DALRONO.TORMEREX.Shared;
 using System.Windows.Controls;
 using System.Xml.Serialization;
-using static DALRONO.TORMEREX.UIPresentation.UserControls.Controls.RebarSchedule.UC_UnequalRebarLayout;
 using static DALRONO.TORMEREX.Shared.Globals;
 using static BusinessObjects.QuantityAttribute;
 

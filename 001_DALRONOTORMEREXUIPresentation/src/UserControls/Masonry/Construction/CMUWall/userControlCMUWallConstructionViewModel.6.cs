@@ -15,7 +15,6 @@ using System.Threading.Tasks;
 using System.Windows.Controls;
 using BusinessObjects.Messages.ErrorMessage;
 using System.Windows;
-using UnitsNet.NumberExtensions.NumberToLength;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.Validations;
 using System.Data.SqlClient;
 

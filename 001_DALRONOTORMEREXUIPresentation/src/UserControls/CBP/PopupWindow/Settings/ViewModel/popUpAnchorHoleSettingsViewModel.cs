@@ -14,7 +14,6 @@ using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using DALRONO.TORMEREX.Core;
-using static DALRONO.TORMEREX.Shared.CommonSettingsAttributes;
 using static DALRONO.TORMEREX.Shared.Globals;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.Settings.ViewModel

@@ -11,7 +11,6 @@ using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.SoffitOfDeckMember.SelectedAnchor.Hnom.ViewModel;
-using Shared;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.SoffitOfDeckMember.SelectedAnchor.Hnom.View
 {

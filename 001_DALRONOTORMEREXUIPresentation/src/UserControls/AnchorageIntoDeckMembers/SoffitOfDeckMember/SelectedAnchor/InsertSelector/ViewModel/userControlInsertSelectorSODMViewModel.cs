@@ -1,6 +1,5 @@
 #pragma warning disable CS8602
 using BusinessObjects.BusinessObjects;
-using DataAccess;
 using DALRONO.TORMEREX.BusinessLogic;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.DataAccess.Entities;
@@ -32,6 +31,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.Soff
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorTree;
 #pragma warning restore CS8602
 
+using ConnectionStyle = DALRONO.TORMEREX.BusinessLogic.Messages.CBP.ConnectionStyle;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.SoffitOfDeckMember.SelectedAnchor.InsertSelector.ViewModel;
 
 using SoffitOfDeckMember = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember.SoffitOfDeckMember;
