@@ -23,6 +23,7 @@ using System.Windows.Input;
 
 using FilterLevel = DALRONO.TORMEREX.BusinessLogic.DTO.CBP.AnchorTree.FilterLevelDTO;
 using AnchorGroup = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorTree.AnchorGroup;
+using ContextMenuOption = DALRONO.TORMEREX.BusinessLogic.DTO.CBP.AnchorTree.ContextMenuOptionDTO;
 namespace DALRONO.TORMEREX.UIPresentation.ViewModels
 {
     /// <summary>

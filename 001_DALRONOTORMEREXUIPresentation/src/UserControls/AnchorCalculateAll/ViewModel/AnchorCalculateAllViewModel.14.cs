@@ -1,4 +1,5 @@
 using BusinessObjects;
+using BusinessObjects.BusinessObjects;
 using DevExpress.Mvvm;
 using DevExpress.XtraRichEdit.Import.OpenXml;
 using DevExpress.Xpf.Core.ConditionalFormatting;

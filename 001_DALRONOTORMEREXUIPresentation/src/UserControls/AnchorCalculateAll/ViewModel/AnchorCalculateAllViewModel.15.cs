@@ -17,6 +17,7 @@ using System.Linq;
 using HelperUtility = DALRONO.TORMEREX.DataAccess.Helper.Utility;
 
 using ContextMenuOption = DALRONO.TORMEREX.BusinessLogic.DTO.CBP.AnchorTree.ContextMenuOptionDTO;
+using HoleCondition = DALRONO.TORMEREX.BusinessLogic.Models.HoleCondition;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
     public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged

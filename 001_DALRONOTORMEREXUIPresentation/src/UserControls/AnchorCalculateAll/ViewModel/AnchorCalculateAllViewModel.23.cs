@@ -30,6 +30,7 @@ using Newtonsoft.Json;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
+    using Size = System.Drawing.Size;
     /// <summary>
     /// ViewModel class responsible for accepting user inputs for Anchor Calculation and Advises wrong inputs by the user.
     /// </summary>

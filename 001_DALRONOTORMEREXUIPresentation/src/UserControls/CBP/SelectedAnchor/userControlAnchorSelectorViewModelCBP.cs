@@ -32,6 +32,8 @@ using TreeAnchorSize = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorTree
 using AnchorSizeAdditionalPropertiesForCastInPlaceAnchors = BusinessObjects.BusinessObjects.AnchorSizeAdditionalPropertiesForCastInPlaceAnchors;
 
 using AnchorFamily = DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorFamily;
+using HoleCondition = DALRONO.TORMEREX.BusinessLogic.Models.HoleCondition;
+using InsertSize = DALRONO.TORMEREX.BusinessLogic.Models.CBP.InsertSize;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor
 {
     public class userControlAnchorSelectorViewModelCBP : LoggingViewModelBase, System.ComponentModel.INotifyPropertyChanged

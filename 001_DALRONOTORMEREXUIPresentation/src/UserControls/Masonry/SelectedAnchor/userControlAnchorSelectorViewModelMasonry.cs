@@ -24,6 +24,8 @@ using System.Windows.Input;
 using BusinessLogic_Hnom = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.Hnom;
 
 using AnchorFamily = DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorFamily;
+using HoleCondition = DALRONO.TORMEREX.BusinessLogic.Models.HoleCondition;
+using InsertSize = DALRONO.TORMEREX.BusinessLogic.Models.CBP.InsertSize;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
 {
     /// <summary>

@@ -26,8 +26,11 @@ using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Interfaces.RectangularSla
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
 using DALRONO.TORMEREX.UIPresentation.Utility;
 
+using State = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State;
+using AnchorType = DALRONO.TORMEREX.BusinessLogic.Messages.AnchorType;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Installation.RectangularSlab
 {
+    using Edge = DALRONO.TORMEREX.BusinessLogic.Models.Edge;
     using RectangularSlab = global::DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab;
     using Validations = global::DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.Validations;
 

@@ -1,7 +1,9 @@
 using DALRONO.TORMEREX.BusinessLogic.Models;
 
+using State = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Interfaces.RectangularSlab
 {
+    using Edge = DALRONO.TORMEREX.BusinessLogic.Models.Edge;
     /// <summary>
     /// Installation inputs for anchors in a rectangular slab, all read-write for binding.
     /// </summary>

@@ -33,6 +33,7 @@ using static BusinessObjects.QuantityAttribute;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUWall
 {
+    using MasonryUnitForm = DALRONO.TORMEREX.BusinessLogic.Models.MasonryUnitForm;
     public partial class userControlCMUWallConstructionViewModel : LoggingViewModelBase
     {
         #region Rectangular Fixture Default Dimensions

@@ -14,6 +14,7 @@ using System.Windows;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUWall
 {
+    using MasonryUnitForm = DALRONO.TORMEREX.BusinessLogic.Models.MasonryUnitForm;
     public partial class userControlCMUWallConstructionViewModel : Base.LoggingViewModelBase, INotifyPropertyChanged, INotifyDataErrorInfo
     {
         public string HelpInstallationLayout => DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts.LocalizedText.HelpInstallationLayout;

@@ -77,7 +77,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.PIR.ResultSection.ViewMod
             // Unregistering first keeps each token to a single handler when the view model is
             // constructed more than once.
             Messenger.Default.Unregister("PIR_ResultContainerViewModel");
-            Messenger.Default.Register<Messages.PIRResultMessage>("PIR_ResultContainerViewModel", OnCalculationResultReceived);
+            Messenger.Default.Register<BusinessLogic.Messages.PIRResultMessage>("PIR_ResultContainerViewModel", OnCalculationResultReceived);
 
             Messenger.Default.Unregister("UnitSwitch", "PIRResultSection");
             // The Boolean payload is ignored by the handler. The message serves only as a trigger.
@@ -85,7 +85,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.PIR.ResultSection.ViewMod
         }
         #endregion
         #region Methods
-        private void OnCalculationResultReceived(Messages.PIRResultMessage obj)
+        private void OnCalculationResultReceived(BusinessLogic.Messages.PIRResultMessage obj)
         {
             try
             {

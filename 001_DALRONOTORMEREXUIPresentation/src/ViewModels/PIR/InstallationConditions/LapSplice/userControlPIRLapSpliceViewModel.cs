@@ -17,6 +17,7 @@ using DALRONO.TORMEREX.UIPresentation.UserControls.Modeling;
 using static BusinessObjects.QuantityAttribute;
 using Constants = DALRONO.TORMEREX.Shared.Constants;
 
+using State = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State;
 namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.LapSplice
 {
     using LapSplice = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.LapSplice.LapSplice;

@@ -12,6 +12,7 @@ using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.UIPresentation.Base;
 
+using State = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State;
 namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.ShearDowels
 {
     /// <summary>

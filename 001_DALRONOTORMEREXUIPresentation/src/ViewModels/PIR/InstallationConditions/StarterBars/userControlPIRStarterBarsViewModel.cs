@@ -20,6 +20,7 @@ using DALRONO.TORMEREX.Logging.ExtensionMethods;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic;
 
 
+using State = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State;
 namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.StarterBars
 {
     public class userControlPIRStarterBarsViewModel : LoggingViewModelBase, INotifyPropertyChanged, INotifyDataErrorInfo

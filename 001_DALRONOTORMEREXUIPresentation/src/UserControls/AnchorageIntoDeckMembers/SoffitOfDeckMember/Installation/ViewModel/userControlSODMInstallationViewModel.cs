@@ -25,6 +25,7 @@ using static BusinessObjects.QuantityAttribute;
 using DALRONO.TORMEREX.UIPresentation.Base;
 using SoffitOfDeckMemberLogic = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember.SoffitOfDeckMember;
 
+using State = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.SoffitOfDeckMember.Installation.ViewModel
 {
     /// <summary>

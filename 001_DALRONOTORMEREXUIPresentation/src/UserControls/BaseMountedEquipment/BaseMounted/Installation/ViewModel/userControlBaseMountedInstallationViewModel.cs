@@ -27,8 +27,11 @@ using DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMoun
 using DALRONO.TORMEREX.UIPresentation.Utility;
 using RectangularSlabLoadState = DALRONO.TORMEREX.BusinessLogic.Messages.LoadStateRectangularSlab;
 
+using State = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State;
+using AnchorType = DALRONO.TORMEREX.BusinessLogic.Messages.AnchorType;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted.Installation.ViewModel
 {
+    using Edge = DALRONO.TORMEREX.BusinessLogic.Models.Edge;
     using BaseMounted = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted;
 
     /// <summary>

@@ -2,8 +2,10 @@ using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Interfaces.RectangularSla
 using System.ComponentModel;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 
+using State = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.CalculationDummy.Testing.ViewModel
 {
+    using Edge = DALRONO.TORMEREX.BusinessLogic.Models.Edge;
     /// <summary>
     /// Row model for one test case: it implements the installation, geometric and actions
     /// view-model interfaces, so one instance can feed all three rectangular-slab views. Every

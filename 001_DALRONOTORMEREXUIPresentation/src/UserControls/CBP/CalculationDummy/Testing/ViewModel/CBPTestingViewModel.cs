@@ -20,6 +20,7 @@ using System.Windows.Threading;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.CalculationDummy.Testing.ViewModel
 {
+    using Edge = DALRONO.TORMEREX.BusinessLogic.Models.Edge;
     /// <summary>
     /// Test screen view model. It fills Data from the test-case workbook in the background and
     /// exposes drag, close and calculate commands.
