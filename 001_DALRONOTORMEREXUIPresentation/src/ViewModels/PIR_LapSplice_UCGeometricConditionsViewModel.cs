@@ -20,6 +20,7 @@ using System.Windows.Input;
 
 #endregion
 
+using ErrorMessages = DALRONO.TORMEREX.BusinessLogic.Messages.ErrorMessages;
 namespace DALRONO.TORMEREX.UIPresentation.ViewModels
 {
     public class PIR_LapSplice_UCGeometricConditionsViewModel : PropertyChangedBase, INotifyDataErrorInfo

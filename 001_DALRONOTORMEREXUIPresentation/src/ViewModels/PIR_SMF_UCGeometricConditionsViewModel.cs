@@ -16,6 +16,7 @@ using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.Base;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Modeling;
 
+using ErrorMessages = DALRONO.TORMEREX.BusinessLogic.Messages.ErrorMessages;
 namespace DALRONO.TORMEREX.UIPresentation.ViewModels
 {
     /// <summary>

@@ -18,6 +18,7 @@ using Messenger = DALRONO.TORMEREX.Shared.Utility.Messenger;
 using QuantityType = BusinessObjects.QuantityAttribute.QuantityType;
 using SpecialStructuralWall = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.SpecialStructuralWall.SpecialStructuralWall;
 
+using ErrorMessageType = DALRONO.TORMEREX.BusinessLogic.Messages.ErrorMessageType;
 namespace DALRONO.TORMEREX.UIPresentation.ViewModels
 {
     public class PIR_SSW_UCGeometricConditionsViewModel : PropertyChangedBase, INotifyDataErrorInfo

@@ -18,6 +18,7 @@ using static BusinessObjects.QuantityAttribute;
 using Constants = DALRONO.TORMEREX.Shared.Constants;
 
 using State = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State;
+using ErrorMessages = DALRONO.TORMEREX.BusinessLogic.Messages.ErrorMessages;
 namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.LapSplice
 {
     using LapSplice = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.LapSplice.LapSplice;

@@ -13,6 +13,7 @@ using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.UIPresentation.Base;
 
 using State = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State;
+using ErrorMessages = DALRONO.TORMEREX.BusinessLogic.Messages.ErrorMessages;
 namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.ShearDowels
 {
     /// <summary>
@@ -894,7 +895,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
                     {
                         ErrorMessage = _PropertyErrors,
                         ErrorMessagePIR = _PropertyErrors1,
-                        ErrorMessageType = DALRONO.TORMEREX.Shared.ErrorMessageType.PIR
+                        ErrorMessageType = DALRONO.TORMEREX.BusinessLogic.Messages.ErrorMessageType.PIR
                     });
                 }
                 catch (Exception ex)

@@ -21,6 +21,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic;
 
 
 using State = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State;
+using ErrorMessages = DALRONO.TORMEREX.BusinessLogic.Messages.ErrorMessages;
 namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.StarterBars
 {
     public class userControlPIRStarterBarsViewModel : LoggingViewModelBase, INotifyPropertyChanged, INotifyDataErrorInfo
@@ -253,7 +254,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
                 {
                     // A null incoming value is stored as load condition 0; obj and its
                     // SelectedLoadCondition are assumed to be non-null here.
-                    StarterBar.Instance._starterBarBusinessObject.SelectedLoadCondition = new LoadCondition(obj.SelectedLoadCondition.Value ?? 0);
+                    StarterBar.Instance._starterBarBusinessObject.SelectedLoadCondition = new LoadCondition { Value = obj.SelectedLoadCondition.Value ?? 0 };
                     // Strength validation reads this field, so it has to be updated before
                     // ValidateStrength is called below.
                     selectedLoadconditionValue = StarterBar.Instance._starterBarBusinessObject.SelectedLoadCondition.Value ?? 0;

@@ -13,6 +13,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 
+using ErrorMessageType = DALRONO.TORMEREX.BusinessLogic.Messages.ErrorMessageType;
 namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.LoadConditions.LapSlice
 {
 

@@ -248,7 +248,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.LoadConditions.ShearDow
                     RaisePropertyChanged("SelectedLoadCondition");
                     // The business object is updated on every assignment, including a null
                     // selection and assignments made during a language reload.
-                    ShearDowels.Instance._shearDowelsBusinessObject.SelectedLoadCondition = value;
+                    BusinessLogic.BusinessLogic.PIR.ShearDowels.ShearDowels.Instance._shearDowelsBusinessObject.SelectedLoadCondition = value;
                     // During a language reload the value is the same condition re-picked from the
                     // translated list, so the message to the design calculation is sent only for
                     // selections made outside a reload.

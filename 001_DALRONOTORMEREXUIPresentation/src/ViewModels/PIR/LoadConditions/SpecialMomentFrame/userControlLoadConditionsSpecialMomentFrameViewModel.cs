@@ -36,7 +36,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.LoadConditions.SpecialM
         {
             try
             {
-                Logger.DebugAsync("Initializing userControlLoadConditionsSpecialMomentFrameViewModel", null,
+                Logger.DebugAsync("Initializing userControlLoadConditionsSpecialMomentFrameViewModel",
                     new System.Collections.Generic.Dictionary<string, object>
                     {
                         ["DesignPreset"] = Globals.Default.SelectedDesignPreset,
@@ -68,7 +68,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.LoadConditions.SpecialM
         {
             try
             {
-                Logger.DebugAsync("Language reload requested", null,
+                Logger.DebugAsync("Language reload requested",
                     new System.Collections.Generic.Dictionary<string, object>
                     {
                         ["IsLanguageChange"] = isLang,
@@ -107,7 +107,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.LoadConditions.SpecialM
         {
             try
             {
-                Logger.DebugAsync("Loading values for Special Moment Frame", null,
+                Logger.DebugAsync("Loading values for Special Moment Frame",
                     new System.Collections.Generic.Dictionary<string, object>
                     {
                         ["IsLanguageChange"] = isLangChange,
@@ -150,7 +150,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.LoadConditions.SpecialM
                 {
                     if (_defaultIndex != value)
                     {
-                        Logger.DebugAsync("DefaultIndex changing", null,
+                        Logger.DebugAsync("DefaultIndex changing",
                             new System.Collections.Generic.Dictionary<string, object>
                             {
                                 ["OldValue"] = _defaultIndex,
@@ -183,7 +183,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.LoadConditions.SpecialM
             {
                 try
                 {
-                    Logger.DebugAsync("Setting LoadConditions", null,
+                    Logger.DebugAsync("Setting LoadConditions",
                         new System.Collections.Generic.Dictionary<string, object>
                         {
                             ["NewCount"] = value?.Count,
@@ -228,7 +228,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.LoadConditions.SpecialM
             {
                 try
                 {
-                    Logger.DebugAsync("SelectedLoadCondition changing", null,
+                    Logger.DebugAsync("SelectedLoadCondition changing",
                         new System.Collections.Generic.Dictionary<string, object>
                         {
                             ["OldValue"] = _selectedLoadCondition?.Value,
@@ -285,7 +285,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.LoadConditions.SpecialM
                 {
                     bool hasAnyErrors = this.ErrorsPresent();
 
-                    Logger.DebugAsync("Checking for errors", null,
+                    Logger.DebugAsync("Checking for errors",
                         new System.Collections.Generic.Dictionary<string, object>
                         {
                             ["ErrorsPresent"] = hasAnyErrors,

@@ -47,7 +47,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.LoadConditions.SpecialS
             // exist with LoadConditions or DesignClass1 still null if LoadValues failed.
             try
             {
-                Logger.DebugAsync("Initializing userControlLoadConditionsSpecialStructuralWallViewModel", null,
+                Logger.DebugAsync("Initializing userControlLoadConditionsSpecialStructuralWallViewModel",
                     new System.Collections.Generic.Dictionary<string, object>
                     {
                         ["DesignPreset"] = Globals.Default.SelectedDesignPreset,
@@ -85,7 +85,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.LoadConditions.SpecialS
         {
             try
             {
-                Logger.DebugAsync("Language reload requested", null,
+                Logger.DebugAsync("Language reload requested",
                     new System.Collections.Generic.Dictionary<string, object>
                     {
                         ["IsLanguageChange"] = isLang,
@@ -129,7 +129,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.LoadConditions.SpecialS
         {
             try
             {
-                Logger.DebugAsync("Loading values for Special Structural Wall", null,
+                Logger.DebugAsync("Loading values for Special Structural Wall",
                     new System.Collections.Generic.Dictionary<string, object>
                     {
                         ["IsLanguageChange"] = isLangChange,
@@ -172,7 +172,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.LoadConditions.SpecialS
                 {
                     if (_defaultIndex != value)
                     {
-                        Logger.DebugAsync("DefaultIndex changing", null,
+                        Logger.DebugAsync("DefaultIndex changing",
                             new System.Collections.Generic.Dictionary<string, object>
                             {
                                 ["OldValue"] = _defaultIndex,
@@ -205,7 +205,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.LoadConditions.SpecialS
             {
                 try
                 {
-                    Logger.DebugAsync("Setting LoadConditions", null,
+                    Logger.DebugAsync("Setting LoadConditions",
                         new System.Collections.Generic.Dictionary<string, object>
                         {
                             ["NewCount"] = value?.Count,
@@ -252,7 +252,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.LoadConditions.SpecialS
             {
                 try
                 {
-                    Logger.DebugAsync("SelectedLoadCondition changing", null,
+                    Logger.DebugAsync("SelectedLoadCondition changing",
                         new System.Collections.Generic.Dictionary<string, object>
                         {
                             ["OldValue"] = _selectedLoadCondition?.Value,
@@ -305,7 +305,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.LoadConditions.SpecialS
             {
                 try
                 {
-                    Logger.DebugAsync("Setting DesignClass1", null,
+                    Logger.DebugAsync("Setting DesignClass1",
                         new System.Collections.Generic.Dictionary<string, object>
                         {
                             ["NewCount"] = value?.Count,
@@ -348,7 +348,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.LoadConditions.SpecialS
             {
                 try
                 {
-                    Logger.DebugAsync("SelectedDesignClass1 changing", null,
+                    Logger.DebugAsync("SelectedDesignClass1 changing",
                         new System.Collections.Generic.Dictionary<string, object>
                         {
                             ["OldValue"] = _selectedDesignClass1?.Value,
@@ -390,7 +390,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.LoadConditions.SpecialS
                 {
                     bool hasAnyErrors = this.ErrorsPresent();
 
-                    Logger.DebugAsync("Checking for errors", null,
+                    Logger.DebugAsync("Checking for errors",
                         new System.Collections.Generic.Dictionary<string, object>
                         {
                             ["ErrorsPresent"] = hasAnyErrors,

@@ -404,7 +404,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.LoadConditions.StarterB
                     {
                         ErrorMessage = _PropertyErrors,
                         ErrorMessagePIR = _PropertyErrors1,
-                        ErrorMessageType = DALRONO.TORMEREX.Shared.ErrorMessageType.Validations
+                        ErrorMessageType = DALRONO.TORMEREX.BusinessLogic.Messages.ErrorMessageType.Validations
                     });
                 }
                 catch (Exception ex)
