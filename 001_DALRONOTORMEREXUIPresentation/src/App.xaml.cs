@@ -230,6 +230,7 @@ namespace DALRONO.TORMEREX.UIPresentation
             // Fetched by its own type from the start screen and the menu bar; its name follows none
             // of the conventions ServiceConfigurator registers by.
             services.AddTransient<BindDesignNameInTitle>();
+            services.ConfigureVisualModelServices();
             // The logging registrations must be added to the collection before the provider is
             // built. Services added after the build would not be resolvable.
             _serviceProvider = ServiceConfigurator.BuildServiceProvider(

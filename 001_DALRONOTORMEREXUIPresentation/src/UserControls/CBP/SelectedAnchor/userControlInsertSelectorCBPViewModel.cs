@@ -14,21 +14,17 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.Messages.CBP;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.Core;
-using DALRONO.TORMEREX.DataAccess.DataContracts.CBeamModule;
 using DALRONO.TORMEREX.DataAccess.Entities;
 using DALRONO.TORMEREX.DataAccess.Helper;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.DataAccess.IRepository;
-using DALRONO.TORMEREX.DataAccess.Service;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.Enums.CBP;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.Base;
 using DALRONO.TORMEREX.UIPresentation.Properties;
-using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorTree;
+using static DALRONO.TORMEREX.UIPresentation.UserControls.AnchorTree;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
-using ErrorWarningInfoMessage = DALRONO.TORMEREX.Shared.Utilities.ErrorWarningInfoMessage;
 using Globals = DALRONO.TORMEREX.Shared.Globals;
 using AnchorSize = DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorSize;
 
@@ -109,7 +105,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor
         public AnchorSize _selectedAnchorSize { get; set; }
         public AnchorFamily _selectedAnchorFamily { get; set; }
         public InsertFamilyType previousSelectedInsertFamilyType { get; set; }
-        public Hnom previousSelectedHnom { get; set; }
+        public BusinessLogic.BusinessObjects.CBP.Hnom previousSelectedHnom { get; set; }
         public InsertMaterialType previousSelectedInsertMaterialType { get; set; }
         public InsertSize previousSelectedInsertSize { get; set; }
         private int _selectedIndexInsertMaterial;

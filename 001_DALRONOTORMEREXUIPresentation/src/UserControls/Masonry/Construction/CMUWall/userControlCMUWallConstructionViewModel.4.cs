@@ -2,11 +2,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
 {
     using BusinessLogic.BusinessLogic.GeneralValidations;
     using BusinessLogic.BusinessLogic.Masonry.CMUWall;
-    using BusinessLogic.Masonry.CMUWall;
     using BusinessLogic.Models;
     using BusinessObjects;
     using BusinessObjects.Messages.ErrorMessage;
-    using BusinessObjects.QuantityAttribute;
+    using static BusinessObjects.QuantityAttribute;
     using DevExpress.Xpf.Grid;
     using DALRONO.TORMEREX.Shared;
     using DALRONO.TORMEREX.Shared.Utility;

@@ -11,15 +11,12 @@ using UnitsNet;
 
 /* Project References */
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.ViewModel;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.Panel.ViewModel;
-using DALRONO.TORMEREX.UIPresentation.VisualProperties;
 
 /* Eyeshot Reference */
 using devDept.Eyeshot.Entities;
 using devDept.Graphics;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.UIPresentation.Utility;
-using static DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.Panel.View.Panel_Layout;
 using Color = System.Drawing.Color;
 using Constants = DALRONO.TORMEREX.Shared.Constants;
 using Point = devDept.Geometry.Point;

@@ -7,10 +7,7 @@ using devDept.Geometry;
 using DevExpress.Mvvm.Native;
 using DevExpress.Xpf.Core;
 using DALRONO.TORMEREX.Logging.Interfaces;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.Models;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.ViewModel;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.ModelPropagation;
-using DALRONO.Shared.DTO.MasonaryWall;
 using System;
 using System.CodeDom;
 using System.Collections.Generic;
@@ -32,11 +29,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
     /// </summary>
     public partial class CMUWall_Layout : UserControl
     {
-        public CMUWallValuesTo3D _valuesTo3D;
-        private LeaderAndText SelectedLabel;
-        private TextOnly SelectedTextLabel;
-        private Text SelectedText;
-        private IApplicationLogger applicationLogger;
 
         private List<Point3D> GenerateSmoothCurvePoints(ICurve Curve)
         {

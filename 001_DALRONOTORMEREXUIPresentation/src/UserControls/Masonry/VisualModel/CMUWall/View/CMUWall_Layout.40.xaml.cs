@@ -5,12 +5,9 @@ using devDept.Geometry;
 using DALRONO.TORMEREX.BusinessLogic;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.BusinessLogic.Services;
-using DALRONO.TORMEREX.BusinessLogic.Services.Implementation;
 using DALRONO.TORMEREX.Core.Enums;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.UIPresentation.UtilityLogic;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.ViewModel;
 using System;
@@ -28,72 +25,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 {
     public partial class CMUWall_Layout : System.Windows.Controls.UserControl
     {
-        #region Declarations
-        public CMUWallValuesTo3D _valuesTo3D;
-        private double EdgeCxMinusValue;
-        private double EdgeCxPlusValue;
-        private double EdgeCyMinusValue;
-        private double EdgeCyPlusValue;
-        private double ForceXAxisValue;
-        private double ForceYAxisValue;
-        private double ForceZAxisValue;
-        private double MomentXAxisValue;
-        private double MomentYAxisValue;
-        private double MomentZAxisValue;
-        private bool IsEdgeCxPlusInfinity;
-        private bool IsBasePlateMove;
-        private bool Isedgecyplus;
-        private MasonryStructure SelectedMasonryStructure;
-        private MasonryUnitForm SelectedMasonryUnitForm;
-        private Entity ent;
-        internal Custom3DViewportLayout ViewportLayout_CMUWall;
-        private double WebT;
-        private double earL;
-        private double cornerR;
-        private double BPThicknessUpperLimit;
-        private double BPThicknessLowerLimit;
-        private double BMThicknessUpperLimit;
-        private double BMThicknessLowerLimit;
-        private double EdgeUpperLimit;
-        private double EdgeLowerLimit;
-        private double AnchorDiameter;
-        private double ProfileThickness;
-        private double EdgeXLevy;
-        private double EdgeYLevy;
-        private double DimensionFontSize;
-        private double AnchorEmbedmentDepth;
-        private double BasePlateTop;
-        private double DefaultDimTextGap;
-        private bool IsEdgeCxMinusInfinity;
-        private bool IsEdgeCyMinusInfinity;
-        private bool IsEdgeCyPlusInfinity;
-        private string SelectedAnchorPatternName;
-        private bool IsMasonryGrouting;
-        private double deviation;
-
-        private double ScaleFactor;
-        private double DimensionCorrectionFactor;
-        private double DimensionCorrectionFactor2;
-        private double DefaultEdgeWithZero;
-        private double BlockL;
-        private double BlockW;
-        private double BlockH;
-        private double JointH;    // 3/8"
-
-        private double DefaultEdgeVal;
-        /// <summary>
-        /// This is half a unit length and is used for the half block shapes.
-        /// </summary>
-        private double HalfBlockL => BlockL / 2.0;
-
-        #endregion
-
-        #region Public Instance 
-
-        public static CMUWall_Layout Instance { get; }
-
-        #endregion
-
         #region Private Methods
 
         /// <summary>

@@ -3,7 +3,6 @@ using BusinessObjects.BusinessObjects;
 using DataAccess;
 using DALRONO.TORMEREX.BusinessLogic;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
-using DALRONO.TORMEREX.BusinessLogic.Models.ModelSpace;
 using DALRONO.TORMEREX.DataAccess.Entities;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Services;
@@ -23,9 +22,7 @@ using AnchorSize = DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorSize;
 using DALRONO.TORMEREX.BusinessLogic.Messages.CBP;
 using Messenger = DALRONO.TORMEREX.Shared.Utility.Messenger;
 using AnchorFamily = DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorFamily;
-using DALRONO.TORMEREX.UIPresentation.Commands;
 using DALRONO.TORMEREX.DataAccess.IRepository;
-using DALRONO.TORMEREX.DataAccess.Commands;
 using DALRONO.TORMEREX.DataAccess.Helper;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Core;
@@ -81,7 +78,7 @@ public class userControlInsertSelectorSODMViewModel : LoggingViewModelBase, INot
     /// </summary>
     public bool _isSetActiveAnchorFromAnchorTree { get; set; }
     public BusinessLogic.BusinessObjects.AnchorTree.AnchorSize _activeAnchorFromAnchorTree { get; set; }
-    public Hnom previousSelectedHnom { get; set; }
+    public BusinessLogic.BusinessObjects.CBP.Hnom previousSelectedHnom { get; set; }
     public InsertMaterialType previousSelectedInsertMaterialType { get; set; }
     #endregion
 
