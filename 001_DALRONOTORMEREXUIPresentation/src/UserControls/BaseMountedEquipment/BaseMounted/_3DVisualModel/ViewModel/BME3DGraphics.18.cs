@@ -282,7 +282,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 BMEValues3DToGeometricControl BMEValues3DToGeometricControlObj = new BMEValues3DToGeometricControl();
                 BMEValues3DToGeometricControlObj.PropertyName = PropertyName;
                 BMEValues3DToGeometricControlObj.IsCallBackRequired = CallBack;
-                Utility.Messenger.Default.Send(BMEValues3DToGeometricControlObj);
+                DALRONO.TORMEREX.Shared.Utility.Messenger.Default.Send(BMEValues3DToGeometricControlObj);
             }
             catch (Exception ex)
             {

@@ -115,7 +115,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                                 if (errorparams.Value != null && RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedStandoffType.Value == 2 && !IsHeatMapButtonDisableGS)
                                 {
                                     IsHeatMapButtonDisableSD = true;
-                                    Utility.Messenger.Default.Send<FEAStatus>(FEAStatus.Warnings, FEAOptimization.OptimizedThickness.ToString());
+                                    DALRONO.TORMEREX.Shared.Utility.Messenger.Default.Send<FEAStatus>(FEAStatus.Warnings, FEAOptimization.OptimizedThickness.ToString());
                                 }
                                 else
                                     IsHeatMapButtonDisableSD = false;
@@ -132,7 +132,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                                 if (errorparams.Value != null && RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedStandoffType.Value == 2 && !IsHeatMapButtonDisableGS)
                                 {
                                     IsHeatMapButtonDisableSD = true;
-                                    Utility.Messenger.Default.Send<FEAStatus>(FEAStatus.Warnings, FEAOptimization.OptimizedThickness.ToString());
+                                    DALRONO.TORMEREX.Shared.Utility.Messenger.Default.Send<FEAStatus>(FEAStatus.Warnings, FEAOptimization.OptimizedThickness.ToString());
                                 }
                                 else
                                     IsHeatMapButtonDisableSD = false;
@@ -227,7 +227,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                             if (errorGroutStrength.Value != null && RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedStandoffType.Value == 2 && !IsHeatMapButtonDisableSD)
                             {
                                 IsHeatMapButtonDisableGS = true;
-                                Utility.Messenger.Default.Send<FEAStatus>(FEAStatus.Warnings, FEAOptimization.OptimizedThickness.ToString());
+                                DALRONO.TORMEREX.Shared.Utility.Messenger.Default.Send<FEAStatus>(FEAStatus.Warnings, FEAOptimization.OptimizedThickness.ToString());
                             }
                             else
                                 IsHeatMapButtonDisableGS = false;
