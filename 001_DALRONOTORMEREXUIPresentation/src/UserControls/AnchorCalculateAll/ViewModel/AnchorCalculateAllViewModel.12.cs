@@ -5,7 +5,7 @@ using BusinessObjects.BusinessObjects;
 using DALRONO.TORMEREX.DataAccess.Entities;
 using DALRONO.TORMEREX.DataAccess.Helper;
 using DALRONO.TORMEREX.DataAccess.IRepository;
-using DALRONO.TORMEREX.Shared.Globals;
+using static DALRONO.TORMEREX.Shared.Globals;
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -17,26 +17,21 @@ using twvm = BusinessObjects.BusinessLogic.Tools.Window.Validation.Mechanical;
 using twoc = BusinessObjects.BusinessLogic.Tools.Window.Output.CrackMechanical;
 using tevom = BusinessObjects.BusinessLogic.Tools.Element.Validation.Mechanical;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
-using DALRONO.TORMEREX.UIPresentation.Views;
-using DALRONO.TORMEREX.Core.ViewModels;
 using DALRONO.TORMEREX.DataAccess.Entities;
 using DALRONO.TORMEREX.Core;
 using System.Windows.Threading;
 using System.Windows;
 using twc =
     BusinessObjects.BusinessLogic.Tools.Window.Calculation;
-using DALRONO.TORMEREX.Shared.EventArgs;
 using DevExpress.XtraPrinting;
 using System.Globalization;
-using DALRONO.TORMEREX.Core.BusinessLogic;
 using DevExpress.XtraRichEdit.Fields;
 using DevExpress.Xpo;
 using DevExpress.CodeParser;
-using DALRONO.TORMEREX.Shared.BusinessObjects;
 using DevExpress.DataProcessing;
 using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.View;
 using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.View;
-using static DALRONO.TORMEREX.Shared.Globals.Constants;
+using static DALRONO.TORMEREX.Shared.Constants;
 
 #endregion
 
