@@ -1,7 +1,6 @@
 using DevExpress.Xpf.Docking;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Interface;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.LapSplice;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.ShearDowels;

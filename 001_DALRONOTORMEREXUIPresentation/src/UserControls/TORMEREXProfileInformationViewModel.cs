@@ -13,8 +13,6 @@ using RestSharp;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
-using DALRONO.TORMEREX.BusinessLogic.Services;
-using DALRONO.TORMEREX.BusinessLogic.Services.Authorization;
 using DALRONO.TORMEREX.BusinessLogic.Utility;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.DataAccess.Entities;

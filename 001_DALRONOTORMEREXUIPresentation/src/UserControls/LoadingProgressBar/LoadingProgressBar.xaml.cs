@@ -1,5 +1,5 @@
 using System.Windows.Controls;
-using DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts.LocalizedText;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.LoadingProgressBar
 {

@@ -53,6 +53,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox
             return Show(title, message, buttons, WPFMessageBoxImage.Information);
         }
 
+        /// <summary>
+        /// A message with a detail line under it, such as an exception's text.
+        /// </summary>
+        public static WPFMessageBoxResult Show(string title, string message, string details, WPFMessageBoxButtons buttons)
+        {
+            return Show(title, message + System.Environment.NewLine + details, buttons, WPFMessageBoxImage.Information);
+        }
+
         public static WPFMessageBoxResult Show(string title, string message, WPFMessageBoxButtons buttons, WPFMessageBoxImage image)
         {
             MessageBoxButton button = buttons == WPFMessageBoxButtons.YesNo ? MessageBoxButton.YesNo

@@ -19,7 +19,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Documents;
 using System.Windows.Input;
-using static DALRONO.TORMEREX.Shared.Constant.GlobalConstant;
 using Style = DALRONO.TORMEREX.BusinessLogic.Models.Style;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorsTree.Filters

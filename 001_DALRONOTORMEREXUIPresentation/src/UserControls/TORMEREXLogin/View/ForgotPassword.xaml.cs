@@ -1,8 +1,6 @@
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.UIPresentation.Messages;
-using DALRONO.TORMEREX.UIPresentation.UserControls.ForgotPassword.Common;
-using DALRONO.TORMEREX.UIPresentation.UserControls.ForgotPassword.ViewModel;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,7 +1,5 @@
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.Logging.Interfaces;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Activation.Common.Enums.ProfileInformation;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Activation.Common.Models;
 using System;
 using System.Windows;
 using System.Windows.Controls;
