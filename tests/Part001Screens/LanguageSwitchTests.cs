@@ -1,0 +1,61 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using DALRONO.TORMEREX.Core;
+using DALRONO.TORMEREX.DataAccess.Helper;
+using DALRONO.TORMEREX.Shared;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+
+namespace Tormerex.Tests.Part001Screens
+{
+    /// <summary>
+    /// The language switch as the menu and the profile make it: they set Globals.Default.CurrentCulture, and the next
+    /// read of LocalizedTexts.LocalizedText loads the labels of that culture from Lookups.db (a copy, which the test
+    /// gives a French label) and tells the bound views.
+    /// </summary>
+    public class LanguageSwitchTests : IDisposable
+    {
+        private const string FrenchHeading = "À PROPOS DE TORMEREX";
+
+        public LanguageSwitchTests()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "tormerex-lang-" + Guid.NewGuid().ToString("N"))).FullName;
+            string db = Path.Combine(folder, "Lookups.db");
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "SDF", "Lookups.db"), db);
+            ServiceLocator.Initialize(ServiceConfigurator.BuildServiceProvider(additionalServices: new ServiceCollection()));
+            CommonDBHelper.ConnString = $@"Data Source=""{db}"";Version=3;";
+            using var connection = new System.Data.SQLite.SQLiteConnection(CommonDBHelper.ConnString);
+            connection.Open();
+            using var update = new System.Data.SQLite.SQLiteCommand("UPDATE vw_GetLocalizedLabels SET LabelLocalName_French = @text WHERE LabelName = 'AboutTORMEREXHeading'", connection);
+            update.Parameters.AddWithValue("@text", FrenchHeading);
+            Assert.Equal(1, update.ExecuteNonQuery());
+        }
+
+        public void Dispose() => Globals.Default.CurrentCulture = Cultures.English;
+
+        [Fact]
+        public void SwitchingTheCultureReloadsTheLabelsInItAndTellsTheViews()
+        {
+            Globals.Default.CurrentCulture = Cultures.English;
+            Assert.Equal("ABOUT TORMEREX", LocalizedTexts.LocalizedText.AboutTORMEREXHeading);
+            string changed = null;
+            PropertyChangedEventHandler handler = (s, e) => changed = e.PropertyName;
+            LocalizedTexts.GlobalPropertyChanged += handler;
+            try
+            {
+                Globals.Default.CurrentCulture = Cultures.fr_CA;
+                Assert.Equal(FrenchHeading, LocalizedTexts.LocalizedText.AboutTORMEREXHeading);
+                Assert.Equal("LocalizedText", changed);
+
+                // The menu's Chinese item: Lookups.db holds no Chinese column, so the labels fall back to English.
+                Globals.Default.CurrentCulture = Cultures.ZH_CN;
+                Assert.Equal("ABOUT TORMEREX", LocalizedTexts.LocalizedText.AboutTORMEREXHeading);
+            }
+            finally
+            {
+                LocalizedTexts.GlobalPropertyChanged -= handler;
+            }
+        }
+    }
+}
