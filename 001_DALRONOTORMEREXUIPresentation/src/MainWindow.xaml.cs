@@ -12,7 +12,6 @@ using DALRONO.TORMEREX.BusinessLogic;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
-using DALRONO.TORMEREX.BusinessLogic.ServiceReference;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.DataAccess;
 using DALRONO.TORMEREX.DataAccess.Entities;
@@ -792,6 +791,8 @@ namespace DALRONO.TORMEREX.UIPresentation
 
                                 applicationLogger.DebugAsync($"Showing Anchor Tree for CBP");
                                 AnchorTreeLayoutGroup.Visibility = Visibility.Visible;
+                                AnchorTreeElement.Children.Clear();
+                                AnchorTreeElement.Children.Add(new DALRONO.TORMEREX.UIPresentation.UserControls.AnchorTree(designPreset, applicationLogger));
                                 AnchorSelectionLayoutGroup.Orientation = System.Windows.Controls.Orientation.Horizontal;
 
                                 applicationLogger.DebugAsync($"Setting up PIRSelectedAnchorElement");

@@ -2,7 +2,6 @@ using DevExpress.Mvvm.UI.Interactivity;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid;
 using DALRONO.TORMEREX.Core;
-using DALRONO.TORMEREX.Core.Enums;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.ViewModels;
 using System.Windows;
@@ -24,6 +23,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         public CalculationSummary_ShearDowels()
         {
             InitializeComponent();
+            // The summary reads its values from its view model, which listens for the results.
+            DataContext = ServiceLocator.GetRequiredService<UIPresentation.ViewModels.CalculationSummary.ShearDowels_CalculationSummaryViewModel>();
         }
     }
 }

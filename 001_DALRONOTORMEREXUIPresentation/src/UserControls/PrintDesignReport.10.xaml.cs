@@ -3,12 +3,8 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
-using DALRONO.TORMEREX.DataAccess.Providers.ImageByteArray;
 using DALRONO.TORMEREX.Logging.Interfaces;
-using DALRONO.TORMEREX.Logic.BusinessLogic.State;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.UIPresentation.Dialogs;
-using DALRONO.TORMEREX.UIPresentation.Services;
 using DALRONO.TORMEREX.UIPresentation.Utility;
 using System;
 using System.Collections.Generic;
@@ -26,9 +22,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 {
     public partial class PrintDesignReport : UserControl
     {
-        private readonly IApplicationLogger logger;
-        private CompetitorCalculationResult competitorCalculationResult;
-        public bool IncludeCompetitorReport { get; set; }
 
         /// <summary>
         /// Builds the object behind the comparison table: each field pairs the current design's

@@ -16,7 +16,7 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
-using LocalizedText = DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts.LocalizedText;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls
 {
@@ -113,7 +113,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 {
                     // The stored "ApplicationProfile" JSON is read only when there is no in-memory
                     // profile, or when it has neither e-mail nor username.
-                    var repository = new JsonDataRepository(merge: false);
+                    var repository = new JsonDataRepository(false);
                     var jsonData = repository.GetJsonData("ApplicationProfile");
                     if (jsonData != null && !string.IsNullOrWhiteSpace(jsonData.JsonDataString))
                     {

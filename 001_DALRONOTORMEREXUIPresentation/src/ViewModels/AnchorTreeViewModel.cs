@@ -21,6 +21,9 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 
+using FilterLevel = DALRONO.TORMEREX.BusinessLogic.DTO.CBP.AnchorTree.FilterLevelDTO;
+using AnchorGroup = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorTree.AnchorGroup;
+using ContextMenuOption = DALRONO.TORMEREX.BusinessLogic.DTO.CBP.AnchorTree.ContextMenuOptionDTO;
 namespace DALRONO.TORMEREX.UIPresentation.ViewModels
 {
     /// <summary>
@@ -286,8 +289,8 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
 
                 }
                 // The result is forwarded even when no matching anchor size is found, so listeners
-                // on "CheckedAnchorChanged" always receive it.
-                Messenger.Default.Send(obj, "CheckedAnchorChanged");
+                // on "CBPCheckedAnchorChanged" (the calculate-all list) always receive it.
+                Messenger.Default.Send(obj, "CBPCheckedAnchorChanged");
             }
             catch (Exception ex)
             {

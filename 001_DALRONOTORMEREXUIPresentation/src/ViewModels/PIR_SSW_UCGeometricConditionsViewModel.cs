@@ -9,24 +9,16 @@ using System.Windows.Input;
 using BusinessObjects;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic;
-using DALRONO.TORMEREX.BusinessLogic.ProtectionLevel;
-using DALRONO.TORMEREX.DataAccess.Connectivity;
-using DALRONO.TORMEREX.DataAccess.DataManager.LocalDataManager;
-using DALRONO.TORMEREX.DataAccess.DbHelpers;
-using DALRONO.TORMEREX.DataAccess.ModelManager;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.Converters;
-using DALRONO.TORMEREX.Shared.CustomException;
-using DALRONO.TORMEREX.Shared.ExtentionMethod;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.Base;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Modeling;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Modeling.ViewModel;
 using static DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.Validations.PIRValidations;
 using Messenger = DALRONO.TORMEREX.Shared.Utility.Messenger;
 using QuantityType = BusinessObjects.QuantityAttribute.QuantityType;
 using SpecialStructuralWall = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.SpecialStructuralWall.SpecialStructuralWall;
 
+using ErrorMessageType = DALRONO.TORMEREX.BusinessLogic.Messages.ErrorMessageType;
 namespace DALRONO.TORMEREX.UIPresentation.ViewModels
 {
     public class PIR_SSW_UCGeometricConditionsViewModel : PropertyChangedBase, INotifyDataErrorInfo

@@ -1,45 +1,22 @@
-using ACSIntegration;
-using BusinessLogic.BusinessObjects.BaseMaterialThickness;
 using BusinessObjects.BusinessObjects;
-using BusinessObjects.BusinessObjects.ApplicationInformation;
 using DevExpress.Mvvm;
 using DevExpress.Xpf.Core;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PostInstalledAnchor.RedHead;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
-using DALRONO.TORMEREX.BusinessLogic.Models.DocumentReport.CanadaReport;
-using DALRONO.TORMEREX.BusinessLogic.Models.MapObject;
-using DALRONO.TORMEREX.BusinessLogic.Models.MechanicalAnchorLoadValue;
-using DALRONO.TORMEREX.BusinessLogic.MVVMBase.InputParameterBase.ViewModel;
 using DALRONO.TORMEREX.DataAccess.Entities;
 using DALRONO.TORMEREX.DataAccess.IRepository;
 using DALRONO.TORMEREX.DataAccess.Repository;
 using DALRONO.TORMEREX.Logging.Interfaces;
-using DALRONO.TORMEREX.Services.AutoUpdateService;
-using DALRONO.TORMEREX.Shared.Models.Machine;
-using DALRONO.TORMEREX.Shared.Report;
-using DALRONO.TORMEREX.Shared.ServiceExecutionLock;
-using DALRONO.TORMEREX.UI.Converter;
-using DALRONO.TORMEREX.UIPresentation.Helper.ApplicationInformation;
-using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.Model;
 using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.HelicalPileCalculateAll.Helper;
-using DALRONO.TORMEREX.UIPresentation.UserControls.HelicalPileCalculateAll.Model;
-using DALRONO.TORMEREX.UIPresentation.UserControls.HelicalPileCalculateAll.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.HelicalPileCalculateAll.ViewModel;
-using DALRONO.TORMEREX.UIPresentation.UserControls.LTRHelix;
-using DALRONO.TORMEREX.UIPresentation.UserWindows.DrillBit;
-using DALRONO.TORMEREX.UIPresentation.UserWindows.PrintPreview;
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows;
-using static DALRONO.TORMEREX.UIPresentation.Helper.Constants;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {

@@ -4,16 +4,10 @@ using DevExpress.Xpo;
 using DALRONO.TORMEREX.BusinessLogic;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.AnchorTree;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.BusinessLogic.Models.Masonry;
-using DALRONO.TORMEREX.BusinessLogic.ViewModel;
 using DALRONO.TORMEREX.DataAccess.Entities;
 using DALRONO.TORMEREX.DataAccess.Helper;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.UIPresentation.UIHelper;
-using DALRONO.TORMEREX.UIPresentation.UIHelper.Enum;
-using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.Helper;
-using DALRONO.TORMEREX.UIPresentation.UserControls.ProjectExplorer.CustomComponent;
 using DALRONO.TORMEREX.UIPresentation.Utility;
 using System;
 using System.Collections.ObjectModel;
@@ -22,6 +16,8 @@ using System.Data;
 using System.Linq;
 using HelperUtility = DALRONO.TORMEREX.DataAccess.Helper.Utility;
 
+using ContextMenuOption = DALRONO.TORMEREX.BusinessLogic.DTO.CBP.AnchorTree.ContextMenuOptionDTO;
+using HoleCondition = DALRONO.TORMEREX.BusinessLogic.Models.HoleCondition;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
     public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged
@@ -468,21 +464,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
         #endregion Private Methods
 
         #region Fields
-        private ObservableCollection<AnchorData> _anchorSize;
-        private ObservableCollection<AnchorData> _masterAnchorSizeForSODM;
-        private DataSet _anchorData;
-        private ObservableCollection<AnchorData> _mechanicalResults;
-        private ObservableCollection<AnchorData> _adhesiveResults;
-        private ObservableCollection<AnchorData> _cIPResults;
-        private ObservableCollection<ContextMenuOption> _ctxMenuOptions;
-
-        private bool _showLoadingPanel;
-        private bool _calculateButtonIsEnable;
-        private bool _compareButtonIsEnable;
-
-        private ObservableCollection<HoleCondition> _holeConditions;
-        private ObservableCollection<Method> _methods;
-        private ObservableCollection<Location> _locationList;
         #endregion Fields
 
         #region Properties

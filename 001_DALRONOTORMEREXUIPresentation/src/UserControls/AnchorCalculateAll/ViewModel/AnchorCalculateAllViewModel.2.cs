@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.Model;
 using DALRONO.TORMEREX.DataAccess.IRepository;
 using System;
 using DALRONO.TORMEREX.Core;
@@ -9,9 +8,7 @@ using DALRONO.TORMEREX.Shared;
 using System.Linq;
 using DALRONO.TORMEREX.DataAccess.Entities;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.BusinessLogic.Models.Anchor;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.EmbedmentPlate;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
@@ -20,13 +17,10 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorageIntoDeckMembers;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorageIntoDeckMembers.SoffitOfDeckMember;
-using DALRONO.TORMEREX.Core.BinaryExtension;
 using System.Data;
 using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel;
 using System.Windows.Markup;
 using System.ComponentModel.DataAnnotations;
-using DALRONO.TORMEREX.BusinessLogic.IBusinessLogic.Common;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
@@ -35,40 +29,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
     /// anchors, splits them into groups by AnchorGroupId, and computes extra values for each group
     /// in parallel. It then writes a versioned cache file and restores the user's checked anchors.
     /// </summary>
-    public class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged
+    public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged
     {
 
-        /// <summary>
-        /// Used together with GetDataFromFile() to decide whether each preset recalculates or uses
-        /// the cached data.
-        /// </summary>
-        bool calcallfile = false;
         #region Public Properties
-
-        public ObservableCollection<BusinessObjects.BusinessObjects.AnchorData> AnchorSize { get; set; }
-        public ObservableCollection<BusinessObjects.BusinessObjects.AnchorData> MasterAnchorSizeForSODM { get; set; }
-        public static IAnchorRepository _anchorRepository;
-
-        public RectangularSlabBusinessObject _rectangularSlabBusinessObjectCopy;
-        public CMUWallBusinessObject _CMUWallBusinessObjectCopy;
-        public SoffitOfDeckMemberBusinessObject _soffitOfDeckMemberBusinessObjectCopy;
-        public BaseMountedBusinessObject _baseMountedBusinessObject;
-        public BaseMountedBusinessObject _baseMountedBusinessObjectCopy;
-        private Logging.Interfaces.IApplicationLogger applicationLogger;
-        public DataSet AnchorData { get; set; }
-
-        public ObservableCollection<BusinessObjects.BusinessObjects.AnchorData> MechanicalResults { get; set; }
-        public ObservableCollection<BusinessObjects.BusinessObjects.AnchorData> AdhesiveResults { get; set; }
-        public ObservableCollection<BusinessObjects.BusinessObjects.AnchorData> CIPResults { get; set; }
-        #region Public Properties
-        private int _baseMaterialID;
-        public RectangularSlabBusinessObject _rectangularSlabBusinessObject;
-        private MasonryCMUWall CMUWall;
-        public CMUWallBusinessObject _CMUWallBusinessObject;
-
-        public bool ShowLoadingPanel { get; set; }
-        public bool CalculateButtonIsEnable { get; set; }
-        #endregion
 
         /// <summary>
         /// The method is async void, so callers cannot await it or observe its completion.

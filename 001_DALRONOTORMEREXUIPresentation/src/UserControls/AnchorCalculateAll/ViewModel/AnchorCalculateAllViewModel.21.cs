@@ -1,21 +1,12 @@
 using DevExpress.Mvvm.UI.Native.ViewGenerator;
 using DevExpress.Xpf.Editors;
 using FontAwesome.WPF;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.AnchorInterfaces;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorageIntoConcrete;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorageIntoDeckMembers;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorageIntoSteel;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.GeneralBusinessObject;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.BusinessLogic.Models.API;
-using DALRONO.TORMEREX.Services.API;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Anchorage;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBPConcreteSlabDepth;
-using DALRONO.TORMEREX.UIPresentation.Views;
 using System;
 using System.Collections.Concurrent;
 using System.ComponentModel;
@@ -24,7 +15,7 @@ using System.Linq;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
-    public class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged
+    public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged
     {
 
         /// <summary>

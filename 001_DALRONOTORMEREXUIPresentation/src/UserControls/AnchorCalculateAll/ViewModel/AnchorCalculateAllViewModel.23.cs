@@ -5,52 +5,18 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using Microsoft.Win32;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorCalculateAll;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.MasonryStructures;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Scope;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.UpgradedBusinessLogic.UpgradedBuildPackageBL;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.UpgradedBusinessLogic.UpgradeUserControlBusinessLogic;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Validation;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjectFactory;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjectFactory.Loading;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorageIntoDeckMembers;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorCalculateAll;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CalculateAll;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.EDSBusinessObject;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Scope;
-using DALRONO.TORMEREX.BusinessLogic.Interface;
-using DALRONO.TORMEREX.BusinessLogic.Interface.AnchorCalculateAll;
-using DALRONO.TORMEREX.BusinessLogic.Interface.Scope;
-using DALRONO.TORMEREX.BusinessLogic.Validators;
-using DALRONO.TORMEREX.DataAccess.AnchorCalculateAll;
-using DALRONO.TORMEREX.DataAccess.Data;
 using DALRONO.TORMEREX.DataAccess.Helper;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
-using DALRONO.TORMEREX.DataAccess.Interface.Scope;
-using DALRONO.TORMEREX.DataAccess.Repositories;
-using DALRONO.TORMEREX.DataAccess.Utilities;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Services;
-using DALRONO.TORMEREX.Setttings;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers._3DVisualModel.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.SoffitOfDeckMember._3DVisualModel.Helper;
 using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.SoffitOfDeckMember._3DVisualModel.View;
 using DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted;
 using DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted._3DVisualModel.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CalculateAll.ViewModel;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.RectangularSlab.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.EDS;
-using DALRONO.TORMEREX.UIPresentation.UserControls.EDS.ConcreteAnchors;
-using DALRONO.TORMEREX.UIPresentation.UserControls.EDS.MasonryAnchors;
-using DALRONO.TORMEREX.UIPresentation.UserControls.EDS.SteelAnchors;
-using DALRONO.TORMEREX.UIPresentation.UserControls.EDS.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.MasonryStructures.MasonryBaseMaterial;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Scope;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Scope.View;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -59,12 +25,12 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using System.Runtime.Remoting.Messaging;
 using System.Security.Principal;
 using Newtonsoft.Json;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
+    using Size = System.Drawing.Size;
     /// <summary>
     /// ViewModel class responsible for accepting user inputs for Anchor Calculation and Advises wrong inputs by the user.
     /// </summary>

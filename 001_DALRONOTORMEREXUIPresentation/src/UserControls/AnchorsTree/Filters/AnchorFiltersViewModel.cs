@@ -1,19 +1,13 @@
 using BusinessObjects;
 using BusinessObjects.Messages.ErrorMessage;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.Calculations.RectangularSlab;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.Validations;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.SocketSteel.Validations;
-using DALRONO.TORMEREX.BusinessLogic.Base;
 using DALRONO.TORMEREX.BusinessLogic.Messages.CBP;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
-using DALRONO.TORMEREX.BusinessLogic.Utilities;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.Constant;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.Base;
-using DALRONO.TORMEREX.UIPresentation.MasterPageHost;
 using DALRONO.TORMEREX.UIPresentation.Utility;
 using System;
 using System.Collections;
@@ -25,7 +19,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Documents;
 using System.Windows.Input;
-using static DALRONO.TORMEREX.Shared.Constant.GlobalConstant;
 using Style = DALRONO.TORMEREX.BusinessLogic.Models.Style;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorsTree.Filters

@@ -1,24 +1,17 @@
 using DevExpress.Xpo;
 using DevExpress.Xpo.DB.Helpers;
 using DALRONO.TORMEREX.BusinessLogic;
-using DALRONO.TORMEREX.BusinessLogic.Api.Masonry.CMUWall.Requests;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.BusinessLogic.Utility.Masonry.CMUWall;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
-using DALRONO.TORMEREX.Shared.Utility.MessagingPayloads;
 using DALRONO.TORMEREX.UIPresentation.Base;
-using DALRONO.TORMEREX.UIPresentation.MasonryChecks;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Loads.CMUWall.ViewModel;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.GridPattern.View.GridPopupPattern;
+using static DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.GridPattern.View.GridPopupPattern;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View;
 using DALRONO.TORMEREX.UIPresentation.Utility;
-using DALRONO.TORMEREX.UIPresentation.Utility.DataTransferObjects;
-using DALRONO.TORMEREX.UIPresentation.Utility.Services;
-using DALRONO.TORMEREX.WindSpeedPopup.DataType;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -32,6 +25,7 @@ using UnitsNet;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUWall
 {
+    using MasonryUnitForm = DALRONO.TORMEREX.BusinessLogic.Models.MasonryUnitForm;
     public partial class userControlCMUWallConstructionViewModel : LoggingViewModelBase, INotifyPropertyChanged, INotifyDataErrorInfo
     {
 
@@ -79,6 +73,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             // Unit switching flips between US and SI, and ConstructionSwitch gets the new flag
             // value as a bool.
             Messenger.Default.Register<bool>("UnitSwitch", ConstructionSwitch, "ConstructionSwitch");
+            Messenger.Default.Unregister("UnitSwitch", "BasePlateSwitch");
+            Messenger.Default.Register<bool>("UnitSwitch", BasePlateSwitch, "BasePlateSwitch");
 
             Logger.DebugAsync("Message handlers registered successfully");
         }

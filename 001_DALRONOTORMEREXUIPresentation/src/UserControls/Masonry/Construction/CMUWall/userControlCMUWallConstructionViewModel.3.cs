@@ -3,13 +3,9 @@ using DevExpress.Xpf.BuiltInExtensions;
 using DevExpress.Xpo;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.Data.Masonry.CMUWall;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.Base;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUWall.Dependency;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.ElementClasses.CMUWall.MathHelpers;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.FrontEndClasses;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View;
 using System;
 using System.Collections.ObjectModel;
@@ -18,10 +14,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
-using static Eyeshot_Managed_Wrapper;
-using static DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.ElementClasses.CMUWall.MathHelpers.GenericCalculations;
-using Logger = DALRONO.TORMEREX.Logging.LoggerProvider;
-using ProgressBar = DALRONO.TORMEREX.UIPresentation.Base.ProgressBar;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUWall
 {

@@ -1,24 +1,7 @@
 using DevExpress.Xpf.Bars;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.MasonryCommonVerbs;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.Validation;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.BusinessLogic.Calculations.Masonry.UnitMasonry;
-using DALRONO.TORMEREX.BusinessLogic.Constants;
-using DALRONO.TORMEREX.BusinessLogic.Factory;
-using DALRONO.TORMEREX.BusinessLogic.Models.Masonry;
-using DALRONO.TORMEREX.BusinessLogic.Models.SteelTable;
-using DALRONO.TORMEREX.DataAccess.MasonryMaterialData;
-using DALRONO.TORMEREX.DataAccess.Models.Masonry;
-using DALRONO.TORMEREX.DataAccess.Models.Masonry.Profiles;
-using DALRONO.TORMEREX.DataAccess.Models.SteelTable;
-using DALRONO.TORMEREX.DataAccess.Models.WBPlate;
-using DALRONO.TORMEREX.DataAccess.Serialization;
-using DALRONO.TORMEREX.DataAccess.Serialization.Masonry;
-using DALRONO.TORMEREX.DataAccess.Serialization.SteelTable;
-using DALRONO.TORMEREX.DataAccess.Serialization.WBPlate;
 using DALRONO.TORMEREX.Logging;
-using DALRONO.TORMEREX.Services.Document;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation;
@@ -32,13 +15,8 @@ using System.Threading.Tasks;
 using System.Windows.Controls;
 using BusinessObjects.Messages.ErrorMessage;
 using System.Windows;
-using UnitsNet.NumberExtensions.NumberToLength;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.Validations;
 using System.Data.SqlClient;
-using DALRONO.TORMEREX.DataAccess.DataFetcher;
-using DALRONO.TORMEREX.BusinessLogic.Calculations.Masonry;
-using DALRONO.TORMEREX.DataAccess.Models.PlateLib;
-using DALRONO.TORMEREX.BusinessLogic.Calculations;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUWall
 {
@@ -160,7 +138,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private ObservableCollection<ProfileMember> _attachmentSizes;
         /// <summary>
         /// Sizes offered for the selected attachment type. Every set raises PropertyChanged, even
         /// for the same instance, so a rebound list refreshes the combo.
@@ -179,7 +156,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private ProfileMember _selectedAttachmentSize;
 
         /// <summary>
         /// Each assignment, including null and unchanged values, is forwarded to the 3D preview and
@@ -219,7 +195,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
         /// </summary>
         public ProfileMember SelectedProfileMemberUS { get; set; }
 
-        private bool _isProfileMemberEnable;
 
         public bool IsProfileMemberEnable
         {
@@ -235,7 +210,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isAttachmentTypeEnable;
 
         public bool IsAttachmentTypeEnable
         {
@@ -252,7 +226,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isProfileTypeEnabled;
 
         public bool IsProfileTypeEnabled
         {
@@ -264,7 +237,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private string _isAttachmentPanelGridVisible;
 
         public string IsAttachmentPanelGridVisible
         {
@@ -281,7 +253,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
         }
 
 
-        private int _count;
         /// <summary>
         /// Anchor count. Every set also updates Globals.Default.AnchorCount, and under the CMU wall
         /// preset the business object too, even when the value is unchanged.
@@ -306,7 +277,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private string _isFixtureEdgePanelGridVisible;
 
         public string IsFixtureEdgePanelGridVisible
         {
@@ -322,7 +292,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private string _islabelFixtureSizeVisible;
 
         public string IslabelFixtureSizeVisible
         {
@@ -338,7 +307,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private string _iscomboBoxFixtureSizeVisible;
 
         public string IscomboBoxFixtureSizeVisible
         {
@@ -354,7 +322,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isMasonryLayoutEnabled;
 
         public bool IsMasonryLayoutEnabled
         {
@@ -370,7 +337,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isMasonryStructureEnabled;
 
         public bool IsMasonryStructureEnabled
         {
@@ -386,7 +352,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private string _islabelThicknessVisible;
 
         public string IslabelThicknessVisible
         {
@@ -402,7 +367,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private string _istextBoxThicknessVisible;
 
         public string IstextBoxThicknessVisible
         {
@@ -418,7 +382,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private string _isLabelEccentricityVisible;
 
         public string IsLabelEccentricityVisible
         {
@@ -434,7 +397,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private string _isTxtEccentricityXVisible;
 
         public string IsTxtEccentricityXVisible
         {
@@ -450,7 +412,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private string _isTxtEccentricityYVisible;
 
         public string IsTxtEccentricityYVisible
         {
@@ -466,7 +427,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private string _islabelOrientationVisible;
 
         public string IslabelOrientationVisible
         {
@@ -482,7 +442,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private string _iscomboBoxOrientationVisible;
 
         public string IscomboBoxOrientationVisible
         {
@@ -498,7 +457,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isMasonryUnitFormEnabled;
 
         public bool IsMasonryUnitFormEnabled
         {
@@ -513,7 +471,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                 RaisePropertyChanged("IsMasonryUnitFormEnabled");
             }
         }
-        private bool _isFixtureEdgePanelGridEnabled;
 
         public bool IsFixtureEdgePanelGridEnabled
         {
@@ -529,7 +486,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isMasonryThicknessEnabled;
 
         public bool IsMasonryThicknessEnabled
         {
@@ -545,7 +501,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isMasonryGroutingEnabled;
 
         public bool IsMasonryGroutingEnabled
         {
@@ -562,7 +517,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isMasonryGrouting;
 
         /// <summary>
         /// Grouting flag. Unit form 2 or fixture location 2 forces it to true whatever value is
@@ -601,7 +555,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
         #endregion
         #region Masonry Cracking
 
-        private bool _isMasonryCracking;
 
         /// <summary>
         /// Cracking flag. The old value is kept in _previousCrackingValue before each set so it can
@@ -625,7 +578,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isMasonryCrackingEnabled;
 
         /// <summary>
         /// Also raises the tooltip property, because its text depends on whether cracking can be
@@ -648,7 +600,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
 
         #endregion Masonry
 
-        private bool _isFixtureEdgeYMEnabled;
 
         /// <summary>
         /// The previous enabled state changes only on a real change, so a repeated set keeps the
@@ -669,7 +620,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isFixtureEdgeYPEnabled;
 
         public bool IsFixtureEdgeYPEnabled
         {
@@ -686,7 +636,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isFixtureEdgeXPEnabled;
 
         public bool IsFixtureEdgeXPEnabled
         {
@@ -703,7 +652,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isFixtureEdgeXMEnabled;
 
         public bool IsFixtureEdgeXMEnabled
         {
@@ -719,7 +667,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                 RaisePropertyChanged("IsFixtureEdgeXMEnabled");
             }
         }
-        private bool _isRotationEnable;
 
         public bool IsRotationEnable
         {
@@ -735,7 +682,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isInstaEditEnable;
 
         public bool IsInstaEditEnable
         {
@@ -751,7 +697,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isMasonryOrientationEnabled;
 
         public bool IsMasonryOrientationEnabled
         {
@@ -766,7 +711,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                 RaisePropertyChanged("IsMasonryOrientationEnabled");
             }
         }
-        private bool _isMasonryFixtureLocationEnabled;
 
         public bool IsMasonryFixtureLocationEnabled
         {
@@ -782,7 +726,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isMasonryFixtureSizeEnabled;
 
         public bool IsMasonryFixtureSizeEnabled
         {
@@ -798,7 +741,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isRotationAttachmentEnable;
 
         public bool IsRotationAttachmentEnable
         {
@@ -814,7 +756,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isPopUpPlateMaterialEnabled;
 
         public bool IsPopUpPlateMaterialEnabled
         {
@@ -830,7 +771,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private double _rotation;
 
         /// <summary>
         /// Attachment rotation. The preview is updated at once. The business object update and
@@ -875,7 +815,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private double _anchorRotation;
 
         /// <summary>
         /// Anchor rotation is applied at once to the preview and, under the CMU wall preset, to the
@@ -898,7 +837,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private double _locationX;
 
         /// <summary>
         /// Position along X. It is sent to the preview on every set. A failure while writing the
@@ -929,7 +867,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isLocationXEnable;
 
         public bool IsLocationXEnable
         {
@@ -945,7 +882,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private double _locationY;
 
         /// <summary>
         /// Position along Y. It follows the same pattern as LocationX.
@@ -975,7 +911,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isLocationYEnable;
 
         public bool IsLocationYEnable
         {
@@ -991,7 +926,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isSupplemental;
 
         /// <summary>
         /// PropertyChanged is raised before the preview is updated on a background task, so the
@@ -1022,7 +956,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isEdgeVisible;
 
         public bool IsEdgeVisible
         {
@@ -1038,7 +971,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private int _nNumOfCols;
 
         /// <summary>
         /// Anchor grid column count. The grid, spacing, corner and shell setters below raise no
@@ -1066,7 +998,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private int _nNumOfRows;
 
         public int nNumOfRows
         {
@@ -1091,7 +1022,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private double _nYSpacing;
 
         public double nYSpacing
         {
@@ -1116,7 +1046,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private double _nXSpacing;
 
         public double nXSpacing
         {
@@ -1141,7 +1070,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isExcludeCorners;
 
         public bool IsExcludeCorners
         {
@@ -1166,7 +1094,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private bool _isShellPattern;
         public bool IsShellPattern
         {
             get { return _isShellPattern; }
@@ -1190,7 +1117,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
         }
 
-        private ObservableCollection<PlateShape> _plateShapes;
         /// <summary>
         /// Plate shapes offered. After a language change the list is rebuilt, so the selection is
         /// re-matched by Value. With nothing selected it defaults to Value 4, and with no match it

@@ -14,9 +14,11 @@ using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.Base;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Modeling;
-using BusinessObjects.QuantityAttribute;
+using static BusinessObjects.QuantityAttribute;
 using Constants = DALRONO.TORMEREX.Shared.Constants;
 
+using State = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State;
+using ErrorMessages = DALRONO.TORMEREX.BusinessLogic.Messages.ErrorMessages;
 namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.LapSplice
 {
     using LapSplice = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.LapSplice.LapSplice;

@@ -8,10 +8,8 @@ using System.Linq;
 using System.Windows;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.Validations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.StarterBar;
-using DALRONO.TORMEREX.BusinessLogic.Common;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.BusinessLogic.ServiceRequests.PIRServices;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Properties;
@@ -19,10 +17,11 @@ using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.UIPresentation.Base;
 using DALRONO.TORMEREX.Logging.ExtensionMethods;
-using DALRONO.TORMEREX.BusinessLogic.Models.AutoRecord;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic;
 
 
+using State = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State;
+using ErrorMessages = DALRONO.TORMEREX.BusinessLogic.Messages.ErrorMessages;
 namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.StarterBars
 {
     public class userControlPIRStarterBarsViewModel : LoggingViewModelBase, INotifyPropertyChanged, INotifyDataErrorInfo
@@ -255,7 +254,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
                 {
                     // A null incoming value is stored as load condition 0; obj and its
                     // SelectedLoadCondition are assumed to be non-null here.
-                    StarterBar.Instance._starterBarBusinessObject.SelectedLoadCondition = new LoadCondition(obj.SelectedLoadCondition.Value ?? 0);
+                    StarterBar.Instance._starterBarBusinessObject.SelectedLoadCondition = new LoadCondition { Value = obj.SelectedLoadCondition.Value ?? 0 };
                     // Strength validation reads this field, so it has to be updated before
                     // ValidateStrength is called below.
                     selectedLoadconditionValue = StarterBar.Instance._starterBarBusinessObject.SelectedLoadCondition.Value ?? 0;

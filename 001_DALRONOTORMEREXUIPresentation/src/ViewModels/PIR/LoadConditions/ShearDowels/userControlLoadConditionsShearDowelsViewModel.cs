@@ -1,13 +1,7 @@
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.ShearDowels;
-using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.TSC;
-using DALRONO.TORMEREX.BusinessLogic.Definitions.PIR.ShearDowels;
-using DALRONO.TORMEREX.BusinessLogic.Handlers;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.BusinessLogic.Services;
-using DALRONO.TORMEREX.BusinessLogic.Utilities;
 using DALRONO.TORMEREX.Logging;
-using DALRONO.TORMEREX.Logging.Extensions;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
@@ -254,7 +248,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.LoadConditions.ShearDow
                     RaisePropertyChanged("SelectedLoadCondition");
                     // The business object is updated on every assignment, including a null
                     // selection and assignments made during a language reload.
-                    ShearDowels.Instance._shearDowelsBusinessObject.SelectedLoadCondition = value;
+                    BusinessLogic.BusinessLogic.PIR.ShearDowels.ShearDowels.Instance._shearDowelsBusinessObject.SelectedLoadCondition = value;
                     // During a language reload the value is the same condition re-picked from the
                     // translated list, so the message to the design calculation is sent only for
                     // selections made outside a reload.

@@ -7,7 +7,6 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
-using DALRONO.TORMEREX.BusinessLogic.Models.PileFoundation;
 using DALRONO.TORMEREX.BusinessObject;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.Logging.Interfaces;
@@ -2296,6 +2295,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
             LoadedCommand = new CustomCommand(OnUserControlLoaded, CanUserControlLoadedExecute);
             KeyUp = new CustomCommand(OnTextBoxKeyUp, CanOnTextBoxKeyUpExecute);
             OpenButtonCommand = new CustomCommand(OnOpenButtonClick, CanOpen);
+            UpdateButtonCommand = new CustomCommand(OnUpdateButtonClick, CanSourceUpdateExecute);
             OnSourceUpdated = new CustomCommand(OnSourceUpdate, CanSourceUpdateExecute);
             OnSourceUpdatedBMEWind = new CustomCommand(OnSourceUpdateBMEWind, CanSourceUpdateExecute);
         }

@@ -4,18 +4,9 @@ using DALRONO.TORMEREX.DataAccess.Helper;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.Base;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.CBPViewModel;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Interfaces.RectangularSlab;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Interfaces.Tension;
-using DALRONO.TORMEREX.UIPresentation.UserControls.ChemicalMaterial;
-using DALRONO.TORMEREX.UIPresentation.UserControls.ConcreteMaterial;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Results;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Results.Interfaces;
-using DALRONO.TORMEREX.UIPresentation.UserControls.UltimateSteelMaterial;
 using DALRONO.TORMEREX.UIPresentation.Utility;
-using DALRONO.TORMEREX.UIPresentation.Utility.BusyReporter;
-using DALRONO.TORMEREX.UIPresentation.Utility.Converters;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -26,10 +17,10 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
-using static DALRONO.TORMEREX.UIPresentation.UserControls.CBP.HelperSteelCBPWindow;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.CalculationDummy.Testing.ViewModel
 {
+    using Edge = DALRONO.TORMEREX.BusinessLogic.Models.Edge;
     /// <summary>
     /// Test screen view model. It fills Data from the test-case workbook in the background and
     /// exposes drag, close and calculate commands.

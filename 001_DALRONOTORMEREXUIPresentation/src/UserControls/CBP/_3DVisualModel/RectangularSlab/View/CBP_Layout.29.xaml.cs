@@ -2,11 +2,7 @@ using DevExpress.Mvvm.Native;
 using devDept.Eyeshot.Control;
 using devDept.Geometry;
 using DALRONO.TORMEREX.BusinessLogic;
-using DALRONO.TORMEREX.BusinessLogic.Implementations.AutoCAD.Services;
-using DALRONO.TORMEREX.MasonryLogic.Interfaces;
-using DALRONO.TORMEREX.Shared.Shared;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,8 +15,6 @@ using devDept.Eyeshot.Translators;
 using RestSharp;
 using System.Text.Json;
 using System.Web;
-using static DALRONO.TORMEREX.Shared.CBP_Constants;
-using static DALRONO.TORMEREX.Shared.Constant;
 using DevExpress.Xpf.LayoutControl;
 using DevExpress.Xpo;
 using System.Net.Http;
@@ -28,8 +22,6 @@ using DevExpress.Xpf.Editors.Helpers;
 using System.Net.NetworkInformation;
 using System.Windows.Threading;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP;
-using DALRONO.TORMEREX.UIPresentation.UI_Models.CBP.Reports.ModelExports;
-using DALRONO.TORMEREX.BusinessEntities;
 
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View

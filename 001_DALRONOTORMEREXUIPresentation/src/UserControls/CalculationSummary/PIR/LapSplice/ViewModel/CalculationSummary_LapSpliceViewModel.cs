@@ -3,7 +3,6 @@ using System.ComponentModel;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.Shared.Utility;
-using DALRONO.TORMEREX.BusinessLogic.QueryModel;
 using System.Collections.ObjectModel;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CalculationSummary.PIR.LapSplice.ViewModel
@@ -37,7 +36,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CalculationSummary.PIR.La
         double _areaRatioCastIn;
         bool _isCompression;
 
-        private ObservableCollection<CalculationSummary> _calculationSummary;
+        private ObservableCollection<DALRONO.TORMEREX.BusinessLogic.Models.CalculationSummary> _calculationSummary;
 
 
         /// <summary>
@@ -385,7 +384,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CalculationSummary.PIR.La
         /// The summary list is swapped for the instance carried by the message. Because equality is
         /// by reference, the field is only rewritten when a different instance arrives.
         /// </summary>
-        public ObservableCollection<CalculationSummary> CalculationSummary
+        public ObservableCollection<DALRONO.TORMEREX.BusinessLogic.Models.CalculationSummary> CalculationSummary
         {
             get { return _calculationSummary; }
             set

@@ -5,7 +5,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
     using System.Collections.ObjectModel;
     using System.Windows;
 
-    using Model;
     using BusinessLogic.Models.CBP.LoadWizard;
         
     using System.Runtime.CompilerServices;
@@ -14,8 +13,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
     using System;
     using System.Linq;
     using BusinessLogic.Models;
-    using Core.Enums;
-    using Core.Extensions;
     using TORMEREX.Services;
     using Core;
     using DALRONO.TORMEREX.Logging.Interfaces;
@@ -526,90 +523,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
             Globals.Default.IsFromLoadWizard = true;
            
         }
-        private async void OnCalculateClick(object obj)
-        {
-            try
-            {
-                bool hasHalfOpenInWallDesigner = false;
-                // The request result decides whether half openings must be taken out of the model
-                // before analysis. They are restored at the end only on the normal path.
-                var hasHalfOpening = Messenger.Default.Request<MasonryBuildingWallCreateArgs, bool>(MasonryBuildingWallCreateArgs.CheckForHalfOpeningInModel);
-             
-                if (hasHalfOpening.Payload)
-                {
-                    var result = ShowMessageBox(LocalizedText.HalfOpeningUnderStateBulider,
-                               LocalizedText.HalfOpeningUnderStateBulider, CustomMsgBoxButton.ContinueCancel, CustomMsgBoxImage.Question);
-                    // Any answer other than Continue stops before analysis starts and leaves the
-                    // model unchanged.
-                    if (result != MessageBoxResult.Continue)
-                    {
-                        return;
-                    }
-                    hasHalfOpenInWallDesigner = true;
-                    Messenger.Default.Send(MasonryBuildingWallCreateArgs.HalfOpenRemoveFromMod);
-                }
-                Messenger.Default.Send(MasonryBuildingWallCreateArgs.StartAnalysis);
-                Messenger.Default.Send(MasonryBuildingWallCreateArgs.SwitchToWallDesigner);
-                // An empty pattern list gets a single default pattern of zeros so the calculation
-                // has at least one pattern.
-                if (MasonryCMUWall.Instance._loadPatterns.Count == 0)
-                {
-                    MasonryCMUWall.Instance._loadPatterns.Add(CreateDoubleCollection(0));
-                }
-
-                // Log the start of OnCalculateClick method
-                Logger.InfoAsync("Entered OnCalculateClick method from LoadWizard and performing validations.");
-
-                // At least one selected row in any of the three lists is required. The standard
-                // list is not null-checked and would throw into the catch.
-                if ((LoadWizardLoadCombinations.Any(x => x.IsSelected))
-                    || (CustomLoadWizardLoadCombinations != null && Enumerable.Any(CustomLoadWizardLoadCombinations, t => t.IsSelected))
-                    || (UserLoadWizardLoadCombinations != null && Enumerable.Any(UserLoadWizardLoadCombinations, t => t.IsSelected))
-                    )
-                {
-                    // A calculation that reports failure returns early, and that path skips the
-                    // half-opening restore below.
-                    if (!_loadCombinationService.ExecuteCalculateLoadCombinationValues())
-                    {
-                        await HandleExceptionAndLog("Error in OnCalculateClick() method from LoadWizard.", "Calculation Error", new Dictionary<string, object>());
-                        return;
-
-                    }
-
-                    // The results view is refreshed only after a successful calculation.
-                    Messenger.Default.Notify("InUpdateCMUResults");
-
-                    Logger.InfoAsync("Exiting OnCalculateClick method from LoadWizard due to exceptions or calculation errors.");
-                }
-                else
-                {
-                    await HandleExceptionAndLog("Please select at least one load combination.", "Info", new Dictionary<string, object>());
-                }
-                // Restores the half openings removed above. An exception in between skips this,
-                // and the openings stay removed.
-                if (hasHalfOpenInWallDesigner)
-                {
-                    Messenger.Default.Send(MasonryBuildingWallCreateArgs.HalfOpenRestore);
-                }           
-            }
-            catch (Exception ex)
-            {
-                // A null "cmu" argument is recognised by its exact English message text. Under
-                // another .NET language pack the text differs and the generic error path is taken
-                // instead.
-                if (ex.Message == "Value cannot be null.\r\nParameter name: cmu")
-                {
-                    await HandleExceptionAndLog("Please check the NUMBER OF CMU COURSE in Masonry Materials.", "Masonry Materials Course Height Error");
-                }
-                else
-                {
-                    // Log any exceptions encountered during the calculation process
-                    await HandleExceptionAndLog("Error in OnCalculateClick() method from LoadWizard", ex);
-                }
-            }
-
-        }
-
         private void OnClickEnterComponents()
         {
             try

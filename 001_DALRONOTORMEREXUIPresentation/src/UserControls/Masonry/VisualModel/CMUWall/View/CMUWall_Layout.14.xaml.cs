@@ -17,9 +17,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using static DevExpress.Xpo.DB.DataStoreLongrunnersWatch;
-using BusinessLogic_Masonry_CMUWall_Paper = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall.Paper;
 using Color = System.Windows.Media.Color;
-using TORMEREX_Comp_Plates = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.TORMEREXComponents.Plates;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {
@@ -28,13 +26,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
     /// </summary>
     public partial class CMUWall_Layout : UserControl
     {
-        private enum CustomBPScaleResult
-        {
-            NotApplicable,
-            Succeeded,
-            Rejected
-        }
-
         /// <summary>
         /// Scales the active custom base plate outline along the one axis that the edited fixture
         /// dimension maps to, about the centre of that axis. NotApplicable means the current

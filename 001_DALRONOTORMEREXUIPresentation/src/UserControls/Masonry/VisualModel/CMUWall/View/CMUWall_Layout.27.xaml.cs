@@ -2,29 +2,12 @@
 using BusinessObjects;
 using DevExpress.Xpf.Core.ConditionalFormatting;
 using DevExpress.Xpf.Ribbon.Customization;
-using DALRONO.TORMEREX.BusinessLogic.BL_Action;
-using DALRONO.TORMEREX.BusinessLogic.BL_Failures;
-using DALRONO.TORMEREX.BusinessLogic.BL_Slab;
-using DALRONO.TORMEREX.BusinessLogic.BL_Utility;
-using DALRONO.TORMEREX.Core.Interfaces.ICBP;
-using DALRONO.TORMEREX.DataAccess.Helpers;
-using DALRONO.TORMEREX.DataAccess.Interfaces;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.MasonryLogic;
-using DALRONO.TORMEREX.Services.Services;
 using DALRONO.TORMEREX.Shared.Enums;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View.ExportAndImportReport;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Infill._3DVisualModel.SeatBearingWall.ViewModel;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMU100Withtrussshaped.ViewModel;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.ViewModel;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.Masonry_CMUWall.View;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.Masonry_CMUWall.ViewModel;
 using DALRONO.TORMEREX.UIPresentation.ViewModels;
-using DALRONO.TORMEREX.UIPresentation.ViewModels.Masonry;
-using DALRONO.TORMEREX.UIPresentation.ViewModels.Masonry.TrialDetailsViewModel;
-using DALRONO.TORMEREX.UIPresentation.WPF.MessageBoxService;
-using DALRONO.TORMEREX.UIPresentation.WPF.Ribbon;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -48,52 +31,40 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
     {
         #region Variable declaration
 
-        public System.Drawing.Color BlackColor { get; } = System.Drawing.Color.Black;
-        public CMUWallValuesTo3D _valuesTo3D = new();
         /// <summary>
         /// The BPThickness
         /// </summary>
-        private double BPThickness;
         /// <summary>
         /// The BMYMaxDistance
         /// </summary>
-        private double BMYMaxDistance;
         /// <summary>
         /// The BMYMinDistance
         /// </summary>
-        private double BMYMinDistance;
 
         /// <summary>
         /// The wallRef
         /// </summary>
-        private devDept.Eyeshot.Entities.BlockReference wallRef;
         /// <summary>
         /// The applicationLogger
         /// </summary>
-        IApplicationLogger applicationLogger;
         /// <summary>
         /// Model view for 3D
         /// </summary>
-        internal DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View.Custom3DViewportLayout ViewportLayout_CMUWall;
 
         /// <summary>
         /// The AxisForceMomentEntityList
         /// </summary>
-        private List<devDept.Eyeshot.Entities.Entity> AxisForceMomentEntityList = new();
 
         /// <summary>
         /// The Line thickness
         /// </summary>
-        private float LineThickness;
         /// <summary>
         /// The ScaleFactor
         /// </summary>
-        private double ScaleFactor;
 
         /// <summary>
         /// The is3DRendered
         /// </summary>
-        private bool is3DRendered;
         #endregion
 
         #region DrawXYZLines3D

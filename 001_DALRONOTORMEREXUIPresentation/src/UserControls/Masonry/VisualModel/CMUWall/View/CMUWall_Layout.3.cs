@@ -2,9 +2,6 @@ using devDept.Eyeshot;
 using devDept.Geometry;
 using devDept.Graphics;
 using devDept.Serialization;
-using DALRONO.Core.Common;
-using DALRONO.Core.MathLogic;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Views;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,7 +14,6 @@ using Geometry = devDept.Geometry;
 using BusinessLogic = DALRONO.TORMEREX.BusinessLogic;
 using DataAccess = DALRONO.TORMEREX.DataAccess;
 using Services = DALRONO.TORMEREX.Services;
-using BusinessObjects = DALRONO.TORMEREX.BusinessObjects;
 using System.Windows.Media;
 using devDept.Graphics.Jpeg;
 using Shared = DALRONO.TORMEREX.Shared;
@@ -31,7 +27,6 @@ using System.Security.Cryptography.X509Certificates;
 using Rectangle = devDept.Eyeshot.Entities.Rectangle;
 using devDept.Eyeshot.Entities;
 using DALRONO.TORMEREX.Logging.Interfaces;
-using static DALRONO.TORMEREX.BusinessLogic.CassetteFaceTypesSetter;
 using Line = devDept.Eyeshot.Entities.Line;
 using Block = devDept.Eyeshot.Entities.Block;
 using DALRONO.TORMEREX.Shared;
@@ -46,31 +41,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
     public partial class CMUWall_Layout : UserControl
     {
         #region [Public Variables]
-        public ViewModel.CMUWallValuesTo3D _valuesTo3D;
-        private Point3D AnchorMaxYPoint;
-        private double EdgeCxMinusValue = 0, EdgeCxPlusValue = 0, EdgeCyMinusValue = 0, EdgeCyPlusValue = 0, AnchorXMaxDistance = 0, AnchorXMinDistance = 0, AnchorYMaxDistance = 0, AnchorYMinDistance = 0, BPYMaxDistance, BPYMinDistance, BMYMaxDistance, BMYMinDistance;
-        private bool NoBP = false;
-        private bool NoAnchorOnXPlus = false, NoAnchorOnXMinus = false, NoAnchorOnYPlus = false, NoAnchorOnYMinus = false;
-        private bool IsEdgeCxPlusInfinity = false;
-        private List<Shared.AnchorPoint> TempAnchorPointsList = new();
-        private List<Point3D> TempBMPointsList = new();
-        private List<Point3D> BMPointsList = new();
        
 
-        private IApplicationLogger applicationLogger;
 
-        public static CMUWall_Layout Instance { get; } = new CMUWall_Layout();
         #endregion
         #region [Private Variables]
-        double EdgeUpperLimit;
 
 
-        double EdgeXLevy = 0;
-        double EdgeYLevy = 0;
 
-        bool IsEdgeCxMinusInfinity;
-        bool IsEdgeCyMinusInfinity;
-        bool IsEdgeCyPlusInfinity;
         #endregion
 
         #region [Co-Ordinates Calculations]
@@ -594,12 +572,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
         #endregion
 
         #region [Private Methods]
-        double ScaleFactor;
-        double DefaultEdgeWithZero;
-        double BlockW;
-        double BlockH;
-        double DefaultEdgeVal;
-        List<Shared.AnchorPoint> AnchorPointList;
 
 
         #endregion
