@@ -204,9 +204,15 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
 			{
 				// The message box shows errors at startup before any logging. The rethrow still
 				// stops the caller, so Mapper is never left half-built.
-				MessageBox.Show(ex.ToString(),"Error in AutoMapperConfiguration");
+				ShowError(ex);
 				throw;
 			}
+		}
+
+		// Kept apart so that the message box assembly is loaded only when there is an error to show.
+		private static void ShowError(Exception ex)
+		{
+			MessageBox.Show(ex.ToString(),"Error in AutoMapperConfiguration");
 		}
 	}
 }
