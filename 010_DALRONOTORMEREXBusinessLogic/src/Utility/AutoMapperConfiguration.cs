@@ -101,6 +101,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
 					SafeCreateMap <SpacingTensionDTO, SpacingTension > ();
 					SafeCreateMap <StandoffTypeDTO, StandoffType > ();
 					SafeCreateMap <InsertSizeDTO, DALRONO.TORMEREX.BusinessLogic.Models.CBP.InsertSize > ();
+					// The post-installed rebar objects hold the plain insert size.
+					SafeCreateMap <InsertSizeDTO, DALRONO.TORMEREX.BusinessLogic.Models.InsertSize > ();
 					SafeCreateMap <EdgeDTO, Models.Edge > ();
 					SafeCreateMap <TemperatureRangeDTO, TemperatureRange > ();
 					SafeCreateMap <WarningsDTO, DALRONO.TORMEREX.BusinessLogic.Models.Warnings > ();
