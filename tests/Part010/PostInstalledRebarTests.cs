@@ -7,6 +7,7 @@ using Xunit;
 
 namespace Tormerex.Tests.Part010
 {
+    [Collection("Part010 program")]
     public class PostInstalledRebarTests
     {
         [Fact]
@@ -25,6 +26,28 @@ namespace Tormerex.Tests.Part010
             double confinement = Math.Min(2.5, (cb + b.Transverse_K_Factor) / b.PI_Diameter);
             double ld = 3.0 / 40 * b.PI_Diameter * b.PI_Yield / (b.LambdaA * Math.Sqrt(b.Base_Material_Strength)) * psi / confinement * result.AreaRatio;
             Assert.Equal(string.Format("{0:0.0}", Math.Max(ld, 12.0)), result.DevelopmentLength);
+        }
+
+        [Fact]
+        public void StarterBarsInAMemberThinnerThanTheirEmbedmentAreRejected()
+        {
+            ProgramFixture.OpenTemplate("SampleDataStarterBar");
+            PIRResultMessage result = null;
+            WarningsAndErrorsMessage warnings = null;
+            // The messenger keeps one action per recipient, so each message gets its own.
+            Messenger.Default.Register<PIRResultMessage>(new object(), m => result = m);
+            Messenger.Default.Register<WarningsAndErrorsMessage>(new object(), m => warnings = m);
+            var b = StarterBar.Instance._starterBarBusinessObject;
+
+            StarterBar.Instance.CalculateStarterBars();
+            Assert.DoesNotContain("PIRStarterBarPostValidateThicknessErrorMessage1", warnings.WarningsAndErrorsKeys);
+
+            // The bar with its end cover no longer fits in the member.
+            b.Thickness = double.Parse(result.DevelopmentLength) + b.EndCover - 1;
+            StarterBar.Instance.CalculateStarterBars();
+
+            Assert.Contains("PIRStarterBarPostValidateThicknessErrorMessage1", warnings.WarningsAndErrorsKeys);
+            Assert.True(result.HasErrorsAndWarnings);
         }
     }
 }

@@ -27,6 +27,8 @@ namespace Tormerex.Tests.Part010
                 string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "tormerex-sdf-" + Guid.NewGuid().ToString("N"))).FullName;
                 File.Copy(Path.Combine(AppContext.BaseDirectory, "SDF", "Lookups.db"), Path.Combine(folder, "Lookups.db"));
                 Globals.Default.SdfFilePath = folder;
+                // MainWindow points this at the user's documents; saved designs go there.
+                Globals.Default.AppSettingsFolderPath = folder;
                 var services = new ServiceCollection();
                 services.ConfigureBusinessLogicServices();
                 ServiceLocator.Initialize(ServiceConfigurator.BuildServiceProvider(additionalServices: services));
