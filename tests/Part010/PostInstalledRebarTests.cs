@@ -1,4 +1,8 @@
 using System;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.LapSplice;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.ShearDowels;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.SpecialMomentFrame;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.SpecialStructuralWall;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.StarterBar;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.Shared;
@@ -48,6 +52,94 @@ namespace Tormerex.Tests.Part010
 
             Assert.Contains("PIRStarterBarPostValidateThicknessErrorMessage1", warnings.WarningsAndErrorsKeys);
             Assert.True(result.HasErrorsAndWarnings);
+        }
+            /// <summary>ACI 318 25.4.2.4 in inch-pound units: ld = 3/40 fy/(lambda sqrt f'c) psi_t psi_e psi_s / ((cb + Ktr)/db) db, at least 12 in.</summary>
+        private static double Ld(double db, double fy, double spacing, double edge, double ktr, double psiT, double psiE, double psiS, double areaRatio, double lambda, double fc)
+        {
+            double cb = Math.Min(spacing / 2, edge);
+            double confinement = Math.Min(2.5, (cb + ktr) / db);
+            double ld = 3.0 / 40 * db * fy / (lambda * Math.Sqrt(fc)) * Math.Min(psiT * psiE, 1.7) * psiS / confinement * areaRatio;
+            return Math.Max(ld, 12.0);
+        }
+
+        private static string OneDecimal(double value) => string.Format("{0:0.0}", value);
+
+
+        [Fact]
+        public void LapSpliceLengthIsTheDevelopmentLengthTimesTheSpliceClassFactor()
+        {
+            ProgramFixture.OpenTemplate("SampleDataLapSplice");
+            Assert.Equal(DesignPresets.LapSplice, Globals.Default.SelectedDesignPreset);
+            PIRResultMessage result = null;
+            Messenger.Default.Register<PIRResultMessage>(new object(), m => result = m);
+            var b = LapSplice.Instance._lapspliceBusinessObject;
+            Assert.Equal(1, b.SelectedDesignClass1.Value); // straight pull
+
+            LapSplice.Instance.CalculateLapSplice();
+
+            double db = b.SelectedPIRInsertSize.NominalDiameter;
+            double ktr = b.CalculateTraverseReinforcement ? 40 * b.Atr / (b.Str * b.Ntr) : 0;
+            double ld = Ld(db, b.PI_Yield, b.PIBSpacing, b.PIBEdgeDistance, ktr, b.SelectedRPILocationFactor.Value.GetValueOrDefault(), result.PsiE, result.PsiS, result.AreaRatio, b.LambdaA, b.Strength);
+            double classFactor = b.SelectedDesignClass2.Value == DALRONO.TORMEREX.BusinessLogic.ClassEnum.ClassFactorType.ClassA ? 1.0 : 1.3;
+            Assert.Equal(classFactor, result.SpliceClassFactor);
+            Assert.Equal(OneDecimal(ld), result.PIRLdCalc);
+            Assert.Equal(OneDecimal(ld * classFactor), result.PIRLstCalc);
+        }
+
+        [Fact]
+        public void ShearDowelsDevelopAtTheSmallerSpacing()
+        {
+            ProgramFixture.OpenTemplate("SampleDataShearDowels");
+            Assert.Equal(DesignPresets.ShearDowels, Globals.Default.SelectedDesignPreset);
+            PIRResultMessage result = null;
+            Messenger.Default.Register<PIRResultMessage>(new object(), m => result = m);
+            var b = ShearDowels.Instance._shearDowelsBusinessObject;
+
+            ShearDowels.Instance.CalculateShearDowels();
+
+            double db = b.SelectedInsertSize.NominalDiameter;
+            double ld = Ld(db, b.PI_Yield, Math.Min(b.SpacingX, b.SpacingY), b.EdgeDistance, 0, b.LocationFactor.Value.GetValueOrDefault(), result.PsiE, result.PsiS, result.AreaRatio, b.LambdaA, b.Strength);
+            Assert.Equal(OneDecimal(ld), result.DevelopmentLength);
+        }
+
+        [Fact]
+        public void SpecialMomentFrameBarsFollowTheHookedBarLengthAcrossTheJoint()
+        {
+            ProgramFixture.OpenTemplate("SampleDataSpecialMomentFrame");
+            Assert.Equal(DesignPresets.SpecialMomentFrame, Globals.Default.SelectedDesignPreset);
+            PIRResultMessage result = null;
+            Messenger.Default.Register<PIRResultMessage>(new object(), m => result = m);
+            var b = SpecialMomentFrame.Instance._specialMomentFrameBusinessObject;
+
+            SpecialMomentFrame.Instance.CalculateSpecialMomentFrame();
+
+            // ACI 318 18.8.5: ldh = fy db / (65 sqrt f'c), at least 8 db and 6 in. (1.25 ldh, 10 db, 7.5 in. in lightweight concrete);
+            // a straight bar needs 2.5 ldh, and the part outside the confined core counts 1.6 times.
+            double db = b.SelectedInsertSize.NominalDiameter;
+            double ldh = b.PI_Yield * db / (65 * Math.Sqrt(b.Strength));
+            double hooked = b.SelectedMaterial.Value == 1 ? Math.Max(Math.Max(ldh, 8 * db), 6.0) : Math.Max(Math.Max(1.25 * ldh, 10 * db), 7.5);
+            double straight = 2.5 * hooked;
+            double t = b.WallThickness;
+            double ld = (straight <= t ? straight : t + 1.6 * (straight - t)) * result.PsiE;
+            Assert.Equal(OneDecimal(ld), result.DevelopmentLength);
+        }
+
+        [Fact]
+        public void SpecialStructuralWallBarsDevelopTheExpectedYield()
+        {
+            ProgramFixture.OpenTemplate("SampleDataSpecialStructuralWall");
+            Assert.Equal(DesignPresets.SpecialStructuralWall, Globals.Default.SelectedDesignPreset);
+            PIRResultMessage result = null;
+            Messenger.Default.Register<PIRResultMessage>(new object(), m => result = m);
+            var b = SpecialStructuralWall.Instance._specialStructuralWallBusinessObject;
+
+            SpecialStructuralWall.Instance.CalculateSpecialStructuralWall();
+
+            double db = b.SelectedInsertSize.NominalDiameter;
+            double ld = Ld(db, b.PI_Yield, b.PIBSpacingYE, b.PIBEdgeDistanceYE, b.Transverse_K_Factor, b.LocationFactorYE.Value.GetValueOrDefault(), result.PsiE, result.PsiS, 1, b.LambdaA, b.Strength);
+            // ACI 318 18.10.2.3: where yielding is expected the bars develop 1.25 fy.
+            if (b.YieldExpected) ld *= 1.25;
+            Assert.Equal(OneDecimal(ld), result.DevelopmentLength);
         }
     }
 }
