@@ -647,6 +647,11 @@ namespace DALRONO.TORMEREX.Shared
 
         public bool _isSwitchedHnomFromSavedFile { get; set; }
 
+        /// <summary>
+        /// When set, the activation screen fetches a country's states from the web API.
+        /// </summary>
+        public bool _statesFlag { get; set; }
+
         public int FromCurrentDesignUnit { get; set; }
 
         public int ToCurrentDesignUnit { get; set; }

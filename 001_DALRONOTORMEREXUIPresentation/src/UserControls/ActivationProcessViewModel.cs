@@ -7,6 +7,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
     using DALRONO.TORMEREX.BusinessLogic;
     using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common;
     using DALRONO.TORMEREX.BusinessLogic.Models;
+    using Language = DALRONO.TORMEREX.BusinessLogic.Models.Language;
     using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
     using DALRONO.TORMEREX.BusinessLogic.Utility;
     using DALRONO.TORMEREX.DataAccess.Entities;
@@ -743,7 +744,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     // Check if old user
                     var claims = result.ClaimsPrincipal;
                     var tokenEmail = claims.Claims.FirstOrDefault(c => c.Type == "emails")?.Value
-                                  ?? claims.Claims.FirstOrDefault(c => c.Type == System.IdentityModel.Claims.ClaimTypes.Email)?.Value;
+                                  ?? claims.Claims.FirstOrDefault(c => c.Type == System.Security.Claims.ClaimTypes.Email)?.Value;
 
                     if (!string.Equals(tokenEmail, intialEmail, StringComparison.OrdinalIgnoreCase))
                     {
@@ -1025,7 +1026,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 
             var claimsPrincipal = result.ClaimsPrincipal;
             var tokenEmail = claimsPrincipal.Claims.FirstOrDefault(c => c.Type == "emails")?.Value
-                          ?? claimsPrincipal.Claims.FirstOrDefault(c => c.Type == System.IdentityModel.Claims.ClaimTypes.Email)?.Value;
+                          ?? claimsPrincipal.Claims.FirstOrDefault(c => c.Type == System.Security.Claims.ClaimTypes.Email)?.Value;
 
             if (intialEmail?.ToLower() != tokenEmail?.ToLower())
             {
@@ -1128,7 +1129,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
             var claimsPrincipal = result.ClaimsPrincipal;
             
             var emailAddress = claimsPrincipal.Claims.FirstOrDefault(c => c.Type == "emails")?.Value
-                     ?? claimsPrincipal.Claims.FirstOrDefault(c => c.Type == System.IdentityModel.Claims.ClaimTypes.Email)?.Value;
+                     ?? claimsPrincipal.Claims.FirstOrDefault(c => c.Type == System.Security.Claims.ClaimTypes.Email)?.Value;
             
             string email = Email = emailAddress;
             string lastName = LastName = claimsPrincipal.Claims.FirstOrDefault(c => c.Type == "extension_LastName")?.Value;
@@ -1180,7 +1181,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 applicationLogger?.InfoAsync("User Sign up info stored in local db with Email - " + email);
             }
 
-            IDPTokenUtility.SaveTokenToLocalDb(email, idToken, accessToken?.access_token, expiryDate: tokenExpiryDate, expiryAfterDays: tokenValidTillDays);
+            IDPTokenUtility.SaveTokenToLocalDb(email, idToken, accessToken?.access_token, refreshTokenExpiryUtc: tokenExpiryDate, refreshTokenLifetimeDays: tokenValidTillDays);
 
             ApplicationEntryCheckAsync(_requestHandler);
         }
@@ -2642,7 +2643,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                         var _requestObj = new RequestHandler();
                         if (Globals.Default._statesFlag)
                         {
-                            if (Globals.Appsettings["Environment"] != "Beta")
+                            if (ConfigurationManager.AppSettings["Environment"] != "Beta")
                             {
                                 var response = _requestObj.StateInfo(value.CountryID);
                                 if (response.StatusCode == HttpStatusCode.OK)
