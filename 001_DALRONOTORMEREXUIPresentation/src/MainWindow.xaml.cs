@@ -775,7 +775,7 @@ namespace DALRONO.TORMEREX.UIPresentation
                                 
                                 break;
                             case DesignPresets.CBP:
-                            case DesignPresets.Masonry:
+                            case DesignPresets.TopOfDeckMember:
 
                                 applicationLogger.DebugAsync($"Setting up for {designPreset}");
 

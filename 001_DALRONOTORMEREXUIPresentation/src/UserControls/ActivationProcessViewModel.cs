@@ -966,7 +966,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 
             LoginPolicyHelper loginPolicyHelper = new LoginPolicyHelper();
             applicationLogger?.InfoAsync($"Handle IDP Registered User Email :" + email);
-            bool isOfflineValid = !await loginPolicyHelper.IsRefreshTokenExpiredAsync(email, force: true);
+            bool isOfflineValid = !await loginPolicyHelper.IsRefreshTokenExpiredAsync(email, silentRefresh: true);
             bool isProfileValid = azureLogic.IsApplicationProfileValid();
 
             if (isOfflineValid && isProfileValid)

@@ -1736,7 +1736,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         {
             try
             {
-                Languages lang = (Languages)Enum.Parse(typeof(Languages), Globals.Default.CurrentCulture.ToString());
+                // Cultures gives several names to one language, so the language is taken by its value.
+                Languages lang = (Languages)(int)Globals.Default.CurrentCulture;
                 int langData = (int)lang;
                 List<NewsData> langFilteredData = newsInfo != null ? newsInfo.Where(x => x.language == langData).ToList() : null;
 
