@@ -31,6 +31,9 @@ using AnchorSize = DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorSize;
 using TreeAnchorSize = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorTree.AnchorSize;
 using AnchorSizeAdditionalPropertiesForCastInPlaceAnchors = BusinessObjects.BusinessObjects.AnchorSizeAdditionalPropertiesForCastInPlaceAnchors;
 
+using AnchorFamily = DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorFamily;
+using HoleCondition = DALRONO.TORMEREX.BusinessLogic.Models.HoleCondition;
+using InsertSize = DALRONO.TORMEREX.BusinessLogic.Models.CBP.InsertSize;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor
 {
     public class userControlAnchorSelectorViewModelCBP : LoggingViewModelBase, System.ComponentModel.INotifyPropertyChanged

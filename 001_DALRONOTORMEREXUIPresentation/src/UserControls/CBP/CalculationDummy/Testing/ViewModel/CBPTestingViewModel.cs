@@ -17,10 +17,10 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
-using static DALRONO.TORMEREX.UIPresentation.UserControls.CBP.HelperSteelCBPWindow;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.CalculationDummy.Testing.ViewModel
 {
+    using Edge = DALRONO.TORMEREX.BusinessLogic.Models.Edge;
     /// <summary>
     /// Test screen view model. It fills Data from the test-case workbook in the background and
     /// exposes drag, close and calculate commands.
