@@ -24,7 +24,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         {
             InitializeComponent();
             // The summary reads its values from its view model, which listens for the results.
-            DataContext = ServiceLocator.GetRequiredService<UIPresentation.ViewModels.CalculationSummary.ShearDowels_CalculationSummaryViewModel>();
+            DataContext = ServiceLocator.GetRequiredService<DALRONO.TORMEREX.UIPresentation.ViewModels.CalculationSummary.ShearDowels_CalculationSummaryViewModel>();
         }
     }
 }

@@ -23,7 +23,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         {
             InitializeComponent();
             // The summary reads its values from its view model, which listens for the results.
-            DataContext = ServiceLocator.GetRequiredService<UIPresentation.UserControls.CalculationSummary.PIR.StarterBar.ViewModel.CalculationSummary_StarterBarsViewModel>();
+            DataContext = ServiceLocator.GetRequiredService<DALRONO.TORMEREX.UIPresentation.UserControls.CalculationSummary.PIR.StarterBar.ViewModel.CalculationSummary_StarterBarsViewModel>();
         }
     }
 }

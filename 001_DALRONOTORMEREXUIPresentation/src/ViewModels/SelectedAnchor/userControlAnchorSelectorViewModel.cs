@@ -29,6 +29,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 
+using Image = System.Drawing.Image;
 namespace DALRONO.TORMEREX.UIPresentation.ViewModels.SelectedAnchor
 {
     /// <summary>
@@ -199,7 +200,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.SelectedAnchor
                     SetIsOpenPopUp();
                 },
                 canExecute: () => true,
-                commandKey: "OpenPopUpCommand");
+                commandName: "OpenPopUpCommand");
 
             CloseButtonCommand = CreateCommand(
                 execute: () =>
@@ -207,7 +208,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.SelectedAnchor
                     OnCloseButtonClick();
                 },
                 canExecute: () => true,
-                commandKey: "CloseButtonCommand");
+                commandName: "CloseButtonCommand");
 
             ItemClickCommand = new CustomCommand(
                 new Action<object>((obj) =>

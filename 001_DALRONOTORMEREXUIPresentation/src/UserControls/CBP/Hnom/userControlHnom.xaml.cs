@@ -46,7 +46,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Hnom
                         // In US units, unless the main unit was switched, a converted value may
                         // not match exactly, so the match also accepts an option whose name
                         // contains the saved name.
-                        if (Shared.Globals.Default.ToCurrentDesignUnit == (int)Shared.Utility.UnitsMappings.DesignUnitsToCurrentUnitsEnum.US && Shared.Globals.Default.MainUnitSwitched == false)
+                        if (Shared.Globals.Default.ToCurrentDesignUnit == (int)DALRONO.TORMEREX.BusinessLogic.DesignUnitsEnum.US && Shared.Globals.Default.MainUnitSwitched == false)
                         {
                             // The saved choice is read from the copy object, while the null check
                             // above reads the live object.

@@ -17,6 +17,7 @@ using System.Windows.Input;
 
 #endregion
 
+using ErrorMessageType = DALRONO.TORMEREX.BusinessLogic.Messages.ErrorMessageType;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.RotateAnchorPattern
 {
     /// <summary>

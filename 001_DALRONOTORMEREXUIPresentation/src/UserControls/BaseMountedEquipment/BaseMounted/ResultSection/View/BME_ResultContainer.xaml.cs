@@ -550,10 +550,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     // This compares the rounded bar value, not the raw DCR. A DCR below 0.00005
                     // rounds to 0 and keeps the no-demand tooltip.
                     if (TensionUtilizationBar != 0)
-                        TensionToolTip = LocalizedText.GetLocalizaedTensionTooltip(obj.result.Tension.TensionTooltip);
+                        TensionToolTip = DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts.GetLocalizaedTensionTooltip(obj.result.Tension.TensionTooltip);
 
                     if (ShearUtilizationBar != 0)
-                        ShearToolTip = LocalizedText.GetLocalizaedShearTooltip(obj.result.Shear.ShearTooltip);
+                        ShearToolTip = DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts.GetLocalizaedShearTooltip(obj.result.Shear.ShearTooltip);
 
                     // The interaction tooltip is only replaced when there is a combined demand.
                     // Otherwise it keeps the NoCombinedDemandFound text set above.

@@ -39,23 +39,23 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                 try
                 {
                     // Set before any restore so selecting a depth here can trigger recalculation.
-                    SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObject.CanCalculate = true;
+                    BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember.SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObject.CanCalculate = true;
                     userControlHnomSODMViewModel vm = (userControlHnomSODMViewModel)DataContext;
-                    if (SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObjectCopy.SelectedHnom != null && !_isunloaded)
+                    if (BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember.SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObjectCopy.SelectedHnom != null && !_isunloaded)
                     {
                         {
                             // First try an exact value match against the depth saved in the
                             // business object copy.
-                            vm.SelectedHnom = vm.Hnoms.FirstOrDefault(t => t.Value == SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObjectCopy.SelectedHnom.Value);
+                            vm.SelectedHnom = vm.Hnoms.FirstOrDefault(t => t.Value == BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember.SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObjectCopy.SelectedHnom.Value);
                         }
                         if (vm.SelectedHnom == null)
                         {
                             // The name fallback is only tried in metric units with no main-unit
                             // switch; otherwise the saved value cannot be matched by name and the
                             // first entry is used.
-                            if (Globals.Default.ToCurrentDesignUnit == (int)Globals.CurrentDesignUnit.Metric && !Globals.Default.MainUnitSwitched)
+                            if (Globals.Default.ToCurrentDesignUnit == (int)DALRONO.TORMEREX.BusinessLogic.DesignUnitsEnum.Metric && !Globals.Default.MainUnitSwitched)
                             {
-                                vm.SelectedHnom = vm.Hnoms.FirstOrDefault(t => t.Value == SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObjectCopy.SelectedHnom.Value || t.Name.Contains(SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObjectCopy.SelectedHnom.Name));
+                                vm.SelectedHnom = vm.Hnoms.FirstOrDefault(t => t.Value == BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember.SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObjectCopy.SelectedHnom.Value || t.Name.Contains(BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember.SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObjectCopy.SelectedHnom.Name));
                             }
                             else if (vm.SelectedHnom == null)
                             {

@@ -73,7 +73,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                     OnCalcAllClick();
                 },
                 canExecute: () => true,
-                operationName: "CalcAll");
+                commandName: "CalcAll");
 
             Logger.DebugAsync("Commands initialized successfully");
         }
@@ -125,7 +125,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
             catch (Exception ex)
             {
                 // Failures are only logged; the click does nothing visible when an error occurs.
-                Logger.ErrorAsync("Error while buttonCalcAll_Click", ex: ex);
+                Logger.ErrorAsync("Error while buttonCalcAll_Click", exception: ex);
             }
         }
 
