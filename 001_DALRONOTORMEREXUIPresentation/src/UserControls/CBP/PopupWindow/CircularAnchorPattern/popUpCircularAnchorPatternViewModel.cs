@@ -159,7 +159,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.CircularA
                     {
                         System.Threading.Tasks.Task.Factory.StartNew(() =>
                         {
-                            Messenger.Default.Send(new ErrorMessages() { ErrorMessage = _PropertyErrors, ErrorMessageType = Shared.ErrorMessageType.Error });
+                            Messenger.Default.Send(new ErrorMessages() { ErrorMessage = _PropertyErrors, ErrorMessageType = BusinessLogic.Messages.ErrorMessageType.Error });
                         });
                     }
                     catch (Exception ex)
