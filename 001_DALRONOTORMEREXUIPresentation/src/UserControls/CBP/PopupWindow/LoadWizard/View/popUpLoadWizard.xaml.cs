@@ -18,6 +18,7 @@ using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 
 
+using Style = System.Windows.Style;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizard.View
 {
     public partial class popUpLoadWizard : System.Windows.Controls.UserControl
@@ -29,14 +30,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
             try
             {
                 _applicationLogger = ServiceLocator.GetRequiredService<IApplicationLogger>();
-                this.DataContext = ServiceLocator.GetRequiredService<UIPresentation.UserControls.CBP.PopupWindow.LoadWizard.ViewModel.popUpLoadWizardViewModel>();
+                this.DataContext = ServiceLocator.GetRequiredService<DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizard.ViewModel.popUpLoadWizardViewModel>();
                 // The selected combination value must be stored before InitializeComponent. The
                 // column handlers read it while the grids build their columns, so it decides which
                 // load columns exist.
                 Globals.Default.SelectedLoadCombinationValue = selectedLoadCombination.Value;
                 InitializeComponent();
 
-                ((UIPresentation.UserControls.CBP.PopupWindow.LoadWizard.ViewModel.popUpLoadWizardViewModel)this.DataContext)._selectedLoadCombination = selectedLoadCombination;
+                ((DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizard.ViewModel.popUpLoadWizardViewModel)this.DataContext)._selectedLoadCombination = selectedLoadCombination;
 
                 _applicationLogger.InfoAsync("Initializing popUpLoadWizard", new Dictionary<string, object> {
                     { "SelectedLoadCombinationValue", selectedLoadCombination?.Value },
@@ -52,7 +53,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
 
         private void LoadwizardPopUp_Loaded(object sender, RoutedEventArgs e)
         {
-            ((UIPresentation.UserControls.CBP.PopupWindow.LoadWizard.ViewModel.popUpLoadWizardViewModel)this.DataContext).OnUserControlLoaded();
+            ((DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizard.ViewModel.popUpLoadWizardViewModel)this.DataContext).OnUserControlLoaded();
         }
         private void DataGrid_AutoGeneratingColumn(object sender, DataGridAutoGeneratingColumnEventArgs e)
         {
@@ -821,7 +822,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
                         // combination. All other keys go through the numeric filter.
                         if (column.Equals(6) && (row == rows - 1))
                         {
-                            ((UIPresentation.UserControls.CBP.PopupWindow.LoadWizard.ViewModel.popUpLoadWizardViewModel)this.DataContext).OnAddUserCombinationClick(UDCombinationsDataGrid);
+                            ((DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizard.ViewModel.popUpLoadWizardViewModel)this.DataContext).OnAddUserCombinationClick(UDCombinationsDataGrid);
 
                         }
                     }
@@ -853,7 +854,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
                     // while that row's details are closed.
                     if (column.Equals(0) && ((rows - 1) == CustomCombinationsDataGrid.SelectedIndex) && (dataGridRow.DetailsVisibility == Visibility.Collapsed))
                     {
-                        ((UIPresentation.UserControls.CBP.PopupWindow.LoadWizard.ViewModel.popUpLoadWizardViewModel)this.DataContext).OnAddCustomCombinationClick(CustomCombinationsDataGrid);
+                        ((DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizard.ViewModel.popUpLoadWizardViewModel)this.DataContext).OnAddCustomCombinationClick(CustomCombinationsDataGrid);
                     }
                 }
             }
@@ -879,7 +880,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
                         // combination when the last custom row is selected.
                         if (column.Equals(10) && (CustomCombinationsDataGrid.SelectedIndex == rows - 1))
                         {
-                            ((UIPresentation.UserControls.CBP.PopupWindow.LoadWizard.ViewModel.popUpLoadWizardViewModel)this.DataContext).OnAddCustomCombinationClick(CustomCombinationsDataGrid);
+                            ((DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizard.ViewModel.popUpLoadWizardViewModel)this.DataContext).OnAddCustomCombinationClick(CustomCombinationsDataGrid);
 
                         }
                     }
