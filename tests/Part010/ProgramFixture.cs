@@ -37,6 +37,12 @@ namespace Tormerex.Tests.Part010
                     CommonDBHelper.ConnString = $@"Data Source=""{Path.Combine(folder, "Lookups.db")}"";Version=3;";
                 }
                 AutoMapperConfiguration.Initialize();
+                // The program's app.config switches the masonry module on; the test host has no such file.
+                var settings = System.Configuration.ConfigurationManager.AppSettings;
+                typeof(System.Collections.Specialized.NameObjectCollectionBase)
+                    .GetProperty("IsReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .SetValue(settings, false);
+                settings["IsMasonryModuleEnabled"] = "true";
                 started = true;
             }
         }
