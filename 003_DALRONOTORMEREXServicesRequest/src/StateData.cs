@@ -1,5 +1,6 @@
 using Newtonsoft.Json;
 using DALRONO.TORMEREX.BusinessLogic.Models;
+using State = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State;
 
 namespace DALRONO.TORMEREX.Services.Request
 {
