@@ -35,11 +35,10 @@ using System.Xml.Linq;
 using System.Xml.Serialization;
 using UnitsNet;
 using UnitsNet.Units;
-using static DALRONO.TORMEREX.Shared.Enums;
+using DALRONO.TORMEREX.Shared.Enums;
 using static DALRONO.TORMEREX.Shared.Globals;
 using HorizontalAlignment = System.Windows.HorizontalAlignment;
 using Path = System.IO.Path;
-using UserPreferencesManager = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GlobalPreferences.UserPreferencesManager;
 using VerticalAlignment = System.Windows.VerticalAlignment;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls

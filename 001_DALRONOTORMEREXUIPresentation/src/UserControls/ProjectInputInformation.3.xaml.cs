@@ -37,8 +37,6 @@ using DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.Spec
 using DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.SpecialStructuralWall;
 using System.Security.Policy;
 using System.Web;
-using IOrganizationService = DALRONO.TORMEREX.BusinessLogic.Repositories.IOrganizationService;
-using OrganizationService = DALRONO.TORMEREX.BusinessLogic.Repositories.OrganizationService;
 using System.Security.Cryptography;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Docking;

@@ -23,7 +23,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 
 using static DALRONO.TORMEREX.Shared.FeatureFlags;
 using static DALRONO.TORMEREX.Shared.Globals;
-using static DALRONO.TORMEREX.Shared.Helpers.SerializeObjectToXML;
+using DALRONO.TORMEREX.Shared.Helpers.SerializeObjectToXML;
 using MessageBoxResult = System.Windows.MessageBoxResult;
 using Window = System.Windows.Window;
 using ComboBox = System.Windows.Controls.ComboBox;

@@ -28,7 +28,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Management.Instrumentation;
 using System.Media;
 using System.Reflection.Emit;
 using System.Security.Authentication;
