@@ -56,7 +56,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers
         public List<Point3D> SteelDeckPlateXDesc { get; set; }
         public List<Point3D> SteelDeckPlateYDesc { get; set; }
         public List<Point3D> SteelDeckPlateZDesc { get; set; }
-        public Design CurrentViewPort { get; set; }
+        public devDept.Eyeshot.Control.Design CurrentViewPort { get; set; }
         public Mesh TempBMMesh { get; set; }
         public bool IsViewportLoadingFirstTime { get; set; } = true;
         public double DimensionFontSize = 0.5d;
@@ -205,7 +205,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers
 
         }
 
-        public SODM3DGraphics(DeckGeometry Geometry, Design CurrentViewPortLayout, double ScaleFactor)
+        public SODM3DGraphics(DeckGeometry Geometry, devDept.Eyeshot.Control.Design CurrentViewPortLayout, double ScaleFactor)
         {
             try
             {

@@ -27,4 +27,11 @@ namespace DALRONO.TORMEREX.Shared
 
         public override double Distance => Math.Abs(Plane.Project(ExtLine2).Y - Plane.Project(ExtLine1).Y);
     }
+
+    /// <summary>
+    /// The point cloud drawn in one quadrant of the 2D layouts.
+    /// </summary>
+    public class MyFastPointCloud : Entity
+    {
+    }
 }

@@ -14,8 +14,6 @@ using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using devDept.Eyeshot.Rendering;
 using devDept.Serialization;
-using Settings = DALRONO.TORMEREX.Settings;
-using DALRONO.TORMEREX.Properties;
 using Newtonsoft.Json;
 using DALRONO.TORMEREX.Shared;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;

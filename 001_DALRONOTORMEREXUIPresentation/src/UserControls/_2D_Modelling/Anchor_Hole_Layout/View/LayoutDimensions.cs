@@ -62,11 +62,4 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
 
         public override double Distance => Math.Abs(Plane.Project(ExtLine2).Y - Plane.Project(ExtLine1).Y);
     }
-
-    /// <summary>
-    /// The point cloud drawn in one quadrant of the hole layout.
-    /// </summary>
-    public class MyFastPointCloud : Entity
-    {
-    }
 }

@@ -1,5 +1,6 @@
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic.Models;
+using State = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.SoffitOfDeckMember._3DVisualModel.ViewModel;
 

@@ -1,7 +1,6 @@
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using System.Windows;
-using static DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.SoffitOfDeckMember._3DVisualModel.ViewModel;
 

@@ -97,7 +97,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
         {
         }
 
-        public BME3DGraphics(Design CurrentViewPort, double ScaleFactor)
+        public BME3DGraphics(devDept.Eyeshot.Control.Design CurrentViewPort, double ScaleFactor)
         {
             this.CurrentViewPort = CurrentViewPort;
             this.ScaleFactor = ScaleFactor;

@@ -1,5 +1,6 @@
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.Models;
+using State = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.ViewModel
 {

@@ -20,7 +20,6 @@ using Shared = DALRONO.TORMEREX.Shared;
 using System.ComponentModel.DataAnnotations;
 using DevExpress.Xpf.DocumentViewer;
 using System.Windows.Media.Effects;
-using UIPresentaion.Common;
 using System.Windows.Markup;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.ViewModel;
 using System.Security.Cryptography.X509Certificates;

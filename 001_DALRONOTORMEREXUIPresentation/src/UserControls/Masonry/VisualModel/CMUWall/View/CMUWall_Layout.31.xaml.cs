@@ -5,7 +5,6 @@ using devDept.Eyeshot.Control;
 using devDept.Eyeshot.Control.Labels;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
-using Masonry.BusinessLogic.Model.POCO.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.Masonry;
@@ -22,7 +21,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Xml.Linq;
-using UnitsNetHelper;
 using Constants = DALRONO.TORMEREX.Shared.Constants;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
