@@ -47,10 +47,16 @@ namespace Tormerex.Tests.Part010
             }
         }
 
-        /// <summary>Opens a start template of Lookups.db as the start screen does, in US customary units.</summary>
-        public static void OpenTemplate(string name, int designUnit = 1)
+        /// <summary>
+        /// Opens a start template of Lookups.db as the start screen does: the design method chosen there
+        /// (ACI 318-19 unless given; values from vw_LoadDesignMethods_AllCultures), in US customary units unless given.
+        /// </summary>
+        public static void OpenTemplate(string name, int designUnit = 1, int designMethod = 40, string designMethodName = "ACI 318-19")
         {
             Start();
+            Globals.Default.SelectedDesignMethod = new DALRONO.TORMEREX.BusinessObject.DesignMethod { Value = designMethod, Name = designMethodName };
+            Globals.Default.CurrentDesignMethodValue = designMethod;
+            Globals.Default.CurrentDesignMethodName = designMethodName;
             Globals.Default.ToCurrentDesignUnit = Globals.Default.CurrentDesignUnit = designUnit;
             StartupProjectMessageHelper.Instance.FileOpen(name, new DesignUnit { Value = designUnit }, true);
         }

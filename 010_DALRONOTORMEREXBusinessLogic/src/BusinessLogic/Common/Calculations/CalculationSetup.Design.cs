@@ -18,6 +18,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         {
             var x = BusinessObject;
             design = new Design();
+            design.Errorskeys = new List<string>();
+            design.ErrorsParametersList = new Dictionary<string, List<string>>();
             if (x == null)
             {
                 force = new Force(design);
@@ -121,6 +123,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             design.Member.BoundryXP = a.Max(p => p.X) + design.Member.EdgeXP;
             design.Member.BoundryYM = a.Min(p => p.Y) - design.Member.EdgeYM;
             design.Member.BoundryYP = a.Max(p => p.Y) + design.Member.EdgeYP;
+            // The geometry measures each anchor's edge distances against these limits.
+            design.Member.Boundrys = new Dictionary<BusinessObjects.CBP.EdgeEnum, double>
+            {
+                [BusinessObjects.CBP.EdgeEnum.YP] = design.Member.BoundryYP, [BusinessObjects.CBP.EdgeEnum.XP] = design.Member.BoundryXP,
+                [BusinessObjects.CBP.EdgeEnum.YM] = design.Member.BoundryYM, [BusinessObjects.CBP.EdgeEnum.XM] = design.Member.BoundryXM,
+            };
         }
 
         private static double ParseEdge(object value) =>
