@@ -38,6 +38,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             design.Member.Thickness = (double)x.BaseMaterialThickness;
             design.Member.StateId = int.TryParse(Convert.ToString(x.SelectedState?.Value), out int state) ? state : 1;
             design.Member.State = state == 2 ? "Uncracked" : "Cracked";
+            // Normal, sand-lightweight or all-lightweight concrete (1, 2, 3: lambda 1, 0.85, 0.75).
+            design.Member.TypeId = int.TryParse(Convert.ToString(x.SelectedBaseMaterialType?.Value), out int materialType) ? materialType : 1;
             design.Member.EdgeXM = ParseEdge(x.EdgeCxMinus);
             design.Member.EdgeXP = ParseEdge(x.EdgeCxPlus);
             design.Member.EdgeYM = ParseEdge(x.EdgeCyMinus);
@@ -67,6 +69,19 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
                 CopyMatching(insert.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors, design.Anchor.Attributes);
                 CopyMatching(insert.SelectedInsertSizeAdditionalPropertiesForCastInPlaceBolt, design.Anchor.Attributes);
             }
+            // Then the product mappers of this class, which name the design's own fields (crack
+            // approval, ductility, steel grade, ...).
+            if (x.SelectedAnchor != null) MapFamily(x.SelectedAnchor, design);
+            if (x.SelectedAnchorMaterial != null) MapMaterial(x.SelectedAnchorMaterial, design);
+            if (size != null)
+            {
+                MapSizes(size, design);
+                if (size.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors != null)
+                    MapMechanicalProperties(size.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors, design);
+            }
+            if (insert != null && design.Anchor.Classification.AnchorGroupId != 1
+                && insert.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors != null)
+                MapAdhesiveProperties(insert.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors, design);
             if (x.SelectedHnom != null)
             {
                 design.Anchor.Attributes.EmbedmentEffective = (double)x.SelectedHnom.Value;
@@ -101,6 +116,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
                 : plate.Cast<dynamic>().Select(p => new PointXY((double)p.X, (double)p.Y)).ToList();
             design.Fixture.HasFixture = design.Fixture.Coordinates.Count > 0;
             design.Fixture.Thickness = (double)x.BasePlateThickness;
+            // Plate area and centroid, and each hole's slotting from the shared hole list.
+            design.Fixture.ComputeProperties();
 
             SetMemberBoundaries();
 
@@ -123,6 +140,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             design.Member.BoundryXP = a.Max(p => p.X) + design.Member.EdgeXP;
             design.Member.BoundryYM = a.Min(p => p.Y) - design.Member.EdgeYM;
             design.Member.BoundryYP = a.Max(p => p.Y) + design.Member.EdgeYP;
+            // The same limits in the order XM, YM, XP, YP (EN geometry), and which of those edges
+            // lie at a finite distance.
+            design.Member.EdgeArray = new List<double> { design.Member.BoundryXM, design.Member.BoundryYM, design.Member.BoundryXP, design.Member.BoundryYP };
+            design.Member.ActiveEdges = new List<bool> { design.Member.EdgeXM < 1e6, design.Member.EdgeYM < 1e6, design.Member.EdgeXP < 1e6, design.Member.EdgeYP < 1e6 };
             // The geometry measures each anchor's edge distances against these limits.
             design.Member.Boundrys = new Dictionary<BusinessObjects.CBP.EdgeEnum, double>
             {
