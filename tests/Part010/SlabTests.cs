@@ -31,10 +31,14 @@ namespace Tormerex.Tests.Part010
         [Theory]
         [InlineData("DefaultValuesforCBPRectangularSlab", 40, "ACI 318-19")]
         [InlineData("DefaultValuesforCENRectangularSlab", 3, "EN 1992-4:2018")]
+        [InlineData("DefaultValuesforTopOfDeckMember", 40, "ACI 318-19")]
         public void ASymmetricGroupSharesAConcentricLoadEquallyAndTheSteelCarriesItsShare(string template, int method, string methodName)
         {
             var slab = Calculate(template, method, methodName, tension: 2000, shearX: 500);
             var b = slab._rectangularSlabBusinessObject;
+            bool topOfDeck = template.Contains("TopOfDeck");
+            Assert.Equal(topOfDeck ? DesignPresets.TopOfDeckMember : DesignPresets.RectangularSlab, Globals.Default.SelectedDesignPreset);
+            Assert.Equal(topOfDeck, Globals.Default.IsTopoftheDeckSelected);
             var anchors = b.design.Anchor.Coordinates;
             Assert.Equal(4, anchors.Count);
             // The four anchors sit symmetrically about the load.
