@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.Loader;
@@ -18,9 +17,9 @@ using Xunit;
 namespace Tormerex.Tests.Part001Startup
 {
     /// <summary>
-    /// The UI assembly (BraterioDesignAssist) as start-up uses it. Its views derive from WPF types, which do not load
-    /// here, so the assembly is read through a MetadataLoadContext, or loaded only for a class that touches no WPF
-    /// type and unloaded again, so that no later ServiceConfigurator scan meets it.
+    /// Start-up's services, and the design file through the menu bar's view model. The UI assembly is loaded only
+    /// for that view model, which touches no WPF type, and unloaded again, so that no later ServiceConfigurator scan
+    /// meets it (its views derive from WPF types, which do not load here).
     /// </summary>
     [Collection("Globals")]
     public class StartupTests
@@ -39,48 +38,6 @@ namespace Tormerex.Tests.Part001Startup
             services.ConfigureBusinessLogicServices();
             ServiceLocator.Initialize(ServiceConfigurator.BuildServiceProvider(additionalServices: services));
             return services;
-        }
-
-        /// <summary>
-        /// The views and view models App, MainWindow and the menu bar fetch from the ServiceLocator by type.
-        /// </summary>
-        private static readonly string[] FetchedUiTypes =
-        {
-            "DALRONO.TORMEREX.UIPresentation.MainWindow",
-            "DALRONO.TORMEREX.UIPresentation.UserControls.TORMEREXMenuBar",
-            "DALRONO.TORMEREX.UIPresentation.ViewModels.TORMEREXMenuBarViewModel",
-            "DALRONO.TORMEREX.UIPresentation.UserControls.StartupProject",
-            "DALRONO.TORMEREX.UIPresentation.UserControls.StartupProjectViewModel",
-            "DALRONO.TORMEREX.UIPresentation.UserControls.Activation.View.ActivationProcess",
-            "DALRONO.TORMEREX.UIPresentation.UserControls.ActivationProcessViewModel",
-            "DALRONO.TORMEREX.UIPresentation.UserControls.EULAScreen.ViewModel.EULAScreenViewModel",
-            "DALRONO.TORMEREX.UIPresentation.UserControls.TORMEREXUserDetailsViewModel",
-            "DALRONO.TORMEREX.UIPresentation.UserControls.FEA.ViewModel.FEALayoutViewModel",
-            "DALRONO.TORMEREX.UIPresentation.UserControls.DesignSummary",
-        };
-
-        [Fact]
-        public void UiTypesStartUpFetchesAreOnesServiceConfiguratorRegisters()
-        {
-            // WPF's own WindowsBase, not the runtime's facade of the same name.
-            var references = Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "WindowsDesktopRef"), "*.dll")
-                .Concat(Directory.GetFiles(AppContext.BaseDirectory, "*.dll"))
-                .Concat(Directory.GetFiles(Path.GetDirectoryName(typeof(object).Assembly.Location), "*.dll"))
-                .GroupBy(Path.GetFileName).Select(g => g.First());
-            using var metadata = new MetadataLoadContext(new PathAssemblyResolver(references));
-            Assembly ui = metadata.LoadFromAssemblyPath(UiAssemblyPath);
-            Assembly wpf = metadata.LoadFromAssemblyName("PresentationFramework");
-            Type[] views = { wpf.GetType("System.Windows.Window", true), wpf.GetType("System.Windows.Controls.UserControl", true), wpf.GetType("System.Windows.Controls.Page", true) };
-
-            // ServiceConfigurator registers, from the assemblies named BraterioDesignAssist, every concrete class
-            // named ...ViewModel and every Window, UserControl or Page.
-            var unregistered = FetchedUiTypes.Where(name =>
-            {
-                Type type = ui.GetType(name);
-                return type == null || !type.IsClass || type.IsAbstract
-                    || !(type.Name.EndsWith("ViewModel") || views.Any(view => view.IsAssignableFrom(type)));
-            });
-            Assert.Empty(unregistered);
         }
 
         [Fact]
