@@ -31,6 +31,7 @@ using Messenger = DALRONO.TORMEREX.Shared.Utility.Messenger;
 using AnchorFamily = DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorFamily;
 using HoleCondition = DALRONO.TORMEREX.BusinessLogic.Models.HoleCondition;
 using InsertSize = DALRONO.TORMEREX.BusinessLogic.Models.CBP.InsertSize;
+using ConnectionStyle = DALRONO.TORMEREX.BusinessLogic.Messages.CBP.ConnectionStyle;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted;
 
 using BaseMounted = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted;

@@ -56,7 +56,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.RegularPo
             // Imperial designs get a shorter limit than metric; the value is bound to the side
             // length text box MaxLength, so it caps the number of typed characters, not the
             // numeric size.
-            if (Globals.Default.ToCurrentDesignUnit == DesignUnit.Imperial)
+            if (Globals.Default.ToCurrentDesignUnit == (int)DALRONO.TORMEREX.BusinessLogic.DesignUnitEnum.Imperial)
             {
                 MaxSideLength = 4;
             }

@@ -31,7 +31,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.Settings.
         /// Default grid size is 25.4 only for imperial stair tower presets, otherwise 1.00; the OK
         /// handler overwrites it with the parsed text.
         /// </summary>
-        public double AGridSize = DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)eCommonDesignUnit.Imperial && (DALRONO.TORMEREX.Shared.Globals.Default.SelectedDesignPreset == DesignPresets.StairTower|| DALRONO.TORMEREX.Shared.Globals.Default.SelectedDesignPreset == DesignPresets.StairTower4Post) ? 25.4 : 1.00;
+        public double AGridSize = DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)DALRONO.TORMEREX.BusinessLogic.DesignUnitEnum.Imperial && (DALRONO.TORMEREX.Shared.Globals.Default.SelectedDesignPreset == DesignPresets.StairTower|| DALRONO.TORMEREX.Shared.Globals.Default.SelectedDesignPreset == DesignPresets.StairTower4Post) ? 25.4 : 1.00;
         #endregion
         /// <summary>
         /// dGridSize is not read; the shown grid size comes from the view model, which loads it

@@ -30,7 +30,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.Settings.
         /// Default grid size is 25.4 in imperial units and 1.00 otherwise, replaced by the parsed
         /// text on OK.
         /// </summary>
-        public double BGridSize = DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)eCommonDesignUnit.Imperial ? 25.4 : 1.00;
+        public double BGridSize = DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)DALRONO.TORMEREX.BusinessLogic.DesignUnitEnum.Imperial ? 25.4 : 1.00;
         public eNodeDrawMode drawMode;
         #endregion
         #region Member variable

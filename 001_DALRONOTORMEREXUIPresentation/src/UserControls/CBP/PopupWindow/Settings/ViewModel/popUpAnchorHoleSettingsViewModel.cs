@@ -104,7 +104,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.Settings.
                 // Validation default is 25.4 for imperial and 1.00 otherwise, e.g. a metric design
                 // validates against 1.00.
                 double defaultGridSize =1.00;
-                if (DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)eCommonDesignUnit.Imperial)
+                if (DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)DALRONO.TORMEREX.BusinessLogic.DesignUnitEnum.Imperial)
                 {
                     defaultGridSize = 25.4;
                 }

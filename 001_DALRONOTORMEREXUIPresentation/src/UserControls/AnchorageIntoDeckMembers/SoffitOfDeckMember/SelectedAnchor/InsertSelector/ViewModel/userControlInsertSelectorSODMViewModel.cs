@@ -174,7 +174,7 @@ public class userControlInsertSelectorSODMViewModel : LoggingViewModelBase, INot
             if (SelectedInsertSize is not null)
             {
                 SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForCastInPlaceBolt = obj;
-                SoffitOfDeckMember.Instance.CalculateSODM();
+                SoffitOfDeckMember.Instance.CalculateSODM(null, null);
             }
         }
 
@@ -285,7 +285,7 @@ public class userControlInsertSelectorSODMViewModel : LoggingViewModelBase, INot
                 {
                     if (_selectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForCastInPlaceAnchors != null)
                     {
-                        SoffitOfDeckMember.Instance.CalculateSODM();
+                        SoffitOfDeckMember.Instance.CalculateSODM(null, null);
                     }
                 }
             }
@@ -295,7 +295,7 @@ public class userControlInsertSelectorSODMViewModel : LoggingViewModelBase, INot
                 {
                     if (_selectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors != null)
                     {
-                        SoffitOfDeckMember.Instance.CalculateSODM();
+                        SoffitOfDeckMember.Instance.CalculateSODM(null, null);
                     }
                 }
             }
