@@ -127,7 +127,25 @@ namespace DALRONO.TORMEREX.Core
             return AppDomain.CurrentDomain.GetAssemblies()
                 .Where(a => a.FullName.StartsWith(prefix))
                 .Where(a => !a.FullName.Contains("Test"))
+                .Where(TypesLoad)
                 .ToList();
+        }
+
+        /// <summary>
+        /// False for an assembly some of whose types cannot load, as the UI's WPF types where the
+        /// desktop runtime is absent (the tests on Linux): its types are then not scanned.
+        /// </summary>
+        private static bool TypesLoad(Assembly assembly)
+        {
+            try
+            {
+                assembly.GetTypes();
+                return true;
+            }
+            catch (ReflectionTypeLoadException)
+            {
+                return false;
+            }
         }
 
         private static void EnsureAssembliesLoaded()
