@@ -22,7 +22,6 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.SpecialStructuralWall;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.StarterBar;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
-using DALRONO.TORMEREX.BusinessLogic.ProductSelector;
 using DALRONO.TORMEREX.BusinessLogic.Utility;
 using DALRONO.TORMEREX.BusinessObject;
 using DALRONO.TORMEREX.DataAccess.Entities;
@@ -1737,7 +1736,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         {
             try
             {
-                Languages lang = (Languages)Enum.Parse(typeof(Languages), Globals.Default.CurrentCulture.ToString());
+                // Cultures gives several names to one language, so the language is taken by its value.
+                Languages lang = (Languages)(int)Globals.Default.CurrentCulture;
                 int langData = (int)lang;
                 List<NewsData> langFilteredData = newsInfo != null ? newsInfo.Where(x => x.language == langData).ToList() : null;
 

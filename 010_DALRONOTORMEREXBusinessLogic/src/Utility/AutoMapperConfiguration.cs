@@ -101,6 +101,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
 					SafeCreateMap <SpacingTensionDTO, SpacingTension > ();
 					SafeCreateMap <StandoffTypeDTO, StandoffType > ();
 					SafeCreateMap <InsertSizeDTO, DALRONO.TORMEREX.BusinessLogic.Models.CBP.InsertSize > ();
+					// The post-installed rebar objects hold the plain insert size.
+					SafeCreateMap <InsertSizeDTO, DALRONO.TORMEREX.BusinessLogic.Models.InsertSize > ();
 					SafeCreateMap <EdgeDTO, Models.Edge > ();
 					SafeCreateMap <TemperatureRangeDTO, TemperatureRange > ();
 					SafeCreateMap <WarningsDTO, DALRONO.TORMEREX.BusinessLogic.Models.Warnings > ();
@@ -204,9 +206,15 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
 			{
 				// The message box shows errors at startup before any logging. The rethrow still
 				// stops the caller, so Mapper is never left half-built.
-				MessageBox.Show(ex.ToString(),"Error in AutoMapperConfiguration");
+				ShowError(ex);
 				throw;
 			}
+		}
+
+		// Kept apart so that the message box assembly is loaded only when there is an error to show.
+		private static void ShowError(Exception ex)
+		{
+			MessageBox.Show(ex.ToString(),"Error in AutoMapperConfiguration");
 		}
 	}
 }
