@@ -1,0 +1,75 @@
+using System;
+using System.IO;
+using System.Linq;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.LapSplice;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.StarterBar;
+using DALRONO.TORMEREX.UIPresentation.Reports;
+using DevExpress.DataAccess.ObjectBinding;
+using DevExpress.XtraReports.UI;
+using Xunit;
+
+namespace Tormerex.Tests.Part001Reports
+{
+    /// <summary>
+    /// A design's report as the print-design and report-summary screens build it: the module's start template is
+    /// opened and calculated, the report is bound to the module's result through an ObjectDataSource and exported.
+    /// </summary>
+    [Collection("Part010 program")]
+    public class DesignReportTests
+    {
+        private static void Open(string template)
+        {
+            Part010.ProgramFixture.OpenTemplate(template);
+        }
+
+        /// <summary>Binds and exports the report as the screens do, and returns the texts its bound labels got.</summary>
+        private static Func<string, string> Export(XtraReport report, object result)
+        {
+            var source = new ObjectDataSource { Constructor = new ObjectConstructorInfo(), DataSource = result };
+            report.DataSource = source;
+            string path = Path.Combine(Path.GetTempPath(), "tormerex-report-" + Guid.NewGuid().ToString("N") + ".pdf");
+            using (report)
+            {
+                report.ExportToPdf(path, report.ExportOptions.Pdf);
+            }
+            Assert.StartsWith("%PDF", File.ReadAllText(path));
+            File.Delete(path);
+            return expression => Controls(report).Single(c => c.ExpressionBindings.Any(b => b.Expression == expression)).Text;
+        }
+
+        private static System.Collections.Generic.IEnumerable<XRControl> Controls(XtraReport report)
+        {
+            var bands = report.Bands.SelectMany(b => b is DetailBand detail ? detail.SubBands.Cast<Band>().Prepend(b) : new[] { b });
+            return bands.SelectMany(b => b.Controls);
+        }
+
+        [Fact]
+        public void StarterBarReportPrintsTheCalculatedDevelopmentLengthAndTheAnchor()
+        {
+            Open("SampleDataStarterBar");
+            StarterBar.Instance.CalculateStarterBars();
+            var design = StarterBar.Instance._starterBarBusinessObject;
+
+            var text = Export(new StarterBarsXtraReport(), design.PirResultMessage);
+
+            Assert.Equal(design.SelectedAnchor.AnchorFamilyName, text("[SelectedAnchorName]"));
+            Assert.Equal(design.PirResultMessage.DevelopmentLength, text("[DevelopmentLength]"));
+            Assert.True(double.Parse(text("[DevelopmentLength]")) > 0);
+            Assert.Equal(design.PirResultMessage.DevelopLength, text("[DevelopLength]"));
+        }
+
+        [Fact]
+        public void LapSpliceReportCaptionsItsLengthAsTheSpliceLength()
+        {
+            Open("SampleDataLapSplice");
+            LapSplice.Instance.CalculateLapSplice();
+            var result = LapSplice.Instance._lapspliceBusinessObject.PirResultMessage;
+
+            var text = Export(new LapSpliceXtraReport(), result);
+
+            Assert.Equal(result.SpliceLength, text("[SpliceLength]"));
+            Assert.Equal(result.DevelopmentLength, text("[DevelopmentLength]"));
+            Assert.Equal(result.PIRRebarSize, text("[PIRRebarSize]"));
+        }
+    }
+}
