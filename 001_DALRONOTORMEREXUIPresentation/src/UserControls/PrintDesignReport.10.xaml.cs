@@ -17,6 +17,7 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using System.Drawing;
 using DevExpress.Entity.Model.Metadata;
+using DALRONO.TORMEREX.UIPresentation.UIPresentation.Windows.ViewModels;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls
 {
@@ -28,7 +29,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         /// value with the competitor's. On any exception it logs and returns null, so callers must
         /// handle a null result.
         /// </summary>
-        private DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.CompetitorResultObject AssignValuestoMasonaryCompetitorObject(CompetitorCalculationResult competitorCalculationResult)
+        private DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.CompetitorResultObject AssignValuestoMasonaryCompetitorObject(DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.CompetitorCalculationResult competitorCalculationResult)
         {
             try
             {

@@ -279,7 +279,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 // This relies on the model view being the second child of the layout's root Grid;
                 // a change to the XAML child order breaks the cast.
                 var activeWorkspaceGrid = (Design)((System.Windows.Controls.Grid)PIR_Layout.Instance.Content).Children[1];
-                var renderedImage = activeWorkspaceGrid.RenderToBitmap(new Size(800, 800));
+                var renderedImage = activeWorkspaceGrid.RenderToBitmap(new System.Drawing.Size(800, 800));
 
                 if (renderedImage != null)
                 {
@@ -348,7 +348,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 design.Invalidate();
                 // The image uses the control's on-screen size, truncated to whole pixels, so the
                 // snapshot resolution follows the window size.
-                var renderedImage = design.RenderToBitmap(new Size((int)design.ActualWidth, (int)design.ActualHeight));
+                var renderedImage = design.RenderToBitmap(new System.Drawing.Size((int)design.ActualWidth, (int)design.ActualHeight));
                 design.Invalidate();
                 if (renderedImage != null)
                 {
@@ -394,7 +394,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 design.ZoomFit(design.Entities, false, 40);
                 design.ActiveViewport.Camera.ProjectionMode = projectionType.Orthographic;
                 design.Invalidate();
-                var renderedImage = design.RenderToBitmap(new Size((int)design.ActualWidth, (int)design.ActualHeight));
+                var renderedImage = design.RenderToBitmap(new System.Drawing.Size((int)design.ActualWidth, (int)design.ActualHeight));
                 design.Invalidate();
                 if (renderedImage != null)
                 {
@@ -503,7 +503,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 }
                 // The bitmap is taken after every display change above, so all of them appear in
                 // the image.
-                var renderedImage = design.RenderToBitmap(new Size((int)design.ActualWidth, (int)design.ActualHeight));
+                var renderedImage = design.RenderToBitmap(new System.Drawing.Size((int)design.ActualWidth, (int)design.ActualHeight));
                 design.Invalidate();
                 if (renderedImage != null)
                 {
@@ -566,7 +566,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
             }
             // The casts truncate the result, so the size can come out up to one pixel smaller than
             // the exact fit.
-            scaledSize = new Size((int)outWidth, (int)outHeight);
+            scaledSize = new System.Drawing.Size((int)outWidth, (int)outHeight);
         }
     }
 }

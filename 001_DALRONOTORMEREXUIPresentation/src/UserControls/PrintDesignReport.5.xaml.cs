@@ -25,7 +25,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
             {
                 string reportSumaries = string.Empty;
 
-                var xtraReport1 = new UIPresentation.Reports.SpecialMomentFrameXtraReport();
+                var xtraReport1 = new Reports.SpecialMomentFrameXtraReport();
                 var objSource = new DevExpress.DataAccess.ObjectBinding.ObjectDataSource();
                 objSource.Constructor = new DevExpress.DataAccess.ObjectBinding.ObjectConstructorInfo();
                 objSource.DataSource = BusinessLogic.BusinessLogic.PIR.SpecialMomentFrame.SpecialMomentFrame.Instance._specialMomentFrameBusinessObject.PirResultMessage;
@@ -85,7 +85,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 
                 // The using block disposes the report once the export, merge and viewer steps are
                 // finished.
-                using (UIPresentation.Reports.SpecialMomentFrameXtraReport report = xtraReport1)
+                using (Reports.SpecialMomentFrameXtraReport report = xtraReport1)
                 {
                     DevExpress.XtraPrinting.PdfExportOptions options = report.ExportOptions.Pdf;
 
@@ -181,7 +181,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
             {
                 string reportSumaries = string.Empty;
 
-                var xtraReport1 = new UIPresentation.Reports.SpecialStructuralWallXtraReport();
+                var xtraReport1 = new Reports.SpecialStructuralWallXtraReport();
                 var objSource = new DevExpress.DataAccess.ObjectBinding.ObjectDataSource();
                 objSource.Constructor = new DevExpress.DataAccess.ObjectBinding.ObjectConstructorInfo();
                 objSource.DataSource = BusinessLogic.BusinessLogic.PIR.SpecialStructuralWall.SpecialStructuralWall.Instance._specialStructuralWallBusinessObject.PirResultMessage;
@@ -233,7 +233,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 // "1,2,3".
                 reportSumaries = reportSumaries.TrimEnd(',');
 
-                using (UIPresentation.Reports.SpecialStructuralWallXtraReport report = xtraReport1)
+                using (Reports.SpecialStructuralWallXtraReport report = xtraReport1)
                 {
                     DevExpress.XtraPrinting.PdfExportOptions options = report.ExportOptions.Pdf;
 

@@ -22,9 +22,9 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Media;
 using UnitsNet;
 using UnitsNet.Units;
-using static DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AssignOverStrengthByRegion;
 using DALRONO.TORMEREX.Shared.Helpers;
 using DALRONO.TORMEREX.UIPresentation.Reports.CBP;
+using DALRONO.TORMEREX.UIPresentation.UIPresentation.Windows.ViewModels;
 
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls
@@ -43,7 +43,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 		private async void GeneratePDFforRectangularSlab()
 		{
 			string pages = string.Empty;
-			CompetitorCalculationResult competitorCalculationResult = null;
+			DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.CompetitorCalculationResult competitorCalculationResult = null;
 			CompetitorResultObject competitorObject = new();
 			_ = ShortSummaryRadio.IsChecked.Value;
 

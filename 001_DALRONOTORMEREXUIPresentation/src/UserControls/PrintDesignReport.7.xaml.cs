@@ -27,6 +27,7 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using DALRONO.TORMEREX.UIPresentation.UIPresentation.Windows.ViewModels;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls
 {

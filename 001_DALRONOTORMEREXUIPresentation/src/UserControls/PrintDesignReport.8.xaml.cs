@@ -39,6 +39,7 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using System.Text.Json;
 using SevenZip;
+using DALRONO.TORMEREX.UIPresentation.UIPresentation.Windows.ViewModels;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls
 {
@@ -599,7 +600,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         /// Method to compose the graph data for competitor Tension
         /// </summary>
         /// <param name="CompetitorResult"></param>
-        private void GetCompetitorTensionGraphdata(CompetitorCalculationResult CompetitorResult)
+        private void GetCompetitorTensionGraphdata(DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.CompetitorCalculationResult CompetitorResult)
         {
             // Same as GetTensionGraphdata, but it reads the slab object inside the competitor
             // result and stores the list in CompetitorTensionGraphdataProperties.

@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using UnitsNet.Units;
+using DALRONO.TORMEREX.UIPresentation.UIPresentation.Windows.ViewModels;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls
 {
@@ -27,7 +28,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         /// steel, concrete breakout if present, pryout, then lever arm if present. The chart shows
         /// them in this list order.
         /// </summary>
-        private void GetCompetitorShearGraphdata(CompetitorCalculationResult CompetitorResult)
+        private void GetCompetitorShearGraphdata(DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.CompetitorCalculationResult CompetitorResult)
         {
             try
             {
@@ -111,7 +112,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         /// the matching value of the competitor design. Any exception, such as a null selection on
         /// either side, is logged and makes this return null, so callers must handle null.
         /// </summary>
-        private CompetitorResultObject AssignValuestoCompetitorObject(CompetitorCalculationResult competitorCalculationResult)
+        private CompetitorResultObject AssignValuestoCompetitorObject(DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.CompetitorCalculationResult competitorCalculationResult)
         {
             try
             {

@@ -47,7 +47,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         public List<GraphData> ShearGraphdataProperties { get => _shearGraphdataProperties; set => _shearGraphdataProperties = value; }
         private List<GraphData> _competitorShearGraphdataProperties;
         public List<GraphData> CompetitorShearGraphdataProperties { get => _competitorShearGraphdataProperties; set => _competitorShearGraphdataProperties = value; }
-        CompetitorCalculationResult competitorCalculationResult;
+        DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.CompetitorCalculationResult competitorCalculationResult;
         public PrintDesignReport()
         {
             InitializeComponent();
