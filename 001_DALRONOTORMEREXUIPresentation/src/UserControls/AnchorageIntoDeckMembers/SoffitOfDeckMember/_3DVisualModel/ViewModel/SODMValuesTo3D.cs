@@ -37,5 +37,5 @@ public class SODMValuesTo3D
     public SeismicConditionV SelectedSeismicConditionV { get; internal set; }
     public double LoadReversalX { get; internal set; }
     public double LoadReversalY { get; internal set; }
-    public CBP.Hnom SelectedHnom { get; internal set; }
+    public DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Hnom SelectedHnom { get; internal set; }
 }
