@@ -199,6 +199,12 @@ namespace devDept.Eyeshot.Control
         public void Clear() { Entities.Clear(); ActiveViewport.Labels.Clear(); }
     }
 
+    /// <summary>One of the scene's lights, switched on or off.</summary>
+    public class LightSettings
+    {
+        public bool Active { get; set; } = true;
+    }
+
     /// <summary>The 3-D design control; it keeps what is added and draws nothing.</summary>
     public class Design : Workspace
     {
@@ -216,6 +222,14 @@ namespace devDept.Eyeshot.Control
         public ButtonStyle ButtonStyle { get; set; } = new ButtonStyle();
         public ShortcutKeysSettings ShortcutKeys { get; set; } = new ShortcutKeysSettings();
         public event SelectionChangedEventHandler SelectionChanged;
+        public LightSettings Light1 { get; } = new LightSettings();
+        public LightSettings Light2 { get; } = new LightSettings();
+        public LightSettings Light3 { get; } = new LightSettings();
+        public LightSettings Light4 { get; } = new LightSettings();
+        public LightSettings Light5 { get; } = new LightSettings();
+        public LightSettings Light6 { get; } = new LightSettings();
+        public LightSettings Light7 { get; } = new LightSettings();
+        public LightSettings Light8 { get; } = new LightSettings();
 
         public void AddEntity(Entity entity) => Entities.Add(entity);
         public void EnableToolTip(bool enable) { }

@@ -54,7 +54,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
 
             // Each call replaces the previous model, so dimensions drawn afterwards refer to the
             // latest deck only.
-            SoffitDeckWithPlate = new SODM3DGraphics(geometry, scaleFactor: ScaleFactor)
+            SoffitDeckWithPlate = new SODM3DGraphics(geometry, null, ScaleFactor)
             {
                 AnchorPlacement = AnchorPlaceMent,
             };
@@ -83,8 +83,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                 // Taking the last Z as the lowest level, the label sits half a scaled unit further
                 // down; at scale 2 that is 1 unit.
                 p3.Z = SoffitDeckWithPlate.SteelDeckPlateZDesc.LastOrDefault().Z - 0.5 * ScaleFactor;
-                LinearDim upperFluteDim = SoffitDeckWithPlate.DrawLinearDimension(Plane.YZ, p1, p2, p3, arrowSize: 2,
-                    text: Constants.LDSDUpperFluteWidth, internalTextOffset: 0.4, isVertical: false);
+                LinearDim upperFluteDim = SoffitDeckWithPlate.DrawLinearDimension(Plane.YZ, p1, p2, p3, 2,
+                    Constants.LDSDUpperFluteWidth, 0.4, false);
                 return upperFluteDim;
             }
             catch (Exception ex)
@@ -120,8 +120,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                 p3.Y = p1.Y + (SoffitDeckWithPlate.FluteWidthLower / 2);
                 p3.Z = SoffitDeckWithPlate.SteelDeckPlateZDesc.LastOrDefault().Z - 0.5 * ScaleFactor;
 
-                LinearDim lowerFluteDim = SoffitDeckWithPlate.DrawLinearDimension(Plane.YZ, p1, p2, p3, arrowSize: 2,
-                    text: Constants.LDSDLowerFluteWidth, internalTextOffset: -0.9, isVertical: false);
+                LinearDim lowerFluteDim = SoffitDeckWithPlate.DrawLinearDimension(Plane.YZ, p1, p2, p3, 2,
+                    Constants.LDSDLowerFluteWidth, -0.9, false);
                 return lowerFluteDim;
             }
             catch (Exception ex)
@@ -156,8 +156,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                 // from the plate points.
                 p3.Z = 6 * ScaleFactor;
 
-                LinearDim spanDim = SoffitDeckWithPlate.DrawLinearDimension(Plane.YZ, p1, p2, p3, arrowSize: 2,
-                    text: Constants.LDSDFluteSpanWidth, internalTextOffset: 0.4, isVertical: false);
+                LinearDim spanDim = SoffitDeckWithPlate.DrawLinearDimension(Plane.YZ, p1, p2, p3, 2,
+                    Constants.LDSDFluteSpanWidth, 0.4, false);
 
                 return spanDim;
             }
@@ -193,8 +193,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
 
                 // Plane.ZY is used here while the width dimensions use Plane.YZ, which makes this
                 // one read along the vertical edge.
-                LinearDim hDim = SoffitDeckWithPlate.DrawLinearDimension(Plane.ZY, p1, p2, p3, arrowSize: 2,
-                    text: Constants.LDSDHeight, internalTextOffset: -1.8, isVertical: false);
+                LinearDim hDim = SoffitDeckWithPlate.DrawLinearDimension(Plane.ZY, p1, p2, p3, 2,
+                    Constants.LDSDHeight, -1.8, false);
 
                 return hDim;
             }
