@@ -30,6 +30,7 @@ using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry;
 using System.Xml.Linq;
 using DALRONO.TORMEREX.UIPresentation.Utility;
+using JointCoordinates = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.JointCoordinates;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {
