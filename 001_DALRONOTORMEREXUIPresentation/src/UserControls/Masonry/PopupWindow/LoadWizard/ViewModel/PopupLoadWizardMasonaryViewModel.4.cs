@@ -326,95 +326,104 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                             ["FileName"] = Path.GetFileName(filePath)
                         });
 
-                    Excel.Application oExcel = new Excel.Application();
-                    // The third argument opens the workbook read-only. Only the first worksheet's
-                    // used range is read.
-                    Excel.Workbook workbook = oExcel.Workbooks.Open(filePath, 0, true, 5, string.Empty, string.Empty, true, Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
-                    Excel.Range range = ((Excel.Worksheet)workbook.Worksheets[1]).UsedRange;
-                    string temp = string.Empty;
-                    double temp2;
-                    int i = 0;
-                    int j = 0;
-
-                    System.Data.DataTable dataTable = new System.Data.DataTable(); // to store single sheet data
-                    for (j = 1; j <= range.Columns.Count; j++)
-                    {
-                        // Row 1 supplies the column names, and the columns are matched later by
-                        // exact header text such as "D" or "Lr". A numeric header cell cannot be
-                        // cast to string and throws here.
-                        string columnName = (string)(range.Cells[(1), (j)] as Excel.Range).Value2;
-                        dataTable.Columns.Add(columnName, typeof(string));
-                    }
-                    // Data starts at row 2. Each row is built as one '|'-joined string and then
-                    // split back into cells.
-                    for (i = 2; i <= range.Rows.Count; i++)
-                    {
-                        string row = string.Empty;
-                        for (j = 1; j <= range.Columns.Count; j++)
-                        {
-                            try
-                            {
-                                // A numeric cell cannot be cast to string, so the cast throws and
-                                // the catch reads the value as a double instead.
-                                temp = (string)(range.Cells[(i), (j)] as Excel.Range).Value2;
-                                // A non-null text cell is followed by '|'. An empty cell adds a
-                                // single space with no separator, so it shares a cell with the
-                                // next value after the split.
-                                row = row + (temp != null ? temp.ToString() + '|' : " ");
-                            }
-                            catch (Exception)
-                            {
-                                temp2 = (double)(range.Cells[(i), (j)] as Excel.Range).Value2;
-                                row = row + temp2.ToString() + "|";
-                            }
-                        }
-                        // This drops the last character, which is the trailing '|' or the space
-                        // from a final empty cell. An empty row string would throw here.
-                        row = row.Remove(row.Length - 1, 1);
-                        dataTable.Rows.Add(row.Split('|'));
-                    }
-
-                    // Data row k is written to component load k by position, so the sheet's row
-                    // order must match the order of LoadWizardComponentLoads. For example, a used
-                    // range of 7 rows gives k = 0 to 5. More data rows than component loads
-                    // throws.
-                    for (int k = 0; k <= range.Rows.Count - 2; k++)
-                    {
-                        DataRow dr = dataTable.Rows[k];
-                        LoadWizardComponentLoads[k].D = Convert.ToDouble(dr.Table.Columns.Contains("D") ? dr["D"] : 0);
-                        LoadWizardComponentLoads[k].F = Convert.ToDouble(dr.Table.Columns.Contains("F") ? dr["F"] : 0);
-                        LoadWizardComponentLoads[k].LXC = Convert.ToDouble(dr.Table.Columns.Contains("LXC") ? dr["LXC"] : 0);
-                        LoadWizardComponentLoads[k].C7 = Convert.ToDouble(dr.Table.Columns.Contains("C7") ? dr["C7"] : 0);
-                        LoadWizardComponentLoads[k].C = Convert.ToDouble(dr.Table.Columns.Contains("C") ? dr["C"] : 0);
-                        LoadWizardComponentLoads[k].T = Convert.ToDouble(dr.Table.Columns.Contains("T") ? dr["T"] : 0);
-                        LoadWizardComponentLoads[k].L = Convert.ToDouble(dr.Table.Columns.Contains("L") ? dr["L"] : 0);
-                        LoadWizardComponentLoads[k].H = Convert.ToDouble(dr.Table.Columns.Contains("H") ? dr["H"] : 0);
-                        LoadWizardComponentLoads[k].Lr = Convert.ToDouble(dr.Table.Columns.Contains("Lr") ? dr["Lr"] : 0);
-                        LoadWizardComponentLoads[k].S = Convert.ToDouble(dr.Table.Columns.Contains("S") ? dr["S"] : 0);
-                        LoadWizardComponentLoads[k].R = Convert.ToDouble(dr.Table.Columns.Contains("R") ? dr["R"] : 0);
-                        LoadWizardComponentLoads[k].W = Convert.ToDouble(dr.Table.Columns.Contains("W") ? dr["W"] : 0);
-                        LoadWizardComponentLoads[k].E = Convert.ToDouble(dr.Table.Columns.Contains("E") ? dr["E"] : 0);
-                        // This is raised once per row, so the grid refreshes after each row is
-                        // updated.
-                        RaisePropertyChanged("LoadWizardComponentLoads");
-                    }
-                    Logger.InfoAsync("Excel import completed successfully",
-                        new Dictionary<string, object>
-                        {
-                            ["ProcessedRows"] = range.Rows.Count - 1,
-                            ["ProcessedColumns"] = range.Columns.Count,
-                            ["ComponentLoadsUpdated"] = LoadWizardComponentLoads?.Count ?? 0
-                        });
-                    // This runs only when the import succeeds. After an exception, Excel stays
-                    // open.
-                    workbook.Close(true, null, null);
-                    oExcel.Quit();
+                    ImportComponentLoads(filePath);
                 }
             }
             catch (Exception ex)
             {
                 Logger.ErrorAsync("Error in function OnImportClick", ex);
             }
+        }
+
+        /// <summary>
+        /// Reads the component loads from the first worksheet of the workbook at filePath: row 1 names the
+        /// load columns (D, F, LXC, ...), each further row fills the component load at its position.
+        /// </summary>
+        public void ImportComponentLoads(string filePath)
+        {
+            Excel.Application oExcel = new Excel.Application();
+            // The third argument opens the workbook read-only. Only the first worksheet's
+            // used range is read.
+            Excel.Workbook workbook = oExcel.Workbooks.Open(filePath, 0, true, 5, string.Empty, string.Empty, true, Excel.XlPlatform.xlWindows, "\t", false, false, 0, true, 1, 0);
+            Excel.Range range = ((Excel.Worksheet)workbook.Worksheets[1]).UsedRange;
+            string temp = string.Empty;
+            double temp2;
+            int i = 0;
+            int j = 0;
+
+            System.Data.DataTable dataTable = new System.Data.DataTable(); // to store single sheet data
+            for (j = 1; j <= range.Columns.Count; j++)
+            {
+                // Row 1 supplies the column names, and the columns are matched later by
+                // exact header text such as "D" or "Lr". A numeric header cell cannot be
+                // cast to string and throws here.
+                string columnName = (string)(range.Cells[(1), (j)] as Excel.Range).Value2;
+                dataTable.Columns.Add(columnName, typeof(string));
+            }
+            // Data starts at row 2. Each row is built as one '|'-joined string and then
+            // split back into cells.
+            for (i = 2; i <= range.Rows.Count; i++)
+            {
+                string row = string.Empty;
+                for (j = 1; j <= range.Columns.Count; j++)
+                {
+                    try
+                    {
+                        // A numeric cell cannot be cast to string, so the cast throws and
+                        // the catch reads the value as a double instead.
+                        temp = (string)(range.Cells[(i), (j)] as Excel.Range).Value2;
+                        // A non-null text cell is followed by '|'. An empty cell adds a
+                        // single space with no separator, so it shares a cell with the
+                        // next value after the split.
+                        row = row + (temp != null ? temp.ToString() + '|' : " ");
+                    }
+                    catch (Exception)
+                    {
+                        temp2 = (double)(range.Cells[(i), (j)] as Excel.Range).Value2;
+                        row = row + temp2.ToString() + "|";
+                    }
+                }
+                // This drops the last character, which is the trailing '|' or the space
+                // from a final empty cell. An empty row string would throw here.
+                row = row.Remove(row.Length - 1, 1);
+                dataTable.Rows.Add(row.Split('|'));
+            }
+
+            // Data row k is written to component load k by position, so the sheet's row
+            // order must match the order of LoadWizardComponentLoads. For example, a used
+            // range of 7 rows gives k = 0 to 5. More data rows than component loads
+            // throws.
+            for (int k = 0; k <= range.Rows.Count - 2; k++)
+            {
+                DataRow dr = dataTable.Rows[k];
+                LoadWizardComponentLoads[k].D = Convert.ToDouble(dr.Table.Columns.Contains("D") ? dr["D"] : 0);
+                LoadWizardComponentLoads[k].F = Convert.ToDouble(dr.Table.Columns.Contains("F") ? dr["F"] : 0);
+                LoadWizardComponentLoads[k].LXC = Convert.ToDouble(dr.Table.Columns.Contains("LXC") ? dr["LXC"] : 0);
+                LoadWizardComponentLoads[k].C7 = Convert.ToDouble(dr.Table.Columns.Contains("C7") ? dr["C7"] : 0);
+                LoadWizardComponentLoads[k].C = Convert.ToDouble(dr.Table.Columns.Contains("C") ? dr["C"] : 0);
+                LoadWizardComponentLoads[k].T = Convert.ToDouble(dr.Table.Columns.Contains("T") ? dr["T"] : 0);
+                LoadWizardComponentLoads[k].L = Convert.ToDouble(dr.Table.Columns.Contains("L") ? dr["L"] : 0);
+                LoadWizardComponentLoads[k].H = Convert.ToDouble(dr.Table.Columns.Contains("H") ? dr["H"] : 0);
+                LoadWizardComponentLoads[k].Lr = Convert.ToDouble(dr.Table.Columns.Contains("Lr") ? dr["Lr"] : 0);
+                LoadWizardComponentLoads[k].S = Convert.ToDouble(dr.Table.Columns.Contains("S") ? dr["S"] : 0);
+                LoadWizardComponentLoads[k].R = Convert.ToDouble(dr.Table.Columns.Contains("R") ? dr["R"] : 0);
+                LoadWizardComponentLoads[k].W = Convert.ToDouble(dr.Table.Columns.Contains("W") ? dr["W"] : 0);
+                LoadWizardComponentLoads[k].E = Convert.ToDouble(dr.Table.Columns.Contains("E") ? dr["E"] : 0);
+                // This is raised once per row, so the grid refreshes after each row is
+                // updated.
+                RaisePropertyChanged("LoadWizardComponentLoads");
+            }
+            Logger.InfoAsync("Excel import completed successfully",
+                new Dictionary<string, object>
+                {
+                    ["ProcessedRows"] = range.Rows.Count - 1,
+                    ["ProcessedColumns"] = range.Columns.Count,
+                    ["ComponentLoadsUpdated"] = LoadWizardComponentLoads?.Count ?? 0
+                });
+            // This runs only when the import succeeds. After an exception, Excel stays
+            // open.
+            workbook.Close(true, null, null);
+            oExcel.Quit();
         }
 
         /// <summary>

@@ -1,0 +1,52 @@
+using System;
+using System.Collections.ObjectModel;
+using System.IO;
+using ClosedXML.Excel;
+using DALRONO.TORMEREX.BusinessLogic.Models;
+using DALRONO.TORMEREX.Core;
+using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadWizard.ViewModel;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+
+namespace Tormerex.Tests.Part001Screens
+{
+    /// <summary>
+    /// The masonry load wizard's import, past its file dialog: the view model as the wizard resolves it reads a
+    /// workbook the test writes (row 1 names the load columns, each further row fills the component load at its
+    /// position).
+    /// </summary>
+    public class MasonryLoadImportTests
+    {
+        [Fact]
+        public void ImportFillsTheComponentLoadsFromTheWorkbookColumns()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "tormerex-loads-" + Guid.NewGuid().ToString("N") + ".xlsx");
+            using (var book = new XLWorkbook())
+            {
+                IXLWorksheet sheet = book.AddWorksheet("Loads");
+                sheet.Cell(1, 1).Value = "D";
+                sheet.Cell(1, 2).Value = "L";
+                sheet.Cell(1, 3).Value = "W";
+                sheet.Cell(2, 1).Value = 1.5;
+                sheet.Cell(2, 2).Value = 2.25;
+                sheet.Cell(2, 3).Value = 4;
+                sheet.Cell(3, 1).Value = 3;
+                sheet.Cell(3, 2).Value = 0.5;
+                sheet.Cell(3, 3).Value = 6;
+                book.SaveAs(path);
+            }
+            ServiceLocator.Initialize(ServiceConfigurator.BuildServiceProvider(additionalServices: new ServiceCollection()));
+            var wizard = ServiceLocator.GetRequiredService<PopupLoadWizardMasonaryViewModel>();
+            wizard.LoadWizardComponentLoads = new ObservableCollection<LoadWizardComponentLoadsModel>
+            {
+                new LoadWizardComponentLoadsModel { Type = "Nuz" },
+                new LoadWizardComponentLoadsModel { Type = "Vux" },
+            };
+
+            wizard.ImportComponentLoads(path);
+
+            Assert.Equal((1.5, 2.25, 4.0, 0.0), (wizard.LoadWizardComponentLoads[0].D, wizard.LoadWizardComponentLoads[0].L, wizard.LoadWizardComponentLoads[0].W, wizard.LoadWizardComponentLoads[0].E));
+            Assert.Equal((3.0, 0.5, 6.0), (wizard.LoadWizardComponentLoads[1].D, wizard.LoadWizardComponentLoads[1].L, wizard.LoadWizardComponentLoads[1].W));
+        }
+    }
+}
