@@ -25,12 +25,12 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using System.Runtime.Remoting.Messaging;
 using System.Security.Principal;
 using Newtonsoft.Json;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
+    using Size = System.Drawing.Size;
     /// <summary>
     /// ViewModel class responsible for accepting user inputs for Anchor Calculation and Advises wrong inputs by the user.
     /// </summary>
