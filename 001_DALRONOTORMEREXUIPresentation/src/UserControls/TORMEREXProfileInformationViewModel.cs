@@ -30,6 +30,7 @@ using System.Windows.Threading;
 using System.ComponentModel.DataAnnotations;
 using System.IO;
 using System.Configuration;
+using Language = DALRONO.TORMEREX.BusinessLogic.Models.Language;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls
 {
@@ -1520,7 +1521,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                         Globals.Default.CurrentCulture = Shared.Cultures.en_US;
                         break;
                 }
-                var loc = LocalizedText.FirstException;
+                var loc = LocalizedText;
                 // The language-change broadcast goes out only when the Language setter has flagged
                 // a change. Any registered OnLanguageReload, including this view model's own, then
                 // reloads its lists in the new culture.
@@ -1561,7 +1562,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 var viewModel = ServiceLocator.GetRequiredService<TORMEREXUserDetailsViewModel>();
                 // This cast assumes the main window is a MainWindow whose top menu contains an
                 // element named "DetailsPopup". Any other layout ends in the catch below.
-                var view = (System.Windows.Application.Current.MainWindow as MainWindow)._topMenu.FindName("DetailsPopup") as TORMEREXUserDetails;
+                var view = (System.Windows.Application.Current.MainWindow as MainWindow)._topMenu.FindName("DetailsPopup") as TORMEREXUserDetails.View.TORMEREXUserDetails;
                 view.DataContext = viewModel;
                 // This clears the flag that OnSaveButtonClick raised before the worker started, so
                 // it stays set for the whole save round trip.

@@ -1,4 +1,8 @@
 using System;
+using System.Collections.ObjectModel;
+using System.Linq;
+using DALRONO.TORMEREX.Core;
+using DALRONO.TORMEREX.DataAccess.IRepository;
 
 namespace DALRONO.TORMEREX.BusinessLogic.Models
 {
@@ -13,5 +17,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
         public string EngName { get; set; }
 
         public override string ToString() => Name;
+
+        /// <summary>
+        /// The professions Lookups.db lists, for the profile screen; they are named in English only.
+        /// </summary>
+        public static ObservableCollection<UserProfession> GetUserProfession()
+        {
+            IUserRepository userRepository = ServiceLocator.GetRequiredService<IUserRepository>();
+            return new ObservableCollection<UserProfession>(userRepository.LoadUserProfession().Select(item => new UserProfession { ID = item.ID, EngName = item.EngName, Name = item.EngName }));
+        }
     }
 }

@@ -10,7 +10,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Messages.CBP
         public bool IsShowValidOnly { get; set; }
         public Usage SelectedApplication { get; set; }
         public AnchorGroup SelectedAnchorGroup { get; set; }
-        public AnchorType SelectedAnchorType { get; set; }
+        public Models.AnchorType SelectedAnchorType { get; set; }
         /// <summary>
         /// Two approval selections are carried separately, with the approval condition between
         /// them.
