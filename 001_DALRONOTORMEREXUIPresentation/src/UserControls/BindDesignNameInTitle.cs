@@ -26,7 +26,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     // global name are left unchanged too.
                     if (Application.Current.Windows.Count > 0)
                     {
-                        ((Application.Current.Windows[0] as MainWindow).Title = (LocalizedText.ZalleVo + "-" + titleValue.ToUpper()));
+                        (Application.Current.Windows[0] as MainWindow).Title = (LocalizedText.ZalleVo + "-" + titleValue.ToUpper());
 						Application.Current.Resources["DesignName"] = titleValue;
 						Shared.Globals.Default.DesignName = titleValue;
                     }
