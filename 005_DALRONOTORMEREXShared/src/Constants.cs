@@ -666,10 +666,10 @@ namespace DALRONO.TORMEREX.Shared
 		/// </summary>
 		public static bool Is_Loading = true;
 
-		public static string Right_Edge = "RE";
-		public static string Left_Edge = "LE";
-		public static string Front_Edge = "FE";
-		public static string Back_Edge = "BE";
+		public const string Right_Edge = "RE";
+		public const string Left_Edge = "LE";
+		public const string Front_Edge = "FE";
+		public const string Back_Edge = "BE";
 		/// <summary>
 		/// An empty string marks the absence of an edge. Test for it with string.IsNullOrEmpty, not
 		/// against null.

@@ -225,6 +225,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
 
     public enum HoleLocation { Default = 0 }
 
+    /// <summary>Anchor group codes of the lookups (AnchorGroupId).</summary>
+    public enum AnchorGroupName { Mechanical = 1, MechanicalAnchors = 1, Adhesive = 2, AdhesiveAnchors = 2, CIP = 3, CastInPlaceAnchors = 3 }
+
+    public enum AnchorFamilyName { WedgeAnchorCastIn = -5, CastInPlaceBolt = -6, CastInPlaceBoltDeep = -7, CastInPlaceHeadedStud = -8 }
+
     public enum AnchorFamily { CHWID = -1, SPHD = -2, SPIHD = -3, SPIHDKC2 = -4 }
 
     public enum LoadCombination { Eighteen2 = -1 }

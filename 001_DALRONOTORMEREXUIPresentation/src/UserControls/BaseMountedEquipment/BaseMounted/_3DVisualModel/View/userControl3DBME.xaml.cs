@@ -19,6 +19,7 @@ using DevExpress.Xpf.Editors;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.Core;
+using DALRONO.TORMEREX.BusinessLogic.Codes;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
 using DALRONO.TORMEREX.Logging.Interfaces;
@@ -30,6 +31,7 @@ using Color = System.Drawing.Color;
 using Entity = devDept.Eyeshot.Entities.Entity;
 using Material = devDept.Eyeshot.Material;
 using MouseButton = System.Windows.Input.MouseButton;
+using AnchorFamily = DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorFamily;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted._3DVisualModel.View
 {

@@ -3,6 +3,7 @@ using devDept.Eyeshot.Control;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using DALRONO.TORMEREX.Shared;
+using Units = DALRONO.TORMEREX.BusinessLogic.Units;
 using System;
 using System.Drawing;
 using System.Windows;

@@ -275,7 +275,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
         /// Thickness and DimTextGap are accepted but not applied here; the text gap is left at the
         /// Eyeshot default. Returns null on failure after logging.
         /// </summary>
-        private LinearDim DrawLinearDimension(Plane ViewPortPlane, Point3D StratPoint, Point3D EndPoint, Point3D DimTextPosition, double Thickness, string DimLineTypeName, double DimTextGap, bool IsEditable)
+        private LinearDim DrawLinearDimension(Plane ViewPortPlane, Point3D StratPoint, Point3D EndPoint, Point3D DimTextPosition, double Thickness, string DimLineTypeName, double DimTextGap, bool IsEditable = false)
         {
             LinearDim LinearDimension = null;
             try

@@ -14,6 +14,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
         public enum BasePlateShape : int
         {
             None,
+            NoBasePlate = None,
             Circle,
             Rectangle,
             Triangle,
