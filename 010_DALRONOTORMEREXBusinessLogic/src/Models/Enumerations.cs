@@ -43,7 +43,7 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum SApplicableCode { ACI11 = 1, ACI14 = 2, CSA = 4, ASCE16 = -1 }
 
-    public enum DesignMethods { ACI318_11 = 1, ACI318_14 = 2, AISC360_22_ASD = -1, AISC360_22_LRFD_Metric = -2 }
+    public enum DesignMethods { ACI318_11 = 1, ACI318_14 = 2, AISC360_22_ASD = -1, IMPERIAL_ASDLRFD = -1, AISC360_22_LRFD_Metric = -2, METRIC_ASDLRFD = -2 }
 
     public enum DesignUnitsEnum { US = 1, Metric = 2 }
 
@@ -241,7 +241,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
     /// <summary>Design unit codes, compared with Globals' unit numbers directly.</summary>
     public static class DesignUnit
     {
-        public const int English = 1, Imperial = 1, IMPERIAL = 1, ImperialDesignUnit = 1, Metric = 2, MetricDesignUnit = 2;
+        public const int English = 1, Imperial = 1, IMPERIAL = 1, ImperialDesignUnit = 1, Inch = 1, Metric = 2, MetricDesignUnit = 2, Millimeter = 2;
     }
 
     public enum Method { ACI_318_11 = 1, ACI_318_14 = 2, ACI_318_19 = 40, CSA_A23_3_14 = 4, CSA_A23_3_24 = 57 }

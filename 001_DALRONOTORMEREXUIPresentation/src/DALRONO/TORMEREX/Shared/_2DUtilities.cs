@@ -24,10 +24,12 @@ namespace DALRONO.TORMEREX.Shared
         }
 
         /// <summary>
-        /// Rotates the point about the centre by the angle in degrees, counter-clockwise.
+        /// Rotates the point about the centre (the origin when none is given) by the angle in
+        /// degrees, counter-clockwise.
         /// </summary>
-        public Point3D RotatePoint(double dAngleInDegree, Point3D point, Point3D center)
+        public Point3D RotatePoint(double dAngleInDegree, Point3D point, Point3D center = null)
         {
+            center = center ?? new Point3D();
             double angle = devDept.Geometry.Utility.DegToRad(dAngleInDegree);
             double dx = point.X - center.X;
             double dy = point.Y - center.Y;

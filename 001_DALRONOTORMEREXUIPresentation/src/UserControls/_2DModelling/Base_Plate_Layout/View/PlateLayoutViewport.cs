@@ -11,6 +11,8 @@ using System.Linq;
 using System.Windows.Input;
 using System.Windows.Media;
 using Color = System.Drawing.Color;
+using DesignUnit = DALRONO.TORMEREX.BusinessLogic.Codes.DesignUnit;
+using DesignMethods = DALRONO.TORMEREX.BusinessLogic.DesignMethods;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls._2DModelling.Base_Plate_Layout.View
 {
@@ -685,7 +687,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2DModelling.Base_Plate_L
 
                 var plateData = Globals.Default.PlateAndAnchorData?.plateData;
 
-                if (plateData == null || plateData.beamProfileData == null)
+                if (plateData == null)
                     return;
                 if (plateData?.beamProfileData.beamProfilePoints == null)
                     return;
