@@ -217,6 +217,7 @@ namespace devDept.Eyeshot.Control
         public rendererType Renderer { get; set; }
         public string RendererName => Renderer.ToString();
         public bool AskForHardwareAcceleration { get; set; }
+        public bool AnimateCamera { get; set; }
         public bool AccurateTransparency { get; set; }
         public int MinimumFramerate { get; set; }
         public ButtonStyle ButtonStyle { get; set; } = new ButtonStyle();
@@ -300,9 +301,8 @@ namespace devDept.Eyeshot.Control
 
 namespace devDept.Eyeshot.Control.Labels
 {
-    public abstract class Label : IDisposable
+    public abstract class Label : System.Windows.UIElement, IDisposable
     {
-        public string Uid { get; set; }
         public bool Visible { get; set; } = true;
         public bool Selectable { get; set; } = true;
         public bool Selected { get; set; }

@@ -475,7 +475,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.FEA
                     // load cases never affect the colours, the maximum or the marker.
                     var MaxStressPoint = UnitConversions.ConvertFEAOutputPressures(_fEAOutput.LoadCaseResultList[0].StressList.Max(o => o.VonMisesStress));
                     var valueToBeShown = UnitConversions.ConvertFEAOutputPressures(_fEAOutput.LoadCaseResultList[0].StressList.Max(o => o.VonMisesStress));
-                    valueToBeShown = Globals.Default.ToCurrentDesignUnit == DALRONO.TORMEREX.Shared.DesignUnit.Metric ? System.Math.Round(valueToBeShown, 2) : System.Math.Round(valueToBeShown);
+                    valueToBeShown = Globals.Default.ToCurrentDesignUnit == BusinessLogic.Codes.DesignUnit.Metric ? System.Math.Round(valueToBeShown, 2) : System.Math.Round(valueToBeShown);
                     // Picks the first vertex whose converted stress equals the maximum exactly, so
                     // among ties the first one in StressList wins. The comparison is on converted
                     // values, so it must use the same conversion as MaxStressPoint above.
@@ -579,13 +579,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.FEA
                     _baseMesh.Triangles = triangleArray;
                     _baseMesh.Selectable = false;
                     _fEALayoutViewModel.MaxStressPoint = MaxStressPoint;
-                    var legendSubtitle = Globals.Default.ToCurrentDesignUnit == DALRONO.TORMEREX.Shared.DesignUnit.Metric ? LocalizedText.PSIMetric : LocalizedText.PSIImp;
+                    var legendSubtitle = Globals.Default.ToCurrentDesignUnit == BusinessLogic.Codes.DesignUnit.Metric ? LocalizedText.PSIMetric : LocalizedText.PSIImp;
                     // Only the imperial string gets FormatWith applied inside the concatenation,
                     // because of operator precedence. The subtitle is then formatted again when it
                     // is assigned to the legend.
-                    _fEALayoutViewModel.LegendSubtitle = Globals.Default.ToCurrentDesignUnit == DALRONO.TORMEREX.Shared.DesignUnit.Metric ? "(" + LocalizedText.PSIMetric + ")" : "(" + LocalizedText.PSIImp + ")".FormatWith(System.Drawing.FontStyle.Italic);
+                    _fEALayoutViewModel.LegendSubtitle = Globals.Default.ToCurrentDesignUnit == BusinessLogic.Codes.DesignUnit.Metric ? "(" + LocalizedText.PSIMetric + ")" : "(" + LocalizedText.PSIImp + ")".FormatWith(System.Drawing.FontStyle.Italic);
                     LegendControl.Subtitle = _fEALayoutViewModel.LegendSubtitle.FormatWith(System.Drawing.FontStyle.Italic);
-                    if (Globals.Default.ToCurrentDesignUnit == DALRONO.TORMEREX.Shared.DesignUnit.Metric)
+                    if (Globals.Default.ToCurrentDesignUnit == BusinessLogic.Codes.DesignUnit.Metric)
                     {
                         // Metric values show up to two decimals and imperial values are whole
                         // numbers. This matches the rounding of valueToBeShown above.

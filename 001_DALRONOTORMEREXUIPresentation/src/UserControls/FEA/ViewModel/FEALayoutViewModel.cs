@@ -29,6 +29,7 @@ using System.Windows.Threading;
 using System.Xml.Serialization;
 using System.Xaml;
 using DevExpress.Xpf.Docking;
+using DesignCalculationUnit = DALRONO.TORMEREX.BusinessLogic.Codes.DesignUnit;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.FEA.ViewModel
 {
@@ -620,7 +621,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.FEA.ViewModel
                                                       X = (double)point.X,
                                                       Y = (double)point.Y
                                                   }).ToList();
-                if (design.Fixture.Shape == PlateShape.Circle || (design.Fixture.Shape == PlateShape.Hexagon && design.Fixture.Radius > 0.0))
+                if (design.Fixture.Shape == (int)BusinessLogic.Codes.FIXTURESHAPES.CIRCULAR || (design.Fixture.Shape == (int)BusinessLogic.Codes.FIXTURESHAPES.ROUND && design.Fixture.Radius > 0.0))
                 {
                     basePlateOutline = design.Fixture.Coordinates;
                 }
