@@ -10,7 +10,7 @@ namespace DALRONO.TORMEREX.Shared.Utility
         /// Design unit 1 means imperial input in inches; otherwise the value is already in
         /// millimetres and is returned as is, e.g. 2 in gives 50.8 mm.
         /// </summary>
-        public static double ConvertFEAInputLengths(double value)
+        public static double ConvertFEAInputLengths(this double value)
         {
             // Current design unit = 1 represents imperial units
             // Test unit is [mm]

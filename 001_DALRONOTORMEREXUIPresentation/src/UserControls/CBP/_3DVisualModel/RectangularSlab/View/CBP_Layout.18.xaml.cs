@@ -107,6 +107,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
             return CustomPoints;
         }
         /// <summary>
+        /// Where the anchor points are held: absolute, moved relative to the plate centroid (1),
+        /// or relative for a custom plate (2, which ReCalibrateAnchorPoints turns back).
+        /// </summary>
+        private enum AnchorAbsoluteStates { Absolute = 0, Relative = 1, RelativeCustom = 2 }
+        /// <summary>
         /// This is used to get the recalibrated anchor pint positions.
         /// </summary>
         /// <param name="AnchorPoints">This is list of anchor points.</param>

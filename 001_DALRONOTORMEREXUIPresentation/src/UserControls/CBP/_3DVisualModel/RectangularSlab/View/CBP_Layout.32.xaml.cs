@@ -1,7 +1,7 @@
 using devDept;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
-using CBPLayout = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab;
+using CBPLayoutBO = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab;
 using DALRONO.TORMEREX.Shared;
 using System;
 using System.Collections.Generic;
@@ -132,19 +132,19 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                 // For these mechanical anchor families the shank radius comes from the insert
                 // diameter of the first additional-properties row; with no rows the plain anchor
                 // diameter is kept.
-                if (CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchor is not null &&
-                    (CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 6 ||
-                    CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 33 ||
-                    CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 29 ||
-                    CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 34 ||
-                    CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 10 ||
-                    CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 12 ||
-                    CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 44)
+                if (CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchor is not null &&
+                    (CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 6 ||
+                    CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 33 ||
+                    CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 29 ||
+                    CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 34 ||
+                    CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 10 ||
+                    CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 12 ||
+                    CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 44)
                     )
                 {
-                    if (CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchorSize is not null && CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForMechanicalAnchors is not null
-                        && CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForMechanicalAnchors.Count > 0)
-                        _anchorDiameter = (double)CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForMechanicalAnchors[0].AnchorDiameterInsert;
+                    if (CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchorSize is not null && CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForMechanicalAnchors is not null
+                        && CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForMechanicalAnchors.Count > 0)
+                        _anchorDiameter = (double)CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForMechanicalAnchors[0].AnchorDiameterInsert;
                 }
 
                 double AnchorHeight = NutHeight;
@@ -159,7 +159,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                 // SelectedAnchor is only null-checked in the diameter block above; from here on it
                 // is dereferenced directly, so a null selection ends in the general catch and the
                 // method returns null.
-                if (CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 60 || CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 65)
+                if (CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 60 || CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 65)
                 {
                     // Families 60 and 65 ignore the nut height and use a fixed cone height of one
                     // tenth of the scale factor.
@@ -173,7 +173,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                     // The cone is dropped by its full height so its wide end sits just above z =
                     // 0, lifted by 0.001 of the scale factor for family 65 and 0.03 for every
                     // other family.
-                    CounterSunkHeadMesh.Translate(AnchorPoint.X, AnchorPoint.Y, -AnchorHeight + (CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 65 ? ScaleFactor * 0.001 : ScaleFactor * 0.03));
+                    CounterSunkHeadMesh.Translate(AnchorPoint.X, AnchorPoint.Y, -AnchorHeight + (CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 65 ? ScaleFactor * 0.001 : ScaleFactor * 0.03));
                 }
 
                 // Selectable is set even when the size check above skipped creating the mesh, so
@@ -211,19 +211,19 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                 // = 125.
                 AnchorHeight = StandOffDist + BPThickness + AnchorEmbedmentDepth + BasePlateTop;
                 double _anchorDiameter = AnchorDiameter;
-                if (CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchor is not null)
+                if (CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchor is not null)
                 {
-                    if (CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 6 ||
-                    CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 33 ||
-                    CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 29 ||
-                    CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 34 ||
-                    CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 10 ||
-                    CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 12 ||
-                    CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 44)
+                    if (CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 6 ||
+                    CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 33 ||
+                    CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 29 ||
+                    CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 34 ||
+                    CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 10 ||
+                    CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 12 ||
+                    CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 44)
                     {
-                        if (CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchorSize is not null && CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForMechanicalAnchors is not null
-                            && CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForMechanicalAnchors.Count > 0)
-                            _anchorDiameter = (double)CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForMechanicalAnchors[0].AnchorDiameterInsert;
+                        if (CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchorSize is not null && CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForMechanicalAnchors is not null
+                            && CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForMechanicalAnchors.Count > 0)
+                            _anchorDiameter = (double)CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForMechanicalAnchors[0].AnchorDiameterInsert;
                     }
 
 
@@ -236,7 +236,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
 
                 // Only group 1 anchors under the ThinEdge or TopFlush presets start above the nut
                 // and washer; all other anchors start at the plate top.
-                if (CBPLayout.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorGroupId == 1)
+                if (CBPLayoutBO.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorGroupId == 1)
                 {
                     if (Globals.Default.SelectedDesignPreset == DesignPresets.ThinEdge || Globals.Default.SelectedDesignPreset == DesignPresets.TopFlush)
                     {

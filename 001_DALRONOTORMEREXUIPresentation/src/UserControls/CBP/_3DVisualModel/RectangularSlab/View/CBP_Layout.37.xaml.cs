@@ -178,7 +178,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
         /// as isCallBackRequired for the receiver. Any unset fields of CBP_LayoutInput keep their
         /// default values.
         /// </summary>
-        private void TriggerValueChangeFromGeometryToControls(string GeometryName, double Value, bool CallBack)
+        private void TriggerValueChangeFromGeometryToControls(string GeometryName, double Value, bool CallBack = false)
         {
             try
             {
@@ -224,7 +224,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
         /// <summary>
         /// Sends only the name, so _cBP_LayoutInputValue keeps its default value.
         /// </summary>
-        private void TriggerValueChangeFromGeometryToControls(string GeometryName, bool CallBack)
+        private void TriggerValueChangeFromGeometryToControls(string GeometryName, bool CallBack = false)
         {
             try
             {
