@@ -49,6 +49,8 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum UnitType { US = 1, Imperial = 1, Metric = 2 }
 
+    public enum UnitSystemType { SI = 2 }
+
     public enum DesignUnits { English = 1, EnglishInch = 1, Metric_SI = 2 }
 
     public enum DesignUnitEnum { Imperial = 1, Metric = 2 }

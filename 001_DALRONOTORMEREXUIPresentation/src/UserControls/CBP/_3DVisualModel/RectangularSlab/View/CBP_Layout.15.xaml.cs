@@ -16,6 +16,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
         /// Adds a non-null entity to the slab viewport and redraws it. Errors are logged, never
         /// rethrown. LayerIndex is not read here. A null entity is skipped without a log entry.
         /// </summary>
+        public void AddEntityToViewport(devDept.Eyeshot.Entities.Entity EntityToAdd, System.Drawing.Color textColor, int displayMode) => AddEntityToViewport(EntityToAdd, displayMode, textColor);
+
         public void AddEntityToViewport(devDept.Eyeshot.Entities.Entity EntityToAdd, int LayerIndex, System.Drawing.Color EntityColor)
         {
             try

@@ -704,7 +704,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
 
         #region CALCULATE BASE PLATE POINTS
         /// <summary> This is used to get the Base Plate Points</summary>
-        private void CalculateBPPoints(double BasePlateSide, int BasePlateVertexCount, bool IsDimensionChanged)
+        private void CalculateBPPoints(double BasePlateSide, int BasePlateVertexCount = 0, bool IsDimensionChanged = false)
         {
             try
             {

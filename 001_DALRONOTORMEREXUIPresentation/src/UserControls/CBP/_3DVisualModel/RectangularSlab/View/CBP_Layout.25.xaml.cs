@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Input;
 using devDept;
 using devDept.Eyeshot.Control;
+using MouseButton = System.Windows.Input.MouseButton;
 using devDept.Eyeshot.Control.Labels;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;

@@ -22,6 +22,7 @@ using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
 using DALRONO.TORMEREX.UIPresentation.Utility;
 
 using MouseEventArgs = System.Windows.Input.MouseEventArgs;
+using QuantityAttribute = global::BusinessObjects.QuantityAttribute;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View
 {

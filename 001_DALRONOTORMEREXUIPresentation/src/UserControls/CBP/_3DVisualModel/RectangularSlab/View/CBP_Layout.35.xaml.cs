@@ -487,7 +487,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
         /// is still returned with whatever was set before the failure. The Thickness parameter is
         /// not used.
         /// </summary>
-        private LinearDim DrawLinearDimension(Plane ViewPortPlane, Point StratPoint, Point EndPoint, Point DimensionTextPosition, double Thickness, string DimensionLineTypeName, double DimensionTextGap, bool IsSelectable)
+        private LinearDim DrawLinearDimension(Plane ViewPortPlane, Point StratPoint, Point EndPoint, Point DimensionTextPosition, double Thickness, string DimensionLineTypeName, double DimensionTextGap, bool IsSelectable = false)
         {
 
             LinearDim dim = new LinearDim(ViewPortPlane, StratPoint, EndPoint, DimensionTextPosition, DimensionFontSize);
