@@ -53,6 +53,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects
         public State SelectedState { get; set; }
         public InsertFamilyType SelectedInsertFamilyType { get; set; }
         public string DesignName { get; set; }
+        public string SpecText { get; set; }
         public bool IsHouseKeepingPadChecked { get; set; }
         public double BaseMaterialStrength { get; set; }
         public double EquipmentWidth { get; set; }
