@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.ViewModel
 {
+    using Hnom = global::DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Hnom;
     /// <summary>
     /// Holds layout inputs with plain fields and change checks only; no change event is raised, so
     /// a bound view is not told when a value changes.
