@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnitsNet.Units;
-using static DALRONO.TORMEREX.Shared.CustomAttributes.QuantityAttribute;
+using static BusinessObjects.QuantityAttribute;
 using DALRONO.TORMEREX.Shared;
 
 namespace DALRONO.TORMEREX.UIPresentation.Utility
