@@ -1,6 +1,4 @@
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.Services.Rest;
-using DALRONO.TORMEREX.Shared.Models;
 using System;
 using System.Collections.ObjectModel;
 using System.Globalization;
