@@ -9,6 +9,15 @@ namespace DALRONO.TORMEREX.Shared
 	/// </summary>
 	public static class Constants
 	{
+		/// <summary>Masonry fixture locations, by their ids in vw_MS_FixtureLocation.</summary>
+		public enum FixtureLoaction { Side = 1, Top = 2, CenterInBlock = 3 }
+
+		/// <summary>Faces of the masonry wall a fixture is installed on, by the same location ids.</summary>
+		public enum FixtureInstallLocations { InsideFace = 1, OutsideFace = 2, Core = 3 }
+
+		/// <summary>Masonry wall structures the CMU wall view draws.</summary>
+		public enum MasonryStructure { Veneer = 1, SingleStack = 2, Hollow_Block = 3, Stud_Track = 4 }
+
 		#region Public Methods
 		
 		/// <summary>

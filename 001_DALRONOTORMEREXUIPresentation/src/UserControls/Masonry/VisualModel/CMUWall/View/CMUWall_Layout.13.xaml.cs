@@ -37,11 +37,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                     using (MemoryStream ms2 = new MemoryStream(Resource.joint))
                     {
                         //  material designatinos for the structure
-                        Material concreteMaterial = Extensions.CreateMaterial(new Bitmap(ms1), "concreteMaterial");
-                        Material jointMaterial = Extensions.CreateMaterial(new Bitmap(ms2), "jointMaterial");
-                        Material defineplateMaterial = Material.StructuralSteel;
-                        Material defineprofilematerial = Material.StructuralSteel;
-                        Material defineanchorMaterial = Material.Aluminium;
+                        devDept.Eyeshot.Material concreteMaterial = Extensions.CreateMaterial(new Bitmap(ms1), "concreteMaterial");
+                        devDept.Eyeshot.Material jointMaterial = Extensions.CreateMaterial(new Bitmap(ms2), "jointMaterial");
+                        devDept.Eyeshot.Material defineplateMaterial = devDept.Eyeshot.Material.StructuralSteel;
+                        devDept.Eyeshot.Material defineprofilematerial = devDept.Eyeshot.Material.StructuralSteel;
+                        devDept.Eyeshot.Material defineanchorMaterial = devDept.Eyeshot.Material.Aluminium;
                         // Shininess is set only on the profile material. Plate and profile both
                         // start from StructuralSteel and are told apart only by Name.
                         defineprofilematerial.Shininess = 0.01f;

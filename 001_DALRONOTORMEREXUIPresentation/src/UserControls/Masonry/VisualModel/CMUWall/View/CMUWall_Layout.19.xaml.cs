@@ -238,15 +238,15 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
         /// </summary>
         private void ViewportLayout_CMUWall_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (e.ChangedButton == MouseButton.Right)
+            if (e.ChangedButton == System.Windows.Input.MouseButton.Right)
             {
                 _isRightButtonDown = true;
             }
-            else if (e.ChangedButton == MouseButton.Left)
+            else if (e.ChangedButton == System.Windows.Input.MouseButton.Left)
             {
                 _isLeftButtonDown = true;
             }
-            else if (e.ChangedButton == MouseButton.Middle)
+            else if (e.ChangedButton == System.Windows.Input.MouseButton.Middle)
             {
                 _isMiddleButtonDown = true;
             }

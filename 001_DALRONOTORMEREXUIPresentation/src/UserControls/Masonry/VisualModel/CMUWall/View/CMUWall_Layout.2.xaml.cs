@@ -222,7 +222,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
         // Default edge distance (inches)
         private double DefaultEdgeVal = 1.5;
         private List<AnchorPoint> AnchorPointList = new();
-        private Block wallBlock = new Block("CenteredWall");
+        private devDept.Eyeshot.Entities.Block wallBlock = new devDept.Eyeshot.Entities.Block("CenteredWall");
         /// <summary>
         /// This keeps each solid's color, color method, visibility and layer so they can be put
         /// back after they are changed for display.

@@ -7,7 +7,6 @@ using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using DALRONO.TORMEREX.BusinessLogic;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
-using DALRONO.TORMEREX.BusinessLogic.Masonry;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Services;
 using DALRONO.TORMEREX.Shared;

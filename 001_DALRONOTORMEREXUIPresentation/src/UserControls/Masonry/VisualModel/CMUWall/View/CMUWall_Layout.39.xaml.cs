@@ -42,7 +42,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                 // The previous reference is disposed before the new block is built, because a
                 // fresh BlockReference replaces it after layout.
                 if (wallRef != null) wallRef.Dispose();
-                wallBlock = new Block(wallName);
+                wallBlock = new devDept.Eyeshot.Entities.Block(wallName);
 
                 var wallBlocks = new List<BlockEnvelopeSpec>();
                 var candidateJoints = new List<BedJointCandidate>();

@@ -5,7 +5,6 @@ using devDept.Geometry;
 using DALRONO.TORMEREX.BusinessLogic;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.Core.Enums;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View;

@@ -9,7 +9,6 @@ using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
-using DALRONO.TORMEREX.UIPresentation.UserControls.Visual3DModel.UserControls.Masonry;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -10,7 +10,7 @@ using devDept;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using BusinessObjectLogging = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry;
-using BusinessObjects = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
+using CMUWallObjects = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using Control = System.Windows.Controls.Control;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.ViewModel;
 using DALRONO.TORMEREX.UIPresentation.ViewModels;
@@ -464,18 +464,18 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                 DefaultEdgeVal = (masonryUnitSizeWidth / 2) - lAnchorSpacing;
                 // Single-column layouts, and the listed Top layouts with the anchors at 0, 180 or
                 // 360 degrees, centre on the unit, so the edge is half the width.
-                if (BusinessObjects.MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedLayoutPattern.Value == (int)E_LayoutPattern.OneRowOneCol ||
+                if (CMUWallObjects.MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedLayoutPattern.Value == (int)E_LayoutPattern.OneRowOneCol ||
                     (_valuesTo3D.SelectedFixtureLocation.Value == (int)EnumFixtureLocation.Top &&
-                    (BusinessObjects.MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedLayoutPattern.Value == (int)E_LayoutPattern.OneRowTwoCols || BusinessObjects.MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedLayoutPattern.Value == (int)E_LayoutPattern.TwoRowsTwoCols ||
-                    (IsCustomAnchorLayout && BusinessObjects.MasonryCMUWall.Instance._CMUWallBusinessObject.nNumOfRows == 1 && BusinessObjects.MasonryCMUWall.Instance._CMUWallBusinessObject.nNumOfCols == 1) ||
-                    (IsCustomAnchorLayout && BusinessObjects.MasonryCMUWall.Instance._CMUWallBusinessObject.nNumOfRows == 1 && BusinessObjects.MasonryCMUWall.Instance._CMUWallBusinessObject.nNumOfCols == 2)))
+                    (CMUWallObjects.MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedLayoutPattern.Value == (int)E_LayoutPattern.OneRowTwoCols || CMUWallObjects.MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedLayoutPattern.Value == (int)E_LayoutPattern.TwoRowsTwoCols ||
+                    (IsCustomAnchorLayout && CMUWallObjects.MasonryCMUWall.Instance._CMUWallBusinessObject.nNumOfRows == 1 && CMUWallObjects.MasonryCMUWall.Instance._CMUWallBusinessObject.nNumOfCols == 1) ||
+                    (IsCustomAnchorLayout && CMUWallObjects.MasonryCMUWall.Instance._CMUWallBusinessObject.nNumOfRows == 1 && CMUWallObjects.MasonryCMUWall.Instance._CMUWallBusinessObject.nNumOfCols == 2)))
                     && (_valuesTo3D.AnchorRotation == 0 || _valuesTo3D.AnchorRotation == 180 || _valuesTo3D.AnchorRotation == 360))
                 {
                     DefaultEdgeVal = Math.Round((_valuesTo3D.SelectedMasonryUnitSize.Width / 2), 4);
                 }
                 // When there is more than one column, or the spacing differs from 5 scaled units,
                 // the edge is measured from a dimension instead. This overrides both values above.
-                if ((IsCustomAnchorLayout && BusinessObjects.MasonryCMUWall.Instance._CMUWallBusinessObject.nNumOfCols > 1) || (!IsCustomAnchorLayout && AnchorSpacingDimValue != 5 * ScaleFactor))
+                if ((IsCustomAnchorLayout && CMUWallObjects.MasonryCMUWall.Instance._CMUWallBusinessObject.nNumOfCols > 1) || (!IsCustomAnchorLayout && AnchorSpacingDimValue != 5 * ScaleFactor))
                 {
                     var dic = GetDimvaluesForEndTop();
                     // This key always exists here, because Side was excluded above and the
