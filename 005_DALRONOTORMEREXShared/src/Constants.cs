@@ -18,6 +18,9 @@ namespace DALRONO.TORMEREX.Shared
 		/// <summary>Masonry wall structures the CMU wall view draws.</summary>
 		public enum MasonryStructure { Veneer = 1, SingleStack = 2, Hollow_Block = 3, Stud_Track = 4 }
 
+		/// <summary>Masonry fixture types, by their ids in vw_MS_FixtureType.</summary>
+		public enum FixtureType { Anchor = 1, AirInlet = 2 }
+
 		#region Public Methods
 		
 		/// <summary>

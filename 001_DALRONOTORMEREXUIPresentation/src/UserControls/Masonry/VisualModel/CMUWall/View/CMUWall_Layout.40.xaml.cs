@@ -53,7 +53,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                 if (blocks.Contains(name)) 
                     return;
 
-                var block = new Block(name);
+                var block = new devDept.Eyeshot.Entities.Block(name);
                 // Block contents are made unselectable, so picking in the viewport does not reach
                 // individual wall units.
                 ent.Selectable = false;
