@@ -633,8 +633,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 
             // isControlToGeometry is false, so these updates flow from the geometry to the
             // controls only.
-            TriggerValueChangeFromGeometryToControls(Constants.Const_FixtureHeight, fixtureHeight, isControlToGeometry: false);
-            TriggerValueChangeFromGeometryToControls(Constants.Const_FixtureWidth, fixtureWidth, isControlToGeometry: false);
+            TriggerValueChangeFromGeometryToControls(Constants.Const_FixtureHeight, fixtureHeight, CallBack: false);
+            TriggerValueChangeFromGeometryToControls(Constants.Const_FixtureWidth, fixtureWidth, CallBack: false);
 
             // During the initial load, the copy is aligned with the new dimensions so the loaded
             // design does not register as changed.

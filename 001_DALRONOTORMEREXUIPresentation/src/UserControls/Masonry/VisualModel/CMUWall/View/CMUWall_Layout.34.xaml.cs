@@ -364,7 +364,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                     }
                     else//Within
                     {
-                        AttachBasePlateToBlock(centerBlock, BPMesh, blockW: BlockW, bpThickness: BPThickness);
+                        AttachBasePlateToBlock(centerBlock, BPMesh, BlockW: BlockW, plateThickness: BPThickness);
                         if (_valuesTo3D.SelectedFixtureType.Value == 2)
                         {
                             // For fixture type 2, the plate is raised from the block bottom by the

@@ -137,7 +137,7 @@ public partial class CMUWall_Layout : UserControl
                     // or the linked plate.
                     if (!Shared.Globals.Default.MainUnitSwitched)
                     {
-                        TriggerValueChangeFromGeometryToControls(Constants.Const_EdgeCYMinus, Math.Round(cyOppositeBpFromAnchorFixture, 4), pushToLinkedBp: true);
+                        TriggerValueChangeFromGeometryToControls(Constants.Const_EdgeCYMinus, Math.Round(cyOppositeBpFromAnchorFixture, 4), CallBack: true);
                     }
                 }
 
