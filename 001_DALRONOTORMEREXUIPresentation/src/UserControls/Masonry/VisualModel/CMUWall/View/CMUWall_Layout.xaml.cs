@@ -239,7 +239,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
         /// When true, the automatic push of the Cy-minus edge is skipped.
         /// </summary>
         bool _suppressCyMinusAutoPush = false;
-        DALRONO.TORMEREX.Shared.MasonryProperties _lastReceivedProperty = null;
+        DALRONO.TORMEREX.Shared.MasonryProperties? _lastReceivedProperty = null;
         /// <summary>
         /// Flags that guard against rendering while suppressed and against a second run of the
         /// renderer or of CalculateCMUWall.
