@@ -7,6 +7,7 @@ using devDept;
 using devDept.Eyeshot;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using static BusinessObjects.QuantityAttribute;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
 using Point3D = devDept.Geometry.Point3D;
