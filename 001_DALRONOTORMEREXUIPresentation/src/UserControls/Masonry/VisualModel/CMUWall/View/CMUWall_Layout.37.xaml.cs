@@ -193,7 +193,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 
             // The custom-standard flag is read before the fixture-type branches, because the type
             // 2 and type 4 branches run only while it is false.
-            IsCustomStandardBP = BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance!._CMUWallBusinessObject.PlateAndAnchorData.CustomStandardAnchorPlate;
+            IsCustomStandardBP = BusinessLogic.BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance!._CMUWallBusinessObject.PlateAndAnchorData.CustomStandardAnchorPlate;
             if (_valuesTo3D.SelectedFixtureType != null)
             {
                 TempBPPointsList = new List<Point3D>();
@@ -279,7 +279,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                         IsCustomBP = true;
                         IsCircularBP = false;
                         IsCircularCustomStandardBP = false;
-                        IsCustomStandardBP = BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance!._CMUWallBusinessObject.PlateAndAnchorData.CustomStandardAnchorPlate;
+                        IsCustomStandardBP = BusinessLogic.BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance!._CMUWallBusinessObject.PlateAndAnchorData.CustomStandardAnchorPlate;
 
                         if (CustomBPPoints != null && CustomBPPoints.Count > 0)
                         {
@@ -349,7 +349,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                     // Any non-custom pattern clears the custom-anchor flag both locally and on the
                     // business object, so both agree before the layout is redrawn.
                     IsCustomAnchorLayout = false;
-                    BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance!._CMUWallBusinessObject.IsCustomAnchor = IsCustomAnchorLayout;
+                    BusinessLogic.BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance!._CMUWallBusinessObject.IsCustomAnchor = IsCustomAnchorLayout;
                     TempAnchorPointsList.Clear();
 
                     TempAnchorPointsList.AddRange(AnchorPointList);
@@ -392,7 +392,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
             else
             {
                 IsCustomAnchorLayout = false;
-                BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance!._CMUWallBusinessObject.IsCustomAnchor = IsCustomAnchorLayout;
+                BusinessLogic.BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance!._CMUWallBusinessObject.IsCustomAnchor = IsCustomAnchorLayout;
                 TempAnchorPointsList.Clear();
 
                 TempAnchorPointsList.AddRange(AnchorPointList);
@@ -584,8 +584,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                 Globals.Default.PlateAndAnchorData.holeData.slotDir = isslottedalongx ? eSlotDirection.AlongX : eSlotDirection.AlongY;
                 // The business object's anchor list is replaced by the temporary list so the 2D
                 // layout matches the 3D points.
-                BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance!._CMUWallBusinessObject.PlateAndAnchorData.holeData.listAnchorPoints.Clear();
-                BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance!._CMUWallBusinessObject.PlateAndAnchorData.holeData.listAnchorPoints.AddRange(TempAnchorPointsList);
+                BusinessLogic.BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance!._CMUWallBusinessObject.PlateAndAnchorData.holeData.listAnchorPoints.Clear();
+                BusinessLogic.BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance!._CMUWallBusinessObject.PlateAndAnchorData.holeData.listAnchorPoints.AddRange(TempAnchorPointsList);
 
             }
             catch (Exception e)
