@@ -5,7 +5,6 @@ using devDept.Geometry;
 using DALRONO.TORMEREX.BusinessLogic;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.Core.Enums;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View;
@@ -54,7 +53,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                 if (blocks.Contains(name)) 
                     return;
 
-                var block = new Block(name);
+                var block = new devDept.Eyeshot.Entities.Block(name);
                 // Block contents are made unselectable, so picking in the viewport does not reach
                 // individual wall units.
                 ent.Selectable = false;
