@@ -576,6 +576,19 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
             }
         }
 
+
+        /// <summary>
+        /// The base material is the square of half size m_nBasePlateSize about the origin, the
+        /// region the anchors are laid out in.
+        /// </summary>
+        private void CalculateBMCoOrdinates()
+        {
+            BMXMaxDistance = BMXMinDistance = BMYMaxDistance = BMYMinDistance = m_nBasePlateSize;
+            BMMaxXPoint = new Point3D(BMXMaxDistance, 0, 0);
+            BMMinXPoint = new Point3D(-BMXMinDistance, 0, 0);
+            BMMaxYPoint = new Point3D(0, BMYMaxDistance, 0);
+            BMMinYPoint = new Point3D(0, -BMYMinDistance, 0);
+        }
         #endregion
 
         #region Get basepoint list related methods

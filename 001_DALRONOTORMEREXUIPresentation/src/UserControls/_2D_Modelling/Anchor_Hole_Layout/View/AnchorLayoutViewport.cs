@@ -280,6 +280,28 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
             }
         }
         /// <summary>
+        /// Lines the point up with the other anchors: an X or Y within a hole radius of another
+        /// anchor's takes that anchor's value. The anchor being moved is not matched.
+        /// </summary>
+        private void CheckForAnchorPoint(ref AnchorPoint p)
+        {
+            for (int nIndex = 0; nIndex < m_listAnchorPoints.Count; nIndex++)
+            {
+                if (nIndex == m_nSelectedHoleIndex && m_cmdState == eCommandState.eIdle_AnchorMove)
+                {
+                    continue;
+                }
+                if (Math.Abs(p.X - m_listAnchorPoints[nIndex].X) <= nAnchorHoleSize)
+                {
+                    p.X = m_listAnchorPoints[nIndex].X;
+                }
+                if (Math.Abs(p.Y - m_listAnchorPoints[nIndex].Y) <= nAnchorHoleSize)
+                {
+                    p.Y = m_listAnchorPoints[nIndex].Y;
+                }
+            }
+        }
+        /// <summary>
         /// Same rounding as the AnchorPoint overload, but based on nGridpointsDist instead of the
         /// viewport grid step; the two agree only while both values are equal.
         /// </summary>

@@ -1366,11 +1366,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
                             image.BorderWidthLeft = 1;
                             image.BorderWidthRight = 1;
                             image.BorderWidthTop = 1;
-                            image.BorderColor = iTextSharp.text.BaseColor.BLACK;
-                            image.BorderColorBottom = iTextSharp.text.BaseColor.BLACK;
-                            image.BorderColorLeft = iTextSharp.text.BaseColor.BLACK;
-                            image.BorderColorRight = iTextSharp.text.BaseColor.BLACK;
-                            image.BorderColorTop = iTextSharp.text.BaseColor.BLACK;
+                            image.BorderColor = iTextSharp.text.BaseColor.Black;
+                            image.BorderColorBottom = iTextSharp.text.BaseColor.Black;
+                            image.BorderColorLeft = iTextSharp.text.BaseColor.Black;
+                            image.BorderColorRight = iTextSharp.text.BaseColor.Black;
+                            image.BorderColorTop = iTextSharp.text.BaseColor.Black;
                         }
                     }
                 }
