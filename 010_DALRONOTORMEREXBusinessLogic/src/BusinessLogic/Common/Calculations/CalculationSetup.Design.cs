@@ -40,10 +40,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             design.Member.State = state == 2 ? "Uncracked" : "Cracked";
             // Normal, sand-lightweight or all-lightweight concrete (1, 2, 3: lambda 1, 0.85, 0.75).
             design.Member.TypeId = int.TryParse(Convert.ToString(x.SelectedBaseMaterialType?.Value), out int materialType) ? materialType : 1;
-            design.Member.EdgeXM = ParseEdge(x.EdgeCxMinus);
-            design.Member.EdgeXP = ParseEdge(x.EdgeCxPlus);
-            design.Member.EdgeYM = ParseEdge(x.EdgeCyMinus);
-            design.Member.EdgeYP = ParseEdge(x.EdgeCyPlus);
+            design.Member.EdgeXM = ParseEdge(Member(x, "EdgeCxMinus"));
+            design.Member.EdgeXP = ParseEdge(Member(x, "EdgeCxPlus"));
+            design.Member.EdgeYM = ParseEdge(Member(x, "EdgeCyMinus"));
+            design.Member.EdgeYP = ParseEdge(Member(x, "EdgeCyPlus"));
 
             // Anchor: the selected family classifies it; the selected size (or insert) holds the
             // product data, copied member by member onto the attributes.
@@ -97,15 +97,15 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             design.Actions.ForceX = (double)x.ForceXAxis;
             design.Actions.ForceY = (double)x.ForceYAxis;
             design.Actions.ForceZ = (double)x.ForceZAxis;
-            design.Actions.MomentX = (double)x.MomentXAxis;
-            design.Actions.MomentY = (double)x.MomentYAxis;
-            design.Actions.MomentZ = (double)x.MomentZAxis;
-            design.Actions.SustainedN = (double)x.SustainedLoadN;
+            design.Actions.MomentX = Convert.ToDouble(Member(x, "MomentXAxis"));
+            design.Actions.MomentY = Convert.ToDouble(Member(x, "MomentYAxis"));
+            design.Actions.MomentZ = Convert.ToDouble(Member(x, "MomentZAxis"));
+            design.Actions.SustainedN = Convert.ToDouble(Member(x, "SustainedLoadN"));
             design.Actions.LoadReversalX = (double)x.LoadReversalX;
             design.Actions.LoadReversalY = (double)x.LoadReversalY;
-            design.Actions.IsShortTerm = (bool)x.IsShorttermLoading;
+            design.Actions.IsShortTerm = Convert.ToBoolean(Member(x, "IsShorttermLoading"));
             design.Actions.IsTorqued = (bool)x.IsTorquedAnchor;
-            design.Actions.IsReducedTorqued = (bool)x.IsReducedTorque;
+            design.Actions.IsReducedTorqued = Convert.ToBoolean(Member(x, "IsReducedTorque"));
             design.Actions.SeismicConditionNId = x.SelectedSeismicConditionN?.Value ?? 0;
             design.Actions.SeismicConditionVId = x.SelectedSeismicConditionV?.Value ?? 0;
 
@@ -115,7 +115,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
                 ? new List<PointXY>()
                 : plate.Cast<dynamic>().Select(p => new PointXY((double)p.X, (double)p.Y)).ToList();
             design.Fixture.HasFixture = design.Fixture.Coordinates.Count > 0;
-            design.Fixture.Thickness = (double)x.BasePlateThickness;
+            design.Fixture.Thickness = Convert.ToDouble(Member(x, "BasePlateThickness"));
             // Plate area and centroid, and each hole's slotting from the shared hole list.
             design.Fixture.ComputeProperties();
 
@@ -151,6 +151,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
                 [BusinessObjects.CBP.EdgeEnum.YM] = design.Member.BoundryYM, [BusinessObjects.CBP.EdgeEnum.XM] = design.Member.BoundryXM,
             };
         }
+
+        // A member the module's business object does not have (the soffit of deck has no edges,
+        // moments, sustained load or plate): null, read as no edge, zero or false.
+        private static object Member(object x, string name) => x.GetType().GetProperty(name)?.GetValue(x);
 
         private static double ParseEdge(object value) =>
             double.TryParse(Convert.ToString(value), out double edge) ? edge : 1e6;
