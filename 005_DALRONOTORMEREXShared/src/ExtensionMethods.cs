@@ -329,6 +329,11 @@ namespace DALRONO.TORMEREX.Shared
             }
         }
 
+        /// <summary>
+        /// The number an enum member stands for, to compare with lookup values.
+        /// </summary>
+        public static int GetEnumValue(this Enum value) => Convert.ToInt32(value);
+
         #endregion Public Extension Methods
 
         #region Private Extension Methods

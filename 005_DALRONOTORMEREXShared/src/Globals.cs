@@ -18,6 +18,9 @@ namespace DALRONO.TORMEREX.Shared
     /// </summary>
     public class Globals : INotifyPropertyChanged
     {
+        /// <summary>The metric design methods (EN 1992-4, AS 5216) that read a profile's metric sizes.</summary>
+        public enum DesignMethodType { SteelThreeDotThreeDotFive = 3, SteelThreeDotThreeDotTwoTwoZero = 38 }
+
         private static readonly object _lockObject = new object();
         private static Globals _globals;
 

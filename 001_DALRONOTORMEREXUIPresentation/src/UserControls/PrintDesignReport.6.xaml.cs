@@ -25,6 +25,7 @@ using UnitsNet.Units;
 using DALRONO.TORMEREX.Shared.Helpers;
 using DALRONO.TORMEREX.UIPresentation.Reports.CBP;
 using DALRONO.TORMEREX.UIPresentation.UIPresentation.Windows.ViewModels;
+using Common = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common;
 
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls
@@ -70,7 +71,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 								{
 									this.Dispatcher.Invoke(() =>
 									{
-										competitorCalculationResult = RectangularSlab.Instance.DoCalculationForCompetitorAnchor(intTensionMechanicalEmbedCompetitorID: CompetitorACIMechanicalEmbedmentID);
+										competitorCalculationResult = RectangularSlab.Instance.DoCalculationForCompetitorAnchor(CompetitorACIMechanicalEmbedmentID);
 									});
 								}
 
@@ -145,7 +146,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 								{
 									this.Dispatcher.Invoke(() =>
 									{
-										competitorCalculationResult = RectangularSlab.Instance.DoCalculationForCompetitorAnchor(intChemicalAnchorID: ACIChemicalId);
+										competitorCalculationResult = RectangularSlab.Instance.DoCalculationForCompetitorAnchor(ACIChemicalId);
 									});
 								}
 

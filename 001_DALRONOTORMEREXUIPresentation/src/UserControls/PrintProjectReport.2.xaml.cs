@@ -5,6 +5,7 @@ using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.Base;
 using DALRONO.TORMEREX.UIPresentation.Utility;
+using DesignMethod = DALRONO.TORMEREX.Shared.Enums.DesignMethod;
 using System;
 using System.Collections.Generic;
 using System.Configuration;

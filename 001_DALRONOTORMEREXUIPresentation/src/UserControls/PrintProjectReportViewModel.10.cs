@@ -20,6 +20,7 @@ using System.Windows;
 using devDept.Eyeshot.Entities;
 using System.IO;
 using System.ComponentModel;
+using SerializeObjectToXML = DALRONO.TORMEREX.Shared.Helpers.SerializeObjectToXML;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls
 {

@@ -1,6 +1,7 @@
 using System.IO;
 using DALRONO.TORMEREX.Shared;
 using DesignMethod = DALRONO.TORMEREX.BusinessLogic.Results.DesignMethod;
+using AnchorFamilyEnum = DALRONO.TORMEREX.BusinessLogic.Codes.AnchorFamilyEnum;
 
 namespace DALRONO.TORMEREX.UIPresentation.Utility
 {

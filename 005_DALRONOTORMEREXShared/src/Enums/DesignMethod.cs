@@ -18,5 +18,14 @@ namespace DALRONO.TORMEREX.Shared.Enums
         E397_2022 = 62,
         E108_2022 = 63,
         ACI_368_1_19 = 64,
+        // The metric pair (EN 1992-4, AS 5216) under the names the 3D layout and the project report use.
+        CECBP = 3,
+        ACI318 = 38,
+        CRSI_Provisional_UploadANAFICTile = 3,
+        Scalable_American_Institute_of_Steel_Construction_AISC_360 = 38,
+        IMS_ICC_ES_3027_UploadTile = 3,
+        UploadTile_HIT8 = 38,
+        BolzaertEN = 3,
+        BolzaertEN2043 = 38,
     }
 }

@@ -41,5 +41,15 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
         public double Geometry_CminGlobal { get; set; }
 
         public double Geometry_SminGlobal { get; set; }
+
+        /// <summary>
+        /// The validation checks the 3D layout runs by name (Shared.Constants sends the same names).
+        /// </summary>
+        public const string SINGLE_ANCHOR_NO_BP = "SINGLE_ANCHOR_NO_BP", STAND_OFF_CONDITION = "STAND_OFF_CONDITION", StandOffDim = "StandOffDim", SAFETYFACTOR = "SAFETYFACTOR";
+        public const string BasePlateThickness = "BasePlateThickness", BASEPLATESTRENGTH = "BASEPLATESTRENGTH", BASEPLATE_MINIMUM_ANGLE = "BASEPLATE_MINIMUM_ANGLE", LONGTERM = "LONGTERM";
+        public const string SHORTTERM = "SHORTTERM", EdgeCXMinus = "EdgeCXMinus", MomentXAxis = "MomentXAxis", MomentYAxis = "MomentYAxis";
+        public const string MomentZAxis = "MomentZAxis", COVEREDGE = "COVEREDGE", COVERBASE = "COVERBASE", ELASTICMODULUS = "ELASTICMODULUS";
+        public const string POISSONSRATIO = "POISSONSRATIO", ROTATION = "ROTATION", SUSTAINEDLOADN = "SUSTAINEDLOADN", STRENGTH = "STRENGTH";
+        public const string YIELDSTRENGTH = "YIELDSTRENGTH", LOADREVERSALX = "LOADREVERSALX", LOADREVERSALY = "LOADREVERSALY", GROUTSTRENGTH = "GROUTSTRENGTH";
     }
 }

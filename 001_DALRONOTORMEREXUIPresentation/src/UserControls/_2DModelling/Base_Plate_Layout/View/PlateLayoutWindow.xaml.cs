@@ -34,6 +34,8 @@ using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox;
 using DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole_Layout.View;
 using static DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab;
+using Utilities = DALRONO.TORMEREX.Shared.Utilities;
+using eUnitType = DALRONO.TORMEREX.BusinessLogic.Codes.DesignUnit;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls._2DModelling.Base_Plate_Layout.View
 {
@@ -1584,10 +1586,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2DModelling.Base_Plate_L
                         jpg.BorderWidthLeft = 1;
                         jpg.BorderWidthRight = 1;
                         jpg.BorderWidthTop = 1;
-                        jpg.BorderColorBottom = BaseColor.BLACK;
-                        jpg.BorderColorLeft = BaseColor.BLACK;
-                        jpg.BorderColorRight = BaseColor.BLACK;
-                        jpg.BorderColorTop = BaseColor.BLACK;
+                        jpg.BorderColorBottom = BaseColor.Black;
+                        jpg.BorderColorLeft = BaseColor.Black;
+                        jpg.BorderColorRight = BaseColor.Black;
+                        jpg.BorderColorTop = BaseColor.Black;
                     }
                 }
 
@@ -1679,7 +1681,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2DModelling.Base_Plate_L
                 Image image = Image.GetInstance(imagePath);
                 image.BorderWidth = 1;
                 image.Border = iTextSharp.text.Rectangle.BOTTOM_BORDER;
-                image.BorderColor = BaseColor.BLACK;
+                image.BorderColor = BaseColor.Black;
                 return image;
             }
             catch (Exception exception)

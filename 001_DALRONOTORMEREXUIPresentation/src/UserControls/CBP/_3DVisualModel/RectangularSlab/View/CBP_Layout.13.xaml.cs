@@ -325,7 +325,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                         DALRONO.TORMEREX.Shared.Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage("BasePlatethicknessErrorMessageFEA"));
                         DALRONO.TORMEREX.Shared.Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage("AnchorPlatethicknessErrorMessageFEA"));
 
-                        DALRONO.TORMEREX.Core.ServiceLocator.GetRequiredService<FEALayoutViewModel>().LoadHeatMapPanel(FEAResolverResult);
+                        DALRONO.TORMEREX.Core.ServiceLocator.GetRequiredService<FEALayoutViewModel>().LoadHeatMapPanel(FEAResolverResult, true);
                     }
                     else
                     {

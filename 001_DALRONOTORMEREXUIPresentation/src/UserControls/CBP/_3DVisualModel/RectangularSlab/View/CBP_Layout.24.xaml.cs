@@ -38,6 +38,7 @@ using System.Windows.Input;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View
 {
+    using PlateShape = DALRONO.TORMEREX.BusinessLogic.Codes.PlateShape;
     using RectangularSlab = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab;
 
     /// <summary>

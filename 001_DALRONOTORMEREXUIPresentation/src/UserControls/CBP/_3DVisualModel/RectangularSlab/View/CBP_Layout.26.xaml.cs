@@ -466,13 +466,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                 if (IsCustomBP)
                 {
                     ReCalibrateAnchorPoints(TempAnchorPointsList, Globals.Default.PlateAndAnchorData.plateData.ptBasePlateCG, 1);
-                    RotateMatrixPoints();
+                    RotateMatrixPoints(AngleOfRotation);
                 }
                 else
                 {
-                    ReCalibrateAnchorPoints(TempAnchorPointsList, Globals.Default.PlateAndAnchorData.plateData.ptBasePlateCG);
+                    ReCalibrateAnchorPoints(TempAnchorPointsList, Globals.Default.PlateAndAnchorData.plateData.ptBasePlateCG, AnchorState);
                     if (!(IsEccentricityShiftNeeded))
-                        RotateMatrixPoints();
+                        RotateMatrixPoints(AngleOfRotation);
                 }
             }
             catch (devDept.EyeshotException erreur)

@@ -26,6 +26,7 @@ using QuantityType = BusinessObjects.QuantityAttribute.QuantityType;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View
 {
+    using Hnom = global::DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Hnom;
     /// <summary>
     /// Interaction logic for CBP_Layout.xaml
     /// </summary>

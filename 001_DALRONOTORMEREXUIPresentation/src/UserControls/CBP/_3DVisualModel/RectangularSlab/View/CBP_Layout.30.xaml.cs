@@ -26,6 +26,7 @@ using QuantityAttribute = global::BusinessObjects.QuantityAttribute;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View
 {
+    using RectangularSlab = global::DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab;
     public partial class CBP_Layout : UserControl
     {
         #region ------- UI Methods

@@ -22,6 +22,7 @@ using CBP_RectangularSlabBusinesslogic = DALRONO.TORMEREX.BusinessLogic.Business
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View
 {
+    using Hnom = global::DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Hnom;
     /// <summary>
     /// Interaction logic for CBP_Layout.xaml
     /// </summary>

@@ -149,7 +149,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                             // For the two Bolzaert EN design methods, a non-unit scale factor pins
                             // the rectangle size to 200 instead of 8 * ScaleFactor. With a scale
                             // factor of 1 the size stays at 8.
-                            if (ScaleFactor != 1 && (Globals.Default.SelectedDesignMethod.Value == (int)Shared.Enums.Common.DesignMethod.BolzaertEN || Globals.Default.SelectedDesignMethod.Value == (int)Shared.Enums.Common.DesignMethod.BolzaertEN2043))
+                            if (ScaleFactor != 1 && (Globals.Default.SelectedDesignMethod.Value == (int)Shared.Enums.DesignMethod.BolzaertEN || Globals.Default.SelectedDesignMethod.Value == (int)Shared.Enums.DesignMethod.BolzaertEN2043))
                             {
                                 BPSize = 200;
                             }

@@ -175,7 +175,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                                     {
                                         IsCustomStandardBP = true;
                                         IsCustomBP = true;
-                                        AddRemoveSpacingFromSelectedDim(BPPointsList, SelectedDim, Convert.ToDouble(DimValue.Text));
+                                        AddRemoveSpacingFromSelectedDim(BPPointsList, SelectedDim, Convert.ToDouble(DimValue.Text), 1);
                                         // The outline is treated as a closed polyline whose last
                                         // point must sit on the first. If the two are different
                                         // objects, the last point's coordinates are copied from
