@@ -362,6 +362,14 @@ namespace DALRONO.TORMEREX.UIPresentation
         private static Action EmptyDelegate = delegate () { };
 
         /// <summary>
+        /// Copies each item into a new item of the same type, with the unit conversion below.
+        /// </summary>
+        public static ObservableCollection<T> ToObservableCollectionFromList<T>(this List<T> list) where T : new()
+        {
+            return list.ToObservableCollectionFromList<T, T>();
+        }
+
+        /// <summary>
         /// Copies matching public properties from each TFrom into a new TTo. Names are matched
         /// case-insensitively, and numbers are converted between unit systems depending on the
         /// global design unit and design method. Any failing property logs, rethrows to the outer

@@ -21,6 +21,12 @@ namespace DALRONO.TORMEREX.Shared
 		/// <summary>Masonry fixture types, by their ids in vw_MS_FixtureType.</summary>
 		public enum FixtureType { Anchor = 1, AirInlet = 2 }
 
+		/// <summary>Design units as Globals numbers them.</summary>
+		public enum eDesignUnit { Imperial = 1, Metric = 2 }
+
+		/// <summary>Drilling-method argument of the anchor tree queries (1: the concrete tree).</summary>
+		public enum PresetPrefix { FastenerTracking = 1 }
+
 		#region Public Methods
 		
 		/// <summary>

@@ -191,4 +191,10 @@ namespace DALRONO.TORMEREX.Shared
         Eqn17_7_2_2_1b,
         Eqn17_7_2_3_1,
     }
+
+    /// <summary>Anchor groups as Lookups.db numbers them; group 2 anchors take a steel insert (bolt or rod).</summary>
+    public enum AnchorGroupTypes { SteelBolt = 2 }
+
+    /// <summary>Connection styles as Lookups.db numbers them.</summary>
+    public enum DesignConnectionStyle { CouplerThreadedBar = 2 }
 }

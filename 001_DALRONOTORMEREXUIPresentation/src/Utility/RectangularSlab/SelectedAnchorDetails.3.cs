@@ -11,7 +11,7 @@ using DALRONO.TORMEREX.DataAccess.Helper;
 using DALRONO.TORMEREX.DataAccess.IRepository;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.Constants;
+using static DALRONO.TORMEREX.Shared.Constants;
 
 
 namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab

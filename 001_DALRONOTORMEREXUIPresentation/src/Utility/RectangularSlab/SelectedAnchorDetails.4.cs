@@ -7,9 +7,9 @@ using DALRONO.TORMEREX.DataAccess.Helper;
 using DALRONO.TORMEREX.DataAccess.IRepository;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.UIPresentation.UI.CommonScreens.Views.RectangularSlab;
-using DALRONO.TORMEREX.UIPresentation.UI.CommonScreens.Views.RectangularSlab.Dialogs;
 using DALRONO.TORMEREX.Shared.Helpers;
+using SerializeObjectToXML = DALRONO.TORMEREX.Shared.Helpers.SerializeObjectToXML;
+using AnchorGroup = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorTree.AnchorGroup;
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -21,19 +21,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
     public partial class SelectedAnchorDetails : INotifyPropertyChanged
     {
 
-        /// <summary>
-        /// Kept across calls and never reset, so a call that finds no match returns whatever the
-        /// previous call selected.
-        /// </summary>
-        private AnchorSize selectedItem;
-
         public ObservableCollection<AnchorGroup> AnchorGroups { get; set; }
-        /// <summary>
-        /// Static, so the repository and logger are shared by every instance and resolved from the
-        /// service locator only on the first call that finds them unset.
-        /// </summary>
-        public static IAnchorRepository _anchorRepository;
-        protected static IApplicationLogger _applicationLogger;
 
         public AnchorSize GetSelectedItemDetails(CMUWallBusinessObject obj)
         {
@@ -67,26 +55,26 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
                     {
                         sizes = new ObservableCollection<AnchorSize>(_anchorRepository.GetAnchorTreeDataMasonry(Globals.Default.SelectedDesignMethod.Value, Globals.Default.CurrentCulture, 1).Select(item => new AnchorSize
                         {
-                            AnchorFamilyName = item.GetLocalizedNameOnLang<AnchorTreeDataMasonryView>(Globals.Default.CurrentCulture, nameof(AnchorTreeDataMasonryView.AnchorFamily)),
+                            AnchorFamilyName = item.GetLocalizedNameOnLang<AnchorTreeDataMasonryView>(Globals.Default.CurrentCulture, "AnchorFamily"),
                             AnchorFamilyId = item.AnchorFamilyId,
                             AnchorGroupId = item.AnchorGroupId,
-                            AnchorGroupName = item.GetLocalizedNameOnLang<AnchorTreeDataMasonryView>(Globals.Default.CurrentCulture, nameof(AnchorTreeDataMasonryView.AnchorGroup)),
+                            AnchorGroupName = item.GetLocalizedNameOnLang<AnchorTreeDataMasonryView>(Globals.Default.CurrentCulture, "AnchorGroup"),
                             AnchorTypeId = item.AnchorTypeID,
-                            AnchorTypeName = item.GetLocalizedNameOnLang<AnchorTreeDataMasonryView>(Globals.Default.CurrentCulture, nameof(AnchorTreeDataMasonryView.AnchorType)),
+                            AnchorTypeName = item.GetLocalizedNameOnLang<AnchorTreeDataMasonryView>(Globals.Default.CurrentCulture, "AnchorType"),
                             AnchorBrandId = item.AnchorBrandId,
-                            AnchorBrand = item.GetLocalizedNameOnLang<AnchorTreeDataMasonryView>(Globals.Default.CurrentCulture, nameof(AnchorTreeDataMasonryView.AnchorBrand)),
+                            AnchorBrand = item.GetLocalizedNameOnLang<AnchorTreeDataMasonryView>(Globals.Default.CurrentCulture, "AnchorBrand"),
                             ConnectionStyleId = item.ConnectionStyleId,
                             Style = item.Style,
                             MaterialID = item.MaterialID ?? 0,
                             MaterialSteelID = item.MaterialID ?? 0,
                             MaterialGrade = item.GetLocalizedNameOnLang<AnchorTreeDataMasonryView>(Globals.Default.CurrentCulture, nameof(AnchorTreeDataMasonryView.MaterialGrade)),
-                            Material = item.GetLocalizedNameOnLang<AnchorTreeDataMasonryView>(Globals.Default.CurrentCulture, nameof(AnchorTreeDataMasonryView.MaterialName)),
+                            Material = item.GetLocalizedNameOnLang<AnchorTreeDataMasonryView>(Globals.Default.CurrentCulture, "MaterialName"),
                             Diameter = item.Diameter ?? 0,
                             Embedment = (double)item.Embedment.Value,
                             Embedement = (double)item.Embedement.Value,
                             AnchorDisplaySize = item.AnchorDisplaySize,
                             InsertFamilyId = item.InsertFamilyId ?? 0,
-                            InsertFamilyName = item.GetLocalizedNameOnLang<AnchorTreeDataMasonryView>(Globals.Default.CurrentCulture, nameof(AnchorTreeDataMasonryView.InsertFamilyName))
+                            InsertFamilyName = item.GetLocalizedNameOnLang<AnchorTreeDataMasonryView>(Globals.Default.CurrentCulture, "InsertFamilyName")
                         }));
 
                         // Filtering uses the wall object held by the MasonryCMUWall singleton, not

@@ -15,32 +15,15 @@ using Newtonsoft.Json;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorTree;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
-using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Utility;
 using DALRONO.TORMEREX.Core;
-using DALRONO.TORMEREX.DataAccess.EntityRepositories;
 using DALRONO.TORMEREX.DataAccess.Entities;
 using DALRONO.TORMEREX.DataAccess.Helper;
 using DALRONO.TORMEREX.DataAccess.IRepository;
-using DALRONO.TORMEREX.DataAccess.MongoDB;
-using DALRONO.TORMEREX.DataAccess.Repositories;
 using DALRONO.TORMEREX.Logging.Interfaces;
-using DALRONO.TORMEREX.MasonryLogic.BLL;
-using DALRONO.TORMEREX.MasonryLogic.BLL.Services.Utility.WSMHelper.Enums;
-using DALRONO.TORMEREX.Services.FileDialog;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.UIPresentation.Serialize;
-using DALRONO.TORMEREX.UIPresentation.Utility.Masonry;
-using DALRONO.TORMEREX.UIPresentation.Validation;
 using DALRONO.TORMEREX.UIPresentation.ViewModels;
-using DALRONO.TORMEREX.UIPresentation.Views.Popups;
-using DALRONO.TORMEREX.Services.LogicServices.LogicService.ConcreteSystem;
-using DALRONO.TORMEREX.UIPresentation.Models;
 using System.Collections.ObjectModel;
-using DALRONO.TORMEREX.Shared.Backend.Models.NewModels;
-using DALRONO.TORMEREX.UIPresentation.Utility.AnchorTree;
-using static DALRONO.TORMEREX.Shared.Enums.Rectangle;
 using DevExpress.Xpf.Grid.Native;
-using DALRONO.TORMEREX.UIPresentation.Helpers;
 
 
 

@@ -65,7 +65,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
                             Style = item.Style,
                             MaterialID = item.MaterialID ?? 0,
                             MaterialSteelID = item.MaterialSteelID ?? 0,
-                            MaterialGrade = item.GetLocalizedNameOnLang(Globals.Default.CurrentCulture, nameof(AnchorTreeDataCENView.MaterialGrade)),
+                            MaterialGrade = item.GetLocalizedNameOnLang(Globals.Default.CurrentCulture, "MaterialGrade"),
                             Material = item.Material,
                             Diameter = item.Diameter ?? 0.0,
                             Embedement = item.Embedment ?? 0.0,

@@ -9,6 +9,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
         public static DataAccess.IRepository.IAnchorRepository _anchorRepository;
         protected static Logging.Interfaces.IApplicationLogger _applicationLogger;
         ObservableCollection<BusinessLogic.BusinessObjects.AnchorTree.AnchorGroup> _anchorGroups;
+        public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
         /// Resolves its dependencies from the service locator.
