@@ -28,15 +28,15 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         #endregion
 
         /// <summary>
-        /// designPreset is not used here. The view model is resolved in Loaded, so bindings have no
-        /// DataContext until the control loads.
+        /// The view model is built in Loaded for the preset shown (the container cannot supply a
+        /// preset), so bindings have no DataContext until the control loads.
         /// </summary>
         public AnchorTree(DesignPresets designPreset, IApplicationLogger logger)
         {
             InitializeComponent();
             Loaded += (s, e) =>
             {
-                this.DataContext = ServiceLocator.GetRequiredService<AnchorTreeViewModel>();
+                this.DataContext = new AnchorTreeViewModel(designPreset, logger);
             };
             this.applicationLogger = logger;
         }
