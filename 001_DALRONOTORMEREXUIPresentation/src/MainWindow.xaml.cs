@@ -1886,7 +1886,7 @@ namespace DALRONO.TORMEREX.UIPresentation
                 Microsoft.Office.Interop.Excel.Workbook excelWorkbook = excelApplication.Workbooks.Open(Utilities.GetApplicationFolder() + @"\Resources\Documents\Gradient_Colors.xlsx", Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
         Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
 
-                Microsoft.Office.Interop.Excel._Worksheet excelWorksheet = excelWorkbook.Sheets[1];
+                Microsoft.Office.Interop.Excel._Worksheet excelWorksheet = (Microsoft.Office.Interop.Excel._Worksheet)excelWorkbook.Sheets[1];
                 Microsoft.Office.Interop.Excel.Range excelRange = excelWorksheet.UsedRange;
 
                 int totalRows = excelRange.Rows.Count;
@@ -1901,10 +1901,10 @@ namespace DALRONO.TORMEREX.UIPresentation
                 for (int rowCount = 2; rowCount <= totalRows; rowCount++)
                 {
                     objCustomerRow = RGBtbl.NewRow();
-                    objCustomerRow["RGB_ID"] = Convert.ToDouble(Convert.ToString(excelRange.Cells[rowCount, 1].Value2));
-                    objCustomerRow["R"] = Convert.ToDouble(Convert.ToString(excelRange.Cells[rowCount, 2].Value2));
-                    objCustomerRow["G"] = Convert.ToDouble(Convert.ToString(excelRange.Cells[rowCount, 3].Value2));
-                    objCustomerRow["B"] = Convert.ToDouble(Convert.ToString(excelRange.Cells[rowCount, 4].Value2));
+                    objCustomerRow["RGB_ID"] = Convert.ToDouble(Convert.ToString(((Microsoft.Office.Interop.Excel.Range)excelRange.Cells[rowCount, 1]).Value2));
+                    objCustomerRow["R"] = Convert.ToDouble(Convert.ToString(((Microsoft.Office.Interop.Excel.Range)excelRange.Cells[rowCount, 2]).Value2));
+                    objCustomerRow["G"] = Convert.ToDouble(Convert.ToString(((Microsoft.Office.Interop.Excel.Range)excelRange.Cells[rowCount, 3]).Value2));
+                    objCustomerRow["B"] = Convert.ToDouble(Convert.ToString(((Microsoft.Office.Interop.Excel.Range)excelRange.Cells[rowCount, 4]).Value2));
                     RGBtbl.Rows.Add(objCustomerRow);
                 }
                 excelApplication.Quit();

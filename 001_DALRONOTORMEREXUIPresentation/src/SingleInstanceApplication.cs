@@ -7,7 +7,7 @@ using DevExpress.Xpf.Core;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.Utilities;
+using static DALRONO.TORMEREX.Shared.Utilities;
 using DALRONO.TORMEREX.UIPresentation.UserControls;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Activation.View;
 using DALRONO.TORMEREX.UIPresentation.UserControls.EULAScreen.View;

@@ -11,11 +11,11 @@ using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Services;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.Utilities;
+using static DALRONO.TORMEREX.Shared.Utilities;
 using DALRONO.TORMEREX.Shared.Helpers.SerializeObjectToXML;
 using DALRONO.TORMEREX.UIPresentation.UserControls;
 using System.Security.Policy;
-using static DALRONO.TORMEREX.Shared.Constants.SharedConstants;
+using static DALRONO.TORMEREX.Shared.Constants;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 namespace DALRONO.TORMEREX.UIPresentation

@@ -153,6 +153,8 @@ namespace DevExpress.Xpf.Docking
             set => Content = value;
         }
 
+        public DockController DockController { get; } = new DockController();
+
         public static BaseLayoutItem GetLayoutItem(DependencyObject obj)
         {
             for (DependencyObject current = obj; current != null; current = current is Visual ? VisualTreeHelper.GetParent(current) : LogicalTreeHelper.GetParent(current))
@@ -160,6 +162,32 @@ namespace DevExpress.Xpf.Docking
                 if (current is BaseLayoutItem item)
                 {
                     return item;
+                }
+            }
+            return null;
+        }
+    }
+
+    /// <summary>Docks an auto-hidden panel back in place: it shows again.</summary>
+    public class DockController
+    {
+        public bool Dock(BaseLayoutItem item)
+        {
+            item.AutoHidden = false;
+            return true;
+        }
+    }
+
+    public static class LayoutItemsHelper
+    {
+        /// <summary>The manager the item stands in, or null.</summary>
+        public static DockLayoutManager GetDockLayoutManager(BaseLayoutItem item)
+        {
+            for (DependencyObject current = item; current != null; current = current is Visual ? VisualTreeHelper.GetParent(current) : LogicalTreeHelper.GetParent(current))
+            {
+                if (current is DockLayoutManager manager)
+                {
+                    return manager;
                 }
             }
             return null;

@@ -54,6 +54,11 @@ using System.Windows.Controls;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls
 {
+    using DesignMethodType = global::DALRONO.TORMEREX.BusinessLogic.DesignMethodType;
+    using StandoffTypes = global::DALRONO.TORMEREX.BusinessLogic.StandoffTypes;
+    using PlateShapes = global::DALRONO.TORMEREX.BusinessLogic.PlateShapes;
+    using DesignType = global::DALRONO.TORMEREX.BusinessLogic.Codes.DesignType;
+    using LoadState = global::DALRONO.TORMEREX.BusinessLogic.Codes.LoadState;
     /// <summary>
     /// Interaction logic for ProjectInputInformation.xaml
     /// </summary>

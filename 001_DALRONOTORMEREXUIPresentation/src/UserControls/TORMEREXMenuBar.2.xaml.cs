@@ -57,7 +57,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 ProjectFilePathValidator.Validate(path);
 
                 SerializedContent projectContent;
-                using (var repository = new SerializeObjectToXML.Repository())
+                using (var repository = new Shared.Helpers.SerializeObjectToXML.Repository())
                 {
                     projectContent = repository.Load(path);
                 }

@@ -46,7 +46,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 		/// exception is thrown before the analytics work is queued. The analytics step runs later
 		/// on the dispatcher, so a true result does not mean the record was sent or stored.
 		/// </summary>
-		public Boolean FileSaveCore(string filepath, bool isSaveAs , bool isLangChange = false)
+		public Boolean FileSaveCore(string filepath, bool isSaveAs = false, bool isLangChange = false)
 		{
 			try
 			{

@@ -262,7 +262,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     // properties and the two named collection properties are excluded. The value
                     // is read once here and again below, so a getter with side effects runs more
                     // than once.
-                    properties.Where(pi => pi.PropertyType.IsClass && pi.PropertyType != typeof(byte) && pi.PropertyType != typeof(byte[]) && pi.PropertyType != typeof(Image) && !string.IsNullOrEmpty(Convert.ToString(pi.GetValue(loopObj))) && pi.GetGetMethod() != null && pi.GetSetMethod() != null &&
+                    properties.Where(pi => pi.PropertyType.IsClass && pi.PropertyType != typeof(byte) && pi.PropertyType != typeof(byte[]) && pi.PropertyType != typeof(System.Drawing.Image) && !string.IsNullOrEmpty(Convert.ToString(pi.GetValue(loopObj))) && pi.GetGetMethod() != null && pi.GetSetMethod() != null &&
                     ((pi.PropertyType.IsGenericType && pi.PropertyType.GetGenericTypeDefinition() == typeof(ObservableCollection<>)) == false) && (pi.Name != "WarningsandRemarksforReport") && (pi.Name != "ListLoadwizardDataCollectionfromBO")).ForEach(property =>
                    {
                        try

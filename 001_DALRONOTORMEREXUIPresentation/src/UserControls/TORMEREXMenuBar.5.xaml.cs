@@ -32,6 +32,7 @@ using System.Windows.Controls;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls
 {
+    using UIPresentation = global::DALRONO.TORMEREX.UIPresentation;
     /// <summary>
     /// Interaction logic for TORMEREXMenuBar.xaml
     /// </summary>

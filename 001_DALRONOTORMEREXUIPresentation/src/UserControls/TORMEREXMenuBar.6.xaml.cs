@@ -44,7 +44,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 if (heatMapContent != null) 
                 {
                     var win = Application.Current.Windows[0];
-                    var grid = (Grid)heatMapContent.Content.Content;
+                    var grid = (Grid)(heatMapContent as dynamic).Content.Content;
                     var _design = (Design)grid.Children[1];
 
                     // An unloaded or hidden Design cannot be rendered, so the existing image is

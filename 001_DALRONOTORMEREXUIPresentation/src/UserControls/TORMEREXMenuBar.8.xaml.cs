@@ -261,7 +261,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     // "SpecificationText_en.docx".
                     var specificationTextView = new Frame
                     {
-                        Content = new GeneralNotes("SpecificationText_" +
+                        Content = new GeneralNotes.View.GeneralNotes("SpecificationText_" +
                                                    Globals.Default.CurrentCulture + ".docx"),
                         HorizontalAlignment = HorizontalAlignment.Stretch,
                         VerticalAlignment = VerticalAlignment.Stretch
@@ -323,7 +323,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     // or by the browser fallback.
                     var frame = new Frame
                     {
-                        Content = new GeneralNotes("TORMEREXHelp.docx"),
+                        Content = new GeneralNotes.View.GeneralNotes("TORMEREXHelp.docx"),
                         
                         HorizontalAlignment = HorizontalAlignment.Stretch,
                         VerticalAlignment = VerticalAlignment.Stretch,

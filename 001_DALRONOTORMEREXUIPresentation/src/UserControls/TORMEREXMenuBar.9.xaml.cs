@@ -25,6 +25,7 @@ using WPFMessageBoxLocalized = DALRONO.TORMEREX.UIPresentation.UserControls.Mess
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls
 {
+    using UIPresentation = global::DALRONO.TORMEREX.UIPresentation;
     /// <summary>
     /// Interaction logic for TORMEREXMenuBar.xaml
     /// </summary>

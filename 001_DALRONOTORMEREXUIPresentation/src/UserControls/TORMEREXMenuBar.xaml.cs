@@ -285,7 +285,7 @@ public partial class TORMEREXMenuBar
                         BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember.SoffitOfDeckMember.Instance
                             ._soffitOfDeckMemberBusinessObject.SavedDesignUnitValue = designUnit;
                         break;
-                    case DesignPresets.MasonryCMUWall:
+                    case DesignPresets.BaseMounted:
                         BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance
                             ._baseMountedBusinessObject.DesignName = Globals.Default.DesignName;
                         BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance
@@ -425,7 +425,7 @@ public partial class TORMEREXMenuBar
                         BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember.SoffitOfDeckMember.Instance
                             ._soffitOfDeckMemberBusinessObject.SavedDesignUnitValue = designUnit;
                         break;
-                    case DesignPresets.MasonryCMUWall:
+                    case DesignPresets.BaseMounted:
                         BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance
                             ._baseMountedBusinessObject.SavedDesignUnitValue = designUnit;
                         break;

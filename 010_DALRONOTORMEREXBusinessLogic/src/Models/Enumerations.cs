@@ -39,7 +39,8 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum CodeDesignMethod { ACI318_11 = 1, ACI318_14 = 2, ACI318M_19 = 40, CSA23_14 = 4, CSA23_19 = 57, CheckIT_ETAG = 3, SIDA = 38 }
 
-    public enum DesignMethodType { ACI_2011 = 1, ACI_2019 = 40, CSA = 4, CSA_2019 = 57 }
+    /// <summary>ETEG is AS 5216, the one method whose designs carry a working life.</summary>
+    public enum DesignMethodType { ACI_2011 = 1, ACI_2019 = 40, CSA = 4, CSA_2019 = 57, ETEG = 38, Torqued = -1, NonTorqued = -2, QuickCheck = -3 }
 
     public enum SApplicableCode { ACI11 = 1, ACI14 = 2, CSA = 4, ASCE16 = -1 }
 
@@ -106,11 +107,13 @@ namespace DALRONO.TORMEREX.BusinessLogic
     /// <summary>Standoff conditions; 1 to 3 are the Lookups.db standoff types.</summary>
     public enum StandOffType { F = 1, Grout = 2, UnClamped = 3, Clamped = 4, Shim = 5 }
 
-    public enum StandoffTypes { None = 1, Grouted = 2 }
+    public enum StandoffTypes { None = 1, Grouted = 2, Thin_Base_PlateorZPlate = -1 }
 
     public enum StandOffSizeEnumn { Zero = 0, OneInch = 1, FourInch = 4 }
 
     public enum PlateShapeEnumn { None = 4, Round = 2, Circular = 2 }
+
+    public enum PlateShapes { GappedBeam = -1 }
 
     /// <summary>Masonry fixture types as Lookups.db numbers them.</summary>
     public enum FixtureTypes { None = 0, Plate = 1, Ledger = 2 }
@@ -254,6 +257,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
 
     /// <summary>Design methods of the masonry and steel reports; the steel ones are not offered here.</summary>
     public enum DesignMethod { ACI = 40, ACISAD = -1, AISC360 = -2, AISC360METRIC = -3, Building = -4 }
+
+    /// <summary>Design types of the start screen: 5, masonry, has construction and loading groups.</summary>
+    public enum DesignType { ConstructionLoad = 5 }
+
+    /// <summary>Load states of design methods this program does not offer.</summary>
+    public enum LoadState { Tensile = -1, Shear = -2, Combined = -3, Combined_Interaction = -4, NoPrequalification = -5 }
 }
 
 namespace DALRONO.TORMEREX.BusinessLogic.Codes
