@@ -168,6 +168,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 DALRONO.TORMEREX.Shared.Utility.Messenger.Default.Register<System.Windows.Window>("InitialFEAPopupLoad", this.OnInitialFEAPopupLoad, "InitialFEAPopupLoad");
                 DALRONO.TORMEREX.Shared.Utility.Messenger.Default.Unregister("OnLoginUpdateAnalyticsApplicationVersion", "AnalyticsApplicationVersion");
                 DALRONO.TORMEREX.Shared.Utility.Messenger.Default.Register<bool>("OnLoginUpdateAnalyticsApplicationVersion", this.OnAnalyticsApplicationVersion, "AnalyticsApplicationVersion");
+                // A design opened from a file turns the custom-anchor import off unless it is a
+                // custom-anchor design; a new design turns it on.
+                DALRONO.TORMEREX.Shared.Utility.Messenger.Default.Unregister("IsCustomAnchorMenu", "IsCustomAnchorMenu");
+                DALRONO.TORMEREX.Shared.Utility.Messenger.Default.Register<bool>("IsCustomAnchorMenu", isOn => ImportCustomAnchorMenuItem.IsEnabled = isOn, "IsCustomAnchorMenu");
                 
                 // Menu_RecentFiles
                 RecentFileList.MenuClick +=
