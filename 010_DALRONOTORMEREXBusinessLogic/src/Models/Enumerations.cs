@@ -47,7 +47,7 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum DesignUnitsEnum { US = 1, Metric = 2 }
 
-    public enum UnitType { US = 1, Imperial = 1, Metric = 2 }
+    public enum UnitType { US = 1, Imperial = 1, Metric = 2, METRIC = 2 }
 
     public enum UnitSystemType { SI = 2 }
 

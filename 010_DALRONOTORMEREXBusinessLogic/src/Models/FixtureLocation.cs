@@ -26,6 +26,25 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
         /// </summary>
         public const int Top = 2, Left = 3, Right = 4;
 
+        /// <summary>Location, layout and ledger size codes under the names the construction view compares with (LookupTableColumns).</summary>
+        public static class Types
+        {
+            public const int CxPlus = (int)LookupTableColumns.CMUWallLookupTableColumns.FixtureLocation.CxPlus,
+                CyPlus = (int)LookupTableColumns.CMUWallLookupTableColumns.FixtureLocation.CyPlus;
+        }
+
+        public static class InstallationLayoutTypes
+        {
+            public const int Grid = (int)LookupTableColumns.CMUWallLookupTableColumns.InstallationLayout.Grid,
+                Single = (int)LookupTableColumns.CMUWallLookupTableColumns.InstallationLayout.Single,
+                Standoff = (int)LookupTableColumns.CMUWallLookupTableColumns.InstallationLayout.Standoff;
+        }
+
+        public static class LedgerSizes
+        {
+            public const int HSS412X12Z04 = (int)LookupTableColumns.CMUWallLookupTableColumns.LedgerSize.HSS412X12Z04;
+        }
+
         #region Variables
 
         /// <summary>

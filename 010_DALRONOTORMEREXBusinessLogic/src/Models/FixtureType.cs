@@ -21,6 +21,18 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
         /// <summary>Fixture type code of a base plate, the rigid fixture (Lookups.db: 1 base plate, 2 ledger).</summary>
         public const int Rigid = 1;
 
+        /// <summary>Fixture type codes under the names the construction view compares with (LookupTableColumns).</summary>
+        public const int NONE = (int)LookupTableColumns.CMUWallLookupTableColumns.FixtureType.NONE,
+            NONE_PLATE = (int)LookupTableColumns.CMUWallLookupTableColumns.FixtureType.NONE_PLATE,
+            Ledger = (int)LookupTableColumns.CMUWallLookupTableColumns.FixtureType.Ledger;
+
+        public static class Types
+        {
+            public const int Base = (int)LookupTableColumns.CMUWallLookupTableColumns.FixtureType.Base,
+                Edge = (int)LookupTableColumns.CMUWallLookupTableColumns.FixtureType.Edge,
+                Front = (int)LookupTableColumns.CMUWallLookupTableColumns.FixtureType.Front;
+        }
+
         #region Variables
 
         /// <summary>

@@ -15,6 +15,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
     [Serializable]
     public class MasonryUnitForm : System.ComponentModel.INotifyPropertyChanged
     {
+        /// <summary>Unit form codes under the names the construction view compares with (LookupTableColumns).</summary>
+        public static class Forms
+        {
+            public const int Lightweight = (int)LookupTableColumns.CMUWallLookupTableColumns.MasonryUnitForm.Lightweight;
+        }
+
         #region Properties
 
         /// <summary>
