@@ -660,6 +660,15 @@ namespace DALRONO.TORMEREX.Shared
 
         public int TempCurrentDesignUnit { get; set; }
 
+        /// <summary>Design units as ToCurrentDesignUnit numbers them (1 imperial, 2 SI).</summary>
+        public enum DeultDesignUnit { Imperial = 1, SI = 2 }
+
+        /// <summary>
+        /// The masonry structure (its lookup Value) last chosen in the CMU wall construction, taken
+        /// back when a fixture type that does not fix the structure is selected.
+        /// </summary>
+        public int DesignMasonryStructures { get; set; }
+
         public bool MainUnitSwitched { get; set; }
 
         private string _currentLengthFromUnit = null;

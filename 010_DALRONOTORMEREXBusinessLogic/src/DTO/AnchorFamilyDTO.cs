@@ -190,7 +190,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             set { _anchorStatus = value; RaisePropertyChanged("AnchorStatus"); }
         }
 
-        public AnchorSizeDTO ActiveAnchor { get; set; }
+        public AnchorTree.AnchorSizeDTO ActiveAnchor { get; set; }
         public bool IsSetActiveFromAnchorTree { get; set; }
 
         #endregion

@@ -47,7 +47,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             ACIMechanicalMaterialID = source.ACIMechanicalMaterialID;
             // A null ActiveAnchor stays null in the copy. Otherwise it gets its own AnchorSizeDTO
             // built from the source's.
-            ActiveAnchor = source.ActiveAnchor != null ? new AnchorSizeDTO(source.ActiveAnchor) : null;
+            ActiveAnchor = source.ActiveAnchor != null ? new AnchorTree.AnchorSizeDTO(source.ActiveAnchor) : null;
             AlphaGap = source.AlphaGap;
             AlphaSeismicV = source.AlphaSeismicV;
             AnchorBrandId = source.AnchorBrandId;
@@ -2288,7 +2288,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
         /// This stays null until it is set or copied. The copy constructor handles null by leaving
         /// the copy's value null too.
         /// </summary>
-        public AnchorSizeDTO ActiveAnchor { get; set; } = null;
+        public AnchorTree.AnchorSizeDTO ActiveAnchor { get; set; } = null;
 
         /// <summary>
         /// This defaults to false for a newly built instance.

@@ -43,7 +43,8 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum SApplicableCode { ACI11 = 1, ACI14 = 2, CSA = 4, ASCE16 = -1 }
 
-    public enum DesignMethods { ACI318_11 = 1, ACI318_14 = 2, AISC360_22_ASD = -1, IMPERIAL_ASDLRFD = -1, AISC360_22_LRFD_Metric = -2, METRIC_ASDLRFD = -2 }
+    public enum DesignMethods { ACI318_11 = 1, ACI318_14 = 2, AISC360_22_ASD = -1, IMPERIAL_ASDLRFD = -1, AISC360_22_LRFD_Metric = -2, METRIC_ASDLRFD = -2,
+        ASD = AISC360_22_ASD, ASD_Canadian = -3 }
 
     public enum DesignUnitsEnum { US = 1, Metric = 2 }
 
@@ -221,7 +222,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
 
     public enum Group { Mechanical = 1, NonMechanical = 2, CastInPlaceHeadedAnchor = 3 }
 
-    public enum ConnectionStyle { Bolt = 2 }
+    public enum ConnectionStyle { Bolt = 2, SleeveConnection = 2 }
 
     public enum AnchorType { ADHESIVE = 2, Adhesive = 2, BASAchorsCT = -1 }
 
@@ -243,7 +244,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
     /// <summary>Design unit codes, compared with Globals' unit numbers directly.</summary>
     public static class DesignUnit
     {
-        public const int English = 1, Imperial = 1, IMPERIAL = 1, ImperialDesignUnit = 1, Inch = 1, Metric = 2, MetricDesignUnit = 2, Millimeter = 2;
+        public const int English = 1, Imperial = 1, IMPERIAL = 1, ImperialDesignUnit = 1, Inch = 1, US_Customary = 1, Metric = 2, MetricDesignUnit = 2, Millimeter = 2;
     }
 
     public enum Method { ACI_318_11 = 1, ACI_318_14 = 2, ACI_318_19 = 40, CSA_A23_3_14 = 4, CSA_A23_3_24 = 57 }

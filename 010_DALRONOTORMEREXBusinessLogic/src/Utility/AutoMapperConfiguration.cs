@@ -76,6 +76,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
 
 					SafeCreateMap <SerializedContentDTO, SerializedContent > ();
 					SafeCreateMap <AnchorSizeDTO, AnchorSize > ();
+					// The active anchor handed over from the anchor tree.
+					SafeCreateMap <DTO.AnchorTree.AnchorSizeDTO, DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorTree.AnchorSize > ();
 					// CBP and Masonry share short type names, so the fully qualified names keep
 					// each DTO paired with its own domain type.
 					SafeCreateMap <DTO.CBP.AnchorForceDTO, DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.AnchorForce > ();

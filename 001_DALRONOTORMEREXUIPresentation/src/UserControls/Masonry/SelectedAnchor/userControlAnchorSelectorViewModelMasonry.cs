@@ -28,6 +28,12 @@ using HoleCondition = DALRONO.TORMEREX.BusinessLogic.Models.HoleCondition;
 using InsertSize = DALRONO.TORMEREX.BusinessLogic.Models.CBP.InsertSize;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
 {
+    using AnchorGroup = DALRONO.TORMEREX.Shared.AnchorTypes;
+    using AnchorConnectionStyle = DALRONO.TORMEREX.BusinessLogic.Codes.ConnectionStyle;
+    using AnchorPlateShape = DALRONO.TORMEREX.BusinessLogic.Codes.PlateShape;
+    using ConnectionStyle = DALRONO.TORMEREX.BusinessLogic.Messages.CBP.ConnectionStyle;
+    using DesignUnit = DALRONO.TORMEREX.BusinessLogic.Codes.DesignUnit;
+    using Image = System.Drawing.Image;
     /// <summary>
     /// View model for the masonry anchor selector.
     /// </summary>

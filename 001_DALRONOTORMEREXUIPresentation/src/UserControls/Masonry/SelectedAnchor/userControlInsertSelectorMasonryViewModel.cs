@@ -28,6 +28,7 @@ using AnchorFamily = DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorFamily;
 using ConnectionStyle = DALRONO.TORMEREX.BusinessLogic.Messages.CBP.ConnectionStyle;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
 {
+    using Utility = global::DALRONO.TORMEREX.DataAccess.Helper.Utility;
     /// <summary>
     /// View model for the insert picker in the masonry wall workflow. It reacts to messenger events
     /// and writes each selection into the shared CMU wall business object. Apart from IsPopUpOpen,
@@ -1157,7 +1158,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
                         insertFamilyType = new ObservableCollection<InsertFamilyType>(dataSet.Select(item => new InsertFamilyType
                         {
                             InsertFamilyId = item.InsertFamilyId,
-                            InsertFamilyName = Utility.GetLocalizedNameOnLang<LoadInsertFamilyTypesForCBPMechanicalView>(item, Globals.Default.CurrentCulture, nameof(item.InsertFamilyName))
+                            InsertFamilyName = Utility.GetLocalizedNameOnLang<LoadInsertFamilyTypesForCBPMechanicalView>(item, Globals.Default.CurrentCulture, "InsertFamilyName")
                         }));
                     }
                     else
@@ -1175,7 +1176,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
                         insertFamilyType = new ObservableCollection<InsertFamilyType>(dataSet.Select(item => new InsertFamilyType
                         {
                             InsertFamilyId = item.InsertFamilyId,
-                            InsertFamilyName = Utility.GetLocalizedNameOnLang<LoadInsertFamilyTypesForMasonryAdhesiveView>(item, Globals.Default.CurrentCulture, nameof(item.InsertFamilyName))
+                            InsertFamilyName = Utility.GetLocalizedNameOnLang<LoadInsertFamilyTypesForMasonryAdhesiveView>(item, Globals.Default.CurrentCulture, "InsertFamilyName")
                         }));
                     }
                     else
@@ -1192,7 +1193,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
                         insertFamilyType = new ObservableCollection<InsertFamilyType>(dataSet.Select(item => new InsertFamilyType
                         {
                             InsertFamilyId = item.InsertFamilyId,
-                            InsertFamilyName = Utility.GetLocalizedNameOnLang<LoadInsertFamilyTypesForMasonryAdhesiveView>(item, Globals.Default.CurrentCulture, nameof(item.InsertFamilyName))
+                            InsertFamilyName = Utility.GetLocalizedNameOnLang<LoadInsertFamilyTypesForMasonryAdhesiveView>(item, Globals.Default.CurrentCulture, "InsertFamilyName")
                         }));
                     }
                     else
@@ -1251,7 +1252,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
                             insertFamilyType = new ObservableCollection<InsertFamilyType>(dataSet.Select(item => new InsertFamilyType
                             {
                                 InsertFamilyId = item.InsertFamilyId,
-                                InsertFamilyName = Utility.GetLocalizedNameOnLang<LoadInsertFamilyTypesForCIPBCastInPlaceBoltView>(item, Globals.Default.CurrentCulture, nameof(item.InsertFamilyName))
+                                InsertFamilyName = Utility.GetLocalizedNameOnLang<LoadInsertFamilyTypesForCIPBCastInPlaceBoltView>(item, Globals.Default.CurrentCulture, "InsertFamilyName")
                             }));
                         }
                         else
@@ -1272,7 +1273,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
                             insertFamilyType = new ObservableCollection<InsertFamilyType>(dataSet.Select(item => new InsertFamilyType
                             {
                                 InsertFamilyId = item.InsertFamilyId,
-                                InsertFamilyName = Utility.GetLocalizedNameOnLang<LoadInsertFamilyTypesForCIPBCastInPlaceAnchorFamilyView>(item, Globals.Default.CurrentCulture, nameof(item.InsertFamilyName))
+                                InsertFamilyName = Utility.GetLocalizedNameOnLang<LoadInsertFamilyTypesForCIPBCastInPlaceAnchorFamilyView>(item, Globals.Default.CurrentCulture, "InsertFamilyName")
                             }));
                         }
                         else

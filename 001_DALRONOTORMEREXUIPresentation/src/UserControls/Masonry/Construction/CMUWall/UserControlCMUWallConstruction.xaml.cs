@@ -26,6 +26,7 @@ using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.GridPatte
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUWall
 {
+    using DesignUnits = DALRONO.TORMEREX.Shared.UnitSystem;
     /// <summary>
     /// Interaction logic for userControlCMUWallConstruction.xaml
     /// </summary>
@@ -119,7 +120,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                 // This log entry is written even when no pattern was generated, in which case it
                 // records the popup's current values.
                 applicationLogger.InfoAsync("Anchor plate Editor buttonAnchorGrid_Click: grid anchor pattern values selected.",
-                    data: new Dictionary<string, object>
+                    properties: new Dictionary<string, object>
                     {
                         ["NumOfRows"] = PopupWindow.nNumOfRows,
                         ["NumOfCols"] = PopupWindow.nNumOfCols,

@@ -667,6 +667,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                     if (value != null)
                     {
                         _previousSelectedMasonryStructure = value;
+                        Globals.Default.DesignMasonryStructures = value.Value;
                     }
 
                 }
@@ -835,6 +836,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                     SelectedMasonryUnitSize = _masonryUnitSizes?.Where(a => IsMasonryUnitSizeMatch(a))?.Select(a => a)?.FirstOrDefault();
                 }
             }
+        }
+
+        /// <summary>
+        /// A size of the reloaded list matches when it has the Value of the size selected before.
+        /// </summary>
+        private bool IsMasonryUnitSizeMatch(MasonryUnitSize masonryUnitSize)
+        {
+            return masonryUnitSize.Value == SelectedMasonryUnitSize?.Value;
         }
 
         #endregion

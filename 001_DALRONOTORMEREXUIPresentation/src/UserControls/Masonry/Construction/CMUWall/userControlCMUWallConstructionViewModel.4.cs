@@ -443,12 +443,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                     _fixtureOrientation = value;
                 }
                 // On a language change the list is rebuilt, so the selection is matched again by
-                // Key. If no item matches, FirstOrDefault sets the selection to null.
+                // Value. If no item matches, FirstOrDefault sets the selection to null.
                 if (isLangChange && _fixtureOrientation != null && _fixtureOrientation.Count > 0)
                 {
                     // This assignment goes through the SelectedLedgerOrientation setter, which
                     // also updates the business object.
-                    SelectedLedgerOrientation = _fixtureOrientation.Where(a => a.Key == _selectedFixtureOrientation.Key)
+                    SelectedLedgerOrientation = _fixtureOrientation.Where(a => a.Value == _selectedFixtureOrientation.Value)
                         .Select(a => a).FirstOrDefault();
                 }
                 RaisePropertyChanged(nameof(LedgerOrientations));

@@ -12,9 +12,12 @@ using DALRONO.TORMEREX.Logic.Standards.ACI318.Conditions;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.Base;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.CalculationSummary.CMUWall.ViewModel
 {
+    using ConditionTension = DALRONO.TORMEREX.Logic.Standards.AC058.Conditions.ConditionTension;
+    using ConditionShear = DALRONO.TORMEREX.Logic.Standards.AC058.Conditions.ConditionShear;
     /// <summary>
     /// Summary of tension, shear and interaction for the CMU wall anchor, rebuilt from the current
     /// business object whenever the grouting message arrives.
