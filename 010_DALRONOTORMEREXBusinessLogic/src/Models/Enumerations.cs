@@ -252,8 +252,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
 
     public enum BaseMaterialType { NormalConcrete = 1, NormalWeightConcrete = 1, Normalweight = 1, AllLightWeightConcrete = 2, Alllightweight = 2, SandLightWeightConcrete = 3, Sandlightweight = 3 }
 
-    /// <summary>Design methods of the masonry and steel reports; the steel ones are not offered here.</summary>
-    public enum DesignMethod { ACI = 40, ACISAD = -1, AISC360 = -2, AISC360METRIC = -3, Building = -4 }
+    /// <summary>Design methods of the masonry and steel reports; the steel ones and the masonry codes
+    /// (ASD ... prescriptive joints) are not offered by Lookups.db.</summary>
+    public enum DesignMethod
+    {
+        ACI = 40, ACISAD = -1, AISC360 = -2, AISC360METRIC = -3, Building = -4,
+        ASD = -5, LRFD = -6, MSJC2022ASD = -7, MSJC2013ASD = -8, TMS402ASD = -9, ForceLevelDesign = -10,
+        PrescriptiveHorizontalMasonryJoint = -11, PrescriptiveHorizontalMasonryJoint2022 = -12
+    }
 }
 
 namespace DALRONO.TORMEREX.BusinessLogic.Codes

@@ -316,6 +316,16 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall
         }
 
         /// <summary>
+        /// Runs the masonry design check for the loads now on the business object and returns its
+        /// result, leaving the business object's own result and the screens alone; the load wizard
+        /// calls it once per load combination.
+        /// </summary>
+        public DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.Calculations.CalculationResult doCalculations()
+        {
+            return new CalculateAll.Mappings().MapVariables(null, null, Instance._CMUWallBusinessObject);
+        }
+
+        /// <summary>
         /// Builds "(count) size ⌀ grade type sealant family W/embedment MIN.EMB". Example: 4
         /// anchors of size "1/2", grade "A36", type "T", family "F" and embedment 3.25 give "(4)
         /// 1/2 ⌀ A36 T  F W/3.25 MIN.EMB". The sealant is always empty, which leaves the double

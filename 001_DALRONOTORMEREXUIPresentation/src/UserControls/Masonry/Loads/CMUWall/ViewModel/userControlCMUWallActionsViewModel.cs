@@ -15,6 +15,7 @@ using DALRONO.TORMEREX.UIPresentation.Base;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizard;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUWall;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadWizard.View;
+using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadWizard.ViewModel;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View;
 using DALRONO.TORMEREX.UIPresentation.Utility;
 using System;
@@ -33,6 +34,8 @@ using System.Windows.Media.Imaging;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Loads.CMUWall.ViewModel
 {
+    using DesignMethod = DALRONO.TORMEREX.BusinessLogic.Codes.DesignMethod;
+
     public class userControlCMUWallActionsViewModel : LoggingViewModelBase, INotifyPropertyChanged, INotifyDataErrorInfo
     {
         #region Variables
@@ -51,8 +54,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Loads.CMUWall.Vie
         /// Imperial and metric designs start with matching default loads: -0.445 against -100 for
         /// Fy, and 0.445 against 100 for Fz.
         /// </summary>
-        private double _fy = DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)(DALRONO.TORMEREX.Shared.UnitSystems.ImperialUnits) ? -0.445 : -100;
-        private double _fz = DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)(DALRONO.TORMEREX.Shared.UnitSystems.ImperialUnits) ? 0.445 : 100;
+        private double _fy = DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)(DALRONO.TORMEREX.Shared.UnitSystem.Imperial) ? -0.445 : -100;
+        private double _fz = DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)(DALRONO.TORMEREX.Shared.UnitSystem.Imperial) ? 0.445 : 100;
         private double _mx;
         private double _my;
         private double _mz;
@@ -77,7 +80,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Loads.CMUWall.Vie
         /// <summary>
         /// The default linear load also depends on the unit system: -0.73 imperial, -50 metric.
         /// </summary>
-        private double _fyLinear = DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)(DALRONO.TORMEREX.Shared.UnitSystems.ImperialUnits) ? -0.73 : -50;
+        private double _fyLinear = DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)(DALRONO.TORMEREX.Shared.UnitSystem.Imperial) ? -0.73 : -50;
 
         private string _isCombinationSetVisible;
         private string _isResultantLoadsGridVisible;
@@ -752,7 +755,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Loads.CMUWall.Vie
                             {
                                 if (DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance._CMUWallBusinessObject.CLOmega == LocalizedText.UserDefined)
                                 {
-                                    var popUpLoadWizardViewModel = Core.ServiceLocator.GetRequiredService<popUpLoadWizardViewModel>();
+                                    var popUpLoadWizardViewModel = Core.ServiceLocator.GetRequiredService<PopupLoadWizardMasonaryViewModel>();
                                     DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance._CMUWallBusinessObject.CLOmega = popUpLoadWizardViewModel.CLOmega.ToString();
                                 }
                             }

@@ -18,6 +18,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
     using ViewModel;
     using static DataAccess.Helper.LocalizedTexts;
     using static DALRONO.TORMEREX.Shared.Globals;
+    using Style = System.Windows.Style;
+    using UIPresentation = global::DALRONO.TORMEREX.UIPresentation;
 
     /// <summary>
     /// Interaction logic for popUpLoadWizardMasonary.xaml

@@ -23,7 +23,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
     using System.Windows.Media;
+    using Shared;
     using Shared.Utility;
+    using DesignMethod = DALRONO.TORMEREX.BusinessLogic.Codes.DesignMethod;
 
     using Button = DevExpress.Xpf.Core.SimpleButton;
     using SelectionChangedEventArgs = DevExpress.Xpf.Core.SelectionChangedEventArgs;
