@@ -1572,7 +1572,7 @@ namespace DALRONO.TORMEREX.Shared
         /// A null or unparseable value means an unbounded edge and returns +infinity. Both parse
         /// calls use the current culture.
         /// </summary>
-        public static double GetDoubleValueOrPositiveInfinity(string value)
+        public static double GetDoubleValueOrPositiveInfinity(this string value)
         {
             double edgeValues = Double.PositiveInfinity;
 

@@ -43,7 +43,7 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum SApplicableCode { ACI11 = 1, ACI14 = 2, CSA = 4, ASCE16 = -1 }
 
-    public enum DesignMethods { ACI318_11 = 1, ACI318_14 = 2, AISC360_22_ASD = -1, IMPERIAL_ASDLRFD = -1, AISC360_22_LRFD_Metric = -2, METRIC_ASDLRFD = -2 }
+    public enum DesignMethods { ACI318_11 = 1, ACI318_14 = 2, AISC360_22_ASD = -1, IMPERIAL_ASDLRFD = -1, Design_Method_ASD = -1, AISC360_22_LRFD_Metric = -2, METRIC_ASDLRFD = -2, Design_Method_LRFD = -2, ASCE_Imperial = -3, AmericanDepthReduced = -4, AmericanVariableDepthCastInPlace = -5, AmericanVariableDepthPrestressed = -6, TxDOTDepthReduced = -7, TxDOTVariableDepthPrestressed = -8 }
 
     public enum DesignUnitsEnum { US = 1, Metric = 2 }
 
@@ -51,7 +51,7 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum UnitSystemType { SI = 2 }
 
-    public enum DesignUnits { English = 1, EnglishInch = 1, Metric_SI = 2 }
+    public enum DesignUnits { English = 1, EnglishInch = 1, Imperial = 1, Metric_SI = 2 }
 
     public enum DesignUnitEnum { Imperial = 1, Metric = 2 }
 
@@ -63,7 +63,7 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public static class Units
     {
-        public const int Imperial = 1, Metric = 2;
+        public const int Imperial = 1, English = 1, Metric = 2;
     }
 
     public enum GlobalEnum { US = 1, Metric = 2 }
@@ -213,17 +213,19 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
     /// <summary>Anchor groups as Lookups.db numbers them (1 mechanical, 2 adhesive, 3 cast-in-place).</summary>
     public enum AnchorGroup
     {
-        Mechanical = 1, MECHANICAL = 1, MechanicalAnchors = 1, Undercut = 1,
-        Adhesive = 2, ADHESIVE = 2, AdhesiveAnchors = 2, Chemical = 2, Screwbolt = 2,
-        CastInPlaceAnchors = 3, CASTINPLACE = 3, CastIn = 3, ExpansionBolt = 3, Bolt = 3,
+        Mechanical = 1, MECHANICAL = 1, MechanicalAnchors = 1, MechanicalAnchor = 1, Undercut = 1,
+        Adhesive = 2, ADHESIVE = 2, AdhesiveAnchors = 2, AdhesiveAnchor = 2, Chemical = 2, Screwbolt = 2,
+        CastInPlaceAnchors = 3, CASTINPLACE = 3, CastIn = 3, CastInPlaceBolt = 3, ExpansionBolt = 3, Bolt = 3,
         CarbonSteel = -1, StainlessSteel = -2, Ferrule = -3, SheetedGroup = -4, StudGroup = -5
     }
 
     public enum Group { Mechanical = 1, NonMechanical = 2, CastInPlaceHeadedAnchor = 3 }
 
-    public enum ConnectionStyle { Bolt = 2 }
+    /// <summary>Connection styles (ConnectionStyleID); 2 is the style that takes an insert.</summary>
+    public enum ConnectionStyle { Bolt = 2, ThroughConnection = 2, FixedToStructureByMechanicalAnchors = 2 }
 
-    public enum AnchorType { ADHESIVE = 2, Adhesive = 2, BASAchorsCT = -1 }
+    /// <summary>Anchor kinds; post-installed is compared with the mechanical group ID.</summary>
+    public enum AnchorType { ePostInstalled = 1, ADHESIVE = 2, Adhesive = 2, BASAchorsCT = -1 }
 
     public enum HoleLocation { Default = 0 }
 

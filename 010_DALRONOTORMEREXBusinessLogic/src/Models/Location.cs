@@ -27,6 +27,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
 
         private string _name;
         private int _value;
+
+        /// <summary>Location value of the lower flute, where a soffit anchor sits at the centre of the flange.</summary>
+        public const int Center_of_Flange = 4;
         #endregion
 
         #region Properties

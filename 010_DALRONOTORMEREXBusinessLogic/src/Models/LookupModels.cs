@@ -181,6 +181,20 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
         public string Name { get; set; }
         [XmlIgnore]
         public byte[] Image { get; set; }
+
+        /// <summary>
+        /// The shear spacing choices are the reinforcement spacings of the design method, the
+        /// list the tension spacing reads too.
+        /// </summary>
+        public static ObservableCollection<SpacingShear> GetSpacingShears(int selectedDesignMethod)
+        {
+            var items = ServiceLocator.GetRequiredService<IInstallationsRepository>().GetSpacingTension(selectedDesignMethod);
+            return new ObservableCollection<SpacingShear>((items ?? []).Select(item => new SpacingShear
+            {
+                Value = item.Value,
+                Name = DataAccess.Helper.Utility.GetLocalizedName(item, Globals.Default.CurrentCulture)
+            }));
+        }
     }
 
     /// <summary>

@@ -298,7 +298,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
         /// Gets or Sets ActiveAnchor,
         /// </summary>
         [XmlIgnore]
-        public AnchorSize ActiveAnchor
+        public BusinessObjects.AnchorTree.AnchorSize ActiveAnchor
         {
             get;set;
         }

@@ -163,7 +163,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
             // ActiveAnchor gets its own AnchorSize instance built by that type's copy constructor,
             // so edits to the copy's active anchor do not reach the source. A null source anchor
             // stays null.
-            ActiveAnchor = source.ActiveAnchor != null ? new AnchorSize(source.ActiveAnchor) : null;
+            ActiveAnchor = source.ActiveAnchor != null ? new BusinessObjects.AnchorTree.AnchorSize(source.ActiveAnchor) : null;
             AlphaGap = source.AlphaGap;
             AlphaSeismicV = source.AlphaSeismicV;
             AnchorBrandId = source.AnchorBrandId;
@@ -1810,7 +1810,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
         /// if the source had one. The copy constructor still carries it.
         /// </summary>
         [XmlIgnore]
-        public AnchorSize ActiveAnchor { get; set; }
+        public BusinessObjects.AnchorTree.AnchorSize ActiveAnchor { get; set; }
 
         /// <summary>
         /// Also excluded from XML serialization, so this flag reads false after deserializing from

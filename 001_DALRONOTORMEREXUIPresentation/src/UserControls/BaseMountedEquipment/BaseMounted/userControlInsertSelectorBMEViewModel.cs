@@ -25,6 +25,9 @@ using ConnectionStyle = DALRONO.TORMEREX.BusinessLogic.Messages.CBP.ConnectionSt
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted
 {
     using BaseMounted = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted;
+    using AnchorGroup = DALRONO.TORMEREX.BusinessLogic.Codes.AnchorGroup;
+    using ConnectionStyleTypes = DALRONO.TORMEREX.BusinessLogic.Codes.ConnectionStyle;
+    using Utility = global::DALRONO.TORMEREX.DataAccess.Helper.Utility;
 
     // Wrapper control for inserting Insert on Concrete design preset
     public class userControlInsertSelectorBMEViewModel : LoggingViewModelBase, INotifyPropertyChanged
@@ -218,22 +221,22 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     // size-based loaders run for this style.
                     _selectedAnchorFamily = null;
 
-                    if (obj.AnchorGroupID == (int)DALRONO.TORMEREX.Shared.AnchorGroup.MechanicalAnchor)
+                    if (obj.AnchorGroupID == (int)AnchorGroup.MechanicalAnchor)
                     {
                         // For mechanical anchors the selector applies only to the
                         // fixed-to-structure style.
-                        IsEnabled = obj.ConnectionStyleId == (int)DALRONO.TORMEREX.Shared.ConnectionStyleTypes.FixedToStructureByMechanicalAnchors;
+                        IsEnabled = obj.ConnectionStyleId == (int)ConnectionStyleTypes.FixedToStructureByMechanicalAnchors;
                     }
-                    else if (obj.AnchorGroupID == (int)DALRONO.TORMEREX.Shared.AnchorGroup.AdhesiveAnchor)
+                    else if (obj.AnchorGroupID == (int)AnchorGroup.AdhesiveAnchor)
                     {
                         IsEnabled = true;
                     }
-                    else if (obj.AnchorGroupID == (int)DALRONO.TORMEREX.Shared.AnchorGroup.CastInPlaceBolt)
+                    else if (obj.AnchorGroupID == (int)AnchorGroup.CastInPlaceBolt)
                     {
                         // For cast-in-place bolts the selector applies only to the
                         // fixed-to-structure style, and only when the anchor is not one of the
                         // four families that arrive through the family message instead.
-                        IsEnabled = obj.ConnectionStyleId == (int)DALRONO.TORMEREX.Shared.ConnectionStyleTypes.FixedToStructureByMechanicalAnchors
+                        IsEnabled = obj.ConnectionStyleId == (int)ConnectionStyleTypes.FixedToStructureByMechanicalAnchors
                             && obj.SelectedAnchorSize.AnchorFamilyID != (int)CastInPlaceBoltFamilies.UntorqueControlledExpansionAnchorBolt
                             && obj.SelectedAnchorSize.AnchorFamilyID != (int)CastInPlaceBoltFamilies.CastInPlaceAnchorBolt
                             && obj.SelectedAnchorSize.AnchorFamilyID != (int)CastInPlaceBoltFamilies.HeadedStud
@@ -402,7 +405,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                         insertFamilyTypesData = new ObservableCollection<InsertFamilyType>(data.Select((item) => new InsertFamilyType
                         {
                             InsertFamilyId = item.InsertFamilyId,
-                            InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(item.InsertFamilyName))
+                            InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "InsertFamilyName")
                         }));
                     }
                     else
@@ -419,7 +422,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                         insertFamilyTypesData = new ObservableCollection<InsertFamilyType>(data.Select((item) => new InsertFamilyType
                         {
                             InsertFamilyId = item.InsertFamilyId,
-                            InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(item.InsertFamilyName))
+                            InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "InsertFamilyName")
                         }));
                     }
                     else
@@ -436,7 +439,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                         insertFamilyTypesData = new ObservableCollection<InsertFamilyType>(data.Select((item) => new InsertFamilyType
                         {
                             InsertFamilyId = item.InsertFamilyId,
-                            InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(item.InsertFamilyName))
+                            InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "InsertFamilyName")
                         }));
                     }
                     else
@@ -491,7 +494,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                         insertFamilyTypesData = new ObservableCollection<InsertFamilyType>(data.Select((item) => new InsertFamilyType
                         {
                             InsertFamilyId = item.InsertFamilyId,
-                            InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(item.InsertFamilyName))
+                            InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "InsertFamilyName")
                         }));
                     }
                     else
@@ -508,7 +511,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                         insertFamilyTypesData = new ObservableCollection<InsertFamilyType>(data.Select((item) => new InsertFamilyType
                         {
                             InsertFamilyId = item.InsertFamilyId,
-                            InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(item.InsertFamilyName))
+                            InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "InsertFamilyName")
                         }));
                     }
                     else
@@ -714,7 +717,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                             //if Method is null then set SelectedMethodValue to 1
                             if (BaseMounted.Instance._baseMountedBusinessObject.SelectedMethod != null)
                             {
-                                SelectedMethodValue = (int)BaseMounted.Instance._baseMountedBusinessObject.SelectedMethod;
+                                SelectedMethodValue = BaseMounted.Instance._baseMountedBusinessObject.SelectedMethod.Value;
                             }
                             // Load InsertSizes for the following cases
                             // To get the "orderby" to work InsertSizes data retrived from LoadAllInsertInsertSizesForCBP is converted to OBSERVABLECOLLECTION using OrderBy
@@ -841,7 +844,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     if (value != null)
                     {
                         
-                        SelectedInsertSize.InsertSizeAdditionalPropertiesForAdhesiveAnchors = InsertSize.LoadInsertSizeAdditionalPropertiesForAdhesiveAnchors(_selectedAnchorSize, SelectedInsertSize, SelectedInsertMaterialType, SelectedInsertFamilyType, Convert.ToInt32(BaseMounted.Instance._baseMountedBusinessObject.SelectedHoleCondition.Value), (int)BaseMounted.Instance._baseMountedBusinessObject.SelectedMethod, 0, false
+                        SelectedInsertSize.InsertSizeAdditionalPropertiesForAdhesiveAnchors = InsertSize.LoadInsertSizeAdditionalPropertiesForAdhesiveAnchors(_selectedAnchorSize, SelectedInsertSize, SelectedInsertMaterialType, SelectedInsertFamilyType, Convert.ToInt32(BaseMounted.Instance._baseMountedBusinessObject.SelectedHoleCondition.Value), BaseMounted.Instance._baseMountedBusinessObject.SelectedMethod.Value, 0, false
                         );
 
                         // Any earlier hole condition warning is cleared first, so the warning is
@@ -978,7 +981,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                         {
                             // Load InsertMaterialTypes for the following cases
                             InsertMaterialTypes = BaseMounted.Instance._baseMountedBusinessObject.SelectedMethod != null ?
-                                InsertMaterialType.LoadAllInsertMaterialTypeForCBP(value.InsertFamilyId, value.OriginalDiameter, _selectedAnchorSize, (int)BaseMounted.Instance._baseMountedBusinessObject.SelectedMethod, 0) : null;
+                                InsertMaterialType.LoadAllInsertMaterialTypeForCBP(value.InsertFamilyId, value.OriginalDiameter, _selectedAnchorSize, BaseMounted.Instance._baseMountedBusinessObject.SelectedMethod.Value, 0) : null;
                         }
                         
 
@@ -992,7 +995,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                                 // bolt families. It is matched by steel id first and then by
                                 // product name.
                                 if (_activeAnchorFromAnchorTree.AnchorGroupId == 2 || _activeAnchorFromAnchorTree.AnchorGroupId == 1 && _activeAnchorFromAnchorTree.ConnectionStyleId == (int)ConnectionStyleTypes.FixedToStructureByMechanicalAnchors ||
-                                    (_activeAnchorFromAnchorTree.AnchorGroupId == (int)DALRONO.TORMEREX.Shared.AnchorGroup.CastInPlaceBolt && (_activeAnchorFromAnchorTree.AnchorFamilyId == (int)CastInPlaceBoltFamilies.UntorqueControlledExpansionAnchorBolt ||
+                                    (_activeAnchorFromAnchorTree.AnchorGroupId == (int)AnchorGroup.CastInPlaceBolt && (_activeAnchorFromAnchorTree.AnchorFamilyId == (int)CastInPlaceBoltFamilies.UntorqueControlledExpansionAnchorBolt ||
                                     _activeAnchorFromAnchorTree.AnchorFamilyId == (int)CastInPlaceBoltFamilies.CastInPlaceAnchorBolt ||
                                     _activeAnchorFromAnchorTree.AnchorFamilyId == (int)CastInPlaceBoltFamilies.HeadedStud ||
                                     _activeAnchorFromAnchorTree.AnchorFamilyId == (int)CastInPlaceBoltFamilies.HookBolt)))

@@ -36,6 +36,8 @@ using HoleCondition = DALRONO.TORMEREX.BusinessLogic.Models.HoleCondition;
 using InsertSize = DALRONO.TORMEREX.BusinessLogic.Models.CBP.InsertSize;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor
 {
+    using ConnectionStyle = DALRONO.TORMEREX.BusinessLogic.Messages.CBP.ConnectionStyle;
+    using Image = System.Drawing.Image;
     public class userControlAnchorSelectorViewModelCBP : LoggingViewModelBase, System.ComponentModel.INotifyPropertyChanged
     {
         public bool _isInitialLoad=false;

@@ -33,6 +33,8 @@ using ConnectionStyle = DALRONO.TORMEREX.BusinessLogic.Messages.CBP.ConnectionSt
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor
 {
     using RectangularSlab = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab;
+    using ConnectionStyles = DALRONO.TORMEREX.BusinessLogic.Codes.ConnectionStyle;
+    using Utility = global::DALRONO.TORMEREX.DataAccess.Helper.Utility;
 
     public class userControlInsertSelectorCBPViewModel : LoggingViewModelBase, INotifyPropertyChanged
     {

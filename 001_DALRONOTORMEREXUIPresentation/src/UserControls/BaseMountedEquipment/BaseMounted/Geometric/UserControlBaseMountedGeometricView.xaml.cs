@@ -68,24 +68,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                         Appearance =
                    {
                        Normal = {
-                                TabBackgroundColor = System.Windows.Media.Color.FromRgb(0, 0, 0)}
-                   },
-
-                        Appearance =
-                   {
-                        Active = {
-                                TabBackgroundColor = System.Windows.Media.Color.FromRgb(254,189,23),
-                                 Foreground = System.Windows.Media.Brushes.Black
-                                }
-                   },
-                        Appearance =
-                   {
-                        Normal = {
-                                TabBackgroundColor = System.Windows.Media.Color.FromRgb(0, 0, 0)}
-                   },
-
-                        Appearance =
-                   {
+                                TabBackgroundColor = System.Windows.Media.Color.FromRgb(0, 0, 0)},
                         Active = {
                                 TabBackgroundColor = System.Windows.Media.Color.FromRgb(254,189,23),
                                  Foreground = System.Windows.Media.Brushes.Black

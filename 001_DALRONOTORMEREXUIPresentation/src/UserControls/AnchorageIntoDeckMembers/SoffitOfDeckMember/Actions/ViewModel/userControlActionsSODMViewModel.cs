@@ -26,6 +26,8 @@ using SoffitOfDeckMemberLogic = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Anc
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.SoffitOfDeckMember.Actions.ViewModel
 {
+    using DesignMethods = DALRONO.TORMEREX.BusinessLogic.DesignMethods;
+    using Units = DALRONO.TORMEREX.BusinessLogic.Units;
     /// <summary>
     /// View model for the actions panel of the soffit-of-deck-member anchorage. It holds the load
     /// combination, load state, seismic conditions, forces and load-reversal percentages. Each
@@ -613,8 +615,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                 if (isLangChange && _seismicConditionsN != null)
                     SelectedSeismicConditionN = _seismicConditionsN.FirstOrDefault(a => a.Value == ((SelectedSeismicConditionN != null) ? SelectedSeismicConditionN.Value : (int)SeismicConditionNAmericanDepthReduced.ShearKeyCheckForDurabilityLimitState));
 
-                // The notification names SeismicConditionNOptions rather than SeismicConditionsN.
-                RaisePropertyChanged(nameof(SeismicConditionNOptions));
+                RaisePropertyChanged(nameof(SeismicConditionsN));
             }
         }
 
@@ -633,9 +634,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                     _selectedSeismicConditionN = value;
                 }
 
-                // The notification names SeismicConditionNSelected rather than
-                // SelectedSeismicConditionN.
-                RaisePropertyChanged(nameof(SeismicConditionNSelected));
+                RaisePropertyChanged(nameof(SelectedSeismicConditionN));
 
                 if (isLangChange == false)
                 {

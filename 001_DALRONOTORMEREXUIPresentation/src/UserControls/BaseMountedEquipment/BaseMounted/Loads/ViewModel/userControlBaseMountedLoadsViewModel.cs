@@ -33,6 +33,8 @@ using Message = DALRONO.TORMEREX.Shared.Utility.Messenger;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted.Loads.ViewModel
 {
     using BaseMounted = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted;
+    using DesignMethods = DALRONO.TORMEREX.BusinessLogic.DesignMethods;
+    using DesignUnits = DALRONO.TORMEREX.BusinessLogic.DesignUnits;
 
     /// <summary>
     /// View model for the equipment loads panel. It keeps forces, moments, cover, load state,

@@ -6,6 +6,8 @@ using State = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted._3DVisualModel.ViewModel
 {
+    using Edge = DALRONO.TORMEREX.BusinessLogic.Models.Edge;
+
 	/// <summary>
 	/// Flat bag of design inputs handed from the form to the 3D view. It holds no logic and does no
 	/// checking, so any unit or range rule has to be kept by whoever fills it and whoever reads it.

@@ -26,6 +26,9 @@ using BusinessObjects.BusinessObjects;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.SoffitOfDeckMember.SelectedAnchor.AnchorSelector.ViewModel
 {
     using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember;
+    using AnchorFamily = DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorFamily;
+    using ConnectionStyle = DALRONO.TORMEREX.BusinessLogic.Messages.CBP.ConnectionStyle;
+    using Helper = global::DALRONO.TORMEREX.DataAccess.Helper;
 
     public class userControlAnchorSelectorSODMViewModel : LoggingViewModelBase, INotifyPropertyChanged
     {
@@ -220,7 +223,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                 if (SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObject.SelectedAnchorSize != null)
                 {
                     SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObject.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForCastInPlaceAnchors = obj;
-                    SoffitOfDeckMember.Instance.CalculateSODM();
+                    SoffitOfDeckMember.Instance.CalculateSODM(null, null);
                 }
             }
         }
@@ -235,7 +238,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                 // Unlike the cast-in-place handler, this assumes the business object already holds
                 // a size. If it does not, the assignment throws.
                 SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObject.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors = obj;
-                SoffitOfDeckMember.Instance.CalculateSODM();
+                SoffitOfDeckMember.Instance.CalculateSODM(null, null);
             }
         }
 
@@ -943,7 +946,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
         /// </summary>
         private void LoadAdditionalProperties()
         {
-            BusinessLogic.Models.CBP.LocationView location = SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObject.SelectedLocation;
+            BusinessLogic.Models.Location location = SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObject.SelectedLocation;
             int locationId = location.Value;
 
             if (SelectedAnchor.AnchorGroupId == 1)
@@ -964,7 +967,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
 
         private void LoadAdditionalPropertiesForCastInPlaceSODM()
         {
-            BusinessLogic.Models.CBP.LocationView location = SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObject.SelectedLocation;
+            BusinessLogic.Models.Location location = SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObject.SelectedLocation;
             int locationId = location.Value;
 
             ObservableCollection<AnchorSizeAdditionalPropertiesForCastInPlaceAnchors> anchors = LoadAdditionalPropertiesForCastInPlaceAnchorsAnchorsSODM(SelectedAnchor, SelectedAnchorMaterial, SelectedAnchorSize);

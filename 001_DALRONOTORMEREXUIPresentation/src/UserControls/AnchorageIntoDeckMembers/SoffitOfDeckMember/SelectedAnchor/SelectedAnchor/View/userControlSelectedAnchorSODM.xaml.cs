@@ -11,6 +11,7 @@ using System.Windows.Threading;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.SoffitOfDeckMember.SelectedAnchor.SelectedAnchor.View
 {
     using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember;
+    using AnchorType = DALRONO.TORMEREX.BusinessLogic.Codes.AnchorType;
 
     /// <summary>
     /// Interaction logic for userControlSelectedAnchorSODM.xaml
