@@ -6,6 +6,7 @@ namespace DALRONO.TORMEREX.Shared
     /// An anchor hole position of the 2D layout; the two flags tell whether the hole is slotted
     /// along X and/or Y.
     /// </summary>
+    [System.Serializable]
     public class AnchorPoint : Point3D
     {
         public AnchorPoint() : base()

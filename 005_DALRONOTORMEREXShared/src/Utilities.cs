@@ -316,18 +316,9 @@ namespace DALRONO.TORMEREX.Shared
 
         public static byte[] LoadImage(string imagePath)
         {
-            byte[] bytearray;
-            // imagePath is appended directly to the application folder, so it must start with a
-            // directory separator.
-            System.Drawing.Image image = System.Drawing.Image.FromFile(GetApplicationFolder() + imagePath);
-
-            using (MemoryStream ms = new MemoryStream())
-            {
-                image.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
-                bytearray = ms.ToArray();
-            }
-
-            return bytearray;
+            // imagePath is a path below the application folder such as \Images\Loading.gif; the
+            // file's own bytes are returned (any image format the views decode), without GDI+.
+            return File.ReadAllBytes(Path.Combine(GetApplicationFolder(), imagePath.TrimStart('\\', '/').Replace('\\', Path.DirectorySeparatorChar)));
         }
         /// <summary>
         /// The determinant is the row-swap sign times the product of the U diagonal. Example:

@@ -7,6 +7,7 @@ namespace DALRONO.TORMEREX.Shared
     /// The plate and anchor hole layout drawn in the 2D editor, kept in
     /// Globals.PlateAndAnchorData and in each design's business object.
     /// </summary>
+    [System.Serializable]
     public class _2DLayoutData
     {
         public _2DLayoutData()
@@ -51,6 +52,7 @@ namespace DALRONO.TORMEREX.Shared
     /// The plate outline of the layout; for a square plate the corners (and those of the base
     /// material) run top left, top right, bottom right, bottom left.
     /// </summary>
+    [System.Serializable]
     public class PlateLayoutData
     {
         public stBeamProfileTransData beamProfileData;
@@ -96,6 +98,7 @@ namespace DALRONO.TORMEREX.Shared
     /// The anchor holes of the layout: the pattern (count, rows, columns, spacing or radius), the
     /// points, and their eccentricity from the plate's centre.
     /// </summary>
+    [System.Serializable]
     public class AnchorHoleLayoutData
     {
         public int anchorCount { get; set; }
@@ -142,6 +145,7 @@ namespace DALRONO.TORMEREX.Shared
     /// <summary>
     /// The offset and rotation that place a beam profile, with the profile points they apply to.
     /// </summary>
+    [System.Serializable]
     public struct stBeamProfileTransData
     {
         public double dXTranslation;

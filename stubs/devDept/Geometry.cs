@@ -6,6 +6,7 @@ using System.Globalization;
 
 namespace devDept.Geometry
 {
+    [Serializable]
     public class Point3D : Point2D, IComparable<Point3D>
     {
         public double Z { get; set; }
@@ -58,12 +59,14 @@ namespace devDept.Geometry
         public Point3D(Point2D p) : this(p.X, p.Y, 0) { }
     }
 
+    [Serializable]
     public class PointRGB : Point3D
     {
         public byte R, G, B;
         public PointRGB(double x, double y, double z, byte r, byte g, byte b) : base(x, y, z) { R = r; G = g; B = b; }
     }
 
+    [Serializable]
     public class Point2D
     {
         public double X { get; set; }
@@ -84,6 +87,7 @@ namespace devDept.Geometry
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "{0}, {1}", X, Y);
     }
 
+    [Serializable]
     public class Vector3D : Point3D
     {
         public Vector3D() { }
@@ -116,6 +120,7 @@ namespace devDept.Geometry
         public static Vector3D operator /(Vector3D a, double k) => new Vector3D(a.X / k, a.Y / k, a.Z / k);
     }
 
+    [Serializable]
     public class Vector2D : Point2D
     {
         public Vector2D() { }

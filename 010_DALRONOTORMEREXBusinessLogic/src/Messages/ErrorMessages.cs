@@ -2,6 +2,7 @@ using DALRONO.TORMEREX.Shared;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
 namespace DALRONO.TORMEREX.BusinessLogic.Messages
@@ -13,13 +14,34 @@ namespace DALRONO.TORMEREX.BusinessLogic.Messages
     public class ErrorMessages
     {
         [XmlIgnore]
+        [field: NonSerialized]
         public ConcurrentDictionary<string,List<string>> ErrorMessage { get; set; } = new ConcurrentDictionary<string, List<string>>();
         [XmlIgnore]
+        [field: NonSerialized]
         public ConcurrentDictionary<string, Dictionary<string, List<string>>> ErrorMessagePIR { get; set; } = new ConcurrentDictionary<string, Dictionary<string, List<string>>>();
         [XmlIgnore]
         public ErrorMessageType ErrorMessageType { get; set; }
         public ErrorMessages()
         {
+        }
+
+        // .NET does not serialize a ConcurrentDictionary, so the deep copies ObjectCopier makes
+        // carry the entries of both dictionaries in these arrays.
+        private KeyValuePair<string, List<string>>[] errorMessageEntries;
+        private KeyValuePair<string, Dictionary<string, List<string>>>[] errorMessagePIREntries;
+
+        [OnSerializing]
+        private void OnSerializing(StreamingContext context)
+        {
+            errorMessageEntries = ErrorMessage?.ToArray();
+            errorMessagePIREntries = ErrorMessagePIR?.ToArray();
+        }
+
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            ErrorMessage = errorMessageEntries == null ? null : new ConcurrentDictionary<string, List<string>>(errorMessageEntries);
+            ErrorMessagePIR = errorMessagePIREntries == null ? null : new ConcurrentDictionary<string, Dictionary<string, List<string>>>(errorMessagePIREntries);
         }
         /// <summary>
         /// Copy Constructor

@@ -6,7 +6,10 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMoun
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalulateAllReports;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_ACI_CSA;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_CEN_AS;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations;
+using AnchorCompareResultObject = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.AnchorCompareResultObject;
+using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations;
@@ -447,6 +450,100 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                 applicationLogger.ErrorAsync("Error in Calculate All : ", ex);
             }
             return DCopy;
+        }
+        /// <summary>
+        /// Calculates one candidate anchor of the comparison on a copy of the current rectangular
+        /// slab (or top-of-deck) design and returns its comparison entry. The live design stays as
+        /// it is; the row gets its output values, image and validity as in calculate-all.
+        /// </summary>
+        public AnchorCompareResultObject CalculateComapreAnchorForCBPAndCIVDM(AnchorData anchorData)
+        {
+            var slab = RectangularSlab.Instance._rectangularSlabBusinessObject;
+            return CalculateCompareAnchor(anchorData, ObjectCopier.Clone(slab), slab.DesignName, slab.DesignDate,
+                slab.SelectedState?.Name, slab.BaseMaterialStrength, slab.SelectedLoadState?.Name);
+        }
+
+        /// <summary>
+        /// Calculates one candidate anchor of the comparison on a copy of the current design of the
+        /// open module: soffit of deck or base-mounted equipment, else the rectangular slab.
+        /// </summary>
+        public AnchorCompareResultObject CalculateCompareAnchorData(AnchorData anchorData)
+        {
+            if (Globals.Default.SelectedDesignPreset == DesignPresets.SoffitOfDeckMember)
+            {
+                var soffit = SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObject;
+                return CalculateCompareAnchor(anchorData, ObjectCopier.Clone(soffit), soffit.DesignName, soffit.DesignDate,
+                    soffit.SelectedState?.Name, soffit.BaseMaterialStrength, soffit.SelectedLoadState?.Name);
+            }
+            if (Globals.Default.SelectedDesignPreset == DesignPresets.BaseMounted)
+            {
+                var bme = BaseMounted.Instance._baseMountedBusinessObject;
+                return CalculateCompareAnchor(anchorData, ObjectCopier.Clone(bme), bme.DesignName, bme.DesignDate,
+                    bme.SelectedState?.Name, bme.BaseMaterialStrength, bme.SelectedLoadState?.Name);
+            }
+            return CalculateComapreAnchorForCBPAndCIVDM(anchorData);
+        }
+
+        /// <summary>
+        /// Sets up design and force from the copied business object, calculates the anchor on them
+        /// and fills the comparison entry from the anchor row and the calculated design.
+        /// </summary>
+        private AnchorCompareResultObject CalculateCompareAnchor(AnchorData anchorData, object businessObjectCopy, string designName, string designDate,
+            string concreteState, double concreteStrength, string seismicDesign)
+        {
+            var compareResult = new AnchorCompareResultObject { AnchorData = anchorData, Warnings = new List<Warnings>() };
+            try
+            {
+                var setup = new CalculationSetup(businessObjectCopy);
+                Design design = Calculate(anchorData, setup.design, setup.force, out CalculationResult result, out Force force);
+
+                compareResult.IsDesignValid = design.IsDesignValid;
+                compareResult.DesignName = designName;
+                compareResult.DesignDate = designDate;
+                compareResult.AnchorNameWithBrand = anchorData.AnchorBrand + Environment.NewLine + anchorData.AnchorFamily;
+                compareResult.AnchorName = anchorData.AnchorFamily;
+                compareResult.AnchorMaterial = anchorData.AnchorType;
+                compareResult.AnchorDisplaySize = anchorData.AnchorDisplaySize;
+                compareResult.Diameter = anchorData.Diameter;
+                compareResult.NominalEmbedment = design.Anchor.Attributes.EmbedmentNominal;
+                compareResult.EffectiveEmbedment = Math.Round(design.Anchor.Attributes.EmbedmentEffective, 2, MidpointRounding.AwayFromZero);
+                compareResult.ConcreteState = concreteState;
+                compareResult.ConcreteStrength = concreteStrength;
+                compareResult.SeismicDesign = seismicDesign;
+                compareResult.Hmin = anchorData.Hmin;
+                compareResult.Cmin = anchorData.Cmin;
+                compareResult.Smin = anchorData.Smin;
+                compareResult.TensionUtilizitaion = Math.Round(result.Tension.DCR * 100, 2);
+                compareResult.ShearUtilizitaion = Math.Round(result.Shear.DCR * 100, 2);
+                compareResult.CombinationUtilizitaion = Math.Round(result.Interaction.Interact * 100, 2);
+                compareResult.IsHiltiAnchorSelected = anchorData.AnchorBrandId == 3;
+                compareResult.IsEdgeDistance = design.Member.IsEdgeCxMinusValid || design.Member.IsEdgeCxPlusValid
+                    || design.Member.IsEdgeCyMinusValid || design.Member.IsEdgeCyPlusValid;
+                compareResult.IsReinforcementChecked = design.Member.Reinforcement?.IsReinforced == true;
+                // The governing capacity of each direction is the graph point of highest utilisation.
+                var tension = anchorData.TensionGraphdataProperties?.OrderByDescending(t => t.Utilization).FirstOrDefault();
+                if (tension != null)
+                {
+                    compareResult.TensionCapacity = tension.Capacity;
+                    compareResult.TensionDesignProof = tension.DesignProof;
+                }
+                var shear = anchorData.ShearGraphdataProperties?.OrderByDescending(t => t.Utilization).FirstOrDefault();
+                if (shear != null)
+                {
+                    compareResult.ShearCapacity = shear.Capacity;
+                    compareResult.ShearDesignProof = shear.DesignProof;
+                }
+                int number = 1;
+                foreach (var error in design.Errors.Distinct())
+                {
+                    compareResult.Warnings.Add(new Warnings { Number = number++, Value = error, Key = error, Errorparamters = new List<string>() });
+                }
+            }
+            catch (Exception ex)
+            {
+                applicationLogger.ErrorAsync("Error in CalculateCompareAnchor:" + Environment.NewLine, ex);
+            }
+            return compareResult;
         }
         private void SetOutputValues(AnchorData _anchorData, double outputValue1 = 0, double outputValue2 = 0, double outputValue3 = 0)
         {

@@ -259,6 +259,15 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP
             set { _shearCapacity = value; }
         }
 
+        /// <summary>
+        /// The compared anchor row, the warnings of its design, and whether the design has edges or
+        /// reinforcement; calculate-all's comparison report reads them.
+        /// </summary>
+        public global::BusinessObjects.BusinessObjects.AnchorData AnchorData { get; set; }
+        public System.Collections.Generic.List<Models.Warnings> Warnings { get; set; }
+        public bool IsEdgeDistance { get; set; }
+        public bool IsReinforcementChecked { get; set; }
+
         private bool _isHiltiAnchorSelected;
         public bool IsHiltiAnchorSelected
         {

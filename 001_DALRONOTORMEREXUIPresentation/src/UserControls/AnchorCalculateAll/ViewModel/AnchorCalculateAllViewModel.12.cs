@@ -32,6 +32,7 @@ using static DALRONO.TORMEREX.Shared.Constants;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
+    using Utility = global::DALRONO.TORMEREX.DataAccess.Helper.Utility;
     /// <summary>
     /// ViewModel for Anchor Calculate All
     /// </summary>

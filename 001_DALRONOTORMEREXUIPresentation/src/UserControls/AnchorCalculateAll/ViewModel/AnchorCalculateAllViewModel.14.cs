@@ -28,6 +28,7 @@ using System.Windows;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
+    using Utility = global::DALRONO.TORMEREX.DataAccess.Helper.Utility;
     public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged
     {
 

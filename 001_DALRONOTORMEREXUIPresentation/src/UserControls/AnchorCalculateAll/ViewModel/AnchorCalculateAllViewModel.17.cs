@@ -22,6 +22,8 @@ using CBP = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
+    using CBP = global::DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP;
+    using Utility = global::DALRONO.TORMEREX.DataAccess.Helper.Utility;
     public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged
     {
 

@@ -450,6 +450,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
         {
             try
             {
+                this.SelectedAnchorsLst = SelectedAnchorsLst;
                 Calculating = LocalizedText.LoadingReport;
                 ShowLoadingPanel = true;
 

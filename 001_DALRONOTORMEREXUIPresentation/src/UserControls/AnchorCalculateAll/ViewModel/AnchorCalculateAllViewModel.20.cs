@@ -28,6 +28,7 @@ using DevExpress.Mvvm.DataAnnotations;
 using BusinessObjects.BusinessObjects;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel;
+using Utility = global::DALRONO.TORMEREX.DataAccess.Helper.Utility;
 
 using RectangularSlab = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab;
 

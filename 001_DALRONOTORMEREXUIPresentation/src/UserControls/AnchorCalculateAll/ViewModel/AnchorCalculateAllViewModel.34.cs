@@ -25,6 +25,7 @@ using Validators = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidatio
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
+    using Utility = global::DALRONO.TORMEREX.DataAccess.Helper.Utility;
     public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged
     {
         #region Masonry

@@ -17,6 +17,7 @@ using System.Linq;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
+    using Utility = global::DALRONO.TORMEREX.DataAccess.Helper.Utility;
     public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged
     {
         private System.Collections.ObjectModel.ObservableCollection<AnchorData> LoadMasonryAnchorResults()

@@ -93,6 +93,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
         public string ReportPath = Globals.Default.ReportsLocalPathName;
         private ObservableCollection<AnchorData> _anchorSize;
         private ObservableCollection<AnchorData> _masterAnchorSizeForSODM; // Master collection for SODM anchor sizes
+        /// <summary>
+        /// The anchors checked for the comparison report; set by GeneratePDFforAnchorComparison.
+        /// </summary>
+        private List<AnchorData> SelectedAnchorsLst = new List<AnchorData>();
 
         /// <summary>
         /// Date set for Anchor Data 
