@@ -243,7 +243,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
     /// <summary>Design unit codes, compared with Globals' unit numbers directly.</summary>
     public static class DesignUnit
     {
-        public const int English = 1, Imperial = 1, IMPERIAL = 1, ImperialDesignUnit = 1, Inch = 1, Metric = 2, MetricDesignUnit = 2, Millimeter = 2;
+        public const int English = 1, Imperial = 1, IMPERIAL = 1, ImperialDesignUnit = 1, Inch = 1, Metric = 2, MetricDesignUnit = 2, Millimeter = 2, METRIC = 2, SI = 2;
     }
 
     public enum Method { ACI_318_11 = 1, ACI_318_14 = 2, ACI_318_19 = 40, CSA_A23_3_14 = 4, CSA_A23_3_24 = 57 }

@@ -21,6 +21,7 @@ using static System.Net.Mime.MediaTypeNames;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
+    using DesignUnit = global::DALRONO.TORMEREX.BusinessLogic.Codes.DesignUnit;
     public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged
     {
         public void GetAdditionalValuesForMechanicalBME(ObservableCollection<AnchorData> MechanicalResults)
