@@ -39,19 +39,21 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum CodeDesignMethod { ACI318_11 = 1, ACI318_14 = 2, ACI318M_19 = 40, CSA23_14 = 4, CSA23_19 = 57, CheckIT_ETAG = 3, SIDA = 38 }
 
-    public enum DesignMethodType { ACI_2011 = 1, ACI_2019 = 40, CSA = 4, CSA_2019 = 57 }
+    /// <summary>ETEG is AS 5216, the one method whose designs carry a working life.</summary>
+    public enum DesignMethodType { ACI_2011 = 1, ACI_2019 = 40, CSA = 4, CSA_2019 = 57, ETEG = 38, Torqued = -1, NonTorqued = -2, QuickCheck = -3 }
 
     public enum SApplicableCode { ACI11 = 1, ACI14 = 2, CSA = 4, ASCE16 = -1 }
 
-    public enum DesignMethods { ACI318_11 = 1, ACI318_14 = 2, AISC360_22_ASD = -1, IMPERIAL_ASDLRFD = -1, AISC360_22_LRFD_Metric = -2, METRIC_ASDLRFD = -2 }
+    public enum DesignMethods { ACI318_11 = 1, ACI318_14 = 2, AISC360_22_ASD = -1, IMPERIAL_ASDLRFD = -1, Design_Method_ASD = -1, AISC360_22_LRFD_Metric = -2, METRIC_ASDLRFD = -2, Design_Method_LRFD = -2, ASCE_Imperial = -3, AmericanDepthReduced = -4, AmericanVariableDepthCastInPlace = -5, AmericanVariableDepthPrestressed = -6, TxDOTDepthReduced = -7, TxDOTVariableDepthPrestressed = -8,
+        ASD = AISC360_22_ASD, ASD_Canadian = -9 }
 
     public enum DesignUnitsEnum { US = 1, Metric = 2 }
 
-    public enum UnitType { US = 1, Imperial = 1, Metric = 2 }
+    public enum UnitType { US = 1, Imperial = 1, Metric = 2, METRIC = 2 }
 
     public enum UnitSystemType { SI = 2 }
 
-    public enum DesignUnits { English = 1, EnglishInch = 1, Metric_SI = 2 }
+    public enum DesignUnits { English = 1, EnglishInch = 1, Imperial = 1, Metric_SI = 2 }
 
     public enum DesignUnitEnum { Imperial = 1, Metric = 2 }
 
@@ -63,7 +65,7 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public static class Units
     {
-        public const int Imperial = 1, Metric = 2;
+        public const int Imperial = 1, English = 1, Metric = 2;
     }
 
     public enum GlobalEnum { US = 1, Metric = 2 }
@@ -106,11 +108,13 @@ namespace DALRONO.TORMEREX.BusinessLogic
     /// <summary>Standoff conditions; 1 to 3 are the Lookups.db standoff types.</summary>
     public enum StandOffType { F = 1, Grout = 2, UnClamped = 3, Clamped = 4, Shim = 5 }
 
-    public enum StandoffTypes { None = 1, Grouted = 2 }
+    public enum StandoffTypes { None = 1, Grouted = 2, Thin_Base_PlateorZPlate = -1 }
 
     public enum StandOffSizeEnumn { Zero = 0, OneInch = 1, FourInch = 4 }
 
     public enum PlateShapeEnumn { None = 4, Round = 2, Circular = 2 }
+
+    public enum PlateShapes { GappedBeam = -1 }
 
     /// <summary>Masonry fixture types as Lookups.db numbers them.</summary>
     public enum FixtureTypes { None = 0, Plate = 1, Ledger = 2 }
@@ -213,17 +217,19 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
     /// <summary>Anchor groups as Lookups.db numbers them (1 mechanical, 2 adhesive, 3 cast-in-place).</summary>
     public enum AnchorGroup
     {
-        Mechanical = 1, MECHANICAL = 1, MechanicalAnchors = 1, Undercut = 1,
-        Adhesive = 2, ADHESIVE = 2, AdhesiveAnchors = 2, Chemical = 2, Screwbolt = 2,
-        CastInPlaceAnchors = 3, CASTINPLACE = 3, CastIn = 3, ExpansionBolt = 3, Bolt = 3,
+        Mechanical = 1, MECHANICAL = 1, MechanicalAnchors = 1, MechanicalAnchor = 1, Undercut = 1,
+        Adhesive = 2, ADHESIVE = 2, AdhesiveAnchors = 2, AdhesiveAnchor = 2, Chemical = 2, Screwbolt = 2,
+        CastInPlaceAnchors = 3, CASTINPLACE = 3, CastIn = 3, CastInPlaceBolt = 3, ExpansionBolt = 3, Bolt = 3,
         CarbonSteel = -1, StainlessSteel = -2, Ferrule = -3, SheetedGroup = -4, StudGroup = -5
     }
 
     public enum Group { Mechanical = 1, NonMechanical = 2, CastInPlaceHeadedAnchor = 3 }
 
-    public enum ConnectionStyle { Bolt = 2 }
+    /// <summary>Connection styles (ConnectionStyleID); 2 is the style that takes an insert.</summary>
+    public enum ConnectionStyle { Bolt = 2, SleeveConnection = 2, ThroughConnection = 2, FixedToStructureByMechanicalAnchors = 2 }
 
-    public enum AnchorType { ADHESIVE = 2, Adhesive = 2, BASAchorsCT = -1 }
+    /// <summary>Anchor kinds; post-installed is compared with the mechanical group ID.</summary>
+    public enum AnchorType { ePostInstalled = 1, ADHESIVE = 2, Adhesive = 2, BASAchorsCT = -1 }
 
     public enum HoleLocation { Default = 0 }
 
@@ -243,17 +249,29 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
     /// <summary>Design unit codes, compared with Globals' unit numbers directly.</summary>
     public static class DesignUnit
     {
-        public const int English = 1, Imperial = 1, IMPERIAL = 1, ImperialDesignUnit = 1, Inch = 1, Metric = 2, MetricDesignUnit = 2, Millimeter = 2, METRIC = 2, SI = 2;
+        public const int English = 1, Imperial = 1, IMPERIAL = 1, ImperialDesignUnit = 1, Inch = 1, US_Customary = 1, Metric = 2, MetricDesignUnit = 2, Millimeter = 2, METRIC = 2, SI = 2;
     }
 
     public enum Method { ACI_318_11 = 1, ACI_318_14 = 2, ACI_318_19 = 40, CSA_A23_3_14 = 4, CSA_A23_3_24 = 57 }
 
-    public enum PlateShape { Round = 2 }
+    public enum PlateShape { Rectangle = 1, Round = 2 }
 
     public enum BaseMaterialType { NormalConcrete = 1, NormalWeightConcrete = 1, Normalweight = 1, AllLightWeightConcrete = 2, Alllightweight = 2, SandLightWeightConcrete = 3, Sandlightweight = 3 }
 
-    /// <summary>Design methods of the masonry and steel reports; the steel ones are not offered here.</summary>
-    public enum DesignMethod { ACI = 40, ACISAD = -1, AISC360 = -2, AISC360METRIC = -3, Building = -4 }
+    /// <summary>Design methods of the masonry and steel reports; the steel ones and the masonry codes
+    /// (ASD ... prescriptive joints) are not offered by Lookups.db.</summary>
+    public enum DesignMethod
+    {
+        ACI = 40, ACISAD = -1, AISC360 = -2, AISC360METRIC = -3, Building = -4,
+        ASD = -5, LRFD = -6, MSJC2022ASD = -7, MSJC2013ASD = -8, TMS402ASD = -9, ForceLevelDesign = -10,
+        PrescriptiveHorizontalMasonryJoint = -11, PrescriptiveHorizontalMasonryJoint2022 = -12
+    }
+
+    /// <summary>Design types of the start screen: 5, masonry, has construction and loading groups.</summary>
+    public enum DesignType { ConstructionLoad = 5 }
+
+    /// <summary>Load states of design methods this program does not offer.</summary>
+    public enum LoadState { Tensile = -1, Shear = -2, Combined = -3, Combined_Interaction = -4, NoPrequalification = -5 }
 }
 
 namespace DALRONO.TORMEREX.BusinessLogic.Codes
