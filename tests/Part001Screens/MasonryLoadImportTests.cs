@@ -35,7 +35,10 @@ namespace Tormerex.Tests.Part001Screens
                 sheet.Cell(3, 3).Value = 6;
                 book.SaveAs(path);
             }
-            ServiceLocator.Initialize(ServiceConfigurator.BuildServiceProvider(additionalServices: new ServiceCollection()));
+            // The UI assembly's types are not scanned where WPF does not load, so the wizard's view model is registered here.
+            var services = new ServiceCollection();
+            services.AddTransient<PopupLoadWizardMasonaryViewModel>();
+            ServiceLocator.Initialize(ServiceConfigurator.BuildServiceProvider(additionalServices: services));
             var wizard = ServiceLocator.GetRequiredService<PopupLoadWizardMasonaryViewModel>();
             wizard.LoadWizardComponentLoads = new ObservableCollection<LoadWizardComponentLoadsModel>
             {

@@ -38,6 +38,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
             services.AddTransient<PIR.SpecialMomentFrame.SpecialMomentFrame>().AddTransient<SpecialMomentFrameBusinessObject>();
             services.AddTransient<PIR.SpecialStructuralWall.SpecialStructuralWall>().AddTransient<SpecialStructuralWallBusinessObject>();
             services.AddTransient<Calculations_ACI_CSA>().AddTransient<Calculations_CEN_AS>().AddTransient<DesignUnit>();
+            // The load wizards' rows, fetched by the wizards and their views one new row at a time.
+            services.AddTransient<LoadWizardModel>().AddTransient<LoadWizardComponentLoadsModel>();
         }
     }
 }

@@ -265,14 +265,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
         /// Depth-first search of the visual tree, returning the first descendant of type T in child
         /// order. It returns null when none exists. The root object itself is never checked.
         /// </summary>
-        private static T FindVisualChild<T>(DependencyObject obj) where T : DependencyObject
+        private static T FindVisualChild<T>(DependencyObject obj) where T : class
         {
             for (int i = 0; i < VisualTreeHelper.GetChildrenCount(obj); i++)
             {
                 DependencyObject child = VisualTreeHelper.GetChild(obj, i);
                 if (child != null && child is T)
                 {
-                    return (T)child;
+                    return child as T;
                 }
                 else
                 {

@@ -47,7 +47,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
         private bool _isComponentLoadsButtonEnable = true;
         private bool _isApplyButtonEnable = true;
         private bool _isCalculateButtonEnable = true;
-        private Visibility _componentLoadsGridVisibility = Visibility.Collapsed;
+        // A flag rather than a Visibility, so that the view model loads without the WPF assemblies.
+        private bool _isComponentLoadsGridVisible;
         private int _tabControlIndex;
         private string _statusMessage;
         // Path of the last written user-defined loads file.
@@ -200,8 +201,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
 
         public Visibility ComponentLoadsGridVisibility
         {
-            get { return _componentLoadsGridVisibility; }
-            set { _componentLoadsGridVisibility = value; RaisePropertyChanged(nameof(ComponentLoadsGridVisibility)); }
+            get { return _isComponentLoadsGridVisible ? Visibility.Visible : Visibility.Collapsed; }
+            set { _isComponentLoadsGridVisible = value == Visibility.Visible; RaisePropertyChanged(nameof(ComponentLoadsGridVisibility)); }
         }
 
         public int TabControlIndex
