@@ -239,7 +239,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
 
     public enum Seismic { First = -1, Seventh = -7 }
 
-    public enum ProfileType { PolyvaleAdhesive = -1, WoodConnectors = -2 }
+    public enum ProfileType { PolyvaleAdhesive = -1, WoodConnectors = -2, Rectangular = 15 }
 
     /// <summary>Design unit codes, compared with Globals' unit numbers directly.</summary>
     public static class DesignUnit
@@ -249,7 +249,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
 
     public enum Method { ACI_318_11 = 1, ACI_318_14 = 2, ACI_318_19 = 40, CSA_A23_3_14 = 4, CSA_A23_3_24 = 57 }
 
-    public enum PlateShape { Round = 2 }
+    public enum PlateShape { Round = 2, NoPlate = 4 }
 
     public enum BaseMaterialType { NormalConcrete = 1, NormalWeightConcrete = 1, Normalweight = 1, AllLightWeightConcrete = 2, Alllightweight = 2, SandLightWeightConcrete = 3, Sandlightweight = 3 }
 

@@ -33,6 +33,7 @@ using static BusinessObjects.QuantityAttribute;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUWall
 {
+    using Reference1ProfileTypesEnum = DALRONO.TORMEREX.BusinessLogic.Codes.ProfileType;
     using MasonryUnitForm = DALRONO.TORMEREX.BusinessLogic.Models.MasonryUnitForm;
     public partial class userControlCMUWallConstructionViewModel : LoggingViewModelBase
     {
@@ -545,7 +546,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                 {
                     // Wall mounted fixes the structure to value 1 and locks the choice. Other
                     // types use the stored design structure value and allow editing.
-                    if (selectedDesignFixtureType.Value == (int)FixtureTypes.WallMounted)
+                    if (selectedDesignFixtureType.Value == (int)FixtureTypesEnum.WallMounted)
                     {
                         SelectedMasonryStructure = MasonryStructures.FirstOrDefault(t => t.Value == 1);
                         IsMasonryStructureEnabled = false;
@@ -591,7 +592,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                 {
                     // Wall mounted locks the unit form. A new design uses value 2; a loaded design
                     // uses the business object's form.
-                    if (selectedDesignFixtureType?.Value == (int)FixtureTypes.WallMounted)
+                    if (selectedDesignFixtureType?.Value == (int)FixtureTypesEnum.WallMounted)
                     {
                         SelectedMasonryUnitForm = !Globals.Default.IsNewDesign?
                             MasonryUnitForms.FirstOrDefault(t => t.Value == MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedMasonryUnitForm?.Value):
@@ -651,7 +652,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                     string OriginalLayoutPattern = SelectedLayoutPattern?.OriginalLayoutPattern;
                     // Fixture type 1 always starts on Face.
                     if (selectedDesignFixtureType.Value == 1) { SelectedLayoutPattern = InstallationLayouts.FirstOrDefault(val => val.Value == (int)FixtureLocationEnum.Face); }
-                    else if (selectedDesignFixtureType.Value == (int)FixtureTypes.SlabMounted) { SelectedLayoutPattern = InstallationLayouts.FirstOrDefault(val => val.Value == (_previousSelectedLayoutPatternR == null ? (int)FixtureLocationEnum.Top : (_previousSelectedLayoutPatternR != null ? _previousSelectedLayoutPatternR.Value : (int)FixtureLocationEnum.Top))); }
+                    else if (selectedDesignFixtureType.Value == (int)FixtureTypesEnum.SlabMounted) { SelectedLayoutPattern = InstallationLayouts.FirstOrDefault(val => val.Value == (_previousSelectedLayoutPatternR == null ? (int)FixtureLocationEnum.Top : (_previousSelectedLayoutPatternR != null ? _previousSelectedLayoutPatternR.Value : (int)FixtureLocationEnum.Top))); }
                     else
                     {
                         // Any other fixture type uses the remembered ledger pattern, or Borehole
