@@ -21,6 +21,7 @@ using DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectangula
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Interfaces.RectangularSlab;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizard;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizard.View;
+using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizard.ViewModel;
 using DALRONO.TORMEREX.UIPresentation.Utility;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Actions.RectangularSlab

@@ -1,0 +1,208 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows.Controls;
+using DALRONO.TORMEREX.BusinessLogic.Models;
+using DALRONO.TORMEREX.BusinessLogic.Models.CBP.LoadWizard;
+using DALRONO.TORMEREX.Core;
+using DALRONO.TORMEREX.Logging.Interfaces;
+using DALRONO.TORMEREX.UIPresentation.Base;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+
+namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizard.ViewModel
+{
+    using RectangularSlab = global::DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab;
+
+    /// <summary>
+    /// View model of the rectangular slab load wizard. It keeps the wizard data of the load
+    /// combination it was opened for (component loads, user-defined and custom combinations, the
+    /// overstrength factor) on the rectangular slab singleton, so reopening the wizard for the same
+    /// combination shows the same rows.
+    /// </summary>
+    public class popUpLoadWizardViewModel : LoggingViewModelBase
+    {
+        /// <summary>
+        /// The load combination (design code) the wizard was opened for; the view sets it right after
+        /// the view model is built.
+        /// </summary>
+        public LoadCombination _selectedLoadCombination;
+
+        private LoadWizardCollection _loadwizardDataCollection;
+        private ObservableCollection<LoadWizardComponentLoadsModel> _loadWizardComponentLoads;
+        private ObservableCollection<LoadWizardModel> _userLoadWizardLoadCombinations;
+        private ObservableCollection<LoadWizardModel> _customLoadWizardLoadCombinations;
+        private double _cLOmega = 2.5;
+
+        public popUpLoadWizardViewModel(IApplicationLogger logger) : base(logger)
+        {
+        }
+
+        public LoadWizardCollection LoadwizardDataCollection
+        {
+            get => _loadwizardDataCollection;
+            set => SetProperty(ref _loadwizardDataCollection, value);
+        }
+
+        public ObservableCollection<LoadWizardComponentLoadsModel> LoadWizardComponentLoads
+        {
+            get => _loadWizardComponentLoads;
+            set => SetProperty(ref _loadWizardComponentLoads, value);
+        }
+
+        public ObservableCollection<LoadWizardModel> UserLoadWizardLoadCombinations
+        {
+            get => _userLoadWizardLoadCombinations;
+            set => SetProperty(ref _userLoadWizardLoadCombinations, value);
+        }
+
+        public ObservableCollection<LoadWizardModel> CustomLoadWizardLoadCombinations
+        {
+            get => _customLoadWizardLoadCombinations;
+            set => SetProperty(ref _customLoadWizardLoadCombinations, value);
+        }
+
+        /// <summary>
+        /// The overstrength factor of the seismic combinations; the actions panel reads it when the
+        /// slab's factor is user defined.
+        /// </summary>
+        public double CLOmega
+        {
+            get => _cLOmega;
+            set
+            {
+                SetProperty(ref _cLOmega, value);
+                if (LoadwizardDataCollection != null)
+                {
+                    LoadwizardDataCollection.CLOmega = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Takes the stored wizard data of the combination (from a loaded design first, then from this
+        /// session) or starts a new set: one empty row per load component, one user-defined row and one
+        /// custom row "D,1".
+        /// </summary>
+        public void OnUserControlLoaded()
+        {
+            try
+            {
+                int combination = _selectedLoadCombination?.Value ?? 0;
+                var slab = RectangularSlab.Instance;
+                LoadwizardDataCollection = slab._rectangularSlabBusinessObject.ListLoadwizardDataCollectionfromBO?
+                    .LastOrDefault(item => item.Id == combination)?.LoadwizardDataCollection;
+                if (LoadwizardDataCollection == null)
+                {
+                    slab._loadWizardDataDictionary.TryGetValue(combination, out var stored);
+                    LoadwizardDataCollection = stored;
+                }
+
+                if (LoadwizardDataCollection == null)
+                {
+                    LoadwizardDataCollection = new LoadWizardCollection
+                    {
+                        LoadWizardComponentLoadsCollection = new ObservableCollection<LoadWizardComponentLoadsModel>(
+                            new[] { "Nuz", "Vux", "Vuy", "Muz", "Mux", "Muy" }.Select(CreateLoadComponent)),
+                        LoadWizardLoadCombinationsCollection = new ObservableCollection<LoadWizardModel>(),
+                        UserLoadWizardLoadCombinations = new ObservableCollection<LoadWizardModel>(),
+                        CustomLoadWizardLoadCombinations = new ObservableCollection<LoadWizardModel>(),
+                        CLOmega = CLOmega
+                    };
+                    slab._loadWizardDataDictionary[combination] = LoadwizardDataCollection;
+                }
+
+                LoadWizardComponentLoads = LoadwizardDataCollection.LoadWizardComponentLoadsCollection;
+                UserLoadWizardLoadCombinations = LoadwizardDataCollection.UserLoadWizardLoadCombinations;
+                CustomLoadWizardLoadCombinations = LoadwizardDataCollection.CustomLoadWizardLoadCombinations;
+                CLOmega = LoadwizardDataCollection.CLOmega;
+                if (UserLoadWizardLoadCombinations.Count == 0)
+                {
+                    OnAddUserCombinationClick(null);
+                }
+                if (CustomLoadWizardLoadCombinations.Count == 0)
+                {
+                    OnAddCustomCombinationClick(null);
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.ErrorAsync("Error in OnUserControlLoaded() method from LoadWizard", ex);
+            }
+        }
+
+        /// <summary>
+        /// Adds an editable user-defined combination; the first is labelled with the plain text, the
+        /// next ones with their index, and the new row is selected in the grid.
+        /// </summary>
+        public void OnAddUserCombinationClick(object obj)
+        {
+            try
+            {
+                int count = UserLoadWizardLoadCombinations.Count;
+                var row = new LoadWizardModel
+                {
+                    IsSelected = true,
+                    IsReadonly = false,
+                    LoadDefinition = count == 0 ? LocalizedText.UserDefinedLoad : LocalizedText.UserDefinedLoad + " " + count
+                };
+                UserLoadWizardLoadCombinations.Add(row);
+                SelectRow(obj as DataGrid, row);
+            }
+            catch (Exception ex)
+            {
+                Logger.ErrorAsync("Error in OnAddUserCombinationClick() method from LoadWizard", ex);
+            }
+        }
+
+        /// <summary>
+        /// Adds a custom combination "D,1" (at most eleven), seeded with the dead load of each
+        /// component.
+        /// </summary>
+        public void OnAddCustomCombinationClick(object obj)
+        {
+            try
+            {
+                if (CustomLoadWizardLoadCombinations.Count > 10)
+                {
+                    return;
+                }
+                double Dead(string type) => LoadWizardComponentLoads.First(t => t.Type == type).D;
+                var row = new LoadWizardModel
+                {
+                    IsSelected = true,
+                    IsReadonly = false,
+                    LoadDefinition = "D,1",
+                    Nuz = Dead("Nuz"),
+                    Vux = Dead("Vux"),
+                    Vuy = Dead("Vuy"),
+                    Muz = Dead("Muz"),
+                    Mux = Dead("Mux"),
+                    Muy = Dead("Muy")
+                };
+                CustomLoadWizardLoadCombinations.Add(row);
+                SelectRow(obj as DataGrid, row);
+            }
+            catch (Exception ex)
+            {
+                Logger.ErrorAsync("Error in OnAddCustomCombinationClick() method from LoadWizard", ex);
+            }
+        }
+
+        private static void SelectRow(DataGrid dataGrid, LoadWizardModel row)
+        {
+            if (dataGrid != null)
+            {
+                dataGrid.SelectedItem = row;
+                dataGrid.ScrollIntoView(row);
+            }
+        }
+
+        private static LoadWizardComponentLoadsModel CreateLoadComponent(string type)
+        {
+            LoadWizardComponentLoadsModel loadComponent = ServiceLocator.GetRequiredService<LoadWizardComponentLoadsModel>();
+            loadComponent.Type = type;
+            return loadComponent;
+        }
+    }
+}
