@@ -2,6 +2,9 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using DALRONO.TORMEREX.BusinessLogic.Utility;
+using DALRONO.TORMEREX.Core;
+using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace Tormerex.Tests.Part001Startup
@@ -30,6 +33,10 @@ namespace Tormerex.Tests.Part001Startup
             "DALRONO.TORMEREX.UIPresentation.UserControls.TORMEREXUserDetailsViewModel",
             "DALRONO.TORMEREX.UIPresentation.UserControls.FEA.ViewModel.FEALayoutViewModel",
             "DALRONO.TORMEREX.UIPresentation.UserControls.DesignSummary",
+            "DALRONO.TORMEREX.UIPresentation.UserControls.PIR.SelectedAnchor.userControlSelectedAnchor",
+            "DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted.userControlSelectedAnchorBME",
+            "DALRONO.TORMEREX.UIPresentation.UserControls.TORMEREXLogin.View.ProfileInformation",
+            "DALRONO.TORMEREX.UIPresentation.UserControls.TORMEREXProfileInformationViewModel",
         };
 
         [Fact]
@@ -47,13 +54,18 @@ namespace Tormerex.Tests.Part001Startup
 
             // ServiceConfigurator registers, from the assemblies named BraterioDesignAssist, every concrete class
             // named ...ViewModel and every Window, UserControl or Page.
-            var unregistered = FetchedUiTypes.Where(name =>
-            {
-                Type type = ui.GetType(name);
-                return type == null || !type.IsClass || type.IsAbstract
-                    || !(type.Name.EndsWith("ViewModel") || views.Any(view => view.IsAssignableFrom(type)));
-            });
-            Assert.Empty(unregistered);
+            bool registeredUiType(Type type) => type != null && type.Assembly == ui && type.IsClass && !type.IsAbstract
+                && (type.Name.EndsWith("ViewModel") || views.Any(view => view.IsAssignableFrom(type)));
+            Assert.Empty(FetchedUiTypes.Where(name => !registeredUiType(ui.GetType(name))));
+
+            // The provider builds each of them through a constructor whose parameters it holds: the UI's own types
+            // or the services start-up registers beneath the UI.
+            var services = new ServiceCollection();
+            services.ConfigureBusinessLogicServices();
+            ServiceConfigurator.BuildServiceProvider(additionalServices: services).Dispose();
+            bool resolvable(ParameterInfo parameter) => parameter.HasDefaultValue || registeredUiType(parameter.ParameterType)
+                || services.Any(service => service.ServiceType.FullName == parameter.ParameterType.FullName);
+            Assert.Empty(FetchedUiTypes.Where(name => !ui.GetType(name).GetConstructors().Any(constructor => constructor.GetParameters().All(resolvable))));
         }
     }
 }
