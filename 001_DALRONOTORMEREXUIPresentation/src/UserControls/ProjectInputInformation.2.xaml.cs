@@ -20,6 +20,7 @@ using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUWall;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Loads.CMUWall.View;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Loads.CMUWall.ViewModel;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.ViewModel;
+using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View;
 using DALRONO.TORMEREX.UIPresentation.Utility;
 using System;
 using System.Collections.Generic;

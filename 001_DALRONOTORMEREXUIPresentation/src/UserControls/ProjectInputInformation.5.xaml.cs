@@ -16,6 +16,7 @@ using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Loads.CMUWall.ViewMod
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls
 {
+    using EnumTemperatureRange = global::DALRONO.TORMEREX.BusinessLogic.EnumTemperatureRange;
   /// <summary>
   /// Interaction logic for ProjectInputInformation.xaml
   /// </summary>

@@ -116,6 +116,9 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum PlateShapes { GappedBeam = -1 }
 
+    /// <summary>The service temperature range the screens fall back to (176 °F short term, 110 °F long term).</summary>
+    public enum EnumTemperatureRange { TemperatureBelow1000 = 4 }
+
     /// <summary>Masonry fixture types as Lookups.db numbers them.</summary>
     public enum FixtureTypes { None = 0, Plate = 1, Ledger = 2 }
 
