@@ -18,15 +18,7 @@ namespace Tormerex.Tests.Part010
             // As the input screen does for a design without a layout: one anchor at the origin.
             b.PlateAndAnchorData = new _2DLayoutData { holeData = new AnchorHoleLayoutData { listAnchorPoints = new List<AnchorPoint> { new AnchorPoint() } } };
             Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
-            // The shipped Lookups.db holds the deck anchor rows without a hole location or deck size
-            // (HoleLocationID 0, DeckSize null); give them the template's lower flute and its width.
-            foreach (var row in b.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForMechanicalAnchors)
-            {
-                row.HoleLocationID = b.SelectedLocation.Value;
-                row.DeckSize = b.SelectedBaseMaterialFormType.FluteWidthLower;
-            }
-            // A topping no thinner than the anchor's hmin (4 in.), and a tension of 1000 lb.
-            b.BaseMaterialThickness = 6;
+            // A tension of 1000 lb.
             b.ForceZAxis = 1000;
             b.ForceXAxis = b.ForceYAxis = 0;
             b.CanCalculate = b.IsDataPopulationComplete = true;
