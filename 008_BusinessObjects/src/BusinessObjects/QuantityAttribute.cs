@@ -128,7 +128,7 @@ namespace BusinessObjects
             VolumeFlow,
             /// <summary>
             /// Names the program's own attributes use: further quantities (added at the end, so no
-            /// value above moves), then case variants that stand for the quantity of the same name.
+            /// value above moves). No name shares a value: ToString gives the unit conversions their key.
             /// </summary>
             Distance,
             DiameterOrDistance,
@@ -158,10 +158,6 @@ namespace BusinessObjects
             MetricMarginThickness,
             Steel,
             Unknown,
-            length = Length,
-            LENGTH = Length,
-            temperature = Temperature,
-            stress = Stress,
         }
     }
 }

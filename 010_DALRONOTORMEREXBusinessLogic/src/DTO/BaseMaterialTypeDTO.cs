@@ -48,7 +48,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
         }
         private double _strengthMinimum;
-        [Quantity(QuantityAttribute.QuantityType.stress, (int)Enumerations.Derivitive.Pressure)]
+        [Quantity(QuantityAttribute.QuantityType.Stress, (int)Enumerations.Derivitive.Pressure)]
         public double StrengthMinimum
         {
             get
@@ -118,7 +118,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
         }
 
         private double _strengthMaximum;
-        [Quantity(QuantityAttribute.QuantityType.stress, (int)Enumerations.Derivitive.Pressure)]
+        [Quantity(QuantityAttribute.QuantityType.Stress, (int)Enumerations.Derivitive.Pressure)]
         public double StrengthMaximum
         {
             get

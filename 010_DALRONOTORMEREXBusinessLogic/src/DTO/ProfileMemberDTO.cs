@@ -132,7 +132,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
         /// The length quantity attribute marks this property for unit handling elsewhere. The -1
         /// argument is passed as given.
         /// </summary>
-        [Quantity(QuantityAttribute.QuantityType.length, -1)]
+        [Quantity(QuantityAttribute.QuantityType.Length, -1)]
         public double Height
         {
             get
@@ -146,7 +146,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.length, -1)]
+        [Quantity(QuantityAttribute.QuantityType.Length, -1)]
         public double Width
         {
             get
@@ -160,7 +160,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.length, -1)]
+        [Quantity(QuantityAttribute.QuantityType.Length, -1)]
         public double ThicknessWeb
         {
             get
@@ -174,7 +174,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.length, -1)]
+        [Quantity(QuantityAttribute.QuantityType.Length, -1)]
         public double ThicknessFlange
         {
             get
@@ -188,7 +188,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.length, -1)]
+        [Quantity(QuantityAttribute.QuantityType.Length, -1)]
         public double K
         {
             get
@@ -202,7 +202,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.length, -1)]
+        [Quantity(QuantityAttribute.QuantityType.Length, -1)]
         public double K1
         {
             get
@@ -219,7 +219,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
         /// Nullable because these tube-style dimensions do not apply to every profile family. The M
         /// counterparts below are not nullable and default to 0.
         /// </summary>
-        [Quantity(QuantityAttribute.QuantityType.length, -1)]
+        [Quantity(QuantityAttribute.QuantityType.Length, -1)]
         public double? DiameterOutside
         {
             get
@@ -233,7 +233,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.length, -1)]
+        [Quantity(QuantityAttribute.QuantityType.Length, -1)]
         public double? DiameterInside
         {
             get
@@ -247,7 +247,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.length, -1)]
+        [Quantity(QuantityAttribute.QuantityType.Length, -1)]
         public double? ThicknessWall
         {
             get
@@ -261,7 +261,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.length, -1)]
+        [Quantity(QuantityAttribute.QuantityType.Length, -1)]
         public double HeightM
         {
             get
@@ -275,7 +275,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.length, -1)]
+        [Quantity(QuantityAttribute.QuantityType.Length, -1)]
         public double WidthM
         {
             get
@@ -289,7 +289,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.length, -1)]
+        [Quantity(QuantityAttribute.QuantityType.Length, -1)]
         public double ThicknessWebM
         {
             get
@@ -303,7 +303,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.length, -1)]
+        [Quantity(QuantityAttribute.QuantityType.Length, -1)]
         public double ThicknessFlangeM
         {
             get
@@ -317,7 +317,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.length, -1)]
+        [Quantity(QuantityAttribute.QuantityType.Length, -1)]
         public double KM
         {
             get
@@ -331,7 +331,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.length, -1)]
+        [Quantity(QuantityAttribute.QuantityType.Length, -1)]
         public double K1M
         {
             get
@@ -345,7 +345,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.length, -1)]
+        [Quantity(QuantityAttribute.QuantityType.Length, -1)]
         public double DiameterOutsideM
         {
             get
@@ -359,7 +359,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.length, -1)]
+        [Quantity(QuantityAttribute.QuantityType.Length, -1)]
         public double DiameterInsideM
         {
             get
@@ -373,7 +373,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.length, -1)]
+        [Quantity(QuantityAttribute.QuantityType.Length, -1)]
         public double ThicknessWallM
         {
             get
@@ -387,7 +387,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.length, -1)]
+        [Quantity(QuantityAttribute.QuantityType.Length, -1)]
         public double Y
         {
             get
@@ -405,7 +405,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
         /// The property name is lowercase yM, and the raised name matches it. Bindings must use
         /// "yM", not "YM".
         /// </summary>
-        [Quantity(QuantityAttribute.QuantityType.length, -1)]
+        [Quantity(QuantityAttribute.QuantityType.Length, -1)]
         public double yM
         {
             get

@@ -42,7 +42,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
                 RaisePropertyChanged("ShortTermName");
             }
         }
-        [Quantity(QuantityAttribute.QuantityType.temperature, -1)]
+        [Quantity(QuantityAttribute.QuantityType.Temperature, -1)]
         public double ShortTermValue
         {
             get
@@ -68,7 +68,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
                 RaisePropertyChanged("LongTermName");
             }
         }
-        [Quantity(QuantityAttribute.QuantityType.temperature, -1)]
+        [Quantity(QuantityAttribute.QuantityType.Temperature, -1)]
         public double LongTermValue
         {
             get

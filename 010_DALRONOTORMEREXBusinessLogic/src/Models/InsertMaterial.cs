@@ -149,7 +149,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.length)]
+        [Quantity(QuantityAttribute.QuantityType.Length)]
         public double NominalDiameter
         {
             get { return _nominalDiameter; }
@@ -163,7 +163,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.length)]
+        [Quantity(QuantityAttribute.QuantityType.Length)]
         public double CCMin
         {
             get { return _cCMin; }
@@ -177,7 +177,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.length)]
+        [Quantity(QuantityAttribute.QuantityType.Length)]
         public double DrillHoleSize
         {
             get { return _drillHoleSize; }
@@ -191,7 +191,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.stress, 37)]
+        [Quantity(QuantityAttribute.QuantityType.Stress, 37)]
         public int MaterialYield
         {
             get { return _materialYield; }
@@ -205,7 +205,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.length)]
+        [Quantity(QuantityAttribute.QuantityType.Length)]
         public int LengthMax
         {
             get { return _lengthMax; }

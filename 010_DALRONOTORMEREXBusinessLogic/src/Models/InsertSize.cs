@@ -69,7 +69,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.length)]
+        [Quantity(QuantityAttribute.QuantityType.Length)]
         public double NominalDiameter
         {
             get { return _nominalDiameter; }
@@ -109,7 +109,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.length)]
+        [Quantity(QuantityAttribute.QuantityType.Length)]
         public double CCMin
         {
             get { return _ccMin; }
@@ -123,7 +123,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.length)]
+        [Quantity(QuantityAttribute.QuantityType.Length)]
         public double DrillHoleSize
         {
             get { return _drillHoleSize; }
@@ -136,7 +136,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                 RaisePropertyChanged("DrillHoleSize");
             }
         }
-        [Quantity(QuantityAttribute.QuantityType.length)]
+        [Quantity(QuantityAttribute.QuantityType.Length)]
         public int LengthMax
         {
             get { return _lengthMax; }
@@ -150,7 +150,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.stress, 37)]
+        [Quantity(QuantityAttribute.QuantityType.Stress, 37)]
         public int MaterialYield
         {
             get { return _materialYield; }

@@ -206,10 +206,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
         public int ID { get; set; }
         public string Name { get; set; }
         public string ShortTermName { get; set; }
-        [Quantity(QuantityAttribute.QuantityType.temperature, -1)]
+        [Quantity(QuantityAttribute.QuantityType.Temperature, -1)]
         public double ShortTermValue { get; set; }
         public string LongTermName { get; set; }
-        [Quantity(QuantityAttribute.QuantityType.temperature, -1)]
+        [Quantity(QuantityAttribute.QuantityType.Temperature, -1)]
         public double LongTermValue { get; set; }
 
         /// <summary>

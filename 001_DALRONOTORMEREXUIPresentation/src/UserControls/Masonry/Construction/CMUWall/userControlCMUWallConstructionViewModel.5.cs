@@ -284,7 +284,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                             }
                             else
                             {
-                                selectedLayout.nXSpacing = Convert.ToDouble(uc.Conversion3D(selectedLayout.nXSpacing.ToString(), QuantityType.length));
+                                selectedLayout.nXSpacing = Convert.ToDouble(uc.Conversion3D(selectedLayout.nXSpacing.ToString(), QuantityType.Length));
 
                             }
                             if (selectedLayout.nYSpacing == 0)
@@ -300,7 +300,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                             }
                             else
                             {
-                                selectedLayout.nYSpacing = Convert.ToDouble(uc.Conversion3D(selectedLayout.nYSpacing.ToString(), QuantityType.length));
+                                selectedLayout.nYSpacing = Convert.ToDouble(uc.Conversion3D(selectedLayout.nYSpacing.ToString(), QuantityType.Length));
                             }
                             MasonryCMUWall.Instance._CMUWallBusinessObject.nYSpacing = selectedLayout.nYSpacing;
                             MasonryCMUWall.Instance._CMUWallBusinessObject.nXSpacing = selectedLayout.nXSpacing;

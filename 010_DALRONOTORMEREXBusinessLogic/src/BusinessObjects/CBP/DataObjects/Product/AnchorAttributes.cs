@@ -354,7 +354,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.Product
         /// </summary>
         private double _criticalEdge;
 
-        [Quantity(global::BusinessObjects.QuantityAttribute.QuantityType.LENGTH)]
+        [Quantity(global::BusinessObjects.QuantityAttribute.QuantityType.Length)]
         public double CriticalEdge
         {
             get => _criticalEdge;

@@ -554,6 +554,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor.Hnom.V
                             Shared.Utility.Messenger.Default.Send(shortTerm, "ShortTermComplete");
                             Shared.Utility.Messenger.Default.Send(longTerm, "LongTermComplete");
                             Shared.Utility.Messenger.Default.Send(thickness.ToString(), "BaseMaterialThicknessComplete");
+                            // The standoff is checked against the anchor's standoff and clamping permissions, so it is sent again for the new pick.
+                            Shared.Utility.Messenger.Default.Send(CBP_Layout.Instance._valuesTo3D.StandoffDistance.ToString(), "StandoffDistanceComplete");
                         }
                     }
                 }

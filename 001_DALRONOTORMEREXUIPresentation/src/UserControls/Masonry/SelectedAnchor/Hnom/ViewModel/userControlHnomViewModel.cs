@@ -148,6 +148,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor.Hn
                         // see the updated limits.
                         Messenger.Default.Send(shortTerm, "ShortTermComplete");
                         Messenger.Default.Send(longTerm, "LongTermComplete");
+                        Messenger.Default.Send(CMUWall_Layout.Instance._valuesTo3D.FixtureThickness.ToString(), "FixtureThicknessComplete");
                     }
 
                     CMUWall_Layout.Instance._valuesTo3D.SelectedHnom = value;
