@@ -45,6 +45,9 @@ namespace devDept.Eyeshot.Entities
             : this(plane, insertionPoint, text, height) { Alignment = alignment; }
         public Text(Point3D insertionPoint, string text, double height, alignmentType alignment)
             : this(Plane.XY, insertionPoint, text, height) { Alignment = alignment; }
+
+        /// <summary>Whether the shown string begins with value (a dimension's text is read this way too).</summary>
+        public bool StartsWith(string value) => TextString != null && TextString.StartsWith(value);
     }
 
     public abstract class Dimension : PlacedEntity

@@ -43,7 +43,7 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum SApplicableCode { ACI11 = 1, ACI14 = 2, CSA = 4, ASCE16 = -1 }
 
-    public enum DesignMethods { ACI318_11 = 1, ACI318_14 = 2, AISC360_22_ASD = -1, IMPERIAL_ASDLRFD = -1, AISC360_22_LRFD_Metric = -2, METRIC_ASDLRFD = -2 }
+    public enum DesignMethods { ACI318_11 = 1, ACI318_14 = 2, AISC360_22_ASD = -1, IMPERIAL_ASDLRFD = -1, AISC360_22_LRFD_Metric = -2, METRIC_ASDLRFD = -2, LRFD = -2, ACI318AppendixD = -3 }
 
     public enum DesignUnitsEnum { US = 1, Metric = 2 }
 
@@ -112,8 +112,11 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum PlateShapeEnumn { None = 4, Round = 2, Circular = 2 }
 
-    /// <summary>Masonry fixture types as Lookups.db numbers them.</summary>
-    public enum FixtureTypes { None = 0, Plate = 1, Ledger = 2 }
+    /// <summary>Masonry fixture types as Lookups.db numbers them (LookupTableColumns.CMUWallLookupTableColumns.FixtureType).</summary>
+    public enum FixtureTypes { None = 1, Plate = 2, Ledger = 3 }
+
+    /// <summary>Nut family ids (NutFamilyID) of the oriented flange nuts the masonry view draws; the shipped Lookups.db lists none.</summary>
+    public enum AnchorFamilyID { GenericOrientedFlange = -1, BraterioRedHeadOrientedFlange = -2, WeldingOnNutOrientedFlange = -3 }
 
     public enum AnchorGroupEnumns { Group1 = 1, Group2 = 2, Group3 = 3 }
 
@@ -248,12 +251,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
 
     public enum Method { ACI_318_11 = 1, ACI_318_14 = 2, ACI_318_19 = 40, CSA_A23_3_14 = 4, CSA_A23_3_24 = 57 }
 
-    public enum PlateShape { Round = 2 }
+    public enum PlateShape { Round = 2, LockPlate = -1 }
 
     public enum BaseMaterialType { NormalConcrete = 1, NormalWeightConcrete = 1, Normalweight = 1, AllLightWeightConcrete = 2, Alllightweight = 2, SandLightWeightConcrete = 3, Sandlightweight = 3 }
 
     /// <summary>Design methods of the masonry and steel reports; the steel ones are not offered here.</summary>
-    public enum DesignMethod { ACI = 40, ACISAD = -1, AISC360 = -2, AISC360METRIC = -3, Building = -4 }
+    public enum DesignMethod { ACI = 40, ACISAD = -1, AISC360 = -2, AISC360METRIC = -3, Building = -4, TensionAndShearWithTorsion = -5, TensionAndShearWithoutTorsion = -6 }
 }
 
 namespace DALRONO.TORMEREX.BusinessLogic.Codes

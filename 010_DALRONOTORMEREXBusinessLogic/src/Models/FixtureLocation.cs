@@ -21,10 +21,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
     public class FixtureLocation : INotifyPropertyChanged
     {
         /// <summary>
-        /// Location codes as Lookups.db numbers them (1 face shell, 2 top of wall); the side
-        /// locations are not offered.
+        /// Location codes as Lookups.db numbers them: Right is the wall face (1), Top the top of the
+        /// wall (2) and Left the wall's end (3).
         /// </summary>
-        public const int Top = 2, Left = 3, Right = 4;
+        public const int Top = 2, Left = 3, Right = 1;
 
         /// <summary>Location, layout and ledger size codes under the names the construction view compares with (LookupTableColumns).</summary>
         public static class Types
@@ -36,7 +36,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
         public static class InstallationLayoutTypes
         {
             public const int Grid = (int)LookupTableColumns.CMUWallLookupTableColumns.InstallationLayout.Grid,
-                Single = (int)LookupTableColumns.CMUWallLookupTableColumns.InstallationLayout.Single,
+                // Single is the ledger default, the first ledger layout.
+                Single = (int)LookupTableColumns.CMUWallLookupTableColumns.InstallationLayout.LedgerAt8In,
                 Standoff = (int)LookupTableColumns.CMUWallLookupTableColumns.InstallationLayout.Standoff;
         }
 

@@ -6,71 +6,96 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
     public static class LookupTableColumns
     {
         /// <summary>
-        /// The masonry (CMU wall) lookups, one enum per Lookups.db table, valued by its ids. The
-        /// masonry files name the same lookup under several spellings: each spelling is a member
-        /// here (UserControls/Masonry/MasonryLookupNames.cs in the UI points the other type names
-        /// at these enums). A name for something the lookup does not hold is negative, so it never
+        /// The masonry (CMU wall) lookups, one enum per Lookups.db table, valued by the ids the
+        /// masonry calculation and views compare with. The masonry files name the same lookup under
+        /// several spellings: each spelling is a member here, valued by what the code does with it
+        /// (UserControls/Masonry/MasonryLookupNames.cs in the UI points the other type names at
+        /// these enums). A name for something the lookup does not hold is negative, so it never
         /// matches a stored id.
         /// </summary>
         public static class CMUWallLookupTableColumns
         {
-            /// <summary>vw_MS_FixtureType.FixtureTypeId: 1 base plate, 2 ledger; 0 is no fixture.</summary>
+            /// <summary>vw_MS_FixtureType.FixtureTypeId: 1 no fixture (the anchor alone), 2 plate, 3 ledger.</summary>
             public enum FixtureType
             {
-                None = 0, NONE = 0, NONE_PLATE = 0, Unreinforced = 0,
-                BasePlate = 1, Plate = 1, Base = 1, Foundation = 1, Anchor = 1, AnchorBolt = 1, BasePlateAnchors = 1, Flange = 1, Reinforced = 1,
-                Ledger = 2, LedgerFixture = 2, Edge = 2,
-                HeadedAnchor = -1, RectangularCustomPlate = -2, CastInPlace = -3, Post = -4, Embeded = -5, Embedded = -5, Slotted = -6,
-                RoofOrElevatedCover = -7, HookTypeAnchor = -8, FlexuralStrapUnderside = -9, Column = -10, Spandrel = -11,
-                Front = -13, Z_Pattern = -14, Ecc_Pattern = -15, Horizontal_Edge_Shot_Pattern = -16, Anchor_under_LCR = -17,
-                SlabMounted = -18, Bracket = -19, Wall = -20,
+                None = 1, NONE = 1, NONE_PLATE = 1, Anchor = 1, HookTypeAnchor = 1, Spandrel = 1, Embeded = 1, Embedded = 1,
+                Bracket = 1, Unreinforced = 1,
+                BasePlate = 2, Plate = 2, Base = 2, Foundation = 2, RectangularCustomPlate = 2, AnchorBolt = 2, HeadedAnchor = 2,
+                BasePlateAnchors = 2, Flange = 2, Slotted = 2, RoofOrElevatedCover = 2, SlabMounted = 2, Wall = 2, Reinforced = 2,
+                Ledger = 3, LedgerFixture = 3, Edge = 3, FlexuralStrapUnderside = 3, Column = 3,
+                CastInPlace = -1, Post = -2, Front = -3, Z_Pattern = -4, Ecc_Pattern = -5, Horizontal_Edge_Shot_Pattern = -6,
+                Anchor_under_LCR = -7,
             }
 
             /// <summary>
-            /// vw_MS_FixtureLocation.LocationId: 1 face shell, 2 top of wall; 3 and 4 are the wall's left
-            /// and right ends (FixtureLocation.Left/Right).
+            /// vw_MS_FixtureLocation.LocationId: 1 the wall face, 2 the top of the wall, 3 the wall's end.
+            /// Face and Borehole are also read as installation layout ids (1 one anchor, 6 the first
+            /// ledger layout).
             /// </summary>
             public enum FixtureLocation
             {
-                Side = 1, Face = 1, SideFace = 1, VerticalWall = 1, OnMasonryUnit = 1, Middle = 1,
-                Top = 2, TopCenter = 2, HorizontalWall = 2, offTopOfWall = 2, North = 2, CyPlus = 2,
-                End = 3, Left = 3, Corner = 3, West = 3,
-                Right = 4, East = 4, CxPlus = 4,
-                Bottom = -1, BottomCenter = -1, BOTTOM_OF_WALL = -1, offBottomOfWall = -1, Inside = -2, Borehole = -3,
+                Side = 1, Face = 1, Right = 1, East = 1, VerticalWall = 1, FaceAndInner = 1, offTopOfWall = 1, LeftOfPage = 1,
+                Top = 2, TopCenter = 2, North = 2, HorizontalWall = 2, SideFace = 2, OnMasonryUnit = 2, CyPlus = 2, Outside = 2,
+                offBottomOfWall = 2, TopOfPage = 2,
+                End = 3, Left = 3, West = 3, Corner = 3, CxPlus = 3, Inside = 3, RightAndMiddle = 3, RightOfPage = 3,
+                BottomCenter = -1, BOTTOM_OF_WALL = -1, LedgerAngleToConcrete = -2,
+                Borehole = 6,
             }
 
-            /// <summary>vw_MS_UnitSize.UnitSizeId: 1 8 in. CMU, 2 12 in. CMU.</summary>
+            /// <summary>
+            /// The same location ids named by their place in the location list, top to bottom, as the
+            /// 3D view's anchor row filter names them.
+            /// </summary>
+            public enum FixtureLocationListEntry
+            {
+                Top = 1, Middle = 2, Bottom = 3,
+            }
+
+            /// <summary>vw_MS_UnitSize.UnitSizeId: 1 6 in., 2 8 in., 3 10 in., 4 12 in. units.</summary>
             public enum MasonryUnitSize
             {
-                Masonry_Unit_8 = 1, Masonry_Unit_12 = 2,
-                Masonry_Unit_6 = -1, Masonry_Unit_10 = -2, Std = -3, Queen = -4, King = -5,
+                Masonry_Unit_6 = 1, Std = 1, Masonry_Unit_8 = 2, Queen = 2, Masonry_Unit_10 = 3, King = 3, Masonry_Unit_12 = 4,
             }
 
-            /// <summary>vw_MS_UnitForm.UnitId: 1 hollow CMU, 2 grouted CMU (solid).</summary>
+            /// <summary>vw_MS_UnitForm.UnitId: 1 closed-end block, 2 open-end block (always grouted).</summary>
             public enum MasonryUnitForm
             {
-                Lightweight = 1,
-                SOLID_MASONRY_UNITS = 2,
-                OpenEndBlock = -1, SplitFaceandScored = -2,
+                Block = 1, Lightweight = 1,
+                OpenEndBlock = 2, Single_Open_End = 2,
+                SOLID_MASONRY_UNITS = -1, SplitFaceandScored = -2, Double_Open_End = -3,
             }
 
-            /// <summary>vw_MS_StructureBond.BondTypeId: 1 running bond, 2 stack bond.</summary>
+            /// <summary>
+            /// vw_MS_StructureBond.BondTypeId: where the fixture sits along the wall, 1 in the middle of a
+            /// block, 2 at the wall's start (measured from the Cx- edge, toward +X), 3 at its end
+            /// (measured from the Cx+ edge, toward -X).
+            /// </summary>
             public enum MasonryStructure
             {
-                RunningRight = 1, AlignedJoint = 1, MIDDLE_BLOCK = 1,
-                StackedJoint = 2, MIDDLE_JOINT = 2,
-                RunningLeft = -1, END_JOINT = -2, CMUWallXPlus = -3, CMUWallXMinus = -4, OutsideFacePull = -5, StandardBrick = -6,
-                SingleWythe = -7, DoubleWythe = -8, DualWythe = -8, VeneerSystem = -9, BasePlate = -10, FlushPlate = -11,
-                Stretcher = -12, LeftEnd = -13,
+                MIDDLE_BLOCK = 1, SingleWythe = 1,
+                MIDDLE_JOINT = 2, RunningRight = 2, CMUWallXPlus = 2, AlignedJoint = 2, StandardBrick = 2, DoubleWythe = 2,
+                Stretcher = 2, FlushPlate = 2, cmuBlock16 = 2,
+                END_JOINT = 3, RunningLeft = 3, CMUWallXMinus = 3, StackedJoint = 3, OutsideFacePull = 3, VeneerSystem = 3,
+                DualWythe = 3, LeftEnd = 3, BasePlate = 3, cmuBlock18 = 3,
             }
 
-            /// <summary>vw_MS_InstallationLayout.InstallationLayoutId: 1 two anchors, 2 four-anchor grid, 3 ledger anchors at centres.</summary>
+            /// <summary>
+            /// vw_MS_InstallationLayout.InstallationLayoutId: plate layouts 1 one anchor, 2 and 3 two
+            /// anchors (along and across), 4 and 5 four anchors, 9 custom; ledger layouts 6, 7 and 8
+            /// (anchors at 8, 16 and 24 in.).
+            /// </summary>
             public enum InstallationLayout
             {
-                Grid = 2, Single = 3, Standoff = -1,
+                AnchorLayout1 = 1, Perimeter = 1, PerimeterEnds = 1, Single = 1, OneRowOneCol = 1,
+                AnchorLayout2 = 2, EquallySpaced = 2, Spaced = 2, Stagger = 2, TwoAnchorsRowA = 2, OneRowTwoCols = 2, StraightBond = 2,
+                AnchorLayout3 = 3, StaggeredPattern = 3, Veneer = 3, Symmetric = 3, TwoAnchorsColumn = 3, TwoRowsTwoCols = 3, RunningBond = 3,
+                Grid = 4,
+                LedgerAt8In = 6,
+                Custom = 9, CustomPattern = 9,
+                Standoff = -1,
             }
 
-            /// <summary>vw_MS_FixtureLedgerSize.FixtureSizeId: 1 2x8, 2 2x10.</summary>
+            /// <summary>vw_MS_FixtureLedgerSize.FixtureSizeId.</summary>
             public enum LedgerSize
             {
                 HSS412X12Z04 = 1,

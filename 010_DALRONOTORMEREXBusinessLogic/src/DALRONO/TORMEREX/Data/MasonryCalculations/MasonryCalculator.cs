@@ -242,7 +242,7 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
         /// Finds the area centroid of a plate outline in the wall plane chosen by fixtureLocation.
         /// Returns false when the outline cannot give one.
         /// </summary>
-        internal static bool TryGetPlateAreaCentroid(
+        public static bool TryGetPlateAreaCentroid(
             IList<Point3D> platePoints,
             int fixtureLocation,
             out Point3D centroid)

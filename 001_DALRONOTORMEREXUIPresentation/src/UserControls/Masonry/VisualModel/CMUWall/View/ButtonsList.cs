@@ -12,6 +12,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
         Pan = 2,
         ZoomFit = 3,
         Transparent = 4,
+        TransparentView = 4,
         FrontEdgeView = 5,
         LeftEdgeView = 6,
         RightEdgeView = 7,

@@ -14,6 +14,7 @@ using System.Linq;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {
+    using ViewportToolBarItemType = ButtonsList;
     /// <summary>
     /// Interaction logic for CMUWall_Layout.xaml
     /// </summary>

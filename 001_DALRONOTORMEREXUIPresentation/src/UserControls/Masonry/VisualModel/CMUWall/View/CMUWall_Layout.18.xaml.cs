@@ -16,6 +16,8 @@ using System.Windows.Media.Imaging;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {
+    using PlateShape = DALRONO.TORMEREX.BusinessLogic.Codes.PlateShape;
+    using FixtureLocationType = CMUWallLookupTableColumns.FixtureLocation;
     public partial class CMUWall_Layout : System.Windows.Controls.UserControl
     {
         /// <summary>

@@ -11,6 +11,8 @@ using System.Linq;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {
+    using LayoutPatterns = CMUWallLookupTableColumns.InstallationLayout;
+    using DesignMethods = DALRONO.TORMEREX.BusinessLogic.DesignMethods;
     public partial class CMUWall_Layout
     {
         /// <summary>

@@ -224,10 +224,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
         private List<AnchorPoint> AnchorPointList = new();
         private devDept.Eyeshot.Entities.Block wallBlock = new devDept.Eyeshot.Entities.Block("CenteredWall");
         /// <summary>
-        /// This keeps each solid's color, color method, visibility and layer so they can be put
-        /// back after they are changed for display.
+        /// This keeps each solid's color, color method, selectability and material so they can be
+        /// put back after they are changed for display.
         /// </summary>
-        private Dictionary<Solid, (Color originalColor, colorMethodType originalColorMethod, bool originalVisibility, string originalLayer)> _originalSolidState =
+        private Dictionary<Solid, (Color Color, colorMethodType ColorMethod, bool Selectable, string MaterialName)> _originalSolidState =
         new Dictionary<Solid, (Color, colorMethodType, bool, string)>();
 
         #endregion

@@ -13,6 +13,7 @@ using System.Windows;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {
+    using FixtureLocation = CMUWallLookupTableColumns.FixtureLocationListEntry;
     /// <summary>
     /// Interaction logic for CMUWall_Layout.xaml
     /// </summary>

@@ -32,6 +32,9 @@ using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {
+    using AnchorLayoutPattern = CMUWallLookupTableColumns.InstallationLayout;
+    using StructureDropLocation = CMUWallLookupTableColumns.FixtureLocation;
+    using MasonryStructure = CMUWallLookupTableColumns.MasonryStructure;
     public partial class CMUWall_Layout : UserControl
     {
         #region -- 2d labeling ---

@@ -17,6 +17,10 @@ using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.V
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {
+    using LayoutPattern = CMUWallLookupTableColumns.InstallationLayout;
+    using FixtureType = CMUWallLookupTableColumns.FixtureType;
+    using FixtureLocation = CMUWallLookupTableColumns.FixtureLocation;
+    using MasonryStructure = CMUWallLookupTableColumns.MasonryStructure;
     public partial class CMUWall_Layout : UserControl
     {
         /// <summary>

@@ -24,6 +24,7 @@ using Constants = DALRONO.TORMEREX.Shared.Constants;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {
+    using AnchorLayout = CMUWallLookupTableColumns.InstallationLayout;
 	public partial class CMUWall_Layout : System.Windows.Controls.UserControl
 	{
 		/// <summary>

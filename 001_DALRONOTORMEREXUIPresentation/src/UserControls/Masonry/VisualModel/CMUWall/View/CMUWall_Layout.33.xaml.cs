@@ -26,6 +26,8 @@ using Size = System.Windows.Size;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {
+    using MasonryStructure = CMUWallLookupTableColumns.MasonryStructure;
+    using MasonryUnitForm = CMUWallLookupTableColumns.MasonryUnitForm;
     /// <summary>
     /// Interaction logic for CMUWall_Layout.xaml
     /// </summary>

@@ -45,6 +45,9 @@ using System.ComponentModel;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {
+    using DesignMethod = DALRONO.TORMEREX.BusinessLogic.Codes.DesignMethod;
+    using eLayoutPattern = CMUWallLookupTableColumns.InstallationLayout;
+    using FixtureLocation = CMUWallLookupTableColumns.FixtureLocation;
     /// <summary>
     /// Interaction logic for CMUWall_Layout.xaml
     /// </summary>

@@ -22,6 +22,9 @@ using TextBox = System.Windows.Controls.TextBox;
 using Vector3D = devDept.Geometry.Vector3D;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {
+    using FixtureLocation = CMUWallLookupTableColumns.FixtureLocation;
+    using FixtureType = CMUWallLookupTableColumns.FixtureType;
+    using AttachmentType = CMUWallLookupTableColumns.FixtureType;
     public partial class CMUWall_Layout : System.Windows.Controls.UserControl
     {
         #region Private Methods
@@ -62,7 +65,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
             }
 
             AddBlock("CMU_FULL",
-                this.CreateStructureBlock(pattern: 4, BlockH, BlockL));
+                this.CreateStructureBlock(coreCount: 4, BlockH, BlockL));
 
             AddBlock("CMU_HALF_L",
                 this.CreateOpenLeftHalfBlockForEndless(BlockH, HalfBlockL));
@@ -74,12 +77,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
             this.CreateLeftCornerBlock(
                 BlockH,
                 BlockL,
-                isSecondRow: false)
+                openLeft: false)
             );
 
             AddBlock(
                 "CMU_CORNER_R",
-                this.CreateCornerRightBlock(BlockH, BlockL, isSecondRow: true));
+                this.CreateCornerRightBlock(BlockH, BlockL, openLeft: true));
 
             AddBlock(
                 "CMU_RUNNING_L",
@@ -169,12 +172,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
             // swaps the view Y and Z components, and the remaining locations rotate X, Y and Z. A
             // ledger only sets forces from FxLedger and FyLinear, so the moment fields keep their
             // earlier values.
-            if (_valuesTo3D.SelectedFixtureType.Value == (int)DALRONO.TORMEREX.Core.Enums.AttachmentType.Ledger)
+            if (_valuesTo3D.SelectedFixtureType.Value == (int)AttachmentType.Ledger)
             {
                 ForceXAxisValue = Instance._valuesTo3D.FxLedger;
                 ForceYAxisValue = ForceZAxisValue = Instance._valuesTo3D.FyLinear;
             }
-            else if (_valuesTo3D.SelectedFixtureLocation.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureLocation.TopCenter)
+            else if (_valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.TopCenter)
             {
                 ForceXAxisValue = Instance._valuesTo3D.Fx;
                 ForceYAxisValue = Instance._valuesTo3D.Fz;
@@ -184,7 +187,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                 MomentYAxisValue = Instance._valuesTo3D.Mz;
                 MomentZAxisValue = Instance._valuesTo3D.My;
             }
-            else if (_valuesTo3D.SelectedFixtureLocation.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureLocation.BottomCenter)
+            else if (_valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.BottomCenter)
             {
                 ForceXAxisValue = Instance._valuesTo3D.Fx;
                 ForceYAxisValue = Instance._valuesTo3D.Fy;
@@ -238,28 +241,28 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 
                     if (_valuesTo3D.SelectedFixtureType.Value == 2)
                     {
-                        if (_valuesTo3D.SelectedFixtureLocation.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureLocation.Right ||
-                            _valuesTo3D.SelectedFixtureLocation.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureLocation.Left)
+                        if (_valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.Right ||
+                            _valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.Left)
                         {
                             SetDefaultEdge();                            
                         }
                     }
-                    if (_valuesTo3D.SelectedFixtureLocation.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureLocation.TopCenter && _valuesTo3D.fixtureTypeChanged) 
+                    if (_valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.TopCenter && _valuesTo3D.fixtureTypeChanged) 
                     {
                         // On top center after a fixture type change, all four edges are marked
                         // infinite, so the view shows an unbounded wall face in every direction.
                         IsEdgeCyMinusInfinity = IsEdgeCyPlusInfinity = IsEdgeCxPlusInfinity = IsEdgeCxMinusInfinity = true;
                     }
-                    if (_valuesTo3D.SelectedFixtureLocation.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureLocation.Left)
+                    if (_valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.Left)
                     {
                         // A base plate on the left is centred on the wall thickness, so both Cy
                         // edges are half of BlockW. For example, with a 7.625 wide unit each edge
                         // is 3.8125. Any other fixture type uses DefaultEdgeVal.
-                        EdgeCyPlusValue = EdgeCyMinusValue = _valuesTo3D.SelectedFixtureType.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureType.BasePlate ? BlockW / 2.0 : DefaultEdgeVal;
+                        EdgeCyPlusValue = EdgeCyMinusValue = _valuesTo3D.SelectedFixtureType.Value == (int)FixtureType.BasePlate ? BlockW / 2.0 : DefaultEdgeVal;
                     }
-                    else if (_valuesTo3D.SelectedFixtureLocation.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureLocation.Right)
+                    else if (_valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.Right)
                     {
-                        if (_valuesTo3D.SelectedFixtureType.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureType.RectangularCustomPlate)
+                        if (_valuesTo3D.SelectedFixtureType.Value == (int)FixtureType.RectangularCustomPlate)
                         {
                             // Positive infinity stands for an unbounded edge. It is drawn at the
                             // finite EdgeXLevy distance, and the matching Is…Infinity flag keeps
@@ -271,7 +274,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                         }
                         else
                         {
-                            EdgeCxPlusValue = EdgeCxMinusValue = _valuesTo3D.SelectedFixtureType.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureType.BasePlate ? BlockW / 2.0 : DefaultEdgeVal;
+                            EdgeCxPlusValue = EdgeCxMinusValue = _valuesTo3D.SelectedFixtureType.Value == (int)FixtureType.BasePlate ? BlockW / 2.0 : DefaultEdgeVal;
                         }
                     }
                     break;
@@ -355,26 +358,26 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                     _Layout.CMUWall_LayoutComponent = Const_MasonryUnitForm;
                     _Layout.CMUWall_LayoutOutputName = Instance._valuesTo3D.SelectedMasonryUnitForm.Name;
                     _Layout.CMUWall_LayoutOutputValue = Instance._valuesTo3D.SelectedMasonryUnitForm.Value;
-                    _Layout.CMUWall_LayoutOutputUnitForm = Instance._valuesTo3D.SelectedMasonryUnitForm;
+                    _Layout.CMUWall_LayoutOutputMasonryUnitForm = Instance._valuesTo3D.SelectedMasonryUnitForm;
                     break;
                 case MasonryProperties.SelectedMasonryUnitSize:
                     _Layout.CMUWall_LayoutComponent = Const_MasonryUnitSize;
                     _Layout.CMUWall_LayoutOutputName = Instance._valuesTo3D.SelectedMasonryUnitSize.Name;
                     _Layout.CMUWall_LayoutOutputValue = Instance._valuesTo3D.SelectedMasonryUnitSize.Value;
                     _Layout.CMUWall_LayoutOutputUnitSize = Instance._valuesTo3D.SelectedMasonryUnitSize;
-                    if (_valuesTo3D.SelectedFixtureType.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureType.BasePlate)
+                    if (_valuesTo3D.SelectedFixtureType.Value == (int)FixtureType.BasePlate)
                     {
                         // For a base plate, only the edges across the wall thickness follow the
                         // new unit width: Cy on the left and Cx on the right. The other edges keep
                         // their current values.
-                        EdgeCyPlusValue = _valuesTo3D.SelectedFixtureLocation.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureLocation.Left ? _valuesTo3D.SelectedMasonryUnitSize.Width / 2.0 : EdgeCyPlusValue;
-                        EdgeCyMinusValue = _valuesTo3D.SelectedFixtureLocation.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureLocation.Left ? _valuesTo3D.SelectedMasonryUnitSize.Width / 2.0 : EdgeCyMinusValue;
-                        EdgeCxPlusValue = _valuesTo3D.SelectedFixtureLocation.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureLocation.Right ? _valuesTo3D.SelectedMasonryUnitSize.Width / 2.0 : EdgeCxPlusValue;
-                        EdgeCxMinusValue = _valuesTo3D.SelectedFixtureLocation.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureLocation.Right ? _valuesTo3D.SelectedMasonryUnitSize.Width / 2.0 : EdgeCxMinusValue;
+                        EdgeCyPlusValue = _valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.Left ? _valuesTo3D.SelectedMasonryUnitSize.Width / 2.0 : EdgeCyPlusValue;
+                        EdgeCyMinusValue = _valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.Left ? _valuesTo3D.SelectedMasonryUnitSize.Width / 2.0 : EdgeCyMinusValue;
+                        EdgeCxPlusValue = _valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.Right ? _valuesTo3D.SelectedMasonryUnitSize.Width / 2.0 : EdgeCxPlusValue;
+                        EdgeCxMinusValue = _valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.Right ? _valuesTo3D.SelectedMasonryUnitSize.Width / 2.0 : EdgeCxMinusValue;
                     }
-                    else if (_valuesTo3D.SelectedFixtureType.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureType.RectangularCustomPlate)
+                    else if (_valuesTo3D.SelectedFixtureType.Value == (int)FixtureType.RectangularCustomPlate)
                     {
-                        if (_valuesTo3D.SelectedFixtureLocation.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureLocation.Left)
+                        if (_valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.Left)
                         {
                             // The Cy edges go back to the default when both already equal the
                             // default, or when the edge tracked by Isedgecyplus is wider than the
@@ -392,7 +395,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                                 break;
                             }
                         }
-                        if (_valuesTo3D.SelectedFixtureLocation.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureLocation.Right)
+                        if (_valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.Right)
                         {
                             // This check uses the same rule for the Cx pair. It still chooses
                             // between plus and minus by Isedgecyplus, so that flag decides which
@@ -432,7 +435,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                         ApplyRectangularCustomPlateLocationDefaults(_valuesTo3D.SelectedFixtureLocation);
                     }
 
-                    if (_valuesTo3D.SelectedFixtureLocation.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureLocation.TopCenter)
+                    if (_valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.TopCenter)
                     {
                         // EdgeXLevy already includes ScaleFactor. In metric this product becomes
                         // 16 × 25.4 × 25.4, while in imperial it stays at 16.
@@ -486,14 +489,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                         // is the current one.
                         SetDefaultEdge();
                         EdgeCxPlusValue = EdgeCxMinusValue = EdgeXLevy * ScaleFactor;
-                        EdgeCyPlusValue = EdgeCyMinusValue = _valuesTo3D.SelectedFixtureType.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureType.BasePlate ? BlockW / 2.0 : DefaultEdgeVal;
+                        EdgeCyPlusValue = EdgeCyMinusValue = _valuesTo3D.SelectedFixtureType.Value == (int)FixtureType.BasePlate ? BlockW / 2.0 : DefaultEdgeVal;
                         IsEdgeCxPlusInfinity = IsEdgeCxMinusInfinity = true;
                     }
-                    else if (_valuesTo3D.SelectedFixtureLocation.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureLocation.Right)
+                    else if (_valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.Right)
                     {
                         // DefaultEdgeVal is refreshed before it is assigned to the Cx edges below.
                         SetDefaultEdge();
-                        EdgeCxPlusValue = EdgeCxMinusValue = _valuesTo3D.SelectedFixtureType.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureType.BasePlate ? BlockW / 2.0 : DefaultEdgeVal;
+                        EdgeCxPlusValue = EdgeCxMinusValue = _valuesTo3D.SelectedFixtureType.Value == (int)FixtureType.BasePlate ? BlockW / 2.0 : DefaultEdgeVal;
                         if (_valuesTo3D.SelectedFixtureType?.Value == (int)FixtureType.RectangularCustomPlate)
                         {
                             if (_valuesTo3D.FixtureEdgeYP != Double.PositiveInfinity)
@@ -533,22 +536,22 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                     }
                     break;
                 case MasonryProperties.ForceXAxis:
-                    if (_valuesTo3D.SelectedFixtureLocation.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureLocation.Right)
+                    if (_valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.Right)
                     {
                         // At the right location the wall is turned, so Fx is drawn along view Y
                         // instead of X.
-                        ForceYAxisValue = _valuesTo3D.SelectedFixtureType.Value == (int)DALRONO.TORMEREX.Core.Enums.AttachmentType.Ledger ? _valuesTo3D.FxLedger : _valuesTo3D.Fx;
+                        ForceYAxisValue = _valuesTo3D.SelectedFixtureType.Value == (int)AttachmentType.Ledger ? _valuesTo3D.FxLedger : _valuesTo3D.Fx;
                         DrawStraightArrow(Vector3D.AxisY, ForceYAxisValue);
                     }
                     else
                     {
-                        ForceXAxisValue = _valuesTo3D.SelectedFixtureType.Value == (int)DALRONO.TORMEREX.Core.Enums.AttachmentType.Ledger ? _valuesTo3D.FxLedger : _valuesTo3D.Fx;
+                        ForceXAxisValue = _valuesTo3D.SelectedFixtureType.Value == (int)AttachmentType.Ledger ? _valuesTo3D.FxLedger : _valuesTo3D.Fx;
                         DrawStraightArrow(Vector3D.AxisX, ForceXAxisValue);
                     }
                     break;
                 case MasonryProperties.ForceYAxis:
-                    if (_valuesTo3D.SelectedFixtureLocation.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureLocation.TopCenter ||
-                        _valuesTo3D.SelectedFixtureLocation.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureLocation.Right)
+                    if (_valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.TopCenter ||
+                        _valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.Right)
                     {
                         // At top center and right, Fy is drawn along view Z.
                         ForceZAxisValue = _valuesTo3D.Fy;
@@ -561,16 +564,16 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                     }
                     break;
                 case MasonryProperties.ForceZAxis:
-                    if (_valuesTo3D.SelectedFixtureLocation.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureLocation.TopCenter)
+                    if (_valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.TopCenter)
                     {
                         // Each load case redraws only its own arrow, using the same axis mapping
                         // as the initial assignment above.
                         ForceYAxisValue = _valuesTo3D.Fz;
                         DrawStraightArrow(Vector3D.AxisY, ForceYAxisValue);
                     }
-                    else if (_valuesTo3D.SelectedFixtureLocation.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureLocation.Right)
+                    else if (_valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.Right)
                     {
-                        ForceXAxisValue = _valuesTo3D.SelectedFixtureType.Value == (int)DALRONO.TORMEREX.Core.Enums.AttachmentType.Ledger ? _valuesTo3D.FxLedger : _valuesTo3D.Fz;
+                        ForceXAxisValue = _valuesTo3D.SelectedFixtureType.Value == (int)AttachmentType.Ledger ? _valuesTo3D.FxLedger : _valuesTo3D.Fz;
                         DrawStraightArrow(Vector3D.AxisX, ForceXAxisValue);
                     }
                     else
@@ -580,7 +583,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                     }
                     break;
                 case MasonryProperties.MomentXAxis:
-                    if (_valuesTo3D.SelectedFixtureLocation.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureLocation.Right)
+                    if (_valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.Right)
                     {
                         // Moments follow the same axis remapping as forces: at the right location
                         // Mx is shown about view Y.
@@ -594,8 +597,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                     }
                     break;
                 case MasonryProperties.MomentYAxis:
-                    if (_valuesTo3D.SelectedFixtureLocation.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureLocation.TopCenter ||
-                        _valuesTo3D.SelectedFixtureLocation.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureLocation.Right)
+                    if (_valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.TopCenter ||
+                        _valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.Right)
                     {
                         MomentZAxisValue = _valuesTo3D.My;
                         DrawTwistedArrow(Vector3D.AxisZ, MomentZAxisValue);
@@ -607,12 +610,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                     }
                     break;
                 case MasonryProperties.MomentZAxis:
-                    if (_valuesTo3D.SelectedFixtureLocation.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureLocation.TopCenter)
+                    if (_valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.TopCenter)
                     {
                         MomentYAxisValue = _valuesTo3D.Mz;
                         DrawTwistedArrow(Vector3D.AxisY, MomentYAxisValue);
                     }
-                    else if (_valuesTo3D.SelectedFixtureLocation.Value == (int)DALRONO.TORMEREX.Core.Enums.FixtureLocation.Right)
+                    else if (_valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.Right)
                     {
                         MomentXAxisValue = _valuesTo3D.Mz;
                         DrawTwistedArrow(Vector3D.AxisX, MomentXAxisValue);

@@ -23,6 +23,11 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {
+    using AnchorPlacementType = CMUWallLookupTableColumns.FixtureLocation;
+    using AnchorFamilyID = DALRONO.TORMEREX.BusinessLogic.AnchorFamilyID;
+    using PatternType = CMUWallLookupTableColumns.InstallationLayout;
+    using MasonryUnitForm = CMUWallLookupTableColumns.MasonryUnitForm;
+    using FixtureType = CMUWallLookupTableColumns.FixtureType;
     /// <summary>
     /// Interaction logic for CMUWall_Layout.xaml
     /// </summary>

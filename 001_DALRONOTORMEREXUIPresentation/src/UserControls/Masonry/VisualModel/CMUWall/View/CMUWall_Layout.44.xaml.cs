@@ -116,8 +116,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                          anchorFamliyCodeFor45BentNut,
                          hasAttachment,
                          isRodEmbedmentInvalid,
-                         forceRedStroke: false,
-                         isJoint: false,
+                         isAnchorTooCloseToHeadJoint: false,
+                         isAnchorEmbedmentInvalid: false,
                          edgeCminState);
 
                 // Compute "2D" PointXY for base plate validation based on fixture orientation
@@ -144,13 +144,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                 // lies inside.
                 bool isInsideBasePlate = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations.CommonValidations.IsAnchorInsideBasePlate(
                         anchorPoint2D,
-                        fixtureType: _valuesTo3D.SelectedFixtureLocation.Value,
-                        basePlateMesh: BPMesh,
-                        anchorRadius: anchorRadius,
-                        fixturePlane: Plane.XY,
-                        fixtureThickness: _valuesTo3D.FixtureThickness,
-                        masonryUnitWidth: _valuesTo3D.SelectedMasonryUnitSize.Width,
-                        fixtureOrientation: _valuesTo3D.SelectedFixtureType.Value
+                        selectedFixtureLocation: _valuesTo3D.SelectedFixtureLocation.Value,
+                        BPMesh: BPMesh,
+                        Diameter: anchorRadius,
+                        RotateBasePlane: Plane.XY,
+                        BPThickness: _valuesTo3D.FixtureThickness,
+                        BlockW: _valuesTo3D.SelectedMasonryUnitSize.Width,
+                        fixtureType: _valuesTo3D.SelectedFixtureType.Value
                         );
 
                 // For fixture type 3, the base-plate result never causes highlighting.

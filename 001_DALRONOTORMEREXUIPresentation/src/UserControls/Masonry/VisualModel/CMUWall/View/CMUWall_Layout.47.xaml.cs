@@ -16,6 +16,7 @@ using System.Windows;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {
+    using pattern = CMUWallLookupTableColumns.MasonryStructure;
     /// <summary>
     /// Interaction logic for CMUWall_Layout.xaml
     /// </summary>

@@ -30,6 +30,7 @@ using DateTime = System.DateTime;
 using Line = devDept.Eyeshot.Entities.Line;
 using Math = System.Math;
 
+using MasonryStructure = DALRONO.TORMEREX.BusinessLogic.Models.LookupTableColumns.CMUWallLookupTableColumns.MasonryStructure;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View;
 
 /// <summary>

@@ -17,6 +17,7 @@ using DALRONO.TORMEREX.UIPresentation.ViewModels;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {
+    using E_LayoutPattern = CMUWallLookupTableColumns.InstallationLayout;
     /// <summary>
     /// Interaction logic for CMUWall_Layout.xaml
     /// </summary>

@@ -17,6 +17,9 @@ using System.Xml.Linq;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {
+    using PatternLayout = CMUWallLookupTableColumns.InstallationLayout;
+    using MasonryUnitFormData = CMUWallLookupTableColumns.MasonryUnitForm;
+    using IsMasonryGroutingLocation = CMUWallLookupTableColumns.FixtureLocation;
     public partial class CMUWall_Layout
     {
         #region private Methods

@@ -16,6 +16,7 @@ using UnitsNet;
 
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.Models;
+using JointCoordinates = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.JointCoordinates;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Enums;
@@ -136,6 +137,25 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
         double GetActualWallBottomZ(List<BlockEnvelopeSpec> blockEnvelopeSpecs)
         {
             return blockEnvelopeSpecs.Where(static x => x != null).Min(static x => x.Z);
+        }
+
+        /// <summary>
+        /// A spec takes part in the head-joint fillers when it has width and height and reaches above
+        /// the wall's bottom edge.
+        /// </summary>
+        private bool IsSpecForOpenEndFreeHeadJointFiller(BlockEnvelopeSpec s, double wallBottomZ)
+        {
+            double eps = Math.Max(deviation, 0.0001 * ScaleFactor);
+            return s != null && s.SizeX > eps && s.SizeZ > eps && GetBlockEnvelopeSpecTopZ(s) > wallBottomZ + eps;
+        }
+
+        /// <summary>
+        /// The course a block bottom lies in, counted from the wall bottom in steps of spacingZ and
+        /// rounded to the nearest course; 0 when spacingZ is not positive.
+        /// </summary>
+        private static double BuildSlotZKey(double wallBottomZ, double bottomZ, double spacingZ)
+        {
+            return spacingZ > 0 ? Math.Round((bottomZ - wallBottomZ) / spacingZ) : 0;
         }
 
         /// <summary>

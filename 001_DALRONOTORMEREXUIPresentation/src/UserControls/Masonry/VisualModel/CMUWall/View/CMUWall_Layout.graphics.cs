@@ -9,6 +9,8 @@ using DALRONO.TORMEREX.Shared;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {
+    // The masonry design method is held as its design method id.
+    using MasonryDesignMethod = System.Int32;
     public partial class CMUWall_Layout
     {
         #region AnchorBlockMeshes

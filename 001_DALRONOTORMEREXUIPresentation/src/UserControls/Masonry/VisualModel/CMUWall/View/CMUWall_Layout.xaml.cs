@@ -24,6 +24,7 @@ using Line = devDept.Eyeshot.Entities.Line;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {
+    using DesignUnit = DALRONO.TORMEREX.BusinessLogic.Codes.DesignUnit;
     /// <summary>
     /// Interaction logic for CMUWall_Layout.xaml
     /// </summary>

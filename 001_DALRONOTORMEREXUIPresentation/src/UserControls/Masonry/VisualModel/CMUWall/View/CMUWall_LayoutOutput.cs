@@ -2,6 +2,7 @@ using DALRONO.TORMEREX.BusinessLogic.Models;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWall.View
 {
+    using MasonryUnitForm = DALRONO.TORMEREX.BusinessLogic.Models.MasonryUnitForm;
     /// <summary>
     /// Snapshot of the chosen layout values: pattern, profile, base plate, masonry unit and
     /// embedment selection, handed on as a single object.
