@@ -43,7 +43,7 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum SApplicableCode { ACI11 = 1, ACI14 = 2, CSA = 4, ASCE16 = -1 }
 
-    public enum DesignMethods { ACI318_11 = 1, ACI318_14 = 2, AISC360_22_ASD = -1, IMPERIAL_ASDLRFD = -1, AISC360_22_LRFD_Metric = -2, METRIC_ASDLRFD = -2, LRFD = -2, ACI318AppendixD = -3 }
+    public enum DesignMethods { ACI318_11 = 1, ACI318_14 = 2, AISC360_22_ASD = -1, IMPERIAL_ASDLRFD = -1, AISC360_22_LRFD_Metric = -2, METRIC_ASDLRFD = -2, LRFD = -2, ACI318AppendixD = -3, ASD = -4, ASD_Canadian = -5 }
 
     public enum DesignUnitsEnum { US = 1, Metric = 2 }
 
@@ -51,7 +51,7 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum UnitSystemType { SI = 2 }
 
-    public enum DesignUnits { English = 1, EnglishInch = 1, Metric_SI = 2 }
+    public enum DesignUnits { English = 1, EnglishInch = 1, Imperial = 1, Metric_SI = 2 }
 
     public enum DesignUnitEnum { Imperial = 1, Metric = 2 }
 
@@ -110,7 +110,8 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum StandOffSizeEnumn { Zero = 0, OneInch = 1, FourInch = 4 }
 
-    public enum PlateShapeEnumn { None = 4, Round = 2, Circular = 2 }
+    /// <summary>Plate shapes as Lookups.db numbers them (1 rectangular, 2 circular, 4 no plate).</summary>
+    public enum PlateShapeEnumn { None = 4, NoPlate = 4, Round = 2, Circular = 2 }
 
     /// <summary>Masonry fixture types as Lookups.db numbers them (LookupTableColumns.CMUWallLookupTableColumns.FixtureType).</summary>
     public enum FixtureTypes { None = 1, Plate = 2, Ledger = 3 }
@@ -256,7 +257,13 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
     public enum BaseMaterialType { NormalConcrete = 1, NormalWeightConcrete = 1, Normalweight = 1, AllLightWeightConcrete = 2, Alllightweight = 2, SandLightWeightConcrete = 3, Sandlightweight = 3 }
 
     /// <summary>Design methods of the masonry and steel reports; the steel ones are not offered here.</summary>
-    public enum DesignMethod { ACI = 40, ACISAD = -1, AISC360 = -2, AISC360METRIC = -3, Building = -4, TensionAndShearWithTorsion = -5, TensionAndShearWithoutTorsion = -6 }
+    public enum DesignMethod
+    {
+        ACI = 40, ACISAD = -1, AISC360 = -2, AISC360METRIC = -3, Building = -4, TensionAndShearWithTorsion = -5, TensionAndShearWithoutTorsion = -6,
+        // The masonry design methods; the shipped Lookups.db lists none.
+        ASD = -7, LRFD = -8, ForceLevelDesign = -9, MSJC2013ASD = -10, MSJC2022ASD = -11, TMS402ASD = -12,
+        PrescriptiveHorizontalMasonryJoint = -13, PrescriptiveHorizontalMasonryJoint2022 = -14, StrengthDesign = -15, ASDStressDesign = -16,
+    }
 }
 
 namespace DALRONO.TORMEREX.BusinessLogic.Codes

@@ -91,7 +91,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                 AnchorLayout3 = 3, StaggeredPattern = 3, Veneer = 3, Symmetric = 3, TwoAnchorsColumn = 3, TwoRowsTwoCols = 3, RunningBond = 3,
                 Grid = 4,
                 LedgerAt8In = 6,
-                Custom = 9, CustomPattern = 9,
+                Custom = 9, CustomPattern = 9, CUSTOM = 9,
                 Standoff = -1,
             }
 

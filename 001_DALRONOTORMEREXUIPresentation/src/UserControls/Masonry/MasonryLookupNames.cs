@@ -31,6 +31,13 @@ global using MasonryStructures = DALRONO.TORMEREX.BusinessLogic.Models.LookupTab
 global using ConstructionSeries = DALRONO.TORMEREX.BusinessLogic.Models.LookupTableColumns.CMUWallLookupTableColumns.MasonryStructure;
 global using BlockStructure = DALRONO.TORMEREX.BusinessLogic.Models.LookupTableColumns.CMUWallLookupTableColumns.MasonryStructure;
 
+global using InstallationLayout = DALRONO.TORMEREX.BusinessLogic.Models.LookupTableColumns.CMUWallLookupTableColumns.InstallationLayout;
+
+// Plate shapes (1 rectangular, 2 circular, 4 no plate) and the masonry design methods.
+global using PlateShapeOptions = DALRONO.TORMEREX.BusinessLogic.PlateShapeEnumn;
+global using AnchorPlateShape = DALRONO.TORMEREX.BusinessLogic.PlateShapeEnumn;
+global using MethodTypes = DALRONO.TORMEREX.BusinessLogic.Codes.DesignMethod;
+
 // Design unit codes (1 US customary, 2 metric): UnitTypeEnum is compared with the int unit directly.
 global using UnitType = DALRONO.TORMEREX.BusinessLogic.UnitType;
 global using UnitTypeEnum = DALRONO.TORMEREX.BusinessLogic.Units;
