@@ -33,6 +33,9 @@ namespace Tormerex.Tests.Part001Screens
                 Globals.Default.MainUnitSwitched = true;
                 Assert.Equal(thickness * 25.4, Convert.ToDouble(uc.Conversion3D(thickness.ToString(), QuantityType.Length)), 6);
                 Assert.Equal(anchor.X * 25.4, Convert.ToDouble(uc.Conversion3D(anchor.X.ToString(), QuantityType.Length)), 6);
+                // The geometry switch passes the plate strength as Strength: psi to MPa, before the plate and anchor data.
+                Assert.True(b.Strength > 0);
+                Assert.Equal(b.Strength * 0.00689475729, Convert.ToDouble(uc.Conversion3D(b.Strength.ToString(), QuantityType.Strength)), 3);
 
                 // Once the switch is over the values already stand in millimetres and are not converted again.
                 Globals.Default.MainUnitSwitched = false;

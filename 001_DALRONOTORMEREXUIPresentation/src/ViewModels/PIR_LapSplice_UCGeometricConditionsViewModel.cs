@@ -142,12 +142,12 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
                     // Each assignment runs validation at once. An edge distance is checked against
                     // the spacing stored at that moment, so the order of these lines decides which
                     // spacing value it sees.
-                    this.BMEndCover = Convert.ToDouble(converter.Conversion3D(this.BMEndCover.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Stress));
-                    this.PIBEdgeDistance = Convert.ToDouble(converter.Conversion3D(this.PIBEdgeDistance.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Stress));
-                    this.PIBSpacing = Convert.ToDouble(converter.Conversion3D(this.PIBSpacing.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Stress));
-                    this.PIBSpacingPIToCI = Convert.ToDouble(converter.Conversion3D(this.PIBSpacingPIToCI.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Stress));
-                    this.CIPBEdgeDistance = Convert.ToDouble(converter.Conversion3D(this.CIPBEdgeDistance.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Stress));
-                    this.CIPBSpacing = Convert.ToDouble(converter.Conversion3D(this.CIPBSpacing.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Stress));
+                    this.BMEndCover = Convert.ToDouble(converter.Conversion3D(this.BMEndCover.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Length));
+                    this.PIBEdgeDistance = Convert.ToDouble(converter.Conversion3D(this.PIBEdgeDistance.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Length));
+                    this.PIBSpacing = Convert.ToDouble(converter.Conversion3D(this.PIBSpacing.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Length));
+                    this.PIBSpacingPIToCI = Convert.ToDouble(converter.Conversion3D(this.PIBSpacingPIToCI.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Length));
+                    this.CIPBEdgeDistance = Convert.ToDouble(converter.Conversion3D(this.CIPBEdgeDistance.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Length));
+                    this.CIPBSpacing = Convert.ToDouble(converter.Conversion3D(this.CIPBSpacing.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Length));
                 }
             }
             catch (Exception ex)

@@ -1,6 +1,7 @@
 using System;
 using UnitsNet;
 using BO = BusinessObjects;
+using Q = BusinessObjects.QuantityAttribute.QuantityType;
 
 namespace DALRONO.TORMEREX.Shared.Utility
 {
@@ -19,6 +20,22 @@ namespace DALRONO.TORMEREX.Shared.Utility
         private string fromUnitValue = string.Empty;
         private const double V = 0.0;
 
+        /// <summary>
+        /// The UnitsNet quantity that gives a quantity name its units (GetMeasuringUnitsShared) and its
+        /// conversion: the program's own names that the panels pass stand for one of them; any other
+        /// name is a UnitsNet quantity itself.
+        /// </summary>
+        private static string QuantityName(Q quantityType) => quantityType switch
+        {
+            Q.PlateDepth or Q.Dimension or Q.Inch or Q.Thickness or Q.MetricMarginThickness or Q.LengthForce or Q.Distance_Anchor_Diameter => nameof(Q.Length),
+            Q.Strength => nameof(Q.Pressure),
+            Q.Moment => nameof(Q.Torque),
+            Q.SectionalArea => nameof(Q.Area),
+            Q.Force_SmallPounds => nameof(Q.Force),
+            Q.ForceOn1Meters => nameof(Q.ForcePerLength),
+            _ => quantityType.ToString(),
+        };
+
         #region Public Methods
 
         /// <summary>
@@ -35,9 +52,9 @@ namespace DALRONO.TORMEREX.Shared.Utility
             // to 2 decimals, e.g. 1 in gives 25.4 mm.
             if (Globals.Default.ToCurrentDesignUnit != Globals.Default.TempCurrentDesignUnit && Globals.Default.MainUnitSwitched)
             {
-                fromUnitValue = gmus.GetLengthMeasuringUnit(quantityType.ToString() + Globals.Default.TempCurrentDesignUnit.ToString());
-                toUnitValue = gmus.GetLengthMeasuringUnit(quantityType.ToString() + Globals.Default.ToCurrentDesignUnit.ToString());
-                conValue = Math.Round(UnitsNet.UnitConverter.ConvertByName(Convert.ToDouble(value), quantityType.ToString(), fromUnitValue, toUnitValue), 2);
+                fromUnitValue = gmus.GetLengthMeasuringUnit(QuantityName(quantityType) + Globals.Default.TempCurrentDesignUnit.ToString());
+                toUnitValue = gmus.GetLengthMeasuringUnit(QuantityName(quantityType) + Globals.Default.ToCurrentDesignUnit.ToString());
+                conValue = Math.Round(UnitsNet.UnitConverter.ConvertByName(Convert.ToDouble(value), QuantityName(quantityType), fromUnitValue, toUnitValue), 2);
             }
             else if (Globals.Default.CurrentDesignUnit == Globals.Default.ToCurrentDesignUnit)
             {
@@ -65,9 +82,9 @@ namespace DALRONO.TORMEREX.Shared.Utility
             else
             {
 
-                fromUnitValue = gmus.GetLengthMeasuringUnit(quantityType.ToString() + Globals.Default.TempCurrentDesignUnit.ToString());
-                toUnitValue = gmus.GetLengthMeasuringUnit(quantityType.ToString() + Globals.Default.ToCurrentDesignUnit.ToString());
-                conValue = Math.Round(UnitsNet.UnitConverter.ConvertByName(Convert.ToDouble(value), quantityType.ToString(), fromUnitValue, toUnitValue), 2);
+                fromUnitValue = gmus.GetLengthMeasuringUnit(QuantityName(quantityType) + Globals.Default.TempCurrentDesignUnit.ToString());
+                toUnitValue = gmus.GetLengthMeasuringUnit(QuantityName(quantityType) + Globals.Default.ToCurrentDesignUnit.ToString());
+                conValue = Math.Round(UnitsNet.UnitConverter.ConvertByName(Convert.ToDouble(value), QuantityName(quantityType), fromUnitValue, toUnitValue), 2);
             }
 
             return conValue;
@@ -87,9 +104,9 @@ namespace DALRONO.TORMEREX.Shared.Utility
             // the following if assign the unconverted input.
             if (Globals.Default.ToCurrentDesignUnit != Globals.Default.TempCurrentDesignUnit && Globals.Default.CurrentDesignUnit != Globals.Default.ToCurrentDesignUnit)
             {
-                fromUnitValue = gmus.GetLengthMeasuringUnit(quantityType.ToString() + Globals.Default.TempCurrentDesignUnit.ToString());
-                toUnitValue = gmus.GetLengthMeasuringUnit(quantityType.ToString() + Globals.Default.ToCurrentDesignUnit.ToString());
-                conValue = UnitsNet.UnitConverter.ConvertByName(Convert.ToDouble(value), quantityType.ToString(), fromUnitValue, toUnitValue);
+                fromUnitValue = gmus.GetLengthMeasuringUnit(QuantityName(quantityType) + Globals.Default.TempCurrentDesignUnit.ToString());
+                toUnitValue = gmus.GetLengthMeasuringUnit(QuantityName(quantityType) + Globals.Default.ToCurrentDesignUnit.ToString());
+                conValue = UnitsNet.UnitConverter.ConvertByName(Convert.ToDouble(value), QuantityName(quantityType), fromUnitValue, toUnitValue);
             }
 
             if (Globals.Default.CurrentDesignUnit == Globals.Default.ToCurrentDesignUnit)
@@ -118,9 +135,9 @@ namespace DALRONO.TORMEREX.Shared.Utility
             // direction, from the To unit back to the Temp unit.
             if (value != "∞*" && Globals.Default.ToCurrentDesignUnit != Globals.Default.TempCurrentDesignUnit && Globals.Default.CurrentDesignUnit != Globals.Default.ToCurrentDesignUnit)
             {
-                fromUnitValue = gmus.GetLengthMeasuringUnit(quantityType.ToString() + Globals.Default.TempCurrentDesignUnit.ToString());
-                toUnitValue = gmus.GetLengthMeasuringUnit(quantityType.ToString() + Globals.Default.ToCurrentDesignUnit.ToString());
-                conValue = UnitsNet.UnitConverter.ConvertByName(Convert.ToDouble(value), quantityType.ToString(), toUnitValue, fromUnitValue).ToString();
+                fromUnitValue = gmus.GetLengthMeasuringUnit(QuantityName(quantityType) + Globals.Default.TempCurrentDesignUnit.ToString());
+                toUnitValue = gmus.GetLengthMeasuringUnit(QuantityName(quantityType) + Globals.Default.ToCurrentDesignUnit.ToString());
+                conValue = UnitsNet.UnitConverter.ConvertByName(Convert.ToDouble(value), QuantityName(quantityType), toUnitValue, fromUnitValue).ToString();
             }
 
             return conValue;
@@ -142,11 +159,11 @@ namespace DALRONO.TORMEREX.Shared.Utility
                     if (Globals.Default.ToCurrentDesignUnit != Globals.Default.TempCurrentDesignUnit && Globals.Default.MainUnitSwitched
                     )
                     {
-                        fromUnitValue = gmus.GetLengthMeasuringUnit(quantityType.ToString() + Globals.Default.TempCurrentDesignUnit.ToString());
-                        toUnitValue = gmus.GetLengthMeasuringUnit(quantityType.ToString() + Globals.Default.ToCurrentDesignUnit.ToString());
+                        fromUnitValue = gmus.GetLengthMeasuringUnit(QuantityName(quantityType) + Globals.Default.TempCurrentDesignUnit.ToString());
+                        toUnitValue = gmus.GetLengthMeasuringUnit(QuantityName(quantityType) + Globals.Default.ToCurrentDesignUnit.ToString());
                         // The result is not rounded, and ToString uses the current culture, so the
                         // decimal separator follows the user's locale.
-                        conValue = UnitsNet.UnitConverter.ConvertByName(Convert.ToDouble(value), quantityType.ToString(), fromUnitValue, toUnitValue).ToString();
+                        conValue = UnitsNet.UnitConverter.ConvertByName(Convert.ToDouble(value), QuantityName(quantityType), fromUnitValue, toUnitValue).ToString();
                     }
                 }
             }
@@ -171,9 +188,9 @@ namespace DALRONO.TORMEREX.Shared.Utility
                     // MainUnitSwitched is false.
                     if (Globals.Default.ToCurrentDesignUnit != Globals.Default.TempCurrentDesignUnit)
                     {
-                        fromUnitValue = gmus.GetLengthMeasuringUnit(quantityType.ToString() + Globals.Default.TempCurrentDesignUnit.ToString());
-                        toUnitValue = gmus.GetLengthMeasuringUnit(quantityType.ToString() + Globals.Default.ToCurrentDesignUnit.ToString());
-                        conValue = UnitsNet.UnitConverter.ConvertByName(Convert.ToDouble(value), quantityType.ToString(), fromUnitValue, toUnitValue).ToString();
+                        fromUnitValue = gmus.GetLengthMeasuringUnit(QuantityName(quantityType) + Globals.Default.TempCurrentDesignUnit.ToString());
+                        toUnitValue = gmus.GetLengthMeasuringUnit(QuantityName(quantityType) + Globals.Default.ToCurrentDesignUnit.ToString());
+                        conValue = UnitsNet.UnitConverter.ConvertByName(Convert.ToDouble(value), QuantityName(quantityType), fromUnitValue, toUnitValue).ToString();
                     }
                 }
             }

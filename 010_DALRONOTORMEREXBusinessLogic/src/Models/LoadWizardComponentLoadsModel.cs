@@ -444,12 +444,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                 }
                 else if (Globals.Default.ToCurrentDesignUnit != Globals.Default.TempCurrentDesignUnit && !checkCurrentTabIsloadWizard && Globals.Default.IsLoadWizardLoaded)
                 {
-                    // A Type containing 'M' is treated as a force per unit length. Every other
+                    // A Type containing 'M' (Mux, Muy, Muz) is treated as a moment. Every other
                     // Type is treated as a plain force. This split matches the units returned by
                     // GetUnitsForLoadComponents.
                     if (Type.Contains('M'))
                     {
-                        return Convert.ToDouble(uc.Conversion_Loadwizard(propertyValue.ToString(), QuantityType.ForcePerUnitLength));
+                        return Convert.ToDouble(uc.Conversion_Loadwizard(propertyValue.ToString(), QuantityType.Moment));
                     }
                     else
                     {

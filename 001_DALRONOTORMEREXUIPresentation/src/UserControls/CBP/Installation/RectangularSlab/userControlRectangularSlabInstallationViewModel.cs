@@ -2646,7 +2646,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Installation.Rectangu
                     };
                     
                     // Convert all dimensional values
-                    Strength = Convert.ToDouble(conversion.Conversion3D(Strength.ToString(), QuantityAttribute.QuantityType.MomentPoundForce));
+                    Strength = Convert.ToDouble(conversion.Conversion3D(Strength.ToString(), QuantityAttribute.QuantityType.Strength));
                     // Temperatures are rounded to whole degrees after conversion, for example 65.6
                     // becomes "66".
                     ShortTerm = Math.Round(Convert.ToDouble(conversion.Conversion3D(ShortTerm, QuantityAttribute.QuantityType.Temperature))).ToString();

@@ -110,7 +110,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
                         });
 
                     var Instance = new DynamicUnitsConversions();
-                    Strength = System.Convert.ToDouble(Instance.Conversion3D(Strength.ToString(), QuantityType.LinearLoad));
+                    Strength = System.Convert.ToDouble(Instance.Conversion3D(Strength.ToString(), QuantityType.Strength));
                     RPIAsReq = System.Convert.ToDouble(Instance.Conversion3D(RPIAsReq.ToString(), QuantityType.SectionalArea));
                     RPIAsProv = System.Convert.ToDouble(Instance.Conversion3D(RPIAsProv.ToString(), QuantityType.SectionalArea));
                     Atr = System.Convert.ToDouble(Instance.Conversion3D(Atr.ToString(), QuantityType.SectionalArea));

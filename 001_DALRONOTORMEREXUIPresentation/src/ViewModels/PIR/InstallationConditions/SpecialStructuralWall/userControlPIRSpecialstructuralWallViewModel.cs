@@ -140,7 +140,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
                     }).ConfigureAwait(false);
 
                     DynamicUnitsConversions dy = new DynamicUnitsConversions();
-                    Strength = Convert.ToDouble(dy.Conversion3D(Strength.ToString(), BusinessObjects.QuantityAttribute.QuantityType.ForceMetric));
+                    Strength = Convert.ToDouble(dy.Conversion3D(Strength.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Strength));
 
                     Logger.DebugAsync("Unit conversion completed", new Dictionary<string, object>
                     {

@@ -164,7 +164,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
                         });
 
                         // Unit conversion runs only under the US custom preset; strength is
-                        // converted as a pressure and both reinforcement areas as mass, each
+                        // converted as a pressure and both reinforcement areas as areas, each
                         // passed through its string form.
                         LocalizedText.AllUnitConversions();
                         DynamicUnitsConversions dynamicConversion = new DynamicUnitsConversions();
@@ -172,8 +172,8 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
                         Strength = Convert.ToDouble(dynamicConversion.Conversion3D(Strength.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Pressure));
                         // Every assignment goes through its property setter, so each converted
                         // value is validated again and written back to the business object.
-                        RPIAsReq = Convert.ToDouble(dynamicConversion.Conversion3D(RPIAsReq.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Mass));
-                        RPIAsProv = Convert.ToDouble(dynamicConversion.Conversion3D(RPIAsProv.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Mass));
+                        RPIAsReq = Convert.ToDouble(dynamicConversion.Conversion3D(RPIAsReq.ToString(), BusinessObjects.QuantityAttribute.QuantityType.SectionalArea));
+                        RPIAsProv = Convert.ToDouble(dynamicConversion.Conversion3D(RPIAsProv.ToString(), BusinessObjects.QuantityAttribute.QuantityType.SectionalArea));
                     }
                 }
                 catch (Exception ex)
