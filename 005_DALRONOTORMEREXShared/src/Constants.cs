@@ -27,6 +27,16 @@ namespace DALRONO.TORMEREX.Shared
 		/// <summary>Drilling-method argument of the anchor tree queries (1: the concrete tree).</summary>
 		public enum PresetPrefix { FastenerTracking = 1 }
 
+		/// <summary>Anchor groups as Lookups.db numbers them.</summary>
+		public enum AnchorGroup { Mechanical = 1, Adhesive = 2, CastInPlace = 3 }
+
+		/// <summary>Prefixes of the per-language columns of the lookup views (e.g. SpecificationNameEnglish).</summary>
+		public static class ViewConstants
+		{
+			public const string AnchorBrandName = "AnchorBrandName", OrganizationAbbreviation = "OrganizationAbbreviation",
+				MaterialType = "MaterialType", MaterialClassName = "MaterialClassName", SpecificationName = "SpecificationName";
+		}
+
 		#region Public Methods
 		
 		/// <summary>

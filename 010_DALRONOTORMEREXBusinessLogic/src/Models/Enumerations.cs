@@ -81,6 +81,11 @@ namespace DALRONO.TORMEREX.BusinessLogic
     public static class Enums
     {
         public enum eUnits { imperial = 1, metric = 2 }
+
+        /// <summary>Families calculate-all gives bolt properties (none of them in Lookups.db yet).</summary>
+        public enum AnchorFamilyEnum { EpoxySetConnector = -1, FriendpWedgeAnchorConnector = -2, FriendpWedgeAnchorSystem = -3, FriendpWedgeAnchorSystemConnector = -4, MaxXHeavyDutyScrewAnchorSystem = -5 }
+
+        public enum AnchorGroupsEnum { Mechanical = 1, Adhesive = 2, CastInPlace = 3 }
     }
 
     public static class CommonEnum
@@ -219,7 +224,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
     {
         Mechanical = 1, MECHANICAL = 1, MechanicalAnchors = 1, MechanicalAnchor = 1, Undercut = 1,
         Adhesive = 2, ADHESIVE = 2, AdhesiveAnchors = 2, AdhesiveAnchor = 2, Chemical = 2, Screwbolt = 2,
-        CastInPlaceAnchors = 3, CASTINPLACE = 3, CastIn = 3, CastInPlaceBolt = 3, ExpansionBolt = 3, Bolt = 3,
+        CastInPlaceAnchors = 3, CASTINPLACE = 3, CastInPlace = 3, CastIn = 3, CastInPlaceBolt = 3, ExpansionBolt = 3, Bolt = 3,
         CarbonSteel = -1, StainlessSteel = -2, Ferrule = -3, SheetedGroup = -4, StudGroup = -5
     }
 
@@ -238,7 +243,15 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
 
     public enum AnchorFamilyName { WedgeAnchorCastIn = -5, CastInPlaceBolt = -6, CastInPlaceBoltDeep = -7, CastInPlaceHeadedStud = -8 }
 
-    public enum AnchorFamily { CHWID = -1, SPHD = -2, SPIHD = -3, SPIHDKC2 = -4 }
+    /// <summary>Calculate-all's catalogue filters: design methods with a catalogue of their own (TS: AS 5216),
+    /// module-only anchor statuses (4: shown for the slab's own family) and brands (none of them in Lookups.db).</summary>
+    public enum ListOfDesignMethods { CEN = 3, TS = 38, TSCalculation = 38, TSLowRise = -1 }
+
+    public enum AnchorFilterStatus { RectangularSlab = 4, BaseMountedEquipment = -1 }
+
+    public enum AnchorBrand { Fe = -1 }
+
+    public enum AnchorFamily { CHWID = -1, SPHD = -2, SPIHD = -3, SPIHDKC2 = -4, HDABoltAnchor = -5, HDAShearBolt = -6, HDASleeve = -7, HIT_Z_AND_HIT_ZR = -8, HeadedStud = -9 }
 
     public enum LoadCombination { Eighteen2 = -1 }
 

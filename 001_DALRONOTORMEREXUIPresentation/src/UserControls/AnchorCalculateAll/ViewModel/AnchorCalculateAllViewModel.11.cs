@@ -63,6 +63,7 @@ using static DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.Vie
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
+    using HoleCondition = global::DALRONO.TORMEREX.BusinessLogic.Models.HoleCondition;
     using DesignUnit = global::DALRONO.TORMEREX.BusinessLogic.Codes.DesignUnit;
     using Utility = global::DALRONO.TORMEREX.DataAccess.Helper.Utility;
     public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged

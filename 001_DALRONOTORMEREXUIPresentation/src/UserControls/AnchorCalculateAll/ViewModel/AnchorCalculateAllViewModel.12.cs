@@ -32,6 +32,9 @@ using static DALRONO.TORMEREX.Shared.Constants;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
+    using Globals = global::DALRONO.TORMEREX.Shared.Globals;
+    using AnchorGroup = global::DALRONO.TORMEREX.BusinessLogic.Codes.AnchorGroup;
+    using AnchorFamily = global::DALRONO.TORMEREX.BusinessLogic.Codes.AnchorFamily;
     using Utility = global::DALRONO.TORMEREX.DataAccess.Helper.Utility;
     /// <summary>
     /// ViewModel for Anchor Calculate All

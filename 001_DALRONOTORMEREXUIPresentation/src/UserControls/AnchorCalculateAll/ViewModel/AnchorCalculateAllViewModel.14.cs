@@ -28,6 +28,8 @@ using System.Windows;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
+    using HoleCondition = global::DALRONO.TORMEREX.BusinessLogic.Models.HoleCondition;
+    using Method = global::DALRONO.TORMEREX.BusinessLogic.Models.Method;
     using Utility = global::DALRONO.TORMEREX.DataAccess.Helper.Utility;
     public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged
     {

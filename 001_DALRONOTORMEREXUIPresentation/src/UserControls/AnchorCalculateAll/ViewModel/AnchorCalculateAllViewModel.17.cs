@@ -22,6 +22,7 @@ using CBP = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
+    using AnchorSize = global::DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorTree.AnchorSize;
     using CBP = global::DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP;
     using Utility = global::DALRONO.TORMEREX.DataAccess.Helper.Utility;
     public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged
@@ -142,7 +143,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                     materialType = new ObservableCollection<InsertMaterialType>(anchorSizeWithMTO.ToList().ToObservableCollectionFromList<LoadAllInsertMaterialTypesForCBPMechanicalView, LoadAllInsertMaterialTypesForCBPMechanicalView>().Select(item => new InsertMaterialType
                                     {
                                         InsertFamilyId = item.InsertFamilyId,
-                                        InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture),
+                                        InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.InsertFamilyName)),
                                         AnchorFamilyId = item.AnchorFamilyId ?? default,
                                         DisplayNominalDiameter = item.DisplayNominalDiameter,
                                         NominalDiameter = item.NominalDiameter ?? default,
@@ -157,9 +158,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                         MaterialSteelSpecificationID = item.MaterialSteelSpecificationID ?? default,
                                         CoatingID = item.CoatingID ?? default,
                                         MaterialSteelID = item.MaterialSteelID ?? default,
-                                        MaterialGrade = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(LoadAllInsertMaterialTypesForCBPMechanicalView.MaterialGrade)),
-                                        ProductMaterial = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(LoadAllInsertMaterialTypesForCBPMechanicalView.ProductMaterial)),
-                                        ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(LoadAllInsertMaterialTypesForCBPMechanicalView.ProductMaterialFilter)),
+                                        MaterialGrade = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.MaterialGrade)),
+                                        ProductMaterial = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.ProductMaterial)),
+                                        ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.ProductMaterialFilter)),
                                         ImageId = item.ImageId ?? default
 
                                     }));
@@ -178,7 +179,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                     materialType = new ObservableCollection<InsertMaterialType>(anchorSizeWithMTO.ToList().ToObservableCollectionFromList<LoadAllInsertMaterialTypesForCBPAdhesiveView, LoadAllInsertMaterialTypesForCBPAdhesiveView>().Select(item => new InsertMaterialType
                                     {
                                         InsertFamilyId = item.InsertFamilyId,
-                                        InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture),
+                                        InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.InsertFamilyName)),
                                         AnchorFamilyId = item.AnchorFamilyId ?? default,
                                         AnchorFamilyName = item.AnchorFamilyName,
                                         DisplayNominalDiameter = item.DisplayNominalDiameter,
@@ -191,9 +192,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                         MaterialSteelSpecificationID = item.MaterialSteelSpecificationID ?? default,
                                         CoatingID = item.CoatingID ?? default,
                                         MaterialSteelID = item.MaterialSteelID ?? default,
-                                        MaterialGrade = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(LoadAllInsertMaterialTypesForCBPAdhesiveView.MaterialGrade)),
-                                        ProductMaterial = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(LoadAllInsertMaterialTypesForCBPAdhesiveView.ProductMaterial)),
-                                        ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(LoadAllInsertMaterialTypesForCBPAdhesiveView.ProductMaterialFilter)),
+                                        MaterialGrade = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.MaterialGrade)),
+                                        ProductMaterial = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.ProductMaterial)),
+                                        ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.ProductMaterialFilter)),
                                         ImageId = item.ImageId ?? default
 
                                     }));
@@ -805,7 +806,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                         materialType = new ObservableCollection<InsertMaterialType>(anchorSizeWithMTO.ToList().ToObservableCollectionFromList<LoadAllInsertMaterialTypesForCBPMechanicalView, LoadAllInsertMaterialTypesForCBPMechanicalView>().Select(item => new InsertMaterialType
                                         {
                                             InsertFamilyId = item.InsertFamilyId,
-                                            InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture),
+                                            InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.InsertFamilyName)),
                                             AnchorFamilyId = item.AnchorFamilyId ?? default,
                                             DisplayNominalDiameter = item.DisplayNominalDiameter,
                                             NominalDiameter = item.NominalDiameter ?? default,
@@ -820,9 +821,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                             MaterialSteelSpecificationID = item.MaterialSteelSpecificationID ?? default,
                                             CoatingID = item.CoatingID ?? default,
                                             MaterialSteelID = item.MaterialSteelID ?? default,
-                                            MaterialGrade = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(LoadAllInsertMaterialTypesForCBPMechanicalView.MaterialGrade)),
-                                            ProductMaterial = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(LoadAllInsertMaterialTypesForCBPMechanicalView.ProductMaterial)),
-                                            ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(LoadAllInsertMaterialTypesForCBPMechanicalView.ProductMaterialFilter)),
+                                            MaterialGrade = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.MaterialGrade)),
+                                            ProductMaterial = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.ProductMaterial)),
+                                            ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.ProductMaterialFilter)),
                                             ImageId = item.ImageId ?? default
 
                                         }));
@@ -838,7 +839,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                         materialType = new ObservableCollection<InsertMaterialType>(anchorSizeWithMTO.ToList().ToObservableCollectionFromList<LoadAllInsertMaterialTypesForCBPAdhesiveView, LoadAllInsertMaterialTypesForCBPAdhesiveView>().Select(item => new InsertMaterialType
                                         {
                                             InsertFamilyId = item.InsertFamilyId,
-                                            InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture),
+                                            InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.InsertFamilyName)),
                                             AnchorFamilyId = item.AnchorFamilyId ?? default,
                                             AnchorFamilyName = item.AnchorFamilyName,
                                             DisplayNominalDiameter = item.DisplayNominalDiameter,
@@ -851,9 +852,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                             MaterialSteelSpecificationID = item.MaterialSteelSpecificationID ?? default,
                                             CoatingID = item.CoatingID ?? default,
                                             MaterialSteelID = item.MaterialSteelID ?? default,
-                                            MaterialGrade = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(LoadAllInsertMaterialTypesForCBPAdhesiveView.MaterialGrade)),
-                                            ProductMaterial = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(LoadAllInsertMaterialTypesForCBPAdhesiveView.ProductMaterial)),
-                                            ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(LoadAllInsertMaterialTypesForCBPAdhesiveView.ProductMaterialFilter)),
+                                            MaterialGrade = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.MaterialGrade)),
+                                            ProductMaterial = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.ProductMaterial)),
+                                            ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.ProductMaterialFilter)),
                                             ImageId = item.ImageId ?? default
 
                                         }));
@@ -876,7 +877,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                                 materialType = new ObservableCollection<InsertMaterialType>(anchorSizeWithMTO.ToList().ToObservableCollectionFromList<LoadAllInsertMaterialTypesForCBPCastInPlaceBoltView, LoadAllInsertMaterialTypesForCBPCastInPlaceBoltView>().Select(item => new InsertMaterialType
                                                 {
                                                     InsertFamilyId = item.InsertFamilyId,
-                                                    InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture),
+                                                    InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.InsertFamilyName)),
                                                     AnchorFamilyId = item.AnchorFamilyId ?? default,
                                                     AnchorFamilyName = item.AnchorFamilyName,
                                                     DisplayNominalDiameter = item.DisplayNominalDiameter,
@@ -888,9 +889,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                                     MaterialSteelSpecificationID = item.MaterialSteelSpecificationID ?? default,
                                                     CoatingID = item.CoatingID ?? default,
                                                     MaterialSteelID = item.MaterialSteelID ?? default,
-                                                    MaterialGrade = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(LoadAllInsertMaterialTypesForCBPCastInPlaceBoltView.MaterialGrade)),
-                                                    ProductMaterial = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(LoadAllInsertMaterialTypesForCBPCastInPlaceBoltView.ProductMaterial)),
-                                                    ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(LoadAllInsertMaterialTypesForCBPCastInPlaceBoltView.ProductMaterialFilter)),
+                                                    MaterialGrade = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.MaterialGrade)),
+                                                    ProductMaterial = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.ProductMaterial)),
+                                                    ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.ProductMaterialFilter)),
                                                     ImageId = item.ImageId ?? default
 
                                                 }));
@@ -906,7 +907,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                                 materialType = new ObservableCollection<InsertMaterialType>(anchorSizeWithMTO.ToList().ToObservableCollectionFromList<LoadAllInsertMaterialTypesForCBPCastInPlaceView, LoadAllInsertMaterialTypesForCBPCastInPlaceView>().Select(item => new InsertMaterialType
                                                 {
                                                     InsertFamilyId = item.InsertFamilyId,
-                                                    InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture),
+                                                    InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.InsertFamilyName)),
                                                     AnchorFamilyId = item.AnchorFamilyId ?? default,
                                                     DisplayNominalDiameter = item.DisplayNominalDiameter,
                                                     NominalDiameter = item.NominalDiameter ?? default,
@@ -921,9 +922,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                                     MaterialSteelSpecificationID = item.MaterialSteelSpecificationID ?? default,
                                                     CoatingID = item.CoatingID ?? default,
                                                     MaterialSteelID = item.MaterialSteelID ?? default,
-                                                    MaterialGrade = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(LoadAllInsertMaterialTypesForCBPCastInPlaceView.MaterialGrade)),
-                                                    ProductMaterial = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(LoadAllInsertMaterialTypesForCBPCastInPlaceView.ProductMaterial)),
-                                                    ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(LoadAllInsertMaterialTypesForCBPCastInPlaceView.ProductMaterialFilter)),
+                                                    MaterialGrade = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.MaterialGrade)),
+                                                    ProductMaterial = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.ProductMaterial)),
+                                                    ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.ProductMaterialFilter)),
                                                     ImageId = item.ImageId ?? default
 
                                                 }));
@@ -1053,7 +1054,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                     materialType = new ObservableCollection<InsertMaterialType>(anchorSizeWithMTO.ToList().ToObservableCollectionFromList<LoadAllInsertMaterialTypesForMasonryAdhesiveView, LoadAllInsertMaterialTypesForMasonryAdhesiveView>().Select(item => new InsertMaterialType
                                     {
                                         InsertFamilyId = item.InsertFamilyId,
-                                        InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture),
+                                        InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.InsertFamilyName)),
                                         AnchorFamilyId = item.AnchorFamilyId ?? default,
                                         AnchorFamilyName = item.AnchorFamilyName,
                                         DisplayNominalDiameter = item.DisplayNominalDiameter,
@@ -1064,9 +1065,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                         MaterialSteelSpecificationID = item.MaterialSteelSpecificationID ?? default,
                                         CoatingID = item.CoatingID ?? default,
                                         MaterialSteelID = item.MaterialSteelID ?? default,
-                                        MaterialGrade = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(LoadAllInsertMaterialTypesForMasonryAdhesiveView.MaterialGrade)),
-                                        ProductMaterial = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(LoadAllInsertMaterialTypesForMasonryAdhesiveView.ProductMaterial)),
-                                        ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(LoadAllInsertMaterialTypesForMasonryAdhesiveView.ProductMaterialFilter)),
+                                        MaterialGrade = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.MaterialGrade)),
+                                        ProductMaterial = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.ProductMaterial)),
+                                        ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(InsertMaterialType.ProductMaterialFilter)),
                                         ImageId = item.ImageId ?? default
 
                                     }));

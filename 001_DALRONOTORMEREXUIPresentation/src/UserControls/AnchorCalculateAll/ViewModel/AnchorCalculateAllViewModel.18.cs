@@ -43,6 +43,10 @@ using System.Windows.Media;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
+    using AnchorLocation = global::DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.AnchorLocation;
+    using CompareAnchorResult = global::DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.CompareAnchorResult;
+    using AnchorCompareResultObject = global::DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.AnchorCompareResultObject;
+    using CompetitorCalculationResult = global::DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.CompetitorCalculationResult;
     public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged
     {
         #region Custom AnchorLayout Events
@@ -163,7 +167,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                     {
                         // The wall object is cloned so the calculation cannot change the copy kept
                         // by this view model.
-                        this.selectedMasonryAdhesiveAanchor = new ComputeAll().Calculate(_anchorData, _designM, _force, cMUWallobj.Clone());
+                        this.selectedMasonryAdhesiveAanchor = new ComputeAll().Calculate(_anchorData, _designM, _force, ObjectCopier.Clone(cMUWallobj));
                     }
                 }
             }
@@ -200,7 +204,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             _design.Anchor.Attributes.LengthEffective = 0;
                             // Design and force are cloned so the row calculation works on copies.
                             // The out results are not used here.
-                            this.selectedAdhesiveAanchorForce = new ComputeAll().Calculate(_anchorData, _design.Clone(), _force.Clone(), out CalculationResult finalResult,out Force finalforce);
+                            this.selectedAdhesiveAanchorForce = new ComputeAll().Calculate(_anchorData, ObjectCopier.Clone(_design), ObjectCopier.Clone(_force), out CalculationResult finalResult,out Force finalforce);
                             break;
                         case 3:
                             // The shear column model keeps the effective length for cast-in-place
@@ -208,16 +212,16 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             // anchors.
                             if(Globals.Default.SelectedDesignPreset == DesignPresets.ShearColumnDesignModel)
                             {
-                               this.selectedCIPAanchorForce = new ComputeAll().Calculate(_anchorData, _design.Clone(), _force.Clone(), out CalculationResult finalResult2, out Force finalforce2);
+                               this.selectedCIPAanchorForce = new ComputeAll().Calculate(_anchorData, ObjectCopier.Clone(_design), ObjectCopier.Clone(_force), out CalculationResult finalResult2, out Force finalforce2);
                             }
                             else
                             {
                                 _design.Anchor.Attributes.LengthEffective = 0;
-                                this.selectedCIPAanchorForce = new ComputeAll().Calculate(_anchorData, _design.Clone(), _force.Clone(), out CalculationResult finalResult3, out Force finalforce3);
+                                this.selectedCIPAanchorForce = new ComputeAll().Calculate(_anchorData, ObjectCopier.Clone(_design), ObjectCopier.Clone(_force), out CalculationResult finalResult3, out Force finalforce3);
                             }
                             break;
                         case 1:
-                            this.selectedMechanicalAanchorForce = new ComputeAll().Calculate(_anchorData, _design.Clone(), _force.Clone(), out CalculationResult finalResult4, out Force finalforce4);
+                            this.selectedMechanicalAanchorForce = new ComputeAll().Calculate(_anchorData, ObjectCopier.Clone(_design), ObjectCopier.Clone(_force), out CalculationResult finalResult4, out Force finalforce4);
                             break;
                     }
 

@@ -33,6 +33,10 @@ using AnchorData = BusinessObjects.BusinessObjects.AnchorData;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
+    using AnchorGroupName = global::DALRONO.TORMEREX.BusinessLogic.Codes.AnchorGroupName;
+    using ListOfDesignMethods = global::DALRONO.TORMEREX.BusinessLogic.Codes.ListOfDesignMethods;
+    using AnchorFilterStatus = global::DALRONO.TORMEREX.BusinessLogic.Codes.AnchorFilterStatus;
+    using AnchorBrand = global::DALRONO.TORMEREX.BusinessLogic.Codes.AnchorBrand;
     public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged
     {
         #region Methods       
