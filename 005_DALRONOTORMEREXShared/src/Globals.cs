@@ -307,6 +307,16 @@ namespace DALRONO.TORMEREX.Shared
         }
         [XmlIgnore]
         public bool SetSpecValue { get; set; } = true;
+        /// <summary>
+        /// Whether the anchors compared in each group (1 mechanical, 2 adhesive, 3 cast-in-place)
+        /// include a Hilti anchor; the comparison report then carries the Hilti footer note.
+        /// </summary>
+        [XmlIgnore]
+        public bool IsHiltiFooteronCoverPage1 { get; set; }
+        [XmlIgnore]
+        public bool IsHiltiFooteronCoverPage2 { get; set; }
+        [XmlIgnore]
+        public bool IsHiltiFooteronCoverPage3 { get; set; }
 
         private bool isTopoftheDeckSelected;
         [XmlIgnore]
@@ -665,6 +675,8 @@ namespace DALRONO.TORMEREX.Shared
 
         /// <summary>Design units as ToCurrentDesignUnit numbers them (1 imperial, 2 SI).</summary>
         public enum DeultDesignUnit { Imperial = 1, SI = 2 }
+
+        public enum MeasureUnit { British = 1, Metric = 2 }
 
         /// <summary>
         /// The masonry structure (its lookup Value) last chosen in the CMU wall construction, taken

@@ -1452,6 +1452,28 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
             }
         }
 
+        private string compareAnchorReportProgress;
+
+        /// <summary>
+        /// Gets or sets the progress text shown while the compare anchor report is generated.
+        /// </summary>
+        public string CompareAnchorReportProgress
+        {
+            get
+            {
+                if (!string.IsNullOrWhiteSpace(compareAnchorReportProgress))
+                {
+                    return compareAnchorReportProgress;
+                }
+                return "Generating compare anchor report...";
+            }
+            set
+            {
+                compareAnchorReportProgress = value;
+                RaisePropertyChanged("CompareAnchorReportProgress");
+            }
+        }
+
         /// <summary>
         /// Gets or sets the compare invalid anchor report error.
         /// </summary>

@@ -53,7 +53,7 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum UnitSystemType { SI = 2 }
 
-    public enum DesignUnits { English = 1, EnglishInch = 1, Imperial = 1, Metric_SI = 2 }
+    public enum DesignUnits { English = 1, EnglishInch = 1, Imperial = 1, Metric_SI = 2, Metric = 2 }
 
     public enum DesignUnitEnum { Imperial = 1, Metric = 2 }
 
@@ -128,7 +128,7 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum AnchorGroupList { MECHANICAL_ANCHORS = 1, CAST_IN_PLACE_ANCHORS = 3 }
 
-    public enum AnchorGroups { GROUP_B = 2, GROUP_C = 3 }
+    public enum AnchorGroups { MechanicalAnchors = 1, GROUP_B = 2, GROUP_C = 3 }
 
     public enum AnchorGroupId { MechanicalAnchor = 1, AdhesiveAnchor = 2 }
 
@@ -144,7 +144,7 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum AnchorFamilyEnumns { DuraGripBits = -1, DuraGripSGT = -2, HeadedStudHoleDepth = -3, HexWithFlangeOrCapton = -4, HorizontalBond = -5, LagScrew = -6, PSlab1000 = -7, Preset5Custom = -8, RapidAnchorSingleAccessPoint = -9, RedHeadDS_Drop_In = -10, Screw = -11, ScrewHeads = -12, SingleAccessPointSingle = -13, ThreadedRodHilti = -14, WoodScrew = -15 }
 
-    public enum AnchorFamilies { Helical_and_Delta_Bolts = -1, SCREW_ICS_GXL = -2, SCREW_ICS_GxM = -3, SCREW_PcpMaxx = -4 }
+    public enum AnchorFamilies { Helical_and_Delta_Bolts = -1, SCREW_ICS_GXL = -2, SCREW_ICS_GxM = -3, SCREW_PcpMaxx = -4, ScrewAnchor = -5, StudAnchor = -6, HexBolt = -7, Acor = -8, HeadedEmbedPlate = -9 }
 
     public enum AnchorFamilyEquivalenceID { AT__HCR_ICOT = -1, HDB = -2, HIT_HY_200 = -3, HIT_HY_200_PLUS = -4, HIT_HY_200_R = -5 }
 
@@ -244,12 +244,18 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
     public enum AnchorFamilyName { WedgeAnchorCastIn = -5, CastInPlaceBolt = -6, CastInPlaceBoltDeep = -7, CastInPlaceHeadedStud = -8 }
 
     /// <summary>Calculate-all's catalogue filters: design methods with a catalogue of their own (TS: AS 5216),
-    /// module-only anchor statuses (4: shown for the slab's own family) and brands (none of them in Lookups.db).</summary>
+    /// module-only anchor status (4: shown only for the family the module has selected) and brands (none of them in Lookups.db).</summary>
     public enum ListOfDesignMethods { CEN = 3, TS = 38, TSCalculation = 38, TSLowRise = -1 }
 
-    public enum AnchorFilterStatus { RectangularSlab = 4, BaseMountedEquipment = -1 }
+    public enum AnchorFilterStatus { RectangularSlab = 4, TopOfDeckMember = 4, SoffitOfDeckMember = 4, BaseMountedEquipment = 4 }
 
     public enum AnchorBrand { Fe = -1 }
+
+    /// <summary>Cast-in-place anchor groups; screw anchors are compared as group 3.</summary>
+    public enum CIPAnchorGroup { Screw = 3 }
+
+    /// <summary>IsRead values of the design analytics records (0 read, 2 a test account's).</summary>
+    public enum ReadType { Read = 0, Test = 2 }
 
     public enum AnchorFamily { CHWID = -1, SPHD = -2, SPIHD = -3, SPIHDKC2 = -4, HDABoltAnchor = -5, HDAShearBolt = -6, HDASleeve = -7, HIT_Z_AND_HIT_ZR = -8, HeadedStud = -9 }
 

@@ -6,8 +6,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.Results
     /// </summary>
     public enum DesignMethod
     {
-        CEN_205 = 3,
-        AS_4540 = 38
+        CEN_205 = 3, EurocodeCen = 3,
+        AS_4540 = 38, CheckACI = 38
     }
 }
 

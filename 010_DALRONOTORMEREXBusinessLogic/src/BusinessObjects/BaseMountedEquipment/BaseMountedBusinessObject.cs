@@ -72,6 +72,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects
         public string DesignNotes { get; set; }
         public bool IsReducedTorque { get; set; }
         public double Hmin { get; set; }
+        // The report copy of a compared anchor (calculate-all) carries these, as the slab's does.
+        public double InitialEmbedment { get; set; }
+        public string Approval { get; set; }
+        public DateTime ValidFromDate { get; set; }
+        public DateTime ValidToDate { get; set; }
+        public string AnchorMaterialforReport1 { get; set; }
         public string ProjectAddress { get; set; }
         public string ProjectName { get; set; }
         public DesignMethod SelectedDesignMethod { get; set; }

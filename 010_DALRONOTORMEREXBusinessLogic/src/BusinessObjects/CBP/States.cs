@@ -42,6 +42,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP
             private byte[] _image;
 
 
+            /// <summary>State code the approved catalogue rows are keyed on (see AnchorSizeAdditionalPropertiesForMechanicalAnchors.Sts).</summary>
+            public int Sts { get; set; }
+
             public string Name
             {
                 get { return _name; }

@@ -1058,6 +1058,15 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
         }
 
         [Quantity(QuantityAttribute.QuantityType.Length, -1)]
+        /// <summary>
+        /// Temperature range, concrete state and state code (Sts) a catalogue row is approved for;
+        /// the comparison report prefers the row matching the design's. Lookups.db's rows carry
+        /// none, so they stay unset.
+        /// </summary>
+        public string TempRange { get; set; }
+        public string ConcreteState { get; set; }
+        public int Sts { get; set; }
+
         public double Hmin
         {
             get { return _hmin; }

@@ -294,6 +294,18 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
             }
         }
         /// <summary>
+        /// Builds the base-mounted comparison report: the rows are those collected for the compared
+        /// anchors (this view model's comparison), and the combined PDF is made from them and the
+        /// per-anchor reports in listBME.
+        /// </summary>
+        private void GenerateCAAReport(CompareAnchorResult compareAnchorResult, CalculationResult finalResult, Force finalforce, CompetitorCalculationResult compCalcResult,
+            AnchorCompareResultObject anchorCompareObj, string mergedPdfPath, string mergedfilePath, List<DevExpress.XtraPrinting.Caching.CachedReportSource> listCachedReport)
+        {
+            compareAnchorResult.AnchorCompareResultObj.AddRange(this.compareAnchorResult.AnchorCompareResultObj);
+            GeneratePDFforAnchorComparison(compareAnchorResult);
+        }
+
+        /// <summary>
         /// Invokes the ConvertData helper to convert datetimeInfo into date string
         /// </summary>       
         public string ConvertData(System.DateTime datetimeInfo)

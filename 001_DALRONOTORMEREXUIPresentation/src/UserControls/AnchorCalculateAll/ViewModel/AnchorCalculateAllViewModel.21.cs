@@ -15,6 +15,8 @@ using System.Linq;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
+    using Models = global::DALRONO.TORMEREX.BusinessLogic.Models;
+    using InsertSize = global::DALRONO.TORMEREX.BusinessLogic.Models.CBP.InsertSize;
     public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged
     {
 

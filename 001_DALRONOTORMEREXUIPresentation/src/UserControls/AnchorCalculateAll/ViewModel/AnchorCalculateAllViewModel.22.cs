@@ -19,6 +19,7 @@ using System.Windows;
 using DevExpress.Data;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel;
+using InsertSize = global::DALRONO.TORMEREX.BusinessLogic.Models.CBP.InsertSize;
 
 public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged
 {

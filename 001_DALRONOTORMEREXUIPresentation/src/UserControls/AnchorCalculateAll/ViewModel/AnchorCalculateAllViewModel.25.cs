@@ -24,6 +24,8 @@ using Size = System.Drawing.Size;
 #nullable disable
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
+    using Size = global::System.Drawing.Size;
+    using InsertSize = global::DALRONO.TORMEREX.BusinessLogic.Models.CBP.InsertSize;
     public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged
     {
         /// <summary>

@@ -36,7 +36,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
         {
             // The result collection is recreated on each run, so rows from an earlier comparison
             // never carry over.
-            compareAnchorResult.AnchorCompareResultObj = new ObservableCollection<AnchorCompareResultObject>();
+            compareAnchorResult.AnchorCompareResultObj = new List<AnchorCompareResultObject>();
             for (int i = 0; i < SelectedAnchorsLst.Count; i++)
             {
                 var compareAnchorObject = new AnchorCompareResultObject();

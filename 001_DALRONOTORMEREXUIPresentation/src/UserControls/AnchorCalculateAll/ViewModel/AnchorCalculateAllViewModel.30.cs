@@ -44,7 +44,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
         /// </summary>
         private void CalculateCompareAnchorResults()
         {
-            var selectedAnchorsLst = anchordataProperties.SelectedAnchorsLst;
+            var selectedAnchorsLst = SelectedAnchorsLst;
 
             for (int i = 0; i < selectedAnchorsLst.Count; i++)
             {
@@ -820,6 +820,54 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                     WPFMessageBox.Show(DataAccess.Helper.LocalizedTexts.LocalizedText.Error, DataAccess.Helper.LocalizedTexts.LocalizedText.CompareAnchorReportError, WPFMessageBoxButtons.OK);
                 }
             }
+        }
+
+        /// <summary>
+        /// The catalogue row of a compared mechanical anchor at its nominal embedment, picked as the
+        /// report copy of the slab picks it: Hmin equal to the slab thickness, else the largest Hmin
+        /// below it, else the smallest above it, else any row of that embedment.
+        /// </summary>
+        private static bool IsFallbackMechanicalProperties(AnchorSizeAdditionalPropertiesForMechanicalAnchors x, AnchorCompareResultObject compareAnchorObject)
+        {
+            return x.EmbedmentNominal == compareAnchorObject.NominalEmbedment;
+        }
+
+        private static bool IsPreferredMechanicalProperties(AnchorSizeAdditionalPropertiesForMechanicalAnchors x, AnchorCompareResultObject compareAnchorObject)
+        {
+            return IsFallbackMechanicalProperties(x, compareAnchorObject) && CBP_BAL.Instance._rectangularSlabBusinessObject.BaseMaterialThickness == x.Hmin;
+        }
+
+        private static bool IsLowerMechanicalProperties(AnchorSizeAdditionalPropertiesForMechanicalAnchors x, AnchorCompareResultObject compareAnchorObject)
+        {
+            return IsFallbackMechanicalProperties(x, compareAnchorObject) && CBP_BAL.Instance._rectangularSlabBusinessObject.BaseMaterialThickness > x.Hmin;
+        }
+
+        private static bool IsUpperMechanicalProperties(AnchorSizeAdditionalPropertiesForMechanicalAnchors x, AnchorCompareResultObject compareAnchorObject)
+        {
+            return IsFallbackMechanicalProperties(x, compareAnchorObject) && CBP_BAL.Instance._rectangularSlabBusinessObject.BaseMaterialThickness < x.Hmin;
+        }
+
+        /// <summary>
+        /// Brings the slab copy of a compared anchor up to its comparison values on the UI thread:
+        /// the 3D model of the report, then the embedment and minimum thickness, edge and spacing.
+        /// </summary>
+        private void UpdateMechanicalCompareDesign(RectangularSlabBusinessObject rectangularSlabBusinessObject, AnchorCompareResultObject compareAnchorObject)
+        {
+            Get3DModelforReports(rectangularSlabBusinessObject);
+            rectangularSlabBusinessObject.Hef = compareAnchorObject.EffectiveEmbedment;
+            rectangularSlabBusinessObject.Hmin = compareAnchorObject.Hmin;
+            rectangularSlabBusinessObject.A_Cmin = compareAnchorObject.Cmin;
+            rectangularSlabBusinessObject.A_Smin = compareAnchorObject.Smin;
+        }
+
+        private void UpdateAdhesiveCompareDesign(RectangularSlabBusinessObject rectangularSlabBusinessObject, AnchorCompareResultObject compareAnchorObject)
+        {
+            UpdateMechanicalCompareDesign(rectangularSlabBusinessObject, compareAnchorObject);
+        }
+
+        private void UpdateCastInPlaceCompareDesign(RectangularSlabBusinessObject rectangularSlabBusinessObject, AnchorCompareResultObject compareAnchorObject)
+        {
+            UpdateMechanicalCompareDesign(rectangularSlabBusinessObject, compareAnchorObject);
         }
 
         #endregion CompareAnchors

@@ -37,6 +37,7 @@ using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
+    using CIPAnchorGroup = global::DALRONO.TORMEREX.BusinessLogic.Codes.CIPAnchorGroup;
     public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged
     {
         /// <summary>

@@ -39,6 +39,7 @@ using UnitsNet.Units;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
+    using Results = global::DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.CalculationResult;
     public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged
     {
 
@@ -72,7 +73,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             // CalculationSetup takes the clone by ref and prepares design and
                             // force from it. Those are what ComputeAll recalculates for this
                             // anchor.
-                            CalculationSetup Calc_temp = new CalculationSetup(ref _baseMountedDataobject);
+                            CalculationSetup Calc_temp = new CalculationSetup(_baseMountedDataobject);
 
                             // The recalculation is skipped only when the fresh setup produced a
                             // different warning count than the live design and the compared anchor
@@ -148,13 +149,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                 // compared character for character, so any change in how the
                                 // source data spells the range will silently move selection to the
                                 // fallbacks below.
-                                var selectedProperty = SelectedAnchorsLst[i].MechanicalAdditionalPropertiesList.FirstOrDefault(x => x.TempRange == "t:" + "32°/68°" + "°F;" + "o74°/118°" + "°C" && x.ConcreteState == BaseMounted.Instance._baseMountedBusinessObject.SelectedState.Name && x.Hef == SelectedAnchorsLst[i].AnchorRange.Embedment && x.Sts == BaseMounted.Instance._baseMountedBusinessObject.SelectedState.Sts);
+                                var selectedProperty = SelectedAnchorsLst[i].MechanicalAdditionalPropertiesList.FirstOrDefault(x => x.TempRange == "t:" + "32°/68°" + "°F;" + "o74°/118°" + "°C" && x.ConcreteState == BaseMounted.Instance._baseMountedBusinessObject.SelectedState.Name && x.EmbedmentEffective == SelectedAnchorsLst[i].Hef && x.Sts == BaseMounted.Instance._baseMountedBusinessObject.SelectedState.Sts);
                                 if(selectedProperty == null)
                                 {
                                     // First fallback: keep state, embedment and Sts but drop the
                                     // temperature filter. Among the matches, take the one with the
                                     // largest Hmin.
-                                    selectedProperty = SelectedAnchorsLst[i].MechanicalAdditionalPropertiesList.Where(x => x.ConcreteState == BaseMounted.Instance._baseMountedBusinessObject.SelectedState.Name && x.Hef == SelectedAnchorsLst[i].AnchorRange.Embedment && x.Sts == BaseMounted.Instance._baseMountedBusinessObject.SelectedState.Sts).OrderByDescending(X => X.Hmin).FirstOrDefault();
+                                    selectedProperty = SelectedAnchorsLst[i].MechanicalAdditionalPropertiesList.Where(x => x.ConcreteState == BaseMounted.Instance._baseMountedBusinessObject.SelectedState.Name && x.EmbedmentEffective == SelectedAnchorsLst[i].Hef && x.Sts == BaseMounted.Instance._baseMountedBusinessObject.SelectedState.Sts).OrderByDescending(X => X.Hmin).FirstOrDefault();
                                 }
                                 if (selectedProperty == null)
                                 {
@@ -168,7 +169,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                     // Last fallback matches on embedment alone and ignores
                                     // concrete state. If nothing matches here, the flat Hmin, Cmin
                                     // and Smin of the list entry are used.
-                                    selectedProperty = SelectedAnchorsLst[i].MechanicalAdditionalPropertiesList.FirstOrDefault(x => x.Hef == SelectedAnchorsLst[i].AnchorRange.Embedment);
+                                    selectedProperty = SelectedAnchorsLst[i].MechanicalAdditionalPropertiesList.FirstOrDefault(x => x.EmbedmentEffective == SelectedAnchorsLst[i].Hef);
                                 }
                                 if (selectedProperty != null)
                                 {
@@ -326,7 +327,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                         {
                             var _baseMountedDataobject = ObjectCopier.Clone(BaseMounted.Instance._baseMountedBusinessObject);
 
-                            CalculationSetup Calc_temp = new CalculationSetup(ref _baseMountedDataobject);
+                            CalculationSetup Calc_temp = new CalculationSetup(_baseMountedDataobject);
                             if ((Calc_temp.design.ErrorsAndWarnings?.Count) != _baseMountedDataobject.design.ErrorsAndWarnings.Count &&
                             _baseMountedDataobject.SelectedAnchor.AnchorFamilyName == SelectedAnchorsLst[i].AnchorFamily && _baseMountedDataobject.SelectedAnchorSize.AnchorDisplaySize == SelectedAnchorsLst[i].AnchorDisplaySize && _baseMountedDataobject.SelectedAnchorMaterial.MaterialID == SelectedAnchorsLst[i].MaterialID && _baseMountedDataobject.SelectedHnom.Value == SelectedAnchorsLst[i].SelectedHnom)
                             {
@@ -499,7 +500,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                         {
                             var _baseMountedDataobject = ObjectCopier.Clone(BaseMounted.Instance._baseMountedBusinessObject);
 
-                            CalculationSetup Calc_temp = new CalculationSetup(ref _baseMountedDataobject);
+                            CalculationSetup Calc_temp = new CalculationSetup(_baseMountedDataobject);
                             if ((Calc_temp.design.ErrorsAndWarnings?.Count) != _baseMountedDataobject.design.ErrorsAndWarnings.Count &&
                             _baseMountedDataobject.SelectedAnchor.AnchorFamilyName == SelectedAnchorsLst[i].AnchorFamily &&  _baseMountedDataobject.SelectedAnchorSize.AnchorDisplaySize == SelectedAnchorsLst[i].AnchorDisplaySize && _baseMountedDataobject.SelectedAnchorMaterial.MaterialID == SelectedAnchorsLst[i].MaterialID && _baseMountedDataobject.SelectedHnom.Value == SelectedAnchorsLst[i].SelectedHnom)
                             {

@@ -54,6 +54,7 @@ using DevExpress.XtraPrinting.Drawing;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
+    using ReadType = global::DALRONO.TORMEREX.BusinessLogic.Codes.ReadType;
     using BusinessLogic.BusinessObjects;
     using static DALRONO.TORMEREX.BusinessLogic.Enums;
     using BusinessLogic.Models.CBP;

@@ -86,7 +86,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                         // The repository call returns rows shaped by the view type given as the
                         // generic argument. This branch uses the unit view, and the other branch
                         // uses the plain view with the same arguments.
-                        var AdditionalPropertiesListForFilteredSizeList = this._anchorRepository.LoadAdditionalPropertiesForMechanicalAnchorsSODM<LoadAdditionalPropertiesForMechanicalAnchorsSODMUnitView>(anchorFamilyId, anchorGroupId, anchorTypeId, materialId, anchorDiaplaySize, Globals.Default.CurrentDesignUnit, anchorBrandId);
+                        var AdditionalPropertiesListForFilteredSizeList = _anchorRepository.LoadAdditionalPropertiesForMechanicalAnchorsSODM<LoadAdditionalPropertiesForMechanicalAnchorsSODMUnitView>(anchorFamilyId, anchorGroupId, anchorTypeId, materialId, anchorDiaplaySize, Globals.Default.CurrentDesignUnit, anchorBrandId);
 
                         // A null result skips the projection. Only a non-null result, even an
                         // empty one, replaces the field.
@@ -209,7 +209,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                     else
                     {
                         // This branch runs for every ToCurrentDesignUnit value other than 2.
-                        var AdditionalPropertiesListForFilteredSizeList = this._anchorRepository.LoadAdditionalPropertiesForMechanicalAnchorsSODM<LoadAdditionalPropertiesForMechanicalAnchorsSODMView>(anchorFamilyId, anchorGroupId, anchorTypeId, materialId, anchorDiaplaySize, Globals.Default.CurrentDesignUnit, anchorBrandId);
+                        var AdditionalPropertiesListForFilteredSizeList = _anchorRepository.LoadAdditionalPropertiesForMechanicalAnchorsSODM<LoadAdditionalPropertiesForMechanicalAnchorsSODMView>(anchorFamilyId, anchorGroupId, anchorTypeId, materialId, anchorDiaplaySize, Globals.Default.CurrentDesignUnit, anchorBrandId);
 
                         if (AdditionalPropertiesListForFilteredSizeList != null)
                         {

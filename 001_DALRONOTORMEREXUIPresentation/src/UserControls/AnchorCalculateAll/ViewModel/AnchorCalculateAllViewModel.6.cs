@@ -22,6 +22,8 @@ using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
+    using DesignMethod = global::DALRONO.TORMEREX.BusinessLogic.Results.DesignMethod;
+    using DesignUnits = global::DALRONO.TORMEREX.BusinessLogic.DesignUnits;
     public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase
     {
         #region Private Methods

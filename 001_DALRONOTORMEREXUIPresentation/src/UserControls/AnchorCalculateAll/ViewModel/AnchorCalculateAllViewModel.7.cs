@@ -26,6 +26,9 @@ using SelectedAnchorDetails = DALRONO.TORMEREX.UIPresentation.Utility.Rectangula
 using SODMManager = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember.SoffitOfDeckMember;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
+    using AnchorFamilies = global::DALRONO.TORMEREX.BusinessLogic.AnchorFamilies;
+    using AnchorGroups = global::DALRONO.TORMEREX.BusinessLogic.AnchorGroups;
+    using AnchorSize = global::DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorTree.AnchorSize;
     public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged
     {
         #region METHODS

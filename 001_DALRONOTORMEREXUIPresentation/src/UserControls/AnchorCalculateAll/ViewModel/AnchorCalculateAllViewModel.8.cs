@@ -34,7 +34,6 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
-    using Utility = global::DALRONO.TORMEREX.DataAccess.Helper.Utility;
     using Utility = DALRONO.TORMEREX.DataAccess.Helper.Utility;
 
     public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged

@@ -97,6 +97,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
         /// The anchors checked for the comparison report; set by GeneratePDFforAnchorComparison.
         /// </summary>
         private List<AnchorData> SelectedAnchorsLst = new List<AnchorData>();
+        /// <summary>
+        /// Result and force of the last anchor calculated for the comparison, and the comparison
+        /// rows collected so far.
+        /// </summary>
+        private DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.CalculationResult FinalResult;
+        private Force Finalforce;
+        private DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.CompareAnchorResult compareAnchorResult = new DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.CompareAnchorResult { AnchorCompareResultObj = new List<DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.AnchorCompareResultObject>() };
 
         /// <summary>
         /// Date set for Anchor Data 
