@@ -53,7 +53,7 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum UnitSystemType { SI = 2 }
 
-    public enum DesignUnits { English = 1, EnglishInch = 1, Imperial = 1, Metric_SI = 2, Metric = 2 }
+    public enum DesignUnits { English = 1, EnglishInch = 1, Imperial = 1, ImperialOrUS = 1, Metric_SI = 2, Metric = 2 }
 
     public enum DesignUnitEnum { Imperial = 1, Metric = 2 }
 

@@ -28,6 +28,7 @@ using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.View
 {
+    using MessageBox = global::System.Windows.MessageBox;
     /// <summary>
     /// Interaction logic for AnchorCalculate.xaml
     /// </summary>

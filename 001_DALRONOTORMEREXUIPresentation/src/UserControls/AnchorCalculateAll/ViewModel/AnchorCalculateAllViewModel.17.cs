@@ -235,7 +235,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                                     {
                                                         InsertFamilyId = item.InsertFamilyId,
                                                         InsertFamilyName = Utility.GetLocalizedNameOnLang(item,
-                                                            Globals.Default.CurrentCulture),
+                                                            Globals.Default.CurrentCulture, nameof(InsertMaterialType.InsertFamilyName)),
                                                         AnchorFamilyId = item.AnchorFamilyId ?? default,
                                                         AnchorFamilyName = item.AnchorFamilyName,
                                                         DisplayNominalDiameter = item.DisplayNominalDiameter,
@@ -251,16 +251,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                                         MaterialSteelID = item.MaterialSteelID ?? default,
                                                         MaterialGrade = Utility.GetLocalizedNameOnLang(item,
                                                             Globals.Default.CurrentCulture,
-                                                            nameof(LoadAllInsertMaterialTypesForCBPCastInPlaceBoltView
-                                                                .MaterialGrade)),
+                                                            nameof(InsertMaterialType.MaterialGrade)),
                                                         ProductMaterial = Utility.GetLocalizedNameOnLang(item,
                                                             Globals.Default.CurrentCulture,
-                                                            nameof(LoadAllInsertMaterialTypesForCBPCastInPlaceBoltView
-                                                                .ProductMaterial)),
+                                                            nameof(InsertMaterialType.ProductMaterial)),
                                                         ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item,
                                                             Globals.Default.CurrentCulture,
-                                                            nameof(LoadAllInsertMaterialTypesForCBPCastInPlaceBoltView
-                                                                .ProductMaterialFilter)),
+                                                            nameof(InsertMaterialType.ProductMaterialFilter)),
                                                         ImageId = item.ImageId ?? default
 
                                                     }));
@@ -285,7 +282,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                                     {
                                                         InsertFamilyId = item.InsertFamilyId,
                                                         InsertFamilyName = Utility.GetLocalizedNameOnLang(item,
-                                                            Globals.Default.CurrentCulture),
+                                                            Globals.Default.CurrentCulture, nameof(InsertMaterialType.InsertFamilyName)),
                                                         AnchorFamilyId = item.AnchorFamilyId ?? default,
                                                         DisplayNominalDiameter = item.DisplayNominalDiameter,
                                                         NominalDiameter = item.NominalDiameter ?? default,
@@ -305,17 +302,17 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                                         MaterialGrade = Utility.GetLocalizedNameOnLang(item,
                                                             Globals.Default.CurrentCulture,
                                                             nameof(
-                                                                LoadAllInsertMaterialTypesForCBPCastInPlaceView
+                                                                InsertMaterialType
                                                                     .MaterialGrade)),
                                                         ProductMaterial = Utility.GetLocalizedNameOnLang(item,
                                                             Globals.Default.CurrentCulture,
                                                             nameof(
-                                                                LoadAllInsertMaterialTypesForCBPCastInPlaceView
+                                                                InsertMaterialType
                                                                     .ProductMaterial)),
                                                         ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item,
                                                             Globals.Default.CurrentCulture,
                                                             nameof(
-                                                                LoadAllInsertMaterialTypesForCBPCastInPlaceView
+                                                                InsertMaterialType
                                                                     .ProductMaterialFilter)),
                                                         ImageId = item.ImageId ?? default
 
@@ -466,7 +463,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                                 {
                                                     InsertFamilyId = item.InsertFamilyId,
                                                     InsertFamilyName = Utility.GetLocalizedNameOnLang(item,
-                                                        Globals.Default.CurrentCulture),
+                                                        Globals.Default.CurrentCulture, nameof(InsertMaterialType.InsertFamilyName)),
                                                     AnchorFamilyId = item.AnchorFamilyId ?? default,
                                                     DisplayNominalDiameter = item.DisplayNominalDiameter,
                                                     NominalDiameter = item.NominalDiameter ?? default,
@@ -485,16 +482,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                                     MaterialSteelID = item.MaterialSteelID ?? default,
                                                     MaterialGrade = Utility.GetLocalizedNameOnLang(item,
                                                         Globals.Default.CurrentCulture,
-                                                        nameof(LoadAllInsertMaterialTypesForCBPMechanicalView
-                                                            .MaterialGrade)),
+                                                        nameof(InsertMaterialType.MaterialGrade)),
                                                     ProductMaterial = Utility.GetLocalizedNameOnLang(item,
                                                         Globals.Default.CurrentCulture,
-                                                        nameof(LoadAllInsertMaterialTypesForCBPMechanicalView
-                                                            .ProductMaterial)),
+                                                        nameof(InsertMaterialType.ProductMaterial)),
                                                     ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item,
                                                         Globals.Default.CurrentCulture,
-                                                        nameof(LoadAllInsertMaterialTypesForCBPMechanicalView
-                                                            .ProductMaterialFilter)),
+                                                        nameof(InsertMaterialType.ProductMaterialFilter)),
                                                     ImageId = item.ImageId ?? default
 
                                                 }));
@@ -522,7 +516,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                                 {
                                                     InsertFamilyId = item.InsertFamilyId,
                                                     InsertFamilyName = Utility.GetLocalizedNameOnLang(item,
-                                                        Globals.Default.CurrentCulture),
+                                                        Globals.Default.CurrentCulture, nameof(InsertMaterialType.InsertFamilyName)),
                                                     AnchorFamilyId = item.AnchorFamilyId ?? default,
                                                     AnchorFamilyName = item.AnchorFamilyName,
                                                     DisplayNominalDiameter = item.DisplayNominalDiameter,
@@ -539,16 +533,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                                     MaterialSteelID = item.MaterialSteelID ?? default,
                                                     MaterialGrade = Utility.GetLocalizedNameOnLang(item,
                                                         Globals.Default.CurrentCulture,
-                                                        nameof(LoadAllInsertMaterialTypesForCBPAdhesiveView
-                                                            .MaterialGrade)),
+                                                        nameof(InsertMaterialType.MaterialGrade)),
                                                     ProductMaterial = Utility.GetLocalizedNameOnLang(item,
                                                         Globals.Default.CurrentCulture,
-                                                        nameof(LoadAllInsertMaterialTypesForCBPAdhesiveView
-                                                            .ProductMaterial)),
+                                                        nameof(InsertMaterialType.ProductMaterial)),
                                                     ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item,
                                                         Globals.Default.CurrentCulture,
-                                                        nameof(LoadAllInsertMaterialTypesForCBPAdhesiveView
-                                                            .ProductMaterialFilter)),
+                                                        nameof(InsertMaterialType.ProductMaterialFilter)),
                                                     ImageId = item.ImageId ?? default
 
                                                 }));
@@ -581,7 +572,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                                         {
                                                             InsertFamilyId = item.InsertFamilyId,
                                                             InsertFamilyName = Utility.GetLocalizedNameOnLang(item,
-                                                                Globals.Default.CurrentCulture),
+                                                                Globals.Default.CurrentCulture, nameof(InsertMaterialType.InsertFamilyName)),
                                                             AnchorFamilyId = item.AnchorFamilyId ?? default,
                                                             AnchorFamilyName = item.AnchorFamilyName,
                                                             DisplayNominalDiameter = item.DisplayNominalDiameter,
@@ -598,17 +589,17 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                                             MaterialGrade = Utility.GetLocalizedNameOnLang(item,
                                                                 Globals.Default.CurrentCulture,
                                                                 nameof(
-                                                                    LoadAllInsertMaterialTypesForCBPCastInPlaceBoltView
+                                                                    InsertMaterialType
                                                                         .MaterialGrade)),
                                                             ProductMaterial = Utility.GetLocalizedNameOnLang(item,
                                                                 Globals.Default.CurrentCulture,
                                                                 nameof(
-                                                                    LoadAllInsertMaterialTypesForCBPCastInPlaceBoltView
+                                                                    InsertMaterialType
                                                                         .ProductMaterial)),
                                                             ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item,
                                                                 Globals.Default.CurrentCulture,
                                                                 nameof(
-                                                                    LoadAllInsertMaterialTypesForCBPCastInPlaceBoltView
+                                                                    InsertMaterialType
                                                                         .ProductMaterialFilter)),
                                                             ImageId = item.ImageId ?? default
 
@@ -637,7 +628,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                                         {
                                                             InsertFamilyId = item.InsertFamilyId,
                                                             InsertFamilyName = Utility.GetLocalizedNameOnLang(item,
-                                                                Globals.Default.CurrentCulture),
+                                                                Globals.Default.CurrentCulture, nameof(InsertMaterialType.InsertFamilyName)),
                                                             AnchorFamilyId = item.AnchorFamilyId ?? default,
                                                             DisplayNominalDiameter = item.DisplayNominalDiameter,
                                                             NominalDiameter = item.NominalDiameter ?? default,
@@ -657,17 +648,17 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                                             MaterialGrade = Utility.GetLocalizedNameOnLang(item,
                                                                 Globals.Default.CurrentCulture,
                                                                 nameof(
-                                                                    LoadAllInsertMaterialTypesForCBPCastInPlaceView
+                                                                    InsertMaterialType
                                                                         .MaterialGrade)),
                                                             ProductMaterial = Utility.GetLocalizedNameOnLang(item,
                                                                 Globals.Default.CurrentCulture,
                                                                 nameof(
-                                                                    LoadAllInsertMaterialTypesForCBPCastInPlaceView
+                                                                    InsertMaterialType
                                                                         .ProductMaterial)),
                                                             ProductMaterialFilter = Utility.GetLocalizedNameOnLang(item,
                                                                 Globals.Default.CurrentCulture,
                                                                 nameof(
-                                                                    LoadAllInsertMaterialTypesForCBPCastInPlaceView
+                                                                    InsertMaterialType
                                                                         .ProductMaterialFilter)),
                                                             ImageId = item.ImageId ?? default
 

@@ -228,6 +228,16 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                 applicationLogger.ErrorAsync("Error in Get3DModelforReportsCMUWall() in reports ", ex);
             }
         }
+        /// <summary>
+        /// The masonry comparison table: its rows carry the same figures under the same names as
+        /// the slab's, so the table is built from a copy of them as slab rows.
+        /// </summary>
+        public XRTable CreateCompareDataTable(List<AnchorCompareResultObject> lstCompetitorObject)
+        {
+            return CreateCompareDataTable(Newtonsoft.Json.JsonConvert.DeserializeObject<List<DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.AnchorCompareResultObject>>(
+                Newtonsoft.Json.JsonConvert.SerializeObject(lstCompetitorObject)));
+        }
+
         //Tension Chart
         public XRChart CreateTensionChart(List<AnchorCompareResultObject> lstCompetitorObject)
         {

@@ -80,26 +80,26 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                 {
                     var data = new AnchorData
                     {
-                        AnchorFamily = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(item.AnchorFamily)),
+                        AnchorFamily = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "AnchorFamily"),
                         AnchorFamilyId = item.AnchorFamilyId,
                         AnchorGroupId = item.AnchorGroupId,
-                        AnchorGroup = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(item.AnchorGroup)),
+                        AnchorGroup = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "AnchorGroup"),
                         AnchorTypeId = item.AnchorTypeID,
-                        AnchorType = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(item.AnchorType)),
+                        AnchorType = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "AnchorType"),
                         AnchorBrandId = item.AnchorBrandId,
-                        AnchorBrand = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(item.AnchorBrand)),
+                        AnchorBrand = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "AnchorBrand"),
                         ConnectionStyleId = item.ConnectionStyleId,
                         Style = item.Style,
                         MaterialID = item.MaterialID.HasValue ? item.MaterialID.Value : default,
                         MaterialSteelID = item.MaterialID.HasValue ? item.MaterialID.Value : default,
                         MaterialGrade = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(item.MaterialGrade)),
-                        Material = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(item.MaterialName)),
+                        Material = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "MaterialName"),
                         Diameter = item.Diameter.HasValue ? item.Diameter.Value : default,
                         Embedment = item.Embedment.ToString() ?? "0.0",
                         InitialEmbedment = item.InitialEmbedment.HasValue ? item.InitialEmbedment.Value : default,
                         AnchorDisplaySize = item.AnchorDisplaySize,
                         InsertFamilyId = item.InsertFamilyId.HasValue ? item.InsertFamilyId.Value : default,
-                        InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, nameof(item.InsertFamilyName))
+                        InsertFamilyName = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "InsertFamilyName")
                     };
 
                     return data;
@@ -188,9 +188,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             var selectedAdditionalProperty = additionalPropertiesList.FirstOrDefault(item => item.ACIMechanicalEmbedmentID == additionalProperty.ACIMechanicalEmbedmentID && item.Hmin == additionalProperty.Hmin.GetValueOrDefault());
                             var embedment = additionalProperty.EmbedmentNominal.HasValue ? additionalProperty.EmbedmentNominal.Value : 0;
                             var diameter = size.AnchorDiameter.HasValue ? size.AnchorDiameter.Value : 0;
-                            var materialGrade = Utility.GetLocalizedNameOnLang(material, Globals.Default.CurrentCulture, nameof(material.MaterialGrade));
-                            var materialType = Utility.GetLocalizedNameOnLang(material, Globals.Default.CurrentCulture, nameof(material.MaterialType));
-                            var materialClass = Utility.GetLocalizedNameOnLang(material, Globals.Default.CurrentCulture, nameof(material.MaterialClass));
+                            var materialGrade = Utility.GetLocalizedNameOnLang(material, Globals.Default.CurrentCulture, "MaterialGrade");
+                            var materialType = Utility.GetLocalizedNameOnLang(material, Globals.Default.CurrentCulture, "MaterialType");
+                            var materialClass = Utility.GetLocalizedNameOnLang(material, Globals.Default.CurrentCulture, "MaterialClass");
                             // Each localized text falls back to its English column when it is
                             // blank in the current culture.
                             var materialGradeDisplay = !string.IsNullOrWhiteSpace(materialGrade) ? materialGrade : material.MaterialGradeEnglish;
@@ -200,14 +200,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
 
                             results.Add(new AnchorData
                             {
-                                AnchorFamily = Utility.GetLocalizedNameOnLang(anchor, Globals.Default.CurrentCulture, nameof(anchor.AnchorFamily)),
+                                AnchorFamily = Utility.GetLocalizedNameOnLang(anchor, Globals.Default.CurrentCulture, "AnchorFamily"),
                                 AnchorFamilyId = anchor.AnchorFamilyID,
                                 AnchorGroupId = anchor.AnchorGroupID,
                                 AnchorGroup = anchor.AnchorGroupName,
                                 AnchorTypeId = anchor.AnchorTypeID,
-                                AnchorType = Utility.GetLocalizedNameOnLang(anchor, Globals.Default.CurrentCulture, nameof(anchor.AnchorType)),
+                                AnchorType = Utility.GetLocalizedNameOnLang(anchor, Globals.Default.CurrentCulture, "AnchorType"),
                                 AnchorBrandId = anchor.AnchorBrandId ?? 0,
-                                AnchorBrand = Utility.GetLocalizedNameOnLang(anchor, Globals.Default.CurrentCulture, nameof(anchor.AnchorBrand)),
+                                AnchorBrand = Utility.GetLocalizedNameOnLang(anchor, Globals.Default.CurrentCulture, "AnchorBrand"),
                                 ConnectionStyleId = size.ConnectionStyleID,
                                 MaterialID = material.MaterialID,
                                 MaterialSteelID = additionalProperty.MaterialSteelID ?? material.MaterialID,
