@@ -44,8 +44,8 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum SApplicableCode { ACI11 = 1, ACI14 = 2, CSA = 4, ASCE16 = -1 }
 
-    public enum DesignMethods { ACI318_11 = 1, ACI318_14 = 2, AISC360_22_ASD = -1, IMPERIAL_ASDLRFD = -1, Design_Method_ASD = -1, AISC360_22_LRFD_Metric = -2, METRIC_ASDLRFD = -2, Design_Method_LRFD = -2, ASCE_Imperial = -3, AmericanDepthReduced = -4, AmericanVariableDepthCastInPlace = -5, AmericanVariableDepthPrestressed = -6, TxDOTDepthReduced = -7, TxDOTVariableDepthPrestressed = -8,
-        ASD = AISC360_22_ASD, ASD_Canadian = -9 }
+    public enum DesignMethods { ACI318_11 = 1, ACI318_14 = 2, AISC360_22_ASD = -1, IMPERIAL_ASDLRFD = -1, Design_Method_ASD = -1, AISC360_22_LRFD_Metric = -2, METRIC_ASDLRFD = -2, Design_Method_LRFD = -2, LRFD = -2, ASCE_Imperial = -3, AmericanDepthReduced = -4, AmericanVariableDepthCastInPlace = -5, AmericanVariableDepthPrestressed = -6, TxDOTDepthReduced = -7, TxDOTVariableDepthPrestressed = -8,
+        ASD = AISC360_22_ASD, ASD_Canadian = -9, ACI318AppendixD = -10 }
 
     public enum DesignUnitsEnum { US = 1, Metric = 2 }
 
@@ -117,12 +117,19 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum StandOffSizeEnumn { Zero = 0, OneInch = 1, FourInch = 4 }
 
-    public enum PlateShapeEnumn { None = 4, Round = 2, Circular = 2 }
+    /// <summary>Plate shapes as Lookups.db numbers them (1 rectangular, 2 circular, 4 no plate).</summary>
+    public enum PlateShapeEnumn { None = 4, NoPlate = 4, Round = 2, Circular = 2 }
 
     public enum PlateShapes { GappedBeam = -1 }
 
-    /// <summary>Masonry fixture types as Lookups.db numbers them.</summary>
+    /// <summary>The service temperature range the screens fall back to (176 °F short term, 110 °F long term).</summary>
+    public enum EnumTemperatureRange { TemperatureBelow1000 = 4 }
+
+    /// <summary>Masonry fixture types as Lookups.db numbers them (vw_MS_FixtureType: 1 base plate, 2 ledger).</summary>
     public enum FixtureTypes { None = 0, Plate = 1, Ledger = 2 }
+
+    /// <summary>Nut family ids (NutFamilyID) of the oriented flange nuts the masonry view draws; the shipped Lookups.db lists none.</summary>
+    public enum AnchorFamilyID { GenericOrientedFlange = -1, BraterioRedHeadOrientedFlange = -2, WeldingOnNutOrientedFlange = -3 }
 
     public enum AnchorGroupEnumns { Group1 = 1, Group2 = 2, Group3 = 3 }
 
@@ -263,7 +270,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
 
     public enum Seismic { First = -1, Seventh = -7 }
 
-    public enum ProfileType { PolyvaleAdhesive = -1, WoodConnectors = -2 }
+    public enum ProfileType { PolyvaleAdhesive = -1, WoodConnectors = -2, Rectangular = 15 }
 
     /// <summary>Design unit codes, compared with Globals' unit numbers directly.</summary>
     public static class DesignUnit
@@ -273,17 +280,17 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
 
     public enum Method { ACI_318_11 = 1, ACI_318_14 = 2, ACI_318_19 = 40, CSA_A23_3_14 = 4, CSA_A23_3_24 = 57 }
 
-    public enum PlateShape { Rectangle = 1, Round = 2 }
+    public enum PlateShape { Rectangle = 1, Round = 2, NoPlate = 4, LockPlate = -1 }
 
     public enum BaseMaterialType { NormalConcrete = 1, NormalWeightConcrete = 1, Normalweight = 1, AllLightWeightConcrete = 2, Alllightweight = 2, SandLightWeightConcrete = 3, Sandlightweight = 3 }
 
-    /// <summary>Design methods of the masonry and steel reports; the steel ones and the masonry codes
-    /// (ASD ... prescriptive joints) are not offered by Lookups.db.</summary>
+    /// <summary>Design methods of the masonry and steel reports; the steel ones are not offered here.</summary>
     public enum DesignMethod
     {
-        ACI = 40, ACISAD = -1, AISC360 = -2, AISC360METRIC = -3, Building = -4,
-        ASD = -5, LRFD = -6, MSJC2022ASD = -7, MSJC2013ASD = -8, TMS402ASD = -9, ForceLevelDesign = -10,
-        PrescriptiveHorizontalMasonryJoint = -11, PrescriptiveHorizontalMasonryJoint2022 = -12
+        ACI = 40, ACISAD = -1, AISC360 = -2, AISC360METRIC = -3, Building = -4, TensionAndShearWithTorsion = -5, TensionAndShearWithoutTorsion = -6,
+        // The masonry design methods; the shipped Lookups.db lists none.
+        ASD = -7, LRFD = -8, ForceLevelDesign = -9, MSJC2013ASD = -10, MSJC2022ASD = -11, TMS402ASD = -12,
+        PrescriptiveHorizontalMasonryJoint = -13, PrescriptiveHorizontalMasonryJoint2022 = -14, StrengthDesign = -15, ASDStressDesign = -16,
     }
 
     /// <summary>Design types of the start screen: 5, masonry, has construction and loading groups.</summary>
