@@ -5,7 +5,7 @@ using ClosedXML.Excel;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadWizard.ViewModel;
-using Microsoft.Extensions.DependencyInjection;
+using DALRONO.TORMEREX.Logging.Interfaces;
 using Xunit;
 
 namespace Tormerex.Tests.Part001Screens
@@ -15,6 +15,7 @@ namespace Tormerex.Tests.Part001Screens
     /// workbook the test writes (row 1 names the load columns, each further row fills the component load at its
     /// position).
     /// </summary>
+    [Collection("Part010 program")]
     public class MasonryLoadImportTests
     {
         [Fact]
@@ -35,11 +36,10 @@ namespace Tormerex.Tests.Part001Screens
                 sheet.Cell(3, 3).Value = 6;
                 book.SaveAs(path);
             }
-            // The UI assembly's types are not scanned where WPF does not load, so the wizard's view model is registered here.
-            var services = new ServiceCollection();
-            services.AddTransient<PopupLoadWizardMasonaryViewModel>();
-            ServiceLocator.Initialize(ServiceConfigurator.BuildServiceProvider(additionalServices: services));
-            var wizard = ServiceLocator.GetRequiredService<PopupLoadWizardMasonaryViewModel>();
+            // The services as the program builds them; the UI assembly's types are not scanned where WPF does
+            // not load, so the wizard's view model is built here as the container would build it.
+            Part010.ProgramFixture.Start();
+            var wizard = new PopupLoadWizardMasonaryViewModel(ServiceLocator.GetRequiredService<IApplicationLogger>());
             wizard.LoadWizardComponentLoads = new ObservableCollection<LoadWizardComponentLoadsModel>
             {
                 new LoadWizardComponentLoadsModel { Type = "Nuz" },

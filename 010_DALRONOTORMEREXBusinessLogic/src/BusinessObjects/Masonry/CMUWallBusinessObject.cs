@@ -2581,7 +2581,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry
         }
         public List<WarningsforReport> WarningsandRemarksforReport { get; set; }
 
-        public List<Models.CBP.LoadWizard.LoadWizardDataCollection> ListLoadwizardDataCollectionfromBO { get; set; }
+        public List<Models.CBP.LoadWizard.LoadWizardDataCollection> ListLoadwizardDataCollectionfromBO { get; set; } = new List<Models.CBP.LoadWizard.LoadWizardDataCollection>();
         #region Custom Anchors
         /// <summary>
         /// Using to check whether the assembly is a custom anchors or not.

@@ -1,0 +1,126 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
+using DALRONO.TORMEREX.BusinessLogic.Models;
+using DALRONO.TORMEREX.BusinessLogic.Models.CBP.LoadWizard;
+using DALRONO.TORMEREX.Core;
+using DALRONO.TORMEREX.Logging.Interfaces;
+using DALRONO.TORMEREX.Shared;
+using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadWizard.ViewModel;
+using Tormerex.Tests.Part010;
+using Xunit;
+
+namespace Tormerex.Tests.Part001Screens
+{
+    /// <summary>
+    /// The masonry load wizard on a CMU wall opened from its start template: the view model built as the container
+    /// builds it, opened as its view opens it (the combination it was opened for, then OnUserControlLoaded).
+    /// </summary>
+    [Collection("Part010 program")]
+    public class MasonryLoadWizardTests
+    {
+        private static PopupLoadWizardMasonaryViewModel OpenWizard(int combination, LoadWizardCollection stored = null)
+        {
+            ProgramFixture.OpenTemplate("DefaultValuesforMasonryCMUWall");
+            var wall = MasonryCMUWall.Instance;
+            wall._loadWizardDataDictionary.Clear();
+            wall._CMUWallBusinessObject.ListLoadwizardDataCollectionfromBO.Clear();
+            if (stored != null)
+            {
+                wall._CMUWallBusinessObject.ListLoadwizardDataCollectionfromBO.Add(new LoadWizardDataCollection { Id = combination, LoadwizardDataCollection = stored });
+            }
+            var wizard = new PopupLoadWizardMasonaryViewModel(ServiceLocator.GetRequiredService<IApplicationLogger>());
+            wizard._selectedLoadCombination = new LoadCombination { Value = combination };
+            wizard.OnUserControlLoaded();
+            return wizard;
+        }
+
+        [Fact]
+        public void OpeningListsTheCombinationsOfTheCodeAndKeepsTheirDataForTheWall()
+        {
+            var wizard = OpenWizard(3);
+
+            Assert.Equal(new[] { "Nuz", "Vux", "Vuy", "Muz", "Mux", "Muy" }, wizard.LoadWizardComponentLoads.Select(c => c.Type));
+            Assert.Equal(16, wizard.LoadWizardLoadCombinations.Count);
+            Assert.Equal("U = 1.4 ( D ) + 1.4 ( F )", wizard.LoadWizardLoadCombinations.Single(c => c.IsSelected).LoadDefinition);
+            // ACI 318-19 is no ASD method: the seismic rows carry the overstrength factor 2.5.
+            Assert.Equal("U = 0.9 ( D + F ) + 2.5 ( E ) + 1.6 ( H )", wizard.LoadWizardLoadCombinations.Last().LoadDefinition);
+            Assert.Equal("D,1", wizard.CustomLoadWizardLoadCombinations.Single().LoadDefinition);
+            Assert.Same(wizard.LoadwizardDataCollection, MasonryCMUWall.Instance._loadWizardDataDictionary[3]);
+            Assert.Equal(2.5, wizard.LoadwizardDataCollection.CLOmega);
+        }
+
+        [Fact]
+        public void ReopeningRestoresTheWallsDataOfTheCombinationInItsCurrentForm()
+        {
+            var user = new LoadWizardModel { LoadDefinition = "User Defined Load", IsSelected = true };
+            var first = new LoadWizardModel { LoadDefinition = "U = 1.4 ( D ) + 1.4 ( F )", N = 80 };
+            var stored = new LoadWizardCollection
+            {
+                LoadWizardComponentLoadsCollection = new ObservableCollection<LoadWizardComponentLoadsModel>(
+                    new[] { "Nuz", "Nux", "Nuy", "Muz", "Mux", "Muy" }.Select(t => new LoadWizardComponentLoadsModel { Type = t })),
+                LoadWizardLoadCombinationsCollection = new ObservableCollection<LoadWizardModel> { user, first },
+                UserLoadWizardLoadCombinations = new ObservableCollection<LoadWizardModel> { new LoadWizardModel { LoadDefinition = "Old" } },
+                CustomLoadWizardLoadCombinations = new ObservableCollection<LoadWizardModel>(),
+                CLOmega = 1.7,
+                CLf1 = 0.5,
+                CLf2 = 0.2,
+            };
+
+            var wizard = OpenWizard(3, stored);
+
+            // Saved under the old names, the shear rows are read as Vux and Vuy.
+            Assert.Equal(new[] { "Nuz", "Vux", "Vuy" }, wizard.LoadWizardComponentLoads.Take(3).Select(c => c.Type));
+            // A user-defined row saved at the head of the standard combinations moves to the user list.
+            Assert.Same(user, wizard.UserLoadWizardLoadCombinations.Single());
+            Assert.Same(first, wizard.LoadWizardLoadCombinations.Single());
+            Assert.True(first.IsSelected);
+            // Results of an earlier calculation are not shown again.
+            Assert.Equal(0, first.N);
+            Assert.Equal("D,1", wizard.CustomLoadWizardLoadCombinations.Single().LoadDefinition);
+            Assert.Equal((1.7, 0.5, 0.2), (wizard.CLOmega, wizard.CLf1, wizard.CLf2));
+        }
+
+        [Fact]
+        public void CalculatingHandsEachCombinationsLoadsToTheWallsCheckAndEndsReady()
+        {
+            var wizard = OpenWizard(3);
+            var wall = MasonryCMUWall.Instance;
+            Globals.Default.PlateAndAnchorData = wall._CMUWallBusinessObject.PlateAndAnchorData ?? new _2DLayoutData();
+            var last = wizard.LoadWizardLoadCombinations.Last();
+            (last.Nuz, last.Vux, last.Vuy, last.Mux, last.Muy, last.Muz) = (300, 200, 100, 40, 30, 20);
+
+            wizard.CalculateCommand.Execute("LoadCombination");
+
+            var clock = Stopwatch.StartNew();
+            while (!wizard.IsCalculateButtonEnable && clock.Elapsed < TimeSpan.FromSeconds(60))
+            {
+                Thread.Sleep(50);
+            }
+            Assert.Equal("Calculations completed successfully", wizard.StatusMessage);
+            Assert.True(wizard.IsApplyButtonEnable);
+            var b = wall._CMUWallBusinessObject;
+            // The wall holds the loads of the combination checked last: Nuz is its Fz, the shears its Fx and Fy.
+            Assert.Equal((300.0, 200.0, 100.0, 40.0, 30.0, 20.0), (b.LoadFz, b.LoadFx, b.LoadFy, b.LoadMx, b.LoadMy, b.LoadMz));
+            Assert.False(b.isLoadWizard);
+            // Combinations without loads are not checked and show no utilisation.
+            Assert.All(wizard.LoadWizardLoadCombinations.Take(15), c => Assert.Equal((0.0, 0.0, 0.0), (c.N, c.V, c.I)));
+        }
+
+        [Fact]
+        public void AnOverstrengthFactorOutsideOneToThreeIsAnErrorOfTheWizard()
+        {
+            var wizard = OpenWizard(3);
+
+            wizard.CLOmega = 3.5;
+            Assert.True(wizard.HasErrors);
+            Assert.NotEmpty(wizard.GetErrors(nameof(wizard.CLOmega)).Cast<string>());
+
+            wizard.CLOmega = 3;
+            Assert.False(wizard.HasErrors);
+        }
+    }
+}
