@@ -30,7 +30,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
 {
     using AnchorGroup = DALRONO.TORMEREX.Shared.AnchorTypes;
     using AnchorConnectionStyle = DALRONO.TORMEREX.BusinessLogic.Codes.ConnectionStyle;
-    using AnchorPlateShape = DALRONO.TORMEREX.BusinessLogic.Codes.PlateShape;
     using ConnectionStyle = DALRONO.TORMEREX.BusinessLogic.Messages.CBP.ConnectionStyle;
     using DesignUnit = DALRONO.TORMEREX.BusinessLogic.Codes.DesignUnit;
     using Image = System.Drawing.Image;

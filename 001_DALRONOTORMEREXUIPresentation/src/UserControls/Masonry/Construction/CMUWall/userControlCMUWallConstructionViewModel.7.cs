@@ -21,7 +21,6 @@ using QuantityType = BusinessObjects.QuantityAttribute.QuantityType;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUWall
 {
-    using PlateShapeOptions = DALRONO.TORMEREX.BusinessLogic.Codes.PlateShape;
     public partial class userControlCMUWallConstructionViewModel : LoggingViewModelBase, INotifyPropertyChanged, INotifyDataErrorInfo
     {
         public PlateShape SelectedPlateShape
