@@ -22,7 +22,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
     /// <summary>
     /// Registers the classes that the business logic fetches from the service locator by their own
     /// type: the module singletons, their business objects (a working object and a copy, so
-    /// transient), the calculation engines and the design unit lookup.
+    /// transient), the calculation engines, the design unit lookup and the load wizards' rows.
     /// </summary>
     public static class BusinessLogicServiceRegistration
     {
@@ -38,6 +38,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
             services.AddTransient<PIR.SpecialMomentFrame.SpecialMomentFrame>().AddTransient<SpecialMomentFrameBusinessObject>();
             services.AddTransient<PIR.SpecialStructuralWall.SpecialStructuralWall>().AddTransient<SpecialStructuralWallBusinessObject>();
             services.AddTransient<Calculations_ACI_CSA>().AddTransient<Calculations_CEN_AS>().AddTransient<DesignUnit>();
+            services.AddTransient<Models.LoadWizardModel>().AddTransient<Models.LoadWizardComponentLoadsModel>();
         }
     }
 }

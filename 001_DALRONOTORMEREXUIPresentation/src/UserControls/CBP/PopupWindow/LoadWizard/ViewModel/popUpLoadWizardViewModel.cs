@@ -147,7 +147,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
                     LoadDefinition = count == 0 ? LocalizedText.UserDefinedLoad : LocalizedText.UserDefinedLoad + " " + count
                 };
                 UserLoadWizardLoadCombinations.Add(row);
-                SelectRow(obj as DataGrid, row);
+                if (obj != null)
+                {
+                    SelectRow(obj, row);
+                }
             }
             catch (Exception ex)
             {
@@ -181,7 +184,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
                     Muy = Dead("Muy")
                 };
                 CustomLoadWizardLoadCombinations.Add(row);
-                SelectRow(obj as DataGrid, row);
+                if (obj != null)
+                {
+                    SelectRow(obj, row);
+                }
             }
             catch (Exception ex)
             {
@@ -189,13 +195,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
             }
         }
 
-        private static void SelectRow(DataGrid dataGrid, LoadWizardModel row)
+        /// <summary>
+        /// Selects the new row in the grid the view handed in and brings it into view.
+        /// </summary>
+        private static void SelectRow(object obj, LoadWizardModel row)
         {
-            if (dataGrid != null)
-            {
-                dataGrid.SelectedItem = row;
-                dataGrid.ScrollIntoView(row);
-            }
+            DataGrid dataGrid = (DataGrid)obj;
+            dataGrid.SelectedItem = row;
+            dataGrid.ScrollIntoView(row);
         }
 
         private static LoadWizardComponentLoadsModel CreateLoadComponent(string type)
