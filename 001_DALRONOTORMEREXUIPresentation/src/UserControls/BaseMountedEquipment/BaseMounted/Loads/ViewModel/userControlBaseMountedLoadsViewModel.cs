@@ -1006,6 +1006,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 Messenger.Default.Unregister("OnSeismincandWindvaluesupdate", "SeismincandWindvaluesreload");
                 Messenger.Default.Register<bool>("OnSeismincandWindvaluesupdate", Seismic_windload, "SeismincandWindvaluesreload");
 
+                Messenger.Default.Unregister("OnSeismicLoadingReceivedfromLW", "BME_LW_SeismicLoading");
+                Messenger.Default.Register<bool>("OnSeismicLoadingReceivedfromLW", OnSeismicLoadingReceivedfromLW, "BME_LW_SeismicLoading");
+
                 Logger.DebugAsync("BaseMountedLoadsViewModel initialization completed");
             }
             catch (Exception ex)

@@ -326,6 +326,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 Wind_Ph = Math.Round(BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.BMELoadWizard.Wind_Pressure_V, 2);
                 Wind_Fv = Math.Round(BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.BMELoadWizard.Wind_Force_N, 2);
                 Wind_Pv = Math.Round(BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.BMELoadWizard.Wind_Pressure_N, 2);
+                // The loads panel shows the new wizard forces too.
+                Messenger.Default.Send(true, "SeismincandWindvaluesreload");
             }
             catch (Exception ex)
             {
