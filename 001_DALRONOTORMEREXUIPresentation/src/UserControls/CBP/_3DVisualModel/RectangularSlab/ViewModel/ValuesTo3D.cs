@@ -5,6 +5,7 @@ using State = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.ViewModel
 {
     using Hnom = global::DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Hnom;
+    using Edge = global::DALRONO.TORMEREX.BusinessLogic.Models.Edge;
     /// <summary>
     /// A snapshot of design inputs for the 3D model; setters are internal, so only this assembly
     /// can fill it and other code only reads.
