@@ -384,6 +384,8 @@ namespace DALRONO.TORMEREX.UIPresentation
                     }
                     else
                     {
+                        // Kept for the licence agreement that follows activation, which opens it.
+                        StartFilePath = e.Args[0];
                         dialog = GetActivationScreen(window);
                         ShutdownMode = ShutdownMode.OnMainWindowClose;
                         dialog.Show();
@@ -849,7 +851,8 @@ namespace DALRONO.TORMEREX.UIPresentation
                 return;
             }
 
-            dialog = GetEULAScreenScreen(window, true);
+            // A file named on the command line is opened after the agreement instead of the start screen.
+            dialog = GetEULAScreenScreen(window, string.IsNullOrEmpty(StartFilePath));
             ShutdownMode = ShutdownMode.OnMainWindowClose;
             dialog.Show();
             DALRONO.TORMEREX.Shared.EULAControl.IsEULAShown = true;
