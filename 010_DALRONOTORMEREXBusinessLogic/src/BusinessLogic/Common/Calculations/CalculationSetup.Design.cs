@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
 using DALRONO.TORMEREX.Shared;
 
@@ -108,6 +109,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             design.Actions.IsReducedTorqued = Convert.ToBoolean(Member(x, "IsReducedTorque"));
             design.Actions.SeismicConditionNId = x.SelectedSeismicConditionN?.Value ?? 0;
             design.Actions.SeismicConditionVId = x.SelectedSeismicConditionV?.Value ?? 0;
+            // Base-mounted equipment: its loads are the load wizard's wind and seismic forces on the
+            // equipment.
+            if (x is BaseMountedBusinessObject equipment) SetEquipment(equipment, design);
 
             // Fixture: the base plate outline.
             var plate = x.PlateAndAnchorData?.plateData?.listPlateCoordiantes as System.Collections.IEnumerable;
@@ -128,6 +132,60 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             CalculateSpacingsAndEdges(design);
             ComputeTauFinal(design);
             GenerateSpecTextForActiveAnchor(design);
+        }
+
+        // The equipment and the load wizard's inputs, which the wind and seismic loads of the
+        // base-mounted calculation read (its angle sweep steps by the wizard's angle increment).
+        private static void SetEquipment(BaseMountedBusinessObject x, Design design)
+        {
+            var e = design.Equipment;
+            e.Weight = x.EquipmentWeight;
+            e.Height = x.EquipmentHeight;
+            e.Length = x.EquipmentLength;
+            e.Width = x.EquipmentWidth;
+            e.Diameter = x.EquipmentDiameter;
+            e.ShapeId = x.SelectedEquipmentShape?.Value ?? 0;
+            e.ShapeName = x.SelectedEquipmentShape?.Name;
+            e.CGx = x.CGx;
+            e.CGy = x.CGy;
+            e.CGz = x.CGz;
+            e.IsRoofTop = x.Is_EQ_Location_Rooftop;
+            e.RoofHeight = x.MeanRoofHeight;
+            e.Elevation = x.EquipmentElevation;
+            e.BuildingLength = x.BuildingLength;
+            e.BuildingWidth = x.BuildingWidth;
+            design.Member.IsHouseKeepingPadChecked = x.IsHouseKeepingPadChecked;
+            design.Member.PadThickness = x.PadThickness;
+            design.Member.AnchorTo = x.SelectedAnchorTo;
+
+            var w = x.BMELoadWizard;
+            var a = design.Actions;
+            a.WindLoading = w.EQ_Wind_Loading;
+            a.ExposureClassId = w.Wind_Exposure?.Value ?? 0;
+            a.ExposureClassName = w.Wind_Exposure?.Name;
+            a.WindVelocity = w.Wind_Velocity;
+            a.SurfaceTypeId = w.EQ_Surface?.Value ?? 0;
+            a.SurfaceTypeName = w.EQ_Surface?.Name;
+            a.IsManualKd = w.User_Kd;
+            a.DirectionalityFactor = w.L_Kd;
+            a.ConsiderTopography = w.Active_Topo;
+            a.IsUserKzt = w.User_Kzt;
+            a.UserKzt = w.L_Kzt;
+            a.TopographyTypeId = w.T_Type?.Value ?? 0;
+            a.Lh = w.T_Lh;
+            a.Height = w.T_Height;
+            a.Distance = w.T_Distance;
+            a.IsGroundElevated = w.IsGroundElevated;
+            a.GroundElevation = w.GroundElevation;
+            a.IsManualGust = w.User_Gust;
+            a.Gust = w.L_Gust;
+            a.IsActiveSeismic = w.Active_Seismic;
+            a.SpectralAcceleration = w.LS_Spectral_Acc;
+            a.ReponseFactor = w.LS_Response;
+            a.ImportanceFactor = w.LS_Importance;
+            a.AmplificationFactor = w.LS_Amplification;
+            a.OverStrengthFactor = w.LS_Omega;
+            a.AngleIncrement = w.Angle_Increment;
         }
 
         // The member edges as coordinates: each edge lies its edge distance beyond the outermost
