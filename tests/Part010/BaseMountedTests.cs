@@ -1,0 +1,51 @@
+using System;
+using System.Linq;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted;
+using DALRONO.TORMEREX.Shared;
+using Xunit;
+
+namespace Tormerex.Tests.Part010
+{
+    [Collection("Part010 program")]
+    public class BaseMountedTests
+    {
+        [Fact]
+        public void TheSeismicForceOfTheEquipmentIsSharedByItsAnchorsAndTheCornerAnchorCarriesTheOverturning()
+        {
+            ProgramFixture.OpenTemplate("DefaultValuesforBaseMounted", 1, 2, "ACI 318-14");
+            Assert.Equal(DesignPresets.BaseMounted, Globals.Default.SelectedDesignPreset);
+            var module = BaseMounted.Instance;
+            var b = module._baseMountedBusinessObject;
+            // The equipment's loads come from the load wizard: switch its seismic loads on as the
+            // wizard does (its inputs at their defaults, the template's 45 degree steps).
+            b.BMELoadWizard.Active_Seismic = true;
+            Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
+            b.CanCalculate = b.IsDataPopulationComplete = true;
+
+            module.CalculateBaseMounted();
+
+            // 2000 lb of equipment at grade, Sds 1.96, ap 1, Rp 2.5, Ip 1: 0.4 ap Sds Wp / (Rp/Ip) =
+            // 627 lb is below the floor 0.3 Sds Ip Wp, so Fp = 1176 lb; the vertical force is
+            // 0.2 Sds Wp = 784 lb, against 0.9 of the weight: Fz = 784 - 1800 = -1016 lb.
+            var actions = b.design.Actions;
+            Assert.Equal(1176, actions.SeismicForceV, 6);
+            Assert.Equal(784, actions.SeismicForceH, 6);
+            Assert.Equal(-1016, actions.ForceZ, 6);
+            Assert.Equal(1176, Math.Sqrt(actions.ForceX * actions.ForceX + actions.ForceY * actions.ForceY), 3);
+            // The four anchors share the horizontal force: 294 lb each; the 1/2 in. anchor's steel
+            // (Vsa 5080 lb, ductile, phi 0.65) is used 294 / 3302 = 0.089 in shear.
+            Assert.Equal(4, b.force.Vx.Count);
+            Assert.All(b.force.Vx.Zip(b.force.Vy), v => Assert.Equal(294, Math.Sqrt(v.First * v.First + v.Second * v.Second), 3));
+            Assert.Equal(294 / (0.65 * 5080), b.result.Shear.Steel.DCR, 4);
+            // Governing along a diagonal: Fp at the CG height (24 in.) overturns the group about it;
+            // the corner anchor 1.5 x sqrt 2 in. from it takes Fz / 4 + Fp 24 / (2 x 1.5 sqrt 2) =
+            // -254 + 6652.5 = 6398.5 lb, its steel (Nsa 11615 lb, phi 0.75) used 0.735 in tension.
+            double corner = -1016 / 4.0 + 1176 * 24 / (2 * 1.5 * Math.Sqrt(2));
+            Assert.Equal(corner, b.force.Nz.Max(), 3);
+            Assert.Equal(corner / (0.75 * 11615), b.result.Tension.Steel.DCR, 4);
+            // The concrete cannot hold that on a 3 in. group: the design is flagged over-utilised.
+            Assert.True(b.result.Interaction.Interact > 1);
+            Assert.Contains("DesignOverUtilized", b.design.Errorskeys);
+        }
+    }
+}
