@@ -1,4 +1,6 @@
+using System.Linq;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
+using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
@@ -28,6 +30,42 @@ namespace Tormerex.Tests.Part010
             Assert.NotNull(b.Result.crResult);
             Assert.False(b.Result.crResult.IsSatisfied);
             Assert.Contains("NoLoadsEnteredErrorMessage", warnings.WarningsAndErrorsKeys);
+        }
+
+        [Fact]
+        public void AnAnchorAloneInGroutedCrackedMasonryIsGovernedByPulloutAndItsUtilisationIsTheTensionOverPhiNp()
+        {
+            ProgramFixture.OpenTemplate("DefaultValuesforMasonryCMUWall");
+            var wall = MasonryCMUWall.Instance;
+            var b = wall._CMUWallBusinessObject;
+            Assert.Equal(1, b.SelectedFixtureType.Value);
+            // What the screens do for a new design: the construction panel's defaults (grouted,
+            // cracked, closed-end 8 in. units from Lookups.db), the wall layout's single anchor with
+            // its plate check passed, and the actions panel's default loads (Fz 100 lb, Fy -100 lb).
+            b.IsMasonryGrouting = b.IsMasonryCracking = true;
+            b.SelectedMasonryUnitForm = DALRONO.TORMEREX.BusinessLogic.Models.MasonryUnitForm.GetUnitFormTypes().First(t => t.Value == 1);
+            b.SelectedMasonryUnitSize = MasonryUnitSize.GetUnitSizeTypes().First(t => t.Value == 2);
+            Assert.Equal(7.625, b.SelectedMasonryUnitSize.Width);
+            b.PlateAndAnchorData = new _2DLayoutData { plateData = new PlateLayoutData { listPlateCoordiantes = new() }, holeData = new AnchorHoleLayoutData { listAnchorPoints = new() { new AnchorPoint() } } };
+            Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
+            Globals.Default.IsPlateExtendsConcrete = false;
+            b.LoadFz = 100;
+            b.LoadFy = -100;
+            b.IsFirstLoad = false;
+            b.CanCalculate = b.IsDataPopulationComplete = true;
+
+            wall.CalculateCMUWall();
+
+            var r = b.Result.crResult;
+            Assert.True(r.IsComplete && r.IsSatisfied);
+            Assert.Empty(b.Errorskeys);
+            // The template's 1/2 in. screw anchor at 3.25 in.: Nsa = 0.131 in2 x 110000 psi = 14410 lb,
+            // brittle (phi 0.65); Np,cr 2900 lb (category 2, phi 0.55); Vsa 6150 lb (phi 0.60).
+            Assert.Equal(100 / (0.65 * 14410), r.Utlizations[FailureModeType.N_Steel].Utilization, 6);
+            Assert.Equal(100 / (0.60 * 6150), r.Utlizations[FailureModeType.V_Steel].Utilization, 6);
+            // Pullout governs the tension: 100 / (0.55 x 2900) = 0.0627.
+            Assert.Equal(FailureModeType.N_Pullout, r.Tension.ControllingFailuremode);
+            Assert.Equal(100 / (0.55 * 2900), r.Tension.ControllingUtilizationData.Utilization, 6);
         }
     }
 }
