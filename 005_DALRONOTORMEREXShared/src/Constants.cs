@@ -9,17 +9,24 @@ namespace DALRONO.TORMEREX.Shared
 	/// </summary>
 	public static class Constants
 	{
-		/// <summary>Masonry fixture locations, by their ids in vw_MS_FixtureLocation.</summary>
-		public enum FixtureLoaction { Side = 1, Top = 2, CenterInBlock = 3 }
+		/// <summary>
+		/// Masonry fixture locations, by their ids in vw_MS_FixtureLocation, named as the CMU wall
+		/// view's dimensions name them: Top the wall face (1), CenterInBlock the top of the wall (2),
+		/// Side the wall's end (3).
+		/// </summary>
+		public enum FixtureLoaction { Top = 1, CenterInBlock = 2, Side = 3 }
 
 		/// <summary>Faces of the masonry wall a fixture is installed on, by the same location ids.</summary>
 		public enum FixtureInstallLocations { InsideFace = 1, OutsideFace = 2, Core = 3 }
 
-		/// <summary>Masonry wall structures the CMU wall view draws.</summary>
-		public enum MasonryStructure { Veneer = 1, SingleStack = 2, Hollow_Block = 3, Stud_Track = 4 }
+		/// <summary>
+		/// Masonry wall structures the CMU wall view draws, by their ids in vw_MS_StructureBond:
+		/// Veneer measures from the Cx- edge (2), SingleStack from the Cx+ edge (3).
+		/// </summary>
+		public enum MasonryStructure { Veneer = 2, SingleStack = 3, Hollow_Block = 3, Stud_Track = 4 }
 
-		/// <summary>Masonry fixture types, by their ids in vw_MS_FixtureType.</summary>
-		public enum FixtureType { Anchor = 1, AirInlet = 2 }
+		/// <summary>Masonry fixture types, by their ids in vw_MS_FixtureType (1 the anchor alone); air inlets are not offered.</summary>
+		public enum FixtureType { Anchor = 1, AirInlet = -1 }
 
 		#region Public Methods
 		
