@@ -18,6 +18,9 @@ namespace DALRONO.TORMEREX.Shared
     /// </summary>
     public class Globals : INotifyPropertyChanged
     {
+        /// <summary>The metric design methods (EN 1992-4, AS 5216) that read a profile's metric sizes.</summary>
+        public enum DesignMethodType { SteelThreeDotThreeDotFive = 3, SteelThreeDotThreeDotTwoTwoZero = 38 }
+
         private static readonly object _lockObject = new object();
         private static Globals _globals;
 
@@ -659,6 +662,15 @@ namespace DALRONO.TORMEREX.Shared
         public int SelectedDesignUnit { get; set; }
 
         public int TempCurrentDesignUnit { get; set; }
+
+        /// <summary>Design units as ToCurrentDesignUnit numbers them (1 imperial, 2 SI).</summary>
+        public enum DeultDesignUnit { Imperial = 1, SI = 2 }
+
+        /// <summary>
+        /// The masonry structure (its lookup Value) last chosen in the CMU wall construction, taken
+        /// back when a fixture type that does not fix the structure is selected.
+        /// </summary>
+        public int DesignMasonryStructures { get; set; }
 
         public bool MainUnitSwitched { get; set; }
 
