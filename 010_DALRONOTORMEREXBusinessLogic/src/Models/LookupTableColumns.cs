@@ -19,7 +19,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
             public enum FixtureType
             {
                 None = 1, NONE = 1, NONE_PLATE = 1, Anchor = 1, HookTypeAnchor = 1, Spandrel = 1, Embeded = 1, Embedded = 1,
-                Bracket = 1, Unreinforced = 1,
+                Bracket = 1, Unreinforced = 1, WallMounted = 1,
                 BasePlate = 2, Plate = 2, Base = 2, Foundation = 2, RectangularCustomPlate = 2, AnchorBolt = 2, HeadedAnchor = 2,
                 BasePlateAnchors = 2, Flange = 2, Slotted = 2, RoofOrElevatedCover = 2, SlabMounted = 2, Wall = 2, Reinforced = 2,
                 Ledger = 3, LedgerFixture = 3, Edge = 3, FlexuralStrapUnderside = 3, Column = 3,
