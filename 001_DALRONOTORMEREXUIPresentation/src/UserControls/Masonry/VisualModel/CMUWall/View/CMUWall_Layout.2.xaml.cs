@@ -299,8 +299,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                 // one that would also fire.
                 Messenger.Default.Unregister("InitialValuesOnCMUWallLoad", "InitialValuesOnCMUWallLoad");
                 Messenger.Default.Register<CMUWallValuesTo3D>("InitialValuesOnCMUWallLoad", OnInitialValuesTo3DReceived, "InitialValuesOnCMUWallLoad");
-                Messenger.Default.Unregister("ShowOrHidePopupOnCMUWallLoad", "ShowOrHidePopupOnCMUWallLoaded");
-                Messenger.Default.Register<bool>("ShowOrHidePopupOnCMUWallLoad", ShowOrHidePopup, "ShowOrHidePopupOnCMUWallLoaded");
+                // The main window's mouse-up closes the popups of every 3D view under the one context.
+                Messenger.Default.Unregister("ShowOrHidePopupOnCMUWallLoad", "ShowOrHidePopupOnCBPLoaded");
+                Messenger.Default.Register<bool>("ShowOrHidePopupOnCMUWallLoad", ShowOrHidePopup, "ShowOrHidePopupOnCBPLoaded");
                 Messenger.Default.Unregister("Initilize3DMasonryModelByUnitSwitch", "Call3DDataRender");
                 Messenger.Default.Register<bool>("Initilize3DMasonryModelByUnitSwitch", InitilizeMasonry3DModel, "Call3DDataRender");
             }
