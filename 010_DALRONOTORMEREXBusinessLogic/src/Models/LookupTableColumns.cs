@@ -19,7 +19,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
             public enum FixtureType
             {
                 None = 0, NONE = 0, NONE_PLATE = 0, Anchor = 0, HookTypeAnchor = 0, Spandrel = 0, Embeded = 0, Embedded = 0,
-                Bracket = 0, Unreinforced = 0,
+                Bracket = 0, Unreinforced = 0, WallMounted = 0,
                 BasePlate = 1, Plate = 1, Base = 1, Foundation = 1, RectangularCustomPlate = 1, AnchorBolt = 1, HeadedAnchor = 1,
                 BasePlateAnchors = 1, Flange = 1, Slotted = 1, RoofOrElevatedCover = 1, SlabMounted = 1, Wall = 1, Reinforced = 1,
                 Ledger = 2, LedgerFixture = 2, Edge = 2, FlexuralStrapUnderside = 2, Column = 2,
