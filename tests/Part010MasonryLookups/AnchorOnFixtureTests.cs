@@ -9,7 +9,7 @@ namespace Tormerex.Tests.Part010MasonryLookups
 {
     /// <summary>
     /// The CMU wall's anchor-on-plate check, with the masonry lookup ids the 3D view passes:
-    /// fixture type 0 no fixture, 1 base plate; fixture location 1 the wall face.
+    /// fixture type 1 no fixture, 2 plate; fixture location 1 the wall face.
     /// </summary>
     [Collection("Part010 program")]
     public class AnchorOnFixtureTests
@@ -31,14 +31,14 @@ namespace Tormerex.Tests.Part010MasonryLookups
         [Fact]
         public void AnAnchorOnTheFacePlateIsInsideAndOneAcrossItsEdgeIsNot()
         {
-            Assert.True(Inside(0, 0, 1));
-            Assert.False(Inside(4.9, 0, 1));
+            Assert.True(Inside(0, 0, 2));
+            Assert.False(Inside(4.9, 0, 2));
         }
 
         [Fact]
         public void AnAnchorWithNoFixtureIsNeverOutsideAPlate()
         {
-            Assert.True(Inside(20, 20, 0));
+            Assert.True(Inside(20, 20, 1));
         }
     }
 }

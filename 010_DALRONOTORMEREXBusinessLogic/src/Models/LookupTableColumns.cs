@@ -15,14 +15,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
         /// </summary>
         public static class CMUWallLookupTableColumns
         {
-            /// <summary>vw_MS_FixtureType.FixtureTypeId: 1 base plate, 2 ledger; 0 no fixture (the anchor alone).</summary>
+            /// <summary>vw_MS_FixtureType.FixtureTypeId: 1 no fixture (the anchor alone), 2 plate, 3 ledger.</summary>
             public enum FixtureType
             {
-                None = 0, NONE = 0, NONE_PLATE = 0, Anchor = 0, HookTypeAnchor = 0, Spandrel = 0, Embeded = 0, Embedded = 0,
-                Bracket = 0, Unreinforced = 0, WallMounted = 0,
-                BasePlate = 1, Plate = 1, Base = 1, Foundation = 1, RectangularCustomPlate = 1, AnchorBolt = 1, HeadedAnchor = 1,
-                BasePlateAnchors = 1, Flange = 1, Slotted = 1, RoofOrElevatedCover = 1, SlabMounted = 1, Wall = 1, Reinforced = 1,
-                Ledger = 2, LedgerFixture = 2, Edge = 2, FlexuralStrapUnderside = 2, Column = 2,
+                None = 1, NONE = 1, NONE_PLATE = 1, Anchor = 1, HookTypeAnchor = 1, Spandrel = 1, Embeded = 1, Embedded = 1,
+                Bracket = 1, Unreinforced = 1, WallMounted = 1,
+                BasePlate = 2, Plate = 2, Base = 2, Foundation = 2, RectangularCustomPlate = 2, AnchorBolt = 2, HeadedAnchor = 2,
+                BasePlateAnchors = 2, Flange = 2, Slotted = 2, RoofOrElevatedCover = 2, SlabMounted = 2, Wall = 2, Reinforced = 2,
+                Ledger = 3, LedgerFixture = 3, Edge = 3, FlexuralStrapUnderside = 3, Column = 3,
                 CastInPlace = -1, Post = -2, Front = -3, Z_Pattern = -4, Ecc_Pattern = -5, Horizontal_Edge_Shot_Pattern = -6,
                 Anchor_under_LCR = -7,
             }
@@ -51,10 +51,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                 Top = 1, Middle = 2, Bottom = 3,
             }
 
-            /// <summary>vw_MS_UnitSize.UnitSizeId: 1 8 in., 2 12 in. units; the sizes Lookups.db lacks are negative.</summary>
+            /// <summary>vw_MS_UnitSize.UnitSizeId: 1 6 in., 2 8 in., 3 10 in., 4 12 in. units.</summary>
             public enum MasonryUnitSize
             {
-                Masonry_Unit_8 = 1, Std = 1, Masonry_Unit_12 = 2, King = 2, Masonry_Unit_6 = -1, Queen = -2, Masonry_Unit_10 = -3,
+                Masonry_Unit_6 = 1, Std = 1, Masonry_Unit_8 = 2, Queen = 2, Masonry_Unit_10 = 3, King = 3, Masonry_Unit_12 = 4,
             }
 
             /// <summary>vw_MS_UnitForm.UnitId: 1 closed-end block, 2 open-end block (always grouted).</summary>
