@@ -17,34 +17,49 @@ namespace Tormerex.Tests.Part010
     internal static class ProgramFixture
     {
         private static readonly object Gate = new object();
-        private static bool started;
+        private static string folder;
 
         public static void Start()
         {
             lock (Gate)
             {
-                if (started) return;
-                string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "tormerex-sdf-" + Guid.NewGuid().ToString("N"))).FullName;
-                File.Copy(Path.Combine(AppContext.BaseDirectory, "SDF", "Lookups.db"), Path.Combine(folder, "Lookups.db"));
+                bool first = folder == null;
+                if (first)
+                {
+                    folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "tormerex-sdf-" + Guid.NewGuid().ToString("N"))).FullName;
+                    File.Copy(Path.Combine(AppContext.BaseDirectory, "SDF", "Lookups.db"), Path.Combine(folder, "Lookups.db"));
+                }
+                // Tests of other parts point these statics elsewhere (their own folders, a container
+                // without the business logic, the masonry switch); every start puts the program's back.
                 Globals.Default.SdfFilePath = folder;
                 // MainWindow points this at the user's documents; saved designs go there.
                 Globals.Default.AppSettingsFolderPath = folder;
-                var services = new ServiceCollection();
-                services.ConfigureBusinessLogicServices();
-                ServiceLocator.Initialize(ServiceConfigurator.BuildServiceProvider(additionalServices: services));
+                if (first || ServiceLocator.GetService<DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab>() == null)
+                {
+                    InitializeServices();
+                }
                 if (CommonDBHelper.ConnString?.Contains(folder) != true)
                 {
                     CommonDBHelper.ConnString = $@"Data Source=""{Path.Combine(folder, "Lookups.db")}"";Version=3;";
                 }
-                AutoMapperConfiguration.Initialize();
+                if (first)
+                {
+                    AutoMapperConfiguration.Initialize();
+                }
                 // The program's app.config switches the masonry module on; the test host has no such file.
                 var settings = System.Configuration.ConfigurationManager.AppSettings;
                 typeof(System.Collections.Specialized.NameObjectCollectionBase)
                     .GetProperty("IsReadOnly", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .SetValue(settings, false);
                 settings["IsMasonryModuleEnabled"] = "true";
-                started = true;
             }
+        }
+
+        private static void InitializeServices()
+        {
+            var services = new ServiceCollection();
+            services.ConfigureBusinessLogicServices();
+            ServiceLocator.Initialize(ServiceConfigurator.BuildServiceProvider(additionalServices: services));
         }
 
         /// <summary>
