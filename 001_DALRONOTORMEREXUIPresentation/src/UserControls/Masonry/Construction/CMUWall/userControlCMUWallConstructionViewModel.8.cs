@@ -61,10 +61,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                         result = double.TryParse(value, out parseValue);
                     }
 
-                    // PBI-2167: Enforce unit-specific upper bound according to ToCurrentDesignUnit: 150 if metric(1), 3800 if else. If the parse succeeds and the parsed value exceeds the limit, snap it to the limit and reflect that in the display value.
-                    double maxVal = (Globals.Default.ToCurrentDesignUnit == (int)UnitType.METRIC) ? 150 : 3800; if (!inifinity && result && !double.IsInfinity(parseValue) && parseValue > maxVal)
+                    // PBI-2167: Enforce unit-specific upper bound according to ToCurrentDesignUnit: 150 if US customary(1), 3800 if else. If the parse succeeds and the parsed value exceeds the limit, snap it to the limit and reflect that in the display value.
+                    double maxVal = (Globals.Default.ToCurrentDesignUnit == (int)UnitType.US) ? 150 : 3800; if (!inifinity && result && !double.IsInfinity(parseValue) && parseValue > maxVal)
                     {
-                        // Values over the cap are replaced by the cap itself. In metric an entry
+                        // Values over the cap are replaced by the cap itself. In US customary units an entry
                         // of 200 becomes 150, and otherwise 5000 becomes 3800. The display text
                         // becomes the cap's ToString().
                         parseValue = maxVal;
@@ -164,7 +164,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                             // symbol.
                             if (SelectedFixtureLocation.Value == (int)FixtureLocationsEnum.SideFace)
                             {
-                                if (Globals.Default.ToCurrentDesignUnit == (int)UnitType.METRIC)
+                                if (Globals.Default.ToCurrentDesignUnit == (int)UnitType.US)
                                 {
                                     if (SelectedMasonryUnitSize.Value == (int)MasonryUnitSizeEnum.Masonry_Unit_6)
                                     {
@@ -201,7 +201,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                                     {
                                         // In the other unit system the half-width goes through
                                         // uc.Conversion3D. The fixed defaults for other fixtures
-                                        // are separate literals, not converted from the metric
+                                        // are separate literals, not converted from the inch
                                         // ones.
                                         FixtureEdgeYM = SelectedFixtureType.Value == (int)FixtureTypesEnum.HookTypeAnchor ?
                                         uc.Conversion3D(
@@ -243,7 +243,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                             {
                                 // Away from the side face the default is a single value per unit
                                 // system, whatever the unit size.
-                                FixtureEdgeYM = Globals.Default.ToCurrentDesignUnit == (int)UnitType.METRIC ? "20" : "508";
+                                FixtureEdgeYM = Globals.Default.ToCurrentDesignUnit == (int)UnitType.US ? "20" : "508";
                             }
                         }
                         else
@@ -297,8 +297,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                         result = double.TryParse(value, out parseValue);
                     }
 
-                    // PBI-2167: Enforce unit-specific upper bound according to ToCurrentDesignUnit: 150 if metric(1), 3800 if else. If the parse succeeds and the parsed value exceeds the limit, snap it to the limit and reflect that in the display value.
-                    double maxVal = (Globals.Default.ToCurrentDesignUnit == (int)UnitType.METRIC) ? 150 : 3800; if (!inifinity && result && !double.IsInfinity(parseValue) && parseValue > maxVal)
+                    // PBI-2167: Enforce unit-specific upper bound according to ToCurrentDesignUnit: 150 if US customary(1), 3800 if else. If the parse succeeds and the parsed value exceeds the limit, snap it to the limit and reflect that in the display value.
+                    double maxVal = (Globals.Default.ToCurrentDesignUnit == (int)UnitType.US) ? 150 : 3800; if (!inifinity && result && !double.IsInfinity(parseValue) && parseValue > maxVal)
                     {
                         parseValue = maxVal;
                         value = parseValue.ToString();
@@ -386,7 +386,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                             // as the infinity symbol.
                             if (SelectedFixtureLocation.Value == (int)FixtureLocationsEnum.SideFace)
                             {
-                                if (Globals.Default.ToCurrentDesignUnit == (int)UnitType.METRIC)
+                                if (Globals.Default.ToCurrentDesignUnit == (int)UnitType.US)
                                 {
                                     if (SelectedMasonryUnitSize.Value == (int)MasonryUnitSizeEnum.Masonry_Unit_6)
                                     {
@@ -460,7 +460,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                             {
                                 // Away from the side face a single default per unit system is
                                 // used.
-                                FixtureEdgeYP = Globals.Default.ToCurrentDesignUnit == (int)UnitType.METRIC ? "20" : "508";
+                                FixtureEdgeYP = Globals.Default.ToCurrentDesignUnit == (int)UnitType.US ? "20" : "508";
                             }
                         }
                         else
@@ -503,7 +503,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
 
         /// <summary>
         /// The largest side-face edge distance allowed for the selected masonry unit size, in the
-        /// current unit system. For example, Masonry_Unit_8 gives 7.625 in metric and 193.675
+        /// current unit system. For example, Masonry_Unit_8 gives 7.625 in inches and 193.675
         /// otherwise. A null or unlisted size falls back to the Masonry_Unit_6 limits.
         /// </summary>
         private double GetUnitSizeValue()
@@ -511,15 +511,15 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             switch (SelectedMasonryUnitSize?.Value)
             {
                 case (int)MasonryUnitSizeEnum.Masonry_Unit_6:
-                    return Globals.Default.ToCurrentDesignUnit == (int)UnitType.METRIC ? 5.625 : 142.875;
+                    return Globals.Default.ToCurrentDesignUnit == (int)UnitType.US ? 5.625 : 142.875;
                 case (int)MasonryUnitSizeEnum.Masonry_Unit_8:
-                    return Globals.Default.ToCurrentDesignUnit == (int)UnitType.METRIC ? 7.625 : 193.675;
+                    return Globals.Default.ToCurrentDesignUnit == (int)UnitType.US ? 7.625 : 193.675;
                 case (int)MasonryUnitSizeEnum.Masonry_Unit_10:
-                    return Globals.Default.ToCurrentDesignUnit == (int)UnitType.METRIC ? 9.625 : 244.475;
+                    return Globals.Default.ToCurrentDesignUnit == (int)UnitType.US ? 9.625 : 244.475;
                 case (int)MasonryUnitSizeEnum.Masonry_Unit_12:
-                    return Globals.Default.ToCurrentDesignUnit == (int)UnitType.METRIC ? 11.625 : 295.275;
+                    return Globals.Default.ToCurrentDesignUnit == (int)UnitType.US ? 11.625 : 295.275;
                 default:
-                    return Globals.Default.ToCurrentDesignUnit == (int)UnitType.METRIC ? 5.625 : 142.875;
+                    return Globals.Default.ToCurrentDesignUnit == (int)UnitType.US ? 5.625 : 142.875;
             }
         }
 
