@@ -47,5 +47,22 @@ namespace Tormerex.Tests.Part010
             Assert.True(b.result.Interaction.Interact > 1);
             Assert.Contains("DesignOverUtilized", b.design.Errorskeys);
         }
+
+        [Fact]
+        public void WithNeitherWindNorSeismicOnTheEquipmentHasNoLoadsAndNoResult()
+        {
+            ProgramFixture.OpenTemplate("DefaultValuesforBaseMounted", 1, 2, "ACI 318-14");
+            var module = BaseMounted.Instance;
+            var b = module._baseMountedBusinessObject;
+            Assert.False(b.BMELoadWizard.Active_Seismic || b.BMELoadWizard.EQ_Wind_Loading);
+            Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
+            b.CanCalculate = b.IsDataPopulationComplete = true;
+
+            module.CalculateBaseMounted();
+
+            Assert.Equal(new[] { 0.0, 0.0, 0.0, 0.0 }, b.force.Nz);
+            Assert.Equal(0, b.result.Interaction?.Interact ?? 0);
+            Assert.True(b.CanCalculate);
+        }
     }
 }
