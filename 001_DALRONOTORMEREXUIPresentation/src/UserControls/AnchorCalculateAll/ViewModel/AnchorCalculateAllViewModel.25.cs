@@ -24,6 +24,8 @@ using Size = System.Drawing.Size;
 #nullable disable
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel
 {
+    using Size = global::System.Drawing.Size;
+    using InsertSize = global::DALRONO.TORMEREX.BusinessLogic.Models.CBP.InsertSize;
     public partial class AnchorCalculateAllViewModel : AnchorCalculateAllViewModelBase, INotifyPropertyChanged
     {
         /// <summary>
@@ -226,6 +228,16 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                 applicationLogger.ErrorAsync("Error in Get3DModelforReportsCMUWall() in reports ", ex);
             }
         }
+        /// <summary>
+        /// The masonry comparison table: its rows carry the same figures under the same names as
+        /// the slab's, so the table is built from a copy of them as slab rows.
+        /// </summary>
+        public XRTable CreateCompareDataTable(List<AnchorCompareResultObject> lstCompetitorObject)
+        {
+            return CreateCompareDataTable(Newtonsoft.Json.JsonConvert.DeserializeObject<List<DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.AnchorCompareResultObject>>(
+                Newtonsoft.Json.JsonConvert.SerializeObject(lstCompetitorObject)));
+        }
+
         //Tension Chart
         public XRChart CreateTensionChart(List<AnchorCompareResultObject> lstCompetitorObject)
         {
