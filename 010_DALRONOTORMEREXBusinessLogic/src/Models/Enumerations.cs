@@ -125,12 +125,8 @@ namespace DALRONO.TORMEREX.BusinessLogic
     /// <summary>The service temperature range the screens fall back to (176 °F short term, 110 °F long term).</summary>
     public enum EnumTemperatureRange { TemperatureBelow1000 = 4 }
 
-    /// <summary>
-    /// Masonry fixture types by their vw_MS_FixtureType ids as the masonry calculation compares them
-    /// (MasonryCalculator: 1 the anchor alone, 2 a plate with holes, 3 a ledger); the same ids as
-    /// LookupTableColumns.CMUWallLookupTableColumns.FixtureType.
-    /// </summary>
-    public enum FixtureTypes { None = 1, Plate = 2, Ledger = 3 }
+    /// <summary>Masonry fixture types as Lookups.db numbers them (vw_MS_FixtureType: 1 base plate, 2 ledger), as LookupTableColumns.CMUWallLookupTableColumns.FixtureType.</summary>
+    public enum FixtureTypes { None = 0, Plate = 1, Ledger = 2 }
 
     /// <summary>Nut family ids (NutFamilyID) of the oriented flange nuts the masonry view draws; the shipped Lookups.db lists none.</summary>
     public enum AnchorFamilyID { GenericOrientedFlange = -1, BraterioRedHeadOrientedFlange = -2, WeldingOnNutOrientedFlange = -3 }

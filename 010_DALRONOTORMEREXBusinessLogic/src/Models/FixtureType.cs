@@ -18,8 +18,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
     [Serializable]
     public class FixtureType : INotifyPropertyChanged
     {
-        /// <summary>Fixture type code of a plate, the rigid fixture (Lookups.db: 1 no fixture, 2 plate, 3 ledger).</summary>
-        public const int Rigid = 2;
+        /// <summary>Fixture type code of a base plate, the rigid fixture (Lookups.db: 1 base plate, 2 ledger).</summary>
+        public const int Rigid = 1;
 
         /// <summary>Fixture type codes under the names the construction view compares with (LookupTableColumns).</summary>
         public const int NONE = (int)LookupTableColumns.CMUWallLookupTableColumns.FixtureType.NONE,
