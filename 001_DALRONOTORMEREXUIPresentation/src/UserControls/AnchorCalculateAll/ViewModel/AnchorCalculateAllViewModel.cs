@@ -442,6 +442,15 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
 
         }
 
+        /// <summary>
+        /// Hides the loading panel once a comparison report is done; the report's continuations run
+        /// off the UI thread, so this goes through the dispatcher.
+        /// </summary>
+        private System.Threading.Tasks.Task HideLoaderAsync()
+        {
+            return Application.Current.Dispatcher.InvokeAsync(() => ShowLoadingPanel = false).Task;
+        }
+
         private void OnLocationChangedForSODM(bool obj)
         {
             LoadAnchorDataForSODMFromMasterData();
