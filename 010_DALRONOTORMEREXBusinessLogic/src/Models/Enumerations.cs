@@ -280,7 +280,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
 
     public enum Method { ACI_318_11 = 1, ACI_318_14 = 2, ACI_318_19 = 40, CSA_A23_3_14 = 4, CSA_A23_3_24 = 57 }
 
-    public enum PlateShape { Rectangle = 1, Round = 2, NoPlate = 4, LockPlate = -1 }
+    public enum PlateShape { Rectangle = 1, Round = 2, LockPlate = -1 }
 
     public enum BaseMaterialType { NormalConcrete = 1, NormalWeightConcrete = 1, Normalweight = 1, AllLightWeightConcrete = 2, Alllightweight = 2, SandLightWeightConcrete = 3, Sandlightweight = 3 }
 
