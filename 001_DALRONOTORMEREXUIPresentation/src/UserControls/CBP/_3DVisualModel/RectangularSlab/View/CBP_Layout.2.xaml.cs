@@ -214,6 +214,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                 // The token gets a random suffix from 1 to 9, so two instances can collide on the
                 // same token and senders cannot target it by a fixed name.
                 Messenger.Default.Register<eActive2DModule>("CBPLayoutViewModel" + new Random().Next(1, 10),OnReceiveCBP2DLayoutData);
+                Messenger.Default.Register<CBPLayoutViewModel>(this, On_CBP_LayoutViewModel);
 
                 AddMaterials(ViewportLayout_CBP);
 

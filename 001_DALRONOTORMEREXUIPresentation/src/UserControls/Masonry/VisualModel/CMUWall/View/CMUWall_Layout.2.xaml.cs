@@ -278,6 +278,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                 // The registration key ends in a random number from 1 to 9, so two instances can
                 // get the same key. This key is never unregistered here, unlike the ones below.
                 Messenger.Default.Register<eActive2DModule>("CMUWallLayoutViewModel" + new Random().Next(1, 10), OnReceiveCMUWall2DLayoutData);
+                Messenger.Default.Register<CMUWallValuesTo3D>(this, On_CMUWall_LayoutViewModel);
                 AddMaterials(ViewportLayout_CMUWall);
                 ViewportLayout_CMUWall.ActiveViewport.Pan.MouseButton = new MouseButton(mouseButtonsZPR.Middle);
                 ViewportLayout_CMUWall.ActiveViewport.Rotate.MouseButton = new MouseButton(mouseButtonsZPR.Right);
