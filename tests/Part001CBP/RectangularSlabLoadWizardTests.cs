@@ -12,6 +12,7 @@ namespace Tormerex.Tests.Part001CBP
     /// The rectangular slab load wizard as its popup drives it: each opening builds the view model, hands it the
     /// combination and calls OnUserControlLoaded; the rows of a combination stay on the slab for the next opening.
     /// </summary>
+    [Collection("Part010 program")]
     public class RectangularSlabLoadWizardTests
     {
         private static popUpLoadWizardViewModel Open(int combination)

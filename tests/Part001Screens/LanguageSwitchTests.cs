@@ -32,7 +32,14 @@ namespace Tormerex.Tests.Part001Screens
             Assert.Equal(1, update.ExecuteNonQuery());
         }
 
-        public void Dispose() => Globals.Default.CurrentCulture = Cultures.English;
+        /// <summary>
+        /// The container above is the test's own (its repositories read the copy): put the program's back for the next test.
+        /// </summary>
+        public void Dispose()
+        {
+            Globals.Default.CurrentCulture = Cultures.English;
+            Part010.ProgramFixture.Start();
+        }
 
         [Fact]
         public void SwitchingTheCultureReloadsTheLabelsInItAndTellsTheViews()
