@@ -54,6 +54,18 @@ namespace Tormerex.Tests.Part001Screens
         }
 
         [Fact]
+        public void TheCombinationTheTemplateSelectsFromTheDesignMethodsListOpensWithItsCombinations()
+        {
+            ProgramFixture.OpenTemplate("DefaultValuesforMasonryCMUWall");
+            var selected = LoadCombination.GetLoadCombinations(Globals.Default.SelectedDesignMethod.Value)
+                .Single(c => c.Value == MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedLoadcombination.Value);
+
+            var wizard = OpenWizard(selected.Value);
+
+            Assert.Equal("U = 1.4 ( D + F )", wizard.LoadWizardLoadCombinations.Single(c => c.IsSelected).LoadDefinition);
+        }
+
+        [Fact]
         public void ReopeningRestoresTheWallsDataOfTheCombinationInItsCurrentForm()
         {
             var user = new LoadWizardModel { LoadDefinition = "User Defined Load", IsSelected = true };

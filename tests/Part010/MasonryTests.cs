@@ -1,4 +1,5 @@
 using System.Linq;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
@@ -41,12 +42,13 @@ namespace Tormerex.Tests.Part010
             Assert.Equal(1, b.SelectedFixtureType.Value);
             // What the screens do for a new design: the construction panel's defaults (grouted,
             // cracked, closed-end 8 in. units from Lookups.db), the wall layout's single anchor with
-            // its plate check passed, and the actions panel's default loads (Fz 100 lb, Fy -100 lb).
+            // no plate outline (no coordinate list), and the actions panel's default loads (Fz 100 lb,
+            // Fy -100 lb); the checks run through the template's "∞" Cx- edge.
             b.IsMasonryGrouting = b.IsMasonryCracking = true;
             b.SelectedMasonryUnitForm = DALRONO.TORMEREX.BusinessLogic.Models.MasonryUnitForm.GetUnitFormTypes().First(t => t.Value == 1);
             b.SelectedMasonryUnitSize = MasonryUnitSize.GetUnitSizeTypes().First(t => t.Value == 2);
             Assert.Equal(7.625, b.SelectedMasonryUnitSize.Width);
-            b.PlateAndAnchorData = new _2DLayoutData { plateData = new PlateLayoutData { listPlateCoordiantes = new() }, holeData = new AnchorHoleLayoutData { listAnchorPoints = new() { new AnchorPoint() } } };
+            b.PlateAndAnchorData = new _2DLayoutData { holeData = new AnchorHoleLayoutData { listAnchorPoints = new() { new AnchorPoint() } } };
             Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
             Globals.Default.IsPlateExtendsConcrete = false;
             b.LoadFz = 100;
@@ -66,6 +68,10 @@ namespace Tormerex.Tests.Part010
             // Pullout governs the tension: 100 / (0.55 x 2900) = 0.0627.
             Assert.Equal(FailureModeType.N_Pullout, r.Tension.ControllingFailuremode);
             Assert.Equal(100 / (0.55 * 2900), r.Tension.ControllingUtilizationData.Utilization, 6);
+            // The checks run on past the "∞" Cx- edge and the missing outline: an empty Cy- edge stops them.
+            b.FixtureEdgeYM = "";
+            CommonValidations.DoMasonryPreCalculationChecks(b);
+            Assert.False(b.CanContinueCalculations);
         }
     }
 }
