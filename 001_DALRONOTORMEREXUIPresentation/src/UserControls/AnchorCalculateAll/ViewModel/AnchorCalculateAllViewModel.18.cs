@@ -450,7 +450,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
             }
         }
 
-        private void GeneratePDFforAnchorComparison(List<AnchorData> SelectedAnchorsLst)
+        private async void GeneratePDFforAnchorComparison(List<AnchorData> SelectedAnchorsLst)
         {
             try
             {
@@ -465,11 +465,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                     || Globals.Default.SelectedDesignPreset == DesignPresets.ColumnPattern)
                 {
                     RectangularSlab.Instance._rectangularSlabBusinessObject.CompareReportFEA = true;
-                    GeneratePDFforAnchorComparisonCBP(SelectedAnchorsLst);
+                    CalculateCompareAnchorResults();
+                    await GeneratePDFforAnchorComparisonCBP(compareAnchorResult);
                 }
                 else if (Globals.Default.SelectedDesignPreset == DesignPresets.ShearColumnDesignModel)
                 {
-                    GeneratePDFforAnchorComparisonSODM(SelectedAnchorsLst);
+                    await GeneratePDFforAnchorComparisonSODM();
+                    GeneratePDFforAnchorComparisonSODM(compareAnchorResult);
                 }
                 else if (Globals.Default.SelectedDesignPreset == DesignPresets.BaseMountedEquipment)
                 {
@@ -477,7 +479,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                 }
                 else if (Globals.Default.SelectedDesignPreset == DesignPresets.CMUWall)
                 {
-                    GeneratePDFforAnchorComparisonCMUWall(SelectedAnchorsLst);
+                    GeneratePDFforAnchorComparisonCMUWall();
                 }
             }
             catch (Exception ex)
