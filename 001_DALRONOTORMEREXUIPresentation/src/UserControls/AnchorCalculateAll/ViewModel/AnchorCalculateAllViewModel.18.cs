@@ -725,8 +725,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                     }).ContinueWith(t => GlobalUtil.ReportingLibrarian(reportPath, highestlegend, report, false))
                  .ContinueWith(t =>
                  {
-                     RectangularSlab.Instance._rectangularSlabBusinessObject.UpdateLocalizedResources();
-                     RectangularSlab.Instance._rectangularSlabBusinessObject.UpdateLocalizedTooltips();
+                     DALRONO.TORMEREX.Shared.Utility.Messenger.Default.Send<bool>(true, "OnLanguageChange");
                      typeof(RectangularSlab).GetMethod("UpdateWarningsCalc").Invoke(RectangularSlab.Instance, new object[] { });
                      typeof(RectangularSlab).GetMethod("RebindReinforcementEdit").Invoke(RectangularSlab.Instance, new object[] { });
                      typeof(RectangularSlab).GetMethod("SetSummaryMessage").Invoke(RectangularSlab.Instance, new object[] { });
