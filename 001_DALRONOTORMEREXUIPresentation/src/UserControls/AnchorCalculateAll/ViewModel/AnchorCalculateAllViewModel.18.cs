@@ -475,6 +475,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                 }
                 else if (Globals.Default.SelectedDesignPreset == DesignPresets.BaseMountedEquipment)
                 {
+                    // The base-mounted rows and designs are collected first; the report is built from them.
+                    GeneratePDFforAnchorComparison(new ProgressControl());
                     GeneratePDFforAnchorComparisonBME(SelectedAnchorsLst);
                 }
                 else if (Globals.Default.SelectedDesignPreset == DesignPresets.CMUWall)
