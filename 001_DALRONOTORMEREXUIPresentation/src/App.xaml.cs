@@ -230,6 +230,14 @@ namespace DALRONO.TORMEREX.UIPresentation
             // Fetched by its own type from the start screen and the menu bar; its name follows none
             // of the conventions ServiceConfigurator registers by.
             services.AddTransient<BindDesignNameInTitle>();
+            // The anchor selector and selected-anchor panels fetch their view models by type; these names end
+            // in the module's name, not "ViewModel".
+            services.AddTransient<UserControls.CBP.SelectedAnchor.userControlAnchorSelectorViewModelCBP>()
+                .AddTransient<UserControls.CBP.SelectedAnchor.userControlSelectedAnchorViewModelCBP>()
+                .AddTransient<UserControls.BaseMountedEquipment.BaseMounted.userControlAnchorSelectorViewModelBME>()
+                .AddTransient<UserControls.BaseMountedEquipment.BaseMounted.userControlSelectedAnchorViewModelBME>()
+                .AddTransient<UserControls.Masonry.SelectedAnchor.userControlAnchorSelectorViewModelMasonry>()
+                .AddTransient<UserControls.Masonry.SelectedAnchor.userControlSelectedAnchorViewModelMasonry>();
             services.ConfigureVisualModelServices();
             // The logging registrations must be added to the collection before the provider is
             // built. Services added after the build would not be resolvable.

@@ -40,6 +40,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
             services.AddTransient<Calculations_ACI_CSA>().AddTransient<Calculations_CEN_AS>().AddTransient<DesignUnit>();
             // The load wizards' rows, fetched by the wizards and their views one new row at a time.
             services.AddTransient<LoadWizardModel>().AddTransient<LoadWizardComponentLoadsModel>();
+            services.AddTransient<PlateShape>();
         }
     }
 }
