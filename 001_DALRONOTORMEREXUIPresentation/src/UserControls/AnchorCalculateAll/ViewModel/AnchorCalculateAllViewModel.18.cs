@@ -450,7 +450,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
             }
         }
 
-        private void GeneratePDFforAnchorComparison(List<AnchorData> SelectedAnchorsLst)
+        private async void GeneratePDFforAnchorComparison(List<AnchorData> SelectedAnchorsLst)
         {
             try
             {
@@ -465,19 +465,23 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                     || Globals.Default.SelectedDesignPreset == DesignPresets.ColumnPattern)
                 {
                     RectangularSlab.Instance._rectangularSlabBusinessObject.CompareReportFEA = true;
-                    GeneratePDFforAnchorComparisonCBP(SelectedAnchorsLst);
+                    CalculateCompareAnchorResults();
+                    await GeneratePDFforAnchorComparisonCBP(compareAnchorResult);
                 }
                 else if (Globals.Default.SelectedDesignPreset == DesignPresets.ShearColumnDesignModel)
                 {
-                    GeneratePDFforAnchorComparisonSODM(SelectedAnchorsLst);
+                    await GeneratePDFforAnchorComparisonSODM();
+                    GeneratePDFforAnchorComparisonSODM(compareAnchorResult);
                 }
                 else if (Globals.Default.SelectedDesignPreset == DesignPresets.BaseMountedEquipment)
                 {
+                    // The base-mounted rows and designs are collected first; the report is built from them.
+                    GeneratePDFforAnchorComparison(new ProgressControl());
                     GeneratePDFforAnchorComparisonBME(SelectedAnchorsLst);
                 }
                 else if (Globals.Default.SelectedDesignPreset == DesignPresets.CMUWall)
                 {
-                    GeneratePDFforAnchorComparisonCMUWall(SelectedAnchorsLst);
+                    GeneratePDFforAnchorComparisonCMUWall();
                 }
             }
             catch (Exception ex)
@@ -723,8 +727,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                     }).ContinueWith(t => GlobalUtil.ReportingLibrarian(reportPath, highestlegend, report, false))
                  .ContinueWith(t =>
                  {
-                     RectangularSlab.Instance._rectangularSlabBusinessObject.UpdateLocalizedResources();
-                     RectangularSlab.Instance._rectangularSlabBusinessObject.UpdateLocalizedTooltips();
+                     DALRONO.TORMEREX.Shared.Utility.Messenger.Default.Send<bool>(true, "OnLanguageChange");
                      typeof(RectangularSlab).GetMethod("UpdateWarningsCalc").Invoke(RectangularSlab.Instance, new object[] { });
                      typeof(RectangularSlab).GetMethod("RebindReinforcementEdit").Invoke(RectangularSlab.Instance, new object[] { });
                      typeof(RectangularSlab).GetMethod("SetSummaryMessage").Invoke(RectangularSlab.Instance, new object[] { });
