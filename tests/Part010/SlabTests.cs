@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
+using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.Shared;
 using Xunit;
 
@@ -59,6 +60,25 @@ namespace Tormerex.Tests.Part010
             // The governing tension utilisation is the largest of the tension checks, the steel among them.
             Assert.True(b.result.Tension.DCR >= steel.DCR);
             Assert.True(b.result.Tension.DCR > 0 && b.result.Tension.DCR < 1);
+        }
+
+        [Fact]
+        public void ASeismicDesignReducesTheConcreteBreakoutCapacityByPhiSeismic()
+        {
+            var slab = Calculate("DefaultValuesforCBPRectangularSlab", 40, "ACI 318-19", tension: 2000, shearX: 500);
+            var b = slab._rectangularSlabBusinessObject;
+            Assert.False(b.design.Actions.IsSeismic);
+            var breakout = b.result.Tension.Breakout;
+            double nominal = breakout.StrengthNominal, capacity = breakout.Capacity;
+
+            // The actions screen's seismic design list: "Seismic (SDC C-F)".
+            b.SelectedLoadState = LoadState.GetLoadStates().First(s => s.Value == 2);
+            slab.CalculateRectangularSlab();
+
+            // ACI 318 17.10.5.4: the concrete strength in tension is reduced by 0.75.
+            Assert.True(b.design.Actions.IsSeismic);
+            Assert.Equal(nominal, b.result.Tension.Breakout.StrengthNominal, 6);
+            Assert.Equal(0.75, b.result.Tension.Breakout.Capacity / capacity, 4);
         }
     }
 }

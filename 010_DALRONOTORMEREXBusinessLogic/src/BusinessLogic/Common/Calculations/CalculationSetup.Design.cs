@@ -109,6 +109,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             design.Actions.IsReducedTorqued = Convert.ToBoolean(Member(x, "IsReducedTorque"));
             design.Actions.SeismicConditionNId = x.SelectedSeismicConditionN?.Value ?? 0;
             design.Actions.SeismicConditionVId = x.SelectedSeismicConditionV?.Value ?? 0;
+            // The seismic design the user picks is the load state (IsSeismic and PhiSeismic read
+            // it as the seismic category), with the seismic conditions by name.
+            design.Actions.SeismicCategoryId = x.SelectedLoadState?.Value ?? 0;
+            design.Actions.SeismicCategory = x.SelectedLoadState?.Name;
+            design.Actions.SeismicConditionN = x.SelectedSeismicConditionN?.Name;
+            design.Actions.SeismicConditionV = x.SelectedSeismicConditionV?.Name;
             // Base-mounted equipment: its loads are the load wizard's wind and seismic forces on the
             // equipment.
             if (x is BaseMountedBusinessObject equipment) SetEquipment(equipment, design);
