@@ -542,9 +542,6 @@ namespace BusinessObjects.BusinessObjects
             }
         }
 
-        /// <summary>The specification note of the anchor as the comparison report prints it.</summary>
-        public string SpecificationNote { get; set; }
-
         public double Hef { get; set; }
         public double Hmin { get; set; }
         public double Cmin { get; set; }

@@ -5091,20 +5091,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry
         {
             PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
-
-        /// <summary>
-        /// The labels and tooltips are read from the localized texts on each get; after a report in
-        /// another language these tell every listener to read them again (all properties).
-        /// </summary>
-        public void UpdateLocalizedResources()
-        {
-            RaisePropertyChanged(string.Empty);
-        }
-
-        public void UpdateLocalizedTooltips()
-        {
-            RaisePropertyChanged(string.Empty);
-        }
         [XmlIgnore] public CalculationResult Result { get; set; } = new CalculationResult();
         [XmlIgnore] public List<JointCoordinates> JointCoordinates { get; set; } = new List<JointCoordinates>();
         /// <summary>
