@@ -124,7 +124,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
         /// <summary>
         /// Computes one anchor's check on cloned design and force data, decorates the given
         /// AnchorData with percentages, an image and validity, and builds report graph data. It
-        /// returns the design that was used, which for the BasePlateEquipment preset is the
+        /// returns the design that was used, which for the BaseMounted preset is the
         /// critical-angle design.
         /// </summary>
         public Design Calculate(AnchorData _anchorData, Design D, Force F, out CalculationResult FinalResult, out Force Finalforce)
@@ -155,7 +155,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                     if (DCopy.Details.IsACI_CSA())
                     {
 
-                        if (Globals.Default.SelectedDesignPreset != DesignPresets.BasePlateEquipment)
+                        if (Globals.Default.SelectedDesignPreset != DesignPresets.BaseMounted)
                         {
                             //[NOTE]: It needs to be in try/catch as some limit states fail from doing the calculations, and we need to either fail the design, or handle that case. We can't just error out in this try/catch
                             try
@@ -200,7 +200,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                                     // from DCopy and FCopy, so per-angle edits to CriticalAngle,
                                     // CriticalLoading and the six actions never accumulate across
                                     // iterations or leak into the shared copies.
-                                    Design design = new Design(DCopy);
+                                    Design design = ObjectCopier.Clone(DCopy);
                                     Force force = FCopy == null ? null : new Force(FCopy);
                                     // Set the critical angle and loading type
                                     design.Actions.CriticalAngle = angle;
@@ -242,7 +242,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                                 // Angle Wind Loading
                                 if (BaseMounted.Instance._baseMountedBusinessObject.BMELoadWizard.EQ_Wind_Loading)
                                 {
-                                    Design design = new Design(DCopy);
+                                    Design design = ObjectCopier.Clone(DCopy);
                                     Force force = FCopy == null ? null : new Force(FCopy);
                                     // Set the critical angle and loading type
                                     design.Actions.CriticalAngle = angle;
