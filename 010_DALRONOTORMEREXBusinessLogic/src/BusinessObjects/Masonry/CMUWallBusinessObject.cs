@@ -5091,7 +5091,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry
         {
             PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
-        [XmlIgnore] public CalculationResult Result { get; set; } = new CalculationResult();
+        /// <summary>
+        /// A calculated result holds delegates, which a binary copy cannot take: a copy starts with
+        /// an empty result, without a strength result, as the copy's own calculation fills it.
+        /// </summary>
+        [XmlIgnore][field: NonSerialized] public CalculationResult Result { get; set; } = new CalculationResult();
+        [System.Runtime.Serialization.OnDeserialized] private void ResultOnDeserialized(System.Runtime.Serialization.StreamingContext context) => Result = new CalculationResult { crResult = null };
         [XmlIgnore] public List<JointCoordinates> JointCoordinates { get; set; } = new List<JointCoordinates>();
         /// <summary>
         /// The application folder is read once when the object is created, and every equation image
