@@ -201,7 +201,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                                     // CriticalLoading and the six actions never accumulate across
                                     // iterations or leak into the shared copies.
                                     Design design = ObjectCopier.Clone(DCopy);
-                                    Force force = FCopy == null ? null : new Force(FCopy);
+                                    Force force = ObjectCopier.Clone(FCopy);
                                     // Set the critical angle and loading type
                                     design.Actions.CriticalAngle = angle;
                                     design.Actions.CriticalLoading = LocalizedText.Seismic;
@@ -243,7 +243,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                                 if (BaseMounted.Instance._baseMountedBusinessObject.BMELoadWizard.EQ_Wind_Loading)
                                 {
                                     Design design = ObjectCopier.Clone(DCopy);
-                                    Force force = FCopy == null ? null : new Force(FCopy);
+                                    Force force = ObjectCopier.Clone(FCopy);
                                     // Set the critical angle and loading type
                                     design.Actions.CriticalAngle = angle;
                                     design.Actions.CriticalLoading = LocalizedText.Wind;

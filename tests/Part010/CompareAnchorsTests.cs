@@ -1,0 +1,126 @@
+using System.Collections.ObjectModel;
+using System.Globalization;
+using System.Linq;
+using BusinessObjects.BusinessObjects;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
+using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations;
+using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
+using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry;
+using DALRONO.TORMEREX.BusinessLogic.Models;
+using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
+using DALRONO.TORMEREX.Shared;
+using DALRONO.TORMEREX.Shared.Utility;
+using Xunit;
+
+namespace Tormerex.Tests.Part010
+{
+    /// <summary>
+    /// The compare button's calls into the business logic, as the calculate-all view model makes them
+    /// for a base-mounted design (.32) and a CMU wall (.34).
+    /// </summary>
+    [Collection("Part010 program")]
+    public class CompareAnchorsTests
+    {
+        /// <summary>
+        /// One row of the calculate-all grid: the design's anchor at one of its catalogue embedments.
+        /// </summary>
+        private static AnchorData Row(AnchorFamily anchor, AnchorSize size, AnchorSizeAdditionalPropertiesForMechanicalAnchors embedment) => new AnchorData
+        {
+            AnchorFamily = anchor.AnchorFamilyName,
+            AnchorFamilyId = anchor.AnchorFamilyID,
+            AnchorBrand = anchor.AnchorBrandName,
+            AnchorBrandId = anchor.AnchorBrandId,
+            AnchorGroupId = anchor.AnchorGroupId,
+            AnchorTypeId = anchor.AnchorTypeID,
+            AnchorType = anchor.AnchorTypeName,
+            ConnectionStyleId = size.ConnectionStyleID,
+            MaterialID = embedment.MaterialID,
+            AnchorDisplaySize = embedment.AnchorDisplaySize,
+            Diameter = embedment.AnchorDiameter,
+            Embedment = embedment.EmbedmentNominal.ToString(CultureInfo.CurrentCulture),
+            SelectedHnom = embedment.EmbedmentNominal,
+            Hef = embedment.EmbedmentEffective,
+            MechanicalAdditionalProperties = embedment,
+            MechanicalAdditionalPropertiesList = new ObservableCollection<AnchorSizeAdditionalPropertiesForMechanicalAnchors>(size.AnchorSizeAdditionalPropertiesForMechanicalAnchors),
+        };
+
+        [Fact]
+        public void EachComparedAnchorOfABaseMountedDesignIsCheckedUnderTheEquipmentsSeismicLoads()
+        {
+            ProgramFixture.OpenTemplate("DefaultValuesforBaseMounted", 1, 2, "ACI 318-14");
+            var module = BaseMounted.Instance;
+            var b = module._baseMountedBusinessObject;
+            b.BMELoadWizard.Active_Seismic = true;
+            Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
+            b.CanCalculate = b.IsDataPopulationComplete = true;
+            module.CalculateBaseMounted();
+            double liveInteraction = b.result.Interaction.Interact;
+            Assert.True(liveInteraction > 1);
+
+            var rows = b.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForMechanicalAnchors
+                .Where(p => p.MaterialID == b.SelectedAnchorMaterial.MaterialID)
+                .Select(p => Row(b.SelectedAnchor, b.SelectedAnchorSize, p)).ToList();
+            Assert.True(rows.Count >= 2);
+            var results = rows.Select(row =>
+            {
+                // GeneratePDFforAnchorComparison (.32): a copy of the live design, set up and calculated.
+                var setup = new CalculationSetup(ObjectCopier.Clone(b));
+                new ComputeAll().Calculate(row, setup.design, setup.force, out CalculationResult result, out Force force);
+                return result;
+            }).ToList();
+
+            // Every anchor carries the equipment's loads: none is left at the loads panel's zero forces.
+            Assert.All(results, r => Assert.True(r.Interaction.Interact > 0));
+            Assert.All(rows, r => Assert.NotEqual("0 %", r.OutputValue3));
+            // The live anchor's row is the live design: the same critical angle, the same utilisation.
+            int live = rows.FindIndex(r => r.SelectedHnom == b.SelectedHnom.Value);
+            Assert.Equal(liveInteraction, results[live].Interaction.Interact, 6);
+            Assert.Equal($"{System.Math.Round(liveInteraction * 100, 2)} %", rows[live].OutputValue3);
+        }
+
+        [Fact]
+        public void EachComparedAnchorOfACalculatedCMUWallIsCheckedUnderTheWallsLoads()
+        {
+            ProgramFixture.OpenTemplate("DefaultValuesforMasonryCMUWall");
+            var wall = MasonryCMUWall.Instance;
+            var b = wall._CMUWallBusinessObject;
+            // The masonry test's wall (grouted, cracked, 8 in. closed-end units, one anchor) under 600 lb tension.
+            b.IsMasonryGrouting = b.IsMasonryCracking = true;
+            b.SelectedMasonryUnitForm = DALRONO.TORMEREX.BusinessLogic.Models.MasonryUnitForm.GetUnitFormTypes().First(t => t.Value == 1);
+            b.SelectedMasonryUnitSize = MasonryUnitSize.GetUnitSizeTypes().First(t => t.Value == 2);
+            b.PlateAndAnchorData = new _2DLayoutData { holeData = new AnchorHoleLayoutData { listAnchorPoints = new() { new AnchorPoint() } } };
+            Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
+            Globals.Default.IsPlateExtendsConcrete = false;
+            b.LoadFz = 600;
+            b.LoadFy = -100;
+            b.IsFirstLoad = false;
+            b.CanCalculate = b.IsDataPopulationComplete = true;
+            wall.CalculateCMUWall();
+            double liveTension = b.Result.crResult.Tension.ControllingUtilizationData.Utilization;
+            Assert.Equal(3.25, b.SelectedHnom.Value);
+            // Pullout governs the 3.25 in. screw anchor: 600 / (0.55 x 2900) = 0.3762.
+            Assert.Equal(600 / (0.55 * 2900), liveTension, 6);
+
+            var rows = b.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForMechanicalAnchors
+                .GroupBy(p => p.EmbedmentNominal).Select(g => Row(b.SelectedAnchor, b.SelectedAnchorSize, g.First())).ToList();
+            Assert.True(rows.Count >= 2);
+            foreach (var row in rows)
+            {
+                // GeneratePDFforAnchorComparisonCMUWall (.34): a copy of the calculated wall, the row
+                // calculated on it, then mapped onto it for the anchor's report.
+                CMUWallBusinessObject copy = ObjectCopier.Clone(b);
+                new ComputeAll(copy, new ObservableCollection<AnchorData> { row }, null, new Force());
+                Assert.NotNull(new Mappings().MapVariables(row, null, copy).crResult);
+            }
+
+            // The rows show the tension utilisation as the grid does.
+            Assert.Equal($"{System.Math.Round(liveTension * 100, 2)} %", rows.Single(r => r.SelectedHnom == 3.25).OutputValue1);
+            Assert.Equal("37.62 %", rows.Single(r => r.SelectedHnom == 3.25).OutputValue1);
+            // At 4 in. the pullout strength is 3800 lb: 600 / (0.55 x 3800) = 0.2871.
+            Assert.Equal("28.71 %", rows.Single(r => r.SelectedHnom == 4).OutputValue1);
+        }
+    }
+}
