@@ -172,7 +172,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                         else
                         {
                             // For BME preset, we need to calculate the design for all angles and find the critical angle for the design.
-                            int angleIncrement = (int)DCopy.Actions.AngleIncrement;
+                            double angleIncrement = DCopy.Actions.AngleIncrement;
 
                             // Seismic weights are computed once on DCopy before the sweep, so
                             // every per-angle Design copied from DCopy inherits them.
@@ -184,10 +184,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                             List<Tuple<Design, Force, CalculationResult>> resultsAndDesigns = new List<Tuple<Design, Force, CalculationResult>>();
                             // Runs i from 0 to 360/angleIncrement inclusive, so both 0 and 360
                             // degrees are evaluated. With an increment of 30 this gives 13 passes
-                            // (0, 30, ..., 360). The increment is truncated to int, and an
-                            // increment that truncates to 0 makes the division throw, which the
-                            // outer catch only logs.
-                            for (int i = 0; i < (360 / angleIncrement) + 1; i++)
+                            // (0, 30, ..., 360), and an increment of 0.5 gives 721 passes.
+                            for (int i = 0; i <= 360 / angleIncrement; i++)
                             {
                                 var angle = i * angleIncrement;
 

@@ -169,10 +169,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.Base
                 // The list is reset on every run so results from an earlier run never compete with
                 // this one.
                 resultants = new List<Tuple<Design, Force, CalculationResult>>();
-                // The cast truncates the increment, so 22.5 becomes 22 and gives angles 0, 22, ...
-                // 352, which is 17 directions. The value must be at least 1, or the angle loops
-                // never advance.
-                int angleIncrement = (int)design.Actions.AngleIncrement;
+                // The increment sweeps as entered: 22.5 gives angles 0, 22.5, ... 337.5, which is
+                // 16 directions, and 0.5 gives 720.
+                double angleIncrement = design.Actions.AngleIncrement;
 
               
                 if (Instance._baseMountedBusinessObject.BMELoadWizard.Active_Seismic)
@@ -209,11 +208,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.Base
         /// works on its own clone, so the concurrent seismic sweep and the other angles never share
         /// Design or Force state.
         /// </summary>
-        private async Task<bool> CalculateResultantForcesForWind(Design design, Force force, int angleIncrement)
+        private async Task<bool> CalculateResultantForcesForWind(Design design, Force force, double angleIncrement)
         {
             if (Instance._baseMountedBusinessObject.BMELoadWizard.EQ_Wind_Loading)
             {
-                for (int angle = 0; angle < 360; angle += angleIncrement)
+                for (double angle = 0; angle < 360; angle += angleIncrement)
                 {
                     var _design = ObjectCopier.Clone<Design>(design);
                     var _force = ObjectCopier.Clone<Force>(force);
@@ -255,11 +254,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.Base
         /// Evaluates seismic loading at each angle. Unlike wind, the forces are not angle-dependent
         /// here and are read from the original design, which was prepared before the sweep started.
         /// </summary>
-        private async Task<bool> CalculateResultantForcesForSeismic(Design design, Force force, int angleIncrement)
+        private async Task<bool> CalculateResultantForcesForSeismic(Design design, Force force, double angleIncrement)
         {
             if (Instance._baseMountedBusinessObject.BMELoadWizard.Active_Seismic)
             {
-                for (int angle = 0; angle < 360; angle += angleIncrement)
+                for (double angle = 0; angle < 360; angle += angleIncrement)
                 {
                     var _design = ObjectCopier.Clone<Design>(design);
                     var _force = ObjectCopier.Clone<Force>(force);
@@ -325,7 +324,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.Base
 
 
         //Seismic load
-        public (double, double, double, double, double, double) Component_Loads_Seismic(int Theta, double Seismic_Force_V, double seismic_Force_N, Design design)
+        public (double, double, double, double, double, double) Component_Loads_Seismic(double Theta, double Seismic_Force_V, double seismic_Force_N, Design design)
         {
             double Seismic_Force_FX;
             double Seismic_Force_FY;
@@ -349,7 +348,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.Base
             return (Force_X, Force_Y, Force_Z, Moment_Y, Moment_Z, Moment_X);
         }
         //Wind load
-        public (double, double, double, double, double, double) Component_Loads_Wind(int Theta, double Wind_Force_V, double Wind_Force_N, Design design)
+        public (double, double, double, double, double, double) Component_Loads_Wind(double Theta, double Wind_Force_V, double Wind_Force_N, Design design)
         {
             double Wind_Force_FX;
             double Wind_Force_FY;

@@ -71,7 +71,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
         /// </summary>
         /// <param name="iteration">The iteration number.</param>
         /// <param name="design">The design object.</param>
-        internal void BMEWindLoads(int iteration, Design design)
+        internal void BMEWindLoads(double iteration, Design design)
         {
             try
             {
@@ -261,7 +261,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
         /// <param name="angle">The angle of the face.</param>
         /// <param name="design">The design of the equipment.</param>
         /// <returns>The calculated area of the face.</returns>
-        public static double Calc_Area_Face(int angle, Design design)
+        public static double Calc_Area_Face(double angle, Design design)
         {
             double a = 0;
             double height = design.Equipment.Height;
@@ -287,7 +287,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
         /// <param name="eQ_Length">The length of the equipment.</param>
         /// <param name="eQ_Width">The width of the equipment.</param>
         /// <returns>The maximum X-coordinate of the rotated coordinates minus the minimum X-coordinate.</returns>
-        public static double Calc_Effective_Size(int angle, double eQ_Length, double eQ_Width)
+        public static double Calc_Effective_Size(double angle, double eQ_Length, double eQ_Width)
         {
             List<PointXY> coordinates = new List<PointXY>();
             // The corners are cast to float, so the projected span carries single precision into
@@ -673,7 +673,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
         /// <param name="eQ_Length">The length of the equipment.</param>
         /// <param name="eQ_Width">The width of the equipment.</param>
         /// <returns>The calculated force coefficient.</returns>
-        public static double CalcForceCoefficientSQR(int iteration, double eQ_Height, double eQ_Length, double eQ_Width)
+        public static double CalcForceCoefficientSQR(double iteration, double eQ_Height, double eQ_Length, double eQ_Width)
         {
             double a = 0;
             double _vert_Desktop = 0;
