@@ -113,7 +113,9 @@ namespace Tormerex.Tests.Part010
                 // calculated on it, then mapped onto it for the anchor's report.
                 CMUWallBusinessObject copy = ObjectCopier.Clone(b);
                 new ComputeAll(copy, new ObservableCollection<AnchorData> { row }, null, new Force());
-                Assert.NotNull(new Mappings().MapVariables(row, null, copy).crResult);
+                var mapped = new Mappings().MapVariables(row, null, copy);
+                copy.Result.crResult = mapped.crResult;
+                Assert.NotNull(copy.Result.crResult);
             }
 
             // The rows show the tension utilisation as the grid does.
