@@ -124,7 +124,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
         /// <summary>
         /// Computes one anchor's check on cloned design and force data, decorates the given
         /// AnchorData with percentages, an image and validity, and builds report graph data. It
-        /// returns the design that was used, which for the BasePlateEquipment preset is the
+        /// returns the design that was used, which for the BaseMounted preset is the
         /// critical-angle design.
         /// </summary>
         public Design Calculate(AnchorData _anchorData, Design D, Force F, out CalculationResult FinalResult, out Force Finalforce)
@@ -155,7 +155,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                     if (DCopy.Details.IsACI_CSA())
                     {
 
-                        if (Globals.Default.SelectedDesignPreset != DesignPresets.BasePlateEquipment)
+                        if (Globals.Default.SelectedDesignPreset != DesignPresets.BaseMounted)
                         {
                             //[NOTE]: It needs to be in try/catch as some limit states fail from doing the calculations, and we need to either fail the design, or handle that case. We can't just error out in this try/catch
                             try
@@ -172,7 +172,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                         else
                         {
                             // For BME preset, we need to calculate the design for all angles and find the critical angle for the design.
-                            int angleIncrement = (int)DCopy.Actions.AngleIncrement;
+                            double angleIncrement = DCopy.Actions.AngleIncrement;
 
                             // Seismic weights are computed once on DCopy before the sweep, so
                             // every per-angle Design copied from DCopy inherits them.
@@ -184,10 +184,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                             List<Tuple<Design, Force, CalculationResult>> resultsAndDesigns = new List<Tuple<Design, Force, CalculationResult>>();
                             // Runs i from 0 to 360/angleIncrement inclusive, so both 0 and 360
                             // degrees are evaluated. With an increment of 30 this gives 13 passes
-                            // (0, 30, ..., 360). The increment is truncated to int, and an
-                            // increment that truncates to 0 makes the division throw, which the
-                            // outer catch only logs.
-                            for (int i = 0; i < (360 / angleIncrement) + 1; i++)
+                            // (0, 30, ..., 360), and an increment of 0.5 gives 721 passes.
+                            for (int i = 0; i <= 360 / angleIncrement; i++)
                             {
                                 var angle = i * angleIncrement;
 
@@ -200,8 +198,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                                     // from DCopy and FCopy, so per-angle edits to CriticalAngle,
                                     // CriticalLoading and the six actions never accumulate across
                                     // iterations or leak into the shared copies.
-                                    Design design = new Design(DCopy);
-                                    Force force = FCopy == null ? null : new Force(FCopy);
+                                    Design design = ObjectCopier.Clone(DCopy);
+                                    Force force = ObjectCopier.Clone(FCopy);
                                     // Set the critical angle and loading type
                                     design.Actions.CriticalAngle = angle;
                                     design.Actions.CriticalLoading = LocalizedText.Seismic;
@@ -242,8 +240,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                                 // Angle Wind Loading
                                 if (BaseMounted.Instance._baseMountedBusinessObject.BMELoadWizard.EQ_Wind_Loading)
                                 {
-                                    Design design = new Design(DCopy);
-                                    Force force = FCopy == null ? null : new Force(FCopy);
+                                    Design design = ObjectCopier.Clone(DCopy);
+                                    Force force = ObjectCopier.Clone(FCopy);
                                     // Set the critical angle and loading type
                                     design.Actions.CriticalAngle = angle;
                                     design.Actions.CriticalLoading = LocalizedText.Wind;
