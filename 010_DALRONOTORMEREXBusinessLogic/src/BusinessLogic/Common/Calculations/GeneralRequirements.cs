@@ -49,12 +49,15 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
 
         #region ACI 318 / CSA A23.3
 
-        /// <summary>λa (17.2.4): 1.0λ cast-in and undercut, 0.8λ other post-installed, 0.6λ adhesive bond.</summary>
+        /// <summary>
+        /// λa (17.2.4), for lightweight concrete only (normal-weight concrete keeps λ = 1.0):
+        /// 1.0λ cast-in and undercut, 0.8λ other post-installed, 0.6λ adhesive bond.
+        /// </summary>
         public static double ComputeLambdaA(Design design, bool anchor)
         {
             double lambda = design.Member.Lambda > 0 ? design.Member.Lambda : 1.0;
             int group = design.Anchor.Classification.AnchorGroupId;
-            if (group == 3) return lambda;
+            if (group == 3 || lambda >= 1.0) return lambda;
             if (group == 2 && anchor) return 0.6 * lambda;
             return 0.8 * lambda;
         }
