@@ -80,13 +80,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
 
         /// <summary>
         /// ANc (17.6.2.1.1): the rectangle half-width beyond the anchors (1.5h'ef or cNa) around the
-        /// tensioned anchors, or all anchors, limited by the member edges.
+        /// tensioned anchors (tension breakout and bond), or all anchors (pryout), limited by the
+        /// member edges.
         /// </summary>
-        public static double ComputeAreaActSlab(Design design, Force force, double halfWidth, bool tensionOnly, bool anchorToSlab = false)
+        public static double ComputeAreaActSlab(Design design, Force force, double halfWidth, bool pryout, bool anchorToSlab = false)
         {
             var all = Anchors(design).ToList();
             if (all.Count == 0) return 0;
-            var pts = tensionOnly ? TensionIndices(design, force).Select(i => all[i]).ToList() : all;
+            var pts = pryout ? all : TensionIndices(design, force).Select(i => all[i]).ToList();
             double x1 = Math.Max(pts.Min(p => p.X) - halfWidth, design.Member.BoundryXM), x2 = Math.Min(pts.Max(p => p.X) + halfWidth, design.Member.BoundryXP);
             double y1 = Math.Max(pts.Min(p => p.Y) - halfWidth, design.Member.BoundryYM), y2 = Math.Min(pts.Max(p => p.Y) + halfWidth, design.Member.BoundryYP);
             return Math.Max(0, x2 - x1) * Math.Max(0, y2 - y1);
@@ -265,8 +266,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         }
 
         /// <summary>Side-face blowout projected area of the anchors towards the nearest edge (17.6.4): 6ca1 square per anchor row.</summary>
-        public static double AreaAnc(Design design, Force force, double halfWidth, bool tensionOnly) =>
-            ComputeAreaActSlab(design, force, halfWidth, tensionOnly);
+        public static double AreaAnc(Design design, Force force, double halfWidth, bool pryout) =>
+            ComputeAreaActSlab(design, force, halfWidth, pryout);
 
         /// <summary>Elastic section modulus of a round bar with the given stressed area: Wel = π d³ / 32.</summary>
         public static double ComputeElastic(double area)
