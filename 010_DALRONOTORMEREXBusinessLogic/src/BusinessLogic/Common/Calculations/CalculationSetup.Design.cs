@@ -45,6 +45,15 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             design.Member.EdgeXP = ParseEdge(Member(x, "EdgeCxPlus"));
             design.Member.EdgeYM = ParseEdge(Member(x, "EdgeCyMinus"));
             design.Member.EdgeYP = ParseEdge(Member(x, "EdgeCyPlus"));
+            // The reinforcement choices: edge reinforcement (psi_c,V) and the tension and shear
+            // reinforcement spacings.
+            dynamic edge = Member(x, "SelectedEdge"), spacingN = Member(x, "SelectedSpacingTension"), spacingV = Member(x, "SelectedSpacingShear");
+            design.Member.Reinforcement.TypeEdgeId = edge?.Value ?? 0;
+            design.Member.Reinforcement.TypeEdge = edge?.Name;
+            design.Member.Reinforcement.TypeSpacingNId = spacingN?.Value ?? 0;
+            design.Member.Reinforcement.TypeSpacingN = spacingN?.Name;
+            design.Member.Reinforcement.TypeSpacingVId = spacingV?.Value ?? 0;
+            design.Member.Reinforcement.TypeSpacingV = spacingV?.Name;
 
             // Anchor: the selected family classifies it; the selected size (or insert) holds the
             // product data, copied member by member onto the attributes.
