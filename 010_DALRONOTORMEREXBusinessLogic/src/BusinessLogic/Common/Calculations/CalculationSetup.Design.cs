@@ -92,9 +92,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             if (insert != null && design.Anchor.Classification.AnchorGroupId != 1
                 && insert.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors != null)
                 MapAdhesiveProperties(insert.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors, design);
-            if (x.SelectedHnom != null)
+            // The effective embedment hef the embedment list sets (a mechanical anchor's list
+            // names its nominal embedment, whose row gives hef).
+            if (x.Hef > 0)
             {
-                design.Anchor.Attributes.EmbedmentEffective = (double)x.SelectedHnom.Value;
+                design.Anchor.Attributes.EmbedmentEffective = (double)x.Hef;
             }
 
             var points = x.PlateAndAnchorData?.holeData?.listAnchorPoints as System.Collections.IEnumerable;
