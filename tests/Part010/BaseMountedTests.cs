@@ -19,6 +19,8 @@ namespace Tormerex.Tests.Part010
             // The equipment's loads come from the load wizard: switch its seismic loads on as the
             // wizard does (its inputs at their defaults, the template's 45 degree steps).
             b.BMELoadWizard.Active_Seismic = true;
+            // On a standoff (no grout) the plate does not bear: the anchors alone take the loads.
+            b.SelectedStandoffType = new DALRONO.TORMEREX.BusinessLogic.Models.StandoffType { Value = 3, Name = "Standoff without grout" };
             Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
             b.CanCalculate = b.IsDataPopulationComplete = true;
 

@@ -137,6 +137,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
                 : plate.Cast<dynamic>().Select(p => new PointXY((double)p.X, (double)p.Y)).ToList();
             design.Fixture.HasFixture = design.Fixture.Coordinates.Count > 0;
             design.Fixture.Thickness = Convert.ToDouble(Member(x, "BasePlateThickness"));
+            // The standoff type (1 none, 2 with grout, 3 without grout) and its distance.
+            dynamic standoff = Member(x, "SelectedStandoffType");
+            design.Fixture.Standoff = standoff?.Value ?? 1;
+            design.Fixture.StandoffName = standoff?.Name;
+            design.Fixture.Height = Convert.ToDouble(Member(x, "StandoffDistance"));
             // Plate area and centroid, and each hole's slotting from the shared hole list.
             design.Fixture.ComputeProperties();
 
