@@ -998,8 +998,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
                 // The token is created by the case itself and is never disposed. Each case stops
                 // after 10 seconds whether or not it converged.
                 CancellationToken token = new CancellationTokenSource(TimeSpan.FromSeconds(10)).Token;
-                double momentX = Math.Round(temporary.Mxx + temporary.Nzz * temporary.ACentroid.X, 12);
-                double momentY = Math.Round(temporary.Myy - temporary.Nzz * temporary.ACentroid.Y, 12);
+                double momentX = Math.Round(temporary.Mxx + temporary.Nzz * temporary.ACentroid.Y, 12);
+                double momentY = Math.Round(temporary.Myy - temporary.Nzz * temporary.ACentroid.X, 12);
                 double theta = ForcesUtility.ComputeTheta(momentX, momentY);
                 List<PointXY> rotatedAnchors = ForcesUtility.RotateCoordinates(temporary.ACoordinates, theta);
                 PointXY centroid = ForcesUtility.ComputeCentroid(rotatedAnchors);
