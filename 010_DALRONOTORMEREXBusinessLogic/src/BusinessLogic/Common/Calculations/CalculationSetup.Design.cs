@@ -99,7 +99,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
                 design.Anchor.Attributes.EmbedmentEffective = (double)x.Hef;
             }
 
-            var points = x.PlateAndAnchorData?.holeData?.listAnchorPoints as System.Collections.IEnumerable;
+            // The Calculate developer window's anchors and plate corners stand for the layout's
+            // when its "Use these" is ticked.
+            var temporary = Globals.Default.TemporaryPoints?.UseThese == true ? Globals.Default.TemporaryPoints : null;
+            var points = temporary?.AnchorLocations.Select(p => new PointXY(p.PointX, p.PointY)) ?? x.PlateAndAnchorData?.holeData?.listAnchorPoints as System.Collections.IEnumerable;
             design.Anchor.Coordinates = points == null
                 ? new List<PointXY>()
                 : points.Cast<dynamic>().Select(p => new PointXY((double)p.X, (double)p.Y)).ToList();
@@ -131,7 +134,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             if (x is BaseMountedBusinessObject equipment) SetEquipment(equipment, design);
 
             // Fixture: the base plate outline.
-            var plate = x.PlateAndAnchorData?.plateData?.listPlateCoordiantes as System.Collections.IEnumerable;
+            var plate = temporary?.BasePlatePoints.Select(p => new PointXY(p.PointX, p.PointY)) ?? x.PlateAndAnchorData?.plateData?.listPlateCoordiantes as System.Collections.IEnumerable;
             design.Fixture.Coordinates = plate == null
                 ? new List<PointXY>()
                 : plate.Cast<dynamic>().Select(p => new PointXY((double)p.X, (double)p.Y)).ToList();
@@ -144,6 +147,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             design.Fixture.Height = Convert.ToDouble(Member(x, "StandoffDistance"));
             // Plate area and centroid, and each hole's slotting from the shared hole list.
             design.Fixture.ComputeProperties();
+            if (temporary != null)
+            {
+                design.Fixture.SlottingX = temporary.AnchorLocations.Select(p => p.SlottedX).ToList();
+                design.Fixture.SlottingY = temporary.AnchorLocations.Select(p => p.SlottedY).ToList();
+            }
 
             SetMemberBoundaries();
 
@@ -151,6 +159,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             force.Nz = design.Anchor.Coordinates.Select(_ => 0.0).ToList();
 
             SetPlateCoordinates(design, objName);
+            // That outline is the layout's; the window's corners, in their order, closed.
+            if (temporary != null) design.Fixture.Coordinates = temporary.BasePlatePoints.Append(temporary.BasePlatePoints[0]).Select(p => new PointXY(p.PointX, p.PointY)).ToList();
             CalculateSpacingsAndEdges(design);
             ComputeTauFinal(design);
             GenerateSpecTextForActiveAnchor(design);
