@@ -1,0 +1,202 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Linq;
+using BusinessObjects.Temporary;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
+using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
+using DALRONO.TORMEREX.BusinessLogic.Models;
+using DALRONO.TORMEREX.Shared;
+using Xunit;
+
+namespace Tormerex.Tests.Part010
+{
+    /// <summary>
+    /// The ACI 318-19 rectangular-slab template checked by hand against chapter 17. The template:
+    /// four 1/2 in. wedge anchors (hnom 2.75 in., hef 2.25 in., kc,cr 17, Nsa 11,615 lb,
+    /// Vsa 5,080 lb, product le 2.75 in., category 1) at (+-3, +-3) in. under a 12 x 12 in. plate,
+    /// normal-weight concrete f'c = 4,000 psi (sqrt 63.2456), cracked, 8 in. slab, no edges.
+    /// Shared hand values: Nb = 17 x 1.0 x 63.2456 x 2.25^1.5 = 3,628.71 lb (17.6.2.2.1);
+    /// ANco = 9 hef^2 = 45.5625 in.^2 (17.6.2.1.4); all four anchors: ANc = (6 + 3 x 2.25)^2 =
+    /// 162.5625 in.^2, Ncbg = 162.5625 / 45.5625 x 3,628.71 = 12,946.89 lb.
+    /// </summary>
+    [Collection("Part010 program")]
+    public class SlabHandCheckTests
+    {
+        private const double Nb = 3628.7136;
+        private const double NcbgAll = 162.5625 / 45.5625 * Nb;
+
+        private static RectangularSlabBusinessObject Calculate(double tension, double shearX, Action<RectangularSlabBusinessObject> change = null)
+        {
+            ProgramFixture.OpenTemplate("DefaultValuesforCBPRectangularSlab");
+            var slab = RectangularSlab.Instance;
+            var b = slab._rectangularSlabBusinessObject;
+            Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
+            b.ForceZAxis = tension;
+            b.ForceXAxis = shearX;
+            b.MomentXAxis = b.MomentYAxis = b.MomentZAxis = b.ForceYAxis = 0;
+            change?.Invoke(b);
+            b.IsFirstLoad = false;
+            b.CanCalculate = b.IsDataPopulationComplete = true;
+            slab.CalculateRectangularSlab();
+            return b;
+        }
+
+        [Fact]
+        public void AnEdgeWithNo4EdgeBarsGivesTheShearBreakoutOf1772WithPsiCV12()
+        {
+            // A 4 in. edge beyond the +x anchors, shear 500 lb towards it, No. 4 edge bars (1.2).
+            var b = Calculate(2000, 500, s =>
+            {
+                s.EdgeCxPlus = "4";
+                s.SelectedEdge = new DALRONO.TORMEREX.BusinessLogic.Models.Edge { Value = 2, Name = "Reinforcement #4 or larger" };
+            });
+
+            // 17.7.2: front row ca1 = 4 in. Vb = min(7 (le/da)^0.2 sqrt(da) sqrt f'c ca1^1.5,
+            // 9 sqrt f'c ca1^1.5) = min(7 x 5.5^0.2 x 0.7071 x 63.2456 x 8 = 3,521.89,
+            // 9 x 63.2456 x 8 = 4,553.68) = 3,521.89 lb; AVc = (6 + 2 x 1.5 x 4) x min(1.5 x 4, 8) =
+            // 108, AVco = 4.5 x 4^2 = 72; psi_ec,V = psi_ed,V = psi_h,V = 1, psi_c,V = 1.2 (cracked,
+            // No. 4 edge bars): Vcbg = 108 / 72 x 1.2 x 3,521.89 = 6,339.40 lb, phi 0.70: 4,437.6 lb
+            // against the front row's half of the shear, 250 lb.
+            var breakout = b.result.Shear.Breakout;
+            Assert.Equal(1.2, breakout.PsiCV, 6);
+            Assert.Equal(3521.89, breakout.StrengthBasic, 0.01);
+            Assert.Equal(6339.40, breakout.StrengthNominal, 0.01);
+            Assert.Equal(4437.6, breakout.Capacity, 0.5);
+            Assert.Equal(250, breakout.Demand, 6);
+        }
+
+        [Fact]
+        public void TheBreakoutAndPryoutUseHefNotTheNominalEmbedment()
+        {
+            var b = Calculate(2000, 500);
+
+            // 17.6.2 with hef = 2.25 in. (not hnom 2.75): Ncbg = 12,946.89 lb, phi 0.65 (category 1,
+            // condition B): 8,415.48 lb.
+            var breakout = b.result.Tension.Breakout;
+            Assert.Equal(2.25, breakout.EffectiveEmbedmentPrime, 6);
+            Assert.Equal(Nb, breakout.StrengthBasic, 0.01);
+            Assert.Equal(NcbgAll, breakout.StrengthNominal, 0.01);
+            Assert.Equal(0.65 * NcbgAll, breakout.Capacity, 0.01);
+            // 17.7.3: hef < 2.5 in., kcp = 1: Vcpg = 12,946.89 lb, phi 0.70: 9,062.8 lb.
+            var pryout = b.result.Shear.Pryout;
+            Assert.Equal(1.0, pryout.Kcp, 6);
+            Assert.Equal(NcbgAll, pryout.NominalPryout, 0.01);
+            Assert.Equal(0.70 * NcbgAll, pryout.Capacity, 0.5);
+        }
+
+        [Fact]
+        public void LambdaAIsOneInNormalWeightConcreteAnd08LambdaInLightweight()
+        {
+            // 17.2.4: normal-weight concrete, lambda_a = 1.0 (Nb = 3,628.71 lb above).
+            var b = Calculate(2000, 500);
+            Assert.Equal(1.0, b.result.Tension.Breakout.LambdaA, 6);
+            Assert.Equal(Nb, b.result.Tension.Breakout.StrengthBasic, 0.01);
+
+            // Sand-lightweight (lambda 0.85), expansion anchor: lambda_a = 0.8 x 0.85 = 0.68,
+            // Nb = 17 x 0.68 x 63.2456 x 3.375 = 2,467.53 lb.
+            b = Calculate(2000, 500, s => s.SelectedBaseMaterialType = new BaseMaterialType { Value = 2, Name = "Sand-lightweight concrete" });
+            Assert.Equal(0.68, b.result.Tension.Breakout.LambdaA, 6);
+            Assert.Equal(0.68 * Nb, b.result.Tension.Breakout.StrengthBasic, 0.01);
+        }
+
+        [Fact]
+        public void UnderAMomentTheTensionBreakoutCoversTheTensionedAnchorsAndPryoutAllAnchors()
+        {
+            // On a standoff (no grout) the anchors alone take N 2,000 lb and My 9,000 lb-in:
+            // 500 +- 9,000 x 3 / (4 x 3^2) = 1,250 lb on the two -x anchors, -250 lb on the others.
+            var b = Calculate(2000, 500, s =>
+            {
+                s.MomentYAxis = 9000;
+                s.SelectedStandoffType = new StandoffType { Value = 3, Name = "Standoff without grout" };
+                s.StandoffDistance = 1;
+            });
+            Assert.Equal(new[] { 1250.0, -250.0, -250.0, 1250.0 }, b.force.Nz.Select(n => Math.Round(n, 3)));
+
+            // 17.6.2: the tensioned -x pair: ANc = 1.5 hef x 2 by (6 + 3 hef) = 6.75 x 12.75 =
+            // 86.0625 in.^2, e'N = 0: Ncbg = 86.0625 / 45.5625 x 3,628.71 = 6,854.24 lb, phi 0.65:
+            // 4,455.26 lb, against 2,500 lb.
+            var breakout = b.result.Tension.Breakout;
+            Assert.Equal(86.0625 / 45.5625 * Nb, breakout.StrengthNominal, 0.01);
+            Assert.Equal(0.65 * 86.0625 / 45.5625 * Nb, breakout.Capacity, 0.01);
+            Assert.Equal(2500, breakout.Demand, 3);
+            // 17.7.3: pryout takes the whole group: ANc = 162.5625 in.^2, Vcpg = 1 x 12,946.89 lb.
+            Assert.Equal(162.5625, b.result.Tension.BreakoutPryout.AreaAct, 4);
+            Assert.Equal(NcbgAll, b.result.Shear.Pryout.NominalPryout, 0.01);
+        }
+
+        [Fact]
+        public void APlainPlateHasNoLeverArmAndAGroutPadTakes08OfTheSteelShear()
+        {
+            // No standoff: 17.6.1 phi Nsa = 0.75 x 11,615 = 8,711.25 lb; 17.7.1 phi Vsa =
+            // 0.65 x 5,080 = 3,302 lb governs the steel in shear, no steel-with-lever-arm check.
+            var b = Calculate(2000, 500);
+            Assert.Equal(0.75 * 11615, b.result.Tension.Steel.Capacity, 0.01);
+            Assert.Equal(3302, b.result.Shear.Steel.Capacity, 0.01);
+            Assert.False(b.result.Shear.SteelLever.IsReported);
+            Assert.Equal(0, b.result.Shear.SteelLever.Capacity);
+
+            // A 1 in. standoff with grout: 17.7.1.2.1, 0.8 Vsa: 0.8 x 3,302 = 2,641.6 lb.
+            b = Calculate(2000, 500, s =>
+            {
+                s.SelectedStandoffType = new StandoffType { Value = 2, Name = "Standoff with grout" };
+                s.StandoffDistance = 1;
+            });
+            Assert.Equal(0.8, b.result.Shear.Steel.PhiGrout, 6);
+            Assert.Equal(0.8 * 3302, b.result.Shear.Steel.Capacity, 0.5);
+        }
+
+        [Theory]
+        [InlineData(1)]
+        [InlineData(3)]
+        public void AGroupShiftedOffTheLoadSolvesAndTakesPsiECN(int standoffType)
+        {
+            // The anchors shifted 0.5 in. along x (as the grid's eccentricity does), N 2,000 lb at
+            // the plate centre, on the plate (1) or on a standoff (3).
+            var b = Calculate(2000, 500, s =>
+            {
+                foreach (var p in s.PlateAndAnchorData.holeData.listAnchorPoints) p.X += 0.5;
+                s.SelectedStandoffType = new StandoffType { Value = standoffType };
+                s.StandoffDistance = standoffType == 1 ? 0 : 1;
+            });
+            Assert.True(b.force.IsForceResolved);
+            Assert.DoesNotContain("ForceResErrorMessage", b.design.Errorskeys);
+            // Rigid plate, anchors only: 500 +- 2,000 x 0.5 x 3 / 36 = 583.33 (x = -2.5) and
+            // 416.67 lb (x = 3.5).
+            Assert.Equal(new[] { 583.333, 416.667, 416.667, 583.333 }, b.force.Nz.Select(n => Math.Round(n, 3)));
+            // 17.6.2.3.1: e'N = 0.5 in., psi_ec,N = 1 / (1 + 0.5 / 3.375) = 0.870968;
+            // Ncbg = 0.870968 x 12,946.89 = 11,276.33 lb, phi 0.65: 7,329.61 lb.
+            var breakout = b.result.Tension.Breakout;
+            Assert.Equal(1 / (1 + 0.5 / 3.375), breakout.PsiECN, 6);
+            Assert.Equal(NcbgAll / (1 + 0.5 / 3.375), breakout.StrengthNominal, 0.01);
+            Assert.Equal(0.65 * NcbgAll / (1 + 0.5 / 3.375), breakout.Capacity, 0.01);
+        }
+
+        [Fact]
+        public void TheCalculateWindowsPointsAreCalculatedWhenUseTheseIsTicked()
+        {
+            // The developer window's grids ("Use these"): anchors at (+-2, +-2) under an 8 x 8 in.
+            // plate, in place of the template's layout.
+            var points = new CBPPoints
+            {
+                UseThese = true,
+                AnchorLocations = new ObservableCollection<AncLoc>(new[] { (-2.0, -2.0), (2.0, -2.0), (-2.0, 2.0), (2.0, 2.0) }.Select(p => new AncLoc { PointX = p.Item1, PointY = p.Item2 })),
+                BasePlatePoints = new ObservableCollection<BPPoint>(new[] { (-4.0, -4.0), (4.0, -4.0), (4.0, 4.0), (-4.0, 4.0) }.Select(p => new BPPoint { PointX = p.Item1, PointY = p.Item2 })),
+            };
+            try
+            {
+                var b = Calculate(2000, 500, s => Globals.Default.TemporaryPoints = points);
+
+                Assert.Equal(points.AnchorLocations.Select(p => (p.PointX, p.PointY)), b.design.Anchor.Coordinates.Select(p => (p.X, p.Y)));
+                // 17.6.2: ANc = (4 + 6.75)^2 = 115.5625 in.^2: Ncbg = 115.5625 / 45.5625 x 3,628.71 =
+                // 9,203.70 lb, phi 0.65: 5,982.40 lb.
+                var breakout = b.result.Tension.Breakout;
+                Assert.Equal(115.5625 / 45.5625 * Nb, breakout.StrengthNominal, 0.01);
+                Assert.Equal(0.65 * 115.5625 / 45.5625 * Nb, breakout.Capacity, 0.01);
+            }
+            finally
+            {
+                Globals.Default.TemporaryPoints = null;
+            }
+        }
+    }
+}
