@@ -45,6 +45,15 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             design.Member.EdgeXP = ParseEdge(Member(x, "EdgeCxPlus"));
             design.Member.EdgeYM = ParseEdge(Member(x, "EdgeCyMinus"));
             design.Member.EdgeYP = ParseEdge(Member(x, "EdgeCyPlus"));
+            // The reinforcement choices: edge reinforcement (psi_c,V) and the tension and shear
+            // reinforcement spacings.
+            dynamic edge = Member(x, "SelectedEdge"), spacingN = Member(x, "SelectedSpacingTension"), spacingV = Member(x, "SelectedSpacingShear");
+            design.Member.Reinforcement.TypeEdgeId = edge?.Value ?? 0;
+            design.Member.Reinforcement.TypeEdge = edge?.Name;
+            design.Member.Reinforcement.TypeSpacingNId = spacingN?.Value ?? 0;
+            design.Member.Reinforcement.TypeSpacingN = spacingN?.Name;
+            design.Member.Reinforcement.TypeSpacingVId = spacingV?.Value ?? 0;
+            design.Member.Reinforcement.TypeSpacingV = spacingV?.Name;
 
             // Anchor: the selected family classifies it; the selected size (or insert) holds the
             // product data, copied member by member onto the attributes.
@@ -83,12 +92,17 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             if (insert != null && design.Anchor.Classification.AnchorGroupId != 1
                 && insert.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors != null)
                 MapAdhesiveProperties(insert.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors, design);
-            if (x.SelectedHnom != null)
+            // The effective embedment hef the embedment list sets (a mechanical anchor's list
+            // names its nominal embedment, whose row gives hef).
+            if (x.Hef > 0)
             {
-                design.Anchor.Attributes.EmbedmentEffective = (double)x.SelectedHnom.Value;
+                design.Anchor.Attributes.EmbedmentEffective = (double)x.Hef;
             }
 
-            var points = x.PlateAndAnchorData?.holeData?.listAnchorPoints as System.Collections.IEnumerable;
+            // The Calculate developer window's anchors and plate corners stand for the layout's
+            // when its "Use these" is ticked.
+            var temporary = Globals.Default.TemporaryPoints?.UseThese == true ? Globals.Default.TemporaryPoints : null;
+            var points = temporary?.AnchorLocations.Select(p => new PointXY(p.PointX, p.PointY)) ?? x.PlateAndAnchorData?.holeData?.listAnchorPoints as System.Collections.IEnumerable;
             design.Anchor.Coordinates = points == null
                 ? new List<PointXY>()
                 : points.Cast<dynamic>().Select(p => new PointXY((double)p.X, (double)p.Y)).ToList();
@@ -120,14 +134,24 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             if (x is BaseMountedBusinessObject equipment) SetEquipment(equipment, design);
 
             // Fixture: the base plate outline.
-            var plate = x.PlateAndAnchorData?.plateData?.listPlateCoordiantes as System.Collections.IEnumerable;
+            var plate = temporary?.BasePlatePoints.Select(p => new PointXY(p.PointX, p.PointY)) ?? x.PlateAndAnchorData?.plateData?.listPlateCoordiantes as System.Collections.IEnumerable;
             design.Fixture.Coordinates = plate == null
                 ? new List<PointXY>()
                 : plate.Cast<dynamic>().Select(p => new PointXY((double)p.X, (double)p.Y)).ToList();
             design.Fixture.HasFixture = design.Fixture.Coordinates.Count > 0;
             design.Fixture.Thickness = Convert.ToDouble(Member(x, "BasePlateThickness"));
+            // The standoff type (1 none, 2 with grout, 3 without grout) and its distance.
+            dynamic standoff = Member(x, "SelectedStandoffType");
+            design.Fixture.Standoff = standoff?.Value ?? 1;
+            design.Fixture.StandoffName = standoff?.Name;
+            design.Fixture.Height = Convert.ToDouble(Member(x, "StandoffDistance"));
             // Plate area and centroid, and each hole's slotting from the shared hole list.
             design.Fixture.ComputeProperties();
+            if (temporary != null)
+            {
+                design.Fixture.SlottingX = temporary.AnchorLocations.Select(p => p.SlottedX).ToList();
+                design.Fixture.SlottingY = temporary.AnchorLocations.Select(p => p.SlottedY).ToList();
+            }
 
             SetMemberBoundaries();
 
@@ -135,6 +159,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             force.Nz = design.Anchor.Coordinates.Select(_ => 0.0).ToList();
 
             SetPlateCoordinates(design, objName);
+            // That outline is the layout's; the window's corners, in their order, closed.
+            if (temporary != null) design.Fixture.Coordinates = temporary.BasePlatePoints.Append(temporary.BasePlatePoints[0]).Select(p => new PointXY(p.PointX, p.PointY)).ToList();
             CalculateSpacingsAndEdges(design);
             ComputeTauFinal(design);
             GenerateSpecTextForActiveAnchor(design);
