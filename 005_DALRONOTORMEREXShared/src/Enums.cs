@@ -123,7 +123,8 @@ namespace DALRONO.TORMEREX.Shared
     }
 
     /// <summary>
-    /// The tension failure mode whose tooltip is shown.
+    /// The tension failure mode whose tooltip is shown. The CBP tension result parses the name of
+    /// its governing mode's type, so those names share the value of the mode they show.
     /// </summary>
     public enum TensionTooltip
     {
@@ -133,10 +134,15 @@ namespace DALRONO.TORMEREX.Shared
         Bond,
         SideFaceBlowout,
         SplitCEN,
+        Breakout = Cbreakout,
+        BondSustained = Bond,
+        Blowout = SideFaceBlowout,
+        Split = SplitCEN,
     }
 
     /// <summary>
-    /// The shear failure mode whose tooltip is shown.
+    /// The shear failure mode whose tooltip is shown. The CBP shear result parses the name of its
+    /// governing mode's type, so those names share the value of the mode they show.
     /// </summary>
     public enum ShearTooltip
     {
@@ -144,6 +150,9 @@ namespace DALRONO.TORMEREX.Shared
         SteelW,
         Cbreakout,
         Cpyout,
+        SteelLever = SteelW,
+        Breakout = Cbreakout,
+        Pryout = Cpyout,
     }
 
     /// <summary>

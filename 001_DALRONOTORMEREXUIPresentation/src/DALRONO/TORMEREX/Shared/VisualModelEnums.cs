@@ -69,21 +69,24 @@ namespace DALRONO.TORMEREX.Shared
 
     /// <summary>
     /// The 2D layout editor (plate or anchor holes) that sent its data back to a design module.
+    /// The names the senders and the receivers use for one editor share its value: the plate
+    /// editor, the anchor-hole editor of the slab and CMU wall screens, and the anchor-hole editor
+    /// of the base-mounted screen.
     /// </summary>
     public enum eActive2DModule
     {
-        Anchor,
-        AnchorLayoutModule,
-        BME,
         BasePlate,
-        BasePlateLayout,
-        BasePlateModule,
-        MasonryAnchorLayout,
-        ModuleAnchor,
-        ModuleBasePlate,
-        Plate,
-        SRFrame,
+        BasePlateLayout = BasePlate,
+        BasePlateModule = BasePlate,
+        ModuleBasePlate = BasePlate,
+        Plate = BasePlate,
         TSP,
+        Anchor = TSP,
+        MasonryAnchorLayout = TSP,
+        ModuleAnchor = TSP,
+        BME,
+        AnchorLayoutModule = BME,
+        SRFrame = BME,
     }
 
     /// <summary>
