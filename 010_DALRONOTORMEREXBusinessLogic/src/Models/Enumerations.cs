@@ -195,13 +195,15 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum DesignMethodsEnumns { DesignforTensionandShear_Melinla_A_B = -1, DesignforTensionandShear_Melinla_C = -2 }
 
-    public enum DesignMethodEnum { CEN = 3, AS = 38, CEN15650 = -1, AS5216 = -2 }
+    /// <summary>Design method ids of vw_LoadDesignMethods (3 EN 1992-4, 38 AS 5216); EN 15650 is no method listed.</summary>
+    public enum DesignMethodEnum { CEN = 3, AS = 38, CEN15650 = -1, AS5216 = AS }
 
     public enum ManufacturerDesignMethods { ACI_318_08_Appendix_D = -1, ACI_318_11_Appendix_D = -2 }
 
     public enum InsertTypeFamily { TrustBeam = -1 }
 
-    public enum InserFamilyIdEnumns { ThreadRod = -1 }
+    /// <summary>Insert family ids of the insert-family lists (31 threaded rod).</summary>
+    public enum InserFamilyIdEnumns { ThreadRod = 31 }
 
     public enum DrillMethodEnumns { SetActive = -1 }
 
