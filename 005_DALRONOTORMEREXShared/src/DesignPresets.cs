@@ -67,6 +67,7 @@ namespace DALRONO.TORMEREX.Shared
         Rectangular_Concrete_Slab = RectangularSlab, EN1992_Edge_Distance_Spacing = RectangularSlab,
         RectangularSlabAndTopOfDeck = RectangularSlab, SlabOnGradeDesign = RectangularSlab,
         ConcreteSoftRectAnchorBolt = RectangularSlab, RetrofitMech = RectangularSlab,
+        Tensionless = RectangularSlab, Custom = RectangularSlab,
         SoffitOfDeckMember = 6,
         SODM = SoffitOfDeckMember, Soffit = SoffitOfDeckMember, SoffitOfDeckMembers = SoffitOfDeckMember,
         EDA_Straight_TaperedSteelAnchor = SoffitOfDeckMember, AIDSoffitOfDeckMember = SoffitOfDeckMember,
@@ -104,6 +105,7 @@ namespace DALRONO.TORMEREX.Shared
         HollowCore = TopOfDeckMember, ColumnPattern = TopOfDeckMember, TopOfDeckAnchor = TopOfDeckMember,
         DoweledRebarPresets = TopOfDeckMember, RectangularSlabBeta = TopOfDeckMember,
         RectangularSlabCSA = TopOfDeckMember, Stand_Off = TopOfDeckMember,
+        ObvivelCarb = TopOfDeckMember, CEN = TopOfDeckMember,
         BaseMounted = 8,
         BaseMountedEquipment = BaseMounted, BMP_BaseMounted = BaseMounted, BME = BaseMounted,
         Preset_BASEMOUNTED = BaseMounted, BaseMounted_Equipment = BaseMounted, BaseMountedPresetName = BaseMounted,
@@ -132,8 +134,8 @@ namespace DALRONO.TORMEREX.Shared
         BasePlateWithUnicrackM10AndM12MechanicalAnchors = 35, BavarianPresetSpecialCommitteePresets = 37,
         BavarianPresetWithoutPreApprovedSolutions = 38, BavarianPresetWithPreApprovedSolutions = 39,
         Biggs_Pendent_Anchor_Template = 41, BrickWall = 44, CastInBolt = 48, CastInStud = 50, CBPGroup = 62,
-        CBPMulti = 63, CbpTest = 67, CEN = 68, ConcreteBasePlateWelded = 79, CSA = 83,
-        Custom = 84, CUSTOM = 85, CustomAnchor = 86, DesignAssist = 88, DesignPresetEndUserAnchor = 89, DSP = 91,
+        CBPMulti = 63, CbpTest = 67, ConcreteBasePlateWelded = 79, CSA = 83,
+        CUSTOM = 85, CustomAnchor = 86, DesignAssist = 88, DesignPresetEndUserAnchor = 89, DSP = 91,
         EmbeddedBaseplateFixedHole = 93, eppm_ncma = 98, eSavedReportLoad = 99, ETAGReleaseTest = 100,
         ExposedBaseplateAdjustableHold = 101, ExposedBaseplateFixedHole = 102, FlushFoot = 105, GroutedCMU = 109,
         HookAnchorsSlab = 111, ICC_ESR = 116, Incremental = 120, InsertPro1 = 121, KBC_NSCP = 123,
@@ -141,9 +143,9 @@ namespace DALRONO.TORMEREX.Shared
         Masonry_Anchor_Test_Qualification = 129, Masonry_DALRONO = 132, Masonry_Grouted_SS = 133,
         Masonry_Post_Install_Anchor = 134, Masonry_Unreinforced_SS = 137, MasonryandConcrete = 138,
         MasonryBaseMaterial = 139, MasonryCommercialApp = 143, MetalDecking = 146, Metric = 147, NEQPreset = 152,
-        New = 153, NewDesign = 154, None = 155, NVIDesign = 156, ObvivelCarb = 157, OpenDesignFile = 158, PIR = 162,
+        New = 153, NewDesign = 154, None = 155, NVIDesign = 156, OpenDesignFile = 158, PIR = 162,
         PostInstalledMasonry = 166, PostInstalledProfis = 167, PrecastConnection = 169,
-        SaveDesignFile = 187, SeismicOptimizedResults = 188, SteelConnections = 201, T250 = 204, Tensionless = 206,
+        SaveDesignFile = 187, SeismicOptimizedResults = 188, SteelConnections = 201, T250 = 204,
         Tilt = 208, UnicrackCIPtoUnicrackM10ThreadedRod = 211, up_eppm = 212, Wall_Anchor = 216
     }
 }
