@@ -24,18 +24,19 @@ INSERT INTO [vw_LoadDesignUnits_AllCultures] (Value, English, French, Spanish, G
 (1, 'Imperial', 'Impérial', 'Imperial', 'Zoll'),
 (2, 'Metric', 'Métrique', 'Métrico', 'Metrisch');
 
--- Presets: SelectedDesignPresetEnum is the DesignPresets value the start screen switches on (0-4 PIR, 5 rectangular slab, 6 soffit of deck, 7 top of deck, 8 base-mounted, 9 CMU wall)
+-- Presets: SelectedDesignPresetEnum is the DesignPresets value the start screen switches on (0-4 PIR, 5 rectangular slab, 6 soffit of deck, 7 top of deck, 8 base-mounted, 9 CMU wall);
+-- EngName is the name DesignPresets.ToString() gives for it, which the design summary matches (its names share values, so this is the one .NET picks)
 INSERT INTO [vw_LoadDesignPresets_AllCultures] (Value, English, French, German, Spanish, EngName, SelectedDesignType, SelectedDesignPresetEnum) VALUES
-('0', 'Starter bars', 'Barres en attente', 'Anschlussbewehrung', 'Barras de espera', 'Starter bars', 3, 0),
-('1', 'Lap splice', 'Recouvrement', 'Übergreifungsstoß', 'Empalme por traslapo', 'Lap splice', 3, 1),
-('2', 'Shear dowels', 'Goujons de cisaillement', 'Schubdübel', 'Pasadores', 'Shear dowels', 3, 2),
-('3', 'Special moment frame', 'Portique spécial', 'Sonderrahmen', 'Pórtico especial', 'Special moment frame', 3, 3),
-('4', 'Special structural wall', 'Voile spécial', 'Sonderwand', 'Muro especial', 'Special structural wall', 3, 4),
-('5', 'Rectangular slab', 'Dalle rectangulaire', 'Rechteckplatte', 'Losa rectangular', 'Rectangular slab', 1, 5),
-('6', 'Soffit of deck member', 'Sous-face de dalle sur bac', 'Deckenunterseite', 'Cara inferior de losa', 'Soffit of deck member', 2, 6),
-('7', 'Top of deck member', 'Dessus de dalle sur bac', 'Deckenoberseite', 'Cara superior de losa', 'Top of deck member', 2, 7),
-('8', 'Base-mounted equipment', 'Équipement sur socle', 'Aufgeständerte Anlage', 'Equipo sobre base', 'Base-mounted equipment', 4, 8),
-('9', 'CMU wall', 'Mur en blocs béton', 'Mauerwerkswand', 'Muro de bloques', 'CMU wall', 5, 9);
+('0', 'Starter bars', 'Barres en attente', 'Anschlussbewehrung', 'Barras de espera', 'StarterBar4', 3, 0),
+('1', 'Lap splice', 'Recouvrement', 'Übergreifungsstoß', 'Empalme por traslapo', 'LapSpliceBarandHook', 3, 1),
+('2', 'Shear dowels', 'Goujons de cisaillement', 'Schubdübel', 'Pasadores', 'ShearDowelsLayout', 3, 2),
+('3', 'Special moment frame', 'Portique spécial', 'Sonderrahmen', 'Pórtico especial', 'SpecialMomentFrame2', 3, 3),
+('4', 'Special structural wall', 'Voile spécial', 'Sonderwand', 'Muro especial', 'PartialJointPenetrationWelds', 3, 4),
+('5', 'Rectangular slab', 'Dalle rectangulaire', 'Rechteckplatte', 'Losa rectangular', 'Idea_StatiCa', 1, 5),
+('6', 'Soffit of deck member', 'Sous-face de dalle sur bac', 'Deckenunterseite', 'Cara inferior de losa', 'SlabOnDeck', 2, 6),
+('7', 'Top of deck member', 'Dessus de dalle sur bac', 'Deckenoberseite', 'Cara superior de losa', 'RB', 2, 7),
+('8', 'Base-mounted equipment', 'Équipement sur socle', 'Aufgeständerte Anlage', 'Equipo sobre base', 'AISC360_22', 4, 8),
+('9', 'CMU wall', 'Mur en blocs béton', 'Mauerwerkswand', 'Muro de bloques', 'Rectangular_Masonry_Wall', 5, 9);
 INSERT INTO [vw_GetVersion] (Version, TableName) VALUES
 (1, 'Lookups'),
 (1, 'AnchorData');

@@ -52,7 +52,12 @@ namespace Tormerex.Tests.Part006
             Assert.Equal(new[] { 1, 2, 3, 4, 5 }, design.LoadDesignTypes().Select(t => t.Value).OrderBy(v => v));
             DesignUnitsView metric = design.LoadDesignUnits().Single(u => u.Value == 2);
             Assert.Equal("Métrique", metric.GetLocalizedName(Cultures.French));
-            Assert.Contains(design.LoadDesignPresets(), p => p.EngName == "Starter bars" && p.SelectedDesignType == 3);
+            Assert.Contains(design.LoadDesignPresets(), p => p.English == "Starter bars" && p.SelectedDesignType == 3);
+            // The design summary finds the open design's preset by its enum name (DesignSummaryViewModel: First, or the start-up error).
+            for (int v = 0; v <= 9; v++)
+            {
+                Assert.Equal(v, design.LoadDesignPresets().First(t => t.EngName.ToUpper() == ((DesignPresets)v).ToString().ToUpper()).SelectedDesignPresetEnum);
+            }
             // A preset opens from its template, which ships in Lookups.db.
             string template = Repository<IAnalyticsRepository>().GetJsonData("sampledatastarterbar").JsonDataString;
             Assert.Contains("\"SelectedDesignPreset\":0", (string)Newtonsoft.Json.Linq.JObject.Parse(template)["XML"]);

@@ -449,7 +449,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
             try
             {
 
-                if (Globals.Default.SelectedDesignPreset == DesignPresets.CBP)
+                if (Globals.Default.SelectedDesignPreset == DesignPresets.BaseMounted)
                 {
                     if (obj.Key == "BaseMaterialThicknessErrorMessageCBP")
                     {
@@ -481,7 +481,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
         /// </summary>
         private void OnCBPResultReceived(BaseMountedBusinessObject obj)
         {
-            if (Globals.Default.SelectedDesignPreset == DesignPresets.CBP)
+            if (Globals.Default.SelectedDesignPreset == DesignPresets.BaseMounted)
             {
                 try
                 {
@@ -610,9 +610,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                             randomErrorMessage = new RandomErrorMessage("InvalidDesign", null);
                         }
                         Utilities.SendWarningsAndErrorMessages(randomErrorMessage);
-                        if (Globals.Default.SelectedDesignPreset == DesignPresets.CBP)
+                        if (Globals.Default.SelectedDesignPreset == DesignPresets.BaseMounted)
                         {
-                            // The shared design object's IsDesignValid is only written for CBP.
                             // The handler already returns early for other presets, so this inner
                             // check always holds here.
                             BaseMounted.Instance._baseMountedBusinessObject.design.IsDesignValid = false;
@@ -624,9 +623,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                         DesignValidTooltip = string.Format(LocalizedText.InvalidDesign);
                         randomErrorMessage = new RandomErrorMessage("InvalidDesign", DesignValidTooltip);
                         Utilities.SendWarningsAndErrorMessages(randomErrorMessage);
-                        // IsDesignValid is only changed here for the PP and PISL presets, which
-                        // this CBP-only handler never has selected. So in this branch the shared
-                        // flag keeps its earlier value.
+                        // IsDesignValid is only changed here for the PP and PISL presets (the
+                        // base-mounted module's names).
                         if (Globals.Default.SelectedDesignPreset == DesignPresets.PP || Globals.Default.SelectedDesignPreset == DesignPresets.PISL)
                         {
                             BaseMounted.Instance._baseMountedBusinessObject.design.IsDesignValid = false;
@@ -640,7 +638,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                         // receivers replace any earlier invalid-design warning.
                         randomErrorMessage = new RandomErrorMessage("InvalidDesign", null);
                         Utilities.SendWarningsAndErrorMessages(randomErrorMessage);
-                        if (Globals.Default.SelectedDesignPreset == DesignPresets.CBP)
+                        if (Globals.Default.SelectedDesignPreset == DesignPresets.BaseMounted)
                         {
                             BaseMounted.Instance._baseMountedBusinessObject.design.IsDesignValid = true;
                         }
@@ -736,7 +734,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
         {
             try
             {
-                if (Globals.Default.SelectedDesignPreset == DesignPresets.CBP)
+                if (Globals.Default.SelectedDesignPreset == DesignPresets.BaseMounted)
                 {
                     // This is stored before messaging so that the next OnCBPResultReceived treats
                     // a failed render as an invalid design.
