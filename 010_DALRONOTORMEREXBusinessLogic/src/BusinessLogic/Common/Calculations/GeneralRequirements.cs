@@ -312,8 +312,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
 
         #region EN 1992-4 / AS 5216 (equation numbers of EN 1992-4:2018)
 
-        public static double CENComputeEQ701(double nRk0, double areaRatio, double psiS, double psiSe, double psiRe, double psiEc, double psiM) =>
-            nRk0 * areaRatio * psiS * psiSe * psiRe * psiEc * psiM;
+        /// <summary>(7.1) NRk,c = N0Rk,c · Ac,N / A0c,N · ψs,N · ψre,N · ψec,N · ψM,N.</summary>
+        public static double CENComputeEQ701(double nRk0, double areaAct, double areaRef, double psiS, double psiRe, double psiEc, double psiM) =>
+            nRk0 * areaAct / areaRef * psiS * psiRe * psiEc * psiM;
 
         /// <summary>(7.2) N0Rk,c = k1 √fck hef^1.5 (N).</summary>
         public static double CENComputeEQ702(double k1, double fck, double hef) => k1 * Math.Sqrt(fck) * Math.Pow(hef, 1.5);
@@ -326,8 +327,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         /// <summary>(7.4) ψs,N = 0.7 + 0.3 c / ccr,N ≤ 1.</summary>
         public static double CENComputeEQ704(double c, double ccrN) => Math.Min(1.0, 0.7 + 0.3 * c / ccrN);
 
-        /// <summary>(7.5) ψre,N = 0.5 + hef / 200 ≤ 1 (hef in mm).</summary>
-        public static double CENComputeEQ705(double hef, Design design) => Math.Min(1.0, 0.5 + hef / 200);
+        /// <summary>(7.5) ψre,N = 0.5 + hef / 200 ≤ 1 (hef in mm; an inch embedment is converted).</summary>
+        public static double CENComputeEQ705(double hef, Design design) => Math.Min(1.0, 0.5 + (IsMetric ? hef : hef * 25.4) / 200);
 
         /// <summary>(7.6) ψec,N = 1 / (1 + 2eN / scr,N) ≤ 1.</summary>
         public static double CENComputeEQ706(double eN, double scrN) => Math.Min(1.0, 1 / (1 + 2 * eN / scrN));
@@ -335,11 +336,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         /// <summary>(7.7) ψM,N = 2 − z / (1.5hef) ≥ 1 when the edge is closer than 1.5hef, else 1.</summary>
         public static double CENComputeEQ707(double c, double hef, double z = 0) => c < 1.5 * hef ? Math.Max(1.0, 2 - z / (1.5 * hef)) : 1.0;
 
-        /// <summary>(7.10a) h'ef = cmax / ccr,N · hef.</summary>
-        public static double CENComputeEQ710A(double ccrN, double cMax, double hef) => cMax / ccrN * hef;
+        /// <summary>(7.10) c'cr,N = ccr,N · h'ef / hef.</summary>
+        public static double CENComputeEQ710A(double ccrN, double hef, double hefPrime) => ccrN * hefPrime / hef;
 
-        /// <summary>(7.10b) c'cr,N = 1.5 h'ef ... taken as the critical distance itself.</summary>
-        public static double CENComputeEQ710B(double ccrN) => ccrN;
+        /// <summary>(7.10) s'cr,N = 2 c'cr,N (scr,N = 2 ccr,N).</summary>
+        public static double CENComputeEQ710B(double ccrN) => 2 * ccrN;
 
         /// <summary>h'ef (7.2.1.4) for members with three or more edges closer than ccr,N.</summary>
         public static double CENComputeEffectivePrime(Design design, Force force, double ccrN, double scrN)
@@ -425,8 +426,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         /// <summary>(7.35) VRk,s with k7: k7 times the characteristic steel shear resistance.</summary>
         public static double CENCompute735(double k7, double vRk0) => k7 * vRk0;
 
-        /// <summary>(7.37) VRk,s,M = αM MRk,s / l.</summary>
-        public static double CENCompute737(double alphaM, double mRks, double lever) => lever > 0 ? alphaM * mRks / lever : 0;
+        /// <summary>(7.37) VRk,s,M = αM MRk,s / l; a metric MRk,s is in N·m and the lever in mm.</summary>
+        public static double CENCompute737(double alphaM, double mRks, double lever) => lever > 0 ? alphaM * mRks * (IsMetric ? 1000 : 1) / lever : 0;
 
         /// <summary>(7.38) MRk,s = M0Rk,s (1 − NEd / NRd,s).</summary>
         public static double CENCompute738(double m0Rks, double tensionRatio) => m0Rks * (1 - Math.Min(1.0, tensionRatio));

@@ -57,6 +57,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 dcrv = Math.Max(calculationResult.Shear.Breakout.DCR, calculationResult.Shear.Pryout.DCR);
 
                 double final = (Math.Pow(dcrn, kv) + Math.Pow(dcrv, kv));
+                this.result.Exponent = kv;
                 this.result.DCRNMaxInteraction = dcrn;
                 this.result.DCRVMaxInteraction = dcrv;
                 if ((this.result.DCRNMaxInteraction == 0 || this.result.DCRVMaxInteraction == 0))

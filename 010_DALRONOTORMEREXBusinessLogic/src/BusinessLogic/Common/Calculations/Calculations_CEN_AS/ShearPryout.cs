@@ -370,7 +370,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
 
 
                 //CEN296
-                double VarPSIS = GeneralRequirements.CENComputeEQ720(Math.Min(design.Member.BoundryXM, Math.Min(design.Member.BoundryXP, Math.Min(design.Member.BoundryYM, design.Member.BoundryYP))), VarCcrNP);
+                double VarPSIS = GeneralRequirements.CENComputeEQ720(Math.Min(design.Member.EdgeXM, Math.Min(design.Member.EdgeXP, Math.Min(design.Member.EdgeYM, design.Member.EdgeYP))), VarCcrNP);
 
                 //CEN298
                 double VarPSIRE = GeneralRequirements.CENComputeEQ705(VarEmbedmentEffective, design);
@@ -480,13 +480,13 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 }
 
                 //CEN305
-                double VarPSIN_S_e = GeneralRequirements.CENComputeEQ704(Math.Min(design.Member.BoundryXM, Math.Min(design.Member.BoundryXP, Math.Min(design.Member.BoundryYM, design.Member.BoundryYP))), VarCcrN);
+                double VarPSIN_S_e = GeneralRequirements.CENComputeEQ704(Math.Min(design.Member.EdgeXM, Math.Min(design.Member.EdgeXP, Math.Min(design.Member.EdgeYM, design.Member.EdgeYP))), VarCcrN);
 
                 //CEN307
                 double VarPSIN_RE = GeneralRequirements.CENComputeEQ705(VarReEffective, design);
 
                 //CEN309
-                double VarPSIN_M = GeneralRequirements.CENComputeEQ707(Math.Min(design.Member.BoundryXM, Math.Min(design.Member.BoundryXP, Math.Min(design.Member.BoundryYM, design.Member.BoundryYP))), design.Anchor.Attributes.EmbedmentEffective, force.Distance_Z);
+                double VarPSIN_M = GeneralRequirements.CENComputeEQ707(Math.Min(design.Member.EdgeXM, Math.Min(design.Member.EdgeXP, Math.Min(design.Member.EdgeYM, design.Member.EdgeYP))), design.Anchor.Attributes.EmbedmentEffective, force.Distance_Z);
 
                 //CEN313
                 double VarPSIN = GeneralRequirements.CENComputeEQ701(VarNRKo, VarAreaACT, VarPSI_S_N, VarPSIN_S_e, VarPSIN_RE, VarPSIN_EC, VarPSIN_M);

@@ -143,7 +143,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 PsiG = GeneralRequirements.CENComputeEQ717(PsiG0, design.Geometry.SminGlobal, TauRK);
 
                 // Only the smallest of the four edge distances is used for the edge factor.
-                double all = Math.Min(design.Member.BoundryXM, Math.Min(design.Member.BoundryXP, Math.Min(design.Member.BoundryYM, design.Member.BoundryYP)));
+                double all = Math.Min(design.Member.EdgeXM, Math.Min(design.Member.EdgeXP, Math.Min(design.Member.EdgeYM, design.Member.EdgeYP)));
 
                 PsiS = GeneralRequirements.CENComputeEQ720(all, CCRNP);
 

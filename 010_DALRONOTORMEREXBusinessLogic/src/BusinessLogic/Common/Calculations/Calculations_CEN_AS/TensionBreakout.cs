@@ -120,7 +120,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 AreaActA = GeneralRequirements.ComputeAreaActSlab(design, force, CCRNBreakout, false);
 
                 double min;
-                min = Math.Min(design.Member.BoundryXM, Math.Min(design.Member.BoundryXP, Math.Min(design.Member.BoundryYM, design.Member.BoundryYP)));
+                min = Math.Min(design.Member.EdgeXM, Math.Min(design.Member.EdgeXP, Math.Min(design.Member.EdgeYM, design.Member.EdgeYP)));
 
                 // The reference area depends on the critical spacing alone.
                 AreaRef = GeneralRequirements.CENComputeEQ703(SCRNBreakout);   //Eq. 7.1-3 GP

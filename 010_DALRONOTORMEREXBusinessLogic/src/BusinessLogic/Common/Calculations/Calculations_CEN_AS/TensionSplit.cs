@@ -104,7 +104,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                     area0 = GeneralRequirements.CENComputeEQ703(scrSp);
                     // The smallest of the four edge distances governs, for example edges 150, 200,
                     // 90 and 300 give 90.
-                    psiS = GeneralRequirements.CENComputeEQ704(Math.Min(design.Member.BoundryXM, Math.Min(design.Member.BoundryXP, Math.Min(design.Member.BoundryYM, design.Member.BoundryYP))), cCrSp);
+                    psiS = GeneralRequirements.CENComputeEQ704(Math.Min(design.Member.EdgeXM, Math.Min(design.Member.EdgeXP, Math.Min(design.Member.EdgeYM, design.Member.EdgeYP))), cCrSp);
 
                     psiRe = GeneralRequirements.CENComputeEQ705(value1, design);
 
@@ -114,7 +114,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                     // example 0.9 × 0.8 = 0.72.
                     psiEc = value7 * value8;
 
-                    psiH = GeneralRequirements.CENComputeEQ724(design.Member.Thickness, design.Anchor.Attributes.MinThickness, Math.Min(design.Member.BoundryXM, Math.Min(design.Member.BoundryXP, Math.Min(design.Member.BoundryYM, design.Member.BoundryYP))), value1);
+                    psiH = GeneralRequirements.CENComputeEQ724(design.Member.Thickness, design.Anchor.Attributes.MinThickness, Math.Min(design.Member.EdgeXM, Math.Min(design.Member.EdgeXP, Math.Min(design.Member.EdgeYM, design.Member.EdgeYP))), value1);
                     // Setting Characteristic Resistance with all concrete modified factors applied in General Requirements
                     nRkSp = GeneralRequirements.CENComputEQ723(nrkB, area1, area0, psiS, psiRe, psiEc, psiH);
 
@@ -245,7 +245,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 {
                     // An anchor group needs edges of at least 1.2·ccr,sp, while a single anchor
                     // needs only 1.0·ccr,sp; both also need the minimum member thickness.
-                    if ((Math.Min(design.Member.BoundryXM, Math.Min(design.Member.BoundryXP, Math.Min(design.Member.BoundryYM, design.Member.BoundryYP))) >= 1.2 * cCrSp)  && 
+                    if ((Math.Min(design.Member.EdgeXM, Math.Min(design.Member.EdgeXP, Math.Min(design.Member.EdgeYM, design.Member.EdgeYP))) >= 1.2 * cCrSp)  && 
                         design.Member.Thickness >= design.Anchor.Attributes.MinThickness)
                     {
                         value3 = true;
@@ -257,7 +257,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 }
                 else
                 {
-                    if (Math.Min(design.Member.BoundryXM, Math.Min(design.Member.BoundryXP, Math.Min(design.Member.BoundryYM, design.Member.BoundryYP))) >= 1.0 * cCrSp
+                    if (Math.Min(design.Member.EdgeXM, Math.Min(design.Member.EdgeXP, Math.Min(design.Member.EdgeYM, design.Member.EdgeYP))) >= 1.0 * cCrSp
                         && design.Member.Thickness >= design.Anchor.Attributes.MinThickness)
                     {
                         value3 = true;

@@ -1,0 +1,72 @@
+using System.Linq;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
+using DALRONO.TORMEREX.BusinessLogic.Models;
+using DALRONO.TORMEREX.Shared;
+using Xunit;
+
+namespace Tormerex.Tests.Part010
+{
+    /// <summary>
+    /// The metric EN 1992-4 slab template (four 1/2 in. screw anchors on a 152.4 mm square, fck 28 MPa,
+    /// cracked, no edges, 4448.2 N tension and 2224.1 N shear) calculated as the input panel does.
+    /// </summary>
+    [Collection("Part010 program")]
+    public class EnConcreteConeTests
+    {
+        private static RectangularSlab Calculate(System.Action<DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.RectangularSlabBusinessObject> change = null)
+        {
+            ProgramFixture.OpenTemplate("DefaultValuesforCENRectangularSlabMetric", 2, 3, "EN 1992-4:2018");
+            var slab = RectangularSlab.Instance;
+            var b = slab._rectangularSlabBusinessObject;
+            Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
+            change?.Invoke(b);
+            b.IsFirstLoad = false;
+            b.CanCalculate = b.IsDataPopulationComplete = true;
+            slab.CalculateRectangularSlab();
+            return slab;
+        }
+
+        [Fact]
+        public void TheConcreteConeIsEquation71ByHand()
+        {
+            // No embedment picked from the list: hef is the size's 63.5 mm (ccr,N 95.25, scr,N 190.5 mm).
+            var slab = Calculate(b => b.SelectedHnom = null);
+            var breakout = slab._rectangularSlabBusinessObject.result.Tension.Breakout;
+
+            // EN 1992-4 (7.2): N0Rk,c = k1 sqrt(fck) hef^1.5 = 7.1 x sqrt(28) x 63.5^1.5 = 19,011 N (the engine keeps kN).
+            Assert.Equal(19.01, breakout.StrengthBasic, 2);
+            // (7.3) A0c,N = 190.5^2 = 36,290 mm2; Ac,N = (152.4 + 2 x 95.25)^2 = 117,580 mm2 (ratio 3.24).
+            Assert.Equal(36290.25, breakout.AreaRef, 1);
+            Assert.Equal(117580.41, breakout.AreaAct, 1);
+            // (7.4) psi_s,N = 1 (no edge); (7.5) psi_re,N = 0.5 + 63.5/200 = 0.8175; psi_ec,N = psi_M,N = 1.
+            Assert.Equal(1.0, breakout.PsiNS, 6);
+            Assert.Equal(0.8175, breakout.PsiNRE, 6);
+            // (7.1) NRk,c = 19.011 x 3.24 x 1 x 0.8175 x 1 x 1 = 50.35 kN.
+            Assert.Equal(50.35, breakout.StrengthNominal, 2);
+
+            // The pry-out takes the same cone: (7.39c) VRk,cp = k8 NRk,c = 2 x 50.35 kN.
+            Assert.Equal(100.71, slab._rectangularSlabBusinessObject.result.Shear.Pryout.StrenghtNominal, 1);
+            // EN 1992-4 Table 7.3: the concrete ratios interact with the exponent 1.5.
+            Assert.Equal(1.5, slab._rectangularSlabBusinessObject.result.Interaction.Exponent);
+        }
+
+        [Fact]
+        public void TheSteelWithLeverArmIsInNewtonsInAMetricDesign()
+        {
+            // A standoff without grout, the plate 0 mm above the concrete.
+            var slab = Calculate(b =>
+            {
+                b.SelectedStandoffType = StandoffType.GetStandoffTypes().First(t => t.Value == 3);
+                b.StandoffDistance = 0;
+            });
+            var lever = slab._rectangularSlabBusinessObject.result.Shear.SteelLever;
+
+            // EN 1992-4 (6.2): l = a3 + e1 = 0.5 x 12.7 + 12.7/2 = 12.7 mm.
+            Assert.Equal(12.7, lever.LengthA, 6);
+            // (7.38) MRk,s = M0Rk,s (1 - NEd/NRd,s) = 183.02 N m x (1 - 1112.05 / (64099/1.4)) = 178.57 N m.
+            // (7.37) VRk,s,M = aM MRk,s / l = 178,575 N mm / 12.7 mm = 14,061 N; / gamma_Ms,V 1.5 = 9,374 N.
+            Assert.Equal(14061, lever.VRKLever, 0);
+            Assert.Equal(9374, lever.Capacity, 0);
+        }
+    }
+}
