@@ -1171,15 +1171,15 @@ INSERT INTO [vw_LoadAllInsertSizesOnFamilyIdSpecificationID] (FamilyId, AnchorFa
 (201, 'PBM-E500 Epoxy Adhesive', '#4', 0.5, 0.625, 1.5, 30, '5/8"', 60000, 'ASTM A615 Gr. 60', 'ASTM A615 Gr. 60'),
 (201, 'PBM-E500 Epoxy Adhesive', '#5', 0.625, 0.75, 1.75, 38, '3/4"', 60000, 'ASTM A615 Gr. 60', 'ASTM A615 Gr. 60'),
 (201, 'PBM-E500 Epoxy Adhesive', '#6', 0.75, 0.875, 2.0, 45, '7/8"', 60000, 'ASTM A615 Gr. 60', 'ASTM A615 Gr. 60'),
-(201, 'PBM-E500 Epoxy Adhesive', '12 mm', 12.0, 16.0, 40.0, 720, '16 mm', 500, 'B500B', 'B500B'),
-(201, 'PBM-E500 Epoxy Adhesive', '16 mm', 16.0, 20.0, 45.0, 960, '20 mm', 500, 'B500B', 'B500B'),
-(201, 'PBM-E500 Epoxy Adhesive', '20 mm', 20.0, 25.0, 50.0, 1200, '25 mm', 500, 'B500B', 'B500B'),
+(201, 'PBM-E500 Epoxy Adhesive', '12 mm', 0.4724409449, 0.6299212598, 1.5748031496, 28.3464566929, '16 mm', 500, 'B500B', 'B500B'),
+(201, 'PBM-E500 Epoxy Adhesive', '16 mm', 0.6299212598, 0.7874015748, 1.7716535433, 37.7952755906, '20 mm', 500, 'B500B', 'B500B'),
+(201, 'PBM-E500 Epoxy Adhesive', '20 mm', 0.7874015748, 0.9842519685, 1.968503937, 47.2440944882, '25 mm', 500, 'B500B', 'B500B'),
 (202, 'PBM-H300 Hybrid Adhesive', '#4', 0.5, 0.625, 1.5, 30, '5/8"', 60000, 'ASTM A615 Gr. 60', 'ASTM A615 Gr. 60'),
 (202, 'PBM-H300 Hybrid Adhesive', '#5', 0.625, 0.75, 1.75, 38, '3/4"', 60000, 'ASTM A615 Gr. 60', 'ASTM A615 Gr. 60'),
 (202, 'PBM-H300 Hybrid Adhesive', '#6', 0.75, 0.875, 2.0, 45, '7/8"', 60000, 'ASTM A615 Gr. 60', 'ASTM A615 Gr. 60'),
-(202, 'PBM-H300 Hybrid Adhesive', '12 mm', 12.0, 16.0, 40.0, 720, '16 mm', 500, 'B500B', 'B500B'),
-(202, 'PBM-H300 Hybrid Adhesive', '16 mm', 16.0, 20.0, 45.0, 960, '20 mm', 500, 'B500B', 'B500B'),
-(202, 'PBM-H300 Hybrid Adhesive', '20 mm', 20.0, 25.0, 50.0, 1200, '25 mm', 500, 'B500B', 'B500B');
+(202, 'PBM-H300 Hybrid Adhesive', '12 mm', 0.4724409449, 0.6299212598, 1.5748031496, 28.3464566929, '16 mm', 500, 'B500B', 'B500B'),
+(202, 'PBM-H300 Hybrid Adhesive', '16 mm', 0.6299212598, 0.7874015748, 1.7716535433, 37.7952755906, '20 mm', 500, 'B500B', 'B500B'),
+(202, 'PBM-H300 Hybrid Adhesive', '20 mm', 0.7874015748, 0.9842519685, 1.968503937, 47.2440944882, '25 mm', 500, 'B500B', 'B500B');
 
 -- (the *Unit views keep NominalDiameter as in the insert-size views, since they are joined on it)
 
