@@ -4,7 +4,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Reports.Masonary
 {
     /// <summary>
     /// Design report for an anchor in a CMU wall (ACI and CSA methods), bound to CMUWallBusinessObject:
-    /// the selected anchor and the utilization of the masonry strength result.
+    /// the selected anchor and the controlling tension utilization of the masonry strength result.
     /// </summary>
     public class MasonaryReport : DesignXtraReport
     {
@@ -157,7 +157,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Reports.Masonary
             // xrLabel10
             // 
             xrLabel10.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
-            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[Result.crResult.UtlizationData.Utilization]")});
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[Result.crResult.Tension.ControllingUtilizationData.Utilization]")});
             xrLabel10.LocationFloat = new DevExpress.Utils.PointFloat(300F, 26F);
             xrLabel10.Name = "xrLabel10";
             xrLabel10.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
