@@ -33,19 +33,21 @@ namespace Tormerex.Tests.Part010
             var slab = Calculate(b => b.SelectedHnom = null);
             var breakout = slab._rectangularSlabBusinessObject.result.Tension.Breakout;
 
-            // EN 1992-4 (7.2): N0Rk,c = k1 sqrt(fck) hef^1.5 = 7.1 x sqrt(28) x 63.5^1.5 = 19,011 N (the engine keeps kN).
-            Assert.Equal(19.01, breakout.StrengthBasic, 2);
+            // EN 1992-4 (7.2): N0Rk,c = k1 sqrt(fck) hef^1.5 = 7.1 x sqrt(28) x 63.5^1.5 = 19,010.7 N.
+            Assert.Equal(19010.69, breakout.StrengthBasic, 1);
             // (7.3) A0c,N = 190.5^2 = 36,290 mm2; Ac,N = (152.4 + 2 x 95.25)^2 = 117,580 mm2 (ratio 3.24).
             Assert.Equal(36290.25, breakout.AreaRef, 1);
             Assert.Equal(117580.41, breakout.AreaAct, 1);
             // (7.4) psi_s,N = 1 (no edge); (7.5) psi_re,N = 0.5 + 63.5/200 = 0.8175; psi_ec,N = psi_M,N = 1.
             Assert.Equal(1.0, breakout.PsiNS, 6);
             Assert.Equal(0.8175, breakout.PsiNRE, 6);
-            // (7.1) NRk,c = 19.011 x 3.24 x 1 x 0.8175 x 1 x 1 = 50.35 kN.
-            Assert.Equal(50.35, breakout.StrengthNominal, 2);
+            // (7.1) NRk,c = 19,010.7 x 3.24 x 1 x 0.8175 x 1 x 1 = 50,353.6 N.
+            Assert.Equal(50353.62, breakout.StrengthNominal, 1);
+            // Table 4.1: gamma_Mc = gamma_c gamma_inst = 1.5 x 1.0 (the product's gamma_inst).
+            Assert.Equal(1.5, breakout.GammaN, 6);
 
-            // The pry-out takes the same cone: (7.39c) VRk,cp = k8 NRk,c = 2 x 50.35 kN.
-            Assert.Equal(100.71, slab._rectangularSlabBusinessObject.result.Shear.Pryout.StrenghtNominal, 1);
+            // The pry-out takes the same cone: (7.39c) VRk,cp = k8 NRk,c = 2 x 50,353.6 N.
+            Assert.Equal(100707.2, slab._rectangularSlabBusinessObject.result.Shear.Pryout.StrenghtNominal, 0);
             // EN 1992-4 Table 7.3: the concrete ratios interact with the exponent 1.5.
             Assert.Equal(1.5, slab._rectangularSlabBusinessObject.result.Interaction.Exponent);
         }

@@ -465,9 +465,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         /// <summary>γc = 1.5 for permanent and transient situations, 1.2 accidental.</summary>
         public static double CENSelectGammaC(string situation) => situation == "Accidental" ? 1.2 : 1.5;
 
-        /// <summary>γMc = γc γinst, the installation factor taken for the concrete state.</summary>
+        /// <summary>γinst of the concrete state ("Uncracked" or its id 2); the callers multiply it by γc (γMc = γc γinst).</summary>
         public static double CENSelectGammaInst(double gammaUncracked, double gammaCracked, string state) =>
-            1.5 * (string.Equals(state, "Uncracked", StringComparison.OrdinalIgnoreCase) ? Math.Max(1.0, gammaUncracked) : Math.Max(1.0, gammaCracked));
+            string.Equals(state, "Uncracked", StringComparison.OrdinalIgnoreCase) || state == "2" ? Math.Max(1.0, gammaUncracked) : Math.Max(1.0, gammaCracked);
 
         public static double CENSelectGammaInstPullout(Design design, string state)
         {
