@@ -53,6 +53,22 @@ namespace Tormerex.Tests.Part010
         }
 
         [Fact]
+        public void AnEdgeCloserThanCcrNCutsTheConeByItsDistance()
+        {
+            // An edge 80 mm beyond the anchors on +x (ccr,N 95.25 mm, 1.5 hef 95.25 mm), hef 63.5 mm as above.
+            var slab = Calculate(b => { b.SelectedHnom = null; b.EdgeCxPlus = "80"; });
+            var breakout = slab._rectangularSlabBusinessObject.result.Tension.Breakout;
+
+            // (7.4) psi_s,N = 0.7 + 0.3 x 80 / 95.25 = 0.9520; (7.8) psi_M,N = 1 with an edge closer than 1.5 hef.
+            Assert.Equal(0.951969, breakout.PsiNS, 5);
+            Assert.Equal(1.0, breakout.PsiNM, 6);
+            // Ac,N = (95.25 + 152.4 + 80) x 342.9 = 112,351 mm2.
+            Assert.Equal(112351.19, breakout.AreaAct, 1);
+            // (7.1) NRk,c = 19,010.7 x 112,351 / 36,290 x 0.9520 x 0.8175 = 45,803 N.
+            Assert.Equal(45803.2, breakout.StrengthNominal, 0);
+        }
+
+        [Fact]
         public void TheSteelWithLeverArmIsInNewtonsInAMetricDesign()
         {
             // A standoff without grout, the plate 0 mm above the concrete.

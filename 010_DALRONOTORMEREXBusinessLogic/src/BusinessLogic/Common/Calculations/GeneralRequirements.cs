@@ -333,8 +333,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         /// <summary>(7.6) ψec,N = 1 / (1 + 2eN / scr,N) ≤ 1.</summary>
         public static double CENComputeEQ706(double eN, double scrN) => Math.Min(1.0, 1 / (1 + 2 * eN / scrN));
 
-        /// <summary>(7.7) ψM,N = 2 − z / (1.5hef) ≥ 1 when the edge is closer than 1.5hef, else 1.</summary>
-        public static double CENComputeEQ707(double c, double hef, double z = 0) => c < 1.5 * hef ? Math.Max(1.0, 2 - z / (1.5 * hef)) : 1.0;
+        /// <summary>(7.7) ψM,N = 2 − z / (1.5hef) ≥ 1 under a moment with its compression at z; (7.8) 1 when an edge is closer than 1.5hef or without z.</summary>
+        public static double CENComputeEQ707(double c, double hef, double z = 0) => c >= 1.5 * hef && z > 0 ? Math.Max(1.0, 2 - z / (1.5 * hef)) : 1.0;
 
         /// <summary>(7.10) c'cr,N = ccr,N · h'ef / hef.</summary>
         public static double CENComputeEQ710A(double ccrN, double hef, double hefPrime) => ccrN * hefPrime / hef;
