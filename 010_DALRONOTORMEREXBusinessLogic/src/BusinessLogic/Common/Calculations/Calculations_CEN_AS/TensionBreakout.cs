@@ -114,13 +114,13 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 kc = design.Anchor.SelectKc(design.Member.StateId);
                 // The basic strength uses efPrime, but the edge and embedment factors below use
                 // the unreduced embedment.
-                StrengthBasic = GeneralRequirements.CENComputeEQ702(design.Anchor.SelectKc(design.Member.StateId), design.Member.Strength, efPrime) / 1000;
+                StrengthBasic = GeneralRequirements.CENComputeEQ702(design.Anchor.SelectKc(design.Member.StateId), design.Member.Strength, efPrime);
 
                 //EQ(30)
                 AreaActA = GeneralRequirements.ComputeAreaActSlab(design, force, CCRNBreakout, false);
 
                 double min;
-                min = Math.Min(design.Member.BoundryXM, Math.Min(design.Member.BoundryXP, Math.Min(design.Member.BoundryYM, design.Member.BoundryYP)));
+                min = Math.Min(design.Member.EdgeXM, Math.Min(design.Member.EdgeXP, Math.Min(design.Member.EdgeYM, design.Member.EdgeYP)));
 
                 // The reference area depends on the critical spacing alone.
                 AreaRef = GeneralRequirements.CENComputeEQ703(SCRNBreakout);   //Eq. 7.1-3 GP
