@@ -326,7 +326,7 @@ namespace TormerexApi
                     {
                         list.Add(entry?.DeepClone());
                     }
-                    return Results.Json(list.DeepClone());
+                    return Results.Ok(new { Message = "SC5000" });
                 }
             });
         }
