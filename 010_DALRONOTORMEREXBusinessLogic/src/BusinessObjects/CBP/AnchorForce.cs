@@ -272,8 +272,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP {
         public AnchorSize SelectedAnchorSize { get; set; }
         /// <summary>
         /// The error flag is set to true, so any source reference to this property fails to
-        /// compile, not just warns.
+        /// compile, not just warns. XmlIgnore keeps it out of design files, as .NET Framework's
+        /// XmlSerializer did; .NET's refuses to serialize such a member.
         /// </summary>
+        [XmlIgnore]
         [Obsolete("This property is obsolete. Do not use this property.", true)]
         public double L_Max_N { get; set; }
         public double Phi_Nsa_A { get; set; }

@@ -332,8 +332,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry
 
 		/// <summary>
 		/// Marked Obsolete with error set to true, so any reference to L_Max_N in code fails to
-		/// compile.
+		/// compile. XmlIgnore keeps it out of design files, as .NET Framework's XmlSerializer did;
+		/// .NET's refuses to serialize such a member.
 		/// </summary>
+		[XmlIgnore]
 		[Obsolete("This property is obsolete. Do not use this property.", true)]
 		public double L_Max_N { get; set; }
 
