@@ -237,7 +237,8 @@ namespace DALRONO.TORMEREX.UIPresentation
                 .AddTransient<UserControls.BaseMountedEquipment.BaseMounted.userControlAnchorSelectorViewModelBME>()
                 .AddTransient<UserControls.BaseMountedEquipment.BaseMounted.userControlSelectedAnchorViewModelBME>()
                 .AddTransient<UserControls.Masonry.SelectedAnchor.userControlAnchorSelectorViewModelMasonry>()
-                .AddTransient<UserControls.Masonry.SelectedAnchor.userControlSelectedAnchorViewModelMasonry>();
+                .AddTransient<UserControls.Masonry.SelectedAnchor.userControlSelectedAnchorViewModelMasonry>()
+                .AddTransient<UserControls.AnchorageIntoDeckMembers.SoffitOfDeckMember.SelectedAnchor.SelectedAnchor.ViewModel.userControlSelectedAnchorViewModelSODM>();
             services.ConfigureVisualModelServices();
             // The logging registrations must be added to the collection before the provider is
             // built. Services added after the build would not be resolvable.
