@@ -3409,3 +3409,6 @@ INSERT INTO [vw_LoadCountries] (CountryID, EngName) VALUES (1, 'United States'),
 INSERT INTO [vw_LoadSecretQuestions] (ID, EngName) VALUES (1, 'What was the name of your first school?'), (2, 'In which city were you born?'), (3, 'What was your first car?');
 INSERT INTO [vw_LoadUserProfession] (ID, EngName) VALUES (1, 'Structural engineer'), (2, 'Contractor'), (3, 'Architect'), (4, 'Student'), (5, 'Other');
 INSERT INTO [vw_LoadLanguageSelection] (ID, EngName) VALUES (0, 'English'), (1, 'French'), (2, 'Spanish'), (3, 'German');
+-- News: the product selector is asked only once a local item exists, and only the items held locally are updated
+-- (AnalyticsRepository.UpdateLocalNewsData); one plain inactive item, id 1, which the first news posted with id 1 fills.
+INSERT INTO [vw_GetLatestNewsImages] (ID, IsActive, Modified) VALUES (1, 0, '2020-01-01 00:00:00');
