@@ -13,6 +13,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
@@ -254,11 +255,43 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.CalculationDummy.Test
         }
 
         /// <summary>
-        /// The command is always enabled, and running it has no effect.
+        /// Applies each loaded test case to the open slab design and calculates it: the inputs of
+        /// the three sheets are set on the design's properties of the same name without a
+        /// calculation each, then the design is calculated once and its tension, shear and
+        /// interaction utilisations are shown in the case's row (N, V, I).
         /// </summary>
         private void OnCalculate()
         {
-           
+            try
+            {
+                var slab = BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance;
+                var design = slab._rectangularSlabBusinessObject;
+                foreach (CBPModel testCase in Data ?? new ObservableCollection<CBPModel>())
+                {
+                    design.CanCalculate = false;
+                    foreach (PropertyInfo input in typeof(CBPModel).GetProperties())
+                    {
+                        PropertyInfo target = design.GetType().GetProperty(input.Name);
+                        if (target != null && target.CanWrite && target.PropertyType.IsAssignableFrom(input.PropertyType))
+                        {
+                            target.SetValue(design, input.GetValue(testCase));
+                        }
+                    }
+                    // The two SelectedType inputs: the base material type (Installation sheet) and the
+                    // base material form (Geometric sheet), which the design holds as SelectedType.
+                    design.SelectedBaseMaterialType = testCase.SelectedType;
+                    design.SelectedType = ((IuserControlRectangularslabGeometricViewModel)testCase).SelectedType;
+                    design.CanCalculate = true;
+                    slab.CalculateRectangularSlab();
+                    testCase.N = design.result.Tension.DCR;
+                    testCase.V = design.result.Shear.DCR;
+                    testCase.I = design.result.Interaction.Interact;
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.ErrorAsync("Error while CBP testing OnCalculate", ex);
+            }
         }
 
 
