@@ -19,12 +19,12 @@ public partial class TORMEREXSplashScreen : UserControl, ISplashScreen
     }
     public void Progress(double value)
     {
-
+        progressBar.Value = value;
     }
 
     public void SetProgressState(bool isIndeterminate)
     {
-
+        progressBar.IsIndeterminate = isIndeterminate;
     }
 
     private void UserControl_Loaded(object sender, RoutedEventArgs e)
