@@ -12,6 +12,19 @@ namespace DevExpress.Xpf.Bars
     public class BarItem : FrameworkContentElement
     {
         public object Content { get; set; }
+
+        /// <summary>Never raised: bar items are not drawn, so none is clicked.</summary>
+        public event ItemClickEventHandler ItemClick
+        {
+            add { }
+            remove { }
+        }
+    }
+
+    public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
+
+    public class ItemClickEventArgs : RoutedEventArgs
+    {
     }
 
     public class BarButtonItem : BarItem
