@@ -1,7 +1,9 @@
 using System.Linq;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.Logging.Interfaces;
+using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizard.ViewModel;
 using Tormerex.Tests.Part010;
 using Xunit;
@@ -45,6 +47,44 @@ namespace Tormerex.Tests.Part001CBP
             var other = Open(402);
             Assert.Single(other.CustomLoadWizardLoadCombinations);
             Assert.Equal(0, other.LoadWizardComponentLoads.First(c => c.Type == "Nuz").D);
+        }
+
+        [Fact]
+        public void ComponentLoadsUpdatedIntoACustomCombinationAndAppliedGoToTheSlabsActionsPanel()
+        {
+            ProgramFixture.OpenTemplate("DefaultValuesforCBPRectangularSlab");
+            var b = RectangularSlab.Instance._rectangularSlabBusinessObject;
+            var wizard = Open(403);
+            var components = wizard.LoadWizardComponentLoads;
+            (components.First(c => c.Type == "Nuz").D, components.First(c => c.Type == "Nuz").L) = (1000, 500);
+            (components.First(c => c.Type == "Vux").D, components.First(c => c.Type == "Vux").L) = (200, 100);
+            var custom = wizard.CustomLoadWizardLoadCombinations.Single();
+            // The factors as the row's editor writes them.
+            custom.LoadDefinition = "D,1.2|L,1.6";
+
+            wizard.UpdateButtonCommand.Execute(null);
+
+            // U = 1.2 D + 1.6 L: Nuz = 1.2·1000 + 1.6·500 = 2000, Vux = 1.2·200 + 1.6·100 = 400.
+            Assert.Equal((2000.0, 400.0, 0.0, 0.0), (custom.Nuz, custom.Vux, custom.Vuy, custom.Mux));
+
+            // The slab's actions panel takes the applied row on this channel and writes its loads into the slab,
+            // which calculates; the panel's view model does not load where WPF does not, so the test listens in
+            // its place.
+            LoadWizardModel applied = null;
+            Messenger.Default.Register<LoadWizardModel>("LoadWizardLoadValues", row => applied = row);
+            try
+            {
+                wizard.ApplyCustomcombinationsCommand.Execute(custom);
+            }
+            finally
+            {
+                Messenger.Default.Unregister("LoadWizardLoadValues");
+            }
+
+            Assert.Same(custom, applied);
+            // The wizard's rows of the combination are kept on the slab, saved with the design.
+            Assert.Same(wizard.LoadwizardDataCollection, b.ListLoadwizardDataCollectionfromBO.Single(d => d.Id == 403).LoadwizardDataCollection);
+            Assert.Equal(wizard.CLOmega.ToString(), b.CLOmega);
         }
     }
 }

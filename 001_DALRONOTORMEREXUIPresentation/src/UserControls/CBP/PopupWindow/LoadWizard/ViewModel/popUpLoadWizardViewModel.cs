@@ -2,12 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Windows;
 using System.Windows.Controls;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP.LoadWizard;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.Logging.Interfaces;
+using DALRONO.TORMEREX.Shared;
+using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.Base;
+using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadWizard.ViewModel;
+using DALRONO.TORMEREX.UIPresentation.Utility;
+using ICommand = System.Windows.Input.ICommand;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizard.ViewModel
@@ -36,7 +42,23 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
 
         public popUpLoadWizardViewModel(IApplicationLogger logger) : base(logger)
         {
+            CancelButtonCommand = CreateCommand(() => OnCancelButtonClick(), () => true, nameof(CancelButtonCommand));
+            UpdateButtonCommand = CreateCommand(() => OnUpdateButtonClick(), () => true, nameof(UpdateButtonCommand));
+            ImportCommand = CreateCommand(() => MasonryWizardOverTheseRows().OnImportClick(), () => true, nameof(ImportCommand));
+            // The grid's selected row is applied; without one, the first row marked selected.
+            ApplyCtxCommand = new CustomCommand(obj => ApplyLoadValues(obj as LoadWizardModel ?? UserLoadWizardLoadCombinations.FirstOrDefault(i => i.IsSelected)), obj => true);
+            ApplyCustomcombinationsCommand = new CustomCommand(obj => ApplyLoadValues(obj as LoadWizardModel ?? CustomLoadWizardLoadCombinations.FirstOrDefault(i => i.IsSelected)), obj => true);
+            AddUserCombinationCommand = new CustomCommand(obj => OnAddUserCombinationClick(obj), obj => true);
+            AddCustomCombinationCommand = new CustomCommand(obj => OnAddCustomCombinationClick(obj), obj => true);
         }
+
+        public ICommand CancelButtonCommand { get; set; }
+        public ICommand UpdateButtonCommand { get; set; }
+        public ICommand ImportCommand { get; set; }
+        public ICommand ApplyCtxCommand { get; set; }
+        public ICommand ApplyCustomcombinationsCommand { get; set; }
+        public ICommand AddUserCombinationCommand { get; set; }
+        public ICommand AddCustomCombinationCommand { get; set; }
 
         public LoadWizardCollection LoadwizardDataCollection
         {
@@ -194,6 +216,60 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
                 Logger.ErrorAsync("Error in OnAddCustomCombinationClick() method from LoadWizard", ex);
             }
         }
+
+        /// <summary>
+        /// Works the custom combinations out again from the component loads (factor times component
+        /// load, summed per row) and clears the utilisations shown.
+        /// </summary>
+        private void OnUpdateButtonClick()
+        {
+            Globals.Default.IsFromLoadWizard = true;
+            MasonryWizardOverTheseRows().CalculateCustomCombinations();
+        }
+
+        /// <summary>
+        /// Keeps the wizard data of the combination on the slab (one entry per combination, saved
+        /// with the design), hands the chosen row to the slab's actions panel, which writes its six
+        /// loads into the slab and calculates, and closes the wizard.
+        /// </summary>
+        private void ApplyLoadValues(LoadWizardModel selectedLoadValues)
+        {
+            try
+            {
+                var slab = RectangularSlab.Instance._rectangularSlabBusinessObject;
+                slab.ListLoadwizardDataCollectionfromBO ??= new List<LoadWizardDataCollection>();
+                slab.ListLoadwizardDataCollectionfromBO.RemoveAll(x => x.Id == _selectedLoadCombination.Value);
+                slab.ListLoadwizardDataCollectionfromBO.Add(new LoadWizardDataCollection { Id = _selectedLoadCombination.Value, LoadwizardDataCollection = LoadwizardDataCollection });
+                slab.CLOmega = CLOmega.ToString();
+                Messenger.Default.Send(selectedLoadValues);
+                OnCancelButtonClick();
+            }
+            catch (Exception ex)
+            {
+                Logger.ErrorAsync("Error in ApplyLoadValues() method from LoadWizard", ex);
+            }
+        }
+
+        /// <summary>
+        /// Closes the wizard's window.
+        /// </summary>
+        private void OnCancelButtonClick()
+        {
+            Globals.Default.IsLoadWizardLoaded = false;
+            Application.Current.Windows.OfType<Window>().SingleOrDefault(x => x.IsActive)?.Close();
+        }
+
+        /// <summary>
+        /// The masonry wizard's view model over this wizard's rows: its workbook import and its custom
+        /// combination sums touch only these rows.
+        /// </summary>
+        private PopupLoadWizardMasonaryViewModel MasonryWizardOverTheseRows() => new PopupLoadWizardMasonaryViewModel(Logger)
+        {
+            LoadWizardComponentLoads = LoadWizardComponentLoads,
+            LoadWizardLoadCombinations = LoadwizardDataCollection.LoadWizardLoadCombinationsCollection,
+            UserLoadWizardLoadCombinations = UserLoadWizardLoadCombinations,
+            CustomLoadWizardLoadCombinations = CustomLoadWizardLoadCombinations
+        };
 
         /// <summary>
         /// Selects the new row in the grid the view handed in and brings it into view.

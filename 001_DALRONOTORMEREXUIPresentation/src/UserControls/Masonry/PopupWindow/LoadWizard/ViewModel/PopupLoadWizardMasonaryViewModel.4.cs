@@ -32,7 +32,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
         /// <summary>
         /// Calculates the values for custom combinations using CMU wall values and load wizard component loads.
         /// </summary>
-        private void CalculateCustomCombinations()
+        public void CalculateCustomCombinations()
         {
             try
             {
