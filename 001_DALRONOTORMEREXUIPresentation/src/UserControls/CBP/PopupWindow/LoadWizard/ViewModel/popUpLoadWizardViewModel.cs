@@ -255,8 +255,15 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
         /// </summary>
         private void OnCancelButtonClick()
         {
-            Globals.Default.IsLoadWizardLoaded = false;
-            Application.Current.Windows.OfType<Window>().SingleOrDefault(x => x.IsActive)?.Close();
+            try
+            {
+                Globals.Default.IsLoadWizardLoaded = false;
+                Application.Current.Windows.OfType<Window>().SingleOrDefault(x => x.IsActive)?.Close();
+            }
+            catch (Exception ex)
+            {
+                Logger.ErrorAsync("Error in OnCancelButtonClick() method from LoadWizard", ex);
+            }
         }
 
         /// <summary>
