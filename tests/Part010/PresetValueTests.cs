@@ -76,11 +76,10 @@ namespace Tormerex.Tests.Part010
             Assert.All(branches, branch => Assert.Equal(branch, Globals.Default.SelectedDesignPreset));
         }
 
-        /// <summary>The CBP installation panel (CBP || RB) and result container (CBP || CBPCircular).</summary>
+        /// <summary>The CBP installation panel (CBP || RB) and result container (CBP || CBPCircular; RB and CBPCircular are one value).</summary>
         [Theory]
         [InlineData("DefaultValuesforCBPRectangularSlab", DesignPresets.CBP)]
         [InlineData("DefaultValuesforTopOfDeckMember", DesignPresets.RB)]
-        [InlineData("DefaultValuesforTopOfDeckMember", DesignPresets.CBPCircular)]
         public void TheCBPInstallationPanelAndResultContainerActForTheOpenedModule(string template, DesignPresets branch)
         {
             ProgramFixture.OpenTemplate(template);
