@@ -54,6 +54,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             design.Member.Reinforcement.TypeSpacingN = spacingN?.Name;
             design.Member.Reinforcement.TypeSpacingVId = spacingV?.Value ?? 0;
             design.Member.Reinforcement.TypeSpacingV = spacingV?.Name;
+            // Supplementary reinforcement (ACI condition A), the EN/AS screen's own choice there.
+            design.Member.IsReinforcedSupplemental = Convert.ToBoolean(Member(x, design.Details.IsCEN_AS() ? "IsCENSupplemental" : "IsSupplemental"));
 
             // Anchor: the selected family classifies it; the selected size (or insert) holds the
             // product data, copied member by member onto the attributes.
@@ -145,6 +147,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             design.Fixture.Standoff = standoff?.Value ?? 1;
             design.Fixture.StandoffName = standoff?.Name;
             design.Fixture.Height = Convert.ToDouble(Member(x, "StandoffDistance"));
+            // The grout pad's strength (its minimum, and grout at least as strong as the member bears as the plate).
+            design.Geometry.SelectedStandoffType = standoff;
+            design.Geometry.groutStrength = Convert.ToDouble(Member(x, "GroutStrength"));
             // Plate area and centroid, and each hole's slotting from the shared hole list.
             design.Fixture.ComputeProperties();
             if (temporary != null)

@@ -207,8 +207,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             return (1.0, phi);
         }
 
-        /// <summary>φ for concrete failure in shear: ACI 0.70 (condition B); CSA φc = 0.65 with R = 1.0.</summary>
-        public static (double, double) ComputePhiConcreteV(Design design, Failuremode mode) => IsCsa(design) ? (1.0, 0.65) : (1.0, 0.70);
+        /// <summary>φ for concrete failure in shear: ACI 0.70 (condition B), breakout 0.75 with supplementary reinforcement (condition A; pryout stays B); CSA φc = 0.65 with R = 1.0.</summary>
+        public static (double, double) ComputePhiConcreteV(Design design, Failuremode mode) => IsCsa(design) ? (1.0, 0.65) : (1.0, mode == Failuremode.V_Breakout && design.Member.IsReinforcedSupplemental ? 0.75 : 0.70);
 
         /// <summary>
         /// φ for steel failure: ACI ductile 0.75 tension, 0.65 shear; brittle 0.65, 0.60. CSA uses
