@@ -795,8 +795,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
             // ResolveN.
             CancellationToken token = new CancellationTokenSource(TimeSpan.FromSeconds(10)).Token;
             //Compute Forces Given Expected Rotation
-            double FP_M_X = Math.Round(temporary.Mxx + temporary.Nzz * temporary.ACentroid.X, 12);          // The second term is for Translation
-            double FP_M_Y = Math.Round(temporary.Myy - temporary.Nzz * temporary.ACentroid.Y, 12);
+            double FP_M_X = Math.Round(temporary.Mxx + temporary.Nzz * temporary.ACentroid.Y, 12);          // The second term is for Translation
+            double FP_M_Y = Math.Round(temporary.Myy - temporary.Nzz * temporary.ACentroid.X, 12);
 
             double TH = ForcesUtility.ComputeTheta(FP_M_X, FP_M_Y);                      // Free Rotation
             List<PointXY> C0_R = ForcesUtility.RotateCoordinates(temporary.ACoordinates, TH);
