@@ -19,6 +19,8 @@ namespace Tormerex.Tests.Part010
             var b = module._baseMountedBusinessObject;
             b.BMELoadWizard.Active_Seismic = true;
             b.BMELoadWizard.Angle_Increment = 0.5;
+            // On a standoff (no grout) the plate does not bear: the anchors alone take the loads.
+            b.SelectedStandoffType = new DALRONO.TORMEREX.BusinessLogic.Models.StandoffType { Value = 3, Name = "Standoff without grout" };
             Assert.Null(BaseMountedValidations.ValidateAngleIncrementValue(0.5).Result.ErrorMessages);
             Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
             b.CanCalculate = b.IsDataPopulationComplete = true;
