@@ -13,7 +13,7 @@ namespace Tormerex.Tests.Part010
     /// <summary>
     /// The ACI 318-19 rectangular-slab template checked by hand against chapter 17. The template:
     /// four 1/2 in. wedge anchors (hnom 2.75 in., hef 2.25 in., kc,cr 17, Nsa 11,615 lb,
-    /// Vsa 5,080 lb, product le 2.75 in., category 1) at (+-3, +-3) in. under a 12 x 12 in. plate,
+    /// Vsa 5,080 lb, le = hef 2.25 in. (17.7.2.2.1), category 1) at (+-3, +-3) in. under a 12 x 12 in. plate,
     /// normal-weight concrete f'c = 4,000 psi (sqrt 63.2456), cracked, 8 in. slab, no edges.
     /// Shared hand values: Nb = 17 x 1.0 x 63.2456 x 2.25^1.5 = 3,628.71 lb (17.6.2.2.1);
     /// ANco = 9 hef^2 = 45.5625 in.^2 (17.6.2.1.4); all four anchors: ANc = (6 + 3 x 2.25)^2 =
@@ -52,16 +52,16 @@ namespace Tormerex.Tests.Part010
             });
 
             // 17.7.2: front row ca1 = 4 in. Vb = min(7 (le/da)^0.2 sqrt(da) sqrt f'c ca1^1.5,
-            // 9 sqrt f'c ca1^1.5) = min(7 x 5.5^0.2 x 0.7071 x 63.2456 x 8 = 3,521.89,
-            // 9 x 63.2456 x 8 = 4,553.68) = 3,521.89 lb; AVc = (6 + 2 x 1.5 x 4) x min(1.5 x 4, 8) =
+            // 9 sqrt f'c ca1^1.5), le/da = 2.25 / 0.5 = 4.5: min(7 x 4.5^0.2 x 0.7071 x 63.2456 x 8 =
+            // 3,383.34, 9 x 63.2456 x 8 = 4,553.68) = 3,383.34 lb; AVc = (6 + 2 x 1.5 x 4) x min(1.5 x 4, 8) =
             // 108, AVco = 4.5 x 4^2 = 72; psi_ec,V = psi_ed,V = psi_h,V = 1, psi_c,V = 1.2 (cracked,
-            // No. 4 edge bars): Vcbg = 108 / 72 x 1.2 x 3,521.89 = 6,339.40 lb, phi 0.70: 4,437.6 lb
+            // No. 4 edge bars): Vcbg = 108 / 72 x 1.2 x 3,383.34 = 6,090.01 lb, phi 0.70: 4,263.0 lb
             // against the front row's half of the shear, 250 lb.
             var breakout = b.result.Shear.Breakout;
             Assert.Equal(1.2, breakout.PsiCV, 6);
-            Assert.Equal(3521.89, breakout.StrengthBasic, 0.01);
-            Assert.Equal(6339.40, breakout.StrengthNominal, 0.01);
-            Assert.Equal(4437.6, breakout.Capacity, 0.5);
+            Assert.Equal(3383.34, breakout.StrengthBasic, 0.01);
+            Assert.Equal(6090.01, breakout.StrengthNominal, 0.01);
+            Assert.Equal(4263.0, breakout.Capacity, 0.5);
             Assert.Equal(250, breakout.Demand, 6);
         }
 

@@ -43,13 +43,13 @@ namespace Tormerex.Tests.Part010
                 s.IsSupplemental = true;
             });
 
-            // 17.7.2: Vb = 7 x 5.5^0.2 x 0.7071 x 63.2456 x 4^1.5 = 3,521.89 lb; AVc / AVco =
-            // 108 / 72; psi_c,V = 1.4 (uncracked): Vcbg = 1.5 x 1.4 x 3,521.89 = 7,395.97 lb.
-            // Table 17.5.3 (c), condition A: phi 0.75: 5,546.98 lb (0.70, 5,177.18 lb, without).
+            // 17.7.2: le = hef = 2.25 in.: Vb = 7 x 4.5^0.2 x 0.7071 x 63.2456 x 4^1.5 = 3,383.34 lb;
+            // AVc / AVco = 108 / 72; psi_c,V = 1.4 (uncracked): Vcbg = 1.5 x 1.4 x 3,383.34 = 7,105.01 lb.
+            // Table 17.5.3 (c), condition A: phi 0.75: 5,328.76 lb (0.70, 4,973.51 lb, without).
             var breakout = b.result.Shear.Breakout;
-            Assert.Equal(7395.97, breakout.StrengthNominal, 0.01);
+            Assert.Equal(7105.01, breakout.StrengthNominal, 0.01);
             Assert.Equal(0.75, breakout.PhiBreakout, 6);
-            Assert.Equal(5546.98, breakout.Capacity, 0.5);
+            Assert.Equal(5328.76, breakout.Capacity, 0.5);
             // Table 17.5.3 (d): pryout stays condition B, phi 0.70.
             Assert.Equal(0.70, b.result.Shear.Pryout.PhiConcrete, 6);
         }
