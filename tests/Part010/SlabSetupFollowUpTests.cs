@@ -32,7 +32,7 @@ namespace Tormerex.Tests.Part010
         }
 
         [Fact]
-        public void SupplementaryReinforcementGivesTheShearBreakoutPhi075OfConditionA()
+        public void SupplementaryReinforcementGivesTheBreakoutPhi075OfConditionA()
         {
             // Uncracked concrete (where the screen offers the choice), a 4 in. edge beyond the +x
             // anchors, shear 500 lb towards it, supplementary reinforcement ticked.
@@ -50,6 +50,8 @@ namespace Tormerex.Tests.Part010
             Assert.Equal(7105.01, breakout.StrengthNominal, 0.01);
             Assert.Equal(0.75, breakout.PhiBreakout, 6);
             Assert.Equal(5328.76, breakout.Capacity, 0.5);
+            // Table 17.5.3 (b), condition A: the tension breakout of the category 1 wedge anchor 0.75 (0.65 without).
+            Assert.Equal(0.75, b.result.Tension.Breakout.Capacity / b.result.Tension.Breakout.StrengthNominal, 6);
             // Table 17.5.3 (d): pryout stays condition B, phi 0.70.
             Assert.Equal(0.70, b.result.Shear.Pryout.PhiConcrete, 6);
         }

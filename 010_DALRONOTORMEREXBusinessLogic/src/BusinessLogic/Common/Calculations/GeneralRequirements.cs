@@ -196,14 +196,16 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
 
         /// <summary>
         /// φ for concrete failure in tension (17.5.3 / D.5.3) and the CSA resistance modification
-        /// factor R: ACI uses φ = 0.70 for cast-in anchors and 0.65 for post-installed anchors
-        /// (condition B); CSA uses φc = 0.65 with R = 1.0 for cast-in anchors, 0.85 otherwise.
+        /// factor R: ACI uses φ = 0.70 for cast-in anchors and 0.65, 0.55, 0.45 for post-installed anchors
+        /// of category 1, 2, 3 (condition B); breakout and blowout with supplementary reinforcement
+        /// (condition A) 0.75, 0.75, 0.65, 0.55; CSA uses φc = 0.65 with R = 1.0 for cast-in anchors, 0.85 otherwise.
         /// </summary>
         public static (double RCSAnBlw, double PhiCnBlw) ComputePhiConcreteN(Design design, Failuremode mode)
         {
             bool castIn = design.Anchor.Classification.AnchorGroupId == 3;
             if (IsCsa(design)) return (castIn ? 1.0 : 0.85, 0.65);
-            double phi = castIn ? 0.70 : design.Anchor.Attributes.Category switch { 2 => 0.55, 3 => 0.45, _ => 0.65 };
+            bool a = mode != Failuremode.N_Pullout && design.Member.IsReinforcedSupplemental;
+            double phi = castIn ? (a ? 0.75 : 0.70) : design.Anchor.Attributes.Category switch { 2 => a ? 0.65 : 0.55, 3 => a ? 0.55 : 0.45, _ => a ? 0.75 : 0.65 };
             return (1.0, phi);
         }
 
