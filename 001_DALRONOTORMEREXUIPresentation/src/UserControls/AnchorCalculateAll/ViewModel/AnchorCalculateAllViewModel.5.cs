@@ -259,7 +259,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
             {
                 // If the preset is not listed in any branch, nothing is assigned, and _design and
                 // _force keep their previous values.
-                if (Globals.Default.SelectedDesignPreset == DesignPresets.SlabOnDeck)
+                if (Globals.Default.SelectedDesignPreset == DesignPresets.TopOfDeckMember)
                 {
                     // The field is assigned the instance the singleton holds at this moment. The
                     // calculation setup is then built from that field, so the setup reflects the
