@@ -99,7 +99,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
 
         /// <summary>
         /// Nb (17.6.2.2.1): kc λa √f'c h'ef^1.5; cast-in anchors with 11 in. (280 mm) ≤ hef ≤ 25 in.
-        /// (635 mm) use 16 (3.9) λa √f'c h'ef^(5/3).
+        /// (635 mm) use 16 (3.9) λa √f'c h'ef^(5/3). Metric: N / 1000, the kN of the metric demands.
         /// </summary>
         public static double ComputeStrengthBasic(double kc, double lambdaA, double hefPrime, double strength, int anchorGroupId, int designUnit)
         {
@@ -107,16 +107,16 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             bool metric = designUnit != 1;
             double low = metric ? 280 : 11, high = metric ? 635 : 25;
             if (anchorGroupId == 3 && hefPrime >= low && hefPrime <= high)
-                return Math.Min(kc * lambdaA * root * Math.Pow(hefPrime, 1.5), (metric ? 3.9 : 16) * lambdaA * root * Math.Pow(hefPrime, 5.0 / 3.0));
-            return kc * lambdaA * root * Math.Pow(hefPrime, 1.5);
+                return Math.Min(kc * lambdaA * root * Math.Pow(hefPrime, 1.5), (metric ? 3.9 : 16) * lambdaA * root * Math.Pow(hefPrime, 5.0 / 3.0)) / (metric ? 1000 : 1);
+            return kc * lambdaA * root * Math.Pow(hefPrime, 1.5) / (metric ? 1000 : 1);
         }
 
-        /// <summary>Nba (17.6.5.2): λa τ π da hef, with the cracked or uncracked bond stress.</summary>
+        /// <summary>Nba (17.6.5.2): λa τ π da hef, with the cracked or uncracked bond stress (metric: N / 1000, kN).</summary>
         public static double ComputeStrenthBasic(Design design, double lambdaA)
         {
             var a = design.Anchor.Attributes;
             double tau = IsCracked(design) ? a.TauCR : a.TauUC;
-            return lambdaA * tau * Math.PI * a.AnchorDiameter * a.EmbedmentEffective;
+            return lambdaA * tau * Math.PI * a.AnchorDiameter * a.EmbedmentEffective / (IsMetric ? 1000 : 1);
         }
 
         /// <summary>cNa (17.6.5.1.2b): 10 da √(τuncr/1100) in psi, or 10 da √(τuncr/7.6) in MPa.</summary>
@@ -430,8 +430,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         /// <summary>(7.35) VRk,s with k7: k7 times the characteristic steel shear resistance.</summary>
         public static double CENCompute735(double k7, double vRk0) => k7 * vRk0;
 
-        /// <summary>(7.37) VRk,s,M = αM MRk,s / l; a metric MRk,s is in N·m and the lever in mm.</summary>
-        public static double CENCompute737(double alphaM, double mRks, double lever) => lever > 0 ? alphaM * mRks * (IsMetric ? 1000 : 1) / lever : 0;
+        /// <summary>(7.37) VRk,s,M = αM MRk,s / l (MRk,s in force·mm in metric, the lever in mm).</summary>
+        public static double CENCompute737(double alphaM, double mRks, double lever) => lever > 0 ? alphaM * mRks / lever : 0;
 
         /// <summary>(7.38) MRk,s = M0Rk,s (1 − NEd / NRd,s).</summary>
         public static double CENCompute738(double m0Rks, double tensionRatio) => m0Rks * (1 - Math.Min(1.0, tensionRatio));

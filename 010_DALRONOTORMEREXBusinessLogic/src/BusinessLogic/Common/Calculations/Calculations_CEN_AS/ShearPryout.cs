@@ -445,8 +445,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
 
                 //CEN310
                 double VarK1 = design.Anchor.SelectKc(design.Member.StateId);
-                // N0Rk,c stays in the unit of the demand and the other resistances (N or lb).
-                double VarNRKo = GeneralRequirements.CENComputeEQ702(VarK1, design.Member.Strength, VarEffectiveEmbedmentPrime);
+                // The division by 1000 puts the base resistance into the same unit as the other
+                // resistances.
+                double VarNRKo = GeneralRequirements.CENComputeEQ702(VarK1, design.Member.Strength, VarEffectiveEmbedmentPrime) / 1000;
 
                 double VarPSI_S_N = GeneralRequirements.CENComputeEQ703(VarScrN);
 

@@ -78,7 +78,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 }
                 else if (design.Anchor.Classification.AnchorGroupId == 1)
                 {
-                    VarM0RKs = design.Anchor.Attributes.M0Rks;
+                    // A metric product M0Rk,s is in kN·m; the computed ones above are in kN·mm.
+                    VarM0RKs = design.Anchor.Attributes.M0Rks * (design.Details.UnitId == 1 ? 1 : 1000);
                 }
                 else if (design.Anchor.Classification.AnchorGroupId == 2) // Designation as mechanical anchors
                 {

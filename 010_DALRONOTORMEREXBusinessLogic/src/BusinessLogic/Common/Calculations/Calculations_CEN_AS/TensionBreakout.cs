@@ -114,7 +114,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 kc = design.Anchor.SelectKc(design.Member.StateId);
                 // The basic strength uses efPrime, but the edge and embedment factors below use
                 // the unreduced embedment.
-                StrengthBasic = GeneralRequirements.CENComputeEQ702(design.Anchor.SelectKc(design.Member.StateId), design.Member.Strength, efPrime);
+                StrengthBasic = GeneralRequirements.CENComputeEQ702(design.Anchor.SelectKc(design.Member.StateId), design.Member.Strength, efPrime) / 1000;
 
                 //EQ(30)
                 AreaActA = GeneralRequirements.ComputeAreaActSlab(design, force, CCRNBreakout, false);
