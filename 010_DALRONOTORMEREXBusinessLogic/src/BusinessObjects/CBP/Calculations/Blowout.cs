@@ -48,8 +48,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations
         }
 
         /// <summary>
-        /// Rounded in the same way as Demand: 2 decimals in English units, a whole number
-        /// otherwise.
+        /// Rounded in the same way as Demand: 2 decimals in both unit systems.
         /// </summary>
         public double Capacity
         {
@@ -64,7 +63,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations
                     }
                     else
                     {
-                        capacity = Math.Round(value, 0);
+                        capacity = Math.Round(value, 2);
                     }
                 }
             }

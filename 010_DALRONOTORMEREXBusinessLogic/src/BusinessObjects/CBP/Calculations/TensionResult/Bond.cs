@@ -121,8 +121,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Tensio
         public double PhiSeismic { get; set; }
 
         /// <summary>
-        /// Rounded to 2 decimals in English units and to a whole number otherwise. For example,
-        /// 12.345 is kept as 12.35 (rounding the binary value) or as 12.
+        /// Rounded to 2 decimals in both unit systems (lb, kN). For example,
+        /// 12.345 is kept as 12.35 (rounding the binary value).
         /// </summary>
         public double Demand
         {
@@ -137,14 +137,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Tensio
                     }
                     else
                     {
-                        demand = Math.Round(value, 0);
+                        demand = Math.Round(value, 2);
                     }
                 }
             }
         }
 
         /// <summary>
-        /// Rounded like Demand: 2 decimals in English units, a whole number otherwise.
+        /// Rounded like Demand: 2 decimals in both unit systems.
         /// </summary>
         public double Capacity
         {
@@ -159,7 +159,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Tensio
                     }
                     else
                     {
-                        capacity = Math.Round(value, 0);
+                        capacity = Math.Round(value, 2);
                     }
                 }
             }

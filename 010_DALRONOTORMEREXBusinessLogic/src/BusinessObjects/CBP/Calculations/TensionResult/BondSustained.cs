@@ -16,8 +16,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Tensio
 
         public double Demand { get; set; }
         /// <summary>
-        /// Rounded to 2 decimals in English units and to a whole number otherwise, using the unit
-        /// system in effect at the time of setting.
+        /// Rounded to 2 decimals in both unit systems (lb, kN).
         /// </summary>
         public double Capacity
         {
@@ -32,7 +31,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Tensio
                     }
                     else
                     {
-                        capacity = Math.Round(value, 0);
+                        capacity = Math.Round(value, 2);
                     }
                 }
             }

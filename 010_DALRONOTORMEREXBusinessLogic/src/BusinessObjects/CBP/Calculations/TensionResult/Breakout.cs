@@ -126,7 +126,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Tensio
         public double PhiSeismic { get; set; }
 
         /// <summary>
-        /// Rounded to 2 decimals in English units and to a whole number otherwise.
+        /// Rounded to 2 decimals in both unit systems (lb, kN).
         /// </summary>
         public double Demand
         {
@@ -141,14 +141,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Tensio
                     }
                     else
                     {
-                        demand = Math.Round(value, 0);
+                        demand = Math.Round(value, 2);
                     }
                 }
             }
         }
 
         /// <summary>
-        /// Rounded like Demand: 2 decimals in English units, a whole number otherwise.
+        /// Rounded like Demand: 2 decimals in both unit systems.
         /// </summary>
         public double Capacity
         {
@@ -163,7 +163,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Tensio
                     }
                     else
                     {
-                        capacity = Math.Round(value, 0);
+                        capacity = Math.Round(value, 2);
                     }
                 }
             }

@@ -18,8 +18,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Tensio
         private double demand;
 
         /// <summary>
-        /// Rounded to 2 decimals in English units and to a whole number otherwise. For example,
-        /// 5432.678 is kept as 5432.68 or as 5433.
+        /// Rounded to 2 decimals in both unit systems (lb, kN). For example,
+        /// 5432.678 is kept as 5432.68.
         /// </summary>
         public double StrengthBasic
         {
@@ -34,7 +34,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Tensio
                     }
                     else
                     {
-                        strengthBasic = Math.Round(value, 0);
+                        strengthBasic = Math.Round(value, 2);
                     }
                 }
             }
@@ -43,7 +43,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Tensio
         public double PSI_CP { get; set; }
 
         /// <summary>
-        /// Rounded like StrengthBasic: 2 decimals in English units, a whole number otherwise.
+        /// Rounded like StrengthBasic: 2 decimals in both unit systems.
         /// </summary>
         public double StrengthNominal
         {
@@ -58,7 +58,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Tensio
                     }
                     else
                     {
-                        strengthNominal = Math.Round(value, 0);
+                        strengthNominal = Math.Round(value, 2);
                     }
                 }
             }
@@ -67,7 +67,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Tensio
         public double PhiPullout { get; set; }
 
         /// <summary>
-        /// Rounded to 2 decimals in English units and to a whole number otherwise.
+        /// Rounded to 2 decimals in both unit systems (lb, kN).
         /// </summary>
         public double Capacity
         {
@@ -82,7 +82,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Tensio
                     }
                     else
                     {
-                        capacity = Math.Round(value, 0);
+                        capacity = Math.Round(value, 2);
                     }
                 }
             }
@@ -98,7 +98,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Tensio
         public double StrengthPullout { get; set; }
 
         /// <summary>
-        /// Rounded to 2 decimals in English units and to a whole number otherwise.
+        /// Rounded to 2 decimals in both unit systems (lb, kN).
         /// </summary>
         public double Demand
         {
@@ -113,7 +113,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Tensio
                     }
                     else
                     {
-                        demand = Math.Round(value, 0);
+                        demand = Math.Round(value, 2);
                     }
                 }
             }

@@ -19,7 +19,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Tensio
         public double PhiSteel { get; set; }
 
         /// <summary>
-        /// Rounded to 2 decimals in English units and to a whole number otherwise.
+        /// Rounded to 2 decimals in both unit systems (lb, kN).
         /// </summary>
         public double Capacity
         {
@@ -34,7 +34,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Tensio
                     }
                     else
                     {
-                        capacity = Math.Round(value, 0);
+                        capacity = Math.Round(value, 2);
                     }
                 }
             }
