@@ -70,6 +70,40 @@ namespace Tormerex.Tests.Part010
         }
 
         [Fact]
+        public void EveryFailureModeIsInKilonewtonsByHand()
+        {
+            // An edge 100 mm beyond the anchors on +x (the shear's direction), hef 63.5 mm, h 200 mm, static loads.
+            var r = Calculate(b => { b.SelectedHnom = null; b.EdgeCxPlus = "100"; })._rectangularSlabBusinessObject.result;
+
+            // Demands (kN, as entered): NEd 4.4482 on the group, VEd 2.2241 towards the edge.
+            Assert.Equal(4.45, r.Tension.Breakout.Demand, 2);
+            Assert.Equal(2.22, r.Shear.Breakout.VED, 2);
+            // Steel (7.2, Table 7.1): NRk,s = As fuk = 84.52 x 758.4 N = 64.099 kN; / gamma_Ms,N 1.4 = 45.785 kN.
+            Assert.Equal(45.785, r.Tension.Steel.Capacity, 0.01);
+            // Pull-out: NRk,p = 12.9 kN x (28 / 17.2)^0.5 = 16.459 kN; / (gamma_c 1.5 x gamma_inst 1.0) = 10.973 kN.
+            Assert.Equal(10.973, r.Tension.Pullout.Capacity, 0.01);
+            // Cone (7.1): NRk,c = 50.354 kN (c = 100 > ccr,N 95.25 mm: no cut); / gamma_Mc 1.5 = 33.569 kN.
+            Assert.Equal(33.569, r.Tension.Breakout.Capacity, 0.01);
+            // Splitting (7.23): N0Rk,sp = min(16.459, 19.011) kN; Ac,N = (152.4 + 152.4 + 100) x 457.2 = 185,075 mm2,
+            // A0c,N = 304.8^2 = 92,903 mm2; psi_s,N = 0.7 + 0.3 x 100/152.4 = 0.8969; psi_re,N 0.8175;
+            // (7.26) psi_h,sp = (200/127)^(2/3) = 1.3536 <= ((63.5 + 150)/127)^(2/3) = 1.4138;
+            // NRk,sp = 16.459 x 1.9921 x 0.8969 x 0.8175 x 1.3536 = 32.540 kN; / 1.5 = 21.693 kN.
+            Assert.Equal(1.35358, r.Tension.Split.PSI_H_Split, 4);
+            Assert.Equal(21.693, r.Tension.Split.N_RD_Split, 0.01);
+            // Steel in shear (7.35): VRk,s = k7 V0Rk,s = 1.0 x 27.357 kN (not the seismic 23.255); / gamma_Ms,V 1.5 = 18.238 kN.
+            Assert.Equal(18.238, r.Shear.Steel.Capacity, 0.01);
+            // Pry-out (7.39c): VRk,cp = k8 NRk,c = 2 x 50.354 = 100.71 kN; / 1.5 = 67.14 kN.
+            Assert.Equal(67.138, r.Shear.Pryout.Capacity, 0.01);
+            // Concrete edge (7.40-7.48): c1 = 100 mm, alpha = 0.1 (63.5/100)^0.5 = 0.07969, beta = 0.1 (12.7/100)^0.2 = 0.06619,
+            // V0Rk,c = 1.7 x 12.7^alpha x 63.5^beta x sqrt(28) x 100^1.5 = 14.498 kN; Ac,V = (152.4 + 2 x 150) x 150 = 67,860 mm2,
+            // A0c,V = 4.5 x 100^2 = 45,000 mm2; psi_s,V = psi_h,V = psi_ec,V = psi_alpha,V = psi_re,V = 1;
+            // VRk,c = 14.498 x 1.508 = 21.863 kN; / 1.5 = 14.575 kN.
+            Assert.Equal(14.498, r.Shear.Breakout.VRK0, 0.001);
+            Assert.Equal(67860, r.Shear.Breakout.Avc, 0.1);
+            Assert.Equal(14.575, r.Shear.Breakout.Capacity, 0.01);
+        }
+
+        [Fact]
         public void TheSteelWithLeverArmIsInKilonewtonsInAMetricDesign()
         {
             // A standoff without grout, the plate 0 mm above the concrete.

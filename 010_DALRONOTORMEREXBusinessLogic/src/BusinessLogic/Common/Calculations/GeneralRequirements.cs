@@ -233,28 +233,41 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         public static bool ChkTorsion(Design design, Force force) => ComputeTorsion(design, force);
 
         /// <summary>
-        /// ca1 for an anchor loaded towards an edge (17.7.2.1.2): when ca2 on both sides is below
-        /// 1.5ca1 and ha is below 1.5ca1, ca1 is the largest of ca2,max/1.5, ha/1.5 and s/3.
+        /// c1 of the edge i (EN 1992-4 7.2.2.5, the CEN shear breakout's edges -X, -Y, +X, +Y; orthDir 1 = x, 2 = y along
+        /// the edge): when both side edges of the anchors at the edge (cl) and h are within 1.5c1, c'1 is the largest of
+        /// c2,max/1.5, h/1.5 and smax/3; otherwise the distance minCaOne of those anchors.
         /// </summary>
         public static double ComputeCaonePrime(double sgn, int orthDir, int prllDir, double[,] distToEdge, double minCaOne, int i, bool[,] cl, Design design, Force force)
         {
-            var p = design.Anchor.Coordinates[i];
-            var e = EdgeDistances(design, p);
-            double ca1 = Math.Max(orthDir == 0 ? (sgn > 0 ? e[1] : e[0]) : (sgn > 0 ? e[3] : e[2]), minCaOne);
-            double ca2a = prllDir == 0 ? e[0] : e[2], ca2b = prllDir == 0 ? e[1] : e[3];
+            double[] side = SideEdgeDistances(design, orthDir, cl, i);
             double ha = design.Member.Thickness;
-            if (ca2a < 1.5 * ca1 && ca2b < 1.5 * ca1 && ha < 1.5 * ca1)
-                return Math.Max(Math.Max(Math.Max(ca2a, ca2b) / 1.5, ha / 1.5), MaxSpacing(design) / 3);
-            return ca1;
+            if (side[0] <= 1.5 * minCaOne && side[1] <= 1.5 * minCaOne && ha <= 1.5 * minCaOne)
+                return Math.Max(Math.Max(Math.Max(side[0], side[1]) / 1.5, ha / 1.5), MaxSpacing(design) / 3);
+            return minCaOne;
         }
 
-        /// <summary>AVc (17.7.2.1.1): width 1.5ca1 each side of the anchor, limited by the side edges, times min(1.5ca1, ha).</summary>
+        // Smallest distances of the anchors at the edge i (all anchors without cl) to the two side edges along orthDir.
+        private static double[] SideEdgeDistances(Design design, int orthDir, bool[,] cl, int i)
+        {
+            var a = Anchors(design).ToList();
+            double low = double.PositiveInfinity, high = double.PositiveInfinity;
+            for (int k = 0; k < a.Count; k++)
+            {
+                if (cl != null && !cl[k, i]) continue;
+                var e = EdgeDistances(design, a[k]);
+                low = Math.Min(low, orthDir == 1 ? e[0] : e[2]);
+                high = Math.Min(high, orthDir == 1 ? e[1] : e[3]);
+            }
+            return new[] { low, high };
+        }
+
+        /// <summary>Ac,V (7.44): the anchors at the edge i (cl), 1.5c1 beyond the outer ones along the edge (up to the side edges), times min(1.5c1, h).</summary>
         public static double ComputeAvc(double sgn, int orthDir, int prllDir, int forceDir, double caOne, bool[,] cl, int i, Design design, Force force)
         {
-            var p = design.Anchor.Coordinates[i];
-            var e = EdgeDistances(design, p);
-            double side1 = prllDir == 0 ? e[0] : e[2], side2 = prllDir == 0 ? e[1] : e[3];
-            double width = Math.Min(1.5 * caOne, Math.Max(side1, 0)) + Math.Min(1.5 * caOne, Math.Max(side2, 0));
+            var along = Anchors(design).Where((p, k) => cl[k, i]).Select(p => orthDir == 1 ? p.X : p.Y).ToList();
+            if (along.Count == 0) return 0;
+            double[] side = SideEdgeDistances(design, orthDir, cl, i);
+            double width = along.Max() - along.Min() + Math.Min(1.5 * caOne, Math.Max(side[0], 0)) + Math.Min(1.5 * caOne, Math.Max(side[1], 0));
             return width * Math.Min(1.5 * caOne, design.Member.Thickness);
         }
 
@@ -387,9 +400,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         public static double CENComputEQ723(double nRk0, double area, double area0, double psiS, double psiRe, double psiEc, double psiH) =>
             nRk0 * area / area0 * psiS * psiRe * psiEc * psiH;
 
-        /// <summary>(7.24) ψh,sp = (h / hmin)^(2/3) ≤ max(1, (2hef / hmin)^(2/3)).</summary>
+        /// <summary>(7.26) ψh,sp = (h / hmin)^(2/3) ≤ max(1, ((hef + 1.5c1) / hmin)^(2/3)) ≤ 2.</summary>
         public static double CENComputeEQ724(double h, double hMin, double c, double hef) =>
-            Math.Min(Math.Pow(h / hMin, 2.0 / 3), Math.Max(1.0, Math.Pow(2 * hef / hMin, 2.0 / 3)));
+            Math.Min(2.0, Math.Min(Math.Pow(h / hMin, 2.0 / 3), Math.Max(1.0, Math.Pow((hef + 1.5 * c) / hMin, 2.0 / 3))));
 
         /// <summary>(7.39c) VRk,cp = k8 NRk,c, scaled by the resistance factor.</summary>
         public static double CENComputeEQ739(double r, double k8, double nRkc) => r * k8 * nRkc;
@@ -417,12 +430,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             return Math.Max(1.0, Math.Sqrt(1 / (Math.Pow(Math.Cos(a), 2) + Math.Pow(0.5 * Math.Sin(a), 2))));
         }
 
-        /// <summary>c2 of an anchor: the nearer side edge parallel to the load.</summary>
-        public static double CENComputeCatwo(int i, double sgn, int orthDir, int prllDir, double c1, Design design, Force force)
-        {
-            var e = EdgeDistances(design, design.Anchor.Coordinates[i]);
-            return prllDir == 0 ? Math.Min(e[0], e[1]) : Math.Min(e[2], e[3]);
-        }
+        /// <summary>c2 (7.45): the anchors' nearer side edge, parallel to the load (orthDir 1 = x, 2 = y).</summary>
+        public static double CENComputeCatwo(int i, double sgn, int orthDir, int prllDir, double c1, Design design, Force force) =>
+            SideEdgeDistances(design, orthDir, null, i).Min();
 
         /// <summary>(6.2) lever arm: the spalling allowance plus the fixture distance.</summary>
         public static double CENCompute602(double spalling, double e1, Design design) => spalling + e1;
@@ -479,12 +489,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             return CENSelectGammaInst(a.GammaInstMpUncr, a.GammaInstMpCr, state == "2" ? "Uncracked" : "Cracked");
         }
 
-        /// <summary>N0Rk,p of the product for the concrete state (seismic C2 value when given).</summary>
+        /// <summary>N0Rk,p of the product for the concrete state (seismic C1/C2 value when given, under seismic loading only).</summary>
         public static double CENSelectN0RKPullout(Design design, string state, int seismicCategory)
         {
             var a = design.Anchor.Attributes;
-            if (seismicCategory == (int)Codes.SEISMIC_CATEGORIES.C2 && a.StrengthPulloutEQC2 > 0) return a.StrengthPulloutEQC2;
-            if (seismicCategory == (int)Codes.SEISMIC_CATEGORIES.C1 && a.StrengthPulloutEQ > 0) return a.StrengthPulloutEQ;
+            if (design.Actions.IsSeismic && seismicCategory == (int)Codes.SEISMIC_CATEGORIES.C2 && a.StrengthPulloutEQC2 > 0) return a.StrengthPulloutEQC2;
+            if (design.Actions.IsSeismic && seismicCategory == (int)Codes.SEISMIC_CATEGORIES.C1 && a.StrengthPulloutEQ > 0) return a.StrengthPulloutEQ;
             return state == "2" ? a.StrengthPulloutUC : a.StrengthPulloutCR;
         }
 
@@ -492,14 +502,15 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         public static double CENComputeNRKPullout(Design design, double nRkp, double strengthTested, double nExp) =>
             strengthTested > 0 ? nRkp * Math.Pow(design.Member.Strength / strengthTested, nExp) : nRkp;
 
-        /// <summary>VRk,s,eq (C2 when given) of the product.</summary>
+        /// <summary>VRk,s of the product; under seismic loading VRk,s,eq (C2 when given).</summary>
         public static double CENSelectVRKSteel(int seismicCategory, Design design) =>
-            seismicCategory == (int)Codes.SEISMIC_CATEGORIES.C2 && design.Anchor.Attributes.StrengthSteelVeC2 > 0 ? design.Anchor.Attributes.StrengthSteelVeC2 : design.Anchor.Attributes.StrengthSteelVe;
+            !design.Actions.IsSeismic ? design.Anchor.Attributes.StrengthSteelVn : seismicCategory == (int)Codes.SEISMIC_CATEGORIES.C2 && design.Anchor.Attributes.StrengthSteelVeC2 > 0 ? design.Anchor.Attributes.StrengthSteelVeC2 : design.Anchor.Attributes.StrengthSteelVe;
 
         /// <summary>αV,seis of the product for the seismic category (1.0 without seismic loading).</summary>
         public static double CENSelectAlphaVSeis(int seismicCategory, Design design)
         {
             var a = design.Anchor.Attributes;
+            if (!design.Actions.IsSeismic) return 1.0;
             if (seismicCategory == (int)Codes.SEISMIC_CATEGORIES.C2) return a.AlphaSeismicVC2 > 0 ? a.AlphaSeismicVC2 : 1.0;
             if (seismicCategory == (int)Codes.SEISMIC_CATEGORIES.C1) return a.AlphaSeismicV > 0 ? a.AlphaSeismicV : 1.0;
             return 1.0;
@@ -508,12 +519,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         /// <summary>αeq (C.3): 1.0 for a single anchor, 0.85 for groups.</summary>
         public static double CENComputeAlphaEQVS(int anchorCount) => anchorCount > 1 ? 0.85 : 1.0;
 
-        /// <summary>NRk,eq = αgap αeq αseis NRk (C.8); the displacement ratio reduces it when above 1.</summary>
+        /// <summary>NRk,eq = αgap αeq αseis NRk (C.8) under seismic loading; the displacement ratio reduces it when above 1. Static: NRk.</summary>
         public static double CENComputeSeismic(Design design, double nRk, double alphaEq, double dispRatio) =>
-            alphaEq * nRk * (dispRatio > 1 ? 1 / dispRatio : 1.0);
+            design.Actions.IsSeismic ? alphaEq * nRk * (dispRatio > 1 ? 1 / dispRatio : 1.0) : nRk;
 
         public static double CENComputeSeismicV(double vRk, double alphaEq, double dispRatio, Design design, double alphaGap) =>
-            alphaGap * alphaEq * vRk * (dispRatio > 1 ? 1 / dispRatio : 1.0);
+            design.Actions.IsSeismic ? alphaGap * alphaEq * vRk * (dispRatio > 1 ? 1 / dispRatio : 1.0) : vRk;
 
         /// <summary>ψsus (7.14a): 1.0 for αsus ≤ ψ0sus, else ψ0sus + 1 − αsus.</summary>
         public static double CENComputePSISUS(double alphaSus, double psi0Sus) => alphaSus <= psi0Sus ? 1.0 : psi0Sus + 1 - alphaSus;
