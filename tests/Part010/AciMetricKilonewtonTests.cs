@@ -1,0 +1,39 @@
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
+using DALRONO.TORMEREX.Shared;
+using Xunit;
+
+namespace Tormerex.Tests.Part010
+{
+    /// <summary>
+    /// The metric ACI 318-19 slab template (four 1/2 in. wedge anchors on a 152.4 mm square, hef 57.15 mm, f'c 28 MPa,
+    /// cracked, no edges, 4.4482 kN tension and 2.2241 kN shear): its strengths come out in kN, the unit of its loads.
+    /// </summary>
+    [Collection("Part010 program")]
+    public class AciMetricKilonewtonTests
+    {
+        [Fact]
+        public void TheMetricTemplatesStrengthsAreInKilonewtonsByHand()
+        {
+            ProgramFixture.OpenTemplate("DefaultValuesforCBPRectangularSlabMetric", 2);
+            var slab = RectangularSlab.Instance;
+            var b = slab._rectangularSlabBusinessObject;
+            Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
+            b.IsFirstLoad = false;
+            b.CanCalculate = b.IsDataPopulationComplete = true;
+            slab.CalculateRectangularSlab();
+            var r = b.result;
+
+            // ACI 318-19 17.6.2.2.1 (SI): Nb = kc lambda_a sqrt(f'c) hef^1.5 = 7.1 x 1.0 x sqrt(28) x 57.15^1.5 = 16,232 N = 16.232 kN.
+            Assert.Equal(16.232, r.Tension.BreakoutPryout.StrengthBasic, 0.001);
+            // Ncbg = ANc/ANco Nb = (323.85^2 / (9 x 57.15^2)) x 16.232 = 3.5679 x 16.232 = 57.913 kN; phi 0.65: 37.64 kN.
+            Assert.Equal(57.913, r.Tension.BreakoutPryout.StrengthNominal, 0.001);
+            Assert.Equal(37.64, r.Tension.Breakout.Capacity, 0.01);
+            // 17.6.1: phi Nsa = 0.75 x 51.666 kN = 38.75 kN (product Nsa in kN); the demand 4.4482 / 4 = 1.11 kN per anchor.
+            Assert.Equal(38.75, r.Tension.Steel.Capacity, 0.01);
+            Assert.Equal(1.11, r.Tension.Steel.Demand, 2);
+            // 17.7.3: kcp = 1 (hef < 63.5 mm), phi 0.70: 0.70 x 57.913 = 40.54 kN; 17.7.1: phi Vsa = 0.65 x 22.597 = 14.69 kN.
+            Assert.Equal(40.54, r.Shear.Pryout.Capacity, 0.01);
+            Assert.Equal(14.69, r.Shear.Steel.Capacity, 0.01);
+        }
+    }
+}
