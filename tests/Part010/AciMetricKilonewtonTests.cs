@@ -11,17 +11,23 @@ namespace Tormerex.Tests.Part010
     [Collection("Part010 program")]
     public class AciMetricKilonewtonTests
     {
-        [Fact]
-        public void TheMetricTemplatesStrengthsAreInKilonewtonsByHand()
+        private static DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.CalculationResult Calculate(System.Action<DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.RectangularSlabBusinessObject> change = null)
         {
             ProgramFixture.OpenTemplate("DefaultValuesforCBPRectangularSlabMetric", 2);
             var slab = RectangularSlab.Instance;
             var b = slab._rectangularSlabBusinessObject;
             Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
+            change?.Invoke(b);
             b.IsFirstLoad = false;
             b.CanCalculate = b.IsDataPopulationComplete = true;
             slab.CalculateRectangularSlab();
-            var r = b.result;
+            return b.result;
+        }
+
+        [Fact]
+        public void TheMetricTemplatesStrengthsAreInKilonewtonsByHand()
+        {
+            var r = Calculate();
 
             // ACI 318-19 17.6.2.2.1 (SI): Nb = kc lambda_a sqrt(f'c) hef^1.5 = 7.1 x 1.0 x sqrt(28) x 57.15^1.5 = 16,232 N = 16.232 kN.
             Assert.Equal(16.232, r.Tension.BreakoutPryout.StrengthBasic, 0.001);
@@ -34,6 +40,15 @@ namespace Tormerex.Tests.Part010
             // 17.7.3: kcp = 1 (hef < 63.5 mm), phi 0.70: 0.70 x 57.913 = 40.54 kN; 17.7.1: phi Vsa = 0.65 x 22.597 = 14.69 kN.
             Assert.Equal(40.54, r.Shear.Pryout.Capacity, 0.01);
             Assert.Equal(14.69, r.Shear.Steel.Capacity, 0.01);
+        }
+
+        [Fact]
+        public void ASteelStrengthComputedFromTheAreaIsInKilonewtons()
+        {
+            // No listed Nsa: 17.6.1.2 Nsa = Ase,N futa = 65.16 mm2 x min(792.9, 1.9 fya, 860) MPa = 51,665 N = 51.665 kN; phi 0.75: 38.75 kN.
+            var r = Calculate(b => b.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors.Nsa = 0);
+            Assert.Equal(51.665, r.Tension.Steel.StrengthNominal, 0.001);
+            Assert.Equal(38.75, r.Tension.Steel.Capacity, 0.01);
         }
     }
 }

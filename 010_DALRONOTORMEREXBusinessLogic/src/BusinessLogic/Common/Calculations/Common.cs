@@ -125,11 +125,12 @@ public class Common : INotifyPropertyChanged {
         double Diameter,
         double Threads) {
         // A positive Nominal_Steel is returned unchanged; only a non-positive one is derived as
-        // effective area × design strength.
+        // effective area × design strength (metric: mm² × MPa = N, / 1000 for the kN of the
+        // metric loads and product values).
         if (Nominal_Steel <= 0.0) {
             var Ase2 = Calc_Effective_Area(Ase, Diameter, Threads);
             var Fs = Calc_Ultimate_Strength(Futa, Fya);
-            return Ase2 * Fs;
+            return Ase2 * Fs / (Globals.Default.ToCurrentDesignUnit == (int)DesignUnits.Metric_SI ? 1000 : 1);
         }
 
         return Nominal_Steel;
