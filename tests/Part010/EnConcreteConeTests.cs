@@ -8,7 +8,8 @@ namespace Tormerex.Tests.Part010
 {
     /// <summary>
     /// The metric EN 1992-4 slab template (four 1/2 in. screw anchors on a 152.4 mm square, fck 28 MPa,
-    /// cracked, no edges, 4448.2 N tension and 2224.1 N shear) calculated as the input panel does.
+    /// cracked, no edges, 4.4482 kN tension and 2.2241 kN shear) calculated as the input panel does. Metric forces
+    /// are in kN throughout: the loads (Force.cs turns kN into lbf and back), the product values and the computed strengths.
     /// </summary>
     [Collection("Part010 program")]
     public class EnConcreteConeTests
@@ -33,21 +34,21 @@ namespace Tormerex.Tests.Part010
             var slab = Calculate(b => b.SelectedHnom = null);
             var breakout = slab._rectangularSlabBusinessObject.result.Tension.Breakout;
 
-            // EN 1992-4 (7.2): N0Rk,c = k1 sqrt(fck) hef^1.5 = 7.1 x sqrt(28) x 63.5^1.5 = 19,010.7 N.
-            Assert.Equal(19010.69, breakout.StrengthBasic, 1);
+            // EN 1992-4 (7.2): N0Rk,c = k1 sqrt(fck) hef^1.5 = 7.1 x sqrt(28) x 63.5^1.5 = 19,010.7 N = 19.01 kN.
+            Assert.Equal(19.01, breakout.StrengthBasic, 2);
             // (7.3) A0c,N = 190.5^2 = 36,290 mm2; Ac,N = (152.4 + 2 x 95.25)^2 = 117,580 mm2 (ratio 3.24).
             Assert.Equal(36290.25, breakout.AreaRef, 1);
             Assert.Equal(117580.41, breakout.AreaAct, 1);
             // (7.4) psi_s,N = 1 (no edge); (7.5) psi_re,N = 0.5 + 63.5/200 = 0.8175; psi_ec,N = psi_M,N = 1.
             Assert.Equal(1.0, breakout.PsiNS, 6);
             Assert.Equal(0.8175, breakout.PsiNRE, 6);
-            // (7.1) NRk,c = 19,010.7 x 3.24 x 1 x 0.8175 x 1 x 1 = 50,353.6 N.
-            Assert.Equal(50353.62, breakout.StrengthNominal, 1);
+            // (7.1) NRk,c = 19.011 x 3.24 x 1 x 0.8175 x 1 x 1 = 50.35 kN.
+            Assert.Equal(50.35, breakout.StrengthNominal, 2);
             // Table 4.1: gamma_Mc = gamma_c gamma_inst = 1.5 x 1.0 (the product's gamma_inst).
             Assert.Equal(1.5, breakout.GammaN, 6);
 
-            // The pry-out takes the same cone: (7.39c) VRk,cp = k8 NRk,c = 2 x 50,353.6 N.
-            Assert.Equal(100707.2, slab._rectangularSlabBusinessObject.result.Shear.Pryout.StrenghtNominal, 0);
+            // The pry-out takes the same cone: (7.39c) VRk,cp = k8 NRk,c = 2 x 50.35 kN.
+            Assert.Equal(100.7, slab._rectangularSlabBusinessObject.result.Shear.Pryout.StrenghtNominal, 1);
             // EN 1992-4 Table 7.3: the concrete ratios interact with the exponent 1.5.
             Assert.Equal(1.5, slab._rectangularSlabBusinessObject.result.Interaction.Exponent);
         }
@@ -64,12 +65,46 @@ namespace Tormerex.Tests.Part010
             Assert.Equal(1.0, breakout.PsiNM, 6);
             // Ac,N = (95.25 + 152.4 + 80) x 342.9 = 112,351 mm2.
             Assert.Equal(112351.19, breakout.AreaAct, 1);
-            // (7.1) NRk,c = 19,010.7 x 112,351 / 36,290 x 0.9520 x 0.8175 = 45,803 N.
-            Assert.Equal(45803.2, breakout.StrengthNominal, 0);
+            // (7.1) NRk,c = 19.011 x 112,351 / 36,290 x 0.9520 x 0.8175 = 45.80 kN.
+            Assert.Equal(45.80, breakout.StrengthNominal, 2);
         }
 
         [Fact]
-        public void TheSteelWithLeverArmIsInNewtonsInAMetricDesign()
+        public void EveryFailureModeIsInKilonewtonsByHand()
+        {
+            // An edge 100 mm beyond the anchors on +x (the shear's direction), hef 63.5 mm, h 200 mm, static loads.
+            var r = Calculate(b => { b.SelectedHnom = null; b.EdgeCxPlus = "100"; })._rectangularSlabBusinessObject.result;
+
+            // Demands (kN, as entered): NEd 4.4482 on the group, VEd 2.2241 towards the edge.
+            Assert.Equal(4.45, r.Tension.Breakout.Demand, 2);
+            Assert.Equal(2.22, r.Shear.Breakout.VED, 2);
+            // Steel (7.2, Table 7.1): NRk,s = As fuk = 84.52 x 758.4 N = 64.099 kN; / gamma_Ms,N 1.4 = 45.785 kN.
+            Assert.Equal(45.785, r.Tension.Steel.Capacity, 0.01);
+            // Pull-out: NRk,p = 12.9 kN x (28 / 17.2)^0.5 = 16.459 kN; / (gamma_c 1.5 x gamma_inst 1.0) = 10.973 kN.
+            Assert.Equal(10.973, r.Tension.Pullout.Capacity, 0.01);
+            // Cone (7.1): NRk,c = 50.354 kN (c = 100 > ccr,N 95.25 mm: no cut); / gamma_Mc 1.5 = 33.569 kN.
+            Assert.Equal(33.569, r.Tension.Breakout.Capacity, 0.01);
+            // Splitting (7.23): N0Rk,sp = min(16.459, 19.011) kN; Ac,N = (152.4 + 152.4 + 100) x 457.2 = 185,075 mm2,
+            // A0c,N = 304.8^2 = 92,903 mm2; psi_s,N = 0.7 + 0.3 x 100/152.4 = 0.8969; psi_re,N 0.8175;
+            // (7.26) psi_h,sp = (200/127)^(2/3) = 1.3536 <= ((63.5 + 150)/127)^(2/3) = 1.4138;
+            // NRk,sp = 16.459 x 1.9921 x 0.8969 x 0.8175 x 1.3536 = 32.540 kN; / 1.5 = 21.693 kN.
+            Assert.Equal(1.35358, r.Tension.Split.PSI_H_Split, 4);
+            Assert.Equal(21.693, r.Tension.Split.N_RD_Split, 0.01);
+            // Steel in shear (7.35): VRk,s = k7 V0Rk,s = 1.0 x 27.357 kN (not the seismic 23.255); / gamma_Ms,V 1.5 = 18.238 kN.
+            Assert.Equal(18.238, r.Shear.Steel.Capacity, 0.01);
+            // Pry-out (7.39c): VRk,cp = k8 NRk,c = 2 x 50.354 = 100.71 kN; / 1.5 = 67.14 kN.
+            Assert.Equal(67.138, r.Shear.Pryout.Capacity, 0.01);
+            // Concrete edge (7.40-7.48): c1 = 100 mm, alpha = 0.1 (63.5/100)^0.5 = 0.07969, beta = 0.1 (12.7/100)^0.2 = 0.06619,
+            // V0Rk,c = 1.7 x 12.7^alpha x 63.5^beta x sqrt(28) x 100^1.5 = 14.498 kN; Ac,V = (152.4 + 2 x 150) x 150 = 67,860 mm2,
+            // A0c,V = 4.5 x 100^2 = 45,000 mm2; psi_s,V = psi_h,V = psi_ec,V = psi_alpha,V = psi_re,V = 1;
+            // VRk,c = 14.498 x 1.508 = 21.863 kN; / 1.5 = 14.575 kN.
+            Assert.Equal(14.498, r.Shear.Breakout.VRK0, 0.001);
+            Assert.Equal(67860, r.Shear.Breakout.Avc, 0.1);
+            Assert.Equal(14.575, r.Shear.Breakout.Capacity, 0.01);
+        }
+
+        [Fact]
+        public void TheSteelWithLeverArmIsInKilonewtonsInAMetricDesign()
         {
             // A standoff without grout, the plate 0 mm above the concrete.
             var slab = Calculate(b =>
@@ -81,10 +116,10 @@ namespace Tormerex.Tests.Part010
 
             // EN 1992-4 (6.2): l = a3 + e1 = 0.5 x 12.7 + 12.7/2 = 12.7 mm.
             Assert.Equal(12.7, lever.LengthA, 6);
-            // (7.38) MRk,s = M0Rk,s (1 - NEd/NRd,s) = 183.02 N m x (1 - 1112.05 / (64099/1.4)) = 178.57 N m.
-            // (7.37) VRk,s,M = aM MRk,s / l = 178,575 N mm / 12.7 mm = 14,061 N; / gamma_Ms,V 1.5 = 9,374 N.
-            Assert.Equal(14061, lever.VRKLever, 0);
-            Assert.Equal(9374, lever.Capacity, 0);
+            // (7.38) MRk,s = M0Rk,s (1 - NEd/NRd,s) = 0.18302 kN m x (1 - 1.112 / (64.099/1.4)) = 0.17857 kN m.
+            // (7.37) VRk,s,M = aM MRk,s / l = 178.57 kN mm / 12.7 mm = 14.061 kN; / gamma_Ms,V 1.5 = 9.37 kN.
+            Assert.Equal(14.061, lever.VRKLever, 3);
+            Assert.Equal(9.37, lever.Capacity, 2);
         }
     }
 }
