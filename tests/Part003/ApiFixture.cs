@@ -46,11 +46,6 @@ namespace Tormerex.Tests.Part003
             _api = TormerexApi.Program.Create(port, Store);
             _api.StartAsync().GetAwaiter().GetResult();
             BaseUrl = $"http://127.0.0.1:{port}/";
-            // One request before the tests: the program gives the news request 3 s, which a cold server can take on a loaded machine.
-            using (var client = new System.Net.Http.HttpClient())
-            {
-                client.GetAsync(BaseUrl + "api/news").GetAwaiter().GetResult();
-            }
             SetAppSetting("APIBaseURL", BaseUrl);
             SetAppSetting("ProductSelectorURL", BaseUrl + "api/news");
 

@@ -38,7 +38,8 @@ namespace Tormerex.Tests.Part003
                 _api.Store.News[id] = new JsonObject
                 {
                     ["id"] = id, ["imageName"] = "anchors.png", ["description"] = "Masonry anchors are in", ["isActive"] = true,
-                    ["modified"] = DateTime.Now.ToString("yyyy-MM-dd'T'HH:mm:ss"),
+                    // Later than any item another test synced this second (the program asks for items modified after its newest).
+                    ["modified"] = DateTime.Now.AddMinutes(1).ToString("yyyy-MM-dd'T'HH:mm:ss"),
                 };
             }
 
