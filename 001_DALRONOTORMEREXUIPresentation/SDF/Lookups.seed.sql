@@ -1156,7 +1156,7 @@ INSERT INTO [vw_GetACIMechanicalAnchorSizeOnACIMechanicalEmbedmentID] (AnchorFam
 ('PBM-S3 Screw Anchor', 'Screw anchor', 'Mechanical anchors', 102, 1, 2, 0, 1, 12, 10221, 0.5, 1.666667, 0, NULL, 0.5625, '1/2'),
 ('PBM-S3 Screw Anchor', 'Screw anchor', 'Mechanical anchors', 102, 1, 2, 0, 1, 12, 10222, 0.5, 1.666667, 0, NULL, 0.5625, '1/2');
 
--- Post-installed rebar: adhesives, the bar material and the bar sizes per adhesive (imperial A615 bars and metric B500B bars)
+-- Post-installed rebar: adhesives, the bar material and the bar sizes per adhesive (imperial A615 bars and metric B500B bars; every row in in and psi, which a metric design converts)
 INSERT INTO [vw_GetAnchorsForPIRAnchorSelector_Chemical] (AnchorFamilyName, AnchorFamilyNameEnglish, AnchorFamilyNameFrench, AnchorFamilyNameSpanish, AnchorFamilyNameGerman, AnchorTypeName, AnchorTypeEnglishName, AnchorTypeFrench, AnchorTypeSpanish, AnchorTypeGerman, AnchorBrandName, AnchorFamilyID, AnchorTypeID, AnchorBrandId, ImageId, DisplayOrder, AnchorStatus, AnchorStatusName, ApprovalID, ApprovalReportNumber, ApprovalReportTitle, ApprovalStartDate, ApprovalEndDate, ApprovalDateRevision, OrganizationAbbreviation) VALUES
 ('PBM-E500 Epoxy Adhesive', 'PBM-E500 Epoxy Adhesive', 'PBM-E500 Epoxy Adhesive', 'PBM-E500 Epoxy Adhesive', 'PBM-E500 Epoxy Adhesive', 'Injection adhesive', 'Injection adhesive', 'Résine d''injection', 'Adhesivo de inyección', 'Injektionsmörtel', 'PBM', 201, 3, 1, 0, 3, 1, 'Active', 201, 'ER-9201', 'Evaluation report 9201', '2022-06-01 00:00:00', '2027-06-01 00:00:00', '2022-06-01 00:00:00', 'ICC-ES'),
 ('PBM-H300 Hybrid Adhesive', 'PBM-H300 Hybrid Adhesive', 'PBM-H300 Hybrid Adhesive', 'PBM-H300 Hybrid Adhesive', 'PBM-H300 Hybrid Adhesive', 'Injection adhesive', 'Injection adhesive', 'Résine d''injection', 'Adhesivo de inyección', 'Injektionsmörtel', 'PBM', 202, 3, 1, 0, 4, 1, 'Active', 202, 'ER-9202', 'Evaluation report 9202', '2022-06-01 00:00:00', '2027-06-01 00:00:00', '2022-06-01 00:00:00', 'ICC-ES');
@@ -1165,22 +1165,22 @@ INSERT INTO [vw_GetAnchorsForPIRAnchorSelector_AllAnchors] (AnchorFamilyName, An
 ('PBM-H300 Hybrid Adhesive', 'PBM-H300 Hybrid Adhesive', 'PBM-H300 Hybrid Adhesive', 'PBM-H300 Hybrid Adhesive', 'PBM-H300 Hybrid Adhesive', 'Injection adhesive', 'Injection adhesive', 'Résine d''injection', 'Adhesivo de inyección', 'Injektionsmörtel', 'PBM', 202, 3, 1, 0, 4, 1, 'Active', 202, 'ER-9202', 'Evaluation report 9202', '2022-06-01 00:00:00', '2027-06-01 00:00:00', '2022-06-01 00:00:00', 'ICC-ES');
 INSERT INTO [vw_LoadAllInsertMaterialForPIR] (FamilyId, ProductMaterial, MaterialYield, AnchorFamilyName) VALUES
 (201, 'ASTM A615 Gr. 60', 60000, 'PBM-E500 Epoxy Adhesive'),
-(201, 'B500B', 500, 'PBM-E500 Epoxy Adhesive'),
+(201, 'B500B', 72519, 'PBM-E500 Epoxy Adhesive'),
 (202, 'ASTM A615 Gr. 60', 60000, 'PBM-H300 Hybrid Adhesive'),
-(202, 'B500B', 500, 'PBM-H300 Hybrid Adhesive');
+(202, 'B500B', 72519, 'PBM-H300 Hybrid Adhesive');
 INSERT INTO [vw_LoadAllInsertSizesOnFamilyIdSpecificationID] (FamilyId, AnchorFamilyName, DisplayNominalDiameter, NominalDiameter, DrillHoleSize, CCMin, LengthMax, DrillBitName, MaterialYield, ProductMaterial, ProductMaterialFilter) VALUES
 (201, 'PBM-E500 Epoxy Adhesive', '#4', 0.5, 0.625, 1.5, 30, '5/8"', 60000, 'ASTM A615 Gr. 60', 'ASTM A615 Gr. 60'),
 (201, 'PBM-E500 Epoxy Adhesive', '#5', 0.625, 0.75, 1.75, 38, '3/4"', 60000, 'ASTM A615 Gr. 60', 'ASTM A615 Gr. 60'),
 (201, 'PBM-E500 Epoxy Adhesive', '#6', 0.75, 0.875, 2.0, 45, '7/8"', 60000, 'ASTM A615 Gr. 60', 'ASTM A615 Gr. 60'),
-(201, 'PBM-E500 Epoxy Adhesive', '12 mm', 0.4724409449, 0.6299212598, 1.5748031496, 28.3464566929, '16 mm', 500, 'B500B', 'B500B'),
-(201, 'PBM-E500 Epoxy Adhesive', '16 mm', 0.6299212598, 0.7874015748, 1.7716535433, 37.7952755906, '20 mm', 500, 'B500B', 'B500B'),
-(201, 'PBM-E500 Epoxy Adhesive', '20 mm', 0.7874015748, 0.9842519685, 1.968503937, 47.2440944882, '25 mm', 500, 'B500B', 'B500B'),
+(201, 'PBM-E500 Epoxy Adhesive', '12 mm', 0.4724409449, 0.6299212598, 1.5748031496, 28.3464566929, '16 mm', 72519, 'B500B', 'B500B'),
+(201, 'PBM-E500 Epoxy Adhesive', '16 mm', 0.6299212598, 0.7874015748, 1.7716535433, 37.7952755906, '20 mm', 72519, 'B500B', 'B500B'),
+(201, 'PBM-E500 Epoxy Adhesive', '20 mm', 0.7874015748, 0.9842519685, 1.968503937, 47.2440944882, '25 mm', 72519, 'B500B', 'B500B'),
 (202, 'PBM-H300 Hybrid Adhesive', '#4', 0.5, 0.625, 1.5, 30, '5/8"', 60000, 'ASTM A615 Gr. 60', 'ASTM A615 Gr. 60'),
 (202, 'PBM-H300 Hybrid Adhesive', '#5', 0.625, 0.75, 1.75, 38, '3/4"', 60000, 'ASTM A615 Gr. 60', 'ASTM A615 Gr. 60'),
 (202, 'PBM-H300 Hybrid Adhesive', '#6', 0.75, 0.875, 2.0, 45, '7/8"', 60000, 'ASTM A615 Gr. 60', 'ASTM A615 Gr. 60'),
-(202, 'PBM-H300 Hybrid Adhesive', '12 mm', 0.4724409449, 0.6299212598, 1.5748031496, 28.3464566929, '16 mm', 500, 'B500B', 'B500B'),
-(202, 'PBM-H300 Hybrid Adhesive', '16 mm', 0.6299212598, 0.7874015748, 1.7716535433, 37.7952755906, '20 mm', 500, 'B500B', 'B500B'),
-(202, 'PBM-H300 Hybrid Adhesive', '20 mm', 0.7874015748, 0.9842519685, 1.968503937, 47.2440944882, '25 mm', 500, 'B500B', 'B500B');
+(202, 'PBM-H300 Hybrid Adhesive', '12 mm', 0.4724409449, 0.6299212598, 1.5748031496, 28.3464566929, '16 mm', 72519, 'B500B', 'B500B'),
+(202, 'PBM-H300 Hybrid Adhesive', '16 mm', 0.6299212598, 0.7874015748, 1.7716535433, 37.7952755906, '20 mm', 72519, 'B500B', 'B500B'),
+(202, 'PBM-H300 Hybrid Adhesive', '20 mm', 0.7874015748, 0.9842519685, 1.968503937, 47.2440944882, '25 mm', 72519, 'B500B', 'B500B');
 
 -- (the *Unit views keep NominalDiameter as in the insert-size views, since they are joined on it)
 

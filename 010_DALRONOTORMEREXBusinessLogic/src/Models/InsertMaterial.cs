@@ -191,7 +191,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.Stress, 37)]
+        [Quantity(QuantityAttribute.QuantityType.Pressure, 37)]
         public int MaterialYield
         {
             get { return _materialYield; }
