@@ -1,0 +1,91 @@
+using System;
+using System.Linq;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
+using DALRONO.TORMEREX.BusinessLogic.Models;
+using DALRONO.TORMEREX.Shared;
+using Xunit;
+
+namespace Tormerex.Tests.Part010
+{
+    /// <summary>
+    /// The metric CMU wall and base-mounted templates are their imperial twins in SI: forces in kN (the unit the
+    /// masonry engine reads product strengths and loads in, and the unit of the base-mounted capacities), lengths in mm.
+    /// </summary>
+    [Collection("Part010 program")]
+    public class MetricMasonryAndBaseMountedTemplateTests
+    {
+        [Fact]
+        public void TheMetricCmuWallsAnchorIsUsedAsItsImperialTwinByHand()
+        {
+            try
+            {
+                ProgramFixture.OpenTemplate("DefaultValuesforMasonryCMUWallMetric", 2);
+                var wall = MasonryCMUWall.Instance;
+                var b = wall._CMUWallBusinessObject;
+                // As the imperial masonry test: grouted, cracked 200 mm units, one anchor, no plate outline;
+                // the metric actions 0.444822 kN (100 lbf) out of the wall and downwards.
+                b.IsMasonryGrouting = b.IsMasonryCracking = true;
+                b.SelectedMasonryUnitForm = DALRONO.TORMEREX.BusinessLogic.Models.MasonryUnitForm.GetUnitFormTypes().First(t => t.Value == 1);
+                b.SelectedMasonryUnitSize = MasonryUnitSize.GetUnitSizeTypes().First(t => t.Value == 2);
+                b.PlateAndAnchorData = new _2DLayoutData { holeData = new AnchorHoleLayoutData { listAnchorPoints = new() { new AnchorPoint() } } };
+                Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
+                Globals.Default.IsPlateExtendsConcrete = false;
+                b.LoadFz = 0.444822;
+                b.LoadFy = -0.444822;
+                b.IsFirstLoad = false;
+                b.CanCalculate = b.IsDataPopulationComplete = true;
+
+                wall.CalculateCMUWall();
+
+                var r = b.Result.crResult;
+                Assert.True(r.IsComplete && r.IsSatisfied);
+                // The 1/2 in. screw anchor at 82.55 mm in kN: Nsa = 84.52 mm2 x 758.4 MPa = 64.099 kN (brittle, phi 0.65),
+                // Np,cr 12.9 kN (category 2, phi 0.55), Vsa 27.357 kN (phi 0.60).
+                Assert.Equal(0.444822 / (0.65 * 64.099), r.Utlizations[FailureModeType.N_Steel].Utilization, 6);
+                Assert.Equal(0.444822 / (0.60 * 27.357), r.Utlizations[FailureModeType.V_Steel].Utilization, 6);
+                // Pullout governs: 0.444822 / (0.55 x 12.9) = 0.06270, the imperial 100 / (0.55 x 2900).
+                Assert.Equal(FailureModeType.N_Pullout, r.Tension.ControllingFailuremode);
+                Assert.Equal(0.444822 / (0.55 * 12.9), r.Tension.ControllingUtilizationData.Utilization, 6);
+                Assert.Equal(100 / (0.55 * 2900), r.Tension.ControllingUtilizationData.Utilization, 4);
+            }
+            finally
+            {
+                Globals.Default.ToCurrentDesignUnit = Globals.Default.CurrentDesignUnit = 1;
+            }
+        }
+
+        [Fact]
+        public void TheMetricEquipmentsSeismicForcesAreInKilonewtonsAndItsAnchorsShearUtilisationIsTheImperialTwins()
+        {
+            try
+            {
+                ProgramFixture.OpenTemplate("DefaultValuesforBaseMountedMetric", 2, 2, "ACI 318-14");
+                var module = BaseMounted.Instance;
+                var b = module._baseMountedBusinessObject;
+                b.BMELoadWizard.Active_Seismic = true;
+                b.SelectedStandoffType = new StandoffType { Value = 3, Name = "Standoff without grout" };
+                Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
+                b.CanCalculate = b.IsDataPopulationComplete = true;
+
+                module.CalculateBaseMounted();
+
+                // 8.8964 kN (2000 lbf) at grade, Sds 1.96, ap 1, Rp 2.5, Ip 1: the floor 0.3 Sds Ip Wp governs,
+                // Fp = 5.2311 kN (1176 lbf); vertical 0.2 Sds Wp = 3.4874 kN; Fz = 3.4874 - 0.9 x 8.8964 = -4.5194 kN.
+                var actions = b.design.Actions;
+                Assert.Equal(0.3 * 1.96 * 8.8964, actions.SeismicForceV, 6);
+                Assert.Equal(0.2 * 1.96 * 8.8964, actions.SeismicForceH, 6);
+                Assert.Equal(0.2 * 1.96 * 8.8964 - 0.9 * 8.8964, actions.ForceZ, 6);
+                // The four anchors share Fp: 1.3078 kN (294 lbf) each; the steel, Vsa 22.597 kN, ductile, phi 0.65,
+                // is used 1.3078 / 14.688 = 0.089 as in the imperial twin (294 / 3302).
+                Assert.All(b.force.Vx.Zip(b.force.Vy), v => Assert.Equal(0.3 * 1.96 * 8.8964 / 4, Math.Sqrt(v.First * v.First + v.Second * v.Second), 6));
+                Assert.Equal(0.3 * 1.96 * 8.8964 / 4 / (0.65 * 22.597), b.result.Shear.Steel.DCR, 3);
+                Assert.Equal(294 / (0.65 * 5080), b.result.Shear.Steel.DCR, 3);
+            }
+            finally
+            {
+                Globals.Default.ToCurrentDesignUnit = Globals.Default.CurrentDesignUnit = 1;
+            }
+        }
+    }
+}
