@@ -56,7 +56,7 @@ namespace Tormerex.Tests.Part010
         }
 
         [Fact]
-        public void TheMetricEquipmentsSeismicForcesAreInKilonewtonsAndItsAnchorsShearUtilisationIsTheImperialTwins()
+        public void TheMetricEquipmentsSeismicAndAnchorForcesAreInKilonewtons()
         {
             try
             {
@@ -81,6 +81,10 @@ namespace Tormerex.Tests.Part010
                 Assert.All(b.force.Vx.Zip(b.force.Vy), v => Assert.Equal(0.3 * 1.96 * 8.8964 / 4, Math.Sqrt(v.First * v.First + v.Second * v.Second), 6));
                 Assert.Equal(0.3 * 1.96 * 8.8964 / 4 / (0.65 * 22.597), b.result.Shear.Steel.DCR, 3);
                 Assert.Equal(294 / (0.65 * 5080), b.result.Shear.Steel.DCR, 3);
+                // The most loaded anchor at the sweep's critical angle t, with the moment in kN m as the design's are:
+                // Fz / 4 + Fp CGz 38.1 (|cos t| + |sin t|) / (4 x 38.1^2) (at 0 degrees -1.1299 + 20.9244 = 19.794 kN).
+                double t = b.design.Actions.CriticalAngle * Math.PI / 180;
+                Assert.Equal((0.2 * 1.96 - 0.9) * 8.8964 / 4 + 0.3 * 1.96 * 8.8964 * 609.6 * (Math.Abs(Math.Cos(t)) + Math.Abs(Math.Sin(t))) / (4 * 38.1), b.force.Nz.Max(), 3);
             }
             finally
             {

@@ -345,7 +345,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.Base
             // The last three tuple slots hold Moment_Y, Moment_Z and Moment_X, in that order.
             // Callers store Item4, Item5 and Item6 into MomentX, MomentY and MomentZ, so
             // reordering either side changes which design moment each value lands in.
-            return (Force_X, Force_Y, Force_Z, Moment_Y, Moment_Z, Moment_X);
+            // Metric CG offsets are in mm: the moments go out in kN m, as the design's moments are.
+            double k = Constants.MetricKiloFactor();
+            return (Force_X, Force_Y, Force_Z, Moment_Y / k, Moment_Z / k, Moment_X / k);
         }
         //Wind load
         public (double, double, double, double, double, double) Component_Loads_Wind(double Theta, double Wind_Force_V, double Wind_Force_N, Design design)
@@ -367,7 +369,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.Base
             System.Double Moment_Z = (Wind_Force_FX) * design.Equipment.Height / 2 + 0.900 * design.Equipment.Weight * design.Equipment.CGx;
 
             // The moment order here matches Component_Loads_Seismic, and callers depend on that.
-            return (Force_X, Force_Y, Force_Z, Moment_Y, Moment_Z, Moment_X);
+            double k = Constants.MetricKiloFactor();
+            return (Force_X, Force_Y, Force_Z, Moment_Y / k, Moment_Z / k, Moment_X / k);
         }
 
         /// <summary>
