@@ -57,14 +57,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations
             {
                 if (value != capacity)
                 {
-                    if (Globals.Default.ToCurrentDesignUnit == (int)Unit.English)
-                    {
-                        capacity = Math.Round(value, 2);
-                    }
-                    else
-                    {
-                        capacity = Math.Round(value, 2);
-                    }
+                    capacity = Math.Round(value, 2);
                 }
             }
         }

@@ -131,14 +131,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Tensio
             {
                 if (value != demand)
                 {
-                    if (Globals.Default.ToCurrentDesignUnit == (int)Unit.English)
-                    {
-                        demand = Math.Round(value, 2);
-                    }
-                    else
-                    {
-                        demand = Math.Round(value, 2);
-                    }
+                    demand = Math.Round(value, 2);
                 }
             }
         }
@@ -153,14 +146,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Tensio
             {
                 if (value != capacity)
                 {
-                    if (Globals.Default.ToCurrentDesignUnit == (int) Unit.English)
-                    {
-                        capacity = Math.Round(value, 2);
-                    }
-                    else
-                    {
-                        capacity = Math.Round(value, 2);
-                    }
+                    capacity = Math.Round(value, 2);
                 }
             }
         }

@@ -28,14 +28,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Tensio
             {
                 if (value != strengthBasic)
                 {
-                    if (Globals.Default.ToCurrentDesignUnit == (int)Unit.English)
-                    {
-                        strengthBasic = Math.Round(value, 2);
-                    }
-                    else
-                    {
-                        strengthBasic = Math.Round(value, 2);
-                    }
+                    strengthBasic = Math.Round(value, 2);
                 }
             }
         }
@@ -52,14 +45,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Tensio
             {
                 if (value != strengthNominal)
                 {
-                    if (Globals.Default.ToCurrentDesignUnit == (int)Unit.English)
-                    {
-                        strengthNominal = Math.Round(value, 2);
-                    }
-                    else
-                    {
-                        strengthNominal = Math.Round(value, 2);
-                    }
+                    strengthNominal = Math.Round(value, 2);
                 }
             }
         }
@@ -76,14 +62,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Tensio
             {
                 if (value != capacity)
                 {
-                    if (Globals.Default.ToCurrentDesignUnit == (int)Unit.English)
-                    {
-                        capacity = Math.Round(value, 2);
-                    }
-                    else
-                    {
-                        capacity = Math.Round(value, 2);
-                    }
+                    capacity = Math.Round(value, 2);
                 }
             }
         }
@@ -107,14 +86,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.Tensio
             {
                 if (value != demand)
                 {
-                    if (Globals.Default.ToCurrentDesignUnit == (int)Unit.English)
-                    {
-                        demand = Math.Round(value, 2);
-                    }
-                    else
-                    {
-                        demand = Math.Round(value, 2);
-                    }
+                    demand = Math.Round(value, 2);
                 }
             }
         }
