@@ -130,7 +130,7 @@ public class Common : INotifyPropertyChanged {
         if (Nominal_Steel <= 0.0) {
             var Ase2 = Calc_Effective_Area(Ase, Diameter, Threads);
             var Fs = Calc_Ultimate_Strength(Futa, Fya);
-            return Ase2 * Fs / (Globals.Default.ToCurrentDesignUnit == (int)DesignUnits.Metric_SI ? 1000 : 1);
+            return Ase2 * Fs / Constants.MetricKiloFactor();
         }
 
         return Nominal_Steel;

@@ -116,7 +116,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         {
             var a = design.Anchor.Attributes;
             double tau = IsCracked(design) ? a.TauCR : a.TauUC;
-            return lambdaA * tau * Math.PI * a.AnchorDiameter * a.EmbedmentEffective / (IsMetric ? 1000 : 1);
+            return lambdaA * tau * Math.PI * a.AnchorDiameter * a.EmbedmentEffective / Constants.MetricKiloFactor();
         }
 
         /// <summary>cNa (17.6.5.1.2b): 10 da √(τuncr/1100) in psi, or 10 da √(τuncr/7.6) in MPa.</summary>
