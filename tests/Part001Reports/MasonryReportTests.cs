@@ -17,21 +17,8 @@ namespace Tormerex.Tests.Part001Reports
         [Fact]
         public void TheMasonryReportPrintsTheTensionUtilisation()
         {
-            Part010.ProgramFixture.OpenTemplate("DefaultValuesforMasonryCMUWall");
-            var wall = MasonryCMUWall.Instance;
-            var b = wall._CMUWallBusinessObject;
             // A single anchor in grouted cracked 8 in. units, loaded with Fz 100 lb and Fy -100 lb.
-            b.IsMasonryGrouting = b.IsMasonryCracking = true;
-            b.SelectedMasonryUnitForm = DALRONO.TORMEREX.BusinessLogic.Models.MasonryUnitForm.GetUnitFormTypes().First(t => t.Value == 1);
-            b.SelectedMasonryUnitSize = MasonryUnitSize.GetUnitSizeTypes().First(t => t.Value == 2);
-            b.PlateAndAnchorData = new _2DLayoutData { holeData = new AnchorHoleLayoutData { listAnchorPoints = new() { new AnchorPoint() } } };
-            Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
-            Globals.Default.IsPlateExtendsConcrete = false;
-            b.LoadFz = 100;
-            b.LoadFy = -100;
-            b.IsFirstLoad = false;
-            b.CanCalculate = b.IsDataPopulationComplete = true;
-            wall.CalculateCMUWall();
+            var b = Part010.ProgramFixture.CalculateWall("DefaultValuesforMasonryCMUWall", 100, -100)._CMUWallBusinessObject;
 
             // Bound and exported as the print-design screen does.
             var report = new MasonaryReport();

@@ -84,21 +84,8 @@ namespace Tormerex.Tests.Part010
         [Fact]
         public void EachComparedAnchorOfACalculatedCMUWallIsCheckedUnderTheWallsLoads()
         {
-            ProgramFixture.OpenTemplate("DefaultValuesforMasonryCMUWall");
-            var wall = MasonryCMUWall.Instance;
-            var b = wall._CMUWallBusinessObject;
             // The masonry test's wall (grouted, cracked, 8 in. closed-end units, one anchor) under 600 lb tension.
-            b.IsMasonryGrouting = b.IsMasonryCracking = true;
-            b.SelectedMasonryUnitForm = DALRONO.TORMEREX.BusinessLogic.Models.MasonryUnitForm.GetUnitFormTypes().First(t => t.Value == 1);
-            b.SelectedMasonryUnitSize = MasonryUnitSize.GetUnitSizeTypes().First(t => t.Value == 2);
-            b.PlateAndAnchorData = new _2DLayoutData { holeData = new AnchorHoleLayoutData { listAnchorPoints = new() { new AnchorPoint() } } };
-            Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
-            Globals.Default.IsPlateExtendsConcrete = false;
-            b.LoadFz = 600;
-            b.LoadFy = -100;
-            b.IsFirstLoad = false;
-            b.CanCalculate = b.IsDataPopulationComplete = true;
-            wall.CalculateCMUWall();
+            var b = ProgramFixture.CalculateWall("DefaultValuesforMasonryCMUWall", 600, -100)._CMUWallBusinessObject;
             double liveTension = b.Result.crResult.Tension.ControllingUtilizationData.Utilization;
             Assert.Equal(3.25, b.SelectedHnom.Value);
             // Pullout governs the 3.25 in. screw anchor: 600 / (0.55 x 2900) = 0.3762.

@@ -20,23 +20,9 @@ namespace Tormerex.Tests.Part010
         {
             try
             {
-                ProgramFixture.OpenTemplate("DefaultValuesforMasonryCMUWallMetric", 2);
-                var wall = MasonryCMUWall.Instance;
-                var b = wall._CMUWallBusinessObject;
                 // As the imperial masonry test: grouted, cracked 200 mm units, one anchor, no plate outline;
                 // the metric actions 0.444822 kN (100 lbf) out of the wall and downwards.
-                b.IsMasonryGrouting = b.IsMasonryCracking = true;
-                b.SelectedMasonryUnitForm = DALRONO.TORMEREX.BusinessLogic.Models.MasonryUnitForm.GetUnitFormTypes().First(t => t.Value == 1);
-                b.SelectedMasonryUnitSize = MasonryUnitSize.GetUnitSizeTypes().First(t => t.Value == 2);
-                b.PlateAndAnchorData = new _2DLayoutData { holeData = new AnchorHoleLayoutData { listAnchorPoints = new() { new AnchorPoint() } } };
-                Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
-                Globals.Default.IsPlateExtendsConcrete = false;
-                b.LoadFz = 0.444822;
-                b.LoadFy = -0.444822;
-                b.IsFirstLoad = false;
-                b.CanCalculate = b.IsDataPopulationComplete = true;
-
-                wall.CalculateCMUWall();
+                var b = ProgramFixture.CalculateWall("DefaultValuesforMasonryCMUWallMetric", 0.444822, -0.444822, 2)._CMUWallBusinessObject;
 
                 var r = b.Result.crResult;
                 Assert.True(r.IsComplete && r.IsSatisfied);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Utility;
 using DALRONO.TORMEREX.Core;
@@ -74,6 +75,29 @@ namespace Tormerex.Tests.Part010
             Globals.Default.CurrentDesignMethodName = designMethodName;
             Globals.Default.ToCurrentDesignUnit = Globals.Default.CurrentDesignUnit = designUnit;
             StartupProjectMessageHelper.Instance.FileOpen(name, new DesignUnit { Value = designUnit }, true);
+        }
+
+        /// <summary>
+        /// Opens a CMU wall template and calculates it as the screens set up a new wall: grouted, cracked,
+        /// closed-end units of the second size, one anchor without a plate outline, the loads Fz and Fy.
+        /// </summary>
+        public static DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall.MasonryCMUWall CalculateWall(string template, double fz, double fy, int designUnit = 1)
+        {
+            OpenTemplate(template, designUnit);
+            var wall = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance;
+            var b = wall._CMUWallBusinessObject;
+            b.IsMasonryGrouting = b.IsMasonryCracking = true;
+            b.SelectedMasonryUnitForm = DALRONO.TORMEREX.BusinessLogic.Models.MasonryUnitForm.GetUnitFormTypes().First(t => t.Value == 1);
+            b.SelectedMasonryUnitSize = MasonryUnitSize.GetUnitSizeTypes().First(t => t.Value == 2);
+            b.PlateAndAnchorData = new _2DLayoutData { holeData = new AnchorHoleLayoutData { listAnchorPoints = new() { new AnchorPoint() } } };
+            Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
+            Globals.Default.IsPlateExtendsConcrete = false;
+            b.LoadFz = fz;
+            b.LoadFy = fy;
+            b.IsFirstLoad = false;
+            b.CanCalculate = b.IsDataPopulationComplete = true;
+            wall.CalculateCMUWall();
+            return wall;
         }
     }
 }
