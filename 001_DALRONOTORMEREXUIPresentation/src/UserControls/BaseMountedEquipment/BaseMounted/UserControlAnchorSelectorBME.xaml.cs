@@ -17,7 +17,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
             InitializeComponent();
             // The view model is resolved from the service locator, so bindings in the XAML depend
             // on its registration.
-            this.DataContext = ServiceLocator.GetRequiredService<userControlAnchorSelectorViewModelBME>();
+            var viewModel = ServiceLocator.GetRequiredService<userControlAnchorSelectorViewModelBME>();
+            this.DataContext = viewModel;
+            Loaded += (s, e) => viewModel.LoadedCommand.Execute(null);
         }
     }
 }

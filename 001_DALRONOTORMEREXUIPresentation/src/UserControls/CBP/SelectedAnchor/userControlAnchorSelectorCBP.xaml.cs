@@ -23,6 +23,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor
             // container registration; GetRequiredService throws if the type is not registered.
             userControlAnchorSelectorViewModelCBP uc_AnchorSelectorViewModel = ServiceLocator.GetRequiredService<userControlAnchorSelectorViewModelCBP>();
             this.DataContext = uc_AnchorSelectorViewModel;
+            Loaded += (s, e) => uc_AnchorSelectorViewModel.LoadedCommand.Execute(null);
         }
 
         /// <summary>

@@ -20,6 +20,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
             // Set the view model
             var viewModel = Core.ServiceLocator.GetRequiredService<userControlAnchorSelectorViewModelMasonry>();
             DataContext = viewModel;
+            Loaded += (s, e) => viewModel.LoadedCommand.Execute(null);
         }
 
         /// <summary>

@@ -31,7 +31,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.PIR.SelectedAnchor
         public userControlSelectedAnchor(IApplicationLogger logger)
         {
             InitializeComponent();
-            DataContext = ServiceLocator.GetRequiredService<userControlSelectedAnchorViewModel>();
+            var viewModel = ServiceLocator.GetRequiredService<userControlSelectedAnchorViewModel>();
+            DataContext = viewModel;
+            Loaded += (s, e) => viewModel.LoadedCommand.Execute(null);
             applicationLogger = logger;
 
             // Only the five bar design types are restored here. Any other preset leaves the

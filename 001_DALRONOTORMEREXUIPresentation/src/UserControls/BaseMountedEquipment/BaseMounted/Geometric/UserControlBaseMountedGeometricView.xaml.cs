@@ -27,6 +27,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
             // The view model is set after InitializeComponent, so the bindings declared in the
             // markup resolve against it.
             DataContext = viewModel;
+            Loaded += (s, e) => viewModel.LoadedCommand.Execute(null);
             this.applicationLogger = logger;
         }
 

@@ -19,6 +19,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
             // The supplied view model becomes the data context of this control, and every element
             // of the form inherits it unless one sets its own.
             this.DataContext = viewModel;
+            Loaded += (s, e) => viewModel.LoadedCommand.Execute(null);
         }
     }
 }

@@ -20,7 +20,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
             InitializeComponent();
             // The view model is resolved from the service locator, and this throws if it was never
             // registered.
-            DataContext = ServiceLocator.GetRequiredService<userControlBaseMountedLoadsViewModel>();
+            var viewModel = ServiceLocator.GetRequiredService<userControlBaseMountedLoadsViewModel>();
+            DataContext = viewModel;
+            Loaded += (s, e) => viewModel.LoadedCommand.Execute(null);
         }
 
         #endregion Public Constructors

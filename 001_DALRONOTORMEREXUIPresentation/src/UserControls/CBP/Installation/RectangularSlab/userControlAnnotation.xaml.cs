@@ -16,6 +16,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Installation.Rectangu
             // set.
             InitializeComponent();
             DataContext = viewModel;
+            Loaded += (s, e) => viewModel.LoadedCommand.Execute(null);
             // Only the "Cover" heading label collapses for design methods 3 and 38; the rows
             // beneath it stay visible. The check runs once at construction, so a later change of
             // design method does not update it.

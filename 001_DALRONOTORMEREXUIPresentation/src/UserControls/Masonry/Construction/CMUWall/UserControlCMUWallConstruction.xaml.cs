@@ -72,6 +72,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             // InitializeComponent 
             this.InitializeComponent();
             this.DataContext = viewModel;
+            Loaded += (s, e) => viewModel.LoadedCommand.Execute(null);
             this.applicationLogger = logger;
 
            

@@ -16,6 +16,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.PIR.InstallationCondition
     {
       InitializeComponent();
       DataContext = viewModel;
+      Loaded += (s, e) => viewModel.LoadedCommand.Execute(null);
     }
   }
 }

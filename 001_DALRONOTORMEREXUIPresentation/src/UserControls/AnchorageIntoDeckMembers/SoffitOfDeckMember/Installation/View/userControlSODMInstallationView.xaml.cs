@@ -18,6 +18,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
             // Set after InitializeComponent so the named controls exist before bindings resolve
             // against the view model.
             DataContext = viewModel;
+            Loaded += (s, e) => viewModel.SODMInstallationLoadedCommand.Execute(null);
         }
     }
 }

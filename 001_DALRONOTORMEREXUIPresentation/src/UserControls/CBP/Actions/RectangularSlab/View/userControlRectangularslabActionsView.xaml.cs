@@ -20,6 +20,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Actions.RectangularSl
             // Set after InitializeComponent, so the bindings in the XAML resolve against this view
             // model once it exists.
             this.DataContext = viewModel;
+            Loaded += (s, e) => viewModel.LoadedCommand.Execute(null);
         }
 
         /// <summary>

@@ -33,6 +33,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.Rectangular
             // Bindings in the XAML resolve against this view model. It is assigned after
             // InitializeComponent, so it replaces any DataContext set in markup.
             this.DataContext = viewModel;
+            Loaded += (s, e) => viewModel.LoadedCommand.Execute(null);
             this.applicationLogger = logger;
         }
         private void PopupPlateMaterial_MouseDown(object sender, MouseButtonEventArgs e)

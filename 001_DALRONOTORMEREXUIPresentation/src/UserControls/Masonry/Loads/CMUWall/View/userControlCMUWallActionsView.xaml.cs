@@ -21,6 +21,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Loads.CMUWall.Vie
             InitializeComponent();
             userControlCMUWallActionsViewModel viewmodel =  Core.ServiceLocator.GetRequiredService<userControlCMUWallActionsViewModel>();
             this.DataContext = viewmodel;
+            Loaded += (s, e) => viewmodel.LoadedCommand.Execute(null);
         }
 
         private void ValidationCheckforNumberTextBox(object sender, TextCompositionEventArgs e)

@@ -80,7 +80,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
 
         private void LoadwizardPopUp_Loaded(object sender, RoutedEventArgs e)
         {
-            ((PopupLoadWizardMasonaryViewModel)this.DataContext).OnUserControlLoaded();
+            ((PopupLoadWizardMasonaryViewModel)this.DataContext).LoadedCommand.Execute(null);
         }
 
 

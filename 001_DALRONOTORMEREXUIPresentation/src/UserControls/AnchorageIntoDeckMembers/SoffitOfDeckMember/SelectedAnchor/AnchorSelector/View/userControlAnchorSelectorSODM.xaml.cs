@@ -18,6 +18,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
             // control is built.
             userControlAnchorSelectorSODMViewModel vm = ServiceLocator.GetRequiredService<userControlAnchorSelectorSODMViewModel>();
             this.DataContext = vm;
+            Loaded += (s, e) => vm.LoadedCommand.Execute(null);
         }
 
         /*

@@ -20,6 +20,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
             // The caller supplies the view model, so the pop-up shows whatever instance was passed
             // in rather than resolving its own.
             DataContext = viewModel;
+            Loaded += (s, e) => viewModel.LoadedCommand.Execute(null);
         }
 
         #endregion Public Constructors
