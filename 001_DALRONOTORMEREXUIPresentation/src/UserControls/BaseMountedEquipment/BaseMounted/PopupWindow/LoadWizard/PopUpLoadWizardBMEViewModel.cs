@@ -506,6 +506,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
 
                 }
                 RaisePropertyChanged(nameof(IsWindLoadingActivate));
+                EnableDisableApplyButton();
                 // Persisted before the cascade below, so the shared flag is already current when
                 // the dependent setters run.
                 if (!_isLoading)
@@ -1096,6 +1097,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     _isSeismicLoadingActivate = value;
                 }
                 RaisePropertyChanged(nameof(IsSeismicLoadingActivate));
+                EnableDisableApplyButton();
                 if (!_isLoading)
                     BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.BMELoadWizard.Active_Seismic = value;
 
