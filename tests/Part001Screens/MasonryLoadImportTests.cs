@@ -34,6 +34,9 @@ namespace Tormerex.Tests.Part001Screens
                 sheet.Cell(3, 1).Value = 3;
                 sheet.Cell(3, 2).Value = 0.5;
                 sheet.Cell(3, 3).Value = 6;
+                // A blank cell is a zero load; the cells after it keep their columns.
+                sheet.Cell(4, 1).Value = 60;
+                sheet.Cell(4, 3).Value = 220;
                 book.SaveAs(path);
             }
             // The services as the program builds them; the UI assembly's types are not scanned where WPF does
@@ -44,12 +47,14 @@ namespace Tormerex.Tests.Part001Screens
             {
                 new LoadWizardComponentLoadsModel { Type = "Nuz" },
                 new LoadWizardComponentLoadsModel { Type = "Vux" },
+                new LoadWizardComponentLoadsModel { Type = "Vuy" },
             };
 
             wizard.ImportComponentLoads(path);
 
             Assert.Equal((1.5, 2.25, 4.0, 0.0), (wizard.LoadWizardComponentLoads[0].D, wizard.LoadWizardComponentLoads[0].L, wizard.LoadWizardComponentLoads[0].W, wizard.LoadWizardComponentLoads[0].E));
             Assert.Equal((3.0, 0.5, 6.0), (wizard.LoadWizardComponentLoads[1].D, wizard.LoadWizardComponentLoads[1].L, wizard.LoadWizardComponentLoads[1].W));
+            Assert.Equal((60.0, 0.0, 220.0), (wizard.LoadWizardComponentLoads[2].D, wizard.LoadWizardComponentLoads[2].L, wizard.LoadWizardComponentLoads[2].W));
         }
     }
 }

@@ -372,10 +372,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                         // A numeric cell cannot be cast to string, so the cast throws and
                         // the catch reads the value as a double instead.
                         temp = (string)(range.Cells[(i), (j)] as Excel.Range).Value2;
-                        // A non-null text cell is followed by '|'. An empty cell adds a
-                        // single space with no separator, so it shares a cell with the
-                        // next value after the split.
-                        row = row + (temp != null ? temp.ToString() + '|' : " ");
+                        // A text cell is followed by '|'; an empty cell is a zero load.
+                        row = row + (temp ?? "0") + '|';
                     }
                     catch (Exception)
                     {
@@ -383,8 +381,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                         row = row + temp2.ToString() + "|";
                     }
                 }
-                // This drops the last character, which is the trailing '|' or the space
-                // from a final empty cell. An empty row string would throw here.
+                // This drops the trailing '|'. An empty row string would throw here.
                 row = row.Remove(row.Length - 1, 1);
                 dataTable.Rows.Add(row.Split('|'));
             }
