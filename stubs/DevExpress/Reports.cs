@@ -406,6 +406,8 @@ namespace DevExpress.XtraReports.UI
 
         public object DataSource { get; set; }
 
+        public string DataMember { get; set; }
+
         public int Level { get; set; }
     }
 
@@ -453,6 +455,8 @@ namespace DevExpress.XtraReports.UI
         /// <summary>
         /// Fills each control's Text from its "Text" expression binding where the expression names a member path
         /// of the data source's object, such as [Design.Name]; other expressions are not evaluated. Nothing is laid out.
+        /// A detail report band prints its bands once for each item of the list its DataMember names: a text bound
+        /// there reads the item and holds one line for each.
         /// </summary>
         public void CreateDocument()
         {
@@ -467,14 +471,26 @@ namespace DevExpress.XtraReports.UI
             }
         }
 
-        private static void Bind(XRControl control, object data)
+        private static void Bind(XRControl control, object data, bool nextItem = false)
         {
             foreach (ExpressionBinding binding in control.ExpressionBindings)
             {
                 if (binding.PropertyName == "Text" && TryRead(data, binding.Expression, out object value))
                 {
-                    control.Text = string.Format(control.TextFormatString ?? "{0}", value);
+                    string text = string.Format(control.TextFormatString ?? "{0}", value);
+                    control.Text = nextItem ? control.Text + Environment.NewLine + text : text;
                 }
+            }
+            if (control is DetailReportBand { DataMember: not null } list)
+            {
+                TryRead(data, "[" + list.DataMember + "]", out object items);
+                int index = 0;
+                foreach (object item in items as System.Collections.IEnumerable ?? Array.Empty<object>())
+                {
+                    list.Bands.ForEach(band => Bind(band, item, index > 0));
+                    index++;
+                }
+                return;
             }
             var children = new List<XRControl>(control.Controls);
             if (control is DetailBand detail)
@@ -495,7 +511,7 @@ namespace DevExpress.XtraReports.UI
             }
             foreach (XRControl child in children)
             {
-                Bind(child, data);
+                Bind(child, data, nextItem);
             }
         }
 

@@ -1,9 +1,17 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.LapSplice;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.StarterBar;
+using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.Reports;
+using DALRONO.TORMEREX.UIPresentation.Reports.BME;
+using DALRONO.TORMEREX.UIPresentation.Reports.CBP;
+using DALRONO.TORMEREX.UIPresentation.Reports.Masonary;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DevExpress.DataAccess.ObjectBinding;
 using DevExpress.XtraReports.UI;
 using Xunit;
@@ -39,7 +47,8 @@ namespace Tormerex.Tests.Part001Reports
 
         private static System.Collections.Generic.IEnumerable<XRControl> Controls(XtraReport report)
         {
-            var bands = report.Bands.SelectMany(b => b is DetailBand detail ? detail.SubBands.Cast<Band>().Prepend(b) : new[] { b });
+            var bands = report.Bands.SelectMany(b => b is DetailReportBand list ? list.Bands : new List<Band> { b })
+                .SelectMany(b => b is DetailBand detail ? detail.SubBands.Cast<Band>().Prepend(b) : new[] { b });
             return bands.SelectMany(b => b.Controls);
         }
 
@@ -70,6 +79,50 @@ namespace Tormerex.Tests.Part001Reports
             Assert.Equal(result.SpliceLength, text("[SpliceLength]"));
             Assert.Equal(result.DevelopmentLength, text("[DevelopmentLength]"));
             Assert.Equal(result.PIRRebarSize, text("[PIRRebarSize]"));
+        }
+
+        /// <summary>
+        /// The warnings and remarks the print screens fill on the design before printing
+        /// (WarningsandRemarksforReport.*) print one a line under its results.
+        /// </summary>
+        [Theory]
+        [InlineData("EN slab")]
+        [InlineData("CMU wall")]
+        [InlineData("base-mounted")]
+        public void TheDesignReportPrintsTheDesignsWarningsAndRemarks(string module)
+        {
+            XtraReport report;
+            object design;
+            // The catalogue's anchors are of brand 1: every module's first remark is the general description.
+            var expected = new[] { LocalizedText.SelectedAnchorDescription };
+            if (module == "EN slab")
+            {
+                // The metric EN 1992-4 template: its own notes for EN 1992-4 designs, and no grout strength entered.
+                var b = Part010.EnConcreteConeTests.Calculate()._rectangularSlabBusinessObject;
+                WarningsandRemarksforReport.WarningsandRemarksforCBP(b);
+                (report, design) = (new CBPRectangularSlabforCENXtraReport(), b);
+                expected = new[] { expected[0], LocalizedText.SelectedAnchorDescriptionforCEN, LocalizedText.SelectedAnchorDescription2, LocalizedText.SelectedGroutStrength };
+            }
+            else if (module == "CMU wall")
+            {
+                var b = Part010.ProgramFixture.CalculateWall("DefaultValuesforMasonryCMUWall", 100, -100)._CMUWallBusinessObject;
+                WarningsandRemarksforReport.WarningsandRemarksforMasonry(b);
+                (report, design) = (new MasonaryReport(), b);
+            }
+            else
+            {
+                Open("DefaultValuesforBaseMounted");
+                var b = BaseMounted.Instance._baseMountedBusinessObject;
+                Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
+                b.CanCalculate = b.IsDataPopulationComplete = true;
+                BaseMounted.Instance.CalculateBaseMounted();
+                WarningsandRemarksforReport.WarningsandRemarksforBME(b);
+                (report, design) = (new BaseMountedXtraReport(), b);
+            }
+
+            var text = Export(report, design);
+
+            Assert.Equal(expected, text("[Value]").Split(Environment.NewLine));
         }
     }
 }

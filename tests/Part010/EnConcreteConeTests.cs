@@ -14,7 +14,7 @@ namespace Tormerex.Tests.Part010
     [Collection("Part010 program")]
     public class EnConcreteConeTests
     {
-        private static RectangularSlab Calculate(System.Action<DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.RectangularSlabBusinessObject> change = null)
+        internal static RectangularSlab Calculate(System.Action<DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.RectangularSlabBusinessObject> change = null)
         {
             ProgramFixture.OpenTemplate("DefaultValuesforCENRectangularSlabMetric", 2, 3, "EN 1992-4:2018");
             var slab = RectangularSlab.Instance;

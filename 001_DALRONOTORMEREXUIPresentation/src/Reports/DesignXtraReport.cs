@@ -4,9 +4,11 @@ namespace DALRONO.TORMEREX.UIPresentation.Reports
 {
     /// <summary>
     /// The page of a design report that every module's report shares: margins, a page header with the
-    /// program version, the design's name and date and the page number, and the detail band the
-    /// module's report adds its sections to as sub-bands. The callers bind the report to the module's
-    /// business object through an ObjectDataSource; the expressions read its members.
+    /// program version, the design's name and date and the page number, the detail band the
+    /// module's report adds its sections to as sub-bands, and after it the design's warnings and
+    /// remarks, one a line, where the module's business object carries them. The callers bind the
+    /// report to the module's business object through an ObjectDataSource; the expressions read its
+    /// members.
     /// </summary>
     public abstract class DesignXtraReport : DevExpress.XtraReports.UI.XtraReport
     {
@@ -23,18 +25,24 @@ namespace DALRONO.TORMEREX.UIPresentation.Reports
         private DevExpress.XtraReports.UI.XRLine xrLine27;
         private DevExpress.XtraReports.UI.XRLine xrLine28;
         private DevExpress.XtraReports.UI.XRPageInfo xrPageInfo3;
+        private DevExpress.XtraReports.UI.DetailReportBand DetailReportRemarks;
+        private DevExpress.XtraReports.UI.DetailBand DetailRemarks;
+        private DevExpress.XtraReports.UI.XRLabel xrLabelRemark;
         private readonly string versionMember;
         private readonly string nameMember;
         private readonly string dateMember;
+        private readonly string remarksMember;
 
         /// <summary>
-        /// Takes the expressions of the version, name and date shown in the page header.
+        /// Takes the expressions of the version, name and date shown in the page header, and the
+        /// member holding the list of the design's warnings and remarks, if the object has one.
         /// </summary>
-        protected DesignXtraReport(string versionMember, string nameMember, string dateMember)
+        protected DesignXtraReport(string versionMember, string nameMember, string dateMember, string remarksMember = null)
         {
             this.versionMember = versionMember;
             this.nameMember = nameMember;
             this.dateMember = dateMember;
+            this.remarksMember = remarksMember;
             InitializeComponent();
         }
 
@@ -62,6 +70,9 @@ namespace DALRONO.TORMEREX.UIPresentation.Reports
             xrLine27 = new DevExpress.XtraReports.UI.XRLine();
             xrLine28 = new DevExpress.XtraReports.UI.XRLine();
             xrPageInfo3 = new DevExpress.XtraReports.UI.XRPageInfo();
+            DetailReportRemarks = new DevExpress.XtraReports.UI.DetailReportBand();
+            DetailRemarks = new DevExpress.XtraReports.UI.DetailBand();
+            xrLabelRemark = new DevExpress.XtraReports.UI.XRLabel();
             ((System.ComponentModel.ISupportInitialize)(objectDataSource1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
             // 
@@ -156,6 +167,30 @@ namespace DALRONO.TORMEREX.UIPresentation.Reports
             xrPageInfo3.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
             xrPageInfo3.TextFormatString = "Page {0} of {1}";
             // 
+            // DetailReportRemarks
+            // 
+            DetailReportRemarks.Bands.AddRange(new DevExpress.XtraReports.UI.Band[] {
+            DetailRemarks});
+            DetailReportRemarks.DataMember = remarksMember;
+            DetailReportRemarks.Level = 0;
+            DetailReportRemarks.Name = "DetailReportRemarks";
+            // 
+            // DetailRemarks
+            // 
+            DetailRemarks.Controls.AddRange(new DevExpress.XtraReports.UI.XRControl[] {
+            xrLabelRemark});
+            DetailRemarks.HeightF = 20F;
+            DetailRemarks.Name = "DetailRemarks";
+            // 
+            // xrLabelRemark
+            // 
+            xrLabelRemark.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[Value]")});
+            xrLabelRemark.LocationFloat = new DevExpress.Utils.PointFloat(15F, 1F);
+            xrLabelRemark.Name = "xrLabelRemark";
+            xrLabelRemark.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            xrLabelRemark.SizeF = new System.Drawing.SizeF(634.4166F, 18F);
+            // 
             // objectDataSource1
             // 
             objectDataSource1.Name = "objectDataSource1";
@@ -167,6 +202,11 @@ namespace DALRONO.TORMEREX.UIPresentation.Reports
             TopMargin,
             BottomMargin,
             PageHeader});
+            if (remarksMember != null)
+            {
+                Bands.AddRange(new DevExpress.XtraReports.UI.Band[] {
+                DetailReportRemarks});
+            }
             ComponentStorage.AddRange(new System.ComponentModel.IComponent[] {
             objectDataSource1});
             DataSource = objectDataSource1;

@@ -4,7 +4,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Reports.BME
 {
     /// <summary>
     /// Design report for base-mounted equipment, bound to BaseMountedBusinessObject: the selected
-    /// anchor and the demand to capacity ratios of the calculation result.
+    /// anchor, the demand to capacity ratios of the calculation result and the warnings and remarks.
     /// </summary>
     public class BaseMountedXtraReport : DesignXtraReport
     {
@@ -25,7 +25,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Reports.BME
         private DevExpress.XtraReports.UI.XRLabel xrLabel13;
         private DevExpress.XtraReports.UI.XRLabel xrLabel14;
 
-        public BaseMountedXtraReport() : base("[ApplicationVersion]", "[DesignName]", "[DesignDate]")
+        public BaseMountedXtraReport() : base("[ApplicationVersion]", "[DesignName]", "[DesignDate]", "WarningsandRemarksforReport")
         {
             InitializeComponent();
         }

@@ -5,7 +5,8 @@ namespace DALRONO.TORMEREX.UIPresentation.Reports.CBP
     /// <summary>
     /// Design report for a rectangular concrete slab with a base plate (ACI and CSA methods), bound
     /// to the slab's RectangularSlabBusinessObject: the selected anchor and the calculated demand to
-    /// capacity ratios, and the base plate utilization the caller sets when FEA ran.
+    /// capacity ratios, the base plate utilization the caller sets when FEA ran, and the warnings
+    /// and remarks.
     /// </summary>
     public class CBPRectangularSlabXtraReportNew : DesignXtraReport
     {
@@ -28,7 +29,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Reports.CBP
         private DevExpress.XtraReports.UI.XRLabel xrLabel15;
         private DevExpress.XtraReports.UI.XRLabel xrLabel16;
 
-        public CBPRectangularSlabXtraReportNew() : base("[ProductVersion]", "[DesignName]", "[DesignDate]")
+        public CBPRectangularSlabXtraReportNew() : base("[ProductVersion]", "[DesignName]", "[DesignDate]", "WarningsandRemarksforReport")
         {
             InitializeComponent();
         }

@@ -6,8 +6,8 @@ namespace DALRONO.TORMEREX.UIPresentation.Reports.Deck
     {
         /// <summary>
         /// Lays out the deck report on its declared bands: the page header, the selected anchor and
-        /// the summary of the demand to capacity ratios, bound to the SoffitOfDeckMemberBusinessObject
-        /// the callers hand in.
+        /// the summary of the demand to capacity ratios and the warnings and remarks, bound to the
+        /// SoffitOfDeckMemberBusinessObject the callers hand in.
         /// </summary>
         public SoffitOfDeckMemberXtraReport()
         {
@@ -54,6 +54,9 @@ namespace DALRONO.TORMEREX.UIPresentation.Reports.Deck
             xrLabel19 = new DevExpress.XtraReports.UI.XRLabel();
             xrLabel36 = new DevExpress.XtraReports.UI.XRLabel();
             xrLabel1 = new DevExpress.XtraReports.UI.XRLabel();
+            DetailReport5 = new DevExpress.XtraReports.UI.DetailReportBand();
+            Detail6 = new DevExpress.XtraReports.UI.DetailBand();
+            xrLabel419 = new DevExpress.XtraReports.UI.XRLabel();
             ((System.ComponentModel.ISupportInitialize)(objectDataSource1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
             // 
@@ -303,6 +306,30 @@ namespace DALRONO.TORMEREX.UIPresentation.Reports.Deck
             xrLabel1.SizeF = new System.Drawing.SizeF(349.4166F, 18F);
             xrLabel1.TextFormatString = "{0:0.00}";
             // 
+            // DetailReport5
+            // 
+            DetailReport5.Bands.AddRange(new DevExpress.XtraReports.UI.Band[] {
+            Detail6});
+            DetailReport5.DataMember = "WarningsandRemarksforReport";
+            DetailReport5.Level = 0;
+            DetailReport5.Name = "DetailReport5";
+            // 
+            // Detail6
+            // 
+            Detail6.Controls.AddRange(new DevExpress.XtraReports.UI.XRControl[] {
+            xrLabel419});
+            Detail6.HeightF = 20F;
+            Detail6.Name = "Detail6";
+            // 
+            // xrLabel419
+            // 
+            xrLabel419.ExpressionBindings.AddRange(new DevExpress.XtraReports.UI.ExpressionBinding[] {
+            new DevExpress.XtraReports.UI.ExpressionBinding("BeforePrint", "Text", "[Value]")});
+            xrLabel419.LocationFloat = new DevExpress.Utils.PointFloat(15F, 1F);
+            xrLabel419.Name = "xrLabel419";
+            xrLabel419.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
+            xrLabel419.SizeF = new System.Drawing.SizeF(634.4166F, 18F);
+            // 
             // objectDataSource1
             // 
             objectDataSource1.Name = "objectDataSource1";
@@ -313,7 +340,8 @@ namespace DALRONO.TORMEREX.UIPresentation.Reports.Deck
             Detail,
             TopMargin,
             BottomMargin,
-            PageHeader});
+            PageHeader,
+            DetailReport5});
             ComponentStorage.AddRange(new System.ComponentModel.IComponent[] {
             objectDataSource1});
             DataSource = objectDataSource1;

@@ -4,7 +4,8 @@ namespace DALRONO.TORMEREX.UIPresentation.Reports.Masonary
 {
     /// <summary>
     /// Design report for an anchor in a CMU wall (ACI and CSA methods), bound to CMUWallBusinessObject:
-    /// the selected anchor and the controlling tension utilization of the masonry strength result.
+    /// the selected anchor, the controlling tension utilization of the masonry strength result and
+    /// the warnings and remarks.
     /// </summary>
     public class MasonaryReport : DesignXtraReport
     {
@@ -23,7 +24,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Reports.Masonary
         private DevExpress.XtraReports.UI.XRLabel xrLabel11;
         private DevExpress.XtraReports.UI.XRLabel xrLabel12;
 
-        public MasonaryReport() : base("[ProductVersion]", "[DesignName]", "[DesignDateforReport]")
+        public MasonaryReport() : base("[ProductVersion]", "[DesignName]", "[DesignDateforReport]", "WarningsandRemarksforReport")
         {
             InitializeComponent();
         }
