@@ -112,6 +112,15 @@ namespace DALRONO.TORMEREX.Shared
     }
 
     /// <summary>
+    /// The unit the CMU wall loads panel compares ToCurrentDesignUnit with for its default loads: a
+    /// match takes the kN values (-0.445 kN = -100 lb), so ImperialUnits carries the metric number.
+    /// </summary>
+    public enum UnitSystems
+    {
+        ImperialUnits = UnitSystem.Metric,
+    }
+
+    /// <summary>
     /// Design method ids (Globals.CurrentDesignMethodValue, the Value of vw_LoadDesignMethods) that
     /// change the default limits in Constants: 40 is ACI 318-19; cast-in-place concrete has an id of
     /// its own that no other method takes.

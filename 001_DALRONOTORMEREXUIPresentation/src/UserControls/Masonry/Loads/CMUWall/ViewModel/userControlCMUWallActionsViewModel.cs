@@ -51,11 +51,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Loads.CMUWall.Vie
         private double _fx;
         private double _fxLedger;
         /// <summary>
-        /// Imperial and metric designs start with matching default loads: -0.445 against -100 for
-        /// Fy, and 0.445 against 100 for Fz.
+        /// Metric and imperial designs start with matching default loads: -0.445 kN against -100 lb
+        /// for Fy, and 0.445 kN against 100 lb for Fz.
         /// </summary>
-        private double _fy = DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)(DALRONO.TORMEREX.Shared.UnitSystem.Imperial) ? -0.445 : -100;
-        private double _fz = DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)(DALRONO.TORMEREX.Shared.UnitSystem.Imperial) ? 0.445 : 100;
+        private double _fy = DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)(DALRONO.TORMEREX.Shared.UnitSystems.ImperialUnits) ? -0.445 : -100;
+        private double _fz = DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)(DALRONO.TORMEREX.Shared.UnitSystems.ImperialUnits) ? 0.445 : 100;
         private double _mx;
         private double _my;
         private double _mz;
@@ -78,9 +78,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Loads.CMUWall.Vie
         private string _isSeismicConditionVVisible;
         private bool _isSeismicConditionVEnable;
         /// <summary>
-        /// The default linear load also depends on the unit system: -0.73 imperial, -50 metric.
+        /// The default linear load also depends on the unit system: -0.73 kN/m metric, -50 lb/ft imperial.
         /// </summary>
-        private double _fyLinear = DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)(DALRONO.TORMEREX.Shared.UnitSystem.Imperial) ? -0.73 : -50;
+        private double _fyLinear = DALRONO.TORMEREX.Shared.Globals.Default.ToCurrentDesignUnit == (int)(DALRONO.TORMEREX.Shared.UnitSystems.ImperialUnits) ? -0.73 : -50;
 
         private string _isCombinationSetVisible;
         private string _isResultantLoadsGridVisible;
