@@ -27,6 +27,12 @@ namespace DevExpress.Xpf.Grid
         public GridColumn this[string fieldName] => this.FirstOrDefault(c => c.FieldName == fieldName);
     }
 
+    public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
+
+    public class CellValueChangedEventArgs : RoutedEventArgs
+    {
+    }
+
     public class TableView : FrameworkContentElement
     {
         internal GridControl Grid { get; set; }
@@ -34,6 +40,13 @@ namespace DevExpress.Xpf.Grid
         public GridControl DataControl => Grid;
 
         public ObservableCollection<GridColumn> GroupedColumns { get; } = new ObservableCollection<GridColumn>();
+
+        /// <summary>Never raised: cells are not drawn, so none is edited.</summary>
+        public event CellValueChangedEventHandler CellValueChanged
+        {
+            add { }
+            remove { }
+        }
 
         public int FocusedRowHandle
         {

@@ -25,6 +25,8 @@ using DALRONO.TORMEREX.DataAccess.LookupServices;
 using System.Windows.Markup;
 using System.Windows.Interop;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using DALRONO.TORMEREX.BusinessLogic.Models;
+using DALRONO.TORMEREX.BusinessLogic.DTO.CBP.AnchorTree;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.View
 {
@@ -79,8 +81,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.View
                 DiameterHeader.Header = LocalizedText.DiameterHeader;
                 DeleteMenuItem.Header = LocalizedText.Delete;
                 TB_CustomPreset.Tag = LocalizedText.EnterName;
-                gridCalculateAll.Columns["Embedment,hnom"].Header = LocalizedText.EmbedmentHeader;
-                gridCalculateAll.Columns["Valid"].Header = LocalizedText.ValidHeader;
+                gridCalculateAll.Columns["Embedment"].Header = LocalizedText.EmbedmentHeader;
+                gridCalculateAll.Columns["IsValidAnchor"].Header = LocalizedText.ValidHeader;
                 gridCalculateAll.Columns["IsChecked"].Header = LocalizedText.CompareHeader;
                 AnalyticsRepository analyticsRepository = new AnalyticsRepository();
                 var jsonData = analyticsRepository.GetJsonData("AnchorsPresetView");
@@ -187,7 +189,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.View
                     object groupValue = gridCalculateAll.GetGroupRowValue(rowhandleFofItem);
                     if (gridCalculateAll.IsGroupRowHandle(rowhandleFofItem))
                     {
-                        obj.CollapseRows(rowhandleFofItem, gridCalculateAll, "RowData.Row.AnchorFamily");
+                        obj.CollapseRows(rowhandleFofItem, gridCalculateAll, "AnchorFamily");
                     }
                 }
                 // To expand grand and parrent rows to make selected row visible
@@ -272,27 +274,27 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.View
                     // BtnSave_Click writes the same positions, so both lists must change together.
                     string[] val = (Preset_CB.SelectedItem as ViewList).Order.ToString().Split(',');
                     gridCalculateAll.Columns["IsChecked"].GroupIndex = Convert.ToInt32(val[0]);
-                    gridCalculateAll.Columns["RowData.Row.AnchorGroup"].GroupIndex = Convert.ToInt32(val[1]);
-                    gridCalculateAll.Columns["RowData.Row.AnchorBrand"].GroupIndex = Convert.ToInt32(val[2]);
-                    gridCalculateAll.Columns["RowData.Row.AnchorFamily"].GroupIndex = Convert.ToInt32(val[3]);
-                    gridCalculateAll.Columns["RowData.Row.AnchorType"].GroupIndex = Convert.ToInt32(val[4]);
-                    gridCalculateAll.Columns["RowData.Row.Material"].GroupIndex = Convert.ToInt32(val[5]);
-                    gridCalculateAll.Columns["RowData.Row.AnchorDisplaySize"].GroupIndex = Convert.ToInt32(val[6]);
-                    gridCalculateAll.Columns["Embedment,hnom"].GroupIndex = Convert.ToInt32(val[7]);
-                    gridCalculateAll.Columns["Valid"].GroupIndex = Convert.ToInt32(val[8]);
-                    gridCalculateAll.Columns["RowData.Row.OutputValue1"].GroupIndex = Convert.ToInt32(val[9]);
-                    gridCalculateAll.Columns["RowData.Row.OutputValue2"].GroupIndex = Convert.ToInt32(val[10]);
-                    gridCalculateAll.Columns["RowData.Row.OutputValue3"].GroupIndex = Convert.ToInt32(val[11]);
+                    gridCalculateAll.Columns["AnchorGroup"].GroupIndex = Convert.ToInt32(val[1]);
+                    gridCalculateAll.Columns["AnchorBrand"].GroupIndex = Convert.ToInt32(val[2]);
+                    gridCalculateAll.Columns["AnchorFamily"].GroupIndex = Convert.ToInt32(val[3]);
+                    gridCalculateAll.Columns["AnchorType"].GroupIndex = Convert.ToInt32(val[4]);
+                    gridCalculateAll.Columns["Material"].GroupIndex = Convert.ToInt32(val[5]);
+                    gridCalculateAll.Columns["AnchorDisplaySize"].GroupIndex = Convert.ToInt32(val[6]);
+                    gridCalculateAll.Columns["Embedment"].GroupIndex = Convert.ToInt32(val[7]);
+                    gridCalculateAll.Columns["IsValidAnchor"].GroupIndex = Convert.ToInt32(val[8]);
+                    gridCalculateAll.Columns["OutputValue1"].GroupIndex = Convert.ToInt32(val[9]);
+                    gridCalculateAll.Columns["OutputValue2"].GroupIndex = Convert.ToInt32(val[10]);
+                    gridCalculateAll.Columns["OutputValue3"].GroupIndex = Convert.ToInt32(val[11]);
                     // Indexes 1 and 2 are the built-in Materials and Sizes presets, and index 3 is
                     // Ungrouped. These positions depend on the four built-ins staying at the front
                     // of PresetList.
                     if (Preset_CB.SelectedIndex == 1 || Preset_CB.SelectedIndex == 2)
                     {
-                        gridCalculateAll.Columns["RowData.Row.AnchorFamily"].VisibleIndex = 3;
+                        gridCalculateAll.Columns["AnchorFamily"].VisibleIndex = 3;
                     }
                     if (Preset_CB.SelectedIndex == 3)
                     {
-                        gridCalculateAll.Columns["RowData.Row.AnchorType"].VisibleIndex = 2;
+                        gridCalculateAll.Columns["AnchorType"].VisibleIndex = 2;
                     }
                 }
             }
@@ -320,17 +322,17 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.View
                     if (!String.IsNullOrEmpty(TB_CustomPreset.Text))
                     {
                         (Indexes)[0] = gridCalculateAll.Columns["IsChecked"].GroupIndex.ToString();
-                        (Indexes)[1] = gridCalculateAll.Columns["RowData.Row.AnchorGroup"].GroupIndex.ToString();
-                        (Indexes)[2] = gridCalculateAll.Columns["RowData.Row.AnchorBrand"].GroupIndex.ToString();
-                        (Indexes)[3] = gridCalculateAll.Columns["RowData.Row.AnchorFamily"].GroupIndex.ToString();
-                        (Indexes)[4] = gridCalculateAll.Columns["RowData.Row.AnchorType"].GroupIndex.ToString();
-                        (Indexes)[5] = gridCalculateAll.Columns["RowData.Row.Material"].GroupIndex.ToString();
-                        (Indexes)[6] = gridCalculateAll.Columns["RowData.Row.AnchorDisplaySize"].GroupIndex.ToString();
-                        (Indexes)[7] = gridCalculateAll.Columns["Embedment,hnom"].GroupIndex.ToString();
-                        (Indexes)[8] = gridCalculateAll.Columns["Valid"].GroupIndex.ToString();
-                        (Indexes)[9] = gridCalculateAll.Columns["RowData.Row.OutputValue1"].GroupIndex.ToString();
-                        (Indexes)[10] = gridCalculateAll.Columns["RowData.Row.OutputValue2"].GroupIndex.ToString();
-                        (Indexes)[11] = gridCalculateAll.Columns["RowData.Row.OutputValue3"].GroupIndex.ToString();
+                        (Indexes)[1] = gridCalculateAll.Columns["AnchorGroup"].GroupIndex.ToString();
+                        (Indexes)[2] = gridCalculateAll.Columns["AnchorBrand"].GroupIndex.ToString();
+                        (Indexes)[3] = gridCalculateAll.Columns["AnchorFamily"].GroupIndex.ToString();
+                        (Indexes)[4] = gridCalculateAll.Columns["AnchorType"].GroupIndex.ToString();
+                        (Indexes)[5] = gridCalculateAll.Columns["Material"].GroupIndex.ToString();
+                        (Indexes)[6] = gridCalculateAll.Columns["AnchorDisplaySize"].GroupIndex.ToString();
+                        (Indexes)[7] = gridCalculateAll.Columns["Embedment"].GroupIndex.ToString();
+                        (Indexes)[8] = gridCalculateAll.Columns["IsValidAnchor"].GroupIndex.ToString();
+                        (Indexes)[9] = gridCalculateAll.Columns["OutputValue1"].GroupIndex.ToString();
+                        (Indexes)[10] = gridCalculateAll.Columns["OutputValue2"].GroupIndex.ToString();
+                        (Indexes)[11] = gridCalculateAll.Columns["OutputValue3"].GroupIndex.ToString();
                         // Joins the twelve values with commas and no trailing separator, for
                         // example "-1,-1,-1,-1,0,1,-1,-1,-1,-1,-1,-1".
                         StringBuilder sb = new StringBuilder();
@@ -467,8 +469,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.View
                 // The same three headers are also set in AnchorCalculateloadall. Setting them
                 // again on grid load covers columns that were not yet ready when the constructor
                 // ran.
-                gridCalculateAll.Columns["Embedment,hnom"].Header = LocalizedText.EmbedmentHeader;
-                gridCalculateAll.Columns["Valid"].Header = LocalizedText.ValidHeader;
+                gridCalculateAll.Columns["Embedment"].Header = LocalizedText.EmbedmentHeader;
+                gridCalculateAll.Columns["IsValidAnchor"].Header = LocalizedText.ValidHeader;
                 gridCalculateAll.Columns["IsChecked"].Header = LocalizedText.CompareHeader;
             }
             catch (Exception ex)
@@ -499,8 +501,20 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.View
                 // as the decimal separator, and "-3" is reset.
                 if (string.IsNullOrEmpty(text) || !double.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out double result) || result <= 0)
                     txtbox.GetBindingExpression(TextBox.TextProperty)?.UpdateTarget();
+                // A valid embedment is written to the row and the row recalculated.
+                else
+                {
+                    txtbox.GetBindingExpression(TextBox.TextProperty)?.UpdateSource();
+                    ((AnchorCalculateAllViewModel)DataContext).TextChangedCommand.Execute(gridCalculateAll.GetRow(tableView1.FocusedRowHandle));
+                }
             }
         }
+
+        // A ticked or unticked compare cell enables Compare for two or more ticked rows.
+        private void tableView1_CellValueChanged(object sender, CellValueChangedEventArgs e) => ((AnchorCalculateAllViewModel)DataContext).CellValueChangedCommand.Execute(e);
+
+        // "Set Active" on a row's context menu makes that anchor the design's anchor.
+        private void CtxMenuItem_Click(object sender, RoutedEventArgs e) => ((AnchorCalculateAllViewModel)DataContext).CtxMenuCommand.Execute(new SetActiveAnchorForCalcAll { AnchorData = (AnchorData)gridCalculateAll.GetRow(tableView1.FocusedRowHandle), ContextMenuOption = (ContextMenuOptionDTO)((MenuItem)sender).DataContext });
 
 
     }
