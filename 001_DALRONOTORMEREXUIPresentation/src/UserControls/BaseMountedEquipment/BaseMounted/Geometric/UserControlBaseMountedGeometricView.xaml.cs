@@ -9,6 +9,7 @@ using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole_Layout.View;
 using DALRONO.TORMEREX.UIPresentation.Utility;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using System.Windows.Data;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted.Geometric
 {
@@ -120,6 +121,16 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
             {
                 this.applicationLogger.ErrorAsync("BME: Error in function OnCloseButtonClick", ex);
             }
+        }
+
+        /// <summary>
+        /// An input whose Tag names its case runs the view model's OnSourceUpdated with that case
+        /// once its binding has written the edit (NotifyOnSourceUpdated).
+        /// </summary>
+        private void UserControl_SourceUpdated(object sender, DataTransferEventArgs e)
+        {
+            if ((e.TargetObject as FrameworkElement)?.Tag is BMEProperties property)
+                ((userControlBaseMountedGeometricViewModel)DataContext).OnSourceUpdated.Execute(property);
         }
     }
 }

@@ -2,6 +2,8 @@ using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted.Loads.ViewModel;
 using System.Text.RegularExpressions;
 using System.Windows.Input;
+using System.Windows;
+using System.Windows.Data;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted.Loads
 {
@@ -40,5 +42,20 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
         }
 
         #endregion Private Methods
+
+        /// <summary>
+        /// An input whose Tag names its case runs the view model's OnSourceUpdated (equipment
+        /// loads) or OnSourceUpdatedBMEWind (wind and seismic inputs) with that case once its
+        /// binding has written the edit (NotifyOnSourceUpdated).
+        /// </summary>
+        private void UserControl_SourceUpdated(object sender, DataTransferEventArgs e)
+        {
+            var viewModel = (userControlBaseMountedLoadsViewModel)DataContext;
+            object property = (e.TargetObject as FrameworkElement)?.Tag;
+            if (property is BMEProperties)
+                viewModel.OnSourceUpdated.Execute(property);
+            else if (property is BMELoadWizardProperties)
+                viewModel.OnSourceUpdatedBMEWind.Execute(property);
+        }
     }
 }

@@ -1,4 +1,6 @@
 using DALRONO.TORMEREX.Shared;
+using System.Windows;
+using System.Windows.Data;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Installation.RectangularSlab
 {
@@ -27,6 +29,16 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Installation.Rectangu
             {
                 lblCover.Visibility = Visibility.Visible;
             }
+        }
+
+        /// <summary>
+        /// An input whose Tag names its case runs the view model's OnSourceUpdated with that case
+        /// once its binding has written the edit (NotifyOnSourceUpdated).
+        /// </summary>
+        private void UserControl_SourceUpdated(object sender, DataTransferEventArgs e)
+        {
+            if ((e.TargetObject as FrameworkElement)?.Tag is CBPProperties property)
+                ((userControlRectangularSlabInstallationViewModel)DataContext).OnSourceUpdated.Execute(property);
         }
     }
 }

@@ -21,6 +21,7 @@ using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.CalculationSummary.CM
 using DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole_Layout.View;
 using devDept.Eyeshot.Entities;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.GridPattern.View;
+using System.Windows.Data;
 
 
 
@@ -395,5 +396,15 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
         }
 
         #endregion
+
+        /// <summary>
+        /// An input whose Tag names its case runs the view model's OnSourceUpdated with that case
+        /// once its binding has written the edit (NotifyOnSourceUpdated).
+        /// </summary>
+        private void UserControl_SourceUpdated(object sender, DataTransferEventArgs e)
+        {
+            if ((e.TargetObject as FrameworkElement)?.Tag is MasonryProperties property)
+                ((userControlCMUWallConstructionViewModel)DataContext).OnSourceUpdated.Execute(property);
+        }
     }
 }

@@ -1,5 +1,7 @@
 using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.SoffitOfDeckMember.Installation.ViewModel;
 using System.Windows.Controls;
+using System.Windows;
+using System.Windows.Data;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.SoffitOfDeckMember.Installation.View
 {
@@ -18,6 +20,16 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
             // Set after InitializeComponent so the named controls exist before bindings resolve
             // against the view model.
             DataContext = viewModel;
+        }
+
+        /// <summary>
+        /// An input whose Tag names its case runs the view model's OnSourceUpdated with that case
+        /// once its binding has written the edit (NotifyOnSourceUpdated).
+        /// </summary>
+        private void UserControl_SourceUpdated(object sender, DataTransferEventArgs e)
+        {
+            if ((e.TargetObject as FrameworkElement)?.Tag is SODMProperties property)
+                ((userControlSODMInstallationViewModel)DataContext).OnSourceUpdated.Execute(property);
         }
     }
 }

@@ -13,6 +13,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
+using System.Windows.Data;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.RectangularSlab.View
 {
@@ -60,6 +61,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.Rectangular
         }
 
         #endregion
+
+        // Another plate material fills the editor with its yield strength, E, Poisson's ratio and
+        // safety factor.
+        private void comboBoxMaterial_SelectionChanged(object sender, SelectionChangedEventArgs e) => ((userControlRectangularslabGeometricViewModel)DataContext).MaterialDefaultValuesCommand?.Execute(comboBoxMaterial.SelectedIndex);
+
         private void buttonBPEditGeometry_Click(object sender, RoutedEventArgs e)
         {
             try
@@ -207,6 +213,16 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.Rectangular
             {
                 applicationLogger.ErrorAsync("Error in function buttonEditLayout_Click", ex, null);
             }
+        }
+
+        /// <summary>
+        /// An input whose Tag names its case runs the view model's OnSourceUpdated with that case
+        /// once its binding has written the edit (NotifyOnSourceUpdated).
+        /// </summary>
+        private void UserControl_SourceUpdated(object sender, DataTransferEventArgs e)
+        {
+            if ((e.TargetObject as FrameworkElement)?.Tag is CBPProperties property)
+                ((userControlRectangularslabGeometricViewModel)DataContext).OnSourceUpdated.Execute(property);
         }
     }
 }

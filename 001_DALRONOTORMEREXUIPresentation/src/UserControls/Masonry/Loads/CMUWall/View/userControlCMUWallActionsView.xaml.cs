@@ -5,6 +5,7 @@ using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using System.Windows.Data;
 
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Loads.CMUWall.View
@@ -99,6 +100,16 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Loads.CMUWall.Vie
             {
                 e.Handled = true;
             }
+        }
+
+        /// <summary>
+        /// An input whose Tag names its case runs the view model's OnSourceUpdated with that case
+        /// once its binding has written the edit (NotifyOnSourceUpdated).
+        /// </summary>
+        private void UserControl_SourceUpdated(object sender, DataTransferEventArgs e)
+        {
+            if ((e.TargetObject as FrameworkElement)?.Tag is MasonryProperties property)
+                ((userControlCMUWallActionsViewModel)DataContext).OnSourceUpdated.Execute(property);
         }
     }
 }

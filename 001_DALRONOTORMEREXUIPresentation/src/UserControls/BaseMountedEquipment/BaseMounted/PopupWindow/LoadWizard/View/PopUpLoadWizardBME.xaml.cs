@@ -1,3 +1,5 @@
+using System.Windows;
+using System.Windows.Data;
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted.PopupWindow.LoadWizard.View
 {
     /// <summary>
@@ -23,5 +25,15 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
         }
 
         #endregion Public Constructors
+
+        /// <summary>
+        /// An input whose Tag names its case runs the view model's OnSourceUpdated with that case
+        /// once its binding has written the edit (NotifyOnSourceUpdated).
+        /// </summary>
+        private void UserControl_SourceUpdated(object sender, DataTransferEventArgs e)
+        {
+            if ((e.TargetObject as FrameworkElement)?.Tag is BMELoadWizardProperties property)
+                ((PopUpLoadWizardBMEViewModel)DataContext).OnSourceUpdated.Execute(property);
+        }
     }
 }
