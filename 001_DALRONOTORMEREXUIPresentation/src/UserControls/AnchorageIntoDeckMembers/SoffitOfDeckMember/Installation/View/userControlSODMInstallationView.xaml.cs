@@ -1,5 +1,7 @@
 using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.SoffitOfDeckMember.Installation.ViewModel;
 using System.Windows.Controls;
+using System.Windows;
+using System.Windows.Data;
 
 namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.SoffitOfDeckMember.Installation.View
 {
@@ -19,6 +21,16 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
             // against the view model.
             DataContext = viewModel;
             Loaded += (s, e) => viewModel.SODMInstallationLoadedCommand.Execute(null);
+        }
+
+        /// <summary>
+        /// An input whose Tag names its case runs the view model's OnSourceUpdated with that case
+        /// once its binding has written the edit (NotifyOnSourceUpdated).
+        /// </summary>
+        private void UserControl_SourceUpdated(object sender, DataTransferEventArgs e)
+        {
+            if ((e.TargetObject as FrameworkElement)?.Tag is SODMProperties property)
+                ((userControlSODMInstallationViewModel)DataContext).OnSourceUpdated.Execute(property);
         }
     }
 }
