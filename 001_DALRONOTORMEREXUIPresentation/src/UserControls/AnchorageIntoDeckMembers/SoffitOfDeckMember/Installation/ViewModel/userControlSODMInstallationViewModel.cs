@@ -411,6 +411,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                     if (Globals.Default.SelectedDesignPreset == DesignPresets.SoffitOfDeckMembers)
                     {
                         SoffitOfDeckMemberLogic.Instance._soffitOfDeckMemberBusinessObject.BaseMaterialStrength = value;
+                        // The report's strength check reads it from here (BaseMaterialStrengthUS).
+                        Globals.Default.SODM_Installation_Strength = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
                 }, "UpdateBaseMaterialStrength",
 "Strength").ConfigureAwait(true);
