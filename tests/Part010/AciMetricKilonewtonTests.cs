@@ -1,3 +1,4 @@
+using System.Linq;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.Shared;
 using Xunit;
@@ -11,9 +12,9 @@ namespace Tormerex.Tests.Part010
     [Collection("Part010 program")]
     public class AciMetricKilonewtonTests
     {
-        private static DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.CalculationResult Calculate(System.Action<DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.RectangularSlabBusinessObject> change = null)
+        private static DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.CalculationResult Calculate(System.Action<DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.RectangularSlabBusinessObject> change = null, string template = "DefaultValuesforCBPRectangularSlabMetric")
         {
-            ProgramFixture.OpenTemplate("DefaultValuesforCBPRectangularSlabMetric", 2);
+            ProgramFixture.OpenTemplate(template, 2);
             var slab = RectangularSlab.Instance;
             var b = slab._rectangularSlabBusinessObject;
             Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
@@ -49,6 +50,27 @@ namespace Tormerex.Tests.Part010
             var r = Calculate(b => b.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors.Nsa = 0);
             Assert.Equal(51.665, r.Tension.Steel.StrengthNominal, 0.001);
             Assert.Equal(38.75, r.Tension.Steel.Capacity, 0.01);
+        }
+
+        [Theory]
+        [InlineData("DefaultValuesforCBPRectangularSlabMetric")]
+        [InlineData("DefaultValuesforTopOfDeckMemberMetric")]
+        public void UnderAMomentTheAnchorsTakeTheImperialTwinsForcesAndPsiEcNByHand(string template)
+        {
+            // Anchors at x = +-120 mm (y +-76.2 mm), N 10.4 kN, My 0.5 kN m, all anchors in tension: by statics
+            // 10.4 / 4 +- 500 x 120 / (4 x 120^2) = 2.6 +- 1.042 = 3.642 kN (-x) and 1.558 kN (+x), the imperial
+            // twin's 818.7 and 350.3 lb (2,338 lb, 4,425 lb-in at +-4.724 in.).
+            var r = Calculate(b =>
+            {
+                foreach (var p in b.PlateAndAnchorData.holeData.listAnchorPoints) p.X = System.Math.Sign(p.X) * 120;
+                b.ForceZAxis = 10.4;
+                b.ForceXAxis = 0;
+                b.MomentYAxis = 0.5;
+            }, template);
+            var nz = RectangularSlab.Instance._rectangularSlabBusinessObject.force.Nz;
+            Assert.Equal(new[] { 3.642, 1.558, 1.558, 3.642 }, nz.Select(n => System.Math.Round(n, 3)));
+            // 17.6.2.3.1: e'N = 500 / 10.4 = 48.08 mm, psi_ec,N = 1 / (1 + 48.08 / (1.5 x 57.15)) = 0.6407.
+            Assert.Equal(1 / (1 + 500 / 10.4 / (1.5 * 57.15)), r.Tension.Breakout.PsiECN, 4);
         }
     }
 }

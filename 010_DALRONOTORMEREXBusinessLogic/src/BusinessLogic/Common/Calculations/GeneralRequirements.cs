@@ -297,20 +297,24 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         /// <summary>Anchor geometry the force resolution needs (coordinates, centroid, rows, steel area, diameter).</summary>
         public static void ComputeAProperties(dynamic ts, Design design)
         {
-            var coords = Anchors(design).Select(p => new PointXY(p.X, p.Y)).ToList();
+            // Force.ResolveN solves in lbf, lbf in and psi: metric coordinates (mm) and areas (mm2) go in as inches.
+            double mm = design.Details.UnitId == 1 ? 1 : 25.4;
+            var coords = Anchors(design).Select(p => new PointXY(p.X / mm, p.Y / mm)).ToList();
             ts.ACoordinates = coords;
             ts.ACentroid = coords.Count > 0 ? new PointXY(coords.Average(c => c.X), coords.Average(c => c.Y)) : new PointXY(0, 0);
             ts.IsMultiRowX = coords.Count > 0 && Utility.Points.IsMultiRow(coords, TypesAxis.X);
             ts.IsMultiRowY = coords.Count > 0 && Utility.Points.IsMultiRow(coords, TypesAxis.Y);
-            ts.AreaSteelN = design.Anchor.Attributes.AreaSteelN;
+            ts.AreaSteelN = design.Anchor.Attributes.AreaSteelN / (mm * mm);
             ts.ADiameter = design.Anchor.Attributes.AnchorDiameter;
         }
 
         /// <summary>Base plate geometry: outline, slotted holes, area (shoelace) and the member strength.</summary>
         public static void ComputeBPProperties(dynamic ts, Design design)
         {
-            var outline = design.Fixture?.Coordinates ?? new List<PointXY>();
-            ts.BCoordinates = outline.Select(p => new PointXY(p.X, p.Y)).ToList();
+            // As the anchors: a metric outline (mm) in inches, the strength (MPa) in psi.
+            double mm = design.Details.UnitId == 1 ? 1 : 25.4;
+            var outline = (design.Fixture?.Coordinates ?? new List<PointXY>()).Select(p => new PointXY(p.X / mm, p.Y / mm)).ToList();
+            ts.BCoordinates = outline;
             ts.BHasFixture = outline.Count > 0;
             int n = Anchors(design).Count();
             ts.BSlottingX = design.Fixture?.SlottingX ?? Enumerable.Repeat(false, n).ToList();
@@ -323,8 +327,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
                 area += 0.5 * (a.X * b.Y - a.Y * b.X);
             }
             ts.BArea = Math.Abs(area);
-            ts.MemberStrength = design.Member.Strength;
-            ts.SqrMemberStrength = Math.Sqrt(design.Member.Strength);
+            ts.MemberStrength = mm == 1 ? design.Member.Strength : UnitsNet.Pressure.FromMegapascals(design.Member.Strength).PoundsForcePerSquareInch;
+            ts.SqrMemberStrength = Math.Sqrt(ts.MemberStrength);
         }
 
         #endregion
