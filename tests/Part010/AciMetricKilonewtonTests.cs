@@ -72,5 +72,22 @@ namespace Tormerex.Tests.Part010
             // 17.6.2.3.1: e'N = 500 / 10.4 = 48.08 mm, psi_ec,N = 1 / (1 + 48.08 / (1.5 x 57.15)) = 0.6407.
             Assert.Equal(1 / (1 + 500 / 10.4 / (1.5 * 57.15)), r.Tension.Breakout.PsiECN, 4);
         }
+
+        [Fact]
+        public void TheSteelWithLeverArmOnAStandoffIsInKilonewtonsByHand()
+        {
+            // A 25.4 mm standoff without grout, the template's N 4.4482 kN and V 2.2241 kN on four anchors.
+            // Ase,V 65.16 mm2 (d 9.108 mm), Wel = pi d^3 / 32 = 74.19 mm3, futa 792.9 MPa: M0 = 1.2 Wel futa =
+            // 70.59 kN mm; MRk = M0 (1 - 1.112 / 38.75) = 68.56 kN mm; arm 25.4 + 12.7 / 2 + 0.5 x 12.7 = 38.1 mm:
+            // VRk = 68.56 / 38.1 = 1.7996 kN (the imperial twin's 404.57 lb); phi 0.65: 0.556 / 1.1697 = 0.4754.
+            var r = Calculate(b =>
+            {
+                b.SelectedStandoffType = new DALRONO.TORMEREX.BusinessLogic.Models.StandoffType { Value = 3, Name = "Standoff without grout" };
+                b.StandoffDistance = 25.4;
+            });
+            Assert.Equal(1.7996, r.Shear.SteelLever.VRKS, 4);
+            Assert.Equal(2.2241 / 4 / (0.65 * 1.7996), r.Shear.SteelLever.DCR, 3);
+            Assert.Equal(125 / (0.65 * 404.57), r.Shear.DCR, 3);
+        }
     }
 }

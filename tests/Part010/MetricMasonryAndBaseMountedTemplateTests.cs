@@ -15,6 +15,19 @@ namespace Tormerex.Tests.Part010
     [Collection("Part010 program")]
     public class MetricMasonryAndBaseMountedTemplateTests
     {
+        /// <summary>The metric equipment template on a standoff without grout (the anchors alone take the loads), calculated with the load wizard's loads as set.</summary>
+        private static DALRONO.TORMEREX.BusinessLogic.BusinessObjects.BaseMountedBusinessObject CalculateEquipment(Action<global::BusinessObjects.BusinessObjects.BMELoadWizard> loads)
+        {
+            ProgramFixture.OpenTemplate("DefaultValuesforBaseMountedMetric", 2, 2, "ACI 318-14");
+            var b = BaseMounted.Instance._baseMountedBusinessObject;
+            loads(b.BMELoadWizard);
+            b.SelectedStandoffType = new StandoffType { Value = 3, Name = "Standoff without grout" };
+            Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
+            b.CanCalculate = b.IsDataPopulationComplete = true;
+            BaseMounted.Instance.CalculateBaseMounted();
+            return b;
+        }
+
         [Fact]
         public void TheMetricCmuWallsAnchorIsUsedAsItsImperialTwinByHand()
         {
@@ -46,15 +59,7 @@ namespace Tormerex.Tests.Part010
         {
             try
             {
-                ProgramFixture.OpenTemplate("DefaultValuesforBaseMountedMetric", 2, 2, "ACI 318-14");
-                var module = BaseMounted.Instance;
-                var b = module._baseMountedBusinessObject;
-                b.BMELoadWizard.Active_Seismic = true;
-                b.SelectedStandoffType = new StandoffType { Value = 3, Name = "Standoff without grout" };
-                Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
-                b.CanCalculate = b.IsDataPopulationComplete = true;
-
-                module.CalculateBaseMounted();
+                var b = CalculateEquipment(w => w.Active_Seismic = true);
 
                 // 8.8964 kN (2000 lbf) at grade, Sds 1.96, ap 1, Rp 2.5, Ip 1: the floor 0.3 Sds Ip Wp governs,
                 // Fp = 5.2311 kN (1176 lbf); vertical 0.2 Sds Wp = 3.4874 kN; Fz = 3.4874 - 0.9 x 8.8964 = -4.5194 kN.
@@ -67,10 +72,15 @@ namespace Tormerex.Tests.Part010
                 Assert.All(b.force.Vx.Zip(b.force.Vy), v => Assert.Equal(0.3 * 1.96 * 8.8964 / 4, Math.Sqrt(v.First * v.First + v.Second * v.Second), 6));
                 Assert.Equal(0.3 * 1.96 * 8.8964 / 4 / (0.65 * 22.597), b.result.Shear.Steel.DCR, 3);
                 Assert.Equal(294 / (0.65 * 5080), b.result.Shear.Steel.DCR, 3);
-                // The most loaded anchor at the sweep's critical angle t, with the moment in kN m as the design's are:
-                // Fz / 4 + Fp CGz 38.1 (|cos t| + |sin t|) / (4 x 38.1^2) (at 0 degrees -1.1299 + 20.9244 = 19.794 kN).
-                double t = b.design.Actions.CriticalAngle * Math.PI / 180;
-                Assert.Equal((0.2 * 1.96 - 0.9) * 8.8964 / 4 + 0.3 * 1.96 * 8.8964 * 609.6 * (Math.Abs(Math.Cos(t)) + Math.Abs(Math.Sin(t))) / (4 * 38.1), b.force.Nz.Max(), 3);
+                // As the imperial twin the sweep governs along the diagonal, 45 degrees: the corner anchor takes
+                // Fz / 4 + Fp CGz sqrt 2 / (4 x 38.1) = -1.1299 + 29.5915 = 28.462 kN (6,398.5 lb).
+                Assert.Equal(45, b.design.Actions.CriticalAngle);
+                Assert.Equal((0.2 * 1.96 - 0.9) * 8.8964 / 4 + 0.3 * 1.96 * 8.8964 * 609.6 * Math.Sqrt(2) / (4 * 38.1), b.force.Nz.Max(), 3);
+                // The steel with lever arm governs the shear: M0 = 1.2 Wel futa = 1.2 x 74.19 mm3 x 792.9 MPa = 70.59 kN mm,
+                // MRk = M0 (1 - 28.462 / 38.75) = 18.74 kN mm, arm 12.7 / 2 + 0.5 x 12.7 = 12.7 mm: VRk = 1.4757 kN,
+                // 1.3078 / (0.65 x 1.4757) = 1.3634, the imperial twin's 294 / (0.65 x 331.75 lb).
+                Assert.Equal(0.3 * 1.96 * 8.8964 / 4 / (0.65 * 1.4757), b.result.Shear.DCR, 3);
+                Assert.Equal(294 / (0.65 * 331.75), b.result.Shear.DCR, 3);
             }
             finally
             {

@@ -2,6 +2,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations.ShearResult;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
+using DALRONO.TORMEREX.Shared;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -102,8 +103,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
             for (int i = 0; i < design.Anchor.Count; i++)
             {
                 // Characteristic bending resistance is 1.2 times the elastic section value times
-                // ultimate strength.
-                M0RKSor[i] = 1.2 * Elastic * FutaV;
+                // ultimate strength (metric: mm3 x MPa = N mm, in kN mm as the loads are in kN).
+                M0RKSor[i] = 1.2 * Elastic * FutaV / Constants.MetricKiloFactor();
 
                 // A zero capacity would divide by zero, so the axial reduction is skipped. For
                 // example, Nz of 2 with Capacity 10 gives 0.8 of M0.
