@@ -87,5 +87,35 @@ namespace Tormerex.Tests.Part010
                 Globals.Default.ToCurrentDesignUnit = Globals.Default.CurrentDesignUnit = 1;
             }
         }
+
+        [Fact]
+        public void TheMetricEquipmentsWindForcesAreInKilonewtons()
+        {
+            try
+            {
+                var b = CalculateEquipment(w =>
+                {
+                    w.EQ_Wind_Loading = true;
+                    w.Wind_Exposure = new DALRONO.TORMEREX.BusinessObject.WindExposure { Value = 2 };
+                    w.Wind_Velocity = 51.4096;
+                });
+
+                // ASCE 7 (SI), exposure C, 51.41 m/s (115 mph), the 1524 x 914.4 x 1219.2 mm unit at grade: Kz =
+                // 2.01 (4.57 / 274.32)^(2 / 9.5) = 0.8488, qz = 0.613 Kz Kd V^2 = 0.613 x 0.8488 x 0.9 x 51.41^2 =
+                // 1,237.7 N/m2. As the imperial twin the long face governs, 90 degrees: Cf = 1.3 + (1.333 - 1) / 6 x 0.1
+                // = 1.3056, F = qz G Cf Af = 1,237.7 x 0.85 x 1.3056 x 1.524 x 1.2192 = 2,552 N = 2.552 kN (574.1 lb);
+                // Fn = qz x 1.524 x 0.9144 = 1.725 kN (388.0 lb).
+                var actions = b.design.Actions;
+                Assert.Equal(90, actions.CriticalAngle);
+                Assert.Equal(2.552, actions.WindForceV, 3);
+                Assert.Equal(1.725, actions.WindForceH, 3);
+                // The +y anchors take (Fn - 0.9 W) / 4 + F H / 2 / (4 x 38.1) = -1.5705 + 10.2078 = 8.637 kN (1,943 lb).
+                Assert.Equal((1.7247 - 0.9 * 8.8964) / 4 + 2.55196 * 609.6 / (4 * 38.1), b.force.Nz.Max(), 3);
+            }
+            finally
+            {
+                Globals.Default.ToCurrentDesignUnit = Globals.Default.CurrentDesignUnit = 1;
+            }
+        }
     }
 }

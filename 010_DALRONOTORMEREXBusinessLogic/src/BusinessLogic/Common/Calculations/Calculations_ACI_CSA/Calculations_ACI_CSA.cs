@@ -174,6 +174,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                     Wind_Force_N = Velocity_Pressure * GCr_N * Area_Roof;
                     Wind_Pressure_N = Velocity_Pressure * GCr_N;
                 }
+                // 0.613 V^2 A is in N: metric wind forces go on in kN, the unit of the design's forces.
+                Wind_Force_V /= Constants.MetricKiloFactor();
+                Wind_Force_N /= Constants.MetricKiloFactor();
                 design.Actions.WindPressureV = Wind_Pressure_V;
                 design.Actions.WindPressureH = Wind_Pressure_N;
                 design.Actions.WindForceV = Wind_Force_V;
