@@ -1,5 +1,6 @@
 using System.Linq;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.StarterBar;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.Validations;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.Shared.Utility;
@@ -35,6 +36,14 @@ namespace Tormerex.Tests.Part010
             // = 500 / (1.1 x 1 x sqrt 28) x (1 x 1 x 1.0) / min(2.5, (75 + 0) / 20) x 20 = 687.2 mm (>= 300 mm).
             Assert.Equal(500, b.PI_Yield);
             Assert.Equal("687.2", result.DevelopmentLength);
+            // The report shows the bar's diameter (20 mm stored as 0.7874015748 in.) as its other lengths.
+            Assert.Equal("20 mm (20.0)", result.PIRRebarSize);
+
+            // The adhesive's f'c limits, 2500 ... 8500 psi in vw_GetMinMaxStrength, checked and shown in MPa
+            // (17.24 ... 58.61), as the installation screen checks the strength entered for a static load.
+            Assert.Empty(PIRValidations.ValidateStrength(b.Base_Material_Strength, 1, b.SelectedAnchor.AnchorFamilyID)["Values"]);
+            Assert.Equal("Base Material Strength 60 MPa Outside Permitted Range [ 17.24 MPa ... 58.61 MPa ]",
+                Assert.Single(PIRValidations.ValidateStrength(60, 1, b.SelectedAnchor.AnchorFamilyID)["Values"]));
         }
     }
 }

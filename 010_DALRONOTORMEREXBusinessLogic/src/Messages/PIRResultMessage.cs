@@ -303,9 +303,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.Messages
             get
             {
                 // The blank case returns the default text without the diameter. Otherwise the
-                // result is "size (diameter)", for example "#5 (0.625)". BarDiameter is appended
-                // with default double formatting, so its digits follow the current culture.
-                return (_pirRebarSize is(null) || String.IsNullOrWhiteSpace(_pirRebarSize)) ? ("#3 - Default Text") : ((_pirRebarSize + " " + "(" + BarDiameter + ")"));
+                // result is "size (diameter)", for example "#5 (0.625)" or "20 mm (20.0)" (see
+                // ReportDiameter).
+                return (_pirRebarSize is(null) || String.IsNullOrWhiteSpace(_pirRebarSize)) ? ("#3 - Default Text") : ((_pirRebarSize + " " + "(" + ReportDiameter(BarDiameter) + ")"));
             }
             set
             {
@@ -316,13 +316,22 @@ namespace DALRONO.TORMEREX.BusinessLogic.Messages
             }
         }
 
+        /// <summary>
+        /// A metric bar's diameter is its inch size converted (19.049999999999997 mm for #6) and
+        /// is shown as the other report lengths are; an imperial one as listed (0.625).
+        /// </summary>
+        private static string ReportDiameter(double diameter)
+        {
+            return Shared.Globals.Default.ToCurrentDesignUnit == DesignUnit.Imperial ? diameter.ToString() : string.Format(Constants.DecimalFormat, diameter);
+        }
+
         public string CIRRebarSize
         {
             get
             {
                 // Same as PIRRebarSize, but uses BarDiameterCastIn, so the cast-in and
                 // post-installed bar diameters can differ.
-                return (_cirRebarSize is(null) || String.IsNullOrWhiteSpace(_cirRebarSize)) ? ("#3 - Default Text") : ((_cirRebarSize + " " + "(" + BarDiameterCastIn + ")"));
+                return (_cirRebarSize is(null) || String.IsNullOrWhiteSpace(_cirRebarSize)) ? ("#3 - Default Text") : ((_cirRebarSize + " " + "(" + ReportDiameter(BarDiameterCastIn) + ")"));
             }
             set
             {
@@ -1077,7 +1086,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Messages
         {
             get
             {
-                return (_rebarSize is(null) || String.IsNullOrWhiteSpace(_rebarSize)) ? ("#3 - Default Text") : (_rebarSize + " " + "(" + BarDiameter + ")");
+                return (_rebarSize is(null) || String.IsNullOrWhiteSpace(_rebarSize)) ? ("#3 - Default Text") : (_rebarSize + " " + "(" + ReportDiameter(BarDiameter) + ")");
             }
             set
             {

@@ -224,25 +224,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.Validations
                 fci_Max = Convert.ToInt32(getMinMaxStrengthViews.FirstOrDefault()?.StrengthMax);
             }
 
-            // When the design unit is 2, only the exact default bounds of 2500 and 10000 are
-            // replaced with their metric equivalents. Any other bound read from the repository is
-            // left unchanged, so its unit must already match the design unit.
+            // The bounds, the defaults as the repository's, are in psi. When the design unit is 2
+            // they are turned into MPa to two decimals (2500 psi gives 17.24, 10000 psi 68.95).
             if (Globals.Default.ToCurrentDesignUnit == 2)
             {
-                if (fci_Max == 10000)
-                {
-                    fci_Max = 68.95;
-                }
-                if (fci_Min == 2500)
-                {
-                    fci_Min = 17.24;
-                }
-                // A maximum of 2500 is mapped as well, because a repository row can give 2500 as
-                // the upper bound. That bound is then rewritten to the same 17.24 as the minimum.
-                if (fci_Max == 2500)
-                {
-                    fci_Max = 17.24;
-                }
+                fci_Min = Math.Round(UnitsNet.Pressure.FromPoundsForcePerSquareInch(fci_Min).Megapascals, 2);
+                fci_Max = Math.Round(UnitsNet.Pressure.FromPoundsForcePerSquareInch(fci_Max).Megapascals, 2);
             }
             #endregion
             #region variable instantiations
