@@ -1,10 +1,5 @@
-using System.Linq;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.StarterBar;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
-using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.Core;
-using DALRONO.TORMEREX.DataAccess.IRepository;
-using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using Xunit;
 
@@ -21,15 +16,10 @@ namespace Tormerex.Tests.Part010
             Messenger.Default.Register<PIRResultMessage>(new object(), m => result = m);
             var b = StarterBar.Instance._starterBarBusinessObject;
 
-            // What the PIR insert selector does when ASTM A615 Gr. 60 is picked from the adhesive's
-            // materials: LoadAllInsertMaterialForPIR's rows passed through its unit conversion (its bar
-            // picture, read by System.Drawing, cannot be loaded here), the material handing its yield
+            // ASTM A615 Gr. 60 picked from the adhesive's materials, the material handing its yield
             // to PI_Yield, then the #5 bar picked from its sizes.
-            var rows = ServiceLocator.GetRequiredService<IOpenLibraryRepository>().LoadAllInsertMaterialForPIR(b.SelectedAnchor.AnchorFamilyID)
-                .Select(item => new InsertMaterial { FamilyID = item.FamilyId, ProductMaterial = item.ProductMaterial, MaterialYield = item.MaterialYield, AnchorFamilyName = item.AnchorFamilyName });
-            var material = Utilities.ToObservableCollectionFromList<InsertMaterial, InsertMaterial>(rows.ToList()).Single(m => m.ProductMaterial == "ASTM A615 Gr. 60");
+            var (material, size) = ProgramFixture.PIRBar(b.SelectedAnchor.AnchorFamilyID, "ASTM A615 Gr. 60", "#5");
             b.SelectedInsertMaterial = material;
-            var size = InsertSize.LoadAllInsertSize(material).Single(s => s.DisplayNominalDiameter == "#5");
             b.SelectedInsertSize = size;
             b.PI_Diameter = size.NominalDiameter;
             Assert.Equal(15.875, size.NominalDiameter, 6);

@@ -78,6 +78,19 @@ namespace Tormerex.Tests.Part010
         }
 
         /// <summary>
+        /// What the PIR insert selector does when the anchor reaches it (a pick, or the unit switch handing it on): the
+        /// adhesive's bar materials, LoadAllInsertMaterialForPIR's rows passed through its unit conversion (their
+        /// picture, read by System.Drawing, cannot be loaded here), the one named, then the size named from its sizes.
+        /// </summary>
+        public static (InsertMaterial Material, InsertSize Size) PIRBar(int anchorFamilyId, string material, string size)
+        {
+            var rows = ServiceLocator.GetRequiredService<DALRONO.TORMEREX.DataAccess.IRepository.IOpenLibraryRepository>().LoadAllInsertMaterialForPIR(anchorFamilyId)
+                .Select(item => new InsertMaterial { FamilyID = item.FamilyId, ProductMaterial = item.ProductMaterial, MaterialYield = item.MaterialYield, AnchorFamilyName = item.AnchorFamilyName });
+            var picked = Utilities.ToObservableCollectionFromList<InsertMaterial, InsertMaterial>(rows.ToList()).Single(m => m.ProductMaterial == material);
+            return (picked, InsertSize.LoadAllInsertSize(picked).Single(s => s.DisplayNominalDiameter == size));
+        }
+
+        /// <summary>
         /// Opens a CMU wall template and calculates it as the screens set up a new wall: grouted, cracked,
         /// closed-end units of the second size, one anchor without a plate outline, the loads Fz and Fy.
         /// </summary>

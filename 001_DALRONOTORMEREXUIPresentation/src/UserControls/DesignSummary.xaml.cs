@@ -177,9 +177,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 
                     CloseTab();
 
-                    // MainUnitSwitched is cleared before the preset recalculation. Anything the
-                    // calculations read therefore sees the switch as finished.
+                    // MainUnitSwitched is cleared before the preset recalculation, and the design
+                    // now stands in the chosen unit. Anything the calculations read therefore sees
+                    // the switch as finished.
                     Globals.Default.MainUnitSwitched = false;
+                    Globals.Default.CurrentDesignUnit = Globals.Default.ToCurrentDesignUnit;
 
                     switch (Globals.Default.SelectedDesignPreset)
                     {

@@ -120,7 +120,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
         }
 
         /// <summary>
-        /// Runs only while the PIR preset is active. Each value is converted through its text form,
+        /// Runs only while the lap splice preset is active. Each value is converted through its text form,
         /// and the result is assigned through the setter, so it is validated again and pushed to
         /// the business object.
         /// </summary>
@@ -128,7 +128,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
         {
             try
             {
-                if (Globals.Default.SelectedDesignPreset == DesignPresets.PIR)
+                if (Globals.Default.SelectedDesignPreset == DesignPresets.LapSplice)
                 {
                     this.applicationLogger.DebugAsync("Starting unit conversion for PIR_LapSpliceGeometric",
                         new Dictionary<string, object>

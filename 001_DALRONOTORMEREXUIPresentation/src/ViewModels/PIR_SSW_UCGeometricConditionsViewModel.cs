@@ -71,7 +71,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
         {
             try
             {
-                if (Globals.Default.SelectedDesignPreset == DesignPresets.PIR)
+                if (Globals.Default.SelectedDesignPreset == DesignPresets.SpecialStructuralWall)
                 {
                     applicationLogger.DebugAsync(
                         "Starting unit conversion for PIR_SSW_UCGeometricConditionsViewModel",

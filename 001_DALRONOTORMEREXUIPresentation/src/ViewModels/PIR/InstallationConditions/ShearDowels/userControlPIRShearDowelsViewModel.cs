@@ -100,9 +100,9 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
             try
             {
                 // Unit-switch messages are broadcast to every design preset, so this screen
-                // converts only while the PIR preset is active. Otherwise values would be
+                // converts only while the shear dowel preset is active. Otherwise values would be
                 // converted twice or for the wrong screen.
-                if (DALRONO.TORMEREX.Shared.Globals.Default.SelectedDesignPreset == DALRONO.TORMEREX.Shared.DesignPresets.PIR)
+                if (DALRONO.TORMEREX.Shared.Globals.Default.SelectedDesignPreset == DALRONO.TORMEREX.Shared.DesignPresets.ShearDowels)
                 {
                     Logger.DebugAsync("Converting units for PIR Shear Dowels installation", new Dictionary<string, object>
                     {
@@ -116,10 +116,10 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
                     var converter = new DALRONO.TORMEREX.Shared.Utility.DynamicUnitsConversions();
 
                     // Each value goes through its setter, so it is revalidated in the new unit and
-                    // pushed to the business object. Strength is converted as a Force quantity and
+                    // pushed to the business object. Strength is converted as a pressure and
                     // both areas as Area quantities.
                     Strength = Convert.ToDouble(converter.Conversion3D(
-                        Strength.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Force));
+                        Strength.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Strength));
 
                     RPIAsReq = Convert.ToDouble(converter.Conversion3D(
                         RPIAsReq.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Area));

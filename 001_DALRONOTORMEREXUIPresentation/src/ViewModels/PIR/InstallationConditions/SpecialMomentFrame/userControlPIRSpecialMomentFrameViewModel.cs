@@ -99,9 +99,9 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
         {
             try
             {
-                // Unit switches reach every registered screen, so only the PIR preset converts its
-                // value here.
-                if (Globals.Default.SelectedDesignPreset == DesignPresets.PIR)
+                // Unit switches reach every registered screen, so only the special moment frame
+                // preset converts its value here.
+                if (Globals.Default.SelectedDesignPreset == DesignPresets.SpecialMomentFrame)
                 {
                     Logger.DebugAsync("Starting unit conversion for PIR Shear Dowels",
                         new Dictionary<string, object>
@@ -112,11 +112,11 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
                         });
 
                     var converter = new DynamicUnitsConversions();
-                    // The value goes through a string into the Force conversion and back to
+                    // The value goes through a string into the pressure conversion and back to
                     // double. The Strength setter then validates it again and stores it in the
                     // business object.
                     Strength = Convert.ToDouble(converter.Conversion3D(
-                        Strength.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Force));
+                        Strength.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Strength));
 
                     Logger.DebugAsync("Unit conversion completed for PIR Shear Dowels",
                         new Dictionary<string, object>
