@@ -12,8 +12,8 @@ namespace DALRONO.TORMEREX.Shared
     /// PostInstalledProfis, PostInstalledMasonry, CastInBolt, CastInStud, Masonry_*_SS,
     /// Masonry_DALRONO, Masonry_Anchor_Test_Qualification, Masonry_Post_Install_Anchor); names
     /// used in files every module shares, where no use tells one module (design codes, units,
-    /// layouts, anchor catalogues, calculation and report options); PIR, which four PIR
-    /// modules' screens each use for themselves; GroutedCMU, a grouted-wall variant that takes
+    /// layouts, anchor catalogues, calculation and report options); PIR, which nothing reads
+    /// (each PIR screen compares with its own module); GroutedCMU, a grouted-wall variant that takes
     /// the adhesive anchors off the CMU wall's lists; and names used only in left-out files.
     /// </summary>
     public enum DesignPresets

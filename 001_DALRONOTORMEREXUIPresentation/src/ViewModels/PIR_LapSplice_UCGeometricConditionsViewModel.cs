@@ -170,7 +170,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
         {
             try
             {
-                if (Globals.Default.SelectedDesignPreset == DesignPresets.PIR)
+                if (Globals.Default.SelectedDesignPreset == DesignPresets.LapSplice)
                 {
                     this.applicationLogger.DebugAsync("Processing language reload for PIR_LapSplice Geometric",
                         new Dictionary<string, object>

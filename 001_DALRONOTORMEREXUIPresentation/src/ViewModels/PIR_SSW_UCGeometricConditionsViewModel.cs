@@ -229,7 +229,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
             try
             {
                 
-                    if (Globals.Default.SelectedDesignPreset == DesignPresets.PIR)
+                    if (Globals.Default.SelectedDesignPreset == DesignPresets.SpecialStructuralWall)
                 {
                     applicationLogger.DebugAsync(
                         "Processing language reload for PIR_SSW_UCGeometricConditionsViewModel Geometric",

@@ -137,14 +137,14 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
         }
 
         /// <summary>
-        /// Handler for the language-change broadcast. It runs only for the PIR preset and only when
+        /// Handler for the language-change broadcast. It runs only for the shear dowel preset and only when
         /// the flag sent with the message is true.
         /// </summary>
         public void OnLanguageReload(bool isLang)
         {
             try
             {
-                if (DALRONO.TORMEREX.Shared.Globals.Default.SelectedDesignPreset == DALRONO.TORMEREX.Shared.DesignPresets.PIR)
+                if (DALRONO.TORMEREX.Shared.Globals.Default.SelectedDesignPreset == DALRONO.TORMEREX.Shared.DesignPresets.ShearDowels)
                 {
                     Logger.DebugAsync("Processing language reload for PIR Shear Dowels", new Dictionary<string, object>
                     {
@@ -252,7 +252,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
         {
             try
             {
-                if (DALRONO.TORMEREX.Shared.Globals.Default.SelectedDesignPreset == DALRONO.TORMEREX.Shared.DesignPresets.PIR)
+                if (DALRONO.TORMEREX.Shared.Globals.Default.SelectedDesignPreset == DALRONO.TORMEREX.Shared.DesignPresets.ShearDowels)
                 {
                     Logger.DebugAsync("Processing selected anchor for PIR Shear Dowels", new Dictionary<string, object>
                     {
@@ -282,7 +282,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
         {
             try
             {
-                if (DALRONO.TORMEREX.Shared.Globals.Default.SelectedDesignPreset == DALRONO.TORMEREX.Shared.DesignPresets.PIR)
+                if (DALRONO.TORMEREX.Shared.Globals.Default.SelectedDesignPreset == DALRONO.TORMEREX.Shared.DesignPresets.ShearDowels)
                 {
                     Logger.DebugAsync("Processing load condition for PIR Shear Dowels", new Dictionary<string, object>
                     {
@@ -544,7 +544,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
                 // Strength is validated only once a load condition and an anchor are both chosen.
                 // Until then no error is recorded for Strength, and an earlier error stays as it
                 // was.
-                if (DALRONO.TORMEREX.Shared.Globals.Default.SelectedDesignPreset == DALRONO.TORMEREX.Shared.DesignPresets.PIR
+                if (DALRONO.TORMEREX.Shared.Globals.Default.SelectedDesignPreset == DALRONO.TORMEREX.Shared.DesignPresets.ShearDowels
                     && BusinessLogic.BusinessLogic.PIR.ShearDowels.ShearDowels.Instance._shearDowelsBusinessObject != null
                     && BusinessLogic.BusinessLogic.PIR.ShearDowels.ShearDowels.Instance._shearDowelsBusinessObject.SelectedLoadCondition != null
                     && BusinessLogic.BusinessLogic.PIR.ShearDowels.ShearDowels.Instance._shearDowelsBusinessObject.SelectedAnchor != null)

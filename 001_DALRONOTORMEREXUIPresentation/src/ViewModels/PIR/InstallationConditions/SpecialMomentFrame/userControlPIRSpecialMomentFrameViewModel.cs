@@ -141,7 +141,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
         {
             try
             {
-                if (Globals.Default.SelectedDesignPreset == DesignPresets.PIR)
+                if (Globals.Default.SelectedDesignPreset == DesignPresets.SpecialMomentFrame)
                 {
                     Logger.DebugAsync("Processing language reload for PIR Shear Dowels",
                         new Dictionary<string, object>
@@ -248,7 +248,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
         {
             try
             {
-                if (Globals.Default.SelectedDesignPreset == DesignPresets.PIR)
+                if (Globals.Default.SelectedDesignPreset == DesignPresets.SpecialMomentFrame)
                 {
                     Logger.DebugAsync("Processing selected anchor for PIR Shear Dowels",
                         new Dictionary<string, object>
