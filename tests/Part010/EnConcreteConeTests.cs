@@ -10,13 +10,14 @@ namespace Tormerex.Tests.Part010
     /// The metric EN 1992-4 slab template (four 1/2 in. screw anchors on a 152.4 mm square, fck 28 MPa,
     /// cracked, no edges, 4.4482 kN tension and 2.2241 kN shear) calculated as the input panel does. Metric forces
     /// are in kN throughout: the loads (Force.cs turns kN into lbf and back), the product values and the computed strengths.
+    /// The US template (the same anchors in in., psi and lb) is calculated as its metric twin and answers in lb.
     /// </summary>
     [Collection("Part010 program")]
     public class EnConcreteConeTests
     {
-        private static RectangularSlab Calculate(System.Action<DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.RectangularSlabBusinessObject> change = null)
+        private static RectangularSlab Calculate(System.Action<DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.RectangularSlabBusinessObject> change = null, string template = "DefaultValuesforCENRectangularSlabMetric", int unit = 2)
         {
-            ProgramFixture.OpenTemplate("DefaultValuesforCENRectangularSlabMetric", 2, 3, "EN 1992-4:2018");
+            ProgramFixture.OpenTemplate(template, unit, 3, "EN 1992-4:2018");
             var slab = RectangularSlab.Instance;
             var b = slab._rectangularSlabBusinessObject;
             Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
@@ -101,6 +102,52 @@ namespace Tormerex.Tests.Part010
             Assert.Equal(14.498, r.Shear.Breakout.VRK0, 0.001);
             Assert.Equal(67860, r.Shear.Breakout.Avc, 0.1);
             Assert.Equal(14.575, r.Shear.Breakout.Capacity, 0.01);
+        }
+
+        [Fact]
+        public void AnEnDesignInUsUnitsIsItsMetricTwinInPounds()
+        {
+            // The US template as the twin of the case above: fck 4061.05 psi (28 MPa), h 7.874 in. (200 mm), an edge
+            // 3.937 in. (100 mm) beyond the anchors on +x, N 1000 lb (4.4482 kN), V 500 lb (2.2241 kN), hef 2.5 in.
+            var r = Calculate(b =>
+            {
+                b.SelectedHnom = null;
+                b.EdgeCxPlus = "3.937008";
+                b.BaseMaterialStrength = 4061.05;
+                b.BaseMaterialThickness = 7.874016;
+                b.ForceZAxis = 1000;
+                b.ForceXAxis = 500;
+            }, "DefaultValuesforCENRectangularSlab", 1)._rectangularSlabBusinessObject.result;
+
+            // Mode by mode the twin's hand numbers above in lb (224.809 lb per kN). The US rows carry k1 = 17, 7.114 in N,
+            // MPa and mm (the metric rows 7.1), and a test strength of 2500 psi, 17.237 MPa (17.2): cone, pry-out,
+            // pull-out and splitting lie within 0.2 % of the twin's.
+            void Twin(double kN, double lb) => Assert.InRange(lb / (kN * 224.809), 0.997, 1.003);
+            Twin(45.785, r.Tension.Steel.Capacity);
+            Twin(10.973, r.Tension.Pullout.Capacity);
+            Twin(33.569, r.Tension.Breakout.Capacity);
+            Twin(21.693, r.Tension.Split.N_RD_Split);
+            Twin(18.238, r.Shear.Steel.Capacity);
+            Twin(67.138, r.Shear.Pryout.Capacity);
+            Twin(14.575, r.Shear.Breakout.Capacity);
+            // Table 7.3: (4.4482 / 21.693)^1.5 + (2.2241 / 14.575)^1.5 = 0.09285 + 0.05961 = 0.15246.
+            Assert.InRange(r.Interaction.Interact / 0.15246, 0.997, 1.003);
+        }
+
+        [Fact]
+        public void AFarEdgeDoesNotGovernAnEnDesignInUsUnits()
+        {
+            // The US template (fck 4000 psi = 27.579 MPa, h 8 in. = 203.2 mm) with an edge 150 in. (3810 mm) beyond the anchors on +x.
+            var r = Calculate(b => { b.SelectedHnom = null; b.EdgeCxPlus = "150"; }, "DefaultValuesforCENRectangularSlab", 1)._rectangularSlabBusinessObject.result;
+
+            // (7.41) V0Rk,c = 1.7 x 12.7^0.01291 x 63.5^0.03196 x sqrt(27.579) x 3810^1.5 = 2,477.36 kN = 556,932 lb
+            // (alpha = 0.1 (63.5/3810)^0.5, beta = 0.1 (12.7/3810)^0.2); Ac,V = (152.4 + 2 x 5715) x 203.2 = 2,353,544 mm2,
+            // A0c,V = 4.5 x 3810^2 = 65,322,450 mm2, psi_h,V = (5715/203.2)^0.5 = 5.3033: VRk,c = 473.36 kN; / 1.5 = 315.58 kN = 70,944 lb.
+            Assert.Equal(556932, r.Shear.Breakout.VRK0, 3.0);
+            Assert.Equal(70944, r.Shear.Breakout.Capacity, 3.0);
+            // 500 lb against it; the shear steel (125 lb per anchor against 6150 / 1.5 = 4100 lb) governs the shear.
+            Assert.Equal(r.Shear.Steel.DCR, r.Shear.DCR);
+            Assert.True(r.Shear.Breakout.DCR < 0.01);
         }
 
         [Fact]

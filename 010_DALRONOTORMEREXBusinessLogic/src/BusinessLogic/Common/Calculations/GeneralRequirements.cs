@@ -346,8 +346,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         /// <summary>(7.4) ψs,N = 0.7 + 0.3 c / ccr,N ≤ 1.</summary>
         public static double CENComputeEQ704(double c, double ccrN) => Math.Min(1.0, 0.7 + 0.3 * c / ccrN);
 
-        /// <summary>(7.5) ψre,N = 0.5 + hef / 200 ≤ 1 (hef in mm; an inch embedment is converted).</summary>
-        public static double CENComputeEQ705(double hef, Design design) => Math.Min(1.0, 0.5 + (IsMetric ? hef : hef * 25.4) / 200);
+        /// <summary>(7.5) ψre,N = 0.5 + hef / 200 ≤ 1 (hef in mm).</summary>
+        public static double CENComputeEQ705(double hef, Design design) => Math.Min(1.0, 0.5 + hef / 200);
 
         /// <summary>(7.6) ψec,N = 1 / (1 + 2eN / scr,N) ≤ 1.</summary>
         public static double CENComputeEQ706(double eN, double scrN) => Math.Min(1.0, 1 / (1 + 2 * eN / scrN));

@@ -24,6 +24,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
         public readonly bool IsCalculateReversal;
         public DataObjects.Design design;
         public DataObjects.Force force;
+        // The force of a design in US units (lb, in) while its metric twin is calculated.
+        private DataObjects.Force forceUS;
         public BusinessObjects.CBP.Calculations.CalculationResult result;
 
         /// <summary>
@@ -54,22 +56,132 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
 
             if (design.CanContinueCalculations)
             {
-                Calculate();
-
-                // The reversal only runs once the forward case has resolved its forces. Otherwise
-                // there is nothing to compare against.
-                if (IsCalculateReversal && force.IsForceResolved)
-                    CalculateReversal();
-
-                if (!force.IsForceResolved)
+                // EN 1992-4 and AS 5216 are written in mm, MPa and N: a design in US units is
+                // calculated as its metric twin (the program's units switched to SI meanwhile) with
+                // its own anchor forces in kN, and its results come back in lb, in and psi, as
+                // Force.ResolveN hands the imperial solver a metric design. The callers keep the
+                // design and its force in US units.
+                var designUS = design.Details.UnitId == 1 ? design : null;
+                int unit = Globals.Default.ToCurrentDesignUnit, currentUnit = Globals.Default.CurrentDesignUnit;
+                if (designUS != null)
                 {
-                    design.Errors.Add(LocalizedText.ForceResErrorMessage);
-                    design.Errorskeys.Add("ForceResErrorMessage");
+                    ComputeForces();
+                    forceUS = force;
+                    design = ToMetric(designUS);
+                    Globals.Default.ToCurrentDesignUnit = Globals.Default.CurrentDesignUnit = 2;
                 }
-                // This runs even if `Calculate` returned early. In that case it sees whatever
-                // partial tension result was left.
-                result.Tension.Seismic = new TensionSesimic_CEN(this.design, this.force, this.result.Tension).result;
+                try
+                {
+                    Calculate();
+
+                    // The reversal only runs once the forward case has resolved its forces. Otherwise
+                    // there is nothing to compare against.
+                    if (IsCalculateReversal && force.IsForceResolved)
+                        CalculateReversal();
+
+                    if (!force.IsForceResolved)
+                    {
+                        design.Errors.Add(LocalizedText.ForceResErrorMessage);
+                        design.Errorskeys.Add("ForceResErrorMessage");
+                    }
+                    // This runs even if `Calculate` returned early. In that case it sees whatever
+                    // partial tension result was left.
+                    result.Tension.Seismic = new TensionSesimic_CEN(this.design, this.force, this.result.Tension).result;
+                }
+                finally
+                {
+                    Globals.Default.ToCurrentDesignUnit = unit;
+                    Globals.Default.CurrentDesignUnit = currentUnit;
+                }
+                if (designUS != null)
+                {
+                    designUS.CanContinueCalculations = design.CanContinueCalculations;
+                    designUS.IsDesignValid = design.IsDesignValid;
+                    designUS.Errors = design.Errors;
+                    designUS.Errorskeys = design.Errorskeys;
+                    designUS.ErrorsParametersList = design.ErrorsParametersList;
+                    design = designUS;
+                    force = forceUS;
+                    forceUS = null;
+                    ToUS(result);
+                    // The steel, pull-out and shear steel demands (the most loaded anchor) are the US force's own.
+                    ComputeDemand();
+                }
             }
+        }
+
+        /// <summary>
+        /// The metric twin of a design in US units: the lengths, areas, stresses, forces and moments
+        /// the checks and the force resolution read go from in, psi, lb and lb in to mm, MPa, kN and
+        /// kN m, and the product's k1 of (7.2) (N = k1 √fck hef^1.5) from lb, psi and in to N, MPa and mm.
+        /// </summary>
+        private static DataObjects.Design ToMetric(DataObjects.Design us)
+        {
+            var d = ObjectCopier.Clone(us);
+            double mm = 25.4, mpa = UnitsNet.Pressure.FromPoundsForcePerSquareInch(1).Megapascals, kN = UnitsNet.Force.FromPoundsForce(1).Kilonewtons;
+            double kNm = UnitsNet.Torque.FromPoundForceInches(1).KilonewtonMeters, k1 = 1000 * kN / (Math.Sqrt(mpa) * Math.Pow(mm, 1.5));
+            d.Details.UnitId = 2;
+            Scale(d.Member, mm, "Thickness", "EdgeXM", "EdgeXP", "EdgeYM", "EdgeYP", "BoundryXM", "BoundryXP", "BoundryYM", "BoundryYP");
+            Scale(d.Member, mpa, "Strength");
+            d.Member.EdgeArray = d.Member.EdgeArray?.Select(e => e * mm).ToList();
+            foreach (PointXY p in d.Anchor.Coordinates.Concat(d.Fixture.Coordinates ?? new List<PointXY>()).Distinct(ReferenceEqualityComparer.Instance))
+            {
+                p.X *= mm;
+                p.Y *= mm;
+            }
+            var a = d.Anchor.Attributes;
+            Scale(a, mm, "AnchorDiameter", "DiameterNominal", "EmbedmentEffective", "EmbedmentNominal", "MinThickness", "CcrN", "ScrN", "CcrSP", "ScrSP");
+            Scale(a, mm * mm, "EffectiveSteelArea", "AreaSteelN");
+            Scale(a, mpa, "MaterialUltimate", "MaterialYield", "StrengthTested", "TauUC", "TauS");
+            Scale(a, kN, "StrengthSteelN", "StrengthSteelVn", "StrengthSteelVe", "StrengthSteelVeC2", "StrengthPulloutUC", "StrengthPulloutCR", "StrengthPulloutEQ", "StrengthPulloutEQC2");
+            Scale(a, kNm, "M0Rks");
+            Scale(a, k1, "Kcr", "Kuc");
+            Scale(d.Actions, kN, "ForceX", "ForceY", "ForceZ");
+            Scale(d.Actions, kNm, "MomentX", "MomentY", "MomentZ");
+            Scale(d.Attachment, mm, "LocationX", "LocationY");
+            Scale(d.Fixture, mm, "Thickness", "Height");
+            Scale(d.Geometry, mm, "SminGlobal", "CminGlobal");
+            Scale(d.Geometry, mpa, "groutStrength");
+            return d;
+        }
+
+        /// <summary>The metric twin's results in lb, in, in², psi and lb in.</summary>
+        private static void ToUS(BusinessObjects.CBP.Calculations.CalculationResult r)
+        {
+            double lb = UnitsNet.Force.FromKilonewtons(1).PoundsForce, inch = 1 / 25.4, psi = UnitsNet.Pressure.FromMegapascals(1).PoundsForcePerSquareInch;
+            Scale(r.Tension.Steel, lb, "StrengthNominal", "NRKF", "Capacity");
+            Scale(r.Tension.Pullout, lb, "StrengthBasic", "StrengthNominal", "Capacity");
+            Scale(r.Tension.Breakout, lb, "StrengthBasic", "StrengthNominal", "Capacity", "Demand");
+            Scale(r.Tension.Breakout, inch * inch, "AreaAct", "AreaRef");
+            Scale(r.Tension.Breakout, inch, "CCRNBreakout", "SCRNBreakout", "EffectiveEmbedmentPrime");
+            Scale(r.Tension.Bond, lb, "StrengthBasic", "StrengthNominal", "Capacity", "Demand");
+            Scale(r.Tension.Bond, inch * inch, "AreaAct", "AreaRef");
+            Scale(r.Tension.Bond, inch, "CCRNP", "SCRNP", "EmbedmentEffectivePrime");
+            Scale(r.Tension.Bond, psi, "TauRK", "TauRKC");
+            Scale(r.Tension.Split, lb, "N_RK_0_Split", "N_RK_Split", "N_RK_F_Split", "N_RD_Split", "N_ED_Split");
+            Scale(r.Tension.Split, inch * inch, "Area_ACT_Split", "Area_REF_Split");
+            Scale(r.Tension.Split, inch, "C_CR_SP_Split", "S_CR_SP_Split", "Ecc_N_Split");
+            Scale(r.Tension.Seismic, lb, "NRKS", "NRKC", "NRKCB");
+            Scale(r.Shear.Steel, lb, "StrengthNominal", "V0RKSteel", "VRKFSteel", "Capacity");
+            Scale(r.Shear.SteelLever, lb, "NEDLever", "NRDLever", "VRKLever", "Capacity", "Demand");
+            Scale(r.Shear.SteelLever, lb * inch, "M0RKLever", "MRKLever");
+            Scale(r.Shear.SteelLever, inch, "LengthA", "VarA3", "VarE1");
+            Scale(r.Shear.SteelLever, inch * inch * inch, "Elastic");
+            Scale(r.Shear.SteelLever, psi, "FutaV");
+            Scale(r.Shear.Breakout, lb, "VRK0", "VRK", "VRKF", "VRD", "VED", "Capacity");
+            Scale(r.Shear.Breakout, inch * inch, "Avc", "Avco");
+            Scale(r.Shear.Breakout, inch, "CaoneMin", "CaoneMinPrime", "DiameterVBreakout");
+            Scale(r.Shear.Pryout, lb, "StrenghtNominal", "VRKF", "Capacity", "Demand", "N_RK_0_Pryout", "N_RK_Pryout", "NRK0BO", "NRKBO", "NRK0PryoutBR", "NRKPryoutBR");
+            Scale(r.Shear.Pryout, inch * inch, "Area_ACT_Pryout", "Area_REF_Pryout", "AreaACTBO", "AreaREFBO", "AreaACTBR", "AreaREFBR");
+            Scale(r.Shear.Pryout, inch, "C_CR_NP_Pryout", "S_CR_NP_Pryout", "CCRNPBO", "SCRNPBO", "CCRNPryoutBR", "SCRNPPryoutBR", "EffectiveEmbedmentPrime", "EmbedmentEffectivePrime", "EffectiveEmbedmentBR");
+            Scale(r.Shear.Pryout, psi, "Tau_RK_Pryout", "Tau_RK_C_Pryout", "TauRKBO", "TauRKCBO");
+        }
+
+        // Multiplies the named members of an object by a unit factor.
+        private static void Scale(object o, double factor, params string[] names)
+        {
+            foreach (var property in names.Select(name => o.GetType().GetProperty(name)))
+                property.SetValue(o, (double)property.GetValue(o) * factor);
         }
 
         /// <summary>
@@ -231,6 +343,19 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 // A new `Force` is built from the current design on every call, so any previously
                 // resolved force is discarded.
                 force = new DataObjects.Force(design);
+
+                // The metric twin of a design in US units takes the design's own anchor forces in kN.
+                if (forceUS != null)
+                {
+                    double kN = UnitsNet.Force.FromPoundsForce(1).Kilonewtons;
+                    force.IsForceResolved = forceUS.IsForceResolved;
+                    force.Nz = forceUS.Nz.Select(n => n * kN).ToList();
+                    force.Vx = forceUS.Vx.Select(v => v * kN).ToList();
+                    force.Vy = forceUS.Vy.Select(v => v * kN).ToList();
+                    force.V = forceUS.V.Select(v => v * kN).ToList();
+                    ComputeDemand();
+                    return;
+                }
 
                 // The seismic-optimized preset resolves tension with `ResolveNEQ`. Every other
                 // preset uses `ResolveN`.

@@ -446,8 +446,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 //CEN310
                 double VarK1 = design.Anchor.SelectKc(design.Member.StateId);
                 // The division by 1000 puts the base resistance into the same unit as the other
-                // resistances (metric kN; lb stay lb).
-                double VarNRKo = GeneralRequirements.CENComputeEQ702(VarK1, design.Member.Strength, VarEffectiveEmbedmentPrime) / (design.Details.UnitId == 1 ? 1 : 1000);
+                // resistances.
+                double VarNRKo = GeneralRequirements.CENComputeEQ702(VarK1, design.Member.Strength, VarEffectiveEmbedmentPrime) / 1000;
 
                 double VarPSI_S_N = GeneralRequirements.CENComputeEQ703(VarScrN);
 

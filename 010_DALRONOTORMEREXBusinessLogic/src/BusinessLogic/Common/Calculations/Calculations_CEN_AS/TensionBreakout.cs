@@ -113,8 +113,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 //EQ(26)
                 kc = design.Anchor.SelectKc(design.Member.StateId);
                 // The basic strength uses efPrime, but the edge and embedment factors below use
-                // the unreduced embedment. Metric: N / 1000, the kN of the demands (lb stay lb).
-                StrengthBasic = GeneralRequirements.CENComputeEQ702(design.Anchor.SelectKc(design.Member.StateId), design.Member.Strength, efPrime) / (design.Details.UnitId == 1 ? 1 : 1000);
+                // the unreduced embedment.
+                StrengthBasic = GeneralRequirements.CENComputeEQ702(design.Anchor.SelectKc(design.Member.StateId), design.Member.Strength, efPrime) / 1000;
 
                 //EQ(30)
                 AreaActA = GeneralRequirements.ComputeAreaActSlab(design, force, CCRNBreakout, false);
