@@ -150,7 +150,8 @@ INSERT INTO [vw_GetMinMaxStrength] (AnchorFamilyId, StrengthMin, StrengthMax, Se
 
 -- ======== loads / seismic / wind ========
 
--- Load condition (LoadState) values: 2, 4, 6 and 8 are the seismic ones the validations check
+-- Load condition (LoadState) values: 2, 4, 6 and 8 are the seismic ones the validations check; EN 1992-4 and
+-- AS 5216 (3, 38) have the seismic categories C1 and C2 as 9 and 10 (bond set, checks and inputs read these)
 INSERT INTO [vw_LoadConditions_AllCultures] (Value, SpecificationID, DisplayOrder, English, French, Spanish, German) VALUES
 (1, 1, 1, 'Static / wind', 'Statique / vent', 'Estática / viento', 'Statisch / Wind'),
 (2, 1, 2, 'Seismic (SDC C-F)', 'Sismique (CCS C-F)', 'Sísmica (CDS C-F)', 'Erdbeben (C-F)'),
@@ -161,17 +162,15 @@ INSERT INTO [vw_LoadConditions_AllCultures] (Value, SpecificationID, DisplayOrde
 (3, 2, 3, 'Sustained tension', 'Traction permanente', 'Tracción sostenida', 'Dauerlast Zug'),
 (4, 2, 4, 'Seismic with overstrength', 'Sismique avec surrésistance', 'Sísmica con sobrerresistencia', 'Erdbeben mit Überfestigkeit'),
 (1, 3, 1, 'Static / wind', 'Statique / vent', 'Estática / viento', 'Statisch / Wind'),
-(2, 3, 2, 'Seismic (SDC C-F)', 'Sismique (CCS C-F)', 'Sísmica (CDS C-F)', 'Erdbeben (C-F)'),
-(3, 3, 3, 'Sustained tension', 'Traction permanente', 'Tracción sostenida', 'Dauerlast Zug'),
-(4, 3, 4, 'Seismic with overstrength', 'Sismique avec surrésistance', 'Sísmica con sobrerresistencia', 'Erdbeben mit Überfestigkeit'),
+(9, 3, 2, 'Seismic C1', 'Sismique C1', 'Sísmica C1', 'Erdbeben C1'),
+(10, 3, 3, 'Seismic C2', 'Sismique C2', 'Sísmica C2', 'Erdbeben C2'),
 (1, 4, 1, 'Static / wind', 'Statique / vent', 'Estática / viento', 'Statisch / Wind'),
 (2, 4, 2, 'Seismic (SDC C-F)', 'Sismique (CCS C-F)', 'Sísmica (CDS C-F)', 'Erdbeben (C-F)'),
 (3, 4, 3, 'Sustained tension', 'Traction permanente', 'Tracción sostenida', 'Dauerlast Zug'),
 (4, 4, 4, 'Seismic with overstrength', 'Sismique avec surrésistance', 'Sísmica con sobrerresistencia', 'Erdbeben mit Überfestigkeit'),
 (1, 38, 1, 'Static / wind', 'Statique / vent', 'Estática / viento', 'Statisch / Wind'),
-(2, 38, 2, 'Seismic (SDC C-F)', 'Sismique (CCS C-F)', 'Sísmica (CDS C-F)', 'Erdbeben (C-F)'),
-(3, 38, 3, 'Sustained tension', 'Traction permanente', 'Tracción sostenida', 'Dauerlast Zug'),
-(4, 38, 4, 'Seismic with overstrength', 'Sismique avec surrésistance', 'Sísmica con sobrerresistencia', 'Erdbeben mit Überfestigkeit'),
+(9, 38, 2, 'Seismic C1', 'Sismique C1', 'Sísmica C1', 'Erdbeben C1'),
+(10, 38, 3, 'Seismic C2', 'Sismique C2', 'Sísmica C2', 'Erdbeben C2'),
 (1, 40, 1, 'Static / wind', 'Statique / vent', 'Estática / viento', 'Statisch / Wind'),
 (2, 40, 2, 'Seismic (SDC C-F)', 'Sismique (CCS C-F)', 'Sísmica (CDS C-F)', 'Erdbeben (C-F)'),
 (3, 40, 3, 'Sustained tension', 'Traction permanente', 'Tracción sostenida', 'Dauerlast Zug'),

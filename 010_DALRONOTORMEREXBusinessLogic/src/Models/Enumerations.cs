@@ -313,8 +313,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
 
     public enum STANDOFF_TYPES { NONE = 1, GROUTPAD = 2, FLEXTENSION_ISOLATOR = -1 }
 
-    /// <summary>Seismic performance categories of EN 1992-4.</summary>
-    public enum SEISMIC_CATEGORIES { C1 = 1, C2 = 2 }
+    /// <summary>Seismic performance categories of EN 1992-4 / AS 5216: the load states the screen, bond set, checks and report read for them (1 is static).</summary>
+    public enum SEISMIC_CATEGORIES { C1 = 9, C2 = 10 }
 
     public enum DESIGN_METHODS { DL_EN = 3 }
 

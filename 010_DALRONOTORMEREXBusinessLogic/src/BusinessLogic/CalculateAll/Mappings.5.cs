@@ -77,14 +77,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
 						design.Anchor.Attributes.NormalizationExponetUC = (double)props.nExpCr;
 						break;
 					}
-				// *** L9 ACI Fatigue cracked conditions
+				// *** L9 seismic category C1 (EN 1992-4 / AS 5216)
 				case 9:
 					{
 						Tau_UC = Tau_Cr;
 						design.Anchor.Attributes.NormalizationExponetUC = (double)props.nExpCr;
 						break;
 					}
-				// *** L10 ACI Fatigue seismic conditions
+				// *** L10 seismic category C2 (EN 1992-4 / AS 5216)
 				case 10:
 					{
 						Tau_UC = Tau_Seis;

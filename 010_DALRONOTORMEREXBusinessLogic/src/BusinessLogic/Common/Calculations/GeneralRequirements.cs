@@ -491,12 +491,16 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             return CENSelectGammaInst(a.GammaInstMpUncr, a.GammaInstMpCr, state == "2" ? "Uncracked" : "Cracked");
         }
 
+        /// <summary>Seismic loading of EN 1992-4 / AS 5216: the load states C1 and C2 (IsSeismic reads the ACI ones).</summary>
+        private static bool CENIsSeismic(Design design) =>
+            design.Actions.SeismicCategoryId == (int)Codes.SEISMIC_CATEGORIES.C1 || design.Actions.SeismicCategoryId == (int)Codes.SEISMIC_CATEGORIES.C2;
+
         /// <summary>N0Rk,p of the product for the concrete state (seismic C1/C2 value when given, under seismic loading only).</summary>
         public static double CENSelectN0RKPullout(Design design, string state, int seismicCategory)
         {
             var a = design.Anchor.Attributes;
-            if (design.Actions.IsSeismic && seismicCategory == (int)Codes.SEISMIC_CATEGORIES.C2 && a.StrengthPulloutEQC2 > 0) return a.StrengthPulloutEQC2;
-            if (design.Actions.IsSeismic && seismicCategory == (int)Codes.SEISMIC_CATEGORIES.C1 && a.StrengthPulloutEQ > 0) return a.StrengthPulloutEQ;
+            if (seismicCategory == (int)Codes.SEISMIC_CATEGORIES.C2 && a.StrengthPulloutEQC2 > 0) return a.StrengthPulloutEQC2;
+            if (seismicCategory == (int)Codes.SEISMIC_CATEGORIES.C1 && a.StrengthPulloutEQ > 0) return a.StrengthPulloutEQ;
             return state == "2" ? a.StrengthPulloutUC : a.StrengthPulloutCR;
         }
 
@@ -506,13 +510,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
 
         /// <summary>VRk,s of the product; under seismic loading VRk,s,eq (C2 when given).</summary>
         public static double CENSelectVRKSteel(int seismicCategory, Design design) =>
-            !design.Actions.IsSeismic ? design.Anchor.Attributes.StrengthSteelVn : seismicCategory == (int)Codes.SEISMIC_CATEGORIES.C2 && design.Anchor.Attributes.StrengthSteelVeC2 > 0 ? design.Anchor.Attributes.StrengthSteelVeC2 : design.Anchor.Attributes.StrengthSteelVe;
+            !CENIsSeismic(design) ? design.Anchor.Attributes.StrengthSteelVn : seismicCategory == (int)Codes.SEISMIC_CATEGORIES.C2 && design.Anchor.Attributes.StrengthSteelVeC2 > 0 ? design.Anchor.Attributes.StrengthSteelVeC2 : design.Anchor.Attributes.StrengthSteelVe;
 
         /// <summary>αV,seis of the product for the seismic category (1.0 without seismic loading).</summary>
         public static double CENSelectAlphaVSeis(int seismicCategory, Design design)
         {
             var a = design.Anchor.Attributes;
-            if (!design.Actions.IsSeismic) return 1.0;
             if (seismicCategory == (int)Codes.SEISMIC_CATEGORIES.C2) return a.AlphaSeismicVC2 > 0 ? a.AlphaSeismicVC2 : 1.0;
             if (seismicCategory == (int)Codes.SEISMIC_CATEGORIES.C1) return a.AlphaSeismicV > 0 ? a.AlphaSeismicV : 1.0;
             return 1.0;
@@ -523,10 +526,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
 
         /// <summary>NRk,eq = αgap αeq αseis NRk (C.8) under seismic loading; the displacement ratio reduces it when above 1. Static: NRk.</summary>
         public static double CENComputeSeismic(Design design, double nRk, double alphaEq, double dispRatio) =>
-            design.Actions.IsSeismic ? alphaEq * nRk * (dispRatio > 1 ? 1 / dispRatio : 1.0) : nRk;
+            CENIsSeismic(design) ? alphaEq * nRk * (dispRatio > 1 ? 1 / dispRatio : 1.0) : nRk;
 
         public static double CENComputeSeismicV(double vRk, double alphaEq, double dispRatio, Design design, double alphaGap) =>
-            design.Actions.IsSeismic ? alphaGap * alphaEq * vRk * (dispRatio > 1 ? 1 / dispRatio : 1.0) : vRk;
+            CENIsSeismic(design) ? alphaGap * alphaEq * vRk * (dispRatio > 1 ? 1 / dispRatio : 1.0) : vRk;
 
         /// <summary>ψsus (7.14a): 1.0 for αsus ≤ ψ0sus, else ψ0sus + 1 − αsus.</summary>
         public static double CENComputePSISUS(double alphaSus, double psi0Sus) => alphaSus <= psi0Sus ? 1.0 : psi0Sus + 1 - alphaSus;
