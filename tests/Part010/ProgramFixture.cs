@@ -74,6 +74,8 @@ namespace Tormerex.Tests.Part010
             Globals.Default.CurrentDesignMethodValue = designMethod;
             Globals.Default.CurrentDesignMethodName = designMethodName;
             Globals.Default.ToCurrentDesignUnit = Globals.Default.CurrentDesignUnit = designUnit;
+            // A new design keeps the method chosen on the start screen (not the template's).
+            Globals.Default.IsNewDesign = true;
             StartupProjectMessageHelper.Instance.FileOpen(name, new DesignUnit { Value = designUnit }, true);
         }
 

@@ -25,9 +25,9 @@ namespace Tormerex.Tests.Part010
         private const double Nb = 3628.7136;
         private const double NcbgAll = 162.5625 / 45.5625 * Nb;
 
-        private static RectangularSlabBusinessObject Calculate(double tension, double shearX, Action<RectangularSlabBusinessObject> change = null)
+        private static RectangularSlabBusinessObject Calculate(double tension, double shearX, Action<RectangularSlabBusinessObject> change = null, int method = 40, string methodName = "ACI 318-19")
         {
-            ProgramFixture.OpenTemplate("DefaultValuesforCBPRectangularSlab");
+            ProgramFixture.OpenTemplate("DefaultValuesforCBPRectangularSlab", 1, method, methodName);
             var slab = RectangularSlab.Instance;
             var b = slab._rectangularSlabBusinessObject;
             Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
@@ -63,6 +63,23 @@ namespace Tormerex.Tests.Part010
             Assert.Equal(6090.01, breakout.StrengthNominal, 0.01);
             Assert.Equal(4263.0, breakout.Capacity, 0.5);
             Assert.Equal(250, breakout.Demand, 6);
+        }
+
+        [Fact]
+        public void CsaSteelResistancesCarryPhiSAndR()
+        {
+            // CSA A23.3-19: f'c = 4,500 psi, 9 in. slab, an edge 6 in. beyond the +x anchors, N 2,500 lb, V 700 lb.
+            var b = Calculate(2500, 700, s =>
+            {
+                s.BaseMaterialStrength = 4500;
+                s.BaseMaterialThickness = 9;
+                s.EdgeCxPlus = "6";
+            }, 57, "CSA A23.3-19");
+
+            // D.6.1.2: Nsar = phi_s Nsa R = 0.85 x 11,615 x 0.80 (ductile steel, D.5.3) = 7,898.2 lb;
+            // D.7.1.2: Vsar = phi_s Vsa R = 0.85 x 5,080 x 0.75 = 3,238.5 lb (lb capacities in whole pounds).
+            Assert.Equal(7898.2, b.result.Tension.Steel.Capacity, 0.01);
+            Assert.Equal(3238.5, b.result.Shear.Steel.Capacity, 0.5);
         }
 
         [Fact]

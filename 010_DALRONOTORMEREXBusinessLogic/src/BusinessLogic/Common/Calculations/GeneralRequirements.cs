@@ -213,8 +213,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         public static (double, double) ComputePhiConcreteV(Design design, Failuremode mode) => IsCsa(design) ? (1.0, 0.65) : (1.0, mode == Failuremode.V_Breakout && design.Member.IsReinforcedSupplemental ? 0.75 : 0.70);
 
         /// <summary>
-        /// φ for steel failure: ACI ductile 0.75 tension, 0.65 shear; brittle 0.65, 0.60. CSA uses
-        /// φs = 0.85 and hands R out (ductile 0.80 tension, 0.75 shear; brittle 0.70, 0.65).
+        /// φ for steel failure: ACI ductile 0.75 tension, 0.65 shear; brittle 0.65, 0.60. CSA returns
+        /// φs R (D.6.1.2, D.7.1.2: φs = 0.85; R ductile 0.80 tension, 0.75 shear; brittle 0.70, 0.65) and hands R out.
         /// </summary>
         public static double ComputePhiSteel(Design design, Load load, out double r)
         {
@@ -222,7 +222,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             if (IsCsa(design))
             {
                 r = load == Load.TEN ? (brittle ? 0.70 : 0.80) : (brittle ? 0.65 : 0.75);
-                return 0.85;
+                return 0.85 * r;
             }
             r = 1.0;
             return load == Load.TEN ? (brittle ? 0.65 : 0.75) : (brittle ? 0.60 : 0.65);
