@@ -66,6 +66,32 @@ namespace Tormerex.Tests.Part010
         }
 
         [Fact]
+        public void TheBackRowsShearBreakoutTakesCa2FromItsAnchorsToTheSideEdge()
+        {
+            // f'c = 5,000 psi (sqrt 70.7107), 10 in. slab, edges 5 in. beyond the +x anchors and 6 in.
+            // beyond the +y anchors, Vx 800 lb towards +x.
+            var b = Calculate(0, 800, s =>
+            {
+                s.BaseMaterialStrength = 5000;
+                s.BaseMaterialThickness = 10;
+                s.EdgeCxPlus = "5";
+                s.EdgeCyPlus = "6";
+            });
+
+            // 17.7.2.1 case 2: the back row (x = -3) takes the 800 lb, ca1 = 11 in. Vb = 7 x 4.5^0.2 x
+            // 0.7071 x 70.7107 x 11^1.5 = 17,250.416 lb (< 9 x 70.7107 x 36.4829 = 23,217.56);
+            // AVc = (6 + 3 + 1.5 x 11) x min(1.5 x 11, 10) = 285, AVco = 4.5 x 11^2 = 544.5;
+            // ca2 = 6 in. from the back-row anchors to the +y edge: psi_ed,V = 0.7 + 0.3 x 6 / 16.5 = 0.8091;
+            // psi_h,V = sqrt(16.5 / 10) = 1.2845; Vcbg = 285 / 544.5 x 0.8091 x 1.2845 x 17,250.416 =
+            // 9,383.95 lb, phi 0.70: 6,568.8 lb.
+            var breakout = b.result.Shear.Breakout;
+            Assert.Equal("2", breakout.ControllingCase);
+            Assert.Equal(0.7 + 0.3 * 6 / 16.5, breakout.PsiEDV, 6);
+            Assert.Equal(9383.95, breakout.StrengthNominal, 0.01);
+            Assert.Equal(6568.8, breakout.Capacity, 0.5);
+        }
+
+        [Fact]
         public void CsaSteelResistancesCarryPhiSAndR()
         {
             // CSA A23.3-19: f'c = 4,500 psi, 9 in. slab, an edge 6 in. beyond the +x anchors, N 2,500 lb, V 700 lb.

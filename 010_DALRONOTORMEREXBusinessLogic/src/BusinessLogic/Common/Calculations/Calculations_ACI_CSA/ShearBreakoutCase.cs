@@ -919,20 +919,22 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
 
         private double ComputeCatwoMin()
         {
-            // The minus boundary is taken as an absolute value because it lies on the negative
-            // side of the origin.
+            // ca2 is measured from the case's anchors to the side edges, whose coordinates the
+            // Boundry values hold (as for AreaAct).
+            var a = design.Anchor.Coordinates.Where((p, i) => AnchorCaseList[i]).ToList();
             if (ActiveAxis == Axis.X)
-                return Math.Min(Math.Abs(design.Member.BoundryYM), design.Member.BoundryYP);
+                return Math.Min(a.Min(p => p.Y - design.Member.BoundryYM), a.Min(p => design.Member.BoundryYP - p.Y));
             else
-                return Math.Min(Math.Abs(design.Member.BoundryXM), design.Member.BoundryXP);
+                return Math.Min(a.Min(p => p.X - design.Member.BoundryXM), a.Min(p => design.Member.BoundryXP - p.X));
         }
 
         private double ComputeCatwoMax()
         {
+            var a = design.Anchor.Coordinates.Where((p, i) => AnchorCaseList[i]).ToList();
             if (ActiveAxis == Axis.X)
-                return Math.Max(Math.Abs(design.Member.BoundryYM), design.Member.BoundryYP);
+                return Math.Max(a.Min(p => p.Y - design.Member.BoundryYM), a.Min(p => design.Member.BoundryYP - p.Y));
             else
-                return Math.Max(Math.Abs(design.Member.BoundryXM), design.Member.BoundryXP);
+                return Math.Max(a.Min(p => p.X - design.Member.BoundryXM), a.Min(p => design.Member.BoundryXP - p.X));
         }
 
         private double ComputeGroupSpacingMax()
