@@ -25,9 +25,9 @@ namespace Tormerex.Tests.Part010
         private const double Nb = 3628.7136;
         private const double NcbgAll = 162.5625 / 45.5625 * Nb;
 
-        private static RectangularSlabBusinessObject Calculate(double tension, double shearX, Action<RectangularSlabBusinessObject> change = null)
+        private static RectangularSlabBusinessObject Calculate(double tension, double shearX, Action<RectangularSlabBusinessObject> change = null, int method = 40, string methodName = "ACI 318-19")
         {
-            ProgramFixture.OpenTemplate("DefaultValuesforCBPRectangularSlab");
+            ProgramFixture.OpenTemplate("DefaultValuesforCBPRectangularSlab", 1, method, methodName);
             var slab = RectangularSlab.Instance;
             var b = slab._rectangularSlabBusinessObject;
             Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
@@ -63,6 +63,49 @@ namespace Tormerex.Tests.Part010
             Assert.Equal(6090.01, breakout.StrengthNominal, 0.01);
             Assert.Equal(4263.0, breakout.Capacity, 0.5);
             Assert.Equal(250, breakout.Demand, 6);
+        }
+
+        [Fact]
+        public void TheBackRowsShearBreakoutTakesCa2FromItsAnchorsToTheSideEdge()
+        {
+            // f'c = 5,000 psi (sqrt 70.7107), 10 in. slab, edges 5 in. beyond the +x anchors and 6 in.
+            // beyond the +y anchors, Vx 800 lb towards +x.
+            var b = Calculate(0, 800, s =>
+            {
+                s.BaseMaterialStrength = 5000;
+                s.BaseMaterialThickness = 10;
+                s.EdgeCxPlus = "5";
+                s.EdgeCyPlus = "6";
+            });
+
+            // 17.7.2.1 case 2: the back row (x = -3) takes the 800 lb, ca1 = 11 in. Vb = 7 x 4.5^0.2 x
+            // 0.7071 x 70.7107 x 11^1.5 = 17,250.416 lb (< 9 x 70.7107 x 36.4829 = 23,217.56);
+            // AVc = (6 + 3 + 1.5 x 11) x min(1.5 x 11, 10) = 285, AVco = 4.5 x 11^2 = 544.5;
+            // ca2 = 6 in. from the back-row anchors to the +y edge: psi_ed,V = 0.7 + 0.3 x 6 / 16.5 = 0.8091;
+            // psi_h,V = sqrt(16.5 / 10) = 1.2845; Vcbg = 285 / 544.5 x 0.8091 x 1.2845 x 17,250.416 =
+            // 9,383.95 lb, phi 0.70: 6,568.8 lb.
+            var breakout = b.result.Shear.Breakout;
+            Assert.Equal("2", breakout.ControllingCase);
+            Assert.Equal(0.7 + 0.3 * 6 / 16.5, breakout.PsiEDV, 6);
+            Assert.Equal(9383.95, breakout.StrengthNominal, 0.01);
+            Assert.Equal(6568.8, breakout.Capacity, 0.5);
+        }
+
+        [Fact]
+        public void CsaSteelResistancesCarryPhiSAndR()
+        {
+            // CSA A23.3-19: f'c = 4,500 psi, 9 in. slab, an edge 6 in. beyond the +x anchors, N 2,500 lb, V 700 lb.
+            var b = Calculate(2500, 700, s =>
+            {
+                s.BaseMaterialStrength = 4500;
+                s.BaseMaterialThickness = 9;
+                s.EdgeCxPlus = "6";
+            }, 57, "CSA A23.3-19");
+
+            // D.6.1.2: Nsar = phi_s Nsa R = 0.85 x 11,615 x 0.80 (ductile steel, D.5.3) = 7,898.2 lb;
+            // D.7.1.2: Vsar = phi_s Vsa R = 0.85 x 5,080 x 0.75 = 3,238.5 lb (lb capacities in whole pounds).
+            Assert.Equal(7898.2, b.result.Tension.Steel.Capacity, 0.01);
+            Assert.Equal(3238.5, b.result.Shear.Steel.Capacity, 0.5);
         }
 
         [Fact]
