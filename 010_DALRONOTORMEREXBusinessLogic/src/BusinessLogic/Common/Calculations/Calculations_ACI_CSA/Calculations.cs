@@ -543,15 +543,16 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
 
                 }
 
-                // A member thinner than the anchor minimum always blocks the calculation, but a
-                // message is only added for competitor-anchor calculations.
+                // A member thinner than the anchor minimum blocks the calculation and says so.
                 if (design.Member.Thickness < design.Anchor.Attributes.MinThickness)
                 {
                     design.CanContinueCalculations = false;
-                    if (isCompititorAnchorCalculation == true)
-                    {
-                        design.Errors.Add(string.Format(DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts.LocalizedText.BaseMaterialThicknessErrorMessageCBP, design.Member.Thickness, design.Anchor.Attributes.MinThickness)); //validation error for the concrete thickness and anchor behaviour
-                    }
+                    design.Errorskeys.Add("BaseMaterialThicknessErrorMessageCBP");
+                    design.Errors.Add(string.Format(DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts.LocalizedText.BaseMaterialThicknessErrorMessageCBP, design.Member.Thickness, design.Anchor.Attributes.MinThickness)); //validation error for the concrete thickness and anchor behaviour
+                    paramsList.Add(design.Member.Thickness.ToString());
+                    paramsList.Add(design.Anchor.Attributes.MinThickness.ToString());
+                    design.ErrorsParametersList["BaseMaterialThicknessErrorMessageCBP"] = paramsList;
+                    paramsList = new List<string>();
                 }
 
                 //Control Loads checks
