@@ -711,6 +711,16 @@ namespace DALRONO.TORMEREX.UIPresentation
                             }
                         }
                     }
+                    // A calculate-all row's names stand in the catalogue under each language
+                    // (AnchorFamilyEnglish, AnchorFamily_English): the row takes the current one.
+                    if (rawMat is BusinessObjects.BusinessObjects.AnchorData row)
+                    {
+                        row.AnchorGroup ??= DataAccess.Helper.Utility.GetLocalizedNameOnLang(data, Globals.Default.CurrentCulture, nameof(row.AnchorGroup));
+                        row.AnchorBrand ??= DataAccess.Helper.Utility.GetLocalizedNameOnLang(data, Globals.Default.CurrentCulture, nameof(row.AnchorBrand));
+                        row.AnchorFamily ??= DataAccess.Helper.Utility.GetLocalizedNameOnLang(data, Globals.Default.CurrentCulture, nameof(row.AnchorFamily));
+                        row.AnchorType ??= DataAccess.Helper.Utility.GetLocalizedNameOnLang(data, Globals.Default.CurrentCulture, nameof(row.AnchorType));
+                        row.MaterialGrade ??= DataAccess.Helper.Utility.GetLocalizedNameOnLang(data, Globals.Default.CurrentCulture, nameof(row.MaterialGrade));
+                    }
                     output.Add(rawMat);
                 }
                 // Items keep the order of the source list.
