@@ -854,8 +854,9 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
         }
 
         /// <summary>
-        /// The type is chosen by substring of the lower-cased type name, checked in order screw,
-        /// undercut, displacement. Names with none of these, or with no name, map to CastIn.
+        /// The type is chosen by substring of the lower-cased type name, checked in order screw or
+        /// wedge (a torque-controlled expansion anchor), undercut, displacement. Names with none of
+        /// these, or with no name, map to CastIn.
         /// </summary>
         private static ClassifyAnchorType GetMechanicalAnchorType(
             CMUWallBusinessObject obj)
@@ -867,7 +868,7 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
             }
 
             var name = anchorTypeName.ToLowerInvariant();
-            if (name.Contains("screw"))
+            if (name.Contains("screw") || name.Contains("wedge"))
             {
                 return ClassifyAnchorType.PI_Expansion_TC;
             }
