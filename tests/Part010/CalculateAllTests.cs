@@ -1,11 +1,16 @@
+using System;
 using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Linq;
 using BusinessObjects.BusinessObjects;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
+using DALRONO.TORMEREX.Shared;
 using Xunit;
+using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
 namespace Tormerex.Tests.Part010
 {
@@ -73,6 +78,62 @@ namespace Tormerex.Tests.Part010
             // The comparison runs on copies: the live design keeps its anchor and its result.
             Assert.Equal(designHnom, b.SelectedHnom.Value);
             Assert.Equal(designTension, b.result.Tension.DCR);
+        }
+
+        [Theory]
+        // Top of deck: the template's 1/2 in. wedge at hnom 2.75 in. (hef 2.25 in., category 1), four anchors at 6 in.,
+        // f'c 4000 psi cracked, N 2000 lb, V 600 lb. ACI 318-19 17.6.2: Nb = 17 x sqrt(4000) x 2.25^1.5 = 3,628.6 lb,
+        // ANc / ANco = 12.75^2 / (9 x 2.25^2), Ncbg = 12,946.9 lb (phi 0.65); pryout kcp 1 x Ncbg (phi 0.70).
+        [InlineData("DefaultValuesforTopOfDeckMember", 2000, 600, 2000 / (0.65 * 12946.9), 600 / (0.70 * 12946.9))]
+        // Soffit, lower flute: the template's 3/8 in. screw at hnom 2.5 in. (category 2), N 800 lb, V 300 lb: pullout
+        // 800 / (0.55 x 1800 x sqrt(4000 / 2500)), brittle steel in shear 300 / (0.60 x 4120).
+        [InlineData("DefaultValuesforSoffitOfDeckMember", 800, 300, 800 / (0.55 * 1800 * 1.26491106), 300 / (0.60 * 4120))]
+        public void CalculateAllOfADeckDesignListsTheCatalogueAnchorsAndTheTemplateAnchorsRowIsTheSingleDesign(string template, double n, double v, double tension, double shear)
+        {
+            ProgramFixture.OpenTemplate(template);
+            bool soffit = Globals.Default.SelectedDesignPreset == DesignPresets.SoffitOfDeckMember;
+            dynamic b = soffit ? SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObject : RectangularSlab.Instance._rectangularSlabBusinessObject;
+            Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
+            b.ForceZAxis = n;
+            b.ForceXAxis = v;
+            b.ForceYAxis = 0;
+            b.CanCalculate = b.IsDataPopulationComplete = true;
+            if (soffit)
+            {
+                SoffitOfDeckMember.Instance.CalculateSODM("ForceZAxis", n);
+            }
+            else
+            {
+                RectangularSlab.Instance.CalculateRectangularSlab();
+            }
+            Assert.Equal(tension, (double)b.result.Tension.DCR, 4);
+            Assert.Equal(shear, (double)b.result.Shear.DCR, 4);
+
+            var vm = ProgramFixture.CalculateAll();
+            vm.LoadNVIValues().Wait();
+
+            // The catalogue's two anchors, two sizes each, at two embedments each.
+            var rows = vm.AnchorSize;
+            Assert.Equal(8, rows.Count);
+            var own = rows.Single(r => r.AnchorFamilyId == (int)b.SelectedAnchor.AnchorFamilyID && r.AnchorDisplaySize == (string)b.SelectedAnchorSize.AnchorDisplaySize
+                && double.Parse(r.Embedment) == (double)b.SelectedHnom.Value);
+            Assert.Equal((string)b.SelectedAnchor.AnchorFamilyName, own.AnchorFamily);
+            Assert.Equal($"{Math.Round(tension * 100, 2)} %", own.OutputValue1);
+            Assert.Equal($"{Math.Round(shear * 100, 2)} %", own.OutputValue2);
+            // A row whose hmin exceeds the member is invalid and its design says so, with both thicknesses.
+            double thickness = b.BaseMaterialThickness;
+            foreach (var row in rows)
+            {
+                double hmin = row.MechanicalAdditionalProperties.Hmin;
+                Assert.Equal(hmin > thickness ? LocalizedText.Invalid : LocalizedText.Valid, row.IsValidAnchor);
+                var setup = new CalculationSetup(b);
+                var design = new ComputeAll().Calculate(row, setup.design, setup.force, out _, out _);
+                Assert.Equal(hmin > thickness, design.ErrorsParametersList.TryGetValue("BaseMaterialThicknessErrorMessageCBP", out var reason));
+                if (hmin > thickness)
+                {
+                    Assert.Equal(new[] { thickness.ToString(), hmin.ToString() }, reason);
+                }
+            }
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using BusinessObjects.BusinessObjects;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Calculations;
@@ -110,6 +111,33 @@ namespace Tormerex.Tests.Part010
             Assert.Equal("37.62 %", rows.Single(r => r.SelectedHnom == 3.25).OutputValue1);
             // At 4 in. the pullout strength is 3800 lb: 600 / (0.55 x 3800) = 0.2871.
             Assert.Equal("28.71 %", rows.Single(r => r.SelectedHnom == 4).OutputValue1);
+        }
+
+        [Fact]
+        public void ComparingTwoCatalogueAnchorsOfATopOfDeckDesignGivesEachItsSingleDesign()
+        {
+            // The top-of-deck template (four anchors at 6 in., f'c 4000 psi cracked) under N 2000 lb and V 600 lb.
+            ProgramFixture.OpenTemplate("DefaultValuesforTopOfDeckMember");
+            var b = RectangularSlab.Instance._rectangularSlabBusinessObject;
+            Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
+            b.ForceZAxis = 2000;
+            b.ForceXAxis = 600;
+            b.CanCalculate = b.IsDataPopulationComplete = true;
+            RectangularSlab.Instance.CalculateRectangularSlab();
+
+            // The compare button compares only when a checked row is of the program's own brand (OnCompareClick).
+            var rows = ProgramFixture.CalculateAll().AnchorSize;
+            Assert.All(rows, r => Assert.Equal("BRATERIO", r.AnchorBrand));
+            var wedge = new ComputeAll().CalculateCompareAnchorData(rows.Single(r => r.AnchorFamilyId == 101 && r.AnchorDisplaySize == "1/2" && r.Embedment == "2.75"));
+            var screw = new ComputeAll().CalculateCompareAnchorData(rows.Single(r => r.AnchorFamilyId == 102 && r.AnchorDisplaySize == "1/2" && r.Embedment == "3.25"));
+
+            // The wedge at 2.75 in. is the template's anchor: its row is the live design (by hand in CalculateAllTests).
+            Assert.Equal(System.Math.Round(b.result.Tension.DCR * 100, 2), wedge.TensionUtilizitaion);
+            Assert.Equal(System.Math.Round(b.result.Shear.DCR * 100, 2), wedge.ShearUtilizitaion);
+            // The screw at 3.25 in. (hef 2.5 in., category 2): Ncbg = 17 x sqrt(4000) x 2.5^1.5 x 13.5^2 / (9 x 2.5^2) = 13,770.0 lb
+            // (phi 0.55); brittle steel in shear, 150 lb an anchor over 0.60 x 6,150 lb.
+            Assert.Equal(System.Math.Round(100 * 2000 / (0.55 * 13770.0), 2), screw.TensionUtilizitaion);
+            Assert.Equal(System.Math.Round(100 * 150 / (0.60 * 6150), 2), screw.ShearUtilizitaion);
         }
     }
 }

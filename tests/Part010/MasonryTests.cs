@@ -2,10 +2,15 @@ using System.Linq;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
 using DALRONO.TORMEREX.BusinessLogic.Models;
+using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.BusinessLogic.Messages;
+using DALRONO.TORMEREX.Core;
+using DALRONO.TORMEREX.DataAccess.Entities;
+using DALRONO.TORMEREX.DataAccess.IRepository;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using Xunit;
+using Rows = DALRONO.TORMEREX.UIPresentation.ExtensionMethods;
 
 namespace Tormerex.Tests.Part010
 {
@@ -72,6 +77,36 @@ namespace Tormerex.Tests.Part010
             b.FixtureEdgeYM = "";
             CommonValidations.DoMasonryPreCalculationChecks(b);
             Assert.False(b.CanContinueCalculations);
+        }
+
+        [Fact]
+        public void AWedgeAnchorAloneInGroutedCrackedMasonryIsCheckedAsAnExpansionAnchorAndPulloutGoverns()
+        {
+            // The masonry test's wall under Fz 1200 lb and Fy -300 lb, its anchor then the CMU wall's 1/2 in. wedge
+            // (the catalogue's masonry size and properties, base material 6) at hnom 4.375 in.
+            var wall = ProgramFixture.CalculateWall("DefaultValuesforMasonryCMUWall", 1200, -300);
+            var b = wall._CMUWallBusinessObject;
+            var anchors = ServiceLocator.GetRequiredService<IAnchorRepository>();
+            var size = Rows.ToObservableCollectionFromList<GetAnchorsizesForSelectedAnchorMasonryMechanicalView, AnchorSize>(
+                anchors.GetAnchorsizesForSelectedAnchorMasonry<GetAnchorsizesForSelectedAnchorMasonryMechanicalView>(101, 1, 1, 11, 40, 6)).Single(s => s.AnchorDisplaySize == "1/2");
+            size.AnchorSizeAdditionalPropertiesForMechanicalAnchors = Rows.ToObservableCollectionFromList<LoadAdditionalPropertiesForMechanicalAnchorsMasonryView, AnchorSizeAdditionalPropertiesForMechanicalAnchors>(
+                anchors.LoadAdditionalPropertiesForMechanicalAnchorsMasonry<LoadAdditionalPropertiesForMechanicalAnchorsMasonryView>(101, 1, 1, 11, "1/2", 6));
+            size.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors = size.AnchorSizeAdditionalPropertiesForMechanicalAnchors.Single(p => p.EmbedmentNominal == 4.375);
+            b.SelectedAnchor.AnchorFamilyID = 101;
+            b.SelectedAnchor.AnchorTypeID = 1;
+            b.SelectedAnchorSize = size;
+            b.SelectedHnom = new DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.Hnom { Name = "4.375", Value = 4.375 };
+
+            wall.CalculateCMUWall();
+
+            var r = b.Result.crResult;
+            Assert.True(r.IsComplete && r.IsSatisfied);
+            // Ductile steel (phi 0.75) on Nsa 11,615 lb; pullout category 1 (phi 0.65) on Np,cr 5,800 lb governs;
+            // ductile steel in shear (phi 0.65) on Vsa 5,080 lb.
+            Assert.Equal(1200 / (0.75 * 11615), r.Utlizations[FailureModeType.N_Steel].Utilization, 6);
+            Assert.Equal(FailureModeType.N_Pullout, r.Tension.ControllingFailuremode);
+            Assert.Equal(1200 / (0.65 * 5800), r.Tension.ControllingUtilizationData.Utilization, 6);
+            Assert.Equal(300 / (0.65 * 5080), r.Utlizations[FailureModeType.V_Steel].Utilization, 6);
         }
     }
 }

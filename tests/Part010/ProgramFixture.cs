@@ -1,12 +1,20 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Utility;
 using DALRONO.TORMEREX.Core;
+using DALRONO.TORMEREX.DataAccess.Entities;
 using DALRONO.TORMEREX.DataAccess.Helper;
+using DALRONO.TORMEREX.DataAccess.IRepository;
+using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
+using Rows = DALRONO.TORMEREX.UIPresentation.ExtensionMethods;
+using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel;
 using Microsoft.Extensions.DependencyInjection;
+using AnchorData = BusinessObjects.BusinessObjects.AnchorData;
 
 namespace Tormerex.Tests.Part010
 {
@@ -98,6 +106,37 @@ namespace Tormerex.Tests.Part010
             b.CanCalculate = b.IsDataPopulationComplete = true;
             wall.CalculateCMUWall();
             return wall;
+        }
+
+        /// <summary>
+        /// The calculate-all view model of the open soffit or top-of-deck design, set up as its
+        /// constructor sets it (logger, repository, base material, the design to calculate on; its
+        /// field initialisers look up the main window, which WPF cannot give here), with the rows
+        /// AnchorCalculateAllData loads from Lookups.db and their catalogue properties.
+        /// </summary>
+        public static AnchorCalculateAllViewModel CalculateAll()
+        {
+            const BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
+            var vm = (AnchorCalculateAllViewModel)RuntimeHelpers.GetUninitializedObject(typeof(AnchorCalculateAllViewModel));
+            typeof(AnchorCalculateAllViewModel).GetField("applicationLogger", own).SetValue(vm, ServiceLocator.GetRequiredService<IApplicationLogger>());
+            typeof(AnchorCalculateAllViewModel).GetField("_baseMaterialID", own).SetValue(vm, Globals.Default.BaseMaterialId);
+            typeof(AnchorCalculateAllViewModel).GetMethod("ResetAnchorForce", own).Invoke(vm, null);
+            var anchors = AnchorCalculateAllViewModel._anchorRepository = ServiceLocator.GetRequiredService<IAnchorRepository>();
+            if (Globals.Default.SelectedDesignPreset == DesignPresets.SoffitOfDeckMember)
+            {
+                vm.MasterAnchorSizeForSODM = Rows.ToObservableCollectionFromList<GetSoffitAnchorDataAllView, AnchorData>(
+                    anchors.GetSoffitAnchorData(Globals.Default.SelectedDesignMethod.Value));
+                vm.LoadSoffitDatasets().Wait();
+            }
+            else
+            {
+                vm.AnchorSize = Rows.ToObservableCollectionFromList<GetAnchorTreeDataForRectangularSlabAndTopOfDeckAllBMEView, AnchorData>(
+                    anchors.GetAnchorTreeDataForRectangularSlabAndTopOfDeck<GetAnchorTreeDataForRectangularSlabAndTopOfDeckAllBMEView>(
+                        DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedMethod.Value,
+                        Globals.Default.SelectedDesignMethod.Value, Globals.Default.DesignType, Globals.Default.BaseMaterialId));
+                vm.LoadTODMDatasets().Wait();
+            }
+            return vm;
         }
     }
 }
