@@ -112,12 +112,13 @@ namespace DALRONO.TORMEREX.Shared
     }
 
     /// <summary>
-    /// The unit the CMU wall loads panel compares ToCurrentDesignUnit with for its default loads: a
-    /// match takes the kN values (-0.445 kN = -100 lb), so ImperialUnits carries the metric number.
+    /// The value its one reader, the CMU wall loads panel, compares ToCurrentDesignUnit with: a match
+    /// takes the kN default loads (-0.445 kN = -100 lb), the other unit the lb ones, so it is the
+    /// design unit 2 (metric).
     /// </summary>
     public enum UnitSystems
     {
-        ImperialUnits = UnitSystem.Metric,
+        ImperialUnits = 2,
     }
 
     /// <summary>
