@@ -87,6 +87,7 @@ namespace Tormerex.Tests.Part001Reports
         /// </summary>
         [Theory]
         [InlineData("EN slab")]
+        [InlineData("EN slab, edge below cmin")]
         [InlineData("CMU wall")]
         [InlineData("base-mounted")]
         public void TheDesignReportPrintsTheDesignsWarningsAndRemarks(string module)
@@ -95,13 +96,17 @@ namespace Tormerex.Tests.Part001Reports
             object design;
             // The catalogue's anchors are of brand 1: every module's first remark is the general description.
             var expected = new[] { LocalizedText.SelectedAnchorDescription };
-            if (module == "EN slab")
+            if (module.StartsWith("EN slab"))
             {
                 // The metric EN 1992-4 template: its own notes for EN 1992-4 designs, and no grout strength entered.
-                var b = Part010.EnConcreteConeTests.Calculate()._rectangularSlabBusinessObject;
+                // Its screw anchor 1/2 (hnom 3.25 in.) has cmin 2 in. = 50.8 mm: an edge 20 mm beyond the +x anchors
+                // is below it (the calculation stops there), and the edge remark comes before the grout strength's.
+                bool edge = module.EndsWith("cmin");
+                var b = Part010.EnConcreteConeTests.Calculate(s => { if (edge) s.EdgeCxPlus = "20"; })._rectangularSlabBusinessObject;
                 WarningsandRemarksforReport.WarningsandRemarksforCBP(b);
                 (report, design) = (new CBPRectangularSlabforCENXtraReport(), b);
-                expected = new[] { expected[0], LocalizedText.SelectedAnchorDescriptionforCEN, LocalizedText.SelectedAnchorDescription2, LocalizedText.SelectedGroutStrength };
+                expected = new[] { expected[0], LocalizedText.SelectedAnchorDescriptionforCEN, LocalizedText.SelectedAnchorDescription2, LocalizedText.EdgeCxCyWarnings, LocalizedText.SelectedGroutStrength }
+                    .Where(remark => edge || remark != LocalizedText.EdgeCxCyWarnings).ToArray();
             }
             else if (module == "CMU wall")
             {
@@ -118,6 +123,8 @@ namespace Tormerex.Tests.Part001Reports
                 BaseMounted.Instance.CalculateBaseMounted();
                 WarningsandRemarksforReport.WarningsandRemarksforBME(b);
                 (report, design) = (new BaseMountedXtraReport(), b);
+                // Its wedge anchor 1/2 (hnom 4.375 in.) has smin 4 in.; the template's anchors are 3 in. apart.
+                expected = new[] { expected[0], LocalizedText.AnchorSpacingWarning };
             }
 
             var text = Export(report, design);

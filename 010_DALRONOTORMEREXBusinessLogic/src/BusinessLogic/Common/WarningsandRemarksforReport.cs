@@ -578,7 +578,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                 try
                 {
 
-                    if (!design.Geometry.ValidateEdgeDistances(EdgeEnum.XM))
+                    if (!design.Geometry.ValidateEdgeDistances(EdgeEnum.XM, design.Anchor.Attributes.MinSpacing))
                     {
                         design.Member.IsEdgeCxMinusValid = false;
                     }
@@ -587,7 +587,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                         design.Member.IsEdgeCxMinusValid = true;
                     }
 
-                    if (!design.Geometry.ValidateEdgeDistances(EdgeEnum.XP))
+                    if (!design.Geometry.ValidateEdgeDistances(EdgeEnum.XP, design.Anchor.Attributes.MinSpacing))
                     {
                         design.Member.IsEdgeCxPlusValid = false;
                     }
@@ -596,7 +596,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                         design.Member.IsEdgeCxPlusValid = true;
                     }
 
-                    if (!design.Geometry.ValidateEdgeDistances(EdgeEnum.YM))
+                    if (!design.Geometry.ValidateEdgeDistances(EdgeEnum.YM, design.Anchor.Attributes.MinSpacing))
                     {
                         design.Member.IsEdgeCyMinusValid = false;
                     }
@@ -605,7 +605,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                         design.Member.IsEdgeCyMinusValid = true;
                     }
 
-                    if (!design.Geometry.ValidateEdgeDistances(EdgeEnum.YP))
+                    if (!design.Geometry.ValidateEdgeDistances(EdgeEnum.YP, design.Anchor.Attributes.MinSpacing))
                     {
                         design.Member.IsEdgeCyPlusValid = false;
                     }
