@@ -1,6 +1,8 @@
 using System.Linq;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.BusinessLogic.Models;
+using CBP = DALRONO.TORMEREX.BusinessLogic.Models.CBP;
+using Views = DALRONO.TORMEREX.DataAccess.Entities;
 using DALRONO.TORMEREX.Shared;
 using Xunit;
 
@@ -127,6 +129,79 @@ namespace Tormerex.Tests.Part010
             // (the product's C1 and C2 value) = 9.883 kN; / 1.5 = 6.589 kN.
             Assert.Equal(pullout, r.Tension.Pullout.Capacity, 0.01);
             Assert.Equal(steelShear, r.Shear.Steel.Capacity, 0.01);
+        }
+
+        /// <summary>
+        /// The 3/8 in. threaded rod in the PBM-E500 adhesive at the embedment hef, picked as the anchor, insert and
+        /// embedment selectors pick it (the dry hole's row); the C1 and C2 bond sets of that row are alike (6.21 MPa,
+        /// 900 psi), so C2 is set apart (4.5 MPa) to show which set a load state takes.
+        /// </summary>
+        private static void SelectAdhesive(DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.RectangularSlabBusinessObject b, double hef)
+        {
+            var repository = DALRONO.TORMEREX.Core.ServiceLocator.GetRequiredService<DALRONO.TORMEREX.DataAccess.IRepository.IAnchorRepository>();
+            b.SelectedAnchor = Utilities.ToObservableCollectionFromList<Views.GetAdhesiveAnchorsForCBPNotDesignTypeView, CBP.AnchorFamily>(repository.GetAdhesiveAnchorsForCBP<Views.GetAdhesiveAnchorsForCBPNotDesignTypeView>(AnchorTypes.Adhesive, 1, 3, 2)).First(f => f.AnchorFamilyID == 201);
+            b.SelectedAnchorSize = Utilities.ToObservableCollectionFromList<Views.GetAnchorsizesForSelectedAnchorCBPAdhesiveView, CBP.AnchorSize>(repository.GetAnchorsizesForSelectedAnchorCBP<Views.GetAnchorsizesForSelectedAnchorCBPAdhesiveView>(201, 2, 3, 0, 1, 3, 1)).First(s => s.AnchorDisplaySize == "3/8");
+            var insert = b.SelectedInsertSize = CBP.InsertSize.LoadAllInsertInsertSizesForCBP(31, 201, b.SelectedAnchorSize, 1).First(s => s.DisplayNominalDiameter == "3/8");
+            b.SelectedInsertMaterialType = CBP.InsertMaterialType.LoadAllInsertMaterialTypeForCBP(31, insert.OriginalDiameter, b.SelectedAnchorSize, 1).First();
+            b.SelectedInsertFamilyType = new CBP.InsertFamilyType { InsertFamilyId = 31, InsertFamilyName = "Threaded rod" };
+            insert.InsertSizeAdditionalPropertiesForAdhesiveAnchors = CBP.InsertSize.LoadInsertSizeAdditionalPropertiesForAdhesiveAnchors(b.SelectedAnchorSize, insert, b.SelectedInsertMaterialType, b.SelectedInsertFamilyType, 1, 1);
+            insert.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors = insert.InsertSizeAdditionalPropertiesForAdhesiveAnchors.Single(p => p.HoleConditionID == 1);
+            insert.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors.TauSeisT1C2 = 4.5;
+            b.SelectedHnom = new DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Hnom { Name = hef.ToString(), Value = hef };
+            b.Hef = hef;
+        }
+
+        [Theory]
+        [InlineData(1, "2", 76.57, 42.54)]
+        [InlineData(9, "1", 38.85, 18.35)]
+        [InlineData(10, "1", 28.76, 13.58)]
+        public void AnAdhesiveAnchorsBondTakesTheSetOfItsLoadState(int loadState, string concreteState, double strengthNominal, double capacity)
+        {
+            // fck 32, h 250 mm, an edge 85 mm beyond the +x anchors, N 20 kN, Vx 6 kN; the 3/8 in. rod (d 9.525 mm), hef 63.5 mm.
+            var bond = Calculate(b =>
+            {
+                SelectAdhesive(b, 63.5);
+                b.BaseMaterialStrength = 32;
+                b.BaseMaterialThickness = 250;
+                b.EdgeCxPlus = "85";
+                b.ForceZAxis = 20;
+                b.ForceXAxis = 6;
+                b.SelectedLoadState = LoadState.GetLoadStates().Single(s => s.Value == loadState);
+                b.SelectedState = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State.GetStates(false).Single(s => s.Value == concreteState);
+            })._rectangularSlabBusinessObject.result.Tension.Bond;
+
+            // EN 1992-4 (7.13)-(7.20), psi_c = (32/20)^0.5 = 1.2649 (the product's exponent). Static, uncracked: tau_Rk =
+            // 12.76 x 1.2649 = 16.140 MPa; (7.14) N0Rk,p = 16.140 x pi x 9.525 x 63.5 = 30.669 kN; (7.15) scr,Np =
+            // min(7.3 x 9.525 x 12.76^0.5 = 248.4, 3 hef) = 190.5 mm, ccr,Np 95.25 mm; Ap,N / A0p,N = (171.45 + 161.2) x
+            // 342.9 / 190.5^2 = 3.1431; (7.19) tau_Rk,c = 11.0 / (pi x 9.525) x (63.5 x 32)^0.5 = 16.571 MPa; (7.18)
+            // psi0g,Np = 2 - (16.140 / 16.571)^1.5 = 1.0387; (7.17) psi_g,Np = 1.0387 - (152.4 / 190.5)^0.5 x 0.0387 =
+            // 1.0041; (7.20) psi_s,Np = 0.7 + 0.3 x 85 / 95.25 = 0.9677; psi_re,N = 0.8175: NRk,p = 30.669 x 3.1431 x
+            // 1.0041 x 0.9677 x 0.8175 = 76.57 kN; / (gamma_c 1.5 x gamma_inst 1.2) = 42.54 kN.
+            // C1, cracked: tau_Rk,eq = 6.21 x 1.2649 = 7.855 MPa, k3 = 7.7 (tau_Rk,c 11.600 MPa): psi0g,Np 1.4427,
+            // psi_g,Np 1.0467, NRk,p = 14.926 x 3.1431 x 1.0467 x 0.9677 x 0.8175 = 38.85 kN; x alpha_eq 0.85 / 1.8 = 18.35 kN.
+            // C2, cracked: tau_Rk,eq = 4.5 x 1.2649 = 5.692 MPa: psi0g,Np 1.6562, psi_g,Np 1.0693, NRk,p 28.76 kN; 13.58 kN.
+            Assert.Equal(strengthNominal, bond.StrengthNominal, 0.01);
+            Assert.Equal(capacity, bond.Capacity, 0.01);
+        }
+
+        [Fact]
+        public void AnAdhesiveAnchorInUsUnitsHasItsMetricTwinsBond()
+        {
+            // The static uncracked case above in US units: fck 4641.2 psi (32 MPa), h 9.8425 in., edge 3.3465 in.,
+            // N 4496.2 lb, V 1348.9 lb, hef 2.5 in.; the US rows give tau_Rk,ucr 1850 psi (12.755 MPa), psi_c taken on fck in MPa.
+            var bond = Calculate(b =>
+            {
+                SelectAdhesive(b, 2.5);
+                b.BaseMaterialStrength = 4641.2;
+                b.BaseMaterialThickness = 9.84252;
+                b.EdgeCxPlus = "3.346457";
+                b.ForceZAxis = 4496.18;
+                b.ForceXAxis = 1348.85;
+                b.SelectedState = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State.GetStates(false).Single(s => s.Value == "2");
+            }, "DefaultValuesforCENRectangularSlab", 1)._rectangularSlabBusinessObject.result.Tension.Bond;
+
+            // NRd,p = 42.54 kN x 12.755 / 12.76 = 42.52 kN = 9,560 lb (224.809 lb per kN), within 0.2 %.
+            Assert.InRange(bond.Capacity / (42.54 * 224.809), 0.997, 1.003);
         }
 
         [Fact]

@@ -84,8 +84,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
                 }
 
                 //Update for Strength
-                double fc = design.Member.Strength / 20d;
-                // Scales by concrete strength relative to 20, raised to the exponent chosen above.
+                // fck against 20 MPa (a design in US units, calculated as its metric twin, states fck in psi).
+                double fc = design.Member.Strength / (Globals.Default.ToCurrentDesignUnit == UnitMarker.US ? UnitsNet.Pressure.FromMegapascals(20).PoundsForcePerSquareInch : 20d);
+                // Scales by concrete strength relative to 20 MPa, raised to the exponent chosen above.
                 // Example: Strength 30 and exponent 0.5 gives tau × 1.5^0.5 ≈ tau × 1.22. When no
                 // case matched, the exponent is whatever was already stored on the attributes.
                 tau = tau * System.Math.Pow(fc, design.Anchor.Attributes.NormalizationExponetUC);

@@ -3,6 +3,7 @@ using System;
 using MoreLinq;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects;
 using DALRONO.TORMEREX.Logging;
+using DALRONO.TORMEREX.Shared;
 using System.Data.SqlClient;
 using Newtonsoft.Json;
 
@@ -78,8 +79,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
                 // Scales the tabulated bond strength to the member's concrete strength relative to
                 // 20, e.g. strength 30 with exponent 0.5 gives a factor of (30/20)^0.5 ≈ 1.22. An
                 // L_State outside 1, 2, 3, 9 and 10 leaves tau_uc at 0, so the result stays 0
-                // whatever the exponent.
-                tau_uc *= Math.Pow(design.Member.Strength / 20.0, design.Anchor.Attributes.NormalizationExponetUC);
+                // whatever the exponent. A design in US units states fck in psi (20 MPa = 2900.75 psi).
+                tau_uc *= Math.Pow(design.Member.Strength / (Globals.Default.ToCurrentDesignUnit == UnitMarker.US ? UnitsNet.Pressure.FromMegapascals(20).PoundsForcePerSquareInch : 20.0), design.Anchor.Attributes.NormalizationExponetUC);
             }
             catch (Exception ex)
             {

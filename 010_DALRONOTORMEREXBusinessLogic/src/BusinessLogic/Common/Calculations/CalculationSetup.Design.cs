@@ -100,6 +100,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             {
                 design.Anchor.Attributes.EmbedmentEffective = (double)x.Hef;
             }
+            // An adhesive anchor's embedment list names its embedment itself, nominal and effective
+            // alike (the list runs from its hef,min to hef,max).
+            if (design.Anchor.Classification.AnchorGroupId == 2 && x.SelectedHnom != null)
+            {
+                design.Anchor.Attributes.EmbedmentNominal = (double)x.SelectedHnom.Value;
+            }
 
             // The Calculate developer window's anchors and plate corners stand for the layout's
             // when its "Use these" is ticked.
@@ -168,6 +174,13 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             if (temporary != null) design.Fixture.Coordinates = temporary.BasePlatePoints.Append(temporary.BasePlatePoints[0]).Select(p => new PointXY(p.PointX, p.PointY)).ToList();
             CalculateSpacingsAndEdges(design);
             ComputeTauFinal(design);
+            // EN 1992-4 / AS 5216 adhesive anchors: the bond strength of the load state and
+            // concrete state (TauS) and the displacement ratios, as calculate-all maps them.
+            if (design.Details.IsCEN_AS() && design.Anchor.Classification.AnchorGroupId != 1 && insert?.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors != null)
+            {
+                design.Anchor.Attributes.DispRatioN = ComputeDispRatioN(insert.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors);
+                design.Anchor.Attributes.DispRatioV = ComputeDispRatioV(insert.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors);
+            }
             GenerateSpecTextForActiveAnchor(design);
         }
 
