@@ -74,6 +74,22 @@ namespace Tormerex.Tests.Part010
         }
 
         [Fact]
+        public void AnAdhesiveAnchorsBondIsTheImperialTwinsInKilonewtonsByHand()
+        {
+            // The PBM-E500 3/8 in. rod (da 9.525 mm) picked through the product lists, hef 63.5 mm, f'c 27.579 MPa (4000 psi).
+            var bond = Calculate(b => { EnConcreteConeTests.SelectAdhesive(b, 63.5); b.BaseMaterialStrength = 27.579; }).Tension.Bond;
+
+            // ACI 318M-19 17.6.5, the product's tau x (f'c / 17.24)^0.5 = x 1.26480: (17.6.5.2.1) Nba = 7.24 x 1.2648 x pi x 9.525
+            // x 63.5 = 17.400 kN (the twin's 1050 psi: 3,911.7 lb); (17.6.5.1.2b) cNa = 10 x 9.525 x (12.76 x 1.2648 / 7.6)^0.5 =
+            // 138.80 mm; ANao = (2 cNa)^2 = 77,063 mm2, ANa = (152.4 + 2 cNa)^2 = 184,902 mm2 (no edge, cracked: psi_ed,Na =
+            // psi_cp,Na = 1): Na = 2.39936 x 17.400 = 41.749 kN, phi 0.65: 27.137 kN; the twin's 9,379.7 lb = 41.723 kN (7.6 MPa
+            // for 1100 psi in cNa).
+            Assert.Equal(17.400, bond.StrengthBasic, 0.005);
+            Assert.Equal(41.749, bond.StrengthNominal, 0.005);
+            Assert.Equal(27.137, bond.Capacity, 0.005);
+        }
+
+        [Fact]
         public void TheSteelWithLeverArmOnAStandoffIsInKilonewtonsByHand()
         {
             // A 25.4 mm standoff without grout, the template's N 4.4482 kN and V 2.2241 kN on four anchors.
