@@ -17,9 +17,9 @@ namespace Tormerex.Tests.Part010
     [Collection("Part010 program")]
     public class EnConcreteConeTests
     {
-        internal static RectangularSlab Calculate(System.Action<DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.RectangularSlabBusinessObject> change = null, string template = "DefaultValuesforCENRectangularSlabMetric", int unit = 2)
+        internal static RectangularSlab Calculate(System.Action<DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.RectangularSlabBusinessObject> change = null, string template = "DefaultValuesforCENRectangularSlabMetric", int unit = 2, int method = 3)
         {
-            ProgramFixture.OpenTemplate(template, unit, 3, "EN 1992-4:2018");
+            ProgramFixture.OpenTemplate(template, unit, method, method == 38 ? "AS 5216:2021" : "EN 1992-4:2018");
             var slab = RectangularSlab.Instance;
             var b = slab._rectangularSlabBusinessObject;
             Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
@@ -152,14 +152,21 @@ namespace Tormerex.Tests.Part010
         }
 
         [Theory]
-        [InlineData(1, "2", 76.57, 42.54)]
-        [InlineData(9, "1", 38.85, 18.35)]
-        [InlineData(10, "1", 28.76, 13.58)]
-        public void AnAdhesiveAnchorsBondTakesTheSetOfItsLoadState(int loadState, string concreteState, double strengthNominal, double capacity)
+        [InlineData(3, 1, "2", 76.57, 42.54)]
+        [InlineData(3, 9, "1", 38.85, 18.35)]
+        [InlineData(3, 10, "1", 28.76, 13.58)]
+        [InlineData(38, 1, "2", 76.57, 42.54)]
+        [InlineData(38, 9, "1", 38.85, 18.35)]
+        [InlineData(38, 10, "1", 28.76, 13.58)]
+        [InlineData(3, 1, "2", 61.87, 34.37, "60", "35")]
+        public void AnAdhesiveAnchorsBondTakesTheSetOfItsLoadState(int method, int loadState, string concreteState, double strengthNominal, double capacity, string shortTerm = "43", string longTerm = "24")
         {
-            // fck 32, h 250 mm, an edge 85 mm beyond the +x anchors, N 20 kN, Vx 6 kN; the 3/8 in. rod (d 9.525 mm), hef 63.5 mm.
+            // EN 1992-4 (method 3) or AS 5216 (38, the 50-year working life), fck 32, h 250 mm, an edge 85 mm beyond the +x
+            // anchors, N 20 kN, Vx 6 kN; the 3/8 in. rod (d 9.525 mm), hef 63.5 mm; service temperatures 43 / 24 C (band 1).
             var bond = Calculate(b =>
             {
+                b.ShortTerm = shortTerm;
+                b.LongTerm = longTerm;
                 SelectAdhesive(b, 63.5);
                 b.BaseMaterialStrength = 32;
                 b.BaseMaterialThickness = 250;
@@ -168,7 +175,7 @@ namespace Tormerex.Tests.Part010
                 b.ForceXAxis = 6;
                 b.SelectedLoadState = LoadState.GetLoadStates().Single(s => s.Value == loadState);
                 b.SelectedState = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State.GetStates(false).Single(s => s.Value == concreteState);
-            })._rectangularSlabBusinessObject.result.Tension.Bond;
+            }, method: method)._rectangularSlabBusinessObject.result.Tension.Bond;
 
             // EN 1992-4 (7.13)-(7.20), psi_c = (32/20)^0.5 = 1.2649 (the product's exponent). Static, uncracked: tau_Rk =
             // 12.76 x 1.2649 = 16.140 MPa; (7.14) N0Rk,p = 16.140 x pi x 9.525 x 63.5 = 30.669 kN; (7.15) scr,Np =
@@ -180,8 +187,27 @@ namespace Tormerex.Tests.Part010
             // C1, cracked: tau_Rk,eq = 6.21 x 1.2649 = 7.855 MPa, k3 = 7.7 (tau_Rk,c 11.600 MPa): psi0g,Np 1.4427,
             // psi_g,Np 1.0467, NRk,p = 14.926 x 3.1431 x 1.0467 x 0.9677 x 0.8175 = 38.85 kN; x alpha_eq 0.85 / 1.8 = 18.35 kN.
             // C2, cracked: tau_Rk,eq = 4.5 x 1.2649 = 5.692 MPa: psi0g,Np 1.6562, psi_g,Np 1.0693, NRk,p 28.76 kN; 13.58 kN.
+            // AS 5216 takes the same equations and factors (gamma_Mc = gamma_c gamma_inst, alpha_eq), so the same numbers.
+            // Static, uncracked at 60 / 35 C (band 2, up to 72 / 43 C): tau_Rk = 10.0 x 1.2649 = 12.649 MPa, N0Rk,p 24.035 kN,
+            // scr,Np still 3 hef (7.3 x 9.525 x 10^0.5 = 219.9 mm), psi0g,Np = 2 - (12.649 / 16.571)^1.5 = 1.3331, psi_g,Np
+            // 1.0352: NRk,p = 24.035 x 3.1431 x 1.0352 x 0.9677 x 0.8175 = 61.87 kN; / 1.8 = 34.37 kN.
             Assert.Equal(strengthNominal, bond.StrengthNominal, 0.01);
             Assert.Equal(capacity, bond.Capacity, 0.01);
+        }
+
+        [Fact]
+        public void AnAs5216AdhesiveAnchorWithoutA100YearSetIsRefusedFor100Years()
+        {
+            // The static uncracked case above under AS 5216 with the 100-year working life: the product has no 100-year bond set.
+            var design = Calculate(b =>
+            {
+                SelectAdhesive(b, 63.5);
+                b.BaseMaterialStrength = 32;
+                b.SelectedWorkingLife = WorkingLife.GetWorkingLife().Single(w => w.Name == "100 years");
+                b.SelectedState = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State.GetStates(false).Single(s => s.Value == "2");
+            }, method: 38)._rectangularSlabBusinessObject.design;
+
+            Assert.Contains("WorkingLifeValidation", design.Errorskeys);
         }
 
         [Fact]

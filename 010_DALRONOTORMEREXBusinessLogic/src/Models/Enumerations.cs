@@ -316,10 +316,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
     /// <summary>Seismic performance categories of EN 1992-4 / AS 5216: the load states the screen, bond set, checks and report read for them (1 is static).</summary>
     public enum SEISMIC_CATEGORIES { C1 = 9, C2 = 10 }
 
-    public enum DESIGN_METHODS { DL_EN = 3 }
+    /// <summary>The design method whose actions screen offers a working life (AS 5216), the one the working-life checks apply to.</summary>
+    public enum DESIGN_METHODS { DL_EN = 38 }
 
-    /// <summary>Working lives in years, as Lookups.db lists them (50, 100).</summary>
-    public enum WORKING_LIFE_VALUES { DLS_1_YEAR = 1 }
+    /// <summary>Working lives as Lookups.db lists them (1 50 years, 2 100 years): the checks compare with the 100-year option.</summary>
+    public enum WORKING_LIFE_VALUES { DLS_1_YEAR = 2 }
 
     public enum PRESETS { MECHANICAL = -1, SEISMIC = -2 }
 

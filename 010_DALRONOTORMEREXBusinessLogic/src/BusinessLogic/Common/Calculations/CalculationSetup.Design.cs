@@ -56,6 +56,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             design.Member.Reinforcement.TypeSpacingV = spacingV?.Name;
             // Supplementary reinforcement (ACI condition A), the EN/AS screen's own choice there.
             design.Member.IsReinforcedSupplemental = Convert.ToBoolean(Member(x, design.Details.IsCEN_AS() ? "IsCENSupplemental" : "IsSupplemental"));
+            // The installation screen's service temperatures (short-term, long-term), which pick the adhesive's temperature band.
+            design.Enviroment.TempShort = double.TryParse((string)Member(x, "ShortTerm"), out double tempShort) ? tempShort : 0;
+            design.Enviroment.TempLong = double.TryParse((string)Member(x, "LongTerm"), out double tempLong) ? tempLong : 0;
 
             // Anchor: the selected family classifies it; the selected size (or insert) holds the
             // product data, copied member by member onto the attributes.
@@ -141,6 +144,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             design.Actions.SeismicCategory = x.SelectedLoadState?.Name;
             design.Actions.SeismicConditionN = x.SelectedSeismicConditionN?.Name;
             design.Actions.SeismicConditionV = x.SelectedSeismicConditionV?.Name;
+            // The AS 5216 working life (1 50 years, 2 100 years), which picks the bond set.
+            dynamic workingLife = Member(x, "SelectedWorkingLife");
+            design.Actions.SelectedWorkingLifeValue = workingLife?.Value ?? 0;
             // Base-mounted equipment: its loads are the load wizard's wind and seismic forces on the
             // equipment.
             if (x is BaseMountedBusinessObject equipment) SetEquipment(equipment, design);

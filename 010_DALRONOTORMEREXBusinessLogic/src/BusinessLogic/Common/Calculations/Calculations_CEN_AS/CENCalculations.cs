@@ -920,8 +920,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                     }
                 }
 
-                // Under the `DL_EN` method, a one-year working life rejects mechanical anchors
-                // outright. It rejects chemical anchors only when `TauS` is zero.
+                // Under AS 5216 (`DL_EN`), a 100-year working life rejects mechanical anchors
+                // outright. It rejects chemical anchors only when `TauS` (the 100-year set) is zero.
                 if (design.Actions.SelectedWorkingLifeValue == (int)Codes.WORKING_LIFE_VALUES.DLS_1_YEAR && design.Anchor.Classification.AnchorGroupId == (int)Codes.ANCHOR_GROUPS.MECHANICAL && Globals.Default.CurrentDesignMethodValue == (int)Codes.DESIGN_METHODS.DL_EN)
                 {
                     design.CanContinueCalculations = false;
