@@ -389,12 +389,13 @@ namespace DALRONO.TORMEREX.UIPresentation
                 {
                     TTo rawMat = new TTo();
                     // Four copy modes follow. Unit 2 with a design method other than 3 or 38
-                    // converts imperial to metric. Unit 2 with method 3 or 38 copies as-is. Any
-                    // other unit with a method other than 3 or 38 also copies as-is. Everything
-                    // else, including a null design method, converts metric to imperial.
+                    // converts imperial to metric. Unit 2 with method 3 or 38, or a metric view
+                    // (...UnitView, in mm, kN, MPa), copies as-is. Any other unit with a method
+                    // other than 3 or 38 also copies as-is. Everything else, including a null
+                    // design method, converts metric to imperial.
                     if (Globals.Default.ToCurrentDesignUnit == 2)
                     {
-                        if (Globals.Default.SelectedDesignMethod.Value != 3 && Globals.Default.SelectedDesignMethod.Value != 38)
+                        if (Globals.Default.SelectedDesignMethod.Value != 3 && Globals.Default.SelectedDesignMethod.Value != 38 && !typeof(TFrom).Name.EndsWith("UnitView"))
                         {
                             foreach (var propTo in toPropertyInfo)
                             {
@@ -433,15 +434,15 @@ namespace DALRONO.TORMEREX.UIPresentation
                                                     {
                                                         propTo.SetValue(rawMat, Convert.ToDouble(value));
                                                     }
+                                                    else if (propFrom.Name == "Embedment" && GetPropertyType(propTo) == "String")
+                                                    {
+                                                        // set up the property values for the list that we are working with (AnchorSize)
+                                                        propTo.SetValue(rawMat, value.ToString("R"));
+                                                    }
                                                     else if (GetPropertyType(propFrom) == "Double")
                                                     {
                                                         // set up the property values for the list that we are working with (AnchorSize)
                                                         propTo.SetValue(rawMat, Convert.ToDouble(value));
-                                                    }
-                                                    else if (propFrom.Name == "Embedment" && GetPropertyType(propFrom) == "String")
-                                                    {
-                                                        // set up the property values for the list that we are working with (AnchorSize)
-                                                        propTo.SetValue(rawMat, value.ToString("R"));
                                                     }
                                                     else
                                                     {
@@ -520,7 +521,13 @@ namespace DALRONO.TORMEREX.UIPresentation
                                             }
                                             else if (val is long || val is int || val is double)
                                             {
-                                                if (val is double)
+                                                // When the target is a string, a numeric Embedment is
+                                                // copied as text.
+                                                if (propFrom.Name == "Embedment" && GetPropertyType(propTo) == "String")
+                                                {
+                                                    propTo.SetValue(rawMat, Convert.ToString(val));
+                                                }
+                                                else if (val is double)
                                                 {
                                                     propTo.SetValue(rawMat, Convert.ToDouble(val));
                                                 }
@@ -638,7 +645,13 @@ namespace DALRONO.TORMEREX.UIPresentation
                                                 // converted from metric to imperial before they are
                                                 // stored.
                                                 var propAttributes = ExtensionMethods.GetPropertyAttributes(propTo);
-                                                if (propAttributes.Count > 0)
+                                                // When the target is a string, a numeric Embedment (the
+                                                // catalogue's, in in.) is copied as text without conversion.
+                                                if (propFrom.Name == "Embedment" && GetPropertyType(propTo) == "String")
+                                                {
+                                                    propTo.SetValue(rawMat, Convert.ToString(val));
+                                                }
+                                                else if (propAttributes.Count > 0)
                                                 {
                                                     // StrengthMinimum and StrengthMaximum are copied
                                                     // without unit conversion, as double.

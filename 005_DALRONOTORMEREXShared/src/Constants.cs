@@ -141,14 +141,14 @@ namespace DALRONO.TORMEREX.Shared
 		}
 
 		/// <summary>
-		/// The metric value is the imperial value converted from Fahrenheit to Celsius: (20 - 32) ×
-		/// 5/9 ≈ -6.667.
+		/// The least margin of the short-term over the long-term temperature. The metric value is the
+		/// imperial difference of 20 °F in Celsius degrees: 20 × 5/9 ≈ 11.11.
 		/// </summary>
 		public static double LongTermShortTermTemperature()
 		{
-			// This is a temperature, not a length, so it cannot be converted by scaling. Check any
-			// new value with the offset formula.
-			return Globals.Default.ToCurrentDesignUnit == (int)DisplayUnits.IP ? 20.0 : -6.667;
+			// This is a difference of temperatures, so it is converted by scaling alone, without the
+			// 32 °F offset.
+			return Globals.Default.ToCurrentDesignUnit == (int)DisplayUnits.IP ? 20.0 : 11.11;
 		}
 
 		public static double MaxTemp()

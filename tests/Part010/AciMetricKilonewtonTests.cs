@@ -1,6 +1,12 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
+using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.Shared;
+using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor;
 using Xunit;
 
 namespace Tormerex.Tests.Part010
@@ -87,6 +93,48 @@ namespace Tormerex.Tests.Part010
             Assert.Equal(17.400, bond.StrengthBasic, 0.005);
             Assert.Equal(41.749, bond.StrengthNominal, 0.005);
             Assert.Equal(27.137, bond.Capacity, 0.005);
+        }
+
+        [Theory]
+        [InlineData("43", "35", true)]
+        [InlineData("43", "31", false)]
+        public void AnAdhesiveAnchorsShortTermTemperatureIsAtLeastTheTwinsTwentyDegreesFahrenheitAboveTheLongTerm(string shortTerm, string longTerm, bool error)
+        {
+            // The margin is a difference of 20 F = 11.11 C: 43 C short-term against 35 C long-term (8 C) is too close, against 31 C (12 C) not.
+            Calculate(b => { EnConcreteConeTests.SelectAdhesive(b, 63.5); b.ShortTerm = shortTerm; b.LongTerm = longTerm; });
+            Assert.Equal(error, RectangularSlab.Instance._rectangularSlabBusinessObject.design.Errorskeys.Contains("LongTermShortTermTemperatureComparisionErrorMessage"));
+        }
+
+        [Fact]
+        public void AWedgeAnchorPickedInTheAnchorPanelIsTheImperialTwinsInKilonewtonsByHand()
+        {
+            // The 3/8 in. wedge at hnom 92.07 mm (hef 76.2 mm) picked in the selected-anchor panel (its sizes and its metric
+            // product rows), f'c 27.579 MPa (4000 psi).
+            var r = Calculate(b =>
+            {
+                var panel = typeof(userControlAnchorSelectorViewModelCBP);
+                var vm = RuntimeHelpers.GetUninitializedObject(panel);
+                var sizes = (IEnumerable<AnchorSize>)panel.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic).Single(m => m.Name == "LoadAnchorSizes" && m.GetParameters().Length == 2).Invoke(vm, new object[] { b.SelectedAnchor, b.SelectedAnchorMaterial });
+                var size = b.SelectedAnchorSize = sizes.Single(s => s.AnchorDisplaySize == "3/8");
+                size.AnchorSizeAdditionalPropertiesForMechanicalAnchors = (ObservableCollection<AnchorSizeAdditionalPropertiesForMechanicalAnchors>)panel.GetMethod("LoadAdditionalPropertiesForMechanicalAnchors", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(vm, new object[] { b.SelectedAnchor, b.SelectedAnchorMaterial, size, 0 });
+                var row = size.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors = size.AnchorSizeAdditionalPropertiesForMechanicalAnchors.Single(p => p.EmbedmentNominal == 92.07);
+                b.SelectedHnom = new DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Hnom { Name = "92.07", Value = 92.07 };
+                b.Hef = row.EmbedmentEffective;
+                b.BaseMaterialStrength = 27.579;
+            });
+
+            // ACI 318M-19 17.6.1.2: phi Nsa = 0.75 x 28.237 kN = 21.18 kN (the twin's 6,348 lb).
+            Assert.Equal(21.18, r.Tension.Steel.Capacity, 0.01);
+            // 17.6.2.2.1: Nb = 7.1 x sqrt(27.579) x 76.2^1.5 = 24.802 kN (the twin's 17 x sqrt(4000) x 3^1.5 = 5,586.8 lb = 24.851 kN,
+            // kc 7.1 for 17 x 0.4185); ANc/ANco = (152.4 + 2 x 114.3)^2 / (9 x 76.2^2) = 2.7778: Ncbg = 68.893 kN, phi 0.65: 44.78 kN.
+            Assert.Equal(24.802, r.Tension.BreakoutPryout.StrengthBasic, 0.001);
+            Assert.Equal(68.893, r.Tension.BreakoutPryout.StrengthNominal, 0.001);
+            Assert.Equal(44.78, r.Tension.Breakout.Capacity, 0.01);
+            // 17.6.3: Np,cr 17.348 kN x (27.579 / 17.2)^0.5 = 21.97 kN, phi 0.65: 14.28 kN (the twin's 3,900 x (4000 / 2500)^0.5 = 4,933 lb
+            // = 21.94 kN); 17.7.1: phi Vsa = 0.65 x 13.567 = 8.82 kN (3,050 lb).
+            Assert.Equal(21.97, r.Tension.Pullout.StrengthNominal, 0.01);
+            Assert.Equal(14.28, r.Tension.Pullout.Capacity, 0.01);
+            Assert.Equal(8.82, r.Shear.Steel.Capacity, 0.01);
         }
 
         [Fact]

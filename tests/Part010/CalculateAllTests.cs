@@ -81,6 +81,23 @@ namespace Tormerex.Tests.Part010
         }
 
         [Theory]
+        // The EN 1992-4 slab template, metric and US (calculate all reads its anchors from the DM tree), and the metric ACI one.
+        [InlineData("DefaultValuesforCENRectangularSlabMetric", 2, 3, "EN 1992-4:2018")]
+        [InlineData("DefaultValuesforCENRectangularSlab", 1, 3, "EN 1992-4:2018")]
+        [InlineData("DefaultValuesforCBPRectangularSlabMetric", 2, 40, "ACI 318-19")]
+        public void CalculateAllOfAnEnOrAMetricDesignListsTheCatalogueAnchors(string template, int unit, int method, string methodName)
+        {
+            ProgramFixture.OpenTemplate(template, unit, method, methodName);
+            Globals.Default.PlateAndAnchorData = RectangularSlab.Instance._rectangularSlabBusinessObject.PlateAndAnchorData;
+            var rows = ProgramFixture.CalculateAll().AnchorSize;
+
+            // The catalogue's two anchors, two sizes each, at two embedments each.
+            Assert.Equal(8, rows.Count);
+            Assert.All(rows.GroupBy(r => (r.AnchorFamilyId, r.AnchorDisplaySize)), g => Assert.Equal(2, g.Count()));
+            Assert.Equal(new[] { 101, 102 }, rows.Select(r => r.AnchorFamilyId).Distinct());
+        }
+
+        [Theory]
         // Top of deck: the template's 1/2 in. wedge at hnom 2.75 in. (hef 2.25 in., category 1), four anchors at 6 in.,
         // f'c 4000 psi cracked, N 2000 lb, V 600 lb. ACI 318-19 17.6.2: Nb = 17 x sqrt(4000) x 2.25^1.5 = 3,628.6 lb,
         // ANc / ANco = 12.75^2 / (9 x 2.25^2), Ncbg = 12,946.9 lb (phi 0.65); pryout kcp 1 x Ncbg (phi 0.70).

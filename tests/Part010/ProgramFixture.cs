@@ -145,10 +145,13 @@ namespace Tormerex.Tests.Part010
             }
             else
             {
-                vm.AnchorSize = Rows.ToObservableCollectionFromList<GetAnchorTreeDataForRectangularSlabAndTopOfDeckAllBMEView, AnchorData>(
-                    anchors.GetAnchorTreeDataForRectangularSlabAndTopOfDeck<GetAnchorTreeDataForRectangularSlabAndTopOfDeckAllBMEView>(
-                        DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedMethod.Value,
-                        Globals.Default.SelectedDesignMethod.Value, Globals.Default.DesignType, Globals.Default.BaseMaterialId));
+                // EN 1992-4 and AS 5216 designs read the DM view.
+                int method = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedMethod.Value;
+                vm.AnchorSize = Globals.Default.CurrentDesignMethodValue is 3 or 38
+                    ? Rows.ToObservableCollectionFromList<GetAnchorTreeDataForRectangularSlabAndTopOfDeckAllBMEDMView, AnchorData>(anchors.GetAnchorTreeDataForRectangularSlabAndTopOfDeck<GetAnchorTreeDataForRectangularSlabAndTopOfDeckAllBMEDMView>(
+                        method, Globals.Default.SelectedDesignMethod.Value, Globals.Default.DesignType, Globals.Default.BaseMaterialId))
+                    : Rows.ToObservableCollectionFromList<GetAnchorTreeDataForRectangularSlabAndTopOfDeckAllBMEView, AnchorData>(anchors.GetAnchorTreeDataForRectangularSlabAndTopOfDeck<GetAnchorTreeDataForRectangularSlabAndTopOfDeckAllBMEView>(
+                        method, Globals.Default.SelectedDesignMethod.Value, Globals.Default.DesignType, Globals.Default.BaseMaterialId));
                 vm.LoadTODMDatasets().Wait();
             }
             return vm;

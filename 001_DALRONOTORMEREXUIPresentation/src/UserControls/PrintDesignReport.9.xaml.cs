@@ -133,7 +133,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 // uses AnchorDiameter. Other groups leave Diameter at its default.
                 if (RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorGroupId == 2)
                 {
-                    competitorResultObject.Diameter = RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors.NominalDiameter;
+                    competitorResultObject.Diameter = RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedInsertSize.NominalDiameter;
                 }
                 else if (RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorGroupId == 3 &&
                     (RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 20 ||
@@ -175,7 +175,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 // to be changed together.
                 if (competitorCalculationResult.RectangularSlabBusinessObject.SelectedAnchor.AnchorGroupId == 2)
                 {
-                    competitorResultObject.CompetitorDiameter = competitorCalculationResult.RectangularSlabBusinessObject.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors.NominalDiameter;
+                    competitorResultObject.CompetitorDiameter = competitorCalculationResult.RectangularSlabBusinessObject.SelectedInsertSize.NominalDiameter;
                 }
                 else if (competitorCalculationResult.RectangularSlabBusinessObject.SelectedAnchor.AnchorGroupId == 3 &&
                     (competitorCalculationResult.RectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID == 20 ||

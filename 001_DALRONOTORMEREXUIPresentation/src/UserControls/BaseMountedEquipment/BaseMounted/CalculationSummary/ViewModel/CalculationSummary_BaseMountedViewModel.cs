@@ -192,7 +192,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                         if (obj.SelectedInsertSize != null)
                         {
                             BondInsertDiameter = Math.Round(obj.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors == null
-                                ? 0 : obj.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors.NominalDiameter, 3);
+                                ? 0 : obj.SelectedInsertSize.NominalDiameter, 3);
                         }
                     }
                     else

@@ -439,7 +439,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.CalculationSummary.Re
                             BondTau_Final = Math.Round(obj.design.Anchor.Attributes.Tau, 3);
                             // The insert diameter falls back to 0 when there is no selected insert
                             // size or it has no adhesive properties.
-                            BondInsertDiameter = obj.SelectedInsertSize != null && obj.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors != null ? Math.Round(obj.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors.NominalDiameter, 3) : 0;
+                            BondInsertDiameter = obj.SelectedInsertSize != null && obj.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors != null ? Math.Round(obj.SelectedInsertSize.NominalDiameter, 3) : 0;
                         }
                         else
                         {
