@@ -372,7 +372,7 @@ namespace DALRONO.TORMEREX.UIPresentation
         /// <summary>
         /// Copies matching public properties from each TFrom into a new TTo. Names are matched
         /// case-insensitively, and numbers are converted between unit systems depending on the
-        /// global design unit and design method. Any failing property logs, rethrows to the outer
+        /// global design unit and the source's units. Any failing property logs, rethrows to the outer
         /// catch, and the whole call returns null.
         /// </summary>
         public static ObservableCollection<TTo> ToObservableCollectionFromList<TFrom, TTo>(this List<TFrom> list) where TTo : new()
@@ -388,14 +388,14 @@ namespace DALRONO.TORMEREX.UIPresentation
                 foreach (var data in list)
                 {
                     TTo rawMat = new TTo();
-                    // Four copy modes follow. Unit 2 with a design method other than 3 or 38
-                    // converts imperial to metric. Unit 2 with method 3 or 38, or a metric view
-                    // (...UnitView, in mm, kN, MPa), copies as-is. Any other unit with a method
-                    // other than 3 or 38 also copies as-is. Everything else, including a null
-                    // design method, converts metric to imperial.
+                    // Four copy modes follow. Unit 2 converts imperial to metric, but a metric view
+                    // (...UnitView, in mm, kN, MPa) is copied as-is. Any other unit with a design
+                    // method copies as-is. A null design method converts metric to imperial. The
+                    // views of EN 1992-4 and AS 5216 designs (3, 38) are in in., lb and psi as the
+                    // others are (their metric twins are the ...Unit views too), so they take the same modes.
                     if (Globals.Default.ToCurrentDesignUnit == 2)
                     {
-                        if (Globals.Default.SelectedDesignMethod.Value != 3 && Globals.Default.SelectedDesignMethod.Value != 38 && !typeof(TFrom).Name.EndsWith("UnitView"))
+                        if (!typeof(TFrom).Name.EndsWith("UnitView"))
                         {
                             foreach (var propTo in toPropertyInfo)
                             {
@@ -563,7 +563,7 @@ namespace DALRONO.TORMEREX.UIPresentation
                             }
                         }
                     }
-                    else if (Globals.Default.SelectedDesignMethod != null && Globals.Default.SelectedDesignMethod.Value != 3 && Globals.Default.SelectedDesignMethod.Value != 38)
+                    else if (Globals.Default.SelectedDesignMethod != null)
                     {
                         foreach (var propTo in toPropertyInfo)
                         {

@@ -81,20 +81,47 @@ namespace Tormerex.Tests.Part010
         }
 
         [Theory]
-        // The EN 1992-4 slab template, metric and US (calculate all reads its anchors from the DM tree), and the metric ACI one.
-        [InlineData("DefaultValuesforCENRectangularSlabMetric", 2, 3, "EN 1992-4:2018")]
-        [InlineData("DefaultValuesforCENRectangularSlab", 1, 3, "EN 1992-4:2018")]
-        [InlineData("DefaultValuesforCBPRectangularSlabMetric", 2, 40, "ACI 318-19")]
-        public void CalculateAllOfAnEnOrAMetricDesignListsTheCatalogueAnchors(string template, int unit, int method, string methodName)
+        // The EN 1992-4 slab template, metric and US (calculate all reads its anchors from the DM tree), and the metric ACI one,
+        // each with its template anchor's utilisations by hand. EN 1992-4 (7.1), the 1/2 in. screw at hef 63.5 mm, no edges:
+        // NRk,c = 7.1 sqrt(28) 63.5^1.5 x 3.24 x 0.8175 = 50.354 kN: 4.4482 / (50.354 / 1.5) = 13.25 %; (7.35) steel in shear
+        // 0.556 / (27.357 / 1.5) = 3.05 %. The US twin (fck 4000 psi = 27.579 MPa, k1 17 = 7.114): NRk,c = 50.074 kN, 13.33 %;
+        // 125 / (6150 / 1.5) = 3.05 %. ACI 318M-19, the 1/2 in. wedge at hef 57.15 mm: Ncbg = 7.1 sqrt(28) 57.15^1.5 x 323.85^2 /
+        // (9 x 57.15^2) = 57.913 kN: 4.4482 / (0.65 x 57.913) = 11.82 %; pry-out 2.2241 / (0.70 x 57.913) = 5.49 %.
+        // And the 3/8 in. screw at hef 46.99 mm, where the pull-out takes the concrete's factor (f'c / 17.24 MPa)^0.5 = 1.2745:
+        // EN cone 7.1 sqrt(28) 46.99^1.5 x (293.37 / 140.97)^2 x 0.735 = 38.52 kN: 4.4482 / 25.68 = 17.32 % (the pull-out,
+        // 8.007 x 1.2745 / 1.5 = 6.80 kN, 16.35 %, does not govern); US twin 17.42 %; ACI 17.6.3, category 2:
+        // 1.11 / (0.55 x 8.007 x 1.2745 = 5.62) = 19.75 %.
+        [InlineData("DefaultValuesforCENRectangularSlabMetric", 2, 3, "EN 1992-4:2018", 13.25, 3.05, 17.32)]
+        [InlineData("DefaultValuesforCENRectangularSlab", 1, 3, "EN 1992-4:2018", 13.33, 3.05, 17.42)]
+        [InlineData("DefaultValuesforCBPRectangularSlabMetric", 2, 40, "ACI 318-19", 11.82, 5.49, 19.75)]
+        public void CalculateAllOfAnEnOrAMetricDesignListsTheCatalogueAnchorsAndTheTemplateAnchorsRowIsTheSingleDesign(string template, int unit, int method, string methodName, double tension, double shear, double shallowScrewTension)
         {
             ProgramFixture.OpenTemplate(template, unit, method, methodName);
-            Globals.Default.PlateAndAnchorData = RectangularSlab.Instance._rectangularSlabBusinessObject.PlateAndAnchorData;
-            var rows = ProgramFixture.CalculateAll().AnchorSize;
+            var slab = RectangularSlab.Instance;
+            var b = slab._rectangularSlabBusinessObject;
+            Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
+            b.IsFirstLoad = false;
+            b.CanCalculate = b.IsDataPopulationComplete = true;
+            slab.CalculateRectangularSlab();
+            Assert.Equal(tension, Math.Round(b.result.Tension.DCR * 100, 2));
+            Assert.Equal(shear, Math.Round(b.result.Shear.DCR * 100, 2));
+
+            var vm = ProgramFixture.CalculateAll();
+            vm.LoadNVIValues().Wait();
 
             // The catalogue's two anchors, two sizes each, at two embedments each.
+            var rows = vm.AnchorSize;
             Assert.Equal(8, rows.Count);
             Assert.All(rows.GroupBy(r => (r.AnchorFamilyId, r.AnchorDisplaySize)), g => Assert.Equal(2, g.Count()));
             Assert.Equal(new[] { 101, 102 }, rows.Select(r => r.AnchorFamilyId).Distinct());
+            // The template anchor's row, in the design's units, is its single design.
+            var own = rows.Single(r => r.AnchorFamilyId == b.SelectedAnchor.AnchorFamilyID && r.AnchorDisplaySize == b.SelectedAnchorSize.AnchorDisplaySize
+                && double.Parse(r.Embedment) == b.SelectedHnom.Value);
+            Assert.Equal(b.SelectedAnchorSize.AnchorDiameter, own.Diameter);
+            Assert.Equal(LocalizedText.Valid, own.IsValidAnchor);
+            Assert.Equal(new[] { $"{tension} %", $"{shear} %", $"{Math.Round(b.result.Interaction.Interact * 100, 2)} %" }, new[] { own.OutputValue1, own.OutputValue2, own.OutputValue3 });
+            var shallowScrew = rows.Where(r => r.AnchorFamilyId == 102 && r.AnchorDisplaySize == "3/8").OrderBy(r => double.Parse(r.Embedment)).First();
+            Assert.Equal($"{shallowScrewTension} %", shallowScrew.OutputValue1);
         }
 
         [Theory]

@@ -122,6 +122,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             FutaN = item.FutaN,
                             Nsa = item.Nsa,
                             nExp = item.nExpUc,
+                            nExpUc = item.nExpUc,
                             nExpCr = item.nExpCr,
                             nExpEq = item.nExpEq,
                             InstallationTorque = item.InstallationTorque,
@@ -223,6 +224,16 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             WasherFamilyID = item.WasherFamilyID ?? 0
                         }));
 
+                        // The catalogue's rows are in in., lb and psi (the view has no metric twin, only metric
+                        // k factors): a metric design takes them in mm, kN and MPa, the units of its tree rows and
+                        // of the single design's rows (vw_LoadAdditionalPropertiesForMechanicalAnchorsUnit).
+                        if (Globals.Default.CurrentDesignUnit == 2)
+                        {
+                            foreach (var row in additionalPropertiesForMechanicalAnchors)
+                            {
+                                ToMetric(row);
+                            }
+                        }
                     }
 
                     // additionalPropertiesForMechanicalAnchors is a member field, not a local. Its
@@ -356,6 +367,28 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
             }
         }
         #endregion
+
+        /// <summary>
+        /// A catalogue row's lengths, areas, forces, stresses and M0Rk,s from in., in2, lb, psi and lb in
+        /// to mm, mm2, kN, MPa and kN m, converted as the loader converts the tree rows (the embedments are the keys they match).
+        /// </summary>
+        private static void ToMetric(AnchorSizeAdditionalPropertiesForMechanicalAnchors row)
+        {
+            void Scale(Func<double, double> convert, params string[] names)
+            {
+                foreach (var property in names.Select(name => row.GetType().GetProperty(name)))
+                    property.SetValue(row, convert((double)property.GetValue(row)));
+            }
+            Scale(v => UnitsNet.Length.FromInches(v).Millimeters, "AnchorDiameter", "AnchorDiameterInsert", "AnchorDiameterFixture", "NominalDiameter",
+                "EmbedmentNominal", "EmbedmentEffective", "HoleDepth", "AnchorLength", "AnchorLengthEffective", "Hmin", "Cmin", "SminC", "Smin", "CminS",
+                "Cac", "CcrN", "ScrN", "CcrSP", "ScrSP", "DispDlsN", "DispDlsV", "DispUlsN", "DispUlsV", "Clearance", "DistanceF", "DistanceFMin",
+                "DistanceFMax", "DistanceC", "DistanceCMin", "DistanceCMax", "DistanceH", "DistanceHMin", "DistanceHMax", "DistanceAH", "DistanceAD",
+                "NutHeight", "WidthAcrossCorners", "WidthAcrossFlats", "WasherOD", "WasherThickness");
+            Scale(v => UnitsNet.Area.FromSquareInches(v).SquareMillimeters, "AseN", "AseV", "Abrg", "EffectiveSteelArea", "BearingArea");
+            Scale(v => UnitsNet.Force.FromPoundsForce(v).Kilonewtons, "Nsa", "Vsa", "VsaEq", "VsaEqC2", "NpUncr", "NpCr", "NpEq", "NpEqC2");
+            Scale(v => UnitsNet.Pressure.FromPoundsForcePerSquareInch(v).Megapascals, "FutaN", "FutaV", "FyaN", "FyaV", "MaterialYield", "MaterialUltimate", "TestStrength");
+            Scale(v => UnitsNet.Torque.FromPoundForceInches(v).KilonewtonMeters, "M0Rks");
+        }
         #endregion
     }
 }
