@@ -784,16 +784,15 @@ namespace DALRONO.TORMEREX.Shared
                 foreach (var itemFrom in list)
                 {
                     var objTo = new TTo();
-                    // Metric design, neither masonry nor EN/AS, an imperial view: the source values are imperial. Numbers
+                    // Metric design, non-masonry method, an imperial view: the source values are imperial. Numbers
                     // whose target property has a quantity attribute are converted to metric.
                     if (Globals.Default.ToCurrentDesignUnit == (int)UnitSystem.Metric)// Getting in imperial, so converting to metric required
                     {
 
-                        // Metric design with a masonry method, or an EN 1992-4 / AS 5216 design (3, 38),
-                        // whose metric views hold metric values (as the UI's copy of this method does), or a
-                        // metric view (...UnitView, in mm, kN, MPa): values are copied without unit conversion.
+                        // Metric design with a masonry method, or a metric view (...UnitView, in mm, kN, MPa):
+                        // values are copied without unit conversion (as the UI's copy of this method does).
                         if (Globals.Default.SelectedDesignMethod.Value != (int)EnumReference.CBPDesignMethodType.MasonryANDEmbedmentANDProfile && Globals.Default.SelectedDesignMethod.Value != (int)EnumReference.CBPDesignMethodType.Masonry
-                            && Globals.Default.SelectedDesignMethod.Value != 3 && Globals.Default.SelectedDesignMethod.Value != 38 && !typeof(TFrom).Name.EndsWith("UnitView"))
+                            && !typeof(TFrom).Name.EndsWith("UnitView"))
                         {
                             foreach (var propTo in propsTo)
                             {
