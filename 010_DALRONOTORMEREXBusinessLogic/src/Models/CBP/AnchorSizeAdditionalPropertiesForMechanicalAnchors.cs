@@ -1057,7 +1057,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
             }
         }
 
-        [Quantity(QuantityAttribute.QuantityType.Length, -1)]
         /// <summary>
         /// Temperature range, concrete state and state code (Sts) a catalogue row is approved for;
         /// the comparison report prefers the row matching the design's. Lookups.db's rows carry
@@ -1067,6 +1066,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
         public string ConcreteState { get; set; }
         public int Sts { get; set; }
 
+        [Quantity(QuantityAttribute.QuantityType.Length, -1)]
         public double Hmin
         {
             get { return _hmin; }
