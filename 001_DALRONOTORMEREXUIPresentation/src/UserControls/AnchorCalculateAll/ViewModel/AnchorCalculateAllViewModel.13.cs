@@ -99,6 +99,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             FutaN = item.FutaN,
                             Nsa = item.Nsa,
                             nExp = item.nExpUc,
+                            nExpUc = item.nExpUc,
                             nExpCr = item.nExpCr,
                             nExpEq = item.nExpEq,
                             InstallationTorque = item.InstallationTorque,
@@ -199,6 +200,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             NutFamilyID = item.NutFamilyID != null ? (int)item.NutFamilyID : 0,
                             WasherFamilyID = item.WasherFamilyID != null ? (int)item.WasherFamilyID : 0
                         }));
+                        // The catalogue's rows in a metric design's units, as the slab's calculate all takes them.
+                        if (Globals.Default.CurrentDesignUnit == 2)
+                        {
+                            foreach (var row in additionalPropertiesForMechanicalAnchors)
+                            {
+                                ToMetric(row);
+                            }
+                        }
                     }
 
 
