@@ -521,13 +521,7 @@ namespace DALRONO.TORMEREX.UIPresentation
                                             }
                                             else if (val is long || val is int || val is double)
                                             {
-                                                // When the target is a string, a numeric Embedment is
-                                                // copied as text.
-                                                if (propFrom.Name == "Embedment" && GetPropertyType(propTo) == "String")
-                                                {
-                                                    propTo.SetValue(rawMat, Convert.ToString(val));
-                                                }
-                                                else if (val is double)
+                                                if (val is double)
                                                 {
                                                     propTo.SetValue(rawMat, Convert.ToDouble(val));
                                                 }
@@ -645,13 +639,7 @@ namespace DALRONO.TORMEREX.UIPresentation
                                                 // converted from metric to imperial before they are
                                                 // stored.
                                                 var propAttributes = ExtensionMethods.GetPropertyAttributes(propTo);
-                                                // When the target is a string, a numeric Embedment (the
-                                                // catalogue's, in in.) is copied as text without conversion.
-                                                if (propFrom.Name == "Embedment" && GetPropertyType(propTo) == "String")
-                                                {
-                                                    propTo.SetValue(rawMat, Convert.ToString(val));
-                                                }
-                                                else if (propAttributes.Count > 0)
+                                                if (propAttributes.Count > 0)
                                                 {
                                                     // StrengthMinimum and StrengthMaximum are copied
                                                     // without unit conversion, as double.
