@@ -91,12 +91,13 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             if (size != null)
             {
                 MapSizes(size, design);
-                // The catalogue's cmin and smin under the design's names, as calculate-all's mappings set them
-                // (ComputePoint below moves them only between two pairs).
                 if (size.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors is { } mechanical)
+                {
+                    // The catalogue's cmin and smin under the design's names, as calculate-all's mappings set them
+                    // (ComputePoint below moves them only between two pairs).
                     (design.Anchor.Attributes.MinSpacing, design.Anchor.Attributes.MinEdging) = (mechanical.Cmin, mechanical.Smin);
-                if (size.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors != null)
-                    MapMechanicalProperties(size.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors, design);
+                    MapMechanicalProperties(mechanical, design);
+                }
             }
             if (insert != null && design.Anchor.Classification.AnchorGroupId != 1
                 && insert.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors != null)
