@@ -78,8 +78,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 }
                 else if (design.Anchor.Classification.AnchorGroupId == 1)
                 {
-                    // A metric product M0Rk,s is in kN·m; the computed ones above are in kN·mm.
-                    VarM0RKs = design.Anchor.Attributes.M0Rks * (design.Details.UnitId == 1 ? 1 : 1000);
+                    // A product M0Rk,s is in kN·m (a design in US units is calculated as its metric twin);
+                    // the computed ones above are in kN·mm.
+                    VarM0RKs = design.Anchor.Attributes.M0Rks * 1000;
                 }
                 else if (design.Anchor.Classification.AnchorGroupId == 2) // Designation as mechanical anchors
                 {
