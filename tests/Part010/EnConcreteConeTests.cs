@@ -131,6 +131,21 @@ namespace Tormerex.Tests.Part010
             Assert.Equal(steelShear, r.Shear.Steel.Capacity, 0.01);
         }
 
+        [Fact]
+        public void TheReversedShearIsTheCaseEnteredReversed()
+        {
+            // fck 30 MPa, an edge 90 mm beyond the +x anchors, Vx -5 kN (away from it), load reversal X 1.0, calculated
+            // with the reversal as the project report does: the reversed case (Vx +5 kN, towards the edge) governs.
+            var b = Calculate(b => { b.SelectedHnom = null; b.BaseMaterialStrength = 30; b.EdgeCxPlus = "90"; b.ForceXAxis = -5; b.LoadReversalX = 1.0; })._rectangularSlabBusinessObject;
+            var setup = new DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.CalculationSetup(b);
+            var r = new DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_CEN_AS.CENCalculations(setup.design, setup.force, true).result;
+
+            // (7.41) alpha = 0.1 (63.5/90)^0.5 = 0.08400, beta = 0.1 (12.7/90)^0.2 = 0.06759: V0Rk,c = 1.7 x 12.7^alpha x
+            // 63.5^beta x sqrt(30) x 90^1.5 = 13.030 kN; Ac,V / A0c,V = (152.4 + 270) x 135 / (4.5 x 90^2) = 1.5644;
+            // VRd,c = 13.030 x 1.5644 / 1.5 = 13.590 kN; 5 / 13.590 = 0.3679, as the design entered with Vx +5 kN.
+            Assert.Equal(0.3679, r.Shear.DCR, 4);
+        }
+
         /// <summary>
         /// The 3/8 in. threaded rod in the PBM-E500 adhesive at the embedment hef, picked as the anchor, insert and
         /// embedment selectors pick it (the dry hole's row); the C1 and C2 bond sets of that row are alike (6.21 MPa,

@@ -188,7 +188,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
         /// Results are rebuilt from scratch on every call. Any earlier result has to be copied
         /// before this is called, which is what `CalculateReversal` does.
         /// </summary>
-        public void Calculate()
+        public void Calculate(bool calcForces = true)
         {
             // A fresh result keeps values from an earlier call, such as the forward case, from
             // leaking into this one.
@@ -196,7 +196,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
 
             // This seeds the tension and shear demands. The gates below use `Demand > 0`, so a
             // zero or failed force resolution skips the tension and shear sections entirely.
-            ComputeForces();
+            // The reversal passes false: its force is already resolved and only seeds the demands.
+            if (calcForces) ComputeForces(); else ComputeDemand();
 
             try
             {
@@ -441,11 +442,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
 
                 var forceOld = force;
 
-                // `Calculate` reads `this.force`, so it has to be swapped in first. `Calculate`
-                // itself calls `ComputeForces`, which rebuilds the force from `this.design`.
+                // `Calculate` reads `this.force`, so it has to be swapped in first. Passing false
+                // keeps it instead of rebuilding the force from the unreversed `this.design`.
                 force = forceCloned;
 
-                Calculate();
+                Calculate(false);
 
                 // On a tie, the forward case is kept. The reversed case replaces it only when its
                 // DCR sum is strictly larger.
