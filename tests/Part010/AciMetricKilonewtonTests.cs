@@ -95,6 +95,45 @@ namespace Tormerex.Tests.Part010
             Assert.Equal(27.137, bond.Capacity, 0.005);
         }
 
+        /// <summary>
+        /// The 3/8 in. PBM-E500 rod at hef 90 mm, f'c 30 MPa (cracked), h 203.2 mm; six anchors at x = -101.6/0/101.6 mm,
+        /// y = +-76.2 mm on a 25.4 mm standoff without grout (the anchors alone take the loads), edges 101.6 mm beyond them on -x
+        /// and 177.8 mm on +y; N 17.793 kN, Vx 2.669 kN, Vy 4.003 kN, Mx 0.4519 kN m, My 0.6779 kN m (the imperial twin's 4,000,
+        /// 600 and 900 lb, 4,000 and 6,000 lb in).
+        /// </summary>
+        private static void SixAdhesiveAnchors(DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.RectangularSlabBusinessObject b)
+        {
+            EnConcreteConeTests.SelectAdhesive(b, 90);
+            var points = b.PlateAndAnchorData.holeData.listAnchorPoints;
+            points.Clear();
+            points.AddRange(new[] { -101.6, 0, 101.6 }.SelectMany(x => new[] { -76.2, 76.2 }.Select(y => new AnchorPoint { X = x, Y = y })));
+            b.BaseMaterialStrength = 30;
+            b.BaseMaterialThickness = 203.2;
+            b.EdgeCxMinus = "101.6";
+            b.EdgeCyPlus = "177.8";
+            b.SelectedStandoffType = new DALRONO.TORMEREX.BusinessLogic.Models.StandoffType { Value = 3, Name = "Standoff without grout" };
+            b.StandoffDistance = 25.4;
+            (b.ForceZAxis, b.ForceXAxis, b.ForceYAxis) = (17.7929, 2.66893, 4.0034);
+            (b.MomentXAxis, b.MomentYAxis) = (0.451939, 0.677908);
+        }
+
+        [Fact]
+        public void AnAdhesiveGroupsBondTakesPsiEcNaOnceByHand()
+        {
+            var bond = Calculate(SixAdhesiveAnchors).Tension.Bond;
+
+            // ACI 318M-19 17.6.5, tau x (30 / 17.24)^0.5 = x 1.31914: (17.6.5.2.1) Nba = 9.5506 x pi x 9.525 x 90 = 25.721 kN;
+            // (17.6.5.1.2b) cNa = 95.25 x (16.832 / 7.6)^0.5 = 141.75 mm; ANa = (101.6 + 203.2 + 141.75) x (152.4 + 2 x 141.75) =
+            // 194,654 mm2, ANao = 283.50^2 = 80,375 mm2. All six anchors in tension (the least 2.9655 - 451.94 x 76.2 / 34,839 -
+            // 677.91 x 101.6 / 41,290 = 0.309 kN), by statics e'N = My/N = 38.1 mm and Mx/N = 25.4 mm: (17.6.5.3.1) psi_ec,Na =
+            // 1 / (1 + 38.1/141.75) x 1 / (1 + 25.4/141.75) = 0.78816 x 0.84804 = 0.66839; psi_ed,Na = 0.7 + 0.3 x 101.6/141.75 =
+            // 0.91502, psi_cp,Na = 1 (cracked). (17.6.5.1b) has no group factor: Nag = 2.42183 x 0.66839 x 0.91502 x 25.721 =
+            // 38.10 kN (not 25.46 kN, psi_ec,Na twice), phi 0.65: 24.76 kN.
+            Assert.Equal(0.6684, bond.PsiEC, 4);
+            Assert.Equal(38.10, bond.StrengthNominal, 0.01);
+            Assert.Equal(24.76, bond.Capacity, 0.01);
+        }
+
         [Theory]
         [InlineData("43", "35", true)]
         [InlineData("43", "31", false)]

@@ -134,8 +134,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             return Math.Min(1, 1 / (1 + ex / reach)) * Math.Min(1, 1 / (1 + ey / reach));
         }
 
-        /// <summary>ψec,Na (17.6.5.3.1) with cNa.</summary>
-        public static double ComputePsiG(Design design, Force force) => ComputePsiECN(design, force, 0, true, true);
+        /// <summary>Group factor of bond: 1, ACI 318 has none (ψec,Na, 17.6.5.3.1, is PsiEC).</summary>
+        public static double ComputePsiG(Design design, Force force) => 1;
 
         /// <summary>
         /// Eccentricity of the tension (or shear) resultant from the centroid of the loaded anchors
