@@ -134,6 +134,25 @@ namespace Tormerex.Tests.Part010
             Assert.Equal(24.76, bond.Capacity, 0.01);
         }
 
+        [Fact]
+        public void AnAdhesiveGroupsShearBreakoutIsTheImperialTwinsInKilonewtonsByHand()
+        {
+            var r = Calculate(SixAdhesiveAnchors);
+
+            // ACI 318M-19 17.7.2, towards the +y edge, front row ca1 = 177.8 mm, da 9.525 mm (not the row's 0.375 in.), le = 8 da =
+            // 76.2 mm: Vb = 0.58 x 8^0.2 x 9.525^0.5 x 30^0.5 x 177.8^1.5 = 35.23 kN (3.75 x 30^0.5 x 177.8^1.5 = 48.70 kN);
+            // AVc = (101.6 + 203.2 + 266.7) x 203.2 = 116,129 mm2, AVco = 4.5 x 177.8^2 = 142,257 mm2, psi_ed,V = 0.7 + 0.3 x
+            // 101.6/266.7 = 0.81429, psi_h,V = (266.7/203.2)^0.5 = 1.14564: Vcbg = 0.81633 x 0.81429 x 1.14564 x 35.23 = 26.83 kN.
+            // The twin: Vb = 7 x 8^0.2 x 0.375^0.5 x 4351^0.5 x 7^1.5 = 7,937.4 lb = 35.31 kN, Vcbg = 180/220.5 x 0.81429 x
+            // 1.14564 x 7,937.4 = 6,044.6 lb = 26.89 kN (0.58 for 7 x 0.0830 = 0.581).
+            Assert.Equal(35.23, r.Shear.Breakout.StrengthBasic, 0.01);
+            Assert.Equal(26.83, r.Shear.Breakout.StrengthNominal, 0.01);
+            Assert.InRange(r.Shear.Breakout.StrengthNominal / (6044.6 / 224.809), 0.997, 1.003);
+            // The uncracked bond stress's limit (17.6.5.1.2) kc,uncr (hef f'c)^0.5 / (pi da) = 10 x 51.96 / 29.92 = 17.36 MPa
+            // (the twin's 24 x (3.543 x 4351)^0.5 / (pi x 0.375) = 2,529.5 psi).
+            Assert.Equal(17.36, RectangularSlab.Instance._rectangularSlabBusinessObject.design.Anchor.Attributes.TauLimit, 0.01);
+        }
+
         [Theory]
         [InlineData("43", "35", true)]
         [InlineData("43", "31", false)]

@@ -85,7 +85,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
                 }
 
                 // CALCULATE THE TAU LIMIT USING Kc AND NOMINAL DIAMETER
-                var TauCalc = insertMaterialProp.KcUncracked * Math.Sqrt(design.Anchor.Attributes.EmbedmentEffective * design.Member.Strength) / (3.141592653589793 * insertMaterialProp.NominalDiameter);
+                var TauCalc = insertMaterialProp.KcUncracked * Math.Sqrt(design.Anchor.Attributes.EmbedmentEffective * design.Member.Strength) / (3.141592653589793 * design.Anchor.Attributes.DiameterNominal);
                 double tauLimit = TauCalc;
 
                 // [1.6] CALCULATE THE FINAL ALLOWABLE STRENGTH

@@ -179,7 +179,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
                 D.Anchor.Attributes.Kcr = adhesiveProperties.KcCracked;
                 D.Anchor.Attributes.Category = adhesiveProperties.Category;
                 D.Anchor.Attributes.PhiBond = adhesiveProperties.Phi;
-                D.Anchor.Attributes.DiameterNominal = adhesiveProperties.NominalDiameter;
+                D.Anchor.Attributes.DiameterNominal = (double)BusinessObject.SelectedInsertSize.NominalDiameter;
                 D.Anchor.Attributes.IsBrittle = adhesiveProperties.IsBrittle;
                 D.Anchor.Attributes.EffectiveSteelArea = adhesiveProperties.EffectiveSteelArea;
                 D.Anchor.Attributes.MaterialYield = adhesiveProperties.MaterialYield;
