@@ -30,11 +30,13 @@ namespace Tormerex.Tests.Part010
             return slab;
         }
 
-        [Fact]
-        public void TheConcreteConeIsEquation71ByHand()
+        [Theory]
+        [InlineData(3)]
+        [InlineData(38)]
+        public void TheConcreteConeIsEquation71ByHand(int method)
         {
-            // No embedment picked from the list: hef is the size's 63.5 mm (ccr,N 95.25, scr,N 190.5 mm).
-            var slab = Calculate(b => b.SelectedHnom = null);
+            // No embedment picked from the list: hef is the size's 63.5 mm (ccr,N 95.25, scr,N 190.5 mm). EN 1992-4 (3) or AS 5216 (38).
+            var slab = Calculate(b => b.SelectedHnom = null, method: method);
             var breakout = slab._rectangularSlabBusinessObject.result.Tension.Breakout;
 
             // EN 1992-4 (7.2): N0Rk,c = k1 sqrt(fck) hef^1.5 = 7.1 x sqrt(28) x 63.5^1.5 = 19,010.7 N = 19.01 kN.
@@ -50,7 +52,7 @@ namespace Tormerex.Tests.Part010
             // Table 4.1: gamma_Mc = gamma_c gamma_inst = 1.5 x 1.0 (the product's gamma_inst).
             Assert.Equal(1.5, breakout.GammaN, 6);
 
-            // The pry-out takes the same cone: (7.39c) VRk,cp = k8 NRk,c = 2 x 50.35 kN.
+            // The pry-out takes the same cone: (7.39c) VRk,cp = k8 NRk,c = 2 x 50.35 kN, under AS 5216 too (no further factor).
             Assert.Equal(100.7, slab._rectangularSlabBusinessObject.result.Shear.Pryout.StrenghtNominal, 1);
             // EN 1992-4 Table 7.3: the concrete ratios interact with the exponent 1.5.
             Assert.Equal(1.5, slab._rectangularSlabBusinessObject.result.Interaction.Exponent);

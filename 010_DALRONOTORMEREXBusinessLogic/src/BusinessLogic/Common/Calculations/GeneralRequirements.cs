@@ -541,8 +541,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         /// <summary>ψre,V (7.47): 1.0 without edge reinforcement.</summary>
         public static double CENSelectPSIREV(Design design) => design.Member.IsReinforcedSupplemental ? 1.4 : 1.0;
 
-        /// <summary>Resistance factor of pry-out: 1.0 (EN 1992-4), 0.75 under AS 5216's capacity reduction.</summary>
-        public static double CENComputeRFactor(Design design) => design.Details.MethodId == 38 ? 0.75 : 1.0;
+        /// <summary>Resistance factor of pry-out: 1.0; (7.39c) has none, and AS 5216 takes EN 1992-4's pry-out.</summary>
+        public static double CENComputeRFactor(Design design) => 1.0;
 
         #endregion
     }
