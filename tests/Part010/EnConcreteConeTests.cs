@@ -112,7 +112,8 @@ namespace Tormerex.Tests.Part010
         [InlineData(1, "2", 15.51, 18.238)]
         [InlineData(9, "1", 9.33, 6.589)]
         [InlineData(10, "1", 9.33, 6.589)]
-        public void EachLoadStateTakesItsOwnValuesStaticInUncrackedConcreteTheSeismicCategoriesInCracked(int loadState, string concreteState, double pullout, double steelShear)
+        [InlineData(10, "1", 9.33, 5.10, 18.0)]
+        public void EachLoadStateTakesItsOwnValuesStaticInUncrackedConcreteTheSeismicCategoriesInCracked(int loadState, string concreteState, double pullout, double steelShear, double vsaEqC2 = 0)
         {
             // The actions screen's load states (1 static, 9 C1, 10 C2), an edge 100 mm beyond the +x anchors.
             var slab = Calculate(b =>
@@ -121,6 +122,7 @@ namespace Tormerex.Tests.Part010
                 b.EdgeCxPlus = "100";
                 b.SelectedLoadState = LoadState.GetLoadStates().Single(s => s.Value == loadState);
                 b.SelectedState = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State.GetStates(false).Single(s => s.Value == concreteState);
+                if (vsaEqC2 > 0) b.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors.VsaEqC2 = vsaEqC2;
             });
             var r = slab._rectangularSlabBusinessObject.result;
             Assert.Empty(slab._rectangularSlabBusinessObject.design.Errorskeys);
@@ -128,7 +130,8 @@ namespace Tormerex.Tests.Part010
             // Static, uncracked: N0Rk,p = 18.24 kN (4,100 lb) x (28 / 17.2)^0.5 = 23.27 kN; / 1.5 = 15.51 kN;
             // VRk,s = 27.357 kN / 1.5 = 18.238 kN. C1 and C2, cracked (Annex C, (C.8)): NRk,p,eq = alpha_eq 0.85 (group)
             // x 12.9 kN x 1.2759 = 13.99 kN; / 1.5 = 9.33 kN; VRk,s,eq = alpha_gap 0.5 x alpha_eq 0.85 x 23.255 kN
-            // (the product's C1 and C2 value) = 9.883 kN; / 1.5 = 6.589 kN.
+            // (the product's C1 and C2 value) = 9.883 kN; / 1.5 = 6.589 kN. A row whose C2 value differs (VRk,s,eq,C2 18.0 kN):
+            // C2 takes it, 0.5 x 0.85 x 18.0 = 7.65 kN; / 1.5 = 5.10 kN.
             Assert.Equal(pullout, r.Tension.Pullout.Capacity, 0.01);
             Assert.Equal(steelShear, r.Shear.Steel.Capacity, 0.01);
         }

@@ -76,6 +76,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             {
                 D.Anchor.Attributes.StrengthSteelN = properties.Nsa;
                 D.Anchor.Attributes.StrengthSteelVe = properties.VsaEq;
+                D.Anchor.Attributes.StrengthSteelVeC2 = properties.VsaEqC2;
                 D.Anchor.Attributes.StrengthSteelVn = properties.Vsa;
                 D.Anchor.Attributes.MinThickness = properties.Hmin;
                 D.Anchor.Attributes.AreaSteelN = properties.AseN;
