@@ -30,11 +30,13 @@ namespace Tormerex.Tests.Part010
             return slab;
         }
 
-        [Fact]
-        public void TheConcreteConeIsEquation71ByHand()
+        [Theory]
+        [InlineData(3)]
+        [InlineData(38)]
+        public void TheConcreteConeIsEquation71ByHand(int method)
         {
-            // No embedment picked from the list: hef is the size's 63.5 mm (ccr,N 95.25, scr,N 190.5 mm).
-            var slab = Calculate(b => b.SelectedHnom = null);
+            // No embedment picked from the list: hef is the size's 63.5 mm (ccr,N 95.25, scr,N 190.5 mm). EN 1992-4 (3) or AS 5216 (38).
+            var slab = Calculate(b => b.SelectedHnom = null, method: method);
             var breakout = slab._rectangularSlabBusinessObject.result.Tension.Breakout;
 
             // EN 1992-4 (7.2): N0Rk,c = k1 sqrt(fck) hef^1.5 = 7.1 x sqrt(28) x 63.5^1.5 = 19,010.7 N = 19.01 kN.
@@ -50,7 +52,7 @@ namespace Tormerex.Tests.Part010
             // Table 4.1: gamma_Mc = gamma_c gamma_inst = 1.5 x 1.0 (the product's gamma_inst).
             Assert.Equal(1.5, breakout.GammaN, 6);
 
-            // The pry-out takes the same cone: (7.39c) VRk,cp = k8 NRk,c = 2 x 50.35 kN.
+            // The pry-out takes the same cone: (7.39c) VRk,cp = k8 NRk,c = 2 x 50.35 kN, under AS 5216 too (no further factor).
             Assert.Equal(100.7, slab._rectangularSlabBusinessObject.result.Shear.Pryout.StrenghtNominal, 1);
             // EN 1992-4 Table 7.3: the concrete ratios interact with the exponent 1.5.
             Assert.Equal(1.5, slab._rectangularSlabBusinessObject.result.Interaction.Exponent);
@@ -110,7 +112,8 @@ namespace Tormerex.Tests.Part010
         [InlineData(1, "2", 15.51, 18.238)]
         [InlineData(9, "1", 9.33, 6.589)]
         [InlineData(10, "1", 9.33, 6.589)]
-        public void EachLoadStateTakesItsOwnValuesStaticInUncrackedConcreteTheSeismicCategoriesInCracked(int loadState, string concreteState, double pullout, double steelShear)
+        [InlineData(10, "1", 9.33, 5.10, 18.0)]
+        public void EachLoadStateTakesItsOwnValuesStaticInUncrackedConcreteTheSeismicCategoriesInCracked(int loadState, string concreteState, double pullout, double steelShear, double vsaEqC2 = 0)
         {
             // The actions screen's load states (1 static, 9 C1, 10 C2), an edge 100 mm beyond the +x anchors.
             var slab = Calculate(b =>
@@ -119,6 +122,7 @@ namespace Tormerex.Tests.Part010
                 b.EdgeCxPlus = "100";
                 b.SelectedLoadState = LoadState.GetLoadStates().Single(s => s.Value == loadState);
                 b.SelectedState = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State.GetStates(false).Single(s => s.Value == concreteState);
+                if (vsaEqC2 > 0) b.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors.VsaEqC2 = vsaEqC2;
             });
             var r = slab._rectangularSlabBusinessObject.result;
             Assert.Empty(slab._rectangularSlabBusinessObject.design.Errorskeys);
@@ -126,7 +130,8 @@ namespace Tormerex.Tests.Part010
             // Static, uncracked: N0Rk,p = 18.24 kN (4,100 lb) x (28 / 17.2)^0.5 = 23.27 kN; / 1.5 = 15.51 kN;
             // VRk,s = 27.357 kN / 1.5 = 18.238 kN. C1 and C2, cracked (Annex C, (C.8)): NRk,p,eq = alpha_eq 0.85 (group)
             // x 12.9 kN x 1.2759 = 13.99 kN; / 1.5 = 9.33 kN; VRk,s,eq = alpha_gap 0.5 x alpha_eq 0.85 x 23.255 kN
-            // (the product's C1 and C2 value) = 9.883 kN; / 1.5 = 6.589 kN.
+            // (the product's C1 and C2 value) = 9.883 kN; / 1.5 = 6.589 kN. A row whose C2 value differs (VRk,s,eq,C2 18.0 kN):
+            // C2 takes it, 0.5 x 0.85 x 18.0 = 7.65 kN; / 1.5 = 5.10 kN.
             Assert.Equal(pullout, r.Tension.Pullout.Capacity, 0.01);
             Assert.Equal(steelShear, r.Shear.Steel.Capacity, 0.01);
         }

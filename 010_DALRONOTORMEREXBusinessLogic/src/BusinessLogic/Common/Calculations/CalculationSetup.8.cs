@@ -76,6 +76,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             {
                 D.Anchor.Attributes.StrengthSteelN = properties.Nsa;
                 D.Anchor.Attributes.StrengthSteelVe = properties.VsaEq;
+                D.Anchor.Attributes.StrengthSteelVeC2 = properties.VsaEqC2;
                 D.Anchor.Attributes.StrengthSteelVn = properties.Vsa;
                 D.Anchor.Attributes.MinThickness = properties.Hmin;
                 D.Anchor.Attributes.AreaSteelN = properties.AseN;
@@ -179,7 +180,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
                 D.Anchor.Attributes.Kcr = adhesiveProperties.KcCracked;
                 D.Anchor.Attributes.Category = adhesiveProperties.Category;
                 D.Anchor.Attributes.PhiBond = adhesiveProperties.Phi;
-                D.Anchor.Attributes.DiameterNominal = adhesiveProperties.NominalDiameter;
+                D.Anchor.Attributes.DiameterNominal = (double)BusinessObject.SelectedInsertSize.NominalDiameter;
                 D.Anchor.Attributes.IsBrittle = adhesiveProperties.IsBrittle;
                 D.Anchor.Attributes.EffectiveSteelArea = adhesiveProperties.EffectiveSteelArea;
                 D.Anchor.Attributes.MaterialYield = adhesiveProperties.MaterialYield;
