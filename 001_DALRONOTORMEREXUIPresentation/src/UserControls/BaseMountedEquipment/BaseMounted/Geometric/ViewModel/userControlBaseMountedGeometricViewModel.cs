@@ -810,6 +810,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     case BMEProperties.RectangularEquipmentHeight_Overall3D:
                         BaseMounted.Instance.CalculateBaseMounted();
                         break;
+                    case BMEProperties.EdgeCxMinus_Overall3D:
+                    case BMEProperties.EdgeCxPlus_Overall3D:
+                    case BMEProperties.EdgeCyMinus_Overall3D:
+                    case BMEProperties.EdgeCyPlus_Overall3D:
+                        userControl3DBME.Instance.OnVauesReceived(propertyName);
+                        BaseMounted.Instance.CalculateBaseMounted();
+                        break;
                     case BMEProperties.Custom_Anchor_Overall3D:
                         userControl3DBME.Instance.OnVauesReceived(propertyName);
                         // A non-custom pattern resets the anchor centroid to the origin with no
