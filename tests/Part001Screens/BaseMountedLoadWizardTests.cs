@@ -1,8 +1,10 @@
 using System.Linq;
+using System.Reflection;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
+using DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted;
 using DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted.PopupWindow.LoadWizard;
 using Tormerex.Tests.Part010;
 using Xunit;
@@ -54,6 +56,32 @@ namespace Tormerex.Tests.Part001Screens
             // Fp = 0.4 ap Sds Wp / (Rp/Ip) (1 + 2 z/h) = 0.4 x 2.5 x 0.9 x 2000 / (2.5/1.5) x (1 + 2 x 10/40) = 1620 lb,
             // between 0.3 and 1.6 Sds Ip Wp (810, 4320); vertical 0.2 Sds Wp = 360 lb.
             Assert.Equal((1620.0, 360.0), (wizard.Seismic_Fh, wizard.Seismic_Fv));
+        }
+
+        [Fact]
+        public void CancelPutsBackTheInputsAndTheDesignsForcesOfBeforeTheWizardOpened()
+        {
+            ProgramFixture.OpenTemplate("DefaultValuesforBaseMounted", 1, 2, "ACI 318-14");
+            var b = BaseMounted.Instance._baseMountedBusinessObject;
+            b.BMELoadWizard.Active_Seismic = true;
+            Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
+            b.CanCalculate = b.IsDataPopulationComplete = true;
+            BaseMounted.Instance.CalculateBaseMounted();
+            // ASCE 7 13.3-1 to 13.3-3, 2000 lb at grade, ap 1, Rp 2.5, Ip 1: the template's Sds 1.96 gives
+            // 0.4 Sds Wp / 2.5 = 627 lb, under the floor 0.3 Sds Wp = 1176 lb.
+            Assert.Equal(1176, b.design.Actions.SeismicForceV, 6);
+            var wizard = new PopUpLoadWizardBMEViewModel(ServiceLocator.GetRequiredService<IApplicationLogger>());
+
+            // Sds 1.0 typed recalculates: the floor 0.3 x 1.0 x 2000 = 600 lb.
+            wizard.Spectral_Acceleration = 1.0;
+            wizard.OnSourceUpdated.Execute(BMELoadWizardProperties.LS_Spectral_Acc);
+            Assert.Equal(600, b.design.Actions.SeismicForceV, 6);
+            // Cancel and the close image put the inputs back before they close the window, which WPF cannot
+            // do here: the test runs that step of theirs.
+            typeof(PopUpLoadWizardBMEViewModel).GetMethod("RestorePreviousValues", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(wizard, null);
+
+            Assert.Equal(1.96, b.BMELoadWizard.LS_Spectral_Acc);
+            Assert.Equal(1176, b.design.Actions.SeismicForceV, 6);
         }
     }
 }

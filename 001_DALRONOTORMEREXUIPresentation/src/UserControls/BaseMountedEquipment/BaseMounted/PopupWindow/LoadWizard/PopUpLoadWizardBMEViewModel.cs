@@ -401,6 +401,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
             // back, so anything still holding the replaced instance keeps seeing the edited
             // values.
             BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.BMELoadWizard = _bMELoadWizard;
+            // The edits recalculated the design: it is calculated again from the inputs put back.
+            OnUpdateButtonClick();
         }
 
         private bool CanDrag(object obj)
