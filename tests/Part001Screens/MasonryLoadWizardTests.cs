@@ -97,13 +97,15 @@ namespace Tormerex.Tests.Part001Screens
         }
 
         [Fact]
-        public void CalculatingHandsEachCombinationsLoadsToTheWallsCheckAndEndsReady()
+        public void CalculatingChecksEachCombinationOnTheWallAndLeavesTheWallItsOwnLoads()
         {
             var wizard = OpenWizard(3);
-            var wall = MasonryCMUWall.Instance;
-            Globals.Default.PlateAndAnchorData = wall._CMUWallBusinessObject.PlateAndAnchorData ?? new _2DLayoutData();
+            // The wall as its screens set it up (the wizard keeps its rows), its actions panel's loads Fz 1209 lb,
+            // Fy 453 lb, calculated: the template's screw anchor alone, pull-out governs: 1209 / (0.55 x 2900) = 0.7580.
+            var wall = ProgramFixture.CalculateWall("DefaultValuesforMasonryCMUWall", 1209, 453);
+            var b = wall._CMUWallBusinessObject;
             var last = wizard.LoadWizardLoadCombinations.Last();
-            (last.Nuz, last.Vux, last.Vuy, last.Mux, last.Muy, last.Muz) = (300, 200, 100, 40, 30, 20);
+            (last.Nuz, last.Vuy) = (300, 100);
 
             wizard.CalculateCommand.Execute("LoadCombination");
 
@@ -114,12 +116,16 @@ namespace Tormerex.Tests.Part001Screens
             }
             Assert.Equal("Calculations completed successfully", wizard.StatusMessage);
             Assert.True(wizard.IsApplyButtonEnable);
-            var b = wall._CMUWallBusinessObject;
-            // The wall holds the loads of the combination checked last: Nuz is its Fz, the shears its Fx and Fy.
-            Assert.Equal((300.0, 200.0, 100.0, 40.0, 30.0, 20.0), (b.LoadFz, b.LoadFx, b.LoadFy, b.LoadMx, b.LoadMy, b.LoadMz));
             Assert.False(b.isLoadWizard);
+            // The last combination is checked on the wall with its loads, Nuz its Fz: 300 / (0.55 x 2900) = 18.81 %.
+            Assert.Equal(Math.Round(300 / (0.55 * 2900) * 100, 2), last.N);
             // Combinations without loads are not checked and show no utilisation.
             Assert.All(wizard.LoadWizardLoadCombinations.Take(15), c => Assert.Equal((0.0, 0.0, 0.0), (c.N, c.V, c.I)));
+            // Closed without Apply (Cancel only closes the window), the wall holds the loads its actions panel
+            // shows, and its next calculation their result.
+            Assert.Equal((1209.0, 0.0, 453.0, 0.0, 0.0, 0.0), (b.LoadFz, b.LoadFx, b.LoadFy, b.LoadMx, b.LoadMy, b.LoadMz));
+            wall.CalculateCMUWall();
+            Assert.Equal(1209 / (0.55 * 2900), b.Result.crResult.Tension.ControllingUtilizationData.Utilization, 6);
         }
 
         [Fact]

@@ -41,6 +41,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                 // returns before any calculation runs.
                 if (!(obj is string definitionName))
                     return;
+                // Each combination's loads are written into the wall for its check; the wall's own
+                // loads, which the actions panel shows, are kept to be put back afterwards.
+                var wall = MasonryCMUWall.Instance._CMUWallBusinessObject;
+                var wallLoads = (wall.LoadFx, wall.LoadFz, wall.LoadFy, wall.LoadMx, wall.LoadMy, wall.LoadMz);
 
                 // A name that matches no case processes nothing, but the run is still reported as
                 // completed.
@@ -149,6 +153,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
 
                 // This line is reached only after every combination has been processed without an
                 // exception.
+                (wall.LoadFx, wall.LoadFz, wall.LoadFy, wall.LoadMx, wall.LoadMy, wall.LoadMz) = wallLoads;
                 MasonryCMUWall.Instance._CMUWallBusinessObject.isLoadWizard = false;
 
                 StatusMessage = "Calculations completed successfully";
