@@ -152,6 +152,15 @@ namespace Tormerex.Tests.Part010
             Assert.Equal(1.7996, r.Shear.SteelLever.VRKS, 4);
             Assert.Equal(2.2241 / 4 / (0.65 * 1.7996), r.Shear.SteelLever.DCR, 3);
             Assert.Equal(125 / (0.65 * 404.57), r.Shear.DCR, 3);
+
+            // The plate fully restrained (its degree of restraint 2, alpha_M 2): VRk = 2 x 68.563 / 38.1 = 3.5991 kN.
+            r = Calculate(b =>
+            {
+                b.SelectedStandoffType = new DALRONO.TORMEREX.BusinessLogic.Models.StandoffType { Value = 3, Name = "Standoff without grout" };
+                b.StandoffDistance = 25.4;
+                b.DegofRestraint = 2;
+            });
+            Assert.Equal(3.5991, r.Shear.SteelLever.VRKS, 4);
         }
     }
 }

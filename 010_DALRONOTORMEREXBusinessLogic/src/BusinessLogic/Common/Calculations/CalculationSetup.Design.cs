@@ -164,6 +164,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             design.Fixture.Standoff = standoff?.Value ?? 1;
             design.Fixture.StandoffName = standoff?.Name;
             design.Fixture.Height = Convert.ToDouble(Member(x, "StandoffDistance"));
+            // The plate's degree of restraint, alpha_M of the lever-arm steel shear V = alpha_M M / l
+            // (1 free to rotate, 2 fully restrained); a design without one keeps 1.
+            if (Member(x, "DegofRestraint") is int restraint && restraint > 0) design.Fixture.Restraint = restraint;
             // The grout pad's strength (its minimum, and grout at least as strong as the member bears as the plate).
             design.Geometry.SelectedStandoffType = standoff;
             design.Geometry.groutStrength = Convert.ToDouble(Member(x, "GroutStrength"));
