@@ -1,8 +1,10 @@
+using System;
 using System.Linq;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.Logging.Interfaces;
+using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizard.ViewModel;
 using Tormerex.Tests.Part010;
@@ -85,6 +87,39 @@ namespace Tormerex.Tests.Part001CBP
             // The wizard's rows of the combination are kept on the slab, saved with the design.
             Assert.Same(wizard.LoadwizardDataCollection, b.ListLoadwizardDataCollectionfromBO.Single(d => d.Id == 403).LoadwizardDataCollection);
             Assert.Equal(wizard.CLOmega.ToString(), b.CLOmega);
+        }
+
+        [Fact]
+        public void CalculateShowsEachRowTheUtilisationsOfItsSingleDesignAndLeavesTheSlabItsOwnLoads()
+        {
+            ProgramFixture.OpenTemplate("DefaultValuesforCBPRectangularSlab");
+            var slab = RectangularSlab.Instance;
+            var b = slab._rectangularSlabBusinessObject;
+            Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
+            b.IsFirstLoad = false;
+            b.CanCalculate = b.IsDataPopulationComplete = true;
+            // The template's own loads, N 1000 lb and Vx 500 lb, calculated.
+            slab.CalculateRectangularSlab();
+            double own = b.result.Tension.DCR;
+            var wizard = Open(404);
+            var rows = wizard.UserLoadWizardLoadCombinations;
+            (rows[0].Nuz, rows[0].Vux) = (2000, 500);
+            wizard.OnAddUserCombinationClick(null);
+            (rows[1].Nuz, rows[1].Vuy, rows[1].Mux) = (1000, 800, 3000);
+
+            wizard.CalculateCommand.Execute("UDLoadCombination");
+
+            // The slab holds its own loads again, and their result.
+            Assert.Equal((1000.0, 500.0, 0.0), (b.ForceZAxis, b.ForceXAxis, b.ForceYAxis));
+            Assert.Equal(own, b.result.Tension.DCR);
+            // ACI 318-19 17.6.2, 17.5.3: the group's breakout governs the first row: 2000 / (0.65 x 12,946.89) = 23.77 %.
+            Assert.Equal(23.77, rows[0].N);
+            // Each row shows in percent the utilisations of the slab designed for its loads alone.
+            foreach (var row in rows)
+            {
+                (b.ForceZAxis, b.ForceXAxis, b.ForceYAxis, b.MomentZAxis, b.MomentXAxis, b.MomentYAxis) = (row.Nuz, row.Vux, row.Vuy, row.Muz, row.Mux, row.Muy);
+                Assert.Equal((Math.Round(b.result.Tension.DCR * 100, 2), Math.Round(b.result.Shear.DCR * 100, 2), Math.Round(b.result.Interaction.Interact * 100, 2)), (row.N, row.V, row.I));
+            }
         }
     }
 }

@@ -50,6 +50,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
             ApplyCustomcombinationsCommand = new CustomCommand(obj => ApplyLoadValues(obj as LoadWizardModel ?? CustomLoadWizardLoadCombinations.FirstOrDefault(i => i.IsSelected)), obj => true);
             AddUserCombinationCommand = new CustomCommand(obj => OnAddUserCombinationClick(obj), obj => true);
             AddCustomCombinationCommand = new CustomCommand(obj => OnAddCustomCombinationClick(obj), obj => true);
+            CalculateCommand = new CustomCommand(obj => OnCalculateClick(obj), obj => true);
         }
 
         public ICommand CancelButtonCommand { get; set; }
@@ -59,6 +60,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
         public ICommand ApplyCustomcombinationsCommand { get; set; }
         public ICommand AddUserCombinationCommand { get; set; }
         public ICommand AddCustomCombinationCommand { get; set; }
+        public ICommand CalculateCommand { get; set; }
 
         public LoadWizardCollection LoadwizardDataCollection
         {
@@ -225,6 +227,53 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
         {
             Globals.Default.IsFromLoadWizard = true;
             MasonryWizardOverTheseRows().CalculateCustomCombinations();
+        }
+
+        /// <summary>
+        /// Calculate, as the CMU wall wizard's: each row of the list the button names that carries a
+        /// load is put on the slab and the slab is calculated; the row shows its tension, shear and
+        /// interaction utilisations in percent. The slab then gets its own loads back and their result.
+        /// </summary>
+        private void OnCalculateClick(object obj)
+        {
+            try
+            {
+                var rows = obj switch
+                {
+                    "LoadCombination" => LoadwizardDataCollection.LoadWizardLoadCombinationsCollection,
+                    "UDLoadCombination" => UserLoadWizardLoadCombinations,
+                    "CustomLoadCombination" => CustomLoadWizardLoadCombinations,
+                    _ => new ObservableCollection<LoadWizardModel>()
+                };
+                var slab = RectangularSlab.Instance._rectangularSlabBusinessObject;
+                var own = new LoadWizardModel { Nuz = slab.ForceZAxis, Vux = slab.ForceXAxis, Vuy = slab.ForceYAxis, Muz = slab.MomentZAxis, Mux = slab.MomentXAxis, Muy = slab.MomentYAxis };
+                foreach (var lc in rows.Where(lc => lc.Nuz != 0 || lc.Vux != 0 || lc.Vuy != 0 || lc.Muz != 0 || lc.Mux != 0 || lc.Muy != 0))
+                {
+                    CalculateSlabWith(lc);
+                    lc.N = Math.Round(slab.result.Tension.DCR * 100, 2);
+                    lc.V = Math.Round(slab.result.Shear.DCR * 100, 2);
+                    lc.I = Math.Round(slab.result.Interaction.Interact * 100, 2);
+                }
+                CalculateSlabWith(own);
+            }
+            catch (Exception ex)
+            {
+                Logger.ErrorAsync("Error in OnCalculateClick() method from LoadWizard", ex);
+            }
+        }
+
+        /// <summary>
+        /// Writes the row's six loads into the slab as its actions panel does when a row is applied
+        /// (the calculation held off meanwhile) and calculates the slab once.
+        /// </summary>
+        private static void CalculateSlabWith(LoadWizardModel loads)
+        {
+            var slab = RectangularSlab.Instance._rectangularSlabBusinessObject;
+            slab.CanCalculate = false;
+            (slab.ForceZAxis, slab.ForceXAxis, slab.ForceYAxis) = (loads.Nuz, loads.Vux, loads.Vuy);
+            (slab.MomentZAxis, slab.MomentXAxis, slab.MomentYAxis) = (loads.Muz, loads.Mux, loads.Muy);
+            slab.CanCalculate = true;
+            RectangularSlab.Instance.CalculateRectangularSlab();
         }
 
         /// <summary>
