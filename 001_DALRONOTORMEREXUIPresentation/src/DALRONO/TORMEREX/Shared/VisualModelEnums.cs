@@ -1,25 +1,22 @@
 namespace DALRONO.TORMEREX.Shared
 {
     /// <summary>
-    /// The CMU wall input whose change the wall layout is told of.
+    /// The CMU wall input whose change the wall layout is told of. The construction screen tells
+    /// the layout of UpdateCMUWall up to FixtureEdgeXM always, of the rest only while the 3D model
+    /// is triggered (userControlCMUWallConstructionViewModel.OnSourceUpdate): the order matters.
     /// </summary>
     public enum MasonryProperties
     {
         All,
+        UpdateCMUWall,
         AnchorRotationPattern,
         AnchorRotationvalue,
-        EccentricityX,
-        EccentricityY,
-        FixtureEdgeXM,
         FixtureEdgeXMinus,
         FixtureEdgeXMinusValue,
-        FixtureEdgeXP,
         FixtureEdgeXPlus,
         FixtureEdgeXPlusValue,
-        FixtureEdgeYM,
         FixtureEdgeYMinus,
         FixtureEdgeYMinusValue,
-        FixtureEdgeYP,
         FixtureEdgeYPlus,
         FixtureEdgeYPlusValue,
         FixtureHeight,
@@ -52,7 +49,12 @@ namespace DALRONO.TORMEREX.Shared
         SelectedMasonryStructure,
         SelectedMasonryUnitForm,
         SelectedMasonryUnitSize,
-        UpdateCMUWall,
+        FixtureEdgeXM,
+        FixtureEdgeXP,
+        FixtureEdgeYM,
+        FixtureEdgeYP,
+        EccentricityX,
+        EccentricityY,
     }
 
     /// <summary>
