@@ -3415,6 +3415,13 @@ INSERT INTO [vw_LoadCountries] (CountryID, EngName) VALUES (1, 'United States'),
 INSERT INTO [vw_LoadSecretQuestions] (ID, EngName) VALUES (1, 'What was the name of your first school?'), (2, 'In which city were you born?'), (3, 'What was your first car?');
 INSERT INTO [vw_LoadUserProfession] (ID, EngName) VALUES (1, 'Structural engineer'), (2, 'Contractor'), (3, 'Architect'), (4, 'Student'), (5, 'Other');
 INSERT INTO [vw_LoadLanguageSelection] (ID, EngName) VALUES (0, 'English'), (1, 'French'), (2, 'Spanish'), (3, 'German');
--- News: the product selector is asked only once a local item exists, and only the items held locally are updated
--- (AnalyticsRepository.UpdateLocalNewsData); one plain inactive item, id 1, which the first news posted with id 1 fills.
-INSERT INTO [vw_GetLatestNewsImages] (ID, IsActive, Modified) VALUES (1, 0, '2020-01-01 00:00:00');
+-- News: the start screen fills six slots from items 0-5 (StartupProjectViewModel.getLangBasedImages); the product
+-- selector is asked only once a local item exists, and only the items held locally are updated
+-- (AnalyticsRepository.UpdateLocalNewsData): six items, ids 1-6, each a blank image, which the news posted with those ids fill.
+INSERT INTO [vw_GetLatestNewsImages] (ID, Image, IsActive, Modified) VALUES
+(1, X'89504E470D0A1A0A0000000D49484452000000010000000108060000001F15C4890000000B49444154789C6360000200000500017A5EAB3F0000000049454E44AE426082', 1, '2020-01-01 00:00:00'),
+(2, X'89504E470D0A1A0A0000000D49484452000000010000000108060000001F15C4890000000B49444154789C6360000200000500017A5EAB3F0000000049454E44AE426082', 1, '2020-01-01 00:00:00'),
+(3, X'89504E470D0A1A0A0000000D49484452000000010000000108060000001F15C4890000000B49444154789C6360000200000500017A5EAB3F0000000049454E44AE426082', 1, '2020-01-01 00:00:00'),
+(4, X'89504E470D0A1A0A0000000D49484452000000010000000108060000001F15C4890000000B49444154789C6360000200000500017A5EAB3F0000000049454E44AE426082', 1, '2020-01-01 00:00:00'),
+(5, X'89504E470D0A1A0A0000000D49484452000000010000000108060000001F15C4890000000B49444154789C6360000200000500017A5EAB3F0000000049454E44AE426082', 1, '2020-01-01 00:00:00'),
+(6, X'89504E470D0A1A0A0000000D49484452000000010000000108060000001F15C4890000000B49444154789C6360000200000500017A5EAB3F0000000049454E44AE426082', 1, '2020-01-01 00:00:00');

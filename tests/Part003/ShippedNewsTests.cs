@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net.Http;
 using System.Text;
 using DALRONO.TORMEREX.DataAccess.Helper;
+using DALRONO.TORMEREX.DataAccess.LookupServices;
 using DALRONO.TORMEREX.Services;
 using Xunit;
 
@@ -11,7 +12,7 @@ namespace Tormerex.Tests.Part003
 {
     /// <summary>
     /// The start screen's news on a first start: the shipped Lookups.db, as it stands, and news an editor posts to
-    /// the product selector.
+    /// the product selector. The start screen fills six slots from the first six items.
     /// </summary>
     [Collection("Web API")]
     public class ShippedNewsTests
@@ -24,7 +25,7 @@ namespace Tormerex.Tests.Part003
         }
 
         [Fact]
-        public void NewsPostedToTheProductSelectorReachesTheNewsListOfTheShippedLookups()
+        public void TheShippedLookupsGiveSixNewsItemsAndNewsPostedToTheProductSelectorFillsThem()
         {
             string connection = CommonDBHelper.ConnString;
             string sdf = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "tormerex-sdf-" + Guid.NewGuid().ToString("N"))).FullName;
@@ -32,6 +33,8 @@ namespace Tormerex.Tests.Part003
             CommonDBHelper.ConnString = $@"Data Source=""{Path.Combine(sdf, "Lookups.db")}"";Version=3;";
             try
             {
+                // Without the product selector the start screen shows the local items.
+                var local = new AnalyticsRepository().GetLatestNewsImages();
                 string item = "{\"id\":1,\"imageName\":\"masonry.png\",\"description\":\"Anchors in CMU walls\",\"isActive\":true,\"modified\":\""
                     + DateTime.Now.ToString("yyyy-MM-dd'T'HH:mm:ss") + "\"}";
                 using (var client = new HttpClient())
@@ -41,7 +44,9 @@ namespace Tormerex.Tests.Part003
 
                 var news = new RequestHandler().GetNewsDataFromProductSelector();
 
-                Assert.Equal("Anchors in CMU walls", news.Single().description);
+                Assert.Equal(6, local.Count(n => n.Image?.Length > 0));
+                Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, news.Select(n => n.id).OrderBy(id => id));
+                Assert.Equal("Anchors in CMU walls", news.Single(n => n.id == 1).description);
             }
             finally
             {
