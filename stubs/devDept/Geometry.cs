@@ -16,7 +16,7 @@ namespace devDept.Geometry
         public Point3D(double x, double y, double z) : base(x, y) { Z = z; }
         public Point3D(double[] xyz) : this(xyz[0], xyz[1], xyz.Length > 2 ? xyz[2] : 0) { }
 
-        public static new Point3D Origin => new Point3D(0, 0, 0);
+        public static new readonly Point3D Origin = new Point3D(0, 0, 0);
 
         public double DistanceTo(Point3D other) => Distance(this, other);
         public static double Distance(Point3D a, Point3D b)
@@ -76,7 +76,7 @@ namespace devDept.Geometry
         public Point2D(double x, double y) { X = x; Y = y; }
         public Point2D(Point3D p) : this(p.X, p.Y) { }
 
-        public static Point2D Origin => new Point2D(0, 0);
+        public static readonly Point2D Origin = new Point2D(0, 0);
         public virtual object Clone() => new Point2D(X, Y);
         public double DistanceTo(Point2D other) => Distance(this, other);
         public static double Distance(Point2D a, Point2D b) => Math.Sqrt((a.X - b.X) * (a.X - b.X) + (a.Y - b.Y) * (a.Y - b.Y));
@@ -96,12 +96,12 @@ namespace devDept.Geometry
         /// <summary>The vector from one point to another.</summary>
         public Vector3D(Point3D from, Point3D to) : base(to.X - from.X, to.Y - from.Y, to.Z - from.Z) { }
 
-        public static Vector3D AxisX => new Vector3D(1, 0, 0);
-        public static Vector3D AxisY => new Vector3D(0, 1, 0);
-        public static Vector3D AxisZ => new Vector3D(0, 0, 1);
-        public static Vector3D AxisMinusX => new Vector3D(-1, 0, 0);
-        public static Vector3D AxisMinusY => new Vector3D(0, -1, 0);
-        public static Vector3D AxisMinusZ => new Vector3D(0, 0, -1);
+        public static readonly Vector3D AxisX = new Vector3D(1, 0, 0);
+        public static readonly Vector3D AxisY = new Vector3D(0, 1, 0);
+        public static readonly Vector3D AxisZ = new Vector3D(0, 0, 1);
+        public static readonly Vector3D AxisMinusX = new Vector3D(-1, 0, 0);
+        public static readonly Vector3D AxisMinusY = new Vector3D(0, -1, 0);
+        public static readonly Vector3D AxisMinusZ = new Vector3D(0, 0, -1);
 
         public double Length => Math.Sqrt(X * X + Y * Y + Z * Z);
         public void Normalize() { double l = Length; if (l > 0) { X /= l; Y /= l; Z /= l; } }
