@@ -179,5 +179,29 @@ namespace Tormerex.Tests.Part010
                 }
             }
         }
+
+        [Fact]
+        // The metric CMU wall template's 1/2 in. screw at hnom 82.55 mm (grouted, cracked), Fz 4 kN out of the wall, Fy -2.2 kN
+        // and Fx 1.3 kN in it. AC058 pullout, category 2 (phi 0.55), Np,cr 2900 lb = 12.9 kN: 4 / (0.55 x 12.9) = 56.38 %;
+        // crushing (3.3.2.24, phi 0.5), 1750 (1500 psi x 0.131 in2)^0.25 = 6552 lb = 29.145 kN: sqrt(2.2^2 + 1.3^2) / (0.5 x 29.145)
+        // = 17.54 %. The same screw at 101.6 mm, Np,cr 3800 lb = 16.903 kN: 4 / (0.55 x 16.903) = 43.03 %.
+        public void CalculateAllOfAMetricCmuWallTakesTheCatalogueInItsUnitsAndTheTemplateAnchorsRowIsTheSingleDesign()
+        {
+            var wall = ProgramFixture.CalculateWall("DefaultValuesforMasonryCMUWallMetric", 4, -2.2, 2);
+            var b = wall._CMUWallBusinessObject;
+            b.LoadFx = 1.3;
+            wall.CalculateCMUWall();
+            Assert.Equal(56.38, Math.Round(b.Result.crResult.Tension.ControllingUtilizationData.Utilization * 100, 2));
+            Assert.Equal(17.54, Math.Round(b.Result.crResult.Shear.ControllingUtilizationData.Utilization * 100, 2));
+
+            var vm = ProgramFixture.CalculateAll();
+            vm.LoadMasonryNVIValues().Wait();
+
+            var own = vm.AnchorSize.Single(r => r.AnchorFamilyId == b.SelectedAnchor.AnchorFamilyID && r.AnchorDisplaySize == b.SelectedAnchorSize.AnchorDisplaySize
+                && double.Parse(r.Embedment) == b.SelectedHnom.Value);
+            Assert.Equal(b.SelectedAnchorSize.AnchorDiameter, own.Diameter);
+            Assert.Equal(new[] { "56.38 %", "17.54 %" }, new[] { own.OutputValue1, own.OutputValue2 });
+            Assert.Equal("43.03 %", vm.AnchorSize.Single(r => r.AnchorFamilyId == 102 && r.AnchorDisplaySize == "1/2" && r.Embedment == "101.6").OutputValue1);
+        }
     }
 }

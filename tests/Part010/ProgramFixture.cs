@@ -124,7 +124,7 @@ namespace Tormerex.Tests.Part010
         }
 
         /// <summary>
-        /// The calculate-all view model of the open soffit or top-of-deck design, set up as its
+        /// The calculate-all view model of the open soffit, top-of-deck or CMU wall design, set up as its
         /// constructor sets it (logger, repository, base material, the design to calculate on; its
         /// field initialisers look up the main window, which WPF cannot give here), with the rows
         /// AnchorCalculateAllData loads from Lookups.db and their catalogue properties.
@@ -142,6 +142,12 @@ namespace Tormerex.Tests.Part010
                 vm.MasterAnchorSizeForSODM = Rows.ToObservableCollectionFromList<GetSoffitAnchorDataAllView, AnchorData>(
                     anchors.GetSoffitAnchorData(Globals.Default.SelectedDesignMethod.Value));
                 vm.LoadSoffitDatasets().Wait();
+            }
+            else if (Globals.Default.SelectedDesignPreset == DesignPresets.MasonryCMUWall)
+            {
+                typeof(AnchorCalculateAllViewModel).GetField("_designM", own).SetValue(vm, new DALRONO.TORMEREX.Data.Models.Conditions.DesignCondition());
+                vm.AnchorSize = (System.Collections.ObjectModel.ObservableCollection<AnchorData>)typeof(AnchorCalculateAllViewModel).GetMethod("LoadMasonryAnchorResults", own).Invoke(vm, null);
+                vm.LoadCMUWallAnchorDatasets().Wait();
             }
             else
             {

@@ -55,6 +55,19 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             // uses the current culture's decimal mark, so a value like "-2" or
                             // "1,000" throws and ends the whole loop.
                             var embedment = double.Parse(item.Embedment, System.Globalization.NumberStyles.AllowDecimalPoint);
+                            // The tree's rows are in in.; a metric design's rows, as the loader's property
+                            // rows above, are in mm, and their forces in kN.
+                            if (Shared.Globals.Default.ToCurrentDesignUnit == 2)
+                            {
+                                embedment = UnitsNet.Length.FromInches(embedment).Millimeters;
+                                item.Embedment = embedment.ToString();
+                                item.InitialEmbedment = UnitsNet.Length.FromInches(item.InitialEmbedment).Millimeters;
+                                item.Diameter = UnitsNet.Length.FromInches(item.Diameter).Millimeters;
+                                foreach (var row in objData)
+                                {
+                                    ForcesInKilonewtons(row);
+                                }
+                            }
                             // With no unit size selected the thickness is 0, so the exact and
                             // "thinner" steps cannot match a positive Hmin and the search falls to
                             // the smallest Hmin above it.
@@ -152,6 +165,21 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
             {
                 applicationLogger.ErrorAsync("Error at GetAdditionalValuesForMechanicalMasonry():", ex);
             }
+        }
+
+        /// <summary>
+        /// The loader gives a metric design a masonry catalogue row (in in., lb and psi) with its lengths and areas in mm
+        /// and mm2, but leaves its forces in lb (their quantity, LengthThin, it does not convert); the masonry engine reads
+        /// a metric design's forces in kN, the units of the metric template's rows.
+        /// </summary>
+        private static void ForcesInKilonewtons(AnchorSizeAdditionalPropertiesForMechanicalAnchors row)
+        {
+            row.Nsa = UnitsNet.Force.FromPoundsForce(row.Nsa).Kilonewtons;
+            row.Vsa = UnitsNet.Force.FromPoundsForce(row.Vsa).Kilonewtons;
+            row.VsaEq = UnitsNet.Force.FromPoundsForce(row.VsaEq).Kilonewtons;
+            row.NpUncr = UnitsNet.Force.FromPoundsForce(row.NpUncr).Kilonewtons;
+            row.NpCr = UnitsNet.Force.FromPoundsForce(row.NpCr).Kilonewtons;
+            row.NpEq = UnitsNet.Force.FromPoundsForce(row.NpEq).Kilonewtons;
         }
     }
 }
