@@ -8,9 +8,13 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
+using DALRONO.TORMEREX.Core;
+using DALRONO.TORMEREX.DataAccess.Entities;
+using DALRONO.TORMEREX.DataAccess.IRepository;
 using DALRONO.TORMEREX.Shared;
 using Xunit;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using Rows = DALRONO.TORMEREX.UIPresentation.ExtensionMethods;
 
 namespace Tormerex.Tests.Part010
 {
@@ -202,6 +206,47 @@ namespace Tormerex.Tests.Part010
             Assert.Equal(b.SelectedAnchorSize.AnchorDiameter, own.Diameter);
             Assert.Equal(new[] { "56.38 %", "17.54 %" }, new[] { own.OutputValue1, own.OutputValue2 });
             Assert.Equal("43.03 %", vm.AnchorSize.Single(r => r.AnchorFamilyId == 102 && r.AnchorDisplaySize == "1/2" && r.Embedment == "101.6").OutputValue1);
+        }
+
+        [Fact]
+        // The metric soffit template (lower flute, f'c 28 MPa cracked) on a 127 mm topping, N 4 kN, V 1.3 kN. The rows' embedments are
+        // converted from in. (92.075 mm), the soffit table's are 92.07 mm. The 1/2 in. wedge at 111.125 mm needs hmin 152.4 mm. The
+        // 3/8 in. wedge at 92.07 mm (hmin 127 mm; category 1, Np,cr 17.348 kN; ductile, Vsa 13.567 kN), ACI 318-19 17.6.3:
+        // 4 / (0.65 x 17.348 x sqrt(28 / 17.2)) = 27.80 %; 17.7.1: 1.3 / (0.65 x 13.567) = 14.74 %.
+        public void CalculateAllOfAMetricSoffitCalculatesEachRowsOwnAnchorOrSaysWhyItCannot()
+        {
+            ProgramFixture.OpenTemplate("DefaultValuesforSoffitOfDeckMemberMetric", 2);
+            var member = SoffitOfDeckMember.Instance;
+            var b = member._soffitOfDeckMemberBusinessObject;
+            Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
+            b.BaseMaterialThickness = 127;
+            b.ForceZAxis = 4;
+            b.ForceXAxis = 1.3;
+            b.ForceYAxis = 0;
+            b.CanCalculate = b.IsDataPopulationComplete = true;
+            member.CalculateSODM(nameof(b.ForceZAxis), 4.0);
+            var vm = ProgramFixture.CalculateAll();
+            vm.LoadNVIValues().Wait();
+            AnchorData Deepest(string size) => vm.AnchorSize.Where(r => r.AnchorFamilyId == 101 && r.AnchorDisplaySize == size).OrderBy(r => double.Parse(r.Embedment)).Last();
+
+            var setup = new CalculationSetup(b);
+            Assert.Equal(LocalizedText.Invalid, Deepest("1/2").IsValidAnchor);
+            Assert.Equal(new[] { "127", "152.4" }, new ComputeAll().Calculate(Deepest("1/2"), setup.design, setup.force, out _, out _).ErrorsParametersList["BaseMaterialThicknessErrorMessageCBP"]);
+
+            // The 3/8 in. wedge's own single design, its soffit rows as the anchor selector loads them.
+            var rows = Rows.ToObservableCollectionFromList<LoadAdditionalPropertiesForMechanicalAnchorsSODMUnitView, AnchorSizeAdditionalPropertiesForMechanicalAnchors>(ServiceLocator.GetRequiredService<IAnchorRepository>()
+                .LoadAdditionalPropertiesForMechanicalAnchorsSODM<LoadAdditionalPropertiesForMechanicalAnchorsSODMUnitView>(101, 1, 1, 11, "3/8", 2));
+            b.SelectedAnchor.AnchorFamilyID = 101;
+            b.SelectedAnchor.AnchorTypeID = 1;
+            b.SelectedAnchorSize.AnchorDiameter = 9.525;
+            b.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForMechanicalAnchors = rows;
+            b.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors = rows.Single(p => p.EmbedmentNominal == 92.07);
+            b.SelectedHnom = new DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Hnom { Name = "92.07", Value = 92.07 };
+            b.Hef = 76.2;
+            member.CalculateSODM(nameof(b.ForceZAxis), 4.0);
+            Assert.Equal(27.80, Math.Round(b.result.Tension.DCR * 100, 2));
+            Assert.Equal(14.74, Math.Round(b.result.Shear.DCR * 100, 2));
+            Assert.Equal(new[] { "27.8 %", "14.74 %" }, new[] { Deepest("3/8").OutputValue1, Deepest("3/8").OutputValue2 });
         }
     }
 }

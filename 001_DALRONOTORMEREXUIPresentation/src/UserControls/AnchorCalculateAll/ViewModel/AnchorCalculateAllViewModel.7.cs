@@ -264,10 +264,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                 AnchorData selectedSODMAnchor = new AnchorData();
 
                 // Only property rows whose nominal embedment equals the anchor's embedment text,
-                // parsed as a decimal, are kept. They are ordered by descending Hmin, so when deck
+                // parsed as a decimal, are kept, both rounded to 2 places as the hnom selector
+                // compares them: a metric row's embedment is converted from in. (60.324999 mm),
+                // the metric table's is 60.32. They are ordered by descending Hmin, so when deck
                 // sizes tie, the row with the largest Hmin is chosen first.
                 var AddPropListForMedata = _tempadditionalPropertyForMechanicalSoffit.MechanicalAdditionalPropertiesList
-                                                                                    .Where(t => t.EmbedmentNominal == double.Parse(_tempadditionalPropertyForMechanicalSoffit.Embedment, System.Globalization.NumberStyles.AllowDecimalPoint))
+                                                                                    .Where(t => Math.Round(t.EmbedmentNominal, 2) == Math.Round(double.Parse(_tempadditionalPropertyForMechanicalSoffit.Embedment, System.Globalization.NumberStyles.AllowDecimalPoint), 2))
                                                                                     .OrderByDescending(X => X.Hmin).ToList();
 
                 AnchorSizeAdditionalPropertiesForMechanicalAnchors propList = null;
