@@ -8,9 +8,13 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
+using DALRONO.TORMEREX.Core;
+using DALRONO.TORMEREX.DataAccess.Entities;
+using DALRONO.TORMEREX.DataAccess.IRepository;
 using DALRONO.TORMEREX.Shared;
 using Xunit;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
+using Rows = DALRONO.TORMEREX.UIPresentation.ExtensionMethods;
 
 namespace Tormerex.Tests.Part010
 {
@@ -178,6 +182,71 @@ namespace Tormerex.Tests.Part010
                     Assert.Equal(new[] { thickness.ToString(), hmin.ToString() }, reason);
                 }
             }
+        }
+
+        [Fact]
+        // The metric CMU wall template's 1/2 in. screw at hnom 82.55 mm (grouted, cracked), Fz 4 kN out of the wall, Fy -2.2 kN
+        // and Fx 1.3 kN in it. AC058 pullout, category 2 (phi 0.55), Np,cr 2900 lb = 12.9 kN: 4 / (0.55 x 12.9) = 56.38 %;
+        // crushing (3.3.2.24, phi 0.5), 1750 (1500 psi x 0.131 in2)^0.25 = 6552 lb = 29.145 kN: sqrt(2.2^2 + 1.3^2) / (0.5 x 29.145)
+        // = 17.54 %. The same screw at 101.6 mm, Np,cr 3800 lb = 16.903 kN: 4 / (0.55 x 16.903) = 43.03 %.
+        public void CalculateAllOfAMetricCmuWallTakesTheCatalogueInItsUnitsAndTheTemplateAnchorsRowIsTheSingleDesign()
+        {
+            var wall = ProgramFixture.CalculateWall("DefaultValuesforMasonryCMUWallMetric", 4, -2.2, 2);
+            var b = wall._CMUWallBusinessObject;
+            b.LoadFx = 1.3;
+            wall.CalculateCMUWall();
+            Assert.Equal(56.38, Math.Round(b.Result.crResult.Tension.ControllingUtilizationData.Utilization * 100, 2));
+            Assert.Equal(17.54, Math.Round(b.Result.crResult.Shear.ControllingUtilizationData.Utilization * 100, 2));
+
+            var vm = ProgramFixture.CalculateAll();
+            vm.LoadMasonryNVIValues().Wait();
+
+            var own = vm.AnchorSize.Single(r => r.AnchorFamilyId == b.SelectedAnchor.AnchorFamilyID && r.AnchorDisplaySize == b.SelectedAnchorSize.AnchorDisplaySize
+                && double.Parse(r.Embedment) == b.SelectedHnom.Value);
+            Assert.Equal(b.SelectedAnchorSize.AnchorDiameter, own.Diameter);
+            Assert.Equal(new[] { "56.38 %", "17.54 %" }, new[] { own.OutputValue1, own.OutputValue2 });
+            Assert.Equal("43.03 %", vm.AnchorSize.Single(r => r.AnchorFamilyId == 102 && r.AnchorDisplaySize == "1/2" && r.Embedment == "101.6").OutputValue1);
+        }
+
+        [Fact]
+        // The metric soffit template (lower flute, f'c 28 MPa cracked) on a 127 mm topping, N 4 kN, V 1.3 kN. The rows' embedments are
+        // converted from in. (92.075 mm), the soffit table's are 92.07 mm. The 1/2 in. wedge at 111.125 mm needs hmin 152.4 mm. The
+        // 3/8 in. wedge at 92.07 mm (hmin 127 mm; category 1, Np,cr 17.348 kN; ductile, Vsa 13.567 kN), ACI 318-19 17.6.3:
+        // 4 / (0.65 x 17.348 x sqrt(28 / 17.2)) = 27.80 %; 17.7.1: 1.3 / (0.65 x 13.567) = 14.74 %.
+        public void CalculateAllOfAMetricSoffitCalculatesEachRowsOwnAnchorOrSaysWhyItCannot()
+        {
+            ProgramFixture.OpenTemplate("DefaultValuesforSoffitOfDeckMemberMetric", 2);
+            var member = SoffitOfDeckMember.Instance;
+            var b = member._soffitOfDeckMemberBusinessObject;
+            Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
+            b.BaseMaterialThickness = 127;
+            b.ForceZAxis = 4;
+            b.ForceXAxis = 1.3;
+            b.ForceYAxis = 0;
+            b.CanCalculate = b.IsDataPopulationComplete = true;
+            member.CalculateSODM(nameof(b.ForceZAxis), 4.0);
+            var vm = ProgramFixture.CalculateAll();
+            vm.LoadNVIValues().Wait();
+            AnchorData Deepest(string size) => vm.AnchorSize.Where(r => r.AnchorFamilyId == 101 && r.AnchorDisplaySize == size).OrderBy(r => double.Parse(r.Embedment)).Last();
+
+            var setup = new CalculationSetup(b);
+            Assert.Equal(LocalizedText.Invalid, Deepest("1/2").IsValidAnchor);
+            Assert.Equal(new[] { "127", "152.4" }, new ComputeAll().Calculate(Deepest("1/2"), setup.design, setup.force, out _, out _).ErrorsParametersList["BaseMaterialThicknessErrorMessageCBP"]);
+
+            // The 3/8 in. wedge's own single design, its soffit rows as the anchor selector loads them.
+            var rows = Rows.ToObservableCollectionFromList<LoadAdditionalPropertiesForMechanicalAnchorsSODMUnitView, AnchorSizeAdditionalPropertiesForMechanicalAnchors>(ServiceLocator.GetRequiredService<IAnchorRepository>()
+                .LoadAdditionalPropertiesForMechanicalAnchorsSODM<LoadAdditionalPropertiesForMechanicalAnchorsSODMUnitView>(101, 1, 1, 11, "3/8", 2));
+            b.SelectedAnchor.AnchorFamilyID = 101;
+            b.SelectedAnchor.AnchorTypeID = 1;
+            b.SelectedAnchorSize.AnchorDiameter = 9.525;
+            b.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForMechanicalAnchors = rows;
+            b.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors = rows.Single(p => p.EmbedmentNominal == 92.07);
+            b.SelectedHnom = new DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Hnom { Name = "92.07", Value = 92.07 };
+            b.Hef = 76.2;
+            member.CalculateSODM(nameof(b.ForceZAxis), 4.0);
+            Assert.Equal(27.80, Math.Round(b.result.Tension.DCR * 100, 2));
+            Assert.Equal(14.74, Math.Round(b.result.Shear.DCR * 100, 2));
+            Assert.Equal(new[] { "27.8 %", "14.74 %" }, new[] { Deepest("3/8").OutputValue1, Deepest("3/8").OutputValue2 });
         }
     }
 }
