@@ -137,6 +137,8 @@ namespace Tormerex.Tests.Part006
             Assert.Equal(new[] { 1, 2 }, installations.GetHoleConditions(1).Select(h => h.Value).OrderBy(v => v));
             Assert.Equal("Espacement < 150 mm", installations.GetSpacingTension(1).Single(s => s.Value == 2).GetLocalizedName(Cultures.French));
             Assert.Equal("Hollow drill bit", installations.GetDrillBitTypesForPIR().Single(d => Convert.ToString(d.Value) == "3").English);
+            // The PIR screens set lambda_a by these names (OnMaterialLambdaValue: 1.0 and 0.75).
+            Assert.Equal(new[] { "Normalweight", "Sand-Lightweight" }, installations.GetMaterialBaseTypes(40).Where(m => m.Value < 3).OrderBy(m => m.Value).Select(m => m.English));
         }
 
         [Fact]
