@@ -34,9 +34,9 @@ INSERT INTO [vw_LoadDesignPresets_AllCultures] (Value, English, French, German, 
 ('4', 'Special structural wall', 'Voile spécial', 'Sonderwand', 'Muro especial', 'PartialJointPenetrationWelds', 3, 4),
 ('5', 'Rectangular slab', 'Dalle rectangulaire', 'Rechteckplatte', 'Losa rectangular', 'Idea_StatiCa', 1, 5),
 ('6', 'Soffit of deck member', 'Sous-face de dalle sur bac', 'Deckenunterseite', 'Cara inferior de losa', 'SlabOnDeck', 2, 6),
-('7', 'Top of deck member', 'Dessus de dalle sur bac', 'Deckenoberseite', 'Cara superior de losa', 'RB', 2, 7),
-('8', 'Base-mounted equipment', 'Équipement sur socle', 'Aufgeständerte Anlage', 'Equipo sobre base', 'AISC360_22', 4, 8),
-('9', 'CMU wall', 'Mur en blocs béton', 'Mauerwerkswand', 'Muro de bloques', 'Rectangular_Masonry_Wall', 5, 9);
+('7', 'Top of deck member', 'Dessus de dalle sur bac', 'Deckenoberseite', 'Cara superior de losa', 'CustomerDefinedStandardBasePlate', 2, 7),
+('8', 'Base-mounted equipment', 'Équipement sur socle', 'Aufgeständerte Anlage', 'Equipo sobre base', 'BMELayout', 4, 8),
+('9', 'CMU wall', 'Mur en blocs béton', 'Mauerwerkswand', 'Muro de bloques', 'Masonry_CMU_Wall', 5, 9);
 INSERT INTO [vw_GetVersion] (Version, TableName) VALUES
 (1, 'Lookups'),
 (1, 'AnchorData');

@@ -81,7 +81,7 @@ namespace DALRONO.TORMEREX.Shared
         CbpPostInstalledRebarSpread = SoffitOfDeckMember, SoffitConnection = SoffitOfDeckMember,
         ConcreteDesign = SoffitOfDeckMember, Composite_Slab_ACI_CMH8 = SoffitOfDeckMember,
         SoffitOfConcrOnMetalDeck = SoffitOfDeckMember, ShearColumnDesignModel = SoffitOfDeckMember,
-        EN1992_Anchor_Load_Adjustment = SoffitOfDeckMember,
+        EN1992_Anchor_Load_Adjustment = SoffitOfDeckMember, UnicrackCIPtoUnicrackM10ThreadedRod = SoffitOfDeckMember,
         TopOfDeckMember = 7,
         TopoftheDeckMember = TopOfDeckMember, CBP_RectangularSlab = TopOfDeckMember,
         DALRONORectangularSalb = TopOfDeckMember, MCRectangulerSlab = TopOfDeckMember,
@@ -146,6 +146,6 @@ namespace DALRONO.TORMEREX.Shared
         New = 153, NewDesign = 154, None = 155, NVIDesign = 156, OpenDesignFile = 158, PIR = 162,
         PostInstalledMasonry = 166, PostInstalledProfis = 167, PrecastConnection = 169,
         SaveDesignFile = 187, SeismicOptimizedResults = 188, SteelConnections = 201, T250 = 204,
-        Tilt = 208, UnicrackCIPtoUnicrackM10ThreadedRod = 211, up_eppm = 212, Wall_Anchor = 216
+        Tilt = 208, up_eppm = 212, Wall_Anchor = 216
     }
 }

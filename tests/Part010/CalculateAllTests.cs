@@ -248,5 +248,34 @@ namespace Tormerex.Tests.Part010
             Assert.Equal(14.74, Math.Round(b.result.Shear.DCR * 100, 2));
             Assert.Equal(new[] { "27.8 %", "14.74 %" }, new[] { Deepest("3/8").OutputValue1, Deepest("3/8").OutputValue2 });
         }
+
+        [Fact]
+        // The metric soffit template (N 4 kN, V 1.3 kN, 127 mm topping) with its anchor in the upper flute. The soffit table holds
+        // rows for the lower flute only (hole location 4): no anchor has a strength there, the single design says so and gives none.
+        public void CalculateAllAndCompareOfASoffitInTheUpperFluteGiveNoAnchorTheLowerFlutesStrength()
+        {
+            ProgramFixture.OpenTemplate("DefaultValuesforSoffitOfDeckMemberMetric", 2);
+            var member = SoffitOfDeckMember.Instance;
+            var b = member._soffitOfDeckMemberBusinessObject;
+            Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
+            b.BaseMaterialThickness = 127;
+            b.ForceZAxis = 4;
+            b.ForceXAxis = 1.3;
+            b.ForceYAxis = 0;
+            b.CanCalculate = b.IsDataPopulationComplete = true;
+            b.SelectedLocation = DALRONO.TORMEREX.BusinessLogic.Models.Location.GetLocations(Globals.Default.SelectedDesignPreset).Single(l => l.Value == 5);
+            member.CalculateSODM(nameof(b.ForceZAxis), 4.0);
+            Assert.Equal(new[] { "DeckLocationErrorMessageForSODM" }, b.design.Errorskeys);
+            Assert.Equal(0, b.result.Tension.DCR);
+
+            var vm = ProgramFixture.CalculateAll();
+            vm.LoadNVIValues().Wait();
+            Assert.Equal(8, vm.AnchorSize.Count);
+            Assert.All(vm.AnchorSize, r => Assert.Equal(new[] { LocalizedText.Invalid, "0 %", "0 %" }, new[] { r.IsValidAnchor, r.OutputValue1, r.OutputValue2 }));
+            // The soffit comparison (.28) stops at such an anchor: no deck properties, hmin 0, Invalid.
+            var compared = new ComputeAll().CalculateCompareAnchorData(vm.AnchorSize[0]);
+            Assert.False(compared.IsDesignValid);
+            Assert.True(compared.AnchorData.MechanicalAdditionalProperties == null && compared.AnchorData.Hmin == 0);
+        }
     }
 }

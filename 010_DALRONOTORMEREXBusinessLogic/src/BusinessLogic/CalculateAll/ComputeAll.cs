@@ -748,10 +748,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
             {
                 AnchorData anchorData = new AnchorData();
                 // double.Parse uses the current culture and throws on a non-numeric embedment,
-                // which is caught below and returns null. Rows are matched by exact floating-point
-                // equality with EmbedmentNominal.
+                // which is caught below and returns null. Rows are matched with EmbedmentNominal,
+                // both rounded to 2 places as the hnom selector compares them: a metric row's
+                // embedment is converted from in. (60.324999 mm), the metric table's is 60.32.
                 var additionalProperty = _anchorData.MechanicalAdditionalPropertiesList
-                                            .Where(t => t.EmbedmentNominal == double.Parse(_anchorData.Embedment))
+                                            .Where(t => Math.Round(t.EmbedmentNominal, 2) == Math.Round(double.Parse(_anchorData.Embedment), 2))
                                             .OrderByDescending(X => X.Hmin).ToList();
                 AnchorSizeAdditionalPropertiesForMechanicalAnchors additionalProperty_ = null;
                 if (_anchorData.AnchorGroupId == 1)
