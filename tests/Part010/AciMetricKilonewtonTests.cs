@@ -135,6 +135,31 @@ namespace Tormerex.Tests.Part010
         }
 
         [Fact]
+        public void AnAdhesiveAnchorNearAnEdgeInUncrackedConcreteTakesPsiCpNaFromItsCriticalEdgeByHand()
+        {
+            // The 3/8 in. PBM-E500 rod at hef 88.9 mm, f'c 27.579 MPa (4000 psi), uncracked, h 152.4 mm, an edge 76.2 mm beyond
+            // the +x anchors (the imperial twin: hef 3.5 in., h 6 in., edge 3 in.).
+            var bond = Calculate(b =>
+            {
+                EnConcreteConeTests.SelectAdhesive(b, 88.9);
+                b.BaseMaterialStrength = 27.579;
+                b.BaseMaterialThickness = 152.4;
+                b.EdgeCxPlus = "76.2";
+                b.SelectedState = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State.GetStates(false).Single(s => s.Value == "2");
+            }).Tension.Bond;
+
+            // tau_uncr = 12.76 x 1.26480 = 16.139 MPa (below 10 x (88.9 x 27.579)^0.5 / (pi x 9.525) = 16.547 MPa); the program's
+            // cac = hef (tau_uncr / 8)^0.4 (3.1 - 0.7 h/hef) = 88.9 x 1.32407 x (3.1 - 0.7 x 1.7143) = 223.65 mm (the twin's 8.805 in.);
+            // (17.6.5.1.2b) cNa = 95.25 x (16.139 / 7.6)^0.5 = 138.80 mm; (17.6.5.5.1) psi_cp,Na = max(76.2, 138.80) / 223.65 =
+            // 0.6206 (not 0.7807 with 2 hef). Nba = 16.139 x pi x 9.525 x 88.9 = 42.933 kN; ANa / ANao = (152.4 + 76.2 + 138.80)
+            // x (152.4 + 277.60) / 277.60^2 = 2.05005, psi_ed,Na = 0.7 + 0.3 x 76.2 / 138.80 = 0.86470: Na = 2.05005 x 0.86470 x
+            // 0.6206 x 42.933 = 47.23 kN (not 59.41), phi 0.65: 30.70 kN; the twin's 10,613.8 lb = 47.21 kN.
+            Assert.Equal(0.6206, bond.PsiCP, 4);
+            Assert.Equal(47.23, bond.StrengthNominal, 0.01);
+            Assert.Equal(30.70, bond.Capacity, 0.01);
+        }
+
+        [Fact]
         public void AnAdhesiveGroupsShearBreakoutIsTheImperialTwinsInKilonewtonsByHand()
         {
             var r = Calculate(SixAdhesiveAnchors);

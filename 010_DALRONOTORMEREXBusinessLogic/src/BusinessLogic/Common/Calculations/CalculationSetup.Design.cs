@@ -99,15 +99,16 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
                     MapMechanicalProperties(mechanical, design);
                 }
             }
-            if (insert != null && design.Anchor.Classification.AnchorGroupId != 1
-                && insert.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors != null)
-                MapAdhesiveProperties(insert.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors, design);
             // The effective embedment hef the embedment list sets (a mechanical anchor's list
             // names its nominal embedment, whose row gives hef).
             if (x.Hef > 0)
             {
                 design.Anchor.Attributes.EmbedmentEffective = (double)x.Hef;
             }
+            // The adhesive's critical edge cac is worked out from this hef (MapAdhesiveProperties).
+            if (insert != null && design.Anchor.Classification.AnchorGroupId != 1
+                && insert.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors != null)
+                MapAdhesiveProperties(insert.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors, design);
             // An adhesive anchor's embedment list names its embedment itself, nominal and effective
             // alike (the list runs from its hef,min to hef,max).
             if (design.Anchor.Classification.AnchorGroupId == 2 && x.SelectedHnom != null)
