@@ -160,6 +160,25 @@ namespace Tormerex.Tests.Part010
         }
 
         [Fact]
+        public void AnAdhesiveGroupsBreakoutInUncrackedConcreteTakesKcUncrWithPsiCN1ByHand()
+        {
+            // The template's four anchors (152.4 mm square, no edges) as 3/8 in. PBM-E500 rods, hef 88.9 mm, f'c 27.579 MPa, uncracked.
+            var breakout = Calculate(b =>
+            {
+                EnConcreteConeTests.SelectAdhesive(b, 88.9);
+                b.BaseMaterialStrength = 27.579;
+                b.SelectedState = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State.GetStates(false).Single(s => s.Value == "2");
+            }).Tension.Breakout;
+
+            // ACI 318M-19 17.6.2.2.1 with the product's kc,uncr 10: Nb = 10 x 27.579^0.5 x 88.9^1.5 = 44.019 kN; 17.6.2.5: with kc
+            // from the product psi_c,N = 1.0 (1.4 goes with kc = 7); ANc/ANco = 419.1^2 / (9 x 88.9^2) = 2.46939: Ncbg = 108.70 kN
+            // (not 152.18 kN), phi 0.65: 70.66 kN; the twin's 2.46939 x 24 x 4000^0.5 x 3.5^1.5 = 24,543.3 lb = 109.17 kN.
+            Assert.Equal(1.0, breakout.PsiCN, 6);
+            Assert.Equal(108.70, breakout.StrengthNominal, 0.01);
+            Assert.Equal(70.66, breakout.Capacity, 0.01);
+        }
+
+        [Fact]
         public void AnAdhesiveGroupsShearBreakoutIsTheImperialTwinsInKilonewtonsByHand()
         {
             var r = Calculate(SixAdhesiveAnchors);

@@ -168,12 +168,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             return ca >= reach ? 1.0 : 0.7 + 0.3 * ca / reach;
         }
 
-        /// <summary>ψc,N (17.6.2.5): 1.25 cast-in and 1.4 post-installed in uncracked concrete, 1.0 cracked.</summary>
+        /// <summary>ψc,N (17.6.2.5): 1.25 cast-in (kc 24) in uncracked concrete; post-installed anchors take the product's kc,uncr there, so the product's ψc,N or 1.0; 1.0 cracked.</summary>
         public static double ComputePsiCN(Design design)
         {
             if (IsCracked(design)) return 1.0;
-            if (design.Anchor.Attributes.PsiCN > 0) return design.Anchor.Attributes.PsiCN;
-            return design.Anchor.Classification.AnchorGroupId == 3 ? 1.25 : 1.4;
+            if (design.Anchor.Classification.AnchorGroupId == 3) return 1.25;
+            return design.Anchor.Attributes.PsiCN > 0 ? design.Anchor.Attributes.PsiCN : 1.0;
         }
 
         /// <summary>ψcp,N (17.6.2.6): post-installed anchors in uncracked concrete near an edge: max(ca,min, 1.5h'ef)/cac ≤ 1.</summary>
