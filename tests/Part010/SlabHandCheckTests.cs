@@ -1,11 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using BusinessObjects.Temporary;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.Models;
+using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.Shared;
+using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor;
 using Xunit;
 
 namespace Tormerex.Tests.Part010
@@ -212,6 +217,48 @@ namespace Tormerex.Tests.Part010
             Assert.Equal(1 / (1 + 0.5 / 3.375), breakout.PsiECN, 6);
             Assert.Equal(NcbgAll / (1 + 0.5 / 3.375), breakout.StrengthNominal, 0.01);
             Assert.Equal(0.65 * NcbgAll / (1 + 0.5 / 3.375), breakout.Capacity, 0.01);
+        }
+
+        [Fact]
+        public void AHeadedBoltPickedInTheAnchorPanelCalculatesByHand()
+        {
+            // The 1/2 in. F1554 Gr. 55 headed bolt (Ase 0.1419 in.^2, futa 75,000 psi, row Nsa 10,642 lb, Vsa 6,384 lb),
+            // hnom = hef = 6 in., picked as the panel does (family, material, size, embedment row), no standoff,
+            // an edge 4 in. beyond the +x anchors, N 2,000 lb, Vx 500 lb towards it.
+            var b = Calculate(2000, 500, s =>
+            {
+                var repository = DALRONO.TORMEREX.Core.ServiceLocator.GetRequiredService<DALRONO.TORMEREX.DataAccess.IRepository.IAnchorRepository>();
+                s.SelectedAnchor = Utilities.ToObservableCollectionFromList<DALRONO.TORMEREX.DataAccess.Entities.GetCastInPlaceAnchorsForCBPView, AnchorFamily>(
+                    repository.GetCastInPlaceAnchorsForCBP(AnchorTypes.CASTINPLACE, 1, 40)).Single(f => f.AnchorFamilyID == 301);
+                var panel = typeof(userControlAnchorSelectorViewModelCBP);
+                var vm = RuntimeHelpers.GetUninitializedObject(panel);
+                var own = BindingFlags.Instance | BindingFlags.NonPublic;
+                s.SelectedAnchorMaterial = ((IEnumerable<AnchorMaterial>)panel.GetMethods(own).Single(m => m.Name == "LoadAnchorMaterials" && m.GetParameters().Length == 3).Invoke(vm, new object[] { s.SelectedAnchor, Globals.Default.DesignType, 40 })).Single();
+                var size = s.SelectedAnchorSize = ((IEnumerable<AnchorSize>)panel.GetMethods(own).Single(m => m.Name == "LoadAnchorSizes" && m.GetParameters().Length == 2).Invoke(vm, new object[] { s.SelectedAnchor, s.SelectedAnchorMaterial })).Single(z => z.AnchorDisplaySize == "1/2");
+                size.AnchorSizeAdditionalPropertiesForCastInPlaceAnchors = (ObservableCollection<BusinessObjects.BusinessObjects.AnchorSizeAdditionalPropertiesForCastInPlaceAnchors>)panel.GetMethod("LoadAdditionalPropertiesForCastInPlaceAnchorsAnchors", own).Invoke(vm, new object[] { s.SelectedAnchor, s.SelectedAnchorMaterial, size, 0 });
+                size.SelectedAnchorSizeAdditionalPropertiesForCastInPlaceAnchors = size.AnchorSizeAdditionalPropertiesForCastInPlaceAnchors.Single(p => p.EmbedmentNominal == 6);
+                s.SelectedHnom = new DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Hnom { Name = "6", Value = 6 };
+                s.Hef = 6;
+                s.EdgeCxPlus = "4";
+            });
+            Assert.Empty(b.design.Errorskeys);
+
+            // 17.6.1.2: phi Nsa = 0.75 x 0.1419 x 75,000 = 7,981.9 lb (the row's 10,642 lb: 7,981.5 lb); 17.7.1.2 (a):
+            // phi Vsa = 0.65 x 0.6 x 0.1419 x 75,000 = 4,150.6 lb (the row's 6,384 lb: 4,149.6 lb).
+            Assert.Equal(7981.5, b.result.Tension.Steel.Capacity, 0.5);
+            Assert.Equal(4149.6, b.result.Shear.Steel.Capacity, 0.5);
+            // 17.6.2: Nb = 24 x 63.2456 x 6^1.5 = 22,308.38 lb; ANc = (6 + 9 + 4) x 24 = 456 in.^2, ANco = 324 in.^2,
+            // psi_ed,N = 0.7 + 0.3 x 4 / 9 = 0.8333, psi_c,N = 1.0 (cracked): Ncbg = 26,164.15 lb, phi 0.70: 18,314.91 lb.
+            Assert.Equal(26164.15, b.result.Tension.Breakout.StrengthNominal, 0.01);
+            Assert.Equal(18314.91, b.result.Tension.Breakout.Capacity, 0.01);
+            // 17.7.2: le = min(hef, 8 da) = 4 in.: Vb = min(7 x 8^0.2 x 0.7071 x 63.2456 x 4^1.5 = 3,795.95,
+            // 9 x 63.2456 x 8 = 4,553.68) lb; AVc / AVco = 108 / 72: Vcbg = 5,693.93 lb, phi 0.70: 3,985.8 lb.
+            var breakout = b.result.Shear.Breakout;
+            Assert.Equal(3795.95, breakout.StrengthBasic, 0.01);
+            Assert.Equal(5693.93, breakout.StrengthNominal, 0.01);
+            Assert.Equal(3985.8, breakout.Capacity, 0.5);
+            // 17.7.3: kcp = 2: Vcpg = 2 x 26,164.15 = 52,328.3 lb, phi 0.70: 36,629.8 lb.
+            Assert.Equal(36629.8, b.result.Shear.Pryout.Capacity, 0.5);
         }
 
         [Fact]
