@@ -19,7 +19,7 @@ namespace DALRONO.TORMEREX.DataAccess.LookupServices
 
     public enum AnchorFamily
     {
-        CAMISTransitBoltNTGRTKB = 901,
+        CAMISTransitBoltNTGRTKB = 20,
         EscoFormanningScrewNTGRTKB = 902,
         ITWTapperNTGRTKB = 903,
         EurotecFormanningScrewNTGRTKB = 904,

@@ -9,6 +9,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.Models;
 using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
+using InsertSize = DALRONO.TORMEREX.BusinessLogic.Models.CBP.InsertSize;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor;
 using Xunit;
@@ -222,35 +223,38 @@ namespace Tormerex.Tests.Part010
         [Fact]
         public void AHeadedBoltPickedInTheAnchorPanelCalculatesByHand()
         {
-            // The 1/2 in. F1554 Gr. 55 headed bolt (Ase 0.1419 in.^2, futa 75,000 psi, row Nsa 10,642 lb, Vsa 6,384 lb),
-            // hnom = hef = 6 in., picked as the panel does (family, material, size, embedment row), no standoff,
-            // an edge 4 in. beyond the +x anchors, N 2,000 lb, Vx 500 lb towards it.
+            // The 1/2 in. F1554 Gr. 55 headed bolt, a cast-in bolt (family 20, insert family 9: Ase 0.1419 in.^2, futa 75,000 psi,
+            // Abrg 0.291 in.^2), hnom = hef = 6 in., picked as the panel's insert selector does (family, insert family, size,
+            // material, property row), no standoff, an edge 4 in. beyond the +x anchors, N 2,000 lb, Vx 500 lb towards it.
             var b = Calculate(2000, 500, s =>
             {
                 var repository = DALRONO.TORMEREX.Core.ServiceLocator.GetRequiredService<DALRONO.TORMEREX.DataAccess.IRepository.IAnchorRepository>();
-                s.SelectedAnchor = Utilities.ToObservableCollectionFromList<DALRONO.TORMEREX.DataAccess.Entities.GetCastInPlaceAnchorsForCBPView, AnchorFamily>(
-                    repository.GetCastInPlaceAnchorsForCBP(AnchorTypes.CASTINPLACE, 1, 40)).Single(f => f.AnchorFamilyID == 301);
-                var panel = typeof(userControlAnchorSelectorViewModelCBP);
-                var vm = RuntimeHelpers.GetUninitializedObject(panel);
-                var own = BindingFlags.Instance | BindingFlags.NonPublic;
-                s.SelectedAnchorMaterial = ((IEnumerable<AnchorMaterial>)panel.GetMethods(own).Single(m => m.Name == "LoadAnchorMaterials" && m.GetParameters().Length == 3).Invoke(vm, new object[] { s.SelectedAnchor, Globals.Default.DesignType, 40 })).Single();
-                var size = s.SelectedAnchorSize = ((IEnumerable<AnchorSize>)panel.GetMethods(own).Single(m => m.Name == "LoadAnchorSizes" && m.GetParameters().Length == 2).Invoke(vm, new object[] { s.SelectedAnchor, s.SelectedAnchorMaterial })).Single(z => z.AnchorDisplaySize == "1/2");
-                size.AnchorSizeAdditionalPropertiesForCastInPlaceAnchors = (ObservableCollection<BusinessObjects.BusinessObjects.AnchorSizeAdditionalPropertiesForCastInPlaceAnchors>)panel.GetMethod("LoadAdditionalPropertiesForCastInPlaceAnchorsAnchors", own).Invoke(vm, new object[] { s.SelectedAnchor, s.SelectedAnchorMaterial, size, 0 });
-                size.SelectedAnchorSizeAdditionalPropertiesForCastInPlaceAnchors = size.AnchorSizeAdditionalPropertiesForCastInPlaceAnchors.Single(p => p.EmbedmentNominal == 6);
+                s.SelectedAnchor = Utilities.ToObservableCollectionFromList<DALRONO.TORMEREX.DataAccess.Entities.GetCIPBoltsForCBPView, AnchorFamily>(
+                    repository.GetCIPBoltsForCBP(AnchorTypes.CIPConcreteBolt, 1, 40)).Single(f => f.AnchorFamilyID == 20);
+                var panel = typeof(userControlInsertSelectorCBPViewModel);
+                s.SelectedInsertFamilyType = ((IEnumerable<InsertFamilyType>)panel.GetMethod("LoadInsertFamilyTypesForCIPB", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(RuntimeHelpers.GetUninitializedObject(panel), new object[] { s.SelectedAnchor })).Single();
+                var size = s.SelectedInsertSize = InsertSize.LoadAllInsertInsertSizesForCIPB(s.SelectedInsertFamilyType.InsertFamilyId, 20, 3).Single(z => z.DisplayNominalDiameter == "1/2");
+                s.SelectedInsertMaterialType = InsertMaterialType.LoadAllInsertMaterialTypeForCIPB(size.InsertFamilyId, size.OriginalDiameter, 3, 20).Single();
+                size.SelectedInsertSizeAdditionalPropertiesForCastInPlaceBolt = InsertSize.LoadInsertSizeAdditionalPropertiesForCastInPlaceBolt(s.SelectedAnchor, size, s.SelectedInsertMaterialType, s.SelectedInsertFamilyType).Single();
+                // A cast-in bolt has no size or material list in the anchor panel.
+                s.SelectedAnchorSize = null;
+                s.SelectedAnchorMaterial = null;
                 s.SelectedHnom = new DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Hnom { Name = "6", Value = 6 };
                 s.Hef = 6;
                 s.EdgeCxPlus = "4";
             });
             Assert.Empty(b.design.Errorskeys);
 
-            // 17.6.1.2: phi Nsa = 0.75 x 0.1419 x 75,000 = 7,981.9 lb (the row's 10,642 lb: 7,981.5 lb); 17.7.1.2 (a):
-            // phi Vsa = 0.65 x 0.6 x 0.1419 x 75,000 = 4,150.6 lb (the row's 6,384 lb: 4,149.6 lb).
-            Assert.Equal(7981.5, b.result.Tension.Steel.Capacity, 0.5);
-            Assert.Equal(4149.6, b.result.Shear.Steel.Capacity, 0.5);
+            // 17.6.1.2: phi Nsa = 0.75 x 0.1419 x 75,000 = 7,981.9 lb; 17.7.1.2 (a): phi Vsa = 0.65 x 0.6 x 0.1419 x 75,000 = 4,150.6 lb.
+            Assert.Equal(7981.9, b.result.Tension.Steel.Capacity, 0.1);
+            Assert.Equal(4150.6, b.result.Shear.Steel.Capacity, 0.5);
             // 17.6.2: Nb = 24 x 63.2456 x 6^1.5 = 22,308.38 lb; ANc = (6 + 9 + 4) x 24 = 456 in.^2, ANco = 324 in.^2,
             // psi_ed,N = 0.7 + 0.3 x 4 / 9 = 0.8333, psi_c,N = 1.0 (cracked): Ncbg = 26,164.15 lb, phi 0.70: 18,314.91 lb.
             Assert.Equal(26164.15, b.result.Tension.Breakout.StrengthNominal, 0.01);
             Assert.Equal(18314.91, b.result.Tension.Breakout.Capacity, 0.01);
+            // 17.6.3: Np = 8 Abrg f'c = 8 x 0.291 x 4,000 = 9,312 lb, psi_c,P = 1.0 (cracked), phi 0.70: 6,518.4 lb.
+            Assert.Equal(9312, b.result.Tension.Pullout.StrengthNominal, 0.01);
+            Assert.Equal(6518.4, b.result.Tension.Pullout.Capacity, 0.01);
             // 17.7.2: le = min(hef, 8 da) = 4 in.: Vb = min(7 x 8^0.2 x 0.7071 x 63.2456 x 4^1.5 = 3,795.95,
             // 9 x 63.2456 x 8 = 4,553.68) lb; AVc / AVco = 108 / 72: Vcbg = 5,693.93 lb, phi 0.70: 3,985.8 lb.
             var breakout = b.result.Shear.Breakout;

@@ -42,12 +42,12 @@ namespace BusinessObjects.BusinessObjects
         /// <summary>
         /// MaterialYield Limit psi
         /// </summary>
-        [Quantity(QuantityAttribute.QuantityType.Pressure, 19)]
+        [Quantity(QuantityAttribute.QuantityType.Pressure, -1)]
         public double MaterialYield { get; set; }
         /// <summary>
         /// MaterialUltimate Limit psi
         /// </summary>
-        [Quantity(QuantityAttribute.QuantityType.Pressure, 19)]
+        [Quantity(QuantityAttribute.QuantityType.Pressure, -1)]
         public double MaterialUltimate { get; set; }
         public bool IsBrittle { get; set; }
         public int MaterialID { get; set; }

@@ -17,7 +17,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
     }
 
     /// <summary>Cast-in-place bolt families (AnchorFamilyID) whose inserts are listed by family.</summary>
-    public enum CastInPlaceBoltFamilies { UntorqueControlledExpansionAnchorBolt = -1, CastInPlaceAnchorBolt = -2, HeadedStud = -3, HookBolt = -4, CastInPlaceBoltsPlusConnectorGroup = -5 }
+    public enum CastInPlaceBoltFamilies { UntorqueControlledExpansionAnchorBolt = -1, CastInPlaceAnchorBolt = 20, HeadedStud = -3, HookBolt = -4, CastInPlaceBoltsPlusConnectorGroup = -5 }
 
     /// <summary>Tension seismic conditions (SeismicConditionsN values).</summary>
     public enum ConcreteConditionN { CrackFree = -1, CrackFreeResistanceFactorChanges = -2, CrackFreeResistanceFactorChangesTIA = -3 }

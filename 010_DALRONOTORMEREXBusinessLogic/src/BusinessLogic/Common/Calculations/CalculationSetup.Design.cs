@@ -84,6 +84,15 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
                 CopyMatching(insert.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors, design.Anchor.Attributes);
                 CopyMatching(insert.SelectedInsertSizeAdditionalPropertiesForCastInPlaceBolt, design.Anchor.Attributes);
             }
+            // A cast-in bolt's row under the design's names, as calculate-all's CIPBoltsMappings maps it: the insert
+            // family the pull-out reads, the diameter, bearing area, standoff and crack approval.
+            var bolt = insert?.SelectedInsertSizeAdditionalPropertiesForCastInPlaceBolt;
+            if (bolt != null && design.Anchor.Classification.IsCastInPlaceBolts())
+            {
+                design.Anchor.Classification.InsertFamilyId = bolt.InsertFamilyID;
+                (design.Anchor.Attributes.DiameterNominal, design.Anchor.Attributes.AreaBearing) = (bolt.NominalDiameter, bolt.BearingArea);
+                (design.Anchor.Classification.AllowStandoff, design.Anchor.Classification.AllowCracked) = (bolt.IsStandoffPermitted, bolt.IsAnchorCrackApproved);
+            }
             // Then the product mappers of this class, which name the design's own fields (crack
             // approval, ductility, steel grade, ...).
             if (x.SelectedAnchor != null) MapFamily(x.SelectedAnchor, design);
