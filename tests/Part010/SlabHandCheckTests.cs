@@ -220,27 +220,34 @@ namespace Tormerex.Tests.Part010
             Assert.Equal(0.65 * NcbgAll / (1 + 0.5 / 3.375), breakout.Capacity, 0.01);
         }
 
+        /// <summary>
+        /// The 1/2 in. F1554 Gr. 55 headed bolt, a cast-in bolt (family 20, type 4, insert family 9: Ase 0.1419 in.^2,
+        /// futa 75,000 psi, Abrg 0.291 in.^2), hnom = hef = 6 in., picked as the panel's insert selector does (family,
+        /// insert family, size, material, property row); a cast-in bolt has no size or material list in the anchor panel.
+        /// </summary>
+        private static void PickHeadedBolt(RectangularSlabBusinessObject s)
+        {
+            var repository = DALRONO.TORMEREX.Core.ServiceLocator.GetRequiredService<DALRONO.TORMEREX.DataAccess.IRepository.IAnchorRepository>();
+            s.SelectedAnchor = Utilities.ToObservableCollectionFromList<DALRONO.TORMEREX.DataAccess.Entities.GetCIPBoltsForCBPView, AnchorFamily>(
+                repository.GetCIPBoltsForCBP(AnchorTypes.CIPConcreteBolt, 1, 40)).Single(f => f.AnchorFamilyID == 20);
+            var panel = typeof(userControlInsertSelectorCBPViewModel);
+            s.SelectedInsertFamilyType = ((IEnumerable<InsertFamilyType>)panel.GetMethod("LoadInsertFamilyTypesForCIPB", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(RuntimeHelpers.GetUninitializedObject(panel), new object[] { s.SelectedAnchor })).Single();
+            var size = s.SelectedInsertSize = InsertSize.LoadAllInsertInsertSizesForCIPB(s.SelectedInsertFamilyType.InsertFamilyId, 20, 3).Single(z => z.DisplayNominalDiameter == "1/2");
+            s.SelectedInsertMaterialType = InsertMaterialType.LoadAllInsertMaterialTypeForCIPB(size.InsertFamilyId, size.OriginalDiameter, 3, 20).Single();
+            size.SelectedInsertSizeAdditionalPropertiesForCastInPlaceBolt = InsertSize.LoadInsertSizeAdditionalPropertiesForCastInPlaceBolt(s.SelectedAnchor, size, s.SelectedInsertMaterialType, s.SelectedInsertFamilyType).Single();
+            s.SelectedAnchorSize = null;
+            s.SelectedAnchorMaterial = null;
+            s.SelectedHnom = new DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Hnom { Name = "6", Value = 6 };
+            s.Hef = 6;
+        }
+
         [Fact]
         public void AHeadedBoltPickedInTheAnchorPanelCalculatesByHand()
         {
-            // The 1/2 in. F1554 Gr. 55 headed bolt, a cast-in bolt (family 20, insert family 9: Ase 0.1419 in.^2, futa 75,000 psi,
-            // Abrg 0.291 in.^2), hnom = hef = 6 in., picked as the panel's insert selector does (family, insert family, size,
-            // material, property row), no standoff, an edge 4 in. beyond the +x anchors, N 2,000 lb, Vx 500 lb towards it.
+            // The headed bolt, no standoff, an edge 4 in. beyond the +x anchors, N 2,000 lb, Vx 500 lb towards it.
             var b = Calculate(2000, 500, s =>
             {
-                var repository = DALRONO.TORMEREX.Core.ServiceLocator.GetRequiredService<DALRONO.TORMEREX.DataAccess.IRepository.IAnchorRepository>();
-                s.SelectedAnchor = Utilities.ToObservableCollectionFromList<DALRONO.TORMEREX.DataAccess.Entities.GetCIPBoltsForCBPView, AnchorFamily>(
-                    repository.GetCIPBoltsForCBP(AnchorTypes.CIPConcreteBolt, 1, 40)).Single(f => f.AnchorFamilyID == 20);
-                var panel = typeof(userControlInsertSelectorCBPViewModel);
-                s.SelectedInsertFamilyType = ((IEnumerable<InsertFamilyType>)panel.GetMethod("LoadInsertFamilyTypesForCIPB", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(RuntimeHelpers.GetUninitializedObject(panel), new object[] { s.SelectedAnchor })).Single();
-                var size = s.SelectedInsertSize = InsertSize.LoadAllInsertInsertSizesForCIPB(s.SelectedInsertFamilyType.InsertFamilyId, 20, 3).Single(z => z.DisplayNominalDiameter == "1/2");
-                s.SelectedInsertMaterialType = InsertMaterialType.LoadAllInsertMaterialTypeForCIPB(size.InsertFamilyId, size.OriginalDiameter, 3, 20).Single();
-                size.SelectedInsertSizeAdditionalPropertiesForCastInPlaceBolt = InsertSize.LoadInsertSizeAdditionalPropertiesForCastInPlaceBolt(s.SelectedAnchor, size, s.SelectedInsertMaterialType, s.SelectedInsertFamilyType).Single();
-                // A cast-in bolt has no size or material list in the anchor panel.
-                s.SelectedAnchorSize = null;
-                s.SelectedAnchorMaterial = null;
-                s.SelectedHnom = new DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Hnom { Name = "6", Value = 6 };
-                s.Hef = 6;
+                PickHeadedBolt(s);
                 s.EdgeCxPlus = "4";
             });
             Assert.Empty(b.design.Errorskeys);
@@ -263,6 +270,25 @@ namespace Tormerex.Tests.Part010
             Assert.Equal(3985.8, breakout.Capacity, 0.5);
             // 17.7.3: kcp = 2: Vcpg = 2 x 26,164.15 = 52,328.3 lb, phi 0.70: 36,629.8 lb.
             Assert.Equal(36629.8, b.result.Shear.Pryout.Capacity, 0.5);
+        }
+
+        [Theory]
+        // The ACI standoff checks compare the standoff type (1 none, 2 with grout, 3 without grout): the F1554 headed bolt
+        // (type 4) takes none or a grout pad, not a standoff without grout; an anchor that permits no standoff stops on any.
+        [InlineData(true, 2, false)]
+        [InlineData(true, 3, true)]
+        [InlineData(false, 1, false)]
+        [InlineData(false, 2, true)]
+        public void TheStandoffChecksReadTheStandoffTypes(bool bolt, int standoff, bool stops)
+        {
+            var b = Calculate(2000, 500, s =>
+            {
+                if (bolt) PickHeadedBolt(s);
+                else s.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors.IsStandoffPermitted = false;
+                s.SelectedStandoffType = new StandoffType { Value = standoff };
+                s.StandoffDistance = standoff == 1 ? 0 : 1;
+            });
+            Assert.Equal(stops, b.design.Errorskeys.Contains("BasePlateStandOffError"));
         }
 
         [Fact]

@@ -115,7 +115,8 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum StandoffTypes { None = 1, Grouted = 2, Thin_Base_PlateorZPlate = -1 }
 
-    public enum StandOffSizeEnumn { Zero = 0, OneInch = 1, FourInch = 4 }
+    /// <summary>The standoff checks' types: Zero the standoff type 1 (none), OneInch 2 (with grout, as calculate-all's 8 in. check reads it).</summary>
+    public enum StandOffSizeEnumn { Zero = 1, OneInch = 2, FourInch = 4 }
 
     /// <summary>Plate shapes as Lookups.db numbers them (1 rectangular, 2 circular, 4 no plate).</summary>
     public enum PlateShapeEnumn { None = 4, NoPlate = 4, Round = 2, Circular = 2 }
@@ -157,7 +158,8 @@ namespace DALRONO.TORMEREX.BusinessLogic
 
     public enum AnchorGroupBolt { AnchorMasterLHWhizBolt = -1, AnchorMasterLWhizBolt = -2, AnchorMasterWhizBolt = -3, Boltsimpson = -4, CastInPlaceBolt = -5 }
 
-    public enum AnchorTypeEnumns { AnchorBoltASTMF1554 = -1, StandardHeadBolt = -2, StandardHook = -3, ThreadRodGroutTie = -4 }
+    /// <summary>Anchor types; AnchorBoltASTMF1554 is the F1554 headed bolt's type (4 in Lookups.db).</summary>
+    public enum AnchorTypeEnumns { AnchorBoltASTMF1554 = 4, StandardHeadBolt = -2, StandardHook = -3, ThreadRodGroutTie = -4 }
 
     public enum CastInPlaceBoltMaterialType { DeformedBarAnchor = -1, Welded_HeadedStudWith_TRA_SPLICE = -2, Welded_TRA_SPLICE = -3, WelderedHeadedStudWithWelderedScrap = -4 }
 
