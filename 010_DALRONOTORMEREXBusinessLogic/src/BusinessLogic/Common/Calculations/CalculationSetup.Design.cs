@@ -100,12 +100,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             if (size != null)
             {
                 MapSizes(size, design);
-                // A cast-in anchor's row carries its product data under the mechanical row's names (calculate-all's
-                // CIPAnchorsMappings maps the same fields): Nsa, Vsa, Ase, futa, bearing area, standoff and crack approval.
-                var mechanical = size.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors;
-                if (mechanical == null && size.SelectedAnchorSizeAdditionalPropertiesForCastInPlaceAnchors != null)
-                    CopyMatching(size.SelectedAnchorSizeAdditionalPropertiesForCastInPlaceAnchors, mechanical = new Models.CBP.AnchorSizeAdditionalPropertiesForMechanicalAnchors());
-                if (mechanical != null)
+                if (size.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors is { } mechanical)
                 {
                     // The catalogue's cmin and smin under the design's names, as calculate-all's mappings set them
                     // (ComputePoint below moves them only between two pairs).
