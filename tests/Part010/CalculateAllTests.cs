@@ -208,12 +208,8 @@ namespace Tormerex.Tests.Part010
             Assert.Equal("43.03 %", vm.AnchorSize.Single(r => r.AnchorFamilyId == 102 && r.AnchorDisplaySize == "1/2" && r.Embedment == "101.6").OutputValue1);
         }
 
-        [Fact]
-        // The metric soffit template (lower flute, f'c 28 MPa cracked) on a 127 mm topping, N 4 kN, V 1.3 kN. The rows' embedments are
-        // converted from in. (92.075 mm), the soffit table's are 92.07 mm. The 1/2 in. wedge at 111.125 mm needs hmin 152.4 mm. The
-        // 3/8 in. wedge at 92.07 mm (hmin 127 mm; category 1, Np,cr 17.348 kN; ductile, Vsa 13.567 kN), ACI 318-19 17.6.3:
-        // 4 / (0.65 x 17.348 x sqrt(28 / 17.2)) = 27.80 %; 17.7.1: 1.3 / (0.65 x 13.567) = 14.74 %.
-        public void CalculateAllOfAMetricSoffitCalculatesEachRowsOwnAnchorOrSaysWhyItCannot()
+        /// <summary>The metric soffit template on a 127 mm topping, N 4 kN, V 1.3 kN, ready to calculate.</summary>
+        private static (SoffitOfDeckMember, DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorageIntoDeckMembers.SoffitOfDeckMemberBusinessObject) MetricSoffitOn127mm()
         {
             ProgramFixture.OpenTemplate("DefaultValuesforSoffitOfDeckMemberMetric", 2);
             var member = SoffitOfDeckMember.Instance;
@@ -224,6 +220,17 @@ namespace Tormerex.Tests.Part010
             b.ForceXAxis = 1.3;
             b.ForceYAxis = 0;
             b.CanCalculate = b.IsDataPopulationComplete = true;
+            return (member, b);
+        }
+
+        [Fact]
+        // The metric soffit template (lower flute, f'c 28 MPa cracked) on a 127 mm topping, N 4 kN, V 1.3 kN. The rows' embedments are
+        // converted from in. (92.075 mm), the soffit table's are 92.07 mm. The 1/2 in. wedge at 111.125 mm needs hmin 152.4 mm. The
+        // 3/8 in. wedge at 92.07 mm (hmin 127 mm; category 1, Np,cr 17.348 kN; ductile, Vsa 13.567 kN), ACI 318-19 17.6.3:
+        // 4 / (0.65 x 17.348 x sqrt(28 / 17.2)) = 27.80 %; 17.7.1: 1.3 / (0.65 x 13.567) = 14.74 %.
+        public void CalculateAllOfAMetricSoffitCalculatesEachRowsOwnAnchorOrSaysWhyItCannot()
+        {
+            var (member, b) = MetricSoffitOn127mm();
             member.CalculateSODM(nameof(b.ForceZAxis), 4.0);
             var vm = ProgramFixture.CalculateAll();
             vm.LoadNVIValues().Wait();
@@ -254,15 +261,7 @@ namespace Tormerex.Tests.Part010
         // rows for the lower flute only (hole location 4): no anchor has a strength there, the single design says so and gives none.
         public void CalculateAllAndCompareOfASoffitInTheUpperFluteGiveNoAnchorTheLowerFlutesStrength()
         {
-            ProgramFixture.OpenTemplate("DefaultValuesforSoffitOfDeckMemberMetric", 2);
-            var member = SoffitOfDeckMember.Instance;
-            var b = member._soffitOfDeckMemberBusinessObject;
-            Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
-            b.BaseMaterialThickness = 127;
-            b.ForceZAxis = 4;
-            b.ForceXAxis = 1.3;
-            b.ForceYAxis = 0;
-            b.CanCalculate = b.IsDataPopulationComplete = true;
+            var (member, b) = MetricSoffitOn127mm();
             b.SelectedLocation = DALRONO.TORMEREX.BusinessLogic.Models.Location.GetLocations(Globals.Default.SelectedDesignPreset).Single(l => l.Value == 5);
             member.CalculateSODM(nameof(b.ForceZAxis), 4.0);
             Assert.Equal(new[] { "DeckLocationErrorMessageForSODM" }, b.design.Errorskeys);
