@@ -92,11 +92,12 @@ namespace Tormerex.Tests.Part010
         // 125 / (6150 / 1.5) = 3.05 %. ACI 318M-19, the 1/2 in. wedge at hef 57.15 mm: Ncbg = 7.1 sqrt(28) 57.15^1.5 x 323.85^2 /
         // (9 x 57.15^2) = 57.913 kN: 4.4482 / (0.65 x 57.913) = 11.82 %; pry-out 2.2241 / (0.70 x 57.913) = 5.49 %.
         // And the 3/8 in. screw at hef 46.99 mm, where the pull-out takes the concrete's factor (f'c / 17.24 MPa)^0.5 = 1.2745:
-        // EN cone 7.1 sqrt(28) 46.99^1.5 x (293.37 / 140.97)^2 x 0.735 = 38.52 kN: 4.4482 / 25.68 = 17.32 % (the pull-out,
-        // 8.007 x 1.2745 / 1.5 = 6.80 kN, 16.35 %, does not govern); US twin 17.42 %; ACI 17.6.3, category 2:
+        // EN cone: the anchors 152.4 mm apart, beyond scr,N = 140.97 mm, so Ac,N = 4 A0c,N: 7.1 sqrt(28) 46.99^1.5 x 4 x 0.735 =
+        // 35.58 kN: 4.4482 / 23.72 = 18.75 % (the pull-out, 8.007 x 1.2745 / 1.5 = 6.80 kN, 16.35 %, does not govern); US twin
+        // 18.86 %; ACI 17.6.3, category 2:
         // 1.11 / (0.55 x 8.007 x 1.2745 = 5.62) = 19.75 %.
-        [InlineData("DefaultValuesforCENRectangularSlabMetric", 2, 3, "EN 1992-4:2018", 13.25, 3.05, 17.32)]
-        [InlineData("DefaultValuesforCENRectangularSlab", 1, 3, "EN 1992-4:2018", 13.33, 3.05, 17.42)]
+        [InlineData("DefaultValuesforCENRectangularSlabMetric", 2, 3, "EN 1992-4:2018", 13.25, 3.05, 18.75)]
+        [InlineData("DefaultValuesforCENRectangularSlab", 1, 3, "EN 1992-4:2018", 13.33, 3.05, 18.86)]
         [InlineData("DefaultValuesforCBPRectangularSlabMetric", 2, 40, "ACI 318-19", 11.82, 5.49, 19.75)]
         public void CalculateAllOfAnEnOrAMetricDesignListsTheCatalogueAnchorsAndTheTemplateAnchorsRowIsTheSingleDesign(string template, int unit, int method, string methodName, double tension, double shear, double shallowScrewTension)
         {

@@ -152,16 +152,16 @@ namespace Tormerex.Tests.Part010
         }
 
         /// <summary>
-        /// The 3/8 in. threaded rod in the PBM-E500 adhesive at the embedment hef, picked as the anchor, insert and
+        /// The 3/8 in. (or the given size) threaded rod in the PBM-E500 adhesive at the embedment hef, picked as the anchor, insert and
         /// embedment selectors pick it (the dry hole's row); the C1 and C2 bond sets of that row are alike (6.21 MPa,
         /// 900 psi), so C2 is set apart (4.5 MPa) to show which set a load state takes. The lists are the open design method's.
         /// </summary>
-        internal static void SelectAdhesive(DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.RectangularSlabBusinessObject b, double hef)
+        internal static void SelectAdhesive(DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.RectangularSlabBusinessObject b, double hef, string size = "3/8")
         {
             var repository = DALRONO.TORMEREX.Core.ServiceLocator.GetRequiredService<DALRONO.TORMEREX.DataAccess.IRepository.IAnchorRepository>();
             b.SelectedAnchor = Utilities.ToObservableCollectionFromList<Views.GetAdhesiveAnchorsForCBPNotDesignTypeView, CBP.AnchorFamily>(repository.GetAdhesiveAnchorsForCBP<Views.GetAdhesiveAnchorsForCBPNotDesignTypeView>(AnchorTypes.Adhesive, 1, Globals.Default.SelectedDesignMethod.Value, 2)).First(f => f.AnchorFamilyID == 201);
-            b.SelectedAnchorSize = Utilities.ToObservableCollectionFromList<Views.GetAnchorsizesForSelectedAnchorCBPAdhesiveView, CBP.AnchorSize>(repository.GetAnchorsizesForSelectedAnchorCBP<Views.GetAnchorsizesForSelectedAnchorCBPAdhesiveView>(201, 2, 3, 0, 1, Globals.Default.SelectedDesignMethod.Value, 1)).First(s => s.AnchorDisplaySize == "3/8");
-            var insert = b.SelectedInsertSize = CBP.InsertSize.LoadAllInsertInsertSizesForCBP(31, 201, b.SelectedAnchorSize, 1).First(s => s.DisplayNominalDiameter == "3/8");
+            b.SelectedAnchorSize = Utilities.ToObservableCollectionFromList<Views.GetAnchorsizesForSelectedAnchorCBPAdhesiveView, CBP.AnchorSize>(repository.GetAnchorsizesForSelectedAnchorCBP<Views.GetAnchorsizesForSelectedAnchorCBPAdhesiveView>(201, 2, 3, 0, 1, Globals.Default.SelectedDesignMethod.Value, 1)).First(s => s.AnchorDisplaySize == size);
+            var insert = b.SelectedInsertSize = CBP.InsertSize.LoadAllInsertInsertSizesForCBP(31, 201, b.SelectedAnchorSize, 1).First(s => s.DisplayNominalDiameter == size);
             b.SelectedInsertMaterialType = CBP.InsertMaterialType.LoadAllInsertMaterialTypeForCBP(31, insert.OriginalDiameter, b.SelectedAnchorSize, 1).First();
             b.SelectedInsertFamilyType = new CBP.InsertFamilyType { InsertFamilyId = 31, InsertFamilyName = "Threaded rod" };
             insert.InsertSizeAdditionalPropertiesForAdhesiveAnchors = CBP.InsertSize.LoadInsertSizeAdditionalPropertiesForAdhesiveAnchors(b.SelectedAnchorSize, insert, b.SelectedInsertMaterialType, b.SelectedInsertFamilyType, 1, 1);

@@ -115,6 +115,31 @@ namespace Tormerex.Tests.Part010
         }
 
         [Fact]
+        public void TwoTensionedAnchorsFurtherApartThan3HefTakeTheUnionOfTheirSquares()
+        {
+            // The 1/2 in. PBM-E500 rod, hef 6 in., 10 in. slab, anchors at (+-12, +-10) in., an edge 6 in. beyond the +x anchors;
+            // on a standoff without grout, Mx 46,368 lb-in puts 1,159.2 lb on each y = +10 anchor.
+            var b = Calculate(0, 0, s =>
+            {
+                EnConcreteConeTests.SelectAdhesive(s, 6, "1/2");
+                foreach (var p in s.PlateAndAnchorData.holeData.listAnchorPoints) (p.X, p.Y) = (Math.Sign(p.X) * 12, Math.Sign(p.Y) * 10);
+                (s.BaseMaterialThickness, s.EdgeCxPlus, s.MomentXAxis, s.StandoffDistance) = (10, "6", 46368, 1);
+                s.SelectedStandoffType = new StandoffType { Value = 3, Name = "Standoff without grout" };
+            });
+            Assert.Equal(new[] { 1159.2, 1159.2, -1159.2, -1159.2 }, b.force.Nz.Select(n => Math.Round(n, 3)));
+
+            // 17.6.2.1: the pair's squares 2 x 9 in. wide, 24 in. apart, the +x one cut by the edge: ANc = 18 x (18 + 15) = 594 in.^2
+            // (not the rectangle 18 x 39 = 702); Nb = 17 x 63.2456 x 6^1.5 = 15,801.77 lb, psi_ed,N = 0.7 + 0.3 x 6 / 9 = 0.9:
+            // Ncbg = 594 / 324 x 0.9 x 15,801.77 = 26,072.92 lb (not 30,813.46).
+            Assert.Equal(594, b.result.Tension.Breakout.AreaAct, 6);
+            Assert.Equal(26072.92, b.result.Tension.Breakout.StrengthNominal, 0.01);
+            // 17.6.5: tau_uncr = 1,850 x (4000 / 2500)^0.5 = 2,340.1 psi, cNa = 10 x 0.5 x (2,340.1 / 1100)^0.5 = 7.2927 in.;
+            // ANa = 14.5854 x (14.5854 + 6 + 7.2927) = 406.62 in.^2 (not 543.93), ANao = 212.74 in.^2, psi_ed,Na = 0.7 + 0.3 x 6 /
+            // 7.2927 = 0.94682; Nba = 1,328.16 x pi x 0.5 x 6 = 12,517.58 lb: Na = 22,653.38 lb (not 30,303.52).
+            Assert.Equal(22653.38, b.result.Tension.Bond.StrengthNominal, 0.01);
+        }
+
+        [Fact]
         public void TheBreakoutAndPryoutUseHefNotTheNominalEmbedment()
         {
             var b = Calculate(2000, 500);

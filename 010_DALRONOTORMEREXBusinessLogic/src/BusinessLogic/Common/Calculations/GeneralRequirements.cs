@@ -4,6 +4,7 @@ using System.Linq;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects;
 using DALRONO.TORMEREX.Shared;
+using Geometry = DALRONO.TORMEREX.Logic.Geometry;
 
 namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
 {
@@ -79,18 +80,20 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         public static double ComputeAreaRef(double hefPrime) => 9 * hefPrime * hefPrime;
 
         /// <summary>
-        /// ANc (17.6.2.1.1): the rectangle half-width beyond the anchors (1.5h'ef or cNa) around the
-        /// tensioned anchors (tension breakout and bond), or all anchors (pryout), limited by the
-        /// member edges.
+        /// ANc (17.6.2.1.1, ANa 17.6.5.1.1): the union of the squares of half-width 1.5h'ef (or cNa)
+        /// around each tensioned anchor (tension breakout and bond), or each anchor (pryout), each
+        /// limited by the member edges (the engine's projection, in the design's units).
         /// </summary>
         public static double ComputeAreaActSlab(Design design, Force force, double halfWidth, bool pryout, bool anchorToSlab = false)
         {
             var all = Anchors(design).ToList();
             if (all.Count == 0) return 0;
             var pts = pryout ? all : TensionIndices(design, force).Select(i => all[i]).ToList();
-            double x1 = Math.Max(pts.Min(p => p.X) - halfWidth, design.Member.BoundryXM), x2 = Math.Min(pts.Max(p => p.X) + halfWidth, design.Member.BoundryXP);
-            double y1 = Math.Max(pts.Min(p => p.Y) - halfWidth, design.Member.BoundryYM), y2 = Math.Min(pts.Max(p => p.Y) + halfWidth, design.Member.BoundryYP);
-            return Math.Max(0, x2 - x1) * Math.Max(0, y2 - y1);
+            Func<double, UnitsNet.Length> length = v => IsMetric ? UnitsNet.Length.FromMillimeters(v) : UnitsNet.Length.FromInches(v);
+            var m = design.Member;
+            var edges = new Geometry.Boundry { Outline = new List<Geometry.PointXY> { new(length(m.BoundryXM), length(m.BoundryYM)), new(length(m.BoundryXP), length(m.BoundryYP)) } };
+            var area = Geometry.Projections.ComputeProjectionAreaRectilinear(length(halfWidth), pts.Select(p => new Geometry.PointXY(length(p.X), length(p.Y))), edges);
+            return IsMetric ? area.SquareMillimeters : area.SquareInches;
         }
 
         /// <summary>ANc of anchors in the soffit of a deck member: the slab area over the group, 1.5hef each way.</summary>
