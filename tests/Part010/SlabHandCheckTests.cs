@@ -115,6 +115,27 @@ namespace Tormerex.Tests.Part010
         }
 
         [Fact]
+        public void ACsaCategory1PostInstalledAnchorTakesR100()
+        {
+            // CSA A23.3-19: the 1/2 in. PBM-E500 rod (category 1), hef 7 in., f'c 3,000 psi, cracked, 12 in. slab, anchors at
+            // (+-3, +-2) in., edges 4 in. beyond the +x and 6 in. beyond the -y anchors, N 6,000 lb.
+            var b = Calculate(6000, 0, s =>
+            {
+                EnConcreteConeTests.SelectAdhesive(s, 7, "1/2");
+                foreach (var p in s.PlateAndAnchorData.holeData.listAnchorPoints) p.Y = Math.Sign(p.Y) * 2;
+                (s.BaseMaterialStrength, s.BaseMaterialThickness, s.EdgeCxPlus, s.EdgeCyMinus) = (3000, 12, "4", "6");
+            }, 57, "CSA A23.3-19");
+
+            // D.6.2: Nb = 17 x 54.7723 x 7^1.5 = 17,244.84 lb; ANc = (10.5 + 6 + 4) x (6 + 4 + 10.5) = 420.25 in.^2, ANco = 441;
+            // psi_ed,N = 0.7 + 0.3 x 4 / 10.5 = 0.81429: Ncbg = 13,381.43 lb; D.5.3 (c) category 1, condition B: R = 1.00,
+            // phi_c 0.65: 8,697.93 lb (not 7,393.24 with 0.85), DCR 6,000 / 8,697.93 = 0.6898.
+            var breakout = b.result.Tension.Breakout;
+            Assert.Equal(1.0, breakout.RCSA);
+            Assert.Equal(8697.93, breakout.Capacity, 0.01);
+            Assert.Equal(0.6898, breakout.DCR, 4);
+        }
+
+        [Fact]
         public void TwoTensionedAnchorsFurtherApartThan3HefTakeTheUnionOfTheirSquares()
         {
             // The 1/2 in. PBM-E500 rod, hef 6 in., 10 in. slab, anchors at (+-12, +-10) in., an edge 6 in. beyond the +x anchors;

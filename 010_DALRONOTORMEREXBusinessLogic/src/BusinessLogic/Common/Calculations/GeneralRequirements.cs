@@ -201,19 +201,24 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
         /// φ for concrete failure in tension (17.5.3 / D.5.3) and the CSA resistance modification
         /// factor R: ACI uses φ = 0.70 for cast-in anchors and 0.65, 0.55, 0.45 for post-installed anchors
         /// of category 1, 2, 3 (condition B); breakout and blowout with supplementary reinforcement
-        /// (condition A) 0.75, 0.75, 0.65, 0.55; CSA uses φc = 0.65 with R = 1.0 for cast-in anchors, 0.85 otherwise.
+        /// (condition A) 0.75, 0.75, 0.65, 0.55; CSA (D.5.3 c) uses φc = 0.65 with R = 1.00 for cast-in
+        /// anchors and category 1, 0.85 category 2, 0.75 category 3 (condition B); condition A 1.15, 1.15, 1.00, 0.85.
         /// </summary>
         public static (double RCSAnBlw, double PhiCnBlw) ComputePhiConcreteN(Design design, Failuremode mode)
         {
             bool castIn = design.Anchor.Classification.AnchorGroupId == 3;
-            if (IsCsa(design)) return (castIn ? 1.0 : 0.85, 0.65);
             bool a = mode != Failuremode.N_Pullout && design.Member.IsReinforcedSupplemental;
+            if (IsCsa(design)) return (castIn ? (a ? 1.15 : 1.0) : design.Anchor.Attributes.Category switch { 2 => a ? 1.0 : 0.85, 3 => a ? 0.85 : 0.75, _ => a ? 1.15 : 1.0 }, 0.65);
             double phi = castIn ? (a ? 0.75 : 0.70) : design.Anchor.Attributes.Category switch { 2 => a ? 0.65 : 0.55, 3 => a ? 0.55 : 0.45, _ => a ? 0.75 : 0.65 };
             return (1.0, phi);
         }
 
-        /// <summary>φ for concrete failure in shear: ACI 0.70 (condition B), breakout 0.75 with supplementary reinforcement (condition A; pryout stays B); CSA φc = 0.65 with R = 1.0.</summary>
-        public static (double, double) ComputePhiConcreteV(Design design, Failuremode mode) => IsCsa(design) ? (1.0, 0.65) : (1.0, mode == Failuremode.V_Breakout && design.Member.IsReinforcedSupplemental ? 0.75 : 0.70);
+        /// <summary>φ for concrete failure in shear: ACI 0.70 (condition B), breakout 0.75 with supplementary reinforcement (condition A; pryout stays B); CSA φc = 0.65 with R = 1.00 (condition B), breakout 1.15 (condition A).</summary>
+        public static (double, double) ComputePhiConcreteV(Design design, Failuremode mode)
+        {
+            bool a = mode == Failuremode.V_Breakout && design.Member.IsReinforcedSupplemental;
+            return IsCsa(design) ? (a ? 1.15 : 1.0, 0.65) : (1.0, a ? 0.75 : 0.70);
+        }
 
         /// <summary>
         /// φ for steel failure: ACI ductile 0.75 tension, 0.65 shear; brittle 0.65, 0.60. CSA returns
