@@ -105,8 +105,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
 
         /// <summary>
         /// Takes the stored wizard data of the combination (from a loaded design first, then from this
-        /// session) or starts a new set: one empty row per load component, one user-defined row and one
-        /// custom row "D,1".
+        /// session) or starts a new set: one empty row per load component, the code's combinations as
+        /// the CMU wall wizard lists them, one user-defined row and one custom row "D,1".
         /// </summary>
         public void OnUserControlLoaded()
         {
@@ -140,6 +140,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
                 UserLoadWizardLoadCombinations = LoadwizardDataCollection.UserLoadWizardLoadCombinations;
                 CustomLoadWizardLoadCombinations = LoadwizardDataCollection.CustomLoadWizardLoadCombinations;
                 CLOmega = LoadwizardDataCollection.CLOmega;
+                if (LoadwizardDataCollection.LoadWizardLoadCombinationsCollection.Count == 0)
+                {
+                    var masonry = MasonryWizardOverTheseRows();
+                    masonry.CreateLoadDefinitions();
+                    LoadwizardDataCollection.LoadWizardLoadCombinationsCollection = masonry.LoadWizardLoadCombinations;
+                }
                 if (UserLoadWizardLoadCombinations.Count == 0)
                 {
                     OnAddUserCombinationClick(null);
@@ -220,13 +226,15 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
         }
 
         /// <summary>
-        /// Works the custom combinations out again from the component loads (factor times component
-        /// load, summed per row) and clears the utilisations shown.
+        /// Works the code's combinations and the custom combinations out again from the component
+        /// loads (factor times component load, summed per row) and clears the utilisations shown.
         /// </summary>
         private void OnUpdateButtonClick()
         {
             Globals.Default.IsFromLoadWizard = true;
-            MasonryWizardOverTheseRows().CalculateCustomCombinations();
+            var masonry = MasonryWizardOverTheseRows();
+            masonry.CalculateLoadCombinations();
+            masonry.CalculateCustomCombinations();
         }
 
         /// <summary>
@@ -316,11 +324,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
         }
 
         /// <summary>
-        /// The masonry wizard's view model over this wizard's rows: its workbook import and its custom
-        /// combination sums touch only these rows.
+        /// The masonry wizard's view model over this wizard's rows and wizard data: its workbook import,
+        /// its code combinations and their sums, and its custom combination sums touch only these.
         /// </summary>
         private PopupLoadWizardMasonaryViewModel MasonryWizardOverTheseRows() => new PopupLoadWizardMasonaryViewModel(Logger)
         {
+            _selectedLoadCombination = _selectedLoadCombination,
+            LoadwizardDataCollection = LoadwizardDataCollection,
+            CLOmega = CLOmega,
             LoadWizardComponentLoads = LoadWizardComponentLoads,
             LoadWizardLoadCombinations = LoadwizardDataCollection.LoadWizardLoadCombinationsCollection,
             UserLoadWizardLoadCombinations = UserLoadWizardLoadCombinations,

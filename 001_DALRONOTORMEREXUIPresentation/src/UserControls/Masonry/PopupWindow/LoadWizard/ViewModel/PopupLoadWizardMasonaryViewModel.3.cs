@@ -52,18 +52,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                                 { "SelectedLoadCombinationValue", _selectedLoadCombination?.Value },
                                 { "ComponentLoadsCount", LoadWizardComponentLoads?.Count ?? 0 }
                             });
-                // Each component row is found by its Type text. FirstOrDefault gives null when no
-                // row has that Type, and the first formula that reads it then throws into the
-                // catch below. All six rows (Nuz, Vux, Vuy, Muz, Mux, Muy) must exist for any code
-                // branch to finish.
-                var Nuz = LoadWizardComponentLoads.FirstOrDefault(t => t.Type == "Nuz");
-                var Vux = LoadWizardComponentLoads.FirstOrDefault(t => t.Type == "Vux");
-                var Vuy = LoadWizardComponentLoads.FirstOrDefault(t => t.Type == "Vuy");
-
-                var Muz = LoadWizardComponentLoads.FirstOrDefault(t => t.Type == "Muz");
-                var Mux = LoadWizardComponentLoads.FirstOrDefault(t => t.Type == "Mux");
-                var Muy = LoadWizardComponentLoads.FirstOrDefault(t => t.Type == "Muy");
-
                 // This list holds one stored result per design code Id. The old entry for the
                 // selected code is removed here, and a fresh one is added after the calculation.
                 // If anything throws between the two steps, the list keeps no entry for this Id
@@ -76,6 +64,68 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                     list.Remove(list.FirstOrDefault(x => x.Id == _selectedLoadCombination.Value));
                 }
 
+
+                CalculateLoadCombinations();
+                // The indexer assignment replaces any earlier entry for this code, so repeated
+                // updates keep exactly one dictionary entry per code.
+                MasonryCMUWall.Instance._loadWizardDataDictionary[_selectedLoadCombination.Value] = LoadwizardDataCollection;
+
+                LoadWizardLoadCombinations = LoadWizardLoadCombinations;
+            
+            // This runs after the code branches, so the custom combinations are worked out from
+            // the freshly written row values.
+            CalculateCustomCombinations();
+            
+            // This Add pairs with the Remove above, keeping one list entry per code Id. It stores
+            // the same LoadwizardDataCollection object that was put in the dictionary. For a code
+            // Id that matched no branch, the entry holds whatever that object held before.
+            MasonryCMUWall.Instance._CMUWallBusinessObject.ListLoadwizardDataCollectionfromBO.Add(new LoadWizardDataCollection() { Id = _selectedLoadCombination.Value, LoadwizardDataCollection = LoadwizardDataCollection });
+                // Clicking from the custom combination tab moves to index 3. Any other source,
+                // including a non-TabItem argument, moves to index 1.
+                if (obj is TabItem tabItem && tabItem.Name == "CustomLoadCombination")
+                {
+                    TabControlIndex = 3;
+                }
+                else
+                {
+                    TabControlIndex = 1;
+                }
+                Globals.Default.IsFromLoadWizard = true;
+
+                Logger.InfoAsync("Load wizard update completed successfully", new Dictionary<string, object>
+                            {
+                                { "UpdatedCombinationsCount", LoadWizardLoadCombinations?.Count ?? 0 },
+                                { "TabControlIndex", TabControlIndex }
+                            });
+            }
+            catch (Exception ex)
+            {
+                // Errors are only logged. The user gets no message here, and the tab index stays
+                // unchanged when the throw comes before it is set.
+                Logger.ErrorAsync("Error in function OnUpdateButtonClick", ex);
+            }
+        }
+
+        /// <summary>
+        /// Works out the rows of the selected code's combinations (1 and 4, 2, 3/5/8, 7, 6) from the
+        /// component loads and keeps them, with the factors in force, on LoadwizardDataCollection.
+        /// The CMU wall's Update runs it, and so does the slab wizard's over the slab's own data.
+        /// </summary>
+        public void CalculateLoadCombinations()
+        {
+            try
+            {
+                // Each component row is found by its Type text. FirstOrDefault gives null when no
+                // row has that Type, and the first formula that reads it then throws into the
+                // catch below. All six rows (Nuz, Vux, Vuy, Muz, Mux, Muy) must exist for any code
+                // branch to finish.
+                var Nuz = LoadWizardComponentLoads.FirstOrDefault(t => t.Type == "Nuz");
+                var Vux = LoadWizardComponentLoads.FirstOrDefault(t => t.Type == "Vux");
+                var Vuy = LoadWizardComponentLoads.FirstOrDefault(t => t.Type == "Vuy");
+
+                var Muz = LoadWizardComponentLoads.FirstOrDefault(t => t.Type == "Muz");
+                var Mux = LoadWizardComponentLoads.FirstOrDefault(t => t.Type == "Mux");
+                var Muy = LoadWizardComponentLoads.FirstOrDefault(t => t.Type == "Muy");
 
                 // Codes 1 and 4 share the same sixteen combinations. Rows are matched by position
                 // in LoadWizardLoadCombinations, with i counting from 1, so the grid's row order
@@ -326,17 +376,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
 
 
                     // The shared LoadwizardDataCollection object is filled with the new rows and
-                    // the factors in force now. The same object is then placed in the dictionary
-                    // and later in the business-object list.
+                    // the factors in force now. The CMU wall's Update then places the same object
+                    // in the dictionary and in the business-object list.
                     LoadwizardDataCollection.LoadWizardLoadCombinationsCollection = loadwizardModelCollection;
                     LoadwizardDataCollection.CLf1 = CLf1;
                     LoadwizardDataCollection.CLf2 = CLf2;
                     LoadwizardDataCollection.CLOmega = CLOmega;
-
-
-                    // The indexer assignment replaces any earlier entry for this code, so repeated
-                    // updates keep exactly one dictionary entry per code.
-                    MasonryCMUWall.Instance._loadWizardDataDictionary[_selectedLoadCombination.Value] = LoadwizardDataCollection;
 
                 }
                 else if (_selectedLoadCombination.Value == 2)
@@ -473,13 +518,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                     }
 
 
-                    // The store steps are the same as in the first branch. The dictionary key is
-                    // the selected code Id.
+                    // The store steps are the same as in the first branch.
                     LoadwizardDataCollection.LoadWizardLoadCombinationsCollection = loadwizardModelCollection;
                     LoadwizardDataCollection.CLf1 = CLf1;
                     LoadwizardDataCollection.CLf2 = CLf2;
                     LoadwizardDataCollection.CLOmega = CLOmega;
-                    MasonryCMUWall.Instance._loadWizardDataDictionary[_selectedLoadCombination.Value] = LoadwizardDataCollection;
 
                 }
                 else if (_selectedLoadCombination.Value == 3 || _selectedLoadCombination.Value == 5 || _selectedLoadCombination.Value == 8)
@@ -726,13 +769,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                     }
 
 
-                    // The store steps are the same as above. They overwrite this code's dictionary
-                    // entry.
+                    // The store steps are the same as above.
                     LoadwizardDataCollection.LoadWizardLoadCombinationsCollection = loadwizardModelCollection;
                     LoadwizardDataCollection.CLf1 = CLf1;
                     LoadwizardDataCollection.CLf2 = CLf2;
                     LoadwizardDataCollection.CLOmega = CLOmega;
-                    MasonryCMUWall.Instance._loadWizardDataDictionary[_selectedLoadCombination.Value] = LoadwizardDataCollection;
 
 
 
@@ -977,8 +1018,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                     LoadwizardDataCollection.CLf2 = CLf2;
                     LoadwizardDataCollection.CLOmega = CLOmega;
 
-                    MasonryCMUWall.Instance._loadWizardDataDictionary[_selectedLoadCombination.Value] = LoadwizardDataCollection;
-
                 }
                 else if (_selectedLoadCombination.Value == 6)
                 {
@@ -1216,14 +1255,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                     }
 
 
-                    // The store steps are the same as above. They overwrite code 6's dictionary
-                    // entry.
+                    // The store steps are the same as above.
                     LoadwizardDataCollection.LoadWizardLoadCombinationsCollection = loadwizardModelCollection;
                     LoadwizardDataCollection.CLf1 = CLf1;
                     LoadwizardDataCollection.CLf2 = CLf2;
                     LoadwizardDataCollection.CLOmega = CLOmega;
-
-                    MasonryCMUWall.Instance._loadWizardDataDictionary[_selectedLoadCombination.Value] = LoadwizardDataCollection;
 
                 }
 
@@ -1236,40 +1272,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                     { "VuxD", Vux?.D ?? 0 },
                     { "VuyD", Vuy?.D ?? 0 }
                 });
-
-                LoadWizardLoadCombinations = LoadWizardLoadCombinations;
-            
-            // This runs after the code branches, so the custom combinations are worked out from
-            // the freshly written row values.
-            CalculateCustomCombinations();
-            
-            // This Add pairs with the Remove above, keeping one list entry per code Id. It stores
-            // the same LoadwizardDataCollection object that was put in the dictionary. For a code
-            // Id that matched no branch, the entry holds whatever that object held before.
-            MasonryCMUWall.Instance._CMUWallBusinessObject.ListLoadwizardDataCollectionfromBO.Add(new LoadWizardDataCollection() { Id = _selectedLoadCombination.Value, LoadwizardDataCollection = LoadwizardDataCollection });
-                // Clicking from the custom combination tab moves to index 3. Any other source,
-                // including a non-TabItem argument, moves to index 1.
-                if (obj is TabItem tabItem && tabItem.Name == "CustomLoadCombination")
-                {
-                    TabControlIndex = 3;
-                }
-                else
-                {
-                    TabControlIndex = 1;
-                }
-                Globals.Default.IsFromLoadWizard = true;
-
-                Logger.InfoAsync("Load wizard update completed successfully", new Dictionary<string, object>
-                            {
-                                { "UpdatedCombinationsCount", LoadWizardLoadCombinations?.Count ?? 0 },
-                                { "TabControlIndex", TabControlIndex }
-                            });
             }
             catch (Exception ex)
             {
-                // Errors are only logged. The user gets no message here, and the tab index stays
-                // unchanged when the throw comes before it is set.
-                Logger.ErrorAsync("Error in function OnUpdateButtonClick", ex);
+                Logger.ErrorAsync($"Error in {nameof(CalculateLoadCombinations)}() method from LoadWizard", ex);
+                throw;
             }
         }
 
