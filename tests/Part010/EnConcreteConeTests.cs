@@ -151,6 +151,31 @@ namespace Tormerex.Tests.Part010
             Assert.Equal(0.3679, r.Shear.DCR, 4);
         }
 
+        [Fact]
+        public void TheReversedCaseOfAnEnDesignInUsUnitsHandsBackItsOwnShears()
+        {
+            // The US template: fck 25 MPa (3625.94 psi), h 200 mm, an edge 100 mm beyond the +y anchors, N 3 kN, Vx 2 kN,
+            // Vy -6 kN (449.62 and -1348.85 lb), load reversal Y 0.8, calculated with the reversal as the project report does.
+            var b = Calculate(b =>
+            {
+                b.SelectedHnom = null;
+                (b.BaseMaterialStrength, b.BaseMaterialThickness, b.EdgeCyPlus) = (3625.94, 7.874016, "3.937008");
+                (b.ForceZAxis, b.ForceXAxis, b.ForceYAxis, b.LoadReversalY) = (674.43, 449.62, -1348.85, 0.8);
+            }, "DefaultValuesforCENRectangularSlab", 1)._rectangularSlabBusinessObject;
+            var setup = new DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.CalculationSetup(b);
+            var calc = new DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_CEN_AS.CENCalculations(setup.design, setup.force, true);
+
+            // The reversed case (Vy +4.8 kN, towards the edge) governs: (7.41) V0Rk,c = 1.7 x 12.7^0.07969 x 63.5^0.06620 x
+            // sqrt(25) x 100^1.5 = 13.70 kN; Ac,V / A0c,V = 452.4 x 150 / 45,000 = 1.508; psi_alpha,V (22.6 deg) = 1.0605:
+            // VRd,c = 21.91 / 1.5 = 14.61 kN; VEd = sqrt(2^2 + 4.8^2) = 5.2 kN: 0.356.
+            Assert.Equal(0.356, calc.result.Shear.DCR, 3);
+            // Its anchors carry Vx 449.62 / 4 = 112.40 lb and Vy 0.8 x 1348.85 / 4 = +269.77 lb (the forward case -337.21 lb):
+            // the shear steel demand is sqrt(112.40^2 + 269.77^2) = 292.25 lb, shown in whole pounds (forward 355 lb).
+            Assert.All(calc.force.Vy, vy => Assert.Equal(269.77, vy, 0.01));
+            Assert.Equal(292, calc.result.Shear.Steel.Demand);
+            Assert.Equal(1079.08, calc.design.Actions.ForceY, 0.01);
+        }
+
         /// <summary>
         /// The 3/8 in. threaded rod in the PBM-E500 adhesive at the embedment hef, picked as the anchor, insert and
         /// embedment selectors pick it (the dry hole's row); the C1 and C2 bond sets of that row are alike (6.21 MPa,

@@ -62,12 +62,13 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 // Force.ResolveN hands the imperial solver a metric design. The callers keep the
                 // design and its force in US units.
                 var designUS = design.Details.UnitId == 1 ? design : null;
+                DataObjects.Design twin = null;
                 int unit = Globals.Default.ToCurrentDesignUnit, currentUnit = Globals.Default.CurrentDesignUnit;
                 if (designUS != null)
                 {
                     ComputeForces();
                     forceUS = force;
-                    design = ToMetric(designUS);
+                    design = twin = ToMetric(designUS);
                     Globals.Default.ToCurrentDesignUnit = Globals.Default.CurrentDesignUnit = 2;
                 }
                 try
@@ -100,12 +101,23 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                     designUS.Errors = design.Errors;
                     designUS.Errorskeys = design.Errorskeys;
                     designUS.ErrorsParametersList = design.ErrorsParametersList;
+                    // Where the reversed case governs (CalculateReversal put its design in place), a copy of the US
+                    // design takes its shears in lb, as the metric path hands back the reversed design.
+                    bool reversed = design != twin;
+                    if (reversed)
+                    {
+                        double lb = UnitsNet.Force.FromKilonewtons(1).PoundsForce;
+                        designUS = ObjectCopier.Clone(designUS);
+                        designUS.Actions.ForceX = design.Actions.ForceX * lb;
+                        designUS.Actions.ForceY = design.Actions.ForceY * lb;
+                    }
                     design = designUS;
                     force = forceUS;
                     forceUS = null;
                     ToUS(result);
-                    // The steel, pull-out and shear steel demands (the most loaded anchor) are the US force's own.
-                    ComputeDemand();
+                    // The steel, pull-out and shear steel demands (the most loaded anchor) are the US force's own:
+                    // the reversed case's force is resolved in US units as the forward one was.
+                    if (reversed) ComputeForces(); else ComputeDemand();
                 }
             }
         }
