@@ -169,6 +169,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
                 : plate.Cast<dynamic>().Select(p => new PointXY((double)p.X, (double)p.Y)).ToList();
             design.Fixture.HasFixture = design.Fixture.Coordinates.Count > 0;
             design.Fixture.Thickness = Convert.ToDouble(Member(x, "BasePlateThickness"));
+            // The plate's material (the slab's), which the FEA input sends: E, nu and the yield strength times the safety factor.
+            design.Fixture.Strength = Convert.ToDouble(Member(x, "Strength"));
+            design.Fixture.ElasticityModulus = Convert.ToDouble(Member(x, "ElasticityModulus"));
+            design.Fixture.PoissonsRatio = Convert.ToDouble(Member(x, "PoissonsRatio"));
+            design.Fixture.SafetyFactor = Convert.ToDouble(Member(x, "SafetyFactor"));
             // The standoff type (1 none, 2 with grout, 3 without grout) and its distance.
             dynamic standoff = Member(x, "SelectedStandoffType");
             design.Fixture.Standoff = standoff?.Value ?? 1;
