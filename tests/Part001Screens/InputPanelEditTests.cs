@@ -1,8 +1,14 @@
+using System.Linq;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted;
+using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.StarterBar;
+using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.Logging.Interfaces;
+using DALRONO.TORMEREX.Shared;
+using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted;
 using DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted.PopupWindow.LoadWizard;
+using DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.StarterBars;
 using Tormerex.Tests.Part010;
 using Xunit;
 
@@ -37,6 +43,32 @@ namespace Tormerex.Tests.Part001Screens
             Assert.Equal(600, b.design.Actions.SeismicForceV, 6);
             Assert.Equal(400, b.design.Actions.SeismicForceH, 6);
             Assert.Equal(600, wizard.Seismic_Fh);
+        }
+
+        [Fact]
+        public void SandLightweightPickedOnTheFrenchStarterBarsScreenTakesLambdaA075()
+        {
+            ProgramFixture.OpenTemplate("SampleDataStarterBar");
+            Globals.Default.CurrentCulture = Cultures.fr_CA;
+            try
+            {
+                var screen = new userControlPIRStarterBarsViewModel(ServiceLocator.GetRequiredService<IApplicationLogger>());
+                PIRResultMessage result = null;
+                Messenger.Default.Register<PIRResultMessage>(new object(), m => result = m);
+
+                screen.SelectedMaterial = screen.Materials.Single(m => m.Name == "Béton léger au sable");
+                StarterBar.Instance.CalculateStarterBars();
+
+                // ACI 318 25.4.2.5: lambda 0.75. The template's #5 bar, fy 60,000 psi, f'c 2500 psi, s 12 in., cover 3 in.:
+                // (cb + Ktr) / db = 3 / 0.625 = 4.8 -> 2.5; ld = 3/40 x 60,000 / (0.75 x 50) x 0.8 / 2.5 x 0.625 = 24.0 in.
+                // (18.0 in. with lambda 1.0).
+                Assert.Equal(0.75, StarterBar.Instance._starterBarBusinessObject.LambdaA);
+                Assert.Equal("24.0", result.DevelopmentLength);
+            }
+            finally
+            {
+                Globals.Default.CurrentCulture = Cultures.English;
+            }
         }
     }
 }

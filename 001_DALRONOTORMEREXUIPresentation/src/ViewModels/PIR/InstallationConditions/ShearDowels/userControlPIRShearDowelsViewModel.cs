@@ -232,17 +232,17 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
             Logger.DebugAsync("Setting lambda value based on material", new Dictionary<string, object>
             {
                 ["Material"] = materialSelected.Name,
-                ["LambdaValue"] = materialSelected.Name == "Sand-Lightweight" ? 0.75 : 1.0
+                ["LambdaValue"] = materialSelected.EngName == "Sand-Lightweight" ? 0.75 : 1.0
             });
 
             // Only the two named materials change LambdaA: 0.75 for "Sand-Lightweight" and 1 for
             // "Normalweight". Any other name leaves the current value in place. Names are compared
             // as exact, case-sensitive strings.
-            if (materialSelected.Name == "Sand-Lightweight")
+            if (materialSelected.EngName == "Sand-Lightweight")
             {
                 LambdaA = 0.75;
             }
-            else if (materialSelected.Name == "Normalweight")
+            else if (materialSelected.EngName == "Normalweight")
             {
                 LambdaA = 1;
             }

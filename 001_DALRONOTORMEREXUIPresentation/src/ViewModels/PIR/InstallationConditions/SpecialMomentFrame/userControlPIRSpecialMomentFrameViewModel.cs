@@ -235,11 +235,11 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
 
             // Only these two exact names change LambdaA: Sand-Lightweight gives 0.75 and
             // Normalweight gives 1.0. Any other name leaves the previous LambdaA in place.
-            if (materialSelected.Name == "Sand-Lightweight")
+            if (materialSelected.EngName == "Sand-Lightweight")
             {
                 LambdaA = 0.75;
             }
-            else if (materialSelected.Name == "Normalweight")
+            else if (materialSelected.EngName == "Normalweight")
             {
                 LambdaA = 1.0;
             }

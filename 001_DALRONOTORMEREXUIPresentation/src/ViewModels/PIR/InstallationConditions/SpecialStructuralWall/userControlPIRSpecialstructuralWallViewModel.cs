@@ -268,13 +268,13 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
                 ["CurrentLambdaA"] = LambdaA
             }).ConfigureAwait(false);
 
-            // The comparison is an exact, case-sensitive match on the display name. The logging
+            // The comparison is an exact, case-sensitive match on the English name. The logging
             // above tolerates null, but this line dereferences materialSelected.
-            if (materialSelected.Name == "Sand-Lightweight")
+            if (materialSelected.EngName == "Sand-Lightweight")
             {
                 LambdaA = 0.75;
             }
-            else if (materialSelected.Name == "Normalweight")
+            else if (materialSelected.EngName == "Normalweight")
             {
                 LambdaA = 1;
             }

@@ -318,11 +318,11 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
 
             // Only these two material names set lambda; for any other name LambdaA keeps its
             // previous value.
-            if (materialSelected.Name == "Sand-Lightweight")
+            if (materialSelected.EngName == "Sand-Lightweight")
             {
                 LambdaA = 0.75;
             }
-            else if (materialSelected.Name == "Normalweight")
+            else if (materialSelected.EngName == "Normalweight")
             {
                 LambdaA = 1.0;
             }
