@@ -56,6 +56,8 @@ namespace Tormerex.Tests.Part001Screens
                 PIRResultMessage result = null;
                 Messenger.Default.Register<PIRResultMessage>(new object(), m => result = m);
 
+                // The list offers the two concretes the PIR screens set lambda_a by.
+                Assert.Equal(new[] { "Normalweight", "Sand-Lightweight" }, screen.Materials.Select(m => m.EngName));
                 screen.SelectedMaterial = screen.Materials.Single(m => m.Name == "Béton léger au sable");
                 StarterBar.Instance.CalculateStarterBars();
 

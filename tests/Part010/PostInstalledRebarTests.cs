@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.LapSplice;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.ShearDowels;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.SpecialMomentFrame;
@@ -123,22 +122,6 @@ namespace Tormerex.Tests.Part010
             double t = b.WallThickness;
             double ld = (straight <= t ? straight : t + 1.6 * (straight - t)) * result.PsiE;
             Assert.Equal(OneDecimal(ld), result.DevelopmentLength);
-        }
-
-        [Fact]
-        public void SpecialMomentFrameBarsInAllLightweightConcreteTakeTheLightweightLength()
-        {
-            // The template (#6, db 0.75 in., fy 60,000 psi, f'c 4000 psi, wall 24 in., uncoated) in all-lightweight concrete.
-            ProgramFixture.OpenTemplate("SampleDataSpecialMomentFrame");
-            PIRResultMessage result = null;
-            Messenger.Default.Register<PIRResultMessage>(new object(), m => result = m);
-            SpecialMomentFrame.Instance._specialMomentFrameBusinessObject.SelectedMaterial = DALRONO.TORMEREX.BusinessLogic.Models.Material.GetMaterials().Single(m => m.Value == 3);
-
-            SpecialMomentFrame.Instance.CalculateSpecialMomentFrame();
-
-            // ACI 318 18.8.5.1, lightweight: ldh = max(1.25 x 60,000 x 0.75 / (65 sqrt 4000) = 13.68, 10 db = 7.5, 7.5) = 13.68 in.;
-            // 2.5 ldh = 34.21 in. > 24 in.: ld = 24 + 1.6 x 10.21 = 40.3 in., as in sand-lightweight (normal-weight 29.4 in.).
-            Assert.Equal("40.3", result.DevelopmentLength);
         }
 
         [Fact]

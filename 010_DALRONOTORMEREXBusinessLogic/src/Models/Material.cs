@@ -186,7 +186,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                     return new ObservableCollection<Material>();
                 }
 
-                return new ObservableCollection<Material>(result.Select(item =>
+                // The PIR screens (this list's only readers) set lambda_a for the two concretes their code reads,
+                // normalweight (1) and sand-lightweight (2); the view's all-lightweight row (3) is the anchor screens'
+                // (BaseMaterialType.GetTypes, lambda 0.75 in the design's Member).
+                return new ObservableCollection<Material>(result.Where(item => item.Value <= 2).Select(item =>
                 {
                     Material material = new Material
                     {

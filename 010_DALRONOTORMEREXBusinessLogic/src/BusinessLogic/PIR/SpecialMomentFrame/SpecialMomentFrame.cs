@@ -122,15 +122,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.SpecialMomentFrame
 					(Shared.Constants.SpecialMomentFrame_Const0() * Math.Sqrt(_specialMomentFrameBusinessObject.Strength));
 
 				// Material value 1 takes the larger of Ld_1, 8 bar diameters and a floor constant.
-				// Values 2 and 3 (sand- and all-lightweight) scale Ld_1 by 1.25 and use 10 diameters
-				// with their own floor. For
+				// Value 2 scales Ld_1 by 1.25 and uses 10 diameters with its own floor. For
 				// example, with a bar diameter of 1.0 and Ld_1 = 20, value 1 gives at least 20 and
 				// value 2 gives at least 25, each before the floor is applied.
 				if (_specialMomentFrameBusinessObject.SelectedMaterial.Value == 1)
 				{
 					Ld_2 = Math.Max(Math.Max(Ld_1, 8.0 * _specialMomentFrameBusinessObject.SelectedInsertSize.NominalDiameter), Shared.Constants.SpecialMomentFrame_Const1());
 				}
-				else if (_specialMomentFrameBusinessObject.SelectedMaterial.Value == 2 || _specialMomentFrameBusinessObject.SelectedMaterial.Value == 3)
+				else if (_specialMomentFrameBusinessObject.SelectedMaterial.Value == 2)
 				{
 					Ld_2 = Math.Max(Math.Max(1.25 * Ld_1, 10.0 * _specialMomentFrameBusinessObject.SelectedInsertSize.NominalDiameter), Shared.Constants.SpecialMomentFrame_Const2());
 				}
