@@ -8,11 +8,12 @@ namespace DALRONO.TORMEREX.Shared.Enums
     {
         TORMEREX = 60,
         LTA40FrpRecommendations = 61,
-        // Specification IDs that DataAccess compares with: EN 1992-4 (3), AS 5216 (38), ACI 318-19 (40);
-        // the CEN cylinder-strength pair; and methods that the shipped Lookups.db does not list.
+        // Specification IDs that DataAccess compares with: EN 1992-4 (3), AS 5216 (38); the CEN
+        // cylinder-strength pair; and methods that the shipped Lookups.db does not list (the two ACI
+        // methods whose hmin rules take metric data; the shipped ACI 318-19, 40, is in inches).
         E397_2018 = 3,
         E108_2021 = 38,
-        ACI_318_19_Chapter_17_Edition529 = 40,
+        ACI_318_19_Chapter_17_Edition529 = 65,
         KWU_CD_CN = 3,
         KWU_RD_CN = 38,
         E397_2022 = 62,
