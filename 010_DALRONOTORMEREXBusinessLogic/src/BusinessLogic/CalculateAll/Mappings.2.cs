@@ -43,6 +43,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
             var HoleConditionID = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedBoreholeMoistureLevel.Value;
 
             ObservableCollection<GetAdditionalPropertiesForMasonryAdhesiveAnchorsForCalculationsView> modelAdhes = new ObservableCollection<GetAdditionalPropertiesForMasonryAdhesiveAnchorsForCalculationsView>();
+            // The calculation rows hold inches, as the lookups' stored values (the insert selector looks its rows up
+            // by the size's OriginalDiameter): a metric design's mm are looked up in inches.
+            double InRowUnits(double value) => Globals.Default.ToCurrentDesignUnit == 2 ? Math.Round(value / 25.4, 4) : value;
 
 
             if (anchorData != null)
@@ -75,8 +78,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
             {
                 var data = _anchorRepository.GetAdditionalPropertiesForMasonryAdhesiveAnchorsForCalculations<GetAdditionalPropertiesForMasonryAdhesiveAnchorsForCalculationsView>(
                     anchorData != null ? anchorData.AnchorGroupId : obj.SelectedAnchor.AnchorGroupId,
-                Convert.ToDouble(anchorData != null ? anchorData.Embedment : obj.SelectedHnom?.Value.ToString()),
-                anchorData != null ? anchorData.Diameter : obj.SelectedInsertSize.NominalDiameter,
+                InRowUnits(Convert.ToDouble(anchorData != null ? anchorData.Embedment : obj.SelectedHnom?.Value.ToString())),
+                InRowUnits(anchorData != null ? anchorData.Diameter : obj.SelectedInsertSize.NominalDiameter),
                HoleConditionID,
                anchorData != null ? anchorData.Material : obj.SelectedInsertMaterialType?.ProductMaterial,
                fixtureLocationId,
@@ -90,8 +93,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                 {
                     data = _anchorRepository.GetAdditionalPropertiesForMasonryAdhesiveAnchorsForRowCalculations<GetAdditionalPropertiesForMasonryAdhesiveAnchorsForCalculationsView>(
                     anchorData != null ? anchorData.AnchorGroupId : obj.SelectedAnchor.AnchorGroupId,
-                Convert.ToDouble(anchorData != null ? anchorData.Embedment : obj.SelectedHnom?.Value.ToString()),
-                anchorData != null ? anchorData.Diameter : obj.SelectedInsertSize.NominalDiameter,
+                InRowUnits(Convert.ToDouble(anchorData != null ? anchorData.Embedment : obj.SelectedHnom?.Value.ToString())),
+                InRowUnits(anchorData != null ? anchorData.Diameter : obj.SelectedInsertSize.NominalDiameter),
                HoleConditionID,
                anchorData != null ? anchorData.Material : obj.SelectedInsertMaterialType?.ProductMaterial,
                fixtureLocationId,
