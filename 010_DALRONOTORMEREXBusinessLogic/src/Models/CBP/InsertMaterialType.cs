@@ -146,7 +146,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
             set => RaisePropertyChanged(value, ref _drillHoleSize);
         }
 
-        [Quantity(Shared.CustomAttributes.QuantityAttribute.QuantityType.Stress,19)]
+        [Quantity(Shared.CustomAttributes.QuantityAttribute.QuantityType.Pressure,19)]
         public double MaterialYield
         {
             get => _materialYield;
@@ -162,7 +162,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
             set => RaisePropertyChanged(value, ref _effectiveSteelArea);
         }
 
-        [Quantity(Shared.CustomAttributes.QuantityAttribute.QuantityType.Stress,19)]
+        [Quantity(Shared.CustomAttributes.QuantityAttribute.QuantityType.Pressure,19)]
         public double MaterialUltimate
         {
             get => _materialUltimate;
