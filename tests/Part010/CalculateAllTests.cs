@@ -114,8 +114,8 @@ namespace Tormerex.Tests.Part010
             var vm = ProgramFixture.CalculateAll();
             vm.LoadNVIValues().Wait();
 
-            // The catalogue's two anchors, two sizes each, at two embedments each.
-            var rows = vm.AnchorSize;
+            // The catalogue's two mechanical anchors, two sizes each, at two embedments each.
+            var rows = vm.AnchorSize.Where(r => r.AnchorGroupId == 1).ToList();
             Assert.Equal(8, rows.Count);
             Assert.All(rows.GroupBy(r => (r.AnchorFamilyId, r.AnchorDisplaySize)), g => Assert.Equal(2, g.Count()));
             Assert.Equal(new[] { 101, 102 }, rows.Select(r => r.AnchorFamilyId).Distinct());
@@ -127,6 +127,108 @@ namespace Tormerex.Tests.Part010
             Assert.Equal(new[] { $"{tension} %", $"{shear} %", $"{Math.Round(b.result.Interaction.Interact * 100, 2)} %" }, new[] { own.OutputValue1, own.OutputValue2, own.OutputValue3 });
             var shallowScrew = rows.Where(r => r.AnchorFamilyId == 102 && r.AnchorDisplaySize == "3/8").OrderBy(r => double.Parse(r.Embedment)).First();
             Assert.Equal($"{shallowScrewTension} %", shallowScrew.OutputValue1);
+        }
+
+        /// <summary>The slab or equipment template opened and calculated after the change, ready for calculate all.</summary>
+        private static dynamic Calculated(string template, int unit, int method, string name, Action<dynamic> change)
+        {
+            ProgramFixture.OpenTemplate(template, unit, method, name);
+            bool equipment = Globals.Default.SelectedDesignPreset == DesignPresets.BaseMounted;
+            dynamic b = equipment ? DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject : RectangularSlab.Instance._rectangularSlabBusinessObject;
+            Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
+            change(b);
+            b.CanCalculate = b.IsDataPopulationComplete = true;
+            if (equipment) DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance.CalculateBaseMounted();
+            else
+            {
+                b.IsFirstLoad = false;
+                RectangularSlab.Instance.CalculateRectangularSlab();
+            }
+            return b;
+        }
+
+        /// <summary>The calculated calculate-all rows; the row of the anchor named shows the single design's utilisations.</summary>
+        private static (AnchorData Own, ObservableCollection<AnchorData> Rows) OwnRow(object design, int family, string size)
+        {
+            dynamic b = design;
+            var vm = ProgramFixture.CalculateAll();
+            vm.LoadNVIValues().Wait();
+            var own = vm.AnchorSize.Single(r => r.AnchorFamilyId == family && r.AnchorDisplaySize == size);
+            Assert.Equal(new[] { $"{Math.Round((double)b.result.Tension.DCR * 100, 2)} %", $"{Math.Round((double)b.result.Shear.DCR * 100, 2)} %", $"{Math.Round((double)b.result.Interaction.Interact * 100, 2)} %" },
+                new[] { own.OutputValue1, own.OutputValue2, own.OutputValue3 });
+            return (own, vm.AnchorSize);
+        }
+
+        [Fact]
+        // The ACI 318-19 slab template (four anchors at +-3 in., f'c 4000 psi cracked, 8 in., no edges) with the 3/8 in. PBM-E500 rod at its
+        // hef,min 2.375 in. (the first of its embedment list, the row's embedment), N 2000 lb, V 500 lb. 17.6.5: tau_cr = 1050 x (4000 / 2500)^0.5
+        // = 1,328.16 psi, tau_uncr 1850 x 1.2649 = 2,340.09 psi, cNa = 10 x 0.375 x (2,340.09 / 1100)^0.5 = 5.4697 in., ANa / ANao = (6 + 10.939)^2 /
+        // 10.939^2 = 2.3977, Nba = 1,328.16 x pi x 0.375 x 2.375 = 3,716.2 lb: Na = 8,910.7 lb, 2000 / (0.65 x 8,910.7) = 34.53 %; 17.7.3 pry-out
+        // (kcp 1, Na below Ncbg 13,353.8 lb): 500 / (0.70 x 8,910.7) = 8.02 %. The other rows take their own catalogue rows: PBM-H300 3/8 in.
+        // (950 / 1600 psi): tau_cr 1,201.67 psi, cNa 5.0867 in., ANa / ANao = 16.173^2 / 10.173^2 = 2.5275, Nba 3,362.3 lb: 2000 / (0.65 x 8,498.3)
+        // = 36.21 %; PBM-E500 1/2 in. at 2.75 in.: cNa 7.2929 in., ANa / ANao = 20.586^2 / 14.586^2 = 1.9919, Nba = 1,328.16 x pi x 0.5 x 2.75 =
+        // 5,737.3 lb: 2000 / (0.65 x 11,428.2) = 26.92 %.
+        public void CalculateAllListsASlabsAdhesiveWhoseRowIsItsSingleDesignToCompareAndSetActive()
+        {
+            var b = Calculated("DefaultValuesforCBPRectangularSlab", 1, 40, "ACI 318-19", s => { EnConcreteConeTests.SelectAdhesive(s, 2.375); s.ForceZAxis = 2000; s.ForceXAxis = 500; });
+            Assert.Equal(34.53, Math.Round((double)b.result.Tension.DCR * 100, 2));
+            Assert.Equal(8.02, Math.Round((double)b.result.Shear.DCR * 100, 2));
+            var (own, rows) = OwnRow((object)b, 201, "3/8");
+            Assert.Equal("2.375", own.Embedment);
+            Assert.Equal(new[] { "36.21 %", "26.92 %" }, new[] { rows.Single(r => r.AnchorFamilyId == 202 && r.AnchorDisplaySize == "3/8").OutputValue1, rows.Single(r => r.AnchorFamilyId == 201 && r.AnchorDisplaySize == "1/2").OutputValue1 });
+            Assert.Equal(34.53, new ComputeAll().CalculateCompareAnchorData(own).TensionUtilizitaion);
+
+            // Set active (OnCtxMenuClicked, whose message boxes WPF cannot show here) hands the anchor panel the row's insert family,
+            // size, steel and embedment, by which the panel picks them: the single design's, the embedment the first of its list.
+            Assert.Equal((b.SelectedInsertFamilyType.InsertFamilyId, b.SelectedInsertSize.DisplayNominalDiameter, b.SelectedInsertMaterialType.MaterialSteelID, (double)b.SelectedHnom.Value),
+                (own.InsertFamilyId, own.AnchorDisplaySize, own.MaterialID, double.Parse(own.Embedment)));
+        }
+
+        [Fact]
+        // The metric EN 1992-4 slab template (anchors 152.4 mm apart) in uncracked concrete, fck 50 MPa, h 250 mm, with the same rod at its
+        // hef,min 60.32 mm (the row: 2.375 in., 60.325 mm), N 30 kN, V 6 kN. Table 7.1 steel: NRk,s = 50 mm2 x 399.9 MPa = 19.995 kN, gamma_Ms
+        // = 1.2 x 399.9 / 248.2 = 1.9334: 7.5 / 10.342 = 72.52 %; (7.35) VRk,s = 0.6 x 19.995 = 11.997 kN, gamma_Ms,V = 1.6112: 1.5 / 7.446 = 20.14 %.
+        // Table 7.3, concrete: (7.2) N0Rk,c = 10.0 (the product's k_ucr) x sqrt(50) x 60.32^1.5 = 33.13 kN, Ac,N / A0c,N = 333.36^2 / 180.96^2 = 3.3936,
+        // psi_re,N 0.8016: NRk,c = 90.12 kN / (1.5 x 1.2) = 50.06 kN, 30 / 50.06 = 0.5992; pry-out 2 x 90.12 / 1.5 = 120.2 kN, 1.5 / 120.2 = 0.0125:
+        // 0.5992^1.5 + 0.0125^1.5 = 46.52 %.
+        public void CalculateAllOfAMetricEnSlabListsItsAdhesiveWhoseRowIsItsSingleDesign()
+        {
+            var b = Calculated("DefaultValuesforCENRectangularSlabMetric", 2, 3, "EN 1992-4:2018", s =>
+            {
+                EnConcreteConeTests.SelectAdhesive(s, 60.32);
+                s.BaseMaterialStrength = 50;
+                s.BaseMaterialThickness = 250;
+                s.ForceZAxis = 30;
+                s.ForceXAxis = 6;
+                s.SelectedState = DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.States.State.GetStates(false).Single(t => t.Value == "2");
+            });
+            Assert.Equal(new[] { 72.52, 20.14, 46.52 }, new double[] { b.result.Tension.DCR, b.result.Shear.DCR, b.result.Interaction.Interact }.Select(d => Math.Round(d * 100, 2)));
+            OwnRow((object)b, 201, "3/8");
+        }
+
+        [Fact]
+        // The base-mounted template (ACI 318-14; 2000 lb at its CG 24 in. up, Sds 1.96: Fp 1176 lb, Fz -1016 lb, anchors at +-1.5 in.) on a 10 in. slab
+        // with the 1/2 in. headed bolt at hnom 6 in. (the cast-in bolt family 20). The corner anchor at 45 degrees: -1016 / 4 + 1176 x 24 / (2 x 1.5 x
+        // sqrt 2) = 6,398.5 lb; 17.6.3 pull-out 0.70 x 8 x 0.291 x 4000 = 6,518.4 lb: 98.16 %; shear 1176 / 4 = 294 lb against 0.65 x 0.6 x 0.1419
+        // x 75,000 = 4,150.6 lb: 7.08 %, at most 0.2 so the interaction is the tension's.
+        public void CalculateAllOfABaseMountedDesignListsItsHeadedBoltWhoseRowIsItsSingleDesign()
+        {
+            var b = Calculated("DefaultValuesforBaseMounted", 1, 2, "ACI 318-14", s =>
+            {
+                s.BMELoadWizard.Active_Seismic = true;
+                s.BaseMaterialThickness = 10;
+                var bolt = Utilities.ToObservableCollectionFromList<GetCIPBoltsForCBPView, DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorFamily>(ServiceLocator.GetRequiredService<IAnchorRepository>().GetCIPBoltsForCBP(AnchorTypes.CIPConcreteBolt, 1, 2)).Single(f => f.AnchorFamilyID == 20);
+                var family = new InsertFamilyType { InsertFamilyId = 9 };
+                var size = InsertSize.LoadAllInsertInsertSizesForCIPB(9, 20, 3).Single(z => z.DisplayNominalDiameter == "1/2");
+                var material = InsertMaterialType.LoadAllInsertMaterialTypeForCIPB(9, size.OriginalDiameter, 3, 20).Single();
+                size.SelectedInsertSizeAdditionalPropertiesForCastInPlaceBolt = InsertSize.LoadInsertSizeAdditionalPropertiesForCastInPlaceBolt(bolt, size, material, family).Single();
+                (s.SelectedAnchor, s.SelectedInsertFamilyType, s.SelectedInsertSize, s.SelectedInsertMaterialType) = (bolt, family, size, material);
+                (s.SelectedAnchorSize, s.SelectedAnchorMaterial) = (null, null);
+                s.SelectedHnom = new DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.Hnom { Name = "6", Value = 6 };
+                s.Hef = 6;
+            });
+            Assert.Equal(new[] { 98.16, 7.08, 98.16 }, new double[] { b.result.Tension.DCR, b.result.Shear.DCR, b.result.Interaction.Interact }.Select(d => Math.Round(d * 100, 2)));
+            Assert.Equal("6", OwnRow((object)b, 20, "1/2").Own.Embedment);
         }
 
         [Theory]

@@ -37,6 +37,11 @@ namespace Tormerex.Tests.Part010
                 {
                     folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "tormerex-sdf-" + Guid.NewGuid().ToString("N"))).FullName;
                     File.Copy(Path.Combine(AppContext.BaseDirectory, "SDF", "Lookups.db"), Path.Combine(folder, "Lookups.db"));
+                    // A hole condition without a picture (ImageID 0) is given the placeholder file drawn by System.Drawing,
+                    // which this host lacks (the list came back empty); in this copy they name a picture Lookups.db has not.
+                    using var db = new System.Data.SQLite.SQLiteConnection($@"Data Source=""{Path.Combine(folder, "Lookups.db")}"";Version=3;");
+                    db.Open();
+                    new System.Data.SQLite.SQLiteCommand("UPDATE [vw_HoleConditions_AllCultures] SET ImageID = 1000 + Value", db).ExecuteNonQuery();
                 }
                 // Tests of other parts point these statics elsewhere (their own folders, a container
                 // without the business logic, the masonry switch); every start puts the program's back.
@@ -148,6 +153,17 @@ namespace Tormerex.Tests.Part010
                 typeof(AnchorCalculateAllViewModel).GetField("_designM", own).SetValue(vm, new DALRONO.TORMEREX.Data.Models.Conditions.DesignCondition());
                 vm.AnchorSize = (System.Collections.ObjectModel.ObservableCollection<AnchorData>)typeof(AnchorCalculateAllViewModel).GetMethod("LoadMasonryAnchorResults", own).Invoke(vm, null);
                 vm.LoadCMUWallAnchorDatasets().Wait();
+            }
+            else if (Globals.Default.SelectedDesignPreset == DesignPresets.BaseMounted)
+            {
+                // The equipment's rows: the AOE views (the DM one for EN 1992-4 and AS 5216).
+                int method = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedMethod.Value;
+                vm.AnchorSize = Globals.Default.CurrentDesignMethodValue is 3 or 38
+                    ? Rows.ToObservableCollectionFromList<GetAnchorTreeDataForRectangularSlabAndTopOfDeckAllAOEDMView, AnchorData>(anchors.GetAnchorTreeDataForRectangularSlabAndTopOfDeck<GetAnchorTreeDataForRectangularSlabAndTopOfDeckAllAOEDMView>(
+                        method, Globals.Default.SelectedDesignMethod.Value, Globals.Default.DesignType, Globals.Default.BaseMaterialId))
+                    : Rows.ToObservableCollectionFromList<GetAnchorTreeDataForRectangularSlabAndTopOfDeckAllAOEView, AnchorData>(anchors.GetAnchorTreeDataForRectangularSlabAndTopOfDeck<GetAnchorTreeDataForRectangularSlabAndTopOfDeckAllAOEView>(
+                        method, Globals.Default.SelectedDesignMethod.Value, Globals.Default.DesignType, Globals.Default.BaseMaterialId));
+                vm.LoadBMEAnchorDatasets().Wait();
             }
             else
             {

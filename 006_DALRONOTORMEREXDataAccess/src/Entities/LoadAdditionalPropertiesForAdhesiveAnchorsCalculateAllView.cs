@@ -58,20 +58,19 @@ namespace DALRONO.TORMEREX.DataAccess.Entities
         public int? ShortTermLF3 { get; set; }
         public int? TempRangeID4 { get; set; }
         public int? FactorK7 { get; set; }
-        public int? DLSNT1 { get; set; }
-        public int? ULSNT1 { get; set; }
-        public int? DLSV { get; set; }
-        public int? ULSV { get; set; }
+        public double? DLSNT1 { get; set; }
+        public double? ULSNT1 { get; set; }
+        public double? DLSV { get; set; }
+        public double? ULSV { get; set; }
         public int ACIChemicalBondID { get; set; }
         public int HoleConditionID { get; set; }
 
         /// <summary>
-        /// Phi, HefMin and HefMax are non-nullable ints; a null or fractional column value cannot
-        /// be materialized into them.
+        /// Phi, HefMin and HefMax are non-nullable; a null column value cannot be materialized into them.
         /// </summary>
-        public int Phi { get; set; }
-        public int HefMin { get; set; }
-        public int HefMax { get; set; }
+        public double Phi { get; set; }
+        public double HefMin { get; set; }
+        public double HefMax { get; set; }
         public int Category { get; set; }
         public int? TauUnCrackedT1 { get; set; }
         public int? TauCrackedT1 { get; set; }
@@ -115,10 +114,10 @@ namespace DALRONO.TORMEREX.DataAccess.Entities
         public int TauSeisT4C1_100yr { get; set; }
         public int TauSeisT4C2_100yr { get; set; }
 
-        public int? GammaInstNcr { get; set; }
-        public int? GammaInstNuncr { get; set; }
-        public int? GammaInstVconc { get; set; }
-        public int? CcrSP { get; set; }
+        public double? GammaInstNcr { get; set; }
+        public double? GammaInstNuncr { get; set; }
+        public double? GammaInstVconc { get; set; }
+        public double? CcrSP { get; set; }
 
         /// <summary>
         /// The A_Temp columns are non-nullable in this view, whereas in the per-chemical view they
@@ -165,11 +164,6 @@ namespace DALRONO.TORMEREX.DataAccess.Entities
 
         public double DrillBitNominalDiameter { get; set; }
         public int DrillingMethodID { get; set; }
-        /// <summary>
-        /// Both InsertId as string and InsertID as int are mapped; names that differ only by case
-        /// stay distinct C# properties, each bound to its own column.
-        /// </summary>
-        public string InsertId { get; set; }
         public string ApprovalReportNumber { get; set; }
         public string ApprovalReportTitle { get; set; }
         /// <summary>

@@ -17,9 +17,11 @@ namespace DALRONO.TORMEREX.DataAccess.LookupServices
     public partial class AnchorRepository : IAnchorRepository
     {
         /// <summary>
-        /// The _context
+        /// The _context of the calling thread: calculate all loads its anchor groups on parallel threads through
+        /// the one repository, and a context is not to be used by two threads at once.
         /// </summary>
-        private readonly AppDbContext _context;
+        private readonly System.Threading.ThreadLocal<AppDbContext> contexts;
+        private AppDbContext _context => contexts.Value;
         /// <summary>
         /// Gets or sets the logger.
         /// </summary>
@@ -32,9 +34,10 @@ namespace DALRONO.TORMEREX.DataAccess.LookupServices
         /// </summary>
         public AnchorRepository()
         {
-            // Each repository instance opens its own context on the shared connection string and
-            // never disposes it. Entities it tracks stay attached for the life of the instance.
-            _context = new AppDbContext(CommonDBHelper.ConnString);
+            // Each repository instance opens its own contexts (one a thread) on the connection string it
+            // was made with and never disposes them. Entities they track stay attached for the life of the instance.
+            var connection = CommonDBHelper.ConnString;
+            contexts = new System.Threading.ThreadLocal<AppDbContext>(() => new AppDbContext(connection));
             // The logger is resolved from the service locator when the repository is constructed.
             // If IApplicationLogger is not registered, constructing the repository fails rather
             // than the first logged error.

@@ -268,7 +268,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.Codes
     /// <summary>IsRead values of the design analytics records (0 read, 2 a test account's).</summary>
     public enum ReadType { Read = 0, Test = 2 }
 
-    public enum AnchorFamily { CHWID = -1, SPHD = -2, SPIHD = -3, SPIHDKC2 = -4, HDABoltAnchor = -5, HDAShearBolt = -6, HDASleeve = -7, HIT_Z_AND_HIT_ZR = -8, HeadedStud = -9 }
+    /// <summary>Anchor families; the five bolt names are the cast-in bolt families whose calculate-all rows the repository
+    /// reads from the CIP bolt view (20, 36, 37, 38 and 72, headed studs on an embedded plate), as IsCastInPlaceBolts counts them.</summary>
+    public enum AnchorFamily { CHWID = -1, SPHD = -2, SPIHD = -3, SPIHDKC2 = -4, HDABoltAnchor = 20, HDAShearBolt = 36, HDASleeve = 37, HIT_Z_AND_HIT_ZR = 38, HeadedStud = 72 }
 
     public enum LoadCombination { Eighteen2 = -1 }
 

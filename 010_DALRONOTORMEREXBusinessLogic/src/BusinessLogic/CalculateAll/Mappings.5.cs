@@ -97,7 +97,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
 			// the factor is 1.5^0.5 ≈ 1.22; strength 20 leaves it unchanged. The exponent is the
 			// one written by the selected case, so any other load state uses whatever value the
 			// anchor held before.
-			Tau_UC = Tau_UC * Math.Pow(design.Member.Strength / 20, design.Anchor.Attributes.NormalizationExponetUC);
+			// A design in US units (calculated as its metric twin) states fck in psi: 20 MPa = 2900.75 psi.
+			Tau_UC = Tau_UC * Math.Pow(design.Member.Strength / (Shared.Globals.Default.ToCurrentDesignUnit == UnitMarker.US ? UnitsNet.Pressure.FromMegapascals(20).PoundsForcePerSquareInch : 20), design.Anchor.Attributes.NormalizationExponetUC);
 
 			return Tau_UC;
 		}

@@ -77,9 +77,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                     break;
             }
 
-            // Scales by concrete strength relative to 20. For example, Strength 25 with exponent
-            // 0.5 gives (25/20)^0.5 ≈ 1.118.
-            returnValue *= Math.Pow(design.Member.Strength / 20d, design.Anchor.Attributes.NormalizationExponetUC);
+            // Scales by concrete strength relative to 20 MPa (2900.75 psi for a design in US units, calculated
+            // as its metric twin). For example, Strength 25 with exponent 0.5 gives (25/20)^0.5 ≈ 1.118.
+            returnValue *= Math.Pow(design.Member.Strength / (Shared.Globals.Default.ToCurrentDesignUnit == UnitMarker.US ? UnitsNet.Pressure.FromMegapascals(20).PoundsForcePerSquareInch : 20d), design.Anchor.Attributes.NormalizationExponetUC);
 
             return returnValue;
         }

@@ -384,6 +384,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
 
                 design.Anchor.Attributes.MaterialYield = additionalProperties.MaterialYield;
                 design.Anchor.Attributes.DiameterNominal = additionalProperties.NominalDiameter;
+                // The bond's d (17.6.5), as the single design takes it from the insert's nominal diameter.
+                design.Anchor.Attributes.AnchorDiameter = additionalProperties.NominalDiameter;
 
                 // The eppm_ncma preset keeps the catalogue A_Hmin. Other presets compute it from
                 // drill bit, embedment and nominal diameter.

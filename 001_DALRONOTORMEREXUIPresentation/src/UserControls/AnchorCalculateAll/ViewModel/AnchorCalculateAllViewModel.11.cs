@@ -427,6 +427,15 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                     // filtering below does not depend on the preset.
                                     return Props;
                                 }));
+                            // The catalogue's rows are in in., in2, psi and F (the view has no metric twin, only metric k
+                            // factors): a metric design takes them in mm, mm2, MPa and C, the units of its tree rows.
+                            if (Globals.Default.CurrentDesignUnit == (int)DesignUnit.SI)
+                            {
+                                foreach (var row in this.additionalPropertiesForAdhesiveAnchors)
+                                {
+                                    ToMetric(row);
+                                }
+                            }
                         }
                     }
 
@@ -527,6 +536,27 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                 // anchors.
                 applicationLogger.ErrorAsync("Error at GetAdditionalValuesForAdhesive():", ex);
             }
+        }
+
+        /// <summary>
+        /// An adhesive's catalogue row from in., in2, psi and F to mm, mm2, MPa and C, as the mechanical rows are converted.
+        /// </summary>
+        private static void ToMetric(InsertSizeAdditionalPropertiesForAdhesiveAnchors row)
+        {
+            void Scale(Func<double, double> convert, params string[] names)
+            {
+                foreach (var property in names.Select(name => row.GetType().GetProperty(name)))
+                    property.SetValue(row, property.PropertyType == typeof(int) ? (object)(int)Math.Round(convert((int)property.GetValue(row))) : convert((double)property.GetValue(row)));
+            }
+            Scale(v => UnitsNet.Length.FromInches(v).Millimeters, "SpacingMin", "EdgeMin", "EdgeMinReduced", "HefMin", "HefMax", "CcrSP", "NominalDiameter",
+                "DrillBitNominalDiameter", "DLSNT1", "ULSNT1", "DLSV", "ULSV", "DistanceF", "DistanceFMin", "DistanceFMax", "DistanceC", "DistanceCMin",
+                "DistanceCMax", "DistanceH", "DistanceHMin", "DistanceHMax", "DistanceAH", "DistanceAD", "NutHeight", "WidthAcrossCorners", "WidthAcrossFlats",
+                "WasherOD", "WasherThickness");
+            Scale(v => UnitsNet.Area.FromSquareInches(v).SquareMillimeters, "EffectiveSteelArea", "BearingArea");
+            Scale(v => UnitsNet.Pressure.FromPoundsForcePerSquareInch(v).Megapascals, row.GetType().GetProperties()
+                .Where(p => p.Name.StartsWith("Tau") && p.PropertyType == typeof(double)).Select(p => p.Name).Concat(new[] { "MaterialYield", "MaterialUltimate" }).ToArray());
+            Scale(v => UnitsNet.Temperature.FromDegreesFahrenheit(v).DegreesCelsius, "A_TempLong1", "A_TempShort1", "A_TempLong2", "A_TempShort2",
+                "A_TempLong3", "A_TempShort3", "A_TempLong4", "A_TempShort4");
         }
     }
 }

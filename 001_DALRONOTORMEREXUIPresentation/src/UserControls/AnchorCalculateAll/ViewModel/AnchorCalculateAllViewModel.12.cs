@@ -89,13 +89,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             // method.
                             if (ACIAnchorGroupID == (int)AnchorGroup.CastInPlace)
                             {
-                                // The diameter and the current design unit are both part of the
-                                // key, so the same display size can return different rows in
-                                // different unit systems.
+                                // The bolt's rows of the CIP bolt view, by family, brand, size, type and material.
                                 var additionalPropertiesForCastInPlaceBoltAnchor =
                                _anchorRepository
-                               .LoadAdditionalPropertiesForMechanicalAnchorsCalculateAll<LoadAdditionalPropertiesForCastInPlaceBoltAnchorsCalculateAllCIPView>(AnchorFamilyId, ACIAnchorGroupID, ConnectionTypeID, ACIMaterialID,
-                                                                                                        AnchorDisplaySize, AnchorBrandId, Embedment, dr.Diameter, _baseMaterialID, Globals.Default.CurrentDesignUnit);
+                               .LoadAdditionalPropertiesForCastInPlaceBoltAnchorsCalculateAll<LoadAdditionalPropertiesForCastInPlaceBoltAnchorsCalculateAllCIPView>(AnchorFamilyId, ACIAnchorGroupID, ConnectionTypeID, ACIMaterialID,
+                                                                                                        AnchorDisplaySize, AnchorBrandId, Embedment, _baseMaterialID, Globals.Default.CurrentDesignUnit);
 
                                 #region CIP Anchors
 
@@ -172,6 +170,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
 
                                 if (additionalPropertiesForCastInPlaceBoltAnchors != null)
                                 {
+                                    // The catalogue's rows (in in., in2 and psi) in the design's units, converted as the single
+                                    // design's loader converts the bolt's row.
+                                    additionalPropertiesForCastInPlaceBoltAnchors = ExtensionMethods.ToObservableCollectionFromList<InsertSizeAdditionalPropertiesForCastInPlaceBolt, InsertSizeAdditionalPropertiesForCastInPlaceBolt>(additionalPropertiesForCastInPlaceBoltAnchors.ToList());
                                     // When several rows come back, the one with the highest
                                     // AnchorID wins. Nothing else (embedment, slab thickness)
                                     // affects which bolt row is chosen.

@@ -202,6 +202,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             NutFamilyID = item.NutFamilyID != null ? (int)item.NutFamilyID : 0,
                             WasherFamilyID = item.WasherFamilyID != null ? (int)item.WasherFamilyID : 0
                         }));
+                        // A metric design takes the catalogue's rows in its units (as the slab's, .11).
+                        if (Globals.Default.CurrentDesignUnit == 2)
+                        {
+                            foreach (var row in additionalPropertiesForAdhesiveAnchors)
+                            {
+                                ToMetric(row);
+                            }
+                        }
                     }
                     // additionalPropertiesForAdhesiveAnchors is a field, not a local, so when the
                     // repository returns null for this anchor it still holds the rows loaded for
@@ -212,7 +220,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                         // anchor, which leaves the view model's HoleConditions and Methods lists
                         // set to whatever the last anchor used.
                         HoleConditions = HoleCondition.GetHoleConditions(Globals.Default.SelectedDesignMethod.Value);
-                        Methods = Method.GetMethods(DesignPresets.AnchorChannel);
+                        // The drilling methods the base-mounted installation screen lists (AnchorChannel, a preset
+                        // Lookups.db keeps no drilling methods for, gave none, and so no row).
+                        Methods = Method.GetMethods(DesignPresets.RectangularSlab);
                         // A new list is created for each anchor, so results from an earlier run
                         // are replaced rather than added to.
                         AdhesiveResult.AdhesiveAdditionalPropertiesList = new ObservableCollection<InsertSizeAdditionalPropertiesForAdhesiveAnchors>();

@@ -47,6 +47,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                     // thickness change during the loop shows up in later rows only.
                     var baseMaterialThickness = BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.BaseMaterialThickness;
 
+                    // The cast-in bolts (families 20, 36, 37, 38 and 72) have their rows in the CIP bolt view alone, which
+                    // neither branch below reads: they take them as the slab's rows do (GetAdditionalValuesForCIP).
+                    if (AnchorGroup == (int)Enums.AnchorGroupsEnum.CastInPlace && AnchorFamily is 20 or 36 or 37 or 38 or 72)
+                    {
+                        GetAdditionalValuesForCIP(new ObservableCollection<AnchorData> { dr });
+                        continue;
+                    }
+
                     // These four families go through the insert/bolt path. Every other family,
                     // except the one excluded in the else branch, goes through the generic
                     // cast-in-place path.

@@ -173,12 +173,15 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                 }
                 else
                 {
-                    Task<ComputeAll> taskMech = Task.Run(() => new ComputeAll(MechanicalResults, _design, _force)); ;
-                    Task<ComputeAll> taskAdhesive = Task.Run(() => new ComputeAll(AdhesiveResults, _design, _force));
-                    Task<ComputeAll> taskBolt = Task.Run(() => new ComputeAll(cipBolts, _design, _force));
-                    Task<ComputeAll> taskCIPAnchor = Task.Run(() => new ComputeAll(cipAnchors, _design, _force));
-
-                    await Task.WhenAll(taskMech, taskAdhesive, taskBolt, taskCIPAnchor);
+                    // One group after another: an EN 1992-4 / AS 5216 design in US units is calculated with the
+                    // program's units switched to SI (CENCalculations), which a group calculated alongside would read.
+                    await Task.Run(() =>
+                    {
+                        new ComputeAll(MechanicalResults, _design, _force);
+                        new ComputeAll(AdhesiveResults, _design, _force);
+                        new ComputeAll(cipBolts, _design, _force);
+                        new ComputeAll(cipAnchors, _design, _force);
+                    });
                 }
             }
             catch (Exception ex) { applicationLogger.ErrorAsync("Error occured in LoadNVIValues:", ex); }

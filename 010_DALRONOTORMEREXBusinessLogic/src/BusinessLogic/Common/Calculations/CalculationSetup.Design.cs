@@ -59,6 +59,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             // The installation screen's service temperatures (short-term, long-term), which pick the adhesive's temperature band.
             design.Enviroment.TempShort = double.TryParse((string)Member(x, "ShortTerm"), out double tempShort) ? tempShort : 0;
             design.Enviroment.TempLong = double.TryParse((string)Member(x, "LongTerm"), out double tempLong) ? tempLong : 0;
+            // The installation screen's hole condition and drilling method, by which calculate all picks an adhesive's row.
+            dynamic hole = Member(x, "SelectedHoleCondition"), drilling = Member(x, "SelectedMethod");
+            design.Anchor.Installation.Direction = Convert.ToString(hole?.Value);
+            design.Anchor.Installation.Drill.MethodId = drilling?.Value ?? 0;
 
             // Anchor: the selected family classifies it; the selected size (or insert) holds the
             // product data, copied member by member onto the attributes.
