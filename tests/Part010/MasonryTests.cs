@@ -10,6 +10,8 @@ using DALRONO.TORMEREX.DataAccess.IRepository;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using Xunit;
+using InsertSize = DALRONO.TORMEREX.BusinessLogic.Models.CBP.InsertSize;
+using AnchorFamily = DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorFamily;
 using Rows = DALRONO.TORMEREX.UIPresentation.ExtensionMethods;
 
 namespace Tormerex.Tests.Part010
@@ -107,6 +109,44 @@ namespace Tormerex.Tests.Part010
             Assert.Equal(FailureModeType.N_Pullout, r.Tension.ControllingFailuremode);
             Assert.Equal(1200 / (0.65 * 5800), r.Tension.ControllingUtilizationData.Utilization, 6);
             Assert.Equal(300 / (0.65 * 5080), r.Utlizations[FailureModeType.V_Steel].Utilization, 6);
+        }
+
+        [Theory]
+        [InlineData(1, 0.262872)]
+        [InlineData(2, 0.263397)]
+        public void AnAdhesiveAnchorAloneInGroutedCrackedMasonryCalculatesBondBreakoutAndSteelByHand(int unit, double breakout)
+        {
+            // The masonry test's wall (f'm 1500 psi = 10.342 MPa) under N 900 lb, V 500 lb (4.0034, 2.2241 kN), 24 in.
+            // (609.6 mm) from every edge; its anchor PBM-E500 1/2 in. as the anchor and insert selectors pick it (the
+            // masonry lists, the threaded rod's grade, the dry face-shell row), hef 4 in. (101.6 mm) from the row's list.
+            double k = unit == 1 ? 1 : 25.4, f = unit == 1 ? 1 : 0.0044482216;
+            var wall = ProgramFixture.CalculateWall(unit == 1 ? "DefaultValuesforMasonryCMUWall" : "DefaultValuesforMasonryCMUWallMetric", 900 * f, -500 * f, unit);
+            var b = wall._CMUWallBusinessObject;
+            var anchors = ServiceLocator.GetRequiredService<IAnchorRepository>();
+            b.SelectedAnchor = Rows.ToObservableCollectionFromList<GetAdhesiveAnchorsForMasonryView, AnchorFamily>(anchors.GetAdhesiveAnchorsForMasonry<GetAdhesiveAnchorsForMasonryView>(AnchorTypes.Adhesive, 1, 40, Globals.Default.DesignType)).Single(a => a.AnchorFamilyID == 201);
+            var size = b.SelectedAnchorSize = Rows.ToObservableCollectionFromList<GetAnchorsizesForSelectedAnchorMasonryAdhesiveView, AnchorSize>(
+                anchors.GetAnchorsizesForSelectedAnchorMasonry<GetAnchorsizesForSelectedAnchorMasonryAdhesiveView>(201, 2, 3, 0, 40, 6)).Single(s => s.AnchorDisplaySize == "1/2");
+            var family = b.SelectedInsertFamilyType = new InsertFamilyType { InsertFamilyId = anchors.LoadInsertFamilyTypesForMasonry<LoadInsertFamilyTypesForMasonryAdhesiveView>(201, 2, 3, "1/2", Globals.Default.CurrentCulture).Single().InsertFamilyId };
+            var insert = b.SelectedInsertSize = InsertSize.LoadAllInsertInsertSizesForMasonry(family.InsertFamilyId, 201, size, 1).Single(s => s.DisplayNominalDiameter == "1/2");
+            b.SelectedInsertMaterialType = InsertMaterialType.LoadAllInsertMaterialTypeForCBP(family.InsertFamilyId, insert.OriginalDiameter, size, 1).Single();
+            insert.InsertSizeAdditionalPropertiesForAdhesiveAnchors = InsertSize.LoadInsertSizeAdditionalPropertiesForAdhesiveAnchors(size, insert, b.SelectedInsertMaterialType, family, 1, 1, 0, true);
+            var row = insert.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors = insert.InsertSizeAdditionalPropertiesForAdhesiveAnchors.Single();
+            b.FixtureEdgeXM = b.FixtureEdgeXP = b.FixtureEdgeYM = b.FixtureEdgeYP = (24 * k).ToString();
+            b.SelectedHnom = new DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.Hnom { Value = Utilities.GetMasonryRangeOfValues(row.HefMin, row.HefMax).Single(h => h == 4 * k) };
+
+            wall.CalculateCMUWall();
+
+            var r = b.Result.crResult;
+            Assert.DoesNotContain("RodToMaterial3DComponentErrorMessage", b.Errorskeys);
+            // Bond: Na = tau,cr d hef pi = 368 x 0.5 x 4 x pi = 2,312.2 lb (2.537 MPa: 10.285 kN), phi 0.65: 0.5988.
+            Assert.Equal(900 / (0.65 * 2312.21), r.Utlizations[FailureModeType.N_Bond].Utilization, 4);
+            // Breakout: km f'm^0.5 hef^1.5 = 17 x 1500^0.5 x 4^1.5 = 5,267.3 lb (the row's metric km 7.1: 7.1 x 10.342^0.5 x
+            // 101.6^1.5 = 23.383 kN), phi 0.65: 0.2629 (0.2634).
+            Assert.Equal(breakout, r.Utlizations[FailureModeType.N_Breakout].Utilization, 4);
+            // Steel (F1554 Gr. 36, ductile): Nsa = 0.1419 x 58,000 = 8,230.2 lb (91.55 mm2 x 399.9 MPa = 36.61 kN), phi 0.75;
+            // Vsa = 0.6 Nsa = 4,938.1 lb, phi 0.65.
+            Assert.Equal(900 / (0.75 * 8230.2), r.Utlizations[FailureModeType.N_Steel].Utilization, 4);
+            Assert.Equal(500 / (0.65 * 4938.12), r.Utlizations[FailureModeType.V_Steel].Utilization, 4);
         }
     }
 }

@@ -225,10 +225,10 @@ namespace Tormerex.Tests.Part010
         /// futa 75,000 psi, Abrg 0.291 in.^2), hnom = hef = 6 in., picked as the panel's insert selector does (family,
         /// insert family, size, material, property row); a cast-in bolt has no size or material list in the anchor panel.
         /// </summary>
-        private static void PickHeadedBolt(RectangularSlabBusinessObject s)
+        internal static void PickHeadedBolt(RectangularSlabBusinessObject s, AnchorFamily bolt = null)
         {
             var repository = DALRONO.TORMEREX.Core.ServiceLocator.GetRequiredService<DALRONO.TORMEREX.DataAccess.IRepository.IAnchorRepository>();
-            s.SelectedAnchor = Utilities.ToObservableCollectionFromList<DALRONO.TORMEREX.DataAccess.Entities.GetCIPBoltsForCBPView, AnchorFamily>(
+            s.SelectedAnchor = bolt ?? Utilities.ToObservableCollectionFromList<DALRONO.TORMEREX.DataAccess.Entities.GetCIPBoltsForCBPView, AnchorFamily>(
                 repository.GetCIPBoltsForCBP(AnchorTypes.CIPConcreteBolt, 1, 40)).Single(f => f.AnchorFamilyID == 20);
             var panel = typeof(userControlInsertSelectorCBPViewModel);
             s.SelectedInsertFamilyType = ((IEnumerable<InsertFamilyType>)panel.GetMethod("LoadInsertFamilyTypesForCIPB", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(RuntimeHelpers.GetUninitializedObject(panel), new object[] { s.SelectedAnchor })).Single();

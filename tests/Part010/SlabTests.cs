@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.BusinessLogic.Models;
+using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.Shared;
 using Xunit;
 
@@ -79,6 +80,36 @@ namespace Tormerex.Tests.Part010
             Assert.True(b.design.Actions.IsSeismic);
             Assert.Equal(nominal, b.result.Tension.Breakout.StrengthNominal, 6);
             Assert.Equal(0.75, b.result.Tension.Breakout.Capacity / capacity, 4);
+        }
+
+        [Fact]
+        public void TopOfDecksCastInBoltListHoldsTheHeadedBoltWhoseDesignCalculatesByHand()
+        {
+            var slab = Calculate("DefaultValuesforTopOfDeckMember", 40, "ACI 318-19", tension: 3000, shearX: 600);
+            var b = slab._rectangularSlabBusinessObject;
+            // The cast-in bolts the top-of-deck branch of the anchor panel (LoadProducts) lists beside its mechanical anchors.
+            var bolts = DALRONO.TORMEREX.Core.ServiceLocator.GetRequiredService<DALRONO.TORMEREX.DataAccess.IRepository.IAnchorRepository>().GETCIPBoltsForCBPTODM(
+                AnchorTypes.CIP, b.SelectedMethod.Value, Globals.Default.SelectedDesignMethod.Value, Globals.Default.DesignType, Globals.Default.BaseMaterialId, Globals.Default.CurrentCulture);
+            SlabHandCheckTests.PickHeadedBolt(b, Utilities.ToObservableCollectionFromList<DALRONO.TORMEREX.DataAccess.Entities.GETCIPBoltsForCBPTODMView, AnchorFamily>(bolts).Single());
+            // The 1/2 in. headed bolt at hef 6 in. in a 9 in. topping (f'c 4000 psi, cracked), anchors at (+-4, +-3) in., an edge 5 in. beyond the +x anchors.
+            b.BaseMaterialThickness = 9;
+            b.PlateAndAnchorData.holeData.listAnchorPoints.ForEach(p => p.X = Math.Sign(p.X) * 4);
+            b.EdgeCxPlus = "5";
+            slab.CalculateRectangularSlab();
+
+            var r = b.result;
+            Assert.Empty(b.design.Errorskeys);
+            // 17.6.1.2: Nsa = 0.1419 x 75,000 = 10,642.5 lb; 17.7.1.2 (a): Vsa = 0.6 Nsa = 6,385.5 lb.
+            Assert.Equal(10642.5, r.Tension.Steel.StrengthNominal, 0.1);
+            Assert.Equal(6385.5, r.Shear.Steel.StrengthNominal, 0.1);
+            // 17.6.2: Nb = 24 x 63.2456 x 6^1.5 = 22,308.4 lb; ANc = (8 + 9 + 5) x (6 + 18) = 528 in.^2, ANco = 324 in.^2,
+            // psi_ed,N = 0.7 + 0.3 x 5 / 9 = 0.8667: Ncbg = 31,507.15 lb. 17.6.3: Np = 8 x 0.291 x 4000 = 9,312 lb.
+            Assert.Equal(31507.15, r.Tension.Breakout.StrengthNominal, 0.01);
+            Assert.Equal(9312, r.Tension.Pullout.StrengthNominal, 0.01);
+            // 17.7.2: le = 8 da = 4 in.: Vb = 7 x 8^0.2 x 0.7071 x 63.2456 x 5^1.5 = 5,305.0 lb; AVc / AVco = (7.5 + 6 + 7.5) x 7.5 / 112.5 = 1.4:
+            // Vcbg = 7,427.0 lb.
+            Assert.Equal(5305.0, r.Shear.Breakout.StrengthBasic, 0.1);
+            Assert.Equal(7427.0, r.Shear.Breakout.StrengthNominal, 0.1);
         }
     }
 }
