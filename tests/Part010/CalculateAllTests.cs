@@ -287,6 +287,62 @@ namespace Tormerex.Tests.Part010
             }
         }
 
+        [Theory]
+        [InlineData(1)]
+        [InlineData(2)]
+        // The masonry tests' wall (grouted, cracked, f'm 1500 psi) with PBM-E500 1/2 in. picked as the masonry selectors pick it, at its
+        // hef,min 2.75 in. (69.85 mm; the first of its embedment list, the row's embedment), 24 in. from every edge, N 400 lb, V 500 lb (1.7793,
+        // 2.2241 kN). Bond: Nba = 368 x pi x 0.5 x 2.75 = 1,589.65 lb; sustained, 0.55 phi Nba: 400 / (0.55 x 0.65 x 1,589.65) = 70.39 %
+        // (bond 0.3871, breakout 400 / (0.65 x 17 x 1500^0.5 x 2.75^1.5 = 3,002.6) = 0.2050, steel 400 / (0.75 x 8,230.2) = 0.0648); pry-out
+        // kcp 2 on Na: 500 / (0.70 x 2 x 1,589.65) = 22.47 % (steel 0.1558, crushing 0.1496); (0.7039 + 0.2247) / 1.2 = 77.38 %. The PBM-H300
+        // 3/8 in. row takes its own catalogue row: Nba = 332 x pi x 0.375 x 2.375 = 928.93 lb: 400 / (0.55 x 0.65 x 928.93) = 120.45 %,
+        // kcp 1 (hef below 2.5 in.): 500 / (0.70 x 928.93) = 76.89 %, (1.2045 + 0.7689) / 1.2 = 164.45 %.
+        public void CalculateAllOfACmuWallListsItsAdhesiveWhoseRowIsItsSingleDesignToCompareAndSetActive(int unit)
+        {
+            double k = unit == 1 ? 1 : 25.4, f = unit == 1 ? 1 : 0.0044482216;
+            var wall = ProgramFixture.CalculateWall(unit == 1 ? "DefaultValuesforMasonryCMUWall" : "DefaultValuesforMasonryCMUWallMetric", 400 * f, -500 * f, unit);
+            var b = wall._CMUWallBusinessObject;
+            var anchors = ServiceLocator.GetRequiredService<IAnchorRepository>();
+            b.SelectedAnchor = Rows.ToObservableCollectionFromList<GetAdhesiveAnchorsForMasonryView, DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorFamily>(anchors.GetAdhesiveAnchorsForMasonry<GetAdhesiveAnchorsForMasonryView>(AnchorTypes.Adhesive, 1, 40, Globals.Default.DesignType)).Single(a => a.AnchorFamilyID == 201);
+            var size = b.SelectedAnchorSize = Rows.ToObservableCollectionFromList<GetAnchorsizesForSelectedAnchorMasonryAdhesiveView, DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorSize>(
+                anchors.GetAnchorsizesForSelectedAnchorMasonry<GetAnchorsizesForSelectedAnchorMasonryAdhesiveView>(201, 2, 3, 0, 40, 6)).Single(z => z.AnchorDisplaySize == "1/2");
+            var family = b.SelectedInsertFamilyType = new InsertFamilyType { InsertFamilyId = anchors.LoadInsertFamilyTypesForMasonry<LoadInsertFamilyTypesForMasonryAdhesiveView>(201, 2, 3, "1/2", Globals.Default.CurrentCulture).Single().InsertFamilyId };
+            var insert = b.SelectedInsertSize = InsertSize.LoadAllInsertInsertSizesForMasonry(family.InsertFamilyId, 201, size, 1).Single(z => z.DisplayNominalDiameter == "1/2");
+            b.SelectedInsertMaterialType = InsertMaterialType.LoadAllInsertMaterialTypeForCBP(family.InsertFamilyId, insert.OriginalDiameter, size, 1).Single();
+            insert.InsertSizeAdditionalPropertiesForAdhesiveAnchors = InsertSize.LoadInsertSizeAdditionalPropertiesForAdhesiveAnchors(size, insert, b.SelectedInsertMaterialType, family, 1, 1, 0, true);
+            var catalogue = insert.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors = insert.InsertSizeAdditionalPropertiesForAdhesiveAnchors.Single();
+            b.FixtureEdgeXM = b.FixtureEdgeXP = b.FixtureEdgeYM = b.FixtureEdgeYP = (24 * k).ToString();
+            b.SelectedHnom = new DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.Hnom { Value = Utilities.GetMasonryRangeOfValues(catalogue.HefMin, catalogue.HefMax)[0] };
+            wall.CalculateCMUWall();
+            var r = b.Result.crResult;
+            var single = new[] { r.Tension.ControllingUtilizationData.Utilization, r.Shear.ControllingUtilizationData.Utilization, r.Utlizations[FailureModeType.I_Combination].Utilization }.Select(u => Math.Round(u * 100, 2));
+            Assert.Equal(new[] { 70.39, 22.47, 77.38 }, single);
+
+            var vm = ProgramFixture.CalculateAll();
+            vm.LoadMasonryNVIValues().Wait();
+            var own = vm.AnchorSize.Single(x => x.AnchorFamilyId == 201 && x.AnchorDisplaySize == "1/2");
+            Assert.Equal(single.Select(u => $"{u} %"), new[] { own.OutputValue1, own.OutputValue2, own.OutputValue3 });
+            Assert.Equal(LocalizedText.Valid, own.IsValidAnchor);
+            if (unit == 1)
+            {
+                var other = vm.AnchorSize.Single(x => x.AnchorFamilyId == 202 && x.AnchorDisplaySize == "3/8");
+                Assert.Equal(new[] { "120.45 %", "76.89 %", "164.45 %" }, new[] { other.OutputValue1, other.OutputValue2, other.OutputValue3 });
+            }
+
+            // Compare (GeneratePDFforAnchorComparisonCMUWall, which WPF cannot run here) reports the row's utilisations with the catalogue
+            // row of the wall's hole condition (an adhesive without one is left out), in the design's units: cmin 1.75 in., hmin = hef + 1.25 in.
+            var compared = own.AdhesiveAdditionalPropertiesList.First(x => x.HoleConditionID == b.SelectedBoreholeMoistureLevel.Value);
+            Assert.Equal(1.75 * k, compared.EdgeMin, 6);
+            Assert.Equal(4 * k, DALRONO.TORMEREX.DataAccess.Helper.Utility.Calc_Hmins_ADH_Masonry(compared.DrillBitID, double.Parse(own.Embedment), compared.NominalDiameter), 6);
+            // Set active (OnCtxMenuClicked) finds the row's size and grade in the wall's masonry lists and hands the anchor panel the
+            // insert family, size, steel and embedment by which it picks them: the single design's.
+            Assert.Contains(anchors.LoadAllInsertSizesForMasonryAdhesiveView<LoadAllInsertSizesForMasonryAdhesiveView>(own.InsertFamilyId, 201, 2, own.AnchorTypeId, "1/2", b.SelectedMethod.Value, 40), z => z.DisplayNominalDiameter == own.AnchorDisplaySize);
+            Assert.Contains(anchors.LoadAllInsertMaterialTypesForMasonry<LoadAllInsertMaterialTypesForMasonryAdhesiveView>(own.InsertFamilyId, 201, 2, own.AnchorTypeId, "1/2", own.InitialDiameter, b.SelectedMethod.Value, 0, Cultures.NA),
+                m => m.MaterialGradeEnglish == own.MaterialGrade && m.MaterialSteelID == own.MaterialID);
+            Assert.Equal((family.InsertFamilyId, insert.DisplayNominalDiameter, b.SelectedInsertMaterialType.MaterialSteelID, b.SelectedHnom.Value),
+                (own.InsertFamilyId, own.AnchorDisplaySize, own.MaterialID, double.Parse(own.Embedment)));
+        }
+
         [Fact]
         // The metric CMU wall template's 1/2 in. screw at hnom 82.55 mm (grouted, cracked), Fz 4 kN out of the wall, Fy -2.2 kN
         // and Fx 1.3 kN in it. AC058 pullout, category 2 (phi 0.55), Np,cr 2900 lb = 12.9 kN: 4 / (0.55 x 12.9) = 56.38 %;

@@ -257,6 +257,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                     // reference to the database view rows.
                                     return Props;
                                 }));
+                            // In in., psi and F as the concrete rows (below): a metric design takes them in its units.
+                            if (Globals.Default.CurrentDesignUnit == (int)DesignUnit.SI)
+                                foreach (var row in this.additionalPropertiesForAdhesiveAnchors) ToMetric(row);
 
                         }
                     }
@@ -448,7 +451,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             // Masonry only considers hole conditions whose Value is "1" or "2".
                             // Rows with any other HoleConditionID never reach the anchor.
                             HoleConditions = HoleCondition.GetHoleConditions(Globals.Default.SelectedDesignMethod.Value).Where(x => x.Value == "1" || x.Value == "2").ToObservableCollection();
-                            Methods = Method.GetMethods(DALRONO.TORMEREX.Shared.DesignPresets.Masonry);
+                            // The wall's method, by which its insert selector reads the rows (Lookups.db keeps no
+                            // drilling methods for the masonry preset: none was listed, no row kept).
+                            Methods = new ObservableCollection<Method> { BusinessLogic.BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedMethod };
                         }
                         else
                         {

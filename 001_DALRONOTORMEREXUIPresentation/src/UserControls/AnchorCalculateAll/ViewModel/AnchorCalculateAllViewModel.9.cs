@@ -96,6 +96,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                         Material = Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "MaterialName"),
                         Diameter = item.Diameter.HasValue ? item.Diameter.Value : default,
                         Embedment = item.Embedment.ToString() ?? "0.0",
+                        // The size in in. by which set active looks up its materials (OnCtxMenuClicked).
+                        InitialDiameter = item.InitialDiameter ?? default,
                         InitialEmbedment = item.InitialEmbedment.HasValue ? item.InitialEmbedment.Value : default,
                         AnchorDisplaySize = item.AnchorDisplaySize,
                         InsertFamilyId = item.InsertFamilyId.HasValue ? item.InsertFamilyId.Value : default,
@@ -104,6 +106,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
 
                     return data;
                 })
+                // The tree holds in. (as the other trees): a metric design takes its diameters and embedments in mm.
+                .ToList().ToObservableCollectionFromList<AnchorData, AnchorData>()
                 .ToList();
         }
 
