@@ -231,6 +231,26 @@ namespace Tormerex.Tests.Part010
             Assert.Equal("6", OwnRow((object)b, 20, "1/2").Own.Embedment);
         }
 
+        [Fact]
+        // The top-of-deck design of the slab tests with the headed bolt its cast-in list offers (1/2 in., hef 6 in.; 9 in. topping, f'c 4000 psi
+        // cracked, anchors at (+-4, +-3) in., an edge 5 in. beyond the +x anchors), N 3000 lb, Vx 600 lb. 17.6.2: Ncbg = 31,507.15 lb, 3000 /
+        // (0.70 x 31,507.15) = 13.60 % (pull-out 4 x 9,312 lb, steel 4 x 10,642.5 lb higher); 17.7.2, the front pair's half: 300 / (0.70 x 7,427.0)
+        // = 5.77 %, at most 0.2 so the interaction is the tension's.
+        public void CalculateAllOfATopOfDeckListsItsHeadedBoltWhoseRowIsItsSingleDesign()
+        {
+            var b = Calculated("DefaultValuesforTopOfDeckMember", 1, 40, "ACI 318-19", s =>
+            {
+                var bolts = ServiceLocator.GetRequiredService<IAnchorRepository>().GETCIPBoltsForCBPTODM(AnchorTypes.CIP, (int)s.SelectedMethod.Value, 40, Globals.Default.DesignType, Globals.Default.BaseMaterialId, Globals.Default.CurrentCulture);
+                SlabHandCheckTests.PickHeadedBolt(s, Utilities.ToObservableCollectionFromList<GETCIPBoltsForCBPTODMView, DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorFamily>(bolts).Single());
+                s.BaseMaterialThickness = 9;
+                ((DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.RectangularSlabBusinessObject)s).PlateAndAnchorData.holeData.listAnchorPoints.ForEach(p => p.X = Math.Sign(p.X) * 4);
+                s.EdgeCxPlus = "5";
+                (s.ForceZAxis, s.ForceXAxis, s.ForceYAxis, s.MomentXAxis, s.MomentYAxis, s.MomentZAxis) = (3000, 600, 0, 0, 0, 0);
+            });
+            Assert.Equal(new[] { 13.60, 5.77, 13.60 }, new double[] { b.result.Tension.DCR, b.result.Shear.DCR, b.result.Interaction.Interact }.Select(d => Math.Round(d * 100, 2)));
+            Assert.Equal("6", OwnRow((object)b, 20, "1/2").Own.Embedment);
+        }
+
         [Theory]
         // Top of deck: the template's 1/2 in. wedge at hnom 2.75 in. (hef 2.25 in., category 1), four anchors at 6 in.,
         // f'c 4000 psi cracked, N 2000 lb, V 600 lb. ACI 318-19 17.6.2: Nb = 17 x sqrt(4000) x 2.25^1.5 = 3,628.6 lb,
@@ -263,8 +283,8 @@ namespace Tormerex.Tests.Part010
             var vm = ProgramFixture.CalculateAll();
             vm.LoadNVIValues().Wait();
 
-            // The catalogue's two anchors, two sizes each, at two embedments each.
-            var rows = vm.AnchorSize;
+            // The catalogue's two mechanical anchors, two sizes each, at two embedments each (top of deck lists the headed bolt too).
+            var rows = vm.AnchorSize.Where(r => r.AnchorGroupId == 1).ToList();
             Assert.Equal(8, rows.Count);
             var own = rows.Single(r => r.AnchorFamilyId == (int)b.SelectedAnchor.AnchorFamilyID && r.AnchorDisplaySize == (string)b.SelectedAnchorSize.AnchorDisplaySize
                 && double.Parse(r.Embedment) == (double)b.SelectedHnom.Value);
