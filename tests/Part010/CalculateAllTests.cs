@@ -316,7 +316,8 @@ namespace Tormerex.Tests.Part010
         // (bond 0.3871, breakout 400 / (0.65 x 17 x 1500^0.5 x 2.75^1.5 = 3,002.6) = 0.2050, steel 400 / (0.75 x 8,230.2) = 0.0648); pry-out
         // kcp 2 on Na: 500 / (0.70 x 2 x 1,589.65) = 22.47 % (steel 0.1558, crushing 0.1496); (0.7039 + 0.2247) / 1.2 = 77.38 %. The PBM-H300
         // 3/8 in. row takes its own catalogue row: Nba = 332 x pi x 0.375 x 2.375 = 928.93 lb: 400 / (0.55 x 0.65 x 928.93) = 120.45 %,
-        // kcp 1 (hef below 2.5 in.): 500 / (0.70 x 928.93) = 76.89 %, (1.2045 + 0.7689) / 1.2 = 164.45 %.
+        // kcp 1 (hef below 2.5 in.): 500 / (0.70 x 928.93) = 76.89 %, (1.2045 + 0.7689) / 1.2 = 164.45 % (metric: 2.289 MPa x pi x 9.525 x 60.325
+        // = 4.132 kN). hmin = hef + 1.25 in. = 4 in. (101.6 mm).
         public void CalculateAllOfACmuWallListsItsAdhesiveWhoseRowIsItsSingleDesignToCompareAndSetActive(int unit)
         {
             double k = unit == 1 ? 1 : 25.4, f = unit == 1 ? 1 : 0.0044482216;
@@ -343,11 +344,10 @@ namespace Tormerex.Tests.Part010
             var own = vm.AnchorSize.Single(x => x.AnchorFamilyId == 201 && x.AnchorDisplaySize == "1/2");
             Assert.Equal(single.Select(u => $"{u} %"), new[] { own.OutputValue1, own.OutputValue2, own.OutputValue3 });
             Assert.Equal(LocalizedText.Valid, own.IsValidAnchor);
-            if (unit == 1)
-            {
-                var other = vm.AnchorSize.Single(x => x.AnchorFamilyId == 202 && x.AnchorDisplaySize == "3/8");
-                Assert.Equal(new[] { "120.45 %", "76.89 %", "164.45 %" }, new[] { other.OutputValue1, other.OutputValue2, other.OutputValue3 });
-            }
+            // The wall takes the calculation row in its units (a metric one kept the template's hmin 127 mm, and the other rows its own row).
+            Assert.Equal(4 * k, b.Hmin, 6);
+            var other = vm.AnchorSize.Single(x => x.AnchorFamilyId == 202 && x.AnchorDisplaySize == "3/8");
+            Assert.Equal(new[] { "120.45 %", "76.89 %", "164.45 %" }, new[] { other.OutputValue1, other.OutputValue2, other.OutputValue3 });
 
             // Compare (GeneratePDFforAnchorComparisonCMUWall, which WPF cannot run here) reports the row's utilisations with the catalogue
             // row of the wall's hole condition (an adhesive without one is left out), in the design's units: cmin 1.75 in., hmin = hef + 1.25 in.

@@ -384,10 +384,10 @@ namespace DALRONO.TORMEREX.DataAccess.Entities
         /// This is a non-nullable double. A NULL in the view makes the query throw instead of
         /// returning null.
         /// </summary>
-        [Quantity(QuantityAttribute.QuantityType.Displacement)]
+        [Quantity(QuantityAttribute.QuantityType.Length)]
         public double DrillHoleSize { get; set; }
 
-        [Quantity(QuantityAttribute.QuantityType.Displacement)]
+        [Quantity(QuantityAttribute.QuantityType.Length)]
         public double NominalDiameter { get; set; }
 
         public double? KmUncracked { get; set; }
@@ -398,12 +398,13 @@ namespace DALRONO.TORMEREX.DataAccess.Entities
 
         public double? KmCrackedMetric { get; set; }
 
-        [Quantity(QuantityAttribute.QuantityType.Displacement)]
+        [Quantity(QuantityAttribute.QuantityType.Length)]
         public double? SpacingMin { get; set; }
 
-        [Quantity(QuantityAttribute.QuantityType.Displacement)]
+        [Quantity(QuantityAttribute.QuantityType.Length)]
         public double? EdgeMin { get; set; }
 
+        [Quantity(QuantityAttribute.QuantityType.Length)]
         public double? EdgeMinTOWEnd { get; set; }
 
         public double? AlphaSeismicN { get; set; }
@@ -450,41 +451,40 @@ namespace DALRONO.TORMEREX.DataAccess.Entities
 
         public double? Phi { get; set; }
 
-        [Quantity(QuantityAttribute.QuantityType.Displacement)]
+        [Quantity(QuantityAttribute.QuantityType.Length)]
         public double? HefMin { get; set; }
 
-        [Quantity(QuantityAttribute.QuantityType.Displacement)]
+        [Quantity(QuantityAttribute.QuantityType.Length)]
         public double? HefMax { get; set; }
 
         public double? AlphaSat { get; set; }
 
         /// <summary>
-        /// Bond strengths carry their unit in the attribute, MPa. The steel strengths further down
-        /// are tagged psi, so convert each value by the unit on its own attribute and not by a
-        /// shared assumption.
+        /// The row holds in., psi and lb, as the other lookups; a metric design takes its lengths in mm, its bond
+        /// strengths in MPa (PressureUnit 37) and its steel strengths in kN/mm2 (19), as InsertMaterialType.
         /// </summary>
-        [Quantity(QuantityAttribute.QuantityType.BondStrength, eStress.MPa)]
+        [Quantity(QuantityAttribute.QuantityType.Pressure, 37)]
         public double? TauUnCrackedT1 { get; set; }
 
-        [Quantity(QuantityAttribute.QuantityType.BondStrength, eStress.MPa)]
+        [Quantity(QuantityAttribute.QuantityType.Pressure, 37)]
         public double? TauUnCrackedT1ST { get; set; }
 
-        [Quantity(QuantityAttribute.QuantityType.BondStrength, eStress.MPa)]
+        [Quantity(QuantityAttribute.QuantityType.Pressure, 37)]
         public double? TauCrackedT1 { get; set; }
 
-        [Quantity(QuantityAttribute.QuantityType.BondStrength, eStress.MPa)]
+        [Quantity(QuantityAttribute.QuantityType.Pressure, 37)]
         public double? TauCrackedT1ST { get; set; }
 
-        [Quantity(QuantityAttribute.QuantityType.BondStrength, eStress.MPa)]
+        [Quantity(QuantityAttribute.QuantityType.Pressure, 37)]
         public double? TauUnCrackedT2 { get; set; }
 
-        [Quantity(QuantityAttribute.QuantityType.BondStrength, eStress.MPa)]
+        [Quantity(QuantityAttribute.QuantityType.Pressure, 37)]
         public double? TauUnCrackedT2ST { get; set; }
 
-        [Quantity(QuantityAttribute.QuantityType.BondStrength, eStress.MPa)]
+        [Quantity(QuantityAttribute.QuantityType.Pressure, 37)]
         public double? TauCrackedT2 { get; set; }
 
-        [Quantity(QuantityAttribute.QuantityType.BondStrength, eStress.MPa)]
+        [Quantity(QuantityAttribute.QuantityType.Pressure, 37)]
         public double? TauCrackedT2ST { get; set; }
 
         [Quantity(QuantityAttribute.QuantityType.Stiffness)]
@@ -526,28 +526,28 @@ namespace DALRONO.TORMEREX.DataAccess.Entities
         [Quantity(QuantityAttribute.QuantityType.Stiffness)]
         public double? VkCrT2 { get; set; }
 
-        [Quantity(QuantityAttribute.QuantityType.BondStrength, eStress.MPa)]
+        [Quantity(QuantityAttribute.QuantityType.Pressure, 37)]
         public double? TauSeisT1C1 { get; set; }
 
-        [Quantity(QuantityAttribute.QuantityType.BondStrength, eStress.MPa)]
+        [Quantity(QuantityAttribute.QuantityType.Pressure, 37)]
         public double? TauSeisT1C2 { get; set; }
 
-        [Quantity(QuantityAttribute.QuantityType.BondStrength, eStress.MPa)]
+        [Quantity(QuantityAttribute.QuantityType.Pressure, 37)]
         public double? TauSeisT2C1 { get; set; }
 
-        [Quantity(QuantityAttribute.QuantityType.BondStrength, eStress.MPa)]
+        [Quantity(QuantityAttribute.QuantityType.Pressure, 37)]
         public double? TauSeisT2C2 { get; set; }
 
-        [Quantity(QuantityAttribute.QuantityType.BondStrength, eStress.MPa)]
+        [Quantity(QuantityAttribute.QuantityType.Pressure, 37)]
         public double? TauSeisT3C1 { get; set; }
 
-        [Quantity(QuantityAttribute.QuantityType.BondStrength, eStress.MPa)]
+        [Quantity(QuantityAttribute.QuantityType.Pressure, 37)]
         public double? TauSeisT3C2 { get; set; }
 
-        [Quantity(QuantityAttribute.QuantityType.BondStrength, eStress.MPa)]
+        [Quantity(QuantityAttribute.QuantityType.Pressure, 37)]
         public double? TauSeisT4C1 { get; set; }
 
-        [Quantity(QuantityAttribute.QuantityType.BondStrength, eStress.MPa)]
+        [Quantity(QuantityAttribute.QuantityType.Pressure, 37)]
         public double? TauSeisT4C2 { get; set; }
 
         public double? GammaInstNcr { get; set; }
@@ -589,14 +589,10 @@ namespace DALRONO.TORMEREX.DataAccess.Entities
 
         public string MaterialGrade { get; set; }
 
-        /// <summary>
-        /// The strength is tagged as BondStrength in psi, so whatever reads this attribute converts
-        /// it from psi.
-        /// </summary>
-        [Quantity(QuantityAttribute.QuantityType.BondStrength, eStress.psi)]
+        [Quantity(QuantityAttribute.QuantityType.Pressure, 19)]
         public double MaterialYield { get; set; }
 
-        [Quantity(QuantityAttribute.QuantityType.BondStrength, eStress.psi)]
+        [Quantity(QuantityAttribute.QuantityType.Pressure, 19)]
         public double MaterialUltimate { get; set; }
 
         public bool IsBrittle { get; set; }
@@ -649,7 +645,7 @@ namespace DALRONO.TORMEREX.DataAccess.Entities
 
         public double? BearingArea { get; set; }
 
-        [Quantity(QuantityAttribute.QuantityType.Displacement)]
+        [Quantity(QuantityAttribute.QuantityType.Length)]
         public double? DrillBitNominalDiameter { get; set; }
 
         public double? AlphaSeismicV { get; set; }
