@@ -320,19 +320,10 @@ namespace Tormerex.Tests.Part010
         // = 4.132 kN). hmin = hef + 1.25 in. = 4 in. (101.6 mm).
         public void CalculateAllOfACmuWallListsItsAdhesiveWhoseRowIsItsSingleDesignToCompareAndSetActive(int unit)
         {
-            double k = unit == 1 ? 1 : 25.4, f = unit == 1 ? 1 : 0.0044482216;
-            var wall = ProgramFixture.CalculateWall(unit == 1 ? "DefaultValuesforMasonryCMUWall" : "DefaultValuesforMasonryCMUWallMetric", 400 * f, -500 * f, unit);
+            double k = unit == 1 ? 1 : 25.4;
+            var (wall, catalogue) = MasonryTests.WallWithPbmE500(unit, 400);
             var b = wall._CMUWallBusinessObject;
             var anchors = ServiceLocator.GetRequiredService<IAnchorRepository>();
-            b.SelectedAnchor = Rows.ToObservableCollectionFromList<GetAdhesiveAnchorsForMasonryView, DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorFamily>(anchors.GetAdhesiveAnchorsForMasonry<GetAdhesiveAnchorsForMasonryView>(AnchorTypes.Adhesive, 1, 40, Globals.Default.DesignType)).Single(a => a.AnchorFamilyID == 201);
-            var size = b.SelectedAnchorSize = Rows.ToObservableCollectionFromList<GetAnchorsizesForSelectedAnchorMasonryAdhesiveView, DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorSize>(
-                anchors.GetAnchorsizesForSelectedAnchorMasonry<GetAnchorsizesForSelectedAnchorMasonryAdhesiveView>(201, 2, 3, 0, 40, 6)).Single(z => z.AnchorDisplaySize == "1/2");
-            var family = b.SelectedInsertFamilyType = new InsertFamilyType { InsertFamilyId = anchors.LoadInsertFamilyTypesForMasonry<LoadInsertFamilyTypesForMasonryAdhesiveView>(201, 2, 3, "1/2", Globals.Default.CurrentCulture).Single().InsertFamilyId };
-            var insert = b.SelectedInsertSize = InsertSize.LoadAllInsertInsertSizesForMasonry(family.InsertFamilyId, 201, size, 1).Single(z => z.DisplayNominalDiameter == "1/2");
-            b.SelectedInsertMaterialType = InsertMaterialType.LoadAllInsertMaterialTypeForCBP(family.InsertFamilyId, insert.OriginalDiameter, size, 1).Single();
-            insert.InsertSizeAdditionalPropertiesForAdhesiveAnchors = InsertSize.LoadInsertSizeAdditionalPropertiesForAdhesiveAnchors(size, insert, b.SelectedInsertMaterialType, family, 1, 1, 0, true);
-            var catalogue = insert.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors = insert.InsertSizeAdditionalPropertiesForAdhesiveAnchors.Single();
-            b.FixtureEdgeXM = b.FixtureEdgeXP = b.FixtureEdgeYM = b.FixtureEdgeYP = (24 * k).ToString();
             b.SelectedHnom = new DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.Hnom { Value = Utilities.GetMasonryRangeOfValues(catalogue.HefMin, catalogue.HefMax)[0] };
             wall.CalculateCMUWall();
             var r = b.Result.crResult;
@@ -359,7 +350,7 @@ namespace Tormerex.Tests.Part010
             Assert.Contains(anchors.LoadAllInsertSizesForMasonryAdhesiveView<LoadAllInsertSizesForMasonryAdhesiveView>(own.InsertFamilyId, 201, 2, own.AnchorTypeId, "1/2", b.SelectedMethod.Value, 40), z => z.DisplayNominalDiameter == own.AnchorDisplaySize);
             Assert.Contains(anchors.LoadAllInsertMaterialTypesForMasonry<LoadAllInsertMaterialTypesForMasonryAdhesiveView>(own.InsertFamilyId, 201, 2, own.AnchorTypeId, "1/2", own.InitialDiameter, b.SelectedMethod.Value, 0, Cultures.NA),
                 m => m.MaterialGradeEnglish == own.MaterialGrade && m.MaterialSteelID == own.MaterialID);
-            Assert.Equal((family.InsertFamilyId, insert.DisplayNominalDiameter, b.SelectedInsertMaterialType.MaterialSteelID, b.SelectedHnom.Value),
+            Assert.Equal((b.SelectedInsertFamilyType.InsertFamilyId, b.SelectedInsertSize.DisplayNominalDiameter, b.SelectedInsertMaterialType.MaterialSteelID, b.SelectedHnom.Value),
                 (own.InsertFamilyId, own.AnchorDisplaySize, own.MaterialID, double.Parse(own.Embedment)));
         }
 

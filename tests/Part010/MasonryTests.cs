@@ -119,19 +119,9 @@ namespace Tormerex.Tests.Part010
             // The masonry test's wall (f'm 1500 psi = 10.342 MPa) under N 900 lb, V 500 lb (4.0034, 2.2241 kN), 24 in.
             // (609.6 mm) from every edge; its anchor PBM-E500 1/2 in. as the anchor and insert selectors pick it (the
             // masonry lists, the threaded rod's grade, the dry face-shell row), hef 4 in. (101.6 mm) from the row's list.
-            double k = unit == 1 ? 1 : 25.4, f = unit == 1 ? 1 : 0.0044482216;
-            var wall = ProgramFixture.CalculateWall(unit == 1 ? "DefaultValuesforMasonryCMUWall" : "DefaultValuesforMasonryCMUWallMetric", 900 * f, -500 * f, unit);
+            double k = unit == 1 ? 1 : 25.4;
+            var (wall, row) = WallWithPbmE500(unit, 900);
             var b = wall._CMUWallBusinessObject;
-            var anchors = ServiceLocator.GetRequiredService<IAnchorRepository>();
-            b.SelectedAnchor = Rows.ToObservableCollectionFromList<GetAdhesiveAnchorsForMasonryView, AnchorFamily>(anchors.GetAdhesiveAnchorsForMasonry<GetAdhesiveAnchorsForMasonryView>(AnchorTypes.Adhesive, 1, 40, Globals.Default.DesignType)).Single(a => a.AnchorFamilyID == 201);
-            var size = b.SelectedAnchorSize = Rows.ToObservableCollectionFromList<GetAnchorsizesForSelectedAnchorMasonryAdhesiveView, AnchorSize>(
-                anchors.GetAnchorsizesForSelectedAnchorMasonry<GetAnchorsizesForSelectedAnchorMasonryAdhesiveView>(201, 2, 3, 0, 40, 6)).Single(s => s.AnchorDisplaySize == "1/2");
-            var family = b.SelectedInsertFamilyType = new InsertFamilyType { InsertFamilyId = anchors.LoadInsertFamilyTypesForMasonry<LoadInsertFamilyTypesForMasonryAdhesiveView>(201, 2, 3, "1/2", Globals.Default.CurrentCulture).Single().InsertFamilyId };
-            var insert = b.SelectedInsertSize = InsertSize.LoadAllInsertInsertSizesForMasonry(family.InsertFamilyId, 201, size, 1).Single(s => s.DisplayNominalDiameter == "1/2");
-            b.SelectedInsertMaterialType = InsertMaterialType.LoadAllInsertMaterialTypeForCBP(family.InsertFamilyId, insert.OriginalDiameter, size, 1).Single();
-            insert.InsertSizeAdditionalPropertiesForAdhesiveAnchors = InsertSize.LoadInsertSizeAdditionalPropertiesForAdhesiveAnchors(size, insert, b.SelectedInsertMaterialType, family, 1, 1, 0, true);
-            var row = insert.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors = insert.InsertSizeAdditionalPropertiesForAdhesiveAnchors.Single();
-            b.FixtureEdgeXM = b.FixtureEdgeXP = b.FixtureEdgeYM = b.FixtureEdgeYP = (24 * k).ToString();
             b.SelectedHnom = new DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.Hnom { Value = Utilities.GetMasonryRangeOfValues(row.HefMin, row.HefMax).Single(h => h == 4 * k) };
 
             wall.CalculateCMUWall();
@@ -147,6 +137,29 @@ namespace Tormerex.Tests.Part010
             // Vsa = 0.6 Nsa = 4,938.1 lb, phi 0.65.
             Assert.Equal(900 / (0.75 * 8230.2), r.Utlizations[FailureModeType.N_Steel].Utilization, 4);
             Assert.Equal(500 / (0.65 * 4938.12), r.Utlizations[FailureModeType.V_Steel].Utilization, 4);
+        }
+
+        /// <summary>
+        /// The masonry test's wall of the unit's template under N = tension and V 500 lb (in kN in metric), PBM-E500 1/2 in. picked as the
+        /// masonry anchor and insert selectors pick it (the threaded rod's grade, the dry face-shell row), 24 in. (609.6 mm) from every
+        /// edge; with the catalogue row it took.
+        /// </summary>
+        internal static (MasonryCMUWall, InsertSizeAdditionalPropertiesForAdhesiveAnchors) WallWithPbmE500(int unit, double tension)
+        {
+            double k = unit == 1 ? 1 : 25.4, f = unit == 1 ? 1 : 0.0044482216;
+            var wall = ProgramFixture.CalculateWall(unit == 1 ? "DefaultValuesforMasonryCMUWall" : "DefaultValuesforMasonryCMUWallMetric", tension * f, -500 * f, unit);
+            var b = wall._CMUWallBusinessObject;
+            var anchors = ServiceLocator.GetRequiredService<IAnchorRepository>();
+            b.SelectedAnchor = Rows.ToObservableCollectionFromList<GetAdhesiveAnchorsForMasonryView, AnchorFamily>(anchors.GetAdhesiveAnchorsForMasonry<GetAdhesiveAnchorsForMasonryView>(AnchorTypes.Adhesive, 1, 40, Globals.Default.DesignType)).Single(a => a.AnchorFamilyID == 201);
+            var size = b.SelectedAnchorSize = Rows.ToObservableCollectionFromList<GetAnchorsizesForSelectedAnchorMasonryAdhesiveView, AnchorSize>(
+                anchors.GetAnchorsizesForSelectedAnchorMasonry<GetAnchorsizesForSelectedAnchorMasonryAdhesiveView>(201, 2, 3, 0, 40, 6)).Single(s => s.AnchorDisplaySize == "1/2");
+            var family = b.SelectedInsertFamilyType = new InsertFamilyType { InsertFamilyId = anchors.LoadInsertFamilyTypesForMasonry<LoadInsertFamilyTypesForMasonryAdhesiveView>(201, 2, 3, "1/2", Globals.Default.CurrentCulture).Single().InsertFamilyId };
+            var insert = b.SelectedInsertSize = InsertSize.LoadAllInsertInsertSizesForMasonry(family.InsertFamilyId, 201, size, 1).Single(s => s.DisplayNominalDiameter == "1/2");
+            b.SelectedInsertMaterialType = InsertMaterialType.LoadAllInsertMaterialTypeForCBP(family.InsertFamilyId, insert.OriginalDiameter, size, 1).Single();
+            insert.InsertSizeAdditionalPropertiesForAdhesiveAnchors = InsertSize.LoadInsertSizeAdditionalPropertiesForAdhesiveAnchors(size, insert, b.SelectedInsertMaterialType, family, 1, 1, 0, true);
+            var row = insert.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors = insert.InsertSizeAdditionalPropertiesForAdhesiveAnchors.Single();
+            b.FixtureEdgeXM = b.FixtureEdgeXP = b.FixtureEdgeYM = b.FixtureEdgeYP = (24 * k).ToString();
+            return (wall, row);
         }
     }
 }
