@@ -258,8 +258,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                     return Props;
                                 }));
                             // In in., psi and F as the concrete rows (below): a metric design takes them in its units.
-                            if (Globals.Default.CurrentDesignUnit == (int)DesignUnit.SI)
-                                foreach (var row in this.additionalPropertiesForAdhesiveAnchors) ToMetric(row);
+                            ToDesignUnits(this.additionalPropertiesForAdhesiveAnchors);
 
                         }
                     }
@@ -432,13 +431,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                 }));
                             // The catalogue's rows are in in., in2, psi and F (the view has no metric twin, only metric k
                             // factors): a metric design takes them in mm, mm2, MPa and C, the units of its tree rows.
-                            if (Globals.Default.CurrentDesignUnit == (int)DesignUnit.SI)
-                            {
-                                foreach (var row in this.additionalPropertiesForAdhesiveAnchors)
-                                {
-                                    ToMetric(row);
-                                }
-                            }
+                            ToDesignUnits(this.additionalPropertiesForAdhesiveAnchors);
                         }
                     }
 
@@ -544,8 +537,20 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
         }
 
         /// <summary>
-        /// An adhesive's catalogue row from in., in2, psi and F to mm, mm2, MPa and C, as the mechanical rows are converted.
+        /// A metric design's adhesive catalogue rows from in., in2, psi and F to mm, mm2, MPa and C, as the mechanical rows are
+        /// converted; an imperial design keeps them.
         /// </summary>
+        private static void ToDesignUnits(System.Collections.Generic.IEnumerable<InsertSizeAdditionalPropertiesForAdhesiveAnchors> rows)
+        {
+            if (Globals.Default.CurrentDesignUnit == (int)DesignUnit.SI)
+            {
+                foreach (var row in rows)
+                {
+                    ToMetric(row);
+                }
+            }
+        }
+
         private static void ToMetric(InsertSizeAdditionalPropertiesForAdhesiveAnchors row)
         {
             void Scale(Func<double, double> convert, params string[] names)

@@ -203,13 +203,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             WasherFamilyID = item.WasherFamilyID != null ? (int)item.WasherFamilyID : 0
                         }));
                         // A metric design takes the catalogue's rows in its units (as the slab's, .11).
-                        if (Globals.Default.CurrentDesignUnit == 2)
-                        {
-                            foreach (var row in additionalPropertiesForAdhesiveAnchors)
-                            {
-                                ToMetric(row);
-                            }
-                        }
+                        ToDesignUnits(additionalPropertiesForAdhesiveAnchors);
                     }
                     // additionalPropertiesForAdhesiveAnchors is a field, not a local, so when the
                     // repository returns null for this anchor it still holds the rows loaded for

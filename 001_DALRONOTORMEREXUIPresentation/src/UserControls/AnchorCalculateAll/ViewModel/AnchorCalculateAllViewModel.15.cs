@@ -47,9 +47,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                     // thickness change during the loop shows up in later rows only.
                     var baseMaterialThickness = BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.BaseMaterialThickness;
 
-                    // The cast-in bolts (families 20, 36, 37, 38 and 72) have their rows in the CIP bolt view alone, which
-                    // neither branch below reads: they take them as the slab's rows do (GetAdditionalValuesForCIP).
-                    if (AnchorGroup == (int)Enums.AnchorGroupsEnum.CastInPlace && AnchorFamily is 20 or 36 or 37 or 38 or 72)
+                    // The cast-in bolts (the bolt families of the slab's rows, GetAdditionalValuesForCIP) have their rows in the CIP
+                    // bolt view alone, which neither branch below reads: they take them as the slab's rows do.
+                    if (AnchorGroup == (int)Enums.AnchorGroupsEnum.CastInPlace && AnchorFamily is (int)BusinessLogic.Codes.AnchorFamily.HDABoltAnchor
+                        or (int)BusinessLogic.Codes.AnchorFamily.HDAShearBolt or (int)BusinessLogic.Codes.AnchorFamily.HDASleeve or (int)BusinessLogic.Codes.AnchorFamily.HIT_Z_AND_HIT_ZR
+                        or (int)BusinessLogic.Codes.AnchorFamily.HeadedStud)
                     {
                         GetAdditionalValuesForCIP(new ObservableCollection<AnchorData> { dr });
                         continue;
