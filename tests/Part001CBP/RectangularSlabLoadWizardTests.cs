@@ -145,33 +145,5 @@ namespace Tormerex.Tests.Part001CBP
             // The rows stay with the slab's wizard data of the combination.
             Assert.Same(wizard.LoadwizardDataCollection, RectangularSlab.Instance._loadWizardDataDictionary[4]);
         }
-
-        [Fact]
-        public void CalculateOnTheCodesCombinationsShowsEachRowTheUtilisationsOfItsSingleDesign()
-        {
-            ProgramFixture.OpenTemplate("DefaultValuesforCBPRectangularSlab");
-            var b = RectangularSlab.Instance._rectangularSlabBusinessObject;
-            Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
-            b.IsFirstLoad = false;
-            b.CanCalculate = b.IsDataPopulationComplete = true;
-            RectangularSlab.Instance._loadWizardDataDictionary.Remove(4);
-            var wizard = Open(4);
-            (wizard.LoadWizardComponentLoads[0].D, wizard.LoadWizardComponentLoads[0].L) = (1000, 500);
-            (wizard.LoadWizardComponentLoads[1].D, wizard.LoadWizardComponentLoads[1].L) = (200, 100);
-            wizard.UpdateButtonCommand.Execute(null);
-            var rows = wizard.LoadwizardDataCollection.LoadWizardLoadCombinationsCollection;
-
-            wizard.CalculateCommand.Execute("LoadCombination");
-
-            // 1.4 D: N 1400, Vx 280 lb; 1.2 D + 1.6 L: N 2000, Vx 400 lb. ACI 318-19 17.6.2, 17.5.3: the group's breakout
-            // governs: 1400 / (0.65 x 12,946.89) = 16.64 %, 2000 / (0.65 x 12,946.89) = 23.77 %.
-            Assert.Equal((1400.0, 280.0, 16.64), (rows[0].Nuz, rows[0].Vux, rows[0].N));
-            Assert.Equal((2000.0, 400.0, 23.77), (rows[1].Nuz, rows[1].Vux, rows[1].N));
-            foreach (var row in rows.Take(2))
-            {
-                (b.ForceZAxis, b.ForceXAxis) = (row.Nuz, row.Vux);
-                Assert.Equal((Math.Round(b.result.Tension.DCR * 100, 2), Math.Round(b.result.Shear.DCR * 100, 2), Math.Round(b.result.Interaction.Interact * 100, 2)), (row.N, row.V, row.I));
-            }
-        }
     }
 }

@@ -63,7 +63,6 @@ namespace Tormerex.Tests.Part001Screens
 
                 // ACI 318 25.4.2.5: lambda 0.75. The template's #5 bar, fy 60,000 psi, f'c 2500 psi, s 12 in., cover 3 in.:
                 // (cb + Ktr) / db = 3 / 0.625 = 4.8 -> 2.5; ld = 3/40 x 60,000 / (0.75 x 50) x 0.8 / 2.5 x 0.625 = 24.0 in.
-                // (18.0 in. with lambda 1.0).
                 Assert.Equal(0.75, StarterBar.Instance._starterBarBusinessObject.LambdaA);
                 Assert.Equal("24.0", result.DevelopmentLength);
             }

@@ -335,7 +335,7 @@ namespace Tormerex.Tests.Part010
             var own = vm.AnchorSize.Single(x => x.AnchorFamilyId == 201 && x.AnchorDisplaySize == "1/2");
             Assert.Equal(single.Select(u => $"{u} %"), new[] { own.OutputValue1, own.OutputValue2, own.OutputValue3 });
             Assert.Equal(LocalizedText.Valid, own.IsValidAnchor);
-            // The wall takes the calculation row in its units (a metric one kept the template's hmin 127 mm, and the other rows its own row).
+            // The wall takes the calculation row in its units.
             Assert.Equal(4 * k, b.Hmin, 6);
             var other = vm.AnchorSize.Single(x => x.AnchorFamilyId == 202 && x.AnchorDisplaySize == "3/8");
             Assert.Equal(new[] { "120.45 %", "76.89 %", "164.45 %" }, new[] { other.OutputValue1, other.OutputValue2, other.OutputValue3 });

@@ -169,8 +169,8 @@ namespace Tormerex.Tests.Part010
             // sqrt(25) x 100^1.5 = 13.70 kN; Ac,V / A0c,V = 452.4 x 150 / 45,000 = 1.508; psi_alpha,V (22.6 deg) = 1.0605:
             // VRd,c = 21.91 / 1.5 = 14.61 kN; VEd = sqrt(2^2 + 4.8^2) = 5.2 kN: 0.356.
             Assert.Equal(0.356, calc.result.Shear.DCR, 3);
-            // Its anchors carry Vx 449.62 / 4 = 112.40 lb and Vy 0.8 x 1348.85 / 4 = +269.77 lb (the forward case -337.21 lb):
-            // the shear steel demand is sqrt(112.40^2 + 269.77^2) = 292.25 lb, shown in whole pounds (forward 355 lb).
+            // Its anchors carry Vx 449.62 / 4 = 112.40 lb and Vy 0.8 x 1348.85 / 4 = +269.77 lb:
+            // the shear steel demand is sqrt(112.40^2 + 269.77^2) = 292.25 lb, shown in whole pounds.
             Assert.All(calc.force.Vy, vy => Assert.Equal(269.77, vy, 0.01));
             Assert.Equal(292, calc.result.Shear.Steel.Demand);
             Assert.Equal(1079.08, calc.design.Actions.ForceY, 0.01);

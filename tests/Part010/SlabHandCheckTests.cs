@@ -128,7 +128,7 @@ namespace Tormerex.Tests.Part010
 
             // D.6.2: Nb = 17 x 54.7723 x 7^1.5 = 17,244.84 lb; ANc = (10.5 + 6 + 4) x (6 + 4 + 10.5) = 420.25 in.^2, ANco = 441;
             // psi_ed,N = 0.7 + 0.3 x 4 / 10.5 = 0.81429: Ncbg = 13,381.43 lb; D.5.3 (c) category 1, condition B: R = 1.00,
-            // phi_c 0.65: 8,697.93 lb (not 7,393.24 with 0.85), DCR 6,000 / 8,697.93 = 0.6898.
+            // phi_c 0.65: 8,697.93 lb, DCR 6,000 / 8,697.93 = 0.6898.
             var breakout = b.result.Tension.Breakout;
             Assert.Equal(1.0, breakout.RCSA);
             Assert.Equal(8697.93, breakout.Capacity, 0.01);
@@ -149,14 +149,14 @@ namespace Tormerex.Tests.Part010
             });
             Assert.Equal(new[] { 1159.2, 1159.2, -1159.2, -1159.2 }, b.force.Nz.Select(n => Math.Round(n, 3)));
 
-            // 17.6.2.1: the pair's squares 2 x 9 in. wide, 24 in. apart, the +x one cut by the edge: ANc = 18 x (18 + 15) = 594 in.^2
-            // (not the rectangle 18 x 39 = 702); Nb = 17 x 63.2456 x 6^1.5 = 15,801.77 lb, psi_ed,N = 0.7 + 0.3 x 6 / 9 = 0.9:
-            // Ncbg = 594 / 324 x 0.9 x 15,801.77 = 26,072.92 lb (not 30,813.46).
+            // 17.6.2.1: the pair's squares 2 x 9 in. wide, 24 in. apart, the +x one cut by the edge: ANc = 18 x (18 + 15) = 594 in.^2;
+            // Nb = 17 x 63.2456 x 6^1.5 = 15,801.77 lb, psi_ed,N = 0.7 + 0.3 x 6 / 9 = 0.9:
+            // Ncbg = 594 / 324 x 0.9 x 15,801.77 = 26,072.92 lb.
             Assert.Equal(594, b.result.Tension.Breakout.AreaAct, 6);
             Assert.Equal(26072.92, b.result.Tension.Breakout.StrengthNominal, 0.01);
             // 17.6.5: tau_uncr = 1,850 x (4000 / 2500)^0.5 = 2,340.1 psi, cNa = 10 x 0.5 x (2,340.1 / 1100)^0.5 = 7.2927 in.;
-            // ANa = 14.5854 x (14.5854 + 6 + 7.2927) = 406.62 in.^2 (not 543.93), ANao = 212.74 in.^2, psi_ed,Na = 0.7 + 0.3 x 6 /
-            // 7.2927 = 0.94682; Nba = 1,328.16 x pi x 0.5 x 6 = 12,517.58 lb: Na = 22,653.38 lb (not 30,303.52).
+            // ANa = 14.5854 x (14.5854 + 6 + 7.2927) = 406.62 in.^2, ANao = 212.74 in.^2, psi_ed,Na = 0.7 + 0.3 x 6 /
+            // 7.2927 = 0.94682; Nba = 1,328.16 x pi x 0.5 x 6 = 12,517.58 lb: Na = 22,653.38 lb.
             Assert.Equal(22653.38, b.result.Tension.Bond.StrengthNominal, 0.01);
         }
 

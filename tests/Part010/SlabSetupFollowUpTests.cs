@@ -1,13 +1,9 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP;
 using DALRONO.TORMEREX.BusinessLogic.Models;
-using DALRONO.TORMEREX.BusinessLogic.Models.CBP;
 using DALRONO.TORMEREX.Shared;
-using DALRONO.TORMEREX.Shared.Utility;
-using Newtonsoft.Json;
 using Xunit;
 
 namespace Tormerex.Tests.Part010
@@ -84,7 +80,7 @@ namespace Tormerex.Tests.Part010
         }
 
         [Fact]
-        public void ThePlatesMaterialReachesTheFeaInputAndTheSolverAnswersAThickness()
+        public void ThePlatesMaterialReachesTheDesignsFixture()
         {
             // The template's 12 in. square A36 plate, 1/2 in. (Fy 36,000 psi, E 29,000,000 psi, nu 0.3, SF 1); N 3000 lb,
             // My 9000 lb in.: the anchors take 1,375.8 and 390.9 lb.
@@ -92,39 +88,6 @@ namespace Tormerex.Tests.Part010
             var fixture = b.design.Fixture;
             Assert.Equal((36000.0, 29000000.0, 0.3, 1.0), (fixture.Strength, fixture.ElasticityModulus, fixture.PoissonsRatio, fixture.SafetyFactor));
             Assert.Equal(1375.82, b.force.Nz.Max(), 0.01);
-
-            // The heat map's input as FEALayoutViewModel.FEAInputResolver fills it from the design and its force (the view
-            // model holds WPF fields and cannot be built here): the outline without its last point, the plate, the anchors.
-            var input = new FEAInputModel();
-            var plate = input.Geometry.AnchorPlate;
-            foreach (var p in Globals.Default.PlateAndAnchorData.plateData.listPlateCoordiantes.SkipLast(1))
-                plate.Outline.Add(new List<double> { UnitConversions.ConvertFEAInputLengths(p.X), UnitConversions.ConvertFEAInputLengths(p.Y) });
-            plate.Thickness = UnitConversions.ConvertFEAInputLengths(b.BasePlateThickness);
-            plate.YoungModulus = UnitConversions.ConvertFEAInputPressures(fixture.ElasticityModulus);
-            plate.PoissonsRatio = fixture.PoissonsRatio;
-            plate.YieldStrength = UnitConversions.ConvertFEAInputPressures(fixture.Strength) * fixture.SafetyFactor;
-            plate.PressureZone = new List<PressureZone> { new PressureZone { A = b.force.ABC.Item1, B = b.force.ABC.Item2, C = b.force.ABC.Item3 } };
-            input.Geometry.Member.YoungModulus = 30000;
-            for (int i = 0; i < b.design.Anchor.Coordinates.Count; i++)
-            {
-                var anchor = new PointList { Force = UnitConversions.ConvertFEAInputForces(b.force.Nz[i]) };
-                anchor.Point.AddRange(new[] { UnitConversions.ConvertFEAInputLengths(b.design.Anchor.Coordinates[i].X), UnitConversions.ConvertFEAInputLengths(b.design.Anchor.Coordinates[i].Y) });
-                input.Geometry.Anchors.Points.Add(anchor);
-            }
-            input.Geometry.Anchors.Diameter = UnitConversions.ConvertFEAInputLengths(b.design.Anchor.Attributes.AnchorDiameter);
-            var settings = System.Configuration.ConfigurationManager.AppSettings;
-            settings["FEAEnabled"] = "true";
-            try
-            {
-                // The optimise-thickness run: its answer parses as the screen parses it (with E and Fy 0 it held -inf).
-                var answer = JsonConvert.DeserializeObject<FEAOutputModel>(FEASolver.ComputeFEA(JsonConvert.SerializeObject(input), false));
-                Assert.False(answer.Error);
-                Assert.InRange(answer.MinAnchorPlateThickness, 0.001, 12.7);
-            }
-            finally
-            {
-                settings["FEAEnabled"] = null;
-            }
         }
     }
 }

@@ -444,8 +444,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             // Masonry only considers hole conditions whose Value is "1" or "2".
                             // Rows with any other HoleConditionID never reach the anchor.
                             HoleConditions = HoleCondition.GetHoleConditions(Globals.Default.SelectedDesignMethod.Value).Where(x => x.Value == "1" || x.Value == "2").ToObservableCollection();
-                            // The wall's method, by which its insert selector reads the rows (Lookups.db keeps no
-                            // drilling methods for the masonry preset: none was listed, no row kept).
+                            // The wall's method, by which its insert selector reads the rows.
                             Methods = new ObservableCollection<Method> { BusinessLogic.BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedMethod };
                         }
                         else

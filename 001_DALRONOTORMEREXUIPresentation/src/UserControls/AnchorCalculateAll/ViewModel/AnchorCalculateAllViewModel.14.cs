@@ -214,8 +214,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                         // anchor, which leaves the view model's HoleConditions and Methods lists
                         // set to whatever the last anchor used.
                         HoleConditions = HoleCondition.GetHoleConditions(Globals.Default.SelectedDesignMethod.Value);
-                        // The drilling methods the base-mounted installation screen lists (AnchorChannel, a preset
-                        // Lookups.db keeps no drilling methods for, gave none, and so no row).
+                        // The drilling methods the base-mounted installation screen lists.
                         Methods = Method.GetMethods(DesignPresets.RectangularSlab);
                         // A new list is created for each anchor, so results from an earlier run
                         // are replaced rather than added to.
