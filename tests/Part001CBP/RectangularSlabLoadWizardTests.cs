@@ -173,5 +173,58 @@ namespace Tormerex.Tests.Part001CBP
                 Assert.Equal((Math.Round(b.result.Tension.DCR * 100, 2), Math.Round(b.result.Shear.DCR * 100, 2), Math.Round(b.result.Interaction.Interact * 100, 2)), (row.N, row.V, row.I));
             }
         }
+
+        [Fact]
+        public void UnderTheOtherAciAndCsaMethodsTheCodesTabListsTheirCodesCombinations()
+        {
+            // The slab under CSA A23.3-19.
+            ProgramFixture.OpenTemplate("DefaultValuesforCBPRectangularSlab", 1, 57, "CSA A23.3-19");
+            // ACI 318-11 and -14 list the factored set of ACI 318-19 (4 and 1), CSA A23.3-14 and -19 the NBCC set (6)
+            // and the NBCC set with crane loads (7).
+            Assert.Equal(new[] { 4, 1, 4, 1, 6, 7, 6, 7 }, new[] { 1, 2, 4, 57 }.SelectMany(m => LoadCombination.GetLoadCombinations(m).Select(c => c.Value)));
+            Assert.Equal(new[] { "Factored loads (LRFD)", "Factored loads (strength design)" }, LoadCombination.GetLoadCombinations(2).Select(c => c.Name));
+            // The template's combination (4) is not among the method's, so the first is taken.
+            int first = LoadCombination.GetLoadCombinations(Globals.Default.SelectedDesignMethod.Value).First().Value;
+            RectangularSlab.Instance._loadWizardDataDictionary.Remove(first);
+            var wizard = Open(first);
+            var rows = wizard.LoadwizardDataCollection.LoadWizardLoadCombinationsCollection;
+            Assert.Equal(15, rows.Count);
+            var nuz = wizard.LoadWizardComponentLoads[0];
+            (nuz.D, nuz.L, nuz.S, nuz.W) = (600, 350, 200, 250);
+
+            wizard.UpdateButtonCommand.Execute(null);
+
+            // NBCC 2015 Table 4.1.3.2-A: 1.4 D = 840; 1.25 D + 1.5 L + 1.0 S = 750 + 525 + 200 = 1475; 1.25 D + 1.5 L
+            // + 0.4 W = 750 + 525 + 100 = 1375; 1.25 D + 1.4 W + 0.5 L = 750 + 350 + 175 = 1275 lb.
+            Assert.Equal(("U = 1.4 (D)", 840.0), (rows[0].LoadDefinition, rows[0].Nuz));
+            Assert.Equal(("U = 1.25 (D) + 1.5 (L) + 1.0 (S)", 1475.0), (rows[1].LoadDefinition, rows[1].Nuz));
+            Assert.Equal(("U = 1.25 (D) + 1.5 (L) + 0.4 (W)", 1375.0), (rows[2].LoadDefinition, rows[2].Nuz));
+            Assert.Equal(("U = 1.25 (D) + 1.4 (W) + 0.5 (L)", 1275.0), (rows[9].LoadDefinition, rows[9].Nuz));
+        }
+
+        [Fact]
+        public void ApplyOnTheCodesTabWithNoRowClickedSendsTheCodeListsSelectedRow()
+        {
+            ProgramFixture.OpenTemplate("DefaultValuesforCBPRectangularSlab");
+            RectangularSlab.Instance._loadWizardDataDictionary.Remove(4);
+            var wizard = Open(4);
+            wizard.LoadWizardComponentLoads[0].D = 1000;
+            wizard.UpdateButtonCommand.Execute(null);
+            LoadWizardModel applied = null;
+            Messenger.Default.Register<LoadWizardModel>("LoadWizardLoadValues", row => applied = row);
+            try
+            {
+                // No row clicked: the grid has no selected item, and the code tab's button hands its tab's name.
+                wizard.ApplyCtxCommand.Execute("LoadCombination");
+            }
+            finally
+            {
+                Messenger.Default.Unregister("LoadWizardLoadValues");
+            }
+
+            // The first code row starts selected: 1.4 D = 1400 lb.
+            Assert.Same(wizard.LoadwizardDataCollection.LoadWizardLoadCombinationsCollection[0], applied);
+            Assert.Equal(1400.0, applied.Nuz);
+        }
     }
 }

@@ -154,7 +154,7 @@ namespace Tormerex.Tests.Part006
         {
             var loads = Repository<ILoadRepository>();
 
-            Assert.Equal(new[] { 11, 12 }, loads.GetLoadCombinations(1).Select(c => c.Value).OrderBy(v => v));
+            Assert.Equal(new[] { 1, 4 }, loads.GetLoadCombinations(1).Select(c => c.Value).OrderBy(v => v));
             Assert.Equal(new[] { 6, 7, 8 }, loads.GetSeismicConditionsV(2).Select(c => c.Value).OrderBy(v => v));
         }
 

@@ -26,7 +26,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
     public enum ConcreteConditionV { CrackFree = -1, CrackFreeResistanceFactorChanges = -2, CrackFreeResistanceFactorChangesTIA = -3, CrackedwithResistanceFactorChanges = -4 }
 
     /// <summary>Load combinations: factored loads of ACI 318-14, the design method of the module.</summary>
-    public enum LoadCombinationTypes { LRFD = 21 }
+    public enum LoadCombinationTypes { LRFD = 4 }
 
     /// <summary>Anchor groups (AnchorGroupId).</summary>
     public enum BoltTypes { Cast_In_Place = 3 }

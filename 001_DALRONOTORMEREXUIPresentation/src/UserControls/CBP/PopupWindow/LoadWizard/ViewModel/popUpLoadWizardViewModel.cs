@@ -45,8 +45,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
             CancelButtonCommand = CreateCommand(() => OnCancelButtonClick(), () => true, nameof(CancelButtonCommand));
             UpdateButtonCommand = CreateCommand(() => OnUpdateButtonClick(), () => true, nameof(UpdateButtonCommand));
             ImportCommand = CreateCommand(() => MasonryWizardOverTheseRows().OnImportClick(), () => true, nameof(ImportCommand));
-            // The grid's selected row is applied; without one, the first row marked selected.
-            ApplyCtxCommand = new CustomCommand(obj => ApplyLoadValues(obj as LoadWizardModel ?? UserLoadWizardLoadCombinations.FirstOrDefault(i => i.IsSelected)), obj => true);
+            // The grid's selected row is applied; without one, the first row marked selected of the tab's list (the code
+            // tab hands its name then).
+            ApplyCtxCommand = new CustomCommand(obj => ApplyLoadValues(obj as LoadWizardModel ?? (obj is "LoadCombination" ? LoadwizardDataCollection.LoadWizardLoadCombinationsCollection : UserLoadWizardLoadCombinations).FirstOrDefault(i => i.IsSelected)), obj => true);
             ApplyCustomcombinationsCommand = new CustomCommand(obj => ApplyLoadValues(obj as LoadWizardModel ?? CustomLoadWizardLoadCombinations.FirstOrDefault(i => i.IsSelected)), obj => true);
             AddUserCombinationCommand = new CustomCommand(obj => OnAddUserCombinationClick(obj), obj => true);
             AddCustomCombinationCommand = new CustomCommand(obj => OnAddCustomCombinationClick(obj), obj => true);
