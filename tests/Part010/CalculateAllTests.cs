@@ -339,6 +339,10 @@ namespace Tormerex.Tests.Part010
             Assert.Equal(4 * k, b.Hmin, 6);
             var other = vm.AnchorSize.Single(x => x.AnchorFamilyId == 202 && x.AnchorDisplaySize == "3/8");
             Assert.Equal(new[] { "120.45 %", "76.89 %", "164.45 %" }, new[] { other.OutputValue1, other.OutputValue2, other.OutputValue3 });
+            // A mechanical row is its single design as well: PBM-S3 1/2 in. at 3.25 in. (82.55 mm), pullout 400 / (0.55 x 2900) = 25.08 %,
+            // crushing 500 / (0.5 x 1750 (1500 x 0.131)^0.25 = 6,552) = 15.26 %.
+            var screw = vm.AnchorSize.Single(x => x.AnchorFamilyId == 102 && x.AnchorDisplaySize == "1/2" && double.Parse(x.Embedment) == 3.25 * k);
+            Assert.Equal(new[] { "25.08 %", "15.26 %" }, new[] { screw.OutputValue1, screw.OutputValue2 });
 
             // Compare (GeneratePDFforAnchorComparisonCMUWall, which WPF cannot run here) reports the row's utilisations with the catalogue
             // row of the wall's hole condition (an adhesive without one is left out), in the design's units: cmin 1.75 in., hmin = hef + 1.25 in.
@@ -376,6 +380,8 @@ namespace Tormerex.Tests.Part010
             Assert.Equal(b.SelectedAnchorSize.AnchorDiameter, own.Diameter);
             Assert.Equal(new[] { "56.38 %", "17.54 %" }, new[] { own.OutputValue1, own.OutputValue2 });
             Assert.Equal("43.03 %", vm.AnchorSize.Single(r => r.AnchorFamilyId == 102 && r.AnchorDisplaySize == "1/2" && r.Embedment == "101.6").OutputValue1);
+            // Each mechanical anchor once: PBM-S3 and PBM-W2, 3/8 and 1/2 in., two embedments each.
+            Assert.Equal(8, vm.AnchorSize.Count(r => r.AnchorGroupId == 1));
         }
 
         /// <summary>The metric soffit template on a 127 mm topping, N 4 kN, V 1.3 kN, ready to calculate.</summary>

@@ -5082,14 +5082,13 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry
         public bool IsForceResolved { get; set; } = true;
 
         /// <summary>
-        /// The event starts with an empty handler, so raising it never meets a null delegate. The
-        /// field is excluded from binary serialization, which keeps subscribers from being
-        /// serialized with the object.
+        /// The field is excluded from binary serialization, which keeps subscribers from being
+        /// serialized with the object: a binary copy (calculate all) starts with no handler at all.
         /// </summary>
         [field: NonSerialized] public event PropertyChangedEventHandler PropertyChanged = (a, b) => { };
         private void RaisePropertyChanged(string propertyName)
         {
-            PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
         /// <summary>
         /// A calculated result holds delegates, which a binary copy cannot take: a copy starts with

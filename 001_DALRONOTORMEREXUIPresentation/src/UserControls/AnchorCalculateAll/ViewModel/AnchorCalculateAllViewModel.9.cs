@@ -70,10 +70,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
 
         private List<AnchorData> BuildMasonryAdhesiveAnchorRows()
         {
-            // The argument 1 is passed as-is to pick the adhesive tree data. Rows are sorted by
+            // The argument 1 is not applied: the tree holds the mechanical rows too, which the mechanical
+            // builder lists, so only its adhesive rows are taken. Rows are sorted by
             // English material name and then embedment before mapping, which only decides which
             // duplicate comes first.
             return _anchorRepository.GetAnchorTreeDataMasonry(Globals.Default.SelectedDesignMethod.Value, Globals.Default.CurrentCulture, 1)
+                .Where(a => a.AnchorGroupId == (int)Constants.AnchorGroup.Adhesive)
                 .OrderBy(a => a.MaterialNameEnglish)
                 .ThenBy(a => a.Embedment)
                 .Select(item =>
