@@ -736,6 +736,21 @@ namespace DALRONO.TORMEREX.UIPresentation
         }
 
         /// <summary>
+        /// ToObservableCollectionFromList gives a metric design a masonry catalogue row (in in., lb and psi) with its lengths and
+        /// areas in mm and mm2, but leaves its forces in lb (their quantity, LengthThin, it does not convert); the masonry engine
+        /// reads a metric design's forces in kN, the units of the metric template's rows.
+        /// </summary>
+        public static void ForcesInKilonewtons(this DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorSizeAdditionalPropertiesForMechanicalAnchors row)
+        {
+            row.Nsa = UnitsNet.Force.FromPoundsForce(row.Nsa).Kilonewtons;
+            row.Vsa = UnitsNet.Force.FromPoundsForce(row.Vsa).Kilonewtons;
+            row.VsaEq = UnitsNet.Force.FromPoundsForce(row.VsaEq).Kilonewtons;
+            row.NpUncr = UnitsNet.Force.FromPoundsForce(row.NpUncr).Kilonewtons;
+            row.NpCr = UnitsNet.Force.FromPoundsForce(row.NpCr).Kilonewtons;
+            row.NpEq = UnitsNet.Force.FromPoundsForce(row.NpEq).Kilonewtons;
+        }
+
+        /// <summary>
         /// Same name-matched copy as ToObservableCollectionFromList but without any conversion.
         /// Each value must already be assignable to the target property type, or the call returns
         /// null.

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations;
 using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall;
@@ -137,6 +138,30 @@ namespace Tormerex.Tests.Part010
             // Vsa = 0.6 Nsa = 4,938.1 lb, phi 0.65.
             Assert.Equal(900 / (0.75 * 8230.2), r.Utlizations[FailureModeType.N_Steel].Utilization, 4);
             Assert.Equal(500 / (0.65 * 4938.12), r.Utlizations[FailureModeType.V_Steel].Utilization, 4);
+        }
+
+        [Theory]
+        [InlineData(1)]
+        [InlineData(2)]
+        // The CMU wall template (grouted, cracked, f'm 1500 psi) under N 700 lb, V (250, -400) lb (3.1138 kN, (1.1121, -1.7793) kN), its
+        // PBM-S3 1/2 in. picked in the masonry anchor selector (as the design opens or set active puts it) at hnom 3.25 in. (82.55 mm).
+        // AC058 pullout, category 2: 700 / (0.55 x 2900) = 43.89 % (3.1138 / (0.55 x 12.900 kN)); crushing (phi 0.5) 1750 (1500 x 0.131)^0.25
+        // = 6,552 lb (29.145 kN): (250^2 + 400^2)^0.5 = 471.7 / (0.5 x 6,552) = 14.40 %.
+        public void AScrewPickedInTheMasonryAnchorSelectorOfAMetricWallIsItsImperialTwin(int unit)
+        {
+            double f = unit == 1 ? 1 : 0.0044482216, k = unit == 1 ? 1 : 25.4;
+            var wall = ProgramFixture.CalculateWall(unit == 1 ? "DefaultValuesforMasonryCMUWall" : "DefaultValuesforMasonryCMUWallMetric", 700 * f, -400 * f, unit);
+            var b = wall._CMUWallBusinessObject;
+            b.LoadFx = 250 * f;
+            var selector = ProgramFixture.MasonryAnchorSelector();
+            selector.SelectedMechanicalAnchor = selector.Anchors.Single(a => a.AnchorFamilyID == 102);
+            selector.SelectedAnchorSize = selector.AnchorSizes.Single(s => s.AnchorDisplaySize == "1/2");
+            // The embedment picker hands the selector the size's catalogue row of its hnom; the selector calculates the wall.
+            b.SelectedHnom = new DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.Hnom { Value = 3.25 * k };
+            Messenger.Default.Send(b.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForMechanicalAnchors.Single(p => p.EmbedmentNominal == 3.25 * k), "SelectedHnom");
+
+            var r = b.Result.crResult;
+            Assert.Equal(new[] { 43.89, 14.40 }, new[] { r.Tension.ControllingUtilizationData.Utilization, r.Shear.ControllingUtilizationData.Utilization }.Select(u => Math.Round(u * 100, 2)));
         }
 
         /// <summary>

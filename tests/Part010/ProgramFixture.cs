@@ -13,6 +13,7 @@ using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using Rows = DALRONO.TORMEREX.UIPresentation.ExtensionMethods;
 using DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewModel;
+using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor;
 using Microsoft.Extensions.DependencyInjection;
 using AnchorData = BusinessObjects.BusinessObjects.AnchorData;
 
@@ -126,6 +127,27 @@ namespace Tormerex.Tests.Part010
             b.CanCalculate = b.IsDataPopulationComplete = true;
             wall.CalculateCMUWall();
             return wall;
+        }
+
+        /// <summary>
+        /// The masonry anchor selector of the open CMU wall as its constructor and screen set it up (logger, repository, the wall's
+        /// method, its messages, loaded), its products the mechanical masonry anchors LoadProducts reads, without the gallery
+        /// pictures, which System.Drawing cannot draw here.
+        /// </summary>
+        public static userControlAnchorSelectorViewModelMasonry MasonryAnchorSelector()
+        {
+            const BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
+            var selector = (userControlAnchorSelectorViewModelMasonry)RuntimeHelpers.GetUninitializedObject(typeof(userControlAnchorSelectorViewModelMasonry));
+            typeof(DALRONO.TORMEREX.UIPresentation.Base.LoggingViewModelBase).GetField("Logger", own).SetValue(selector, ServiceLocator.GetRequiredService<IApplicationLogger>());
+            var anchors = userControlAnchorSelectorViewModelMasonry._anchorRepository = ServiceLocator.GetRequiredService<IAnchorRepository>();
+            var method = selector.SelectedMethod = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedMethod;
+            selector.Anchors = new System.Collections.ObjectModel.ObservableCollection<DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorFamily>(
+                anchors.GetMechanicalAnchorsForMasonry(method.Value, Globals.Default.SelectedDesignMethod.Value, Globals.Default.CurrentCulture).Select(a =>
+                    new DALRONO.TORMEREX.BusinessLogic.Models.CBP.AnchorFamily { AnchorFamilyID = a.AnchorFamilyID, AnchorGroupId = a.AnchorGroupID, AnchorTypeID = a.AnchorTypeID, AnchorStatus = a.AnchorStatus }));
+            typeof(userControlAnchorSelectorViewModelMasonry).GetMethod("InitializeMessanger", own).Invoke(selector, null);
+            selector.previousSelectedAnchorSize = string.Empty;
+            selector._isInitialLoad = true;
+            return selector;
         }
 
         /// <summary>

@@ -65,7 +65,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                 item.Diameter = UnitsNet.Length.FromInches(item.Diameter).Millimeters;
                                 foreach (var row in objData)
                                 {
-                                    ForcesInKilonewtons(row);
+                                    row.ForcesInKilonewtons();
                                 }
                             }
                             // With no unit size selected the thickness is 0, so the exact and
@@ -165,21 +165,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
             {
                 applicationLogger.ErrorAsync("Error at GetAdditionalValuesForMechanicalMasonry():", ex);
             }
-        }
-
-        /// <summary>
-        /// The loader gives a metric design a masonry catalogue row (in in., lb and psi) with its lengths and areas in mm
-        /// and mm2, but leaves its forces in lb (their quantity, LengthThin, it does not convert); the masonry engine reads
-        /// a metric design's forces in kN, the units of the metric template's rows.
-        /// </summary>
-        private static void ForcesInKilonewtons(AnchorSizeAdditionalPropertiesForMechanicalAnchors row)
-        {
-            row.Nsa = UnitsNet.Force.FromPoundsForce(row.Nsa).Kilonewtons;
-            row.Vsa = UnitsNet.Force.FromPoundsForce(row.Vsa).Kilonewtons;
-            row.VsaEq = UnitsNet.Force.FromPoundsForce(row.VsaEq).Kilonewtons;
-            row.NpUncr = UnitsNet.Force.FromPoundsForce(row.NpUncr).Kilonewtons;
-            row.NpCr = UnitsNet.Force.FromPoundsForce(row.NpCr).Kilonewtons;
-            row.NpEq = UnitsNet.Force.FromPoundsForce(row.NpEq).Kilonewtons;
         }
     }
 }

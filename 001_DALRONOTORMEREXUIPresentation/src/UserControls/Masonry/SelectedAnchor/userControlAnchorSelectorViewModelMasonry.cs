@@ -1444,6 +1444,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
                     {
                         anchorSizeAdditionalPropertiesForMechanicalAnchors =
                         result.ToObservableCollectionFromList<LoadAdditionalPropertiesForMechanicalAnchorsMasonryView, AnchorSizeAdditionalPropertiesForMechanicalAnchors>();
+                        // A metric design's forces in kN, as calculate all's rows (AnchorCalculateAllViewModel.10).
+                        if (Globals.Default.ToCurrentDesignUnit == 2)
+                        {
+                            anchorSizeAdditionalPropertiesForMechanicalAnchors?.ToList().ForEach(row => row.ForcesInKilonewtons());
+                        }
                     }
                     else
                         return anchorSizeAdditionalPropertiesForMechanicalAnchors;
