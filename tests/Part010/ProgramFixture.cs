@@ -164,6 +164,10 @@ namespace Tormerex.Tests.Part010
             typeof(AnchorCalculateAllViewModel).GetField("_baseMaterialID", own).SetValue(vm, Globals.Default.BaseMaterialId);
             typeof(AnchorCalculateAllViewModel).GetMethod("ResetAnchorForce", own).Invoke(vm, null);
             var anchors = AnchorCalculateAllViewModel._anchorRepository = ServiceLocator.GetRequiredService<IAnchorRepository>();
+            // A slab's or equipment's tree rows, read through the view T.
+            System.Collections.ObjectModel.ObservableCollection<AnchorData> Tree<T>(int method) where T : class =>
+                Rows.ToObservableCollectionFromList<T, AnchorData>(anchors.GetAnchorTreeDataForRectangularSlabAndTopOfDeck<T>(
+                    method, Globals.Default.SelectedDesignMethod.Value, Globals.Default.DesignType, Globals.Default.BaseMaterialId));
             if (Globals.Default.SelectedDesignPreset == DesignPresets.SoffitOfDeckMember)
             {
                 vm.MasterAnchorSizeForSODM = Rows.ToObservableCollectionFromList<GetSoffitAnchorDataAllView, AnchorData>(
@@ -181,10 +185,8 @@ namespace Tormerex.Tests.Part010
                 // The equipment's rows: the AOE views (the DM one for EN 1992-4 and AS 5216).
                 int method = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedMethod.Value;
                 vm.AnchorSize = Globals.Default.CurrentDesignMethodValue is 3 or 38
-                    ? Rows.ToObservableCollectionFromList<GetAnchorTreeDataForRectangularSlabAndTopOfDeckAllAOEDMView, AnchorData>(anchors.GetAnchorTreeDataForRectangularSlabAndTopOfDeck<GetAnchorTreeDataForRectangularSlabAndTopOfDeckAllAOEDMView>(
-                        method, Globals.Default.SelectedDesignMethod.Value, Globals.Default.DesignType, Globals.Default.BaseMaterialId))
-                    : Rows.ToObservableCollectionFromList<GetAnchorTreeDataForRectangularSlabAndTopOfDeckAllAOEView, AnchorData>(anchors.GetAnchorTreeDataForRectangularSlabAndTopOfDeck<GetAnchorTreeDataForRectangularSlabAndTopOfDeckAllAOEView>(
-                        method, Globals.Default.SelectedDesignMethod.Value, Globals.Default.DesignType, Globals.Default.BaseMaterialId));
+                    ? Tree<GetAnchorTreeDataForRectangularSlabAndTopOfDeckAllAOEDMView>(method)
+                    : Tree<GetAnchorTreeDataForRectangularSlabAndTopOfDeckAllAOEView>(method);
                 vm.LoadBMEAnchorDatasets().Wait();
             }
             else
@@ -192,10 +194,8 @@ namespace Tormerex.Tests.Part010
                 // EN 1992-4 and AS 5216 designs read the DM view.
                 int method = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedMethod.Value;
                 vm.AnchorSize = Globals.Default.CurrentDesignMethodValue is 3 or 38
-                    ? Rows.ToObservableCollectionFromList<GetAnchorTreeDataForRectangularSlabAndTopOfDeckAllBMEDMView, AnchorData>(anchors.GetAnchorTreeDataForRectangularSlabAndTopOfDeck<GetAnchorTreeDataForRectangularSlabAndTopOfDeckAllBMEDMView>(
-                        method, Globals.Default.SelectedDesignMethod.Value, Globals.Default.DesignType, Globals.Default.BaseMaterialId))
-                    : Rows.ToObservableCollectionFromList<GetAnchorTreeDataForRectangularSlabAndTopOfDeckAllBMEView, AnchorData>(anchors.GetAnchorTreeDataForRectangularSlabAndTopOfDeck<GetAnchorTreeDataForRectangularSlabAndTopOfDeckAllBMEView>(
-                        method, Globals.Default.SelectedDesignMethod.Value, Globals.Default.DesignType, Globals.Default.BaseMaterialId));
+                    ? Tree<GetAnchorTreeDataForRectangularSlabAndTopOfDeckAllBMEDMView>(method)
+                    : Tree<GetAnchorTreeDataForRectangularSlabAndTopOfDeckAllBMEView>(method);
                 vm.LoadTODMDatasets().Wait();
             }
             return vm;
