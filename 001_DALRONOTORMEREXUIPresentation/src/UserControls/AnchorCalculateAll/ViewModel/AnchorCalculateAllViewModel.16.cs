@@ -128,9 +128,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                 // IsCalcallSetActive is left true after this method ends.
                 Shared.Globals.Default.IsCalcallActive = true;
                 Shared.Globals.Default.IsCalcallSetActive = true;
-                // The panel and button are restored only on success; if a load throws, the panel
-                // stays shown and the button stays disabled, while finally still clears
-                // IsCalcallActive.
+                // The panel and button are restored in finally, along with IsCalcallActive, even
+                // if a load throws.
                 ShowLoadingPanel = true;
                 CalculateButtonIsEnable = false;
                 // The CMU wall preset uses the masonry loader; every other preset uses the general
@@ -155,6 +154,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                 // Cleared in finally so CanClick returns true again even when the calculation
                 // throws.
                 Shared.Globals.Default.IsCalcallActive = false;
+                ShowLoadingPanel = false;
+                CalculateButtonIsEnable = true;
             }
         }
 
