@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using System.Reflection;
 using DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorageIntoDeckMembers;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared.Utility;
@@ -148,9 +149,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
 
         /// <summary>
         /// Fills every summary property from one result object. An exception anywhere, such as a
-        /// null SelectedAnchor or result section, is logged and swallowed. The properties set
-        /// before the failing line keep their new values and the rest keep the previous result, so
-        /// the display can mix two calculations.
+        /// null SelectedAnchor or result section, is logged and swallowed. Every summary property is
+        /// then reset to its default, so values from two calculations are never shown together.
         /// </summary>
         private void OnSODMResultReceived(SoffitOfDeckMemberBusinessObject obj)
         {
@@ -294,6 +294,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                 // The error is logged and not rethrown, so one bad result message cannot break the
                 // messenger delivery.
                 Logger.ErrorAsync("Error occoured in OnSODMResultReceived()", ex);
+                foreach (PropertyInfo property in typeof(userControlCalculationSummarySODMViewModel).GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+                {
+                    if (property.CanWrite && property.GetSetMethod() != null)
+                        property.SetValue(this, property.PropertyType.IsValueType ? Activator.CreateInstance(property.PropertyType) : null);
+                }
             }
         }
 
