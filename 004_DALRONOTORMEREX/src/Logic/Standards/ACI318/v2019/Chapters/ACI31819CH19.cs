@@ -27,7 +27,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters
         public static Pressure GetMinCompressiveStrengthForApplication(string applicaiton)
         {
             // The match is exact and case-sensitive, so any typo or changed wording in the input
-            // falls to default and gets 2500 psi.
+            // falls to default and is rejected.
             switch (applicaiton)
             {
                 // The case labels contain spelling errors that callers have to reproduce exactly,
@@ -42,10 +42,10 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters
                     return Pressure.FromPoundsForcePerSquareInch(3000);
                 case "General":
                 case "Foundations for residential and utility use and occupancy classification with stud bearing wall construction two stories or less assigned to SDC D, E, F":
-                default:
-                    // The default is the lowest minimum, so unknown applications are never
-                    // rejected and always get a value.
                     return Pressure.FromPoundsForcePerSquareInch(2500);
+                default:
+                    // Unknown applications are rejected so that no minimum is under-specified.
+                    throw new ArgumentException("Unrecognized application.", nameof(applicaiton));
             }
         }
 
