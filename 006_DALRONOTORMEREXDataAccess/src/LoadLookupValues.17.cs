@@ -240,8 +240,8 @@ namespace DALRONO.TORMEREX.DataAccess
         }
 
         /// <summary>
-        /// The ImageId column here is taken from the Insert table's ID (alias I), while the family
-        /// image ID comes back as a separate Id column from Img.
+        /// The ImageId column here is taken from the family image (alias Img), and the same image
+        /// ID also comes back as a separate Id column from Img.
         /// </summary>
         public static DataSet GetACIChemicalAnchorSizeOnACIChemicalIdInsertId(int aciChemicalID, int insertId)
         {
@@ -257,7 +257,7 @@ namespace DALRONO.TORMEREX.DataAccess
 							,AType.AnchorTypeName
 							,Img.Id
 							--,Img.Image
-							,I.ID AS ImageId
+							,Img.ID AS ImageId
 							,AnchorDiameterInsert
 							,AnchorDiameter
 							,InteractionExponet
