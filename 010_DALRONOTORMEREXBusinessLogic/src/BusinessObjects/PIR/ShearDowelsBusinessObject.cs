@@ -419,8 +419,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.PIR
                 {
                     _selectedInsertMaterial = value;
                     // Choosing an insert material overwrites any yield set by hand. A later
-                    // PI_Yield assignment overrides it again.
-                    PI_Yield = value.MaterialYield;
+                    // PI_Yield assignment overrides it again. Clearing it to null keeps the yield.
+                    if (value != null)
+                        PI_Yield = value.MaterialYield;
                 }
             }
         }

@@ -3,6 +3,7 @@ using DALRONO.TORMEREX.BusinessLogic.DTO.CBP;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using System;
+using System.Linq;
 using System.Globalization;
 using System.Text.RegularExpressions;
 using ProfileType = DALRONO.TORMEREX.BusinessLogic.Codes.ProfileType;
@@ -1546,12 +1547,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.BaseMountedEquipment
 			get { return _designDate; }
 			set
 			{
-				// Tries every known culture until one parses the text, then stores it as a short
-				// date in the current culture. Text that no culture can parse leaves the old value
-				// in place. Ambiguous text such as "03/04/2020" takes whichever culture parses it
-				// first.
+				// Tries the current culture, then every known culture until one parses the text,
+				// and stores it as a short date in the current culture. Text that no culture can
+				// parse leaves the old value in place.
 				foreach (CultureInfo IndvCulture in
-			CultureInfo.GetCultures(CultureTypes.AllCultures))
+			CultureInfo.GetCultures(CultureTypes.AllCultures).Prepend(CultureInfo.CurrentCulture))
 				{
 					if (DateTime.TryParse(value, IndvCulture, DateTimeStyles.None, out DateTime result))
 					{

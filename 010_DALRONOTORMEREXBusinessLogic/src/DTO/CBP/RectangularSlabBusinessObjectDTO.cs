@@ -1421,18 +1421,17 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP
             get { return _designDate; }
             set
             {
-                // Tries every known culture in turn. If no culture can parse the value, the setter
-                // returns without assigning, so the previous date is kept rather than cleared. A
-                // null or unparseable value is therefore ignored.
+                // Tries the current culture, then every known culture in turn. If no culture can
+                // parse the value, the setter returns without assigning, so the previous date is
+                // kept rather than cleared. A null or unparseable value is therefore ignored.
                 foreach (CultureInfo ci in CultureInfo.GetCultures(
-                        CultureTypes.AllCultures))
+                        CultureTypes.AllCultures).Prepend(CultureInfo.CurrentCulture))
                 {
                     if (DateTime.TryParse(value, ci, DateTimeStyles.None, out DateTime parsedDateTime))
                     {
                         // The first culture that parses the value wins, so an ambiguous day/month
-                        // string takes the order of whichever culture comes first in the culture
-                        // list. The result is re-rendered in the current culture's short date
-                        // pattern ("d").
+                        // string is read as the current culture writes it. The result is
+                        // re-rendered in the current culture's short date pattern ("d").
                         _designDate = parsedDateTime.ToString("d", CultureInfo.CurrentCulture);
                         return;
                     }

@@ -6,6 +6,7 @@ using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.MasonryLogic;
 using DALRONO.TORMEREX.Shared;
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Xml.Serialization;
@@ -591,11 +592,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry
             get { return _designDate; }
             set
             {
-                // Parsing tries every known culture in turn, so the first culture that accepts the
-                // text decides how it is read. For an ambiguous input like "03/04/2021", that may
-                // be day-month or month-day depending on which culture comes first in the
-                // enumeration.
-                foreach (CultureInfo info in CultureInfo.GetCultures(CultureTypes.AllCultures))
+                // Parsing tries the current culture and then every known culture in turn, so an
+                // ambiguous input like "03/04/2021" is read as the current culture writes it.
+                foreach (CultureInfo info in CultureInfo.GetCultures(CultureTypes.AllCultures).Prepend(CultureInfo.CurrentCulture))
                 {
                     DateTime convertedDate;
                     // When no culture can parse the value, the loop finishes without assigning.

@@ -2,6 +2,7 @@ using DALRONO.TORMEREX.BusinessLogic.DTO.CBP;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Shared;
 using System;
+using System.Linq;
 using System.Collections.Generic;
 
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.SoffitOfDeckMember
@@ -126,11 +127,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.SoffitOfDeckMember
             {
                 // Define the culture-specific format
                 DateTime currentFormattedDate;
-                // Tries every culture in turn and keeps the first successful parse, so an
-                // ambiguous day/month string takes the reading of whichever culture parses it
-                // first. The result is stored as a short date in the current culture, for example
-                // "03/04/2021" may come back in another order.
-                foreach (var culture in System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.AllCultures))
+                // Tries the current culture, then every culture in turn, and keeps the first
+                // successful parse. The result is stored as a short date in the current culture.
+                foreach (var culture in System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.AllCultures).Prepend(System.Globalization.CultureInfo.CurrentCulture))
                 {
                     // If no culture parses the value, the setter returns without assigning, and
                     // the previous date stays unchanged; null also leaves it unchanged.

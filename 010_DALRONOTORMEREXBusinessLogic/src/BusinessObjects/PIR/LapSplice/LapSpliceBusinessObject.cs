@@ -569,8 +569,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.PIR.LapSplice
 
         /// <summary>
         /// The material is not stored through TriggerCalculation itself. The recalculation comes
-        /// from the PI_Yield assignment, which always triggers. The value must not be null because
-        /// its MaterialYield is read.
+        /// from the PI_Yield assignment, which always triggers. A null value keeps the yield.
         /// </summary>
         public InsertMaterial SelectedPIRInsertMaterial
         {
@@ -584,7 +583,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.PIR.LapSplice
                     _selectedPIRInsertMaterial = value;
                     // Any yield the user typed by hand is overwritten whenever a different
                     // material instance is selected.
-                    PI_Yield = value.MaterialYield;
+                    if (value != null)
+                        PI_Yield = value.MaterialYield;
                 }
             }
         }
@@ -604,8 +604,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.PIR.LapSplice
         }
 
         /// <summary>
-        /// This mirrors SelectedPIRInsertMaterial for the cast-in bar. A null value cannot be set,
-        /// because its yield is read.
+        /// This mirrors SelectedPIRInsertMaterial for the cast-in bar.
         /// </summary>
         public InsertMaterial SelectedCIPInsertMaterial
         {
@@ -615,7 +614,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.PIR.LapSplice
                 if (!ReferenceEquals(_selectedCIPInsertMaterial, value))
                 {
                     _selectedCIPInsertMaterial = value;
-                    CI_Yield = value.MaterialYield;
+                    if (value != null)
+                        CI_Yield = value.MaterialYield;
                 }
             }
         }

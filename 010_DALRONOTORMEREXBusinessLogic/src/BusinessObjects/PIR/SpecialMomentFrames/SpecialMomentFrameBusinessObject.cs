@@ -275,9 +275,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.PIR.SpecialMomentFrames
                 if (_selectedInsertMaterial != value)
                 {
                     _selectedInsertMaterial = value;
-                    // Setting a different material to null throws NullReferenceException here,
-                    // after the field has already been replaced.
-                    PI_Yield = value.MaterialYield;
+                    if (value != null)
+                        PI_Yield = value.MaterialYield;
                 }
             }
         }

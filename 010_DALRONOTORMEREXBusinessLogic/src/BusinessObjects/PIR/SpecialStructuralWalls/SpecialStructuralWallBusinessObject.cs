@@ -386,9 +386,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.PIR.SpecialStructuralWa
                 if (_selectedInsertMaterial != value)
                 {
                     _selectedInsertMaterial = value;
-                    // Throws NullReferenceException when a different material is replaced by null,
-                    // after the field has already been set to null.
-                    PI_Yield = value.MaterialYield;
+                    if (value != null)
+                        PI_Yield = value.MaterialYield;
                 }
             }
         }

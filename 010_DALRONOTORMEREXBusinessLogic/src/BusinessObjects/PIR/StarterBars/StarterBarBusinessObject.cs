@@ -439,8 +439,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.PIR.StarterBars
                 if (_selectedInsertMaterial != value)
                 {
                     _selectedInsertMaterial = value;
-                    // Overwrites any yield entered by hand with the material's yield.
-                    PI_Yield = value.MaterialYield;
+                    // Overwrites any yield entered by hand with the material's yield; null keeps it.
+                    if (value != null)
+                        PI_Yield = value.MaterialYield;
                 }
             }
         }

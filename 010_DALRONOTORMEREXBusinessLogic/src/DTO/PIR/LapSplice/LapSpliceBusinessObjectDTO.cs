@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Globalization;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.CustomAttributes;
@@ -650,9 +651,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.PIR.LapSplice
             {
 
                 DateTime date;
-                // Tries every culture in enumeration order and keeps the first that parses, so an
-                // ambiguous text like "03/04" takes whichever culture succeeds first.
-                foreach (CultureInfo ci in CultureInfo.GetCultures(CultureTypes.AllCultures))
+                // Tries the current culture, then every culture in enumeration order, and keeps the
+                // first that parses, so an ambiguous text like "03/04" is read as the current
+                // culture writes it.
+                foreach (CultureInfo ci in CultureInfo.GetCultures(CultureTypes.AllCultures).Prepend(CultureInfo.CurrentCulture))
                 {
                     // If no culture can parse the value, the previous date is kept and no error is
                     // raised.

@@ -3,6 +3,7 @@ using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 using DALRONO.TORMEREX.Logging;
 using DALRONO.TORMEREX.Shared;
 using System;
+using System.Linq;
 
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.PIR.SpecialMomentFrames
 {
@@ -336,14 +337,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.PIR.SpecialMomentFrames
             }
 
             // Does not recalculate directly. It goes through PI_Yield, whose setter always
-            // triggers the calculation. A null value that differs from the current one throws when
-            // MaterialYield is read, after the field has already been stored.
+            // triggers the calculation. A null value is stored without changing PI_Yield.
             set
             {
                 if (_selectedInsertMaterial != value)
                 {
                     _selectedInsertMaterial = value;
-                    PI_Yield = value.MaterialYield;
+                    if (value != null)
+                        PI_Yield = value.MaterialYield;
                 }
             }
         }
@@ -387,14 +388,13 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.PIR.SpecialMomentFrames
         {
             get { return _designDate; }
             // Accepts a date written in any culture and stores it as the current culture's short
-            // date. For example, "2024-03-15" becomes "3/15/2024" under en-US. Cultures are tried
-            // in enumeration order, so an ambiguous string such as "03/04/2024" takes the first
-            // culture that parses it. If no culture parses the value, the previous value is kept
-            // without any error.
+            // date. For example, "2024-03-15" becomes "3/15/2024" under en-US. The current culture
+            // is tried first, then every culture in enumeration order. If no culture parses the
+            // value, the previous value is kept without any error.
             set
             {
                 DateTime dtDate;
-                foreach (var culture in System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.AllCultures))
+                foreach (var culture in System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.AllCultures).Prepend(System.Globalization.CultureInfo.CurrentCulture))
                 {
                     if (DateTime.TryParse(value, culture, System.Globalization.DateTimeStyles.None, out dtDate))
                     {

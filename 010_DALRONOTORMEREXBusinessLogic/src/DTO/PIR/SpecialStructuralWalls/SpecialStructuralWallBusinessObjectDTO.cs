@@ -2,6 +2,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.SpecialStructuralWall;
 using DALRONO.TORMEREX.BusinessLogic.DTO.PIR.LapSplice;
 using DALRONO.TORMEREX.Shared;
 using System;
+using System.Linq;
 using System.Globalization;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
@@ -368,7 +369,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.PIR.SpecialStructuralWalls
                 if (_selectedInsertMaterial != value)
                 {
                     _selectedInsertMaterial = value;
-                    PI_Yield = value.MaterialYield;
+                    if (value != null)
+                        PI_Yield = value.MaterialYield;
                 }
             }
         }
@@ -411,16 +413,16 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.PIR.SpecialStructuralWalls
         }
 
         /// <summary>
-        /// Every culture is tried in order until one parses the text. The result is reformatted as
-        /// a current-culture short date. Text that no culture can parse leaves the previous value
-        /// unchanged.
+        /// The current culture, then every culture in order, is tried until one parses the text.
+        /// The result is reformatted as a current-culture short date. Text that no culture can
+        /// parse leaves the previous value unchanged.
         /// </summary>
         public string DesignDate
         {
             get => _designDate;
             set
             {
-                foreach (CultureInfo culture in CultureInfo.GetCultures(CultureTypes.AllCultures))
+                foreach (CultureInfo culture in CultureInfo.GetCultures(CultureTypes.AllCultures).Prepend(CultureInfo.CurrentCulture))
                 {
                     if (DateTime.TryParse(value, culture, DateTimeStyles.None, out DateTime date))
                     {

@@ -2,6 +2,7 @@ using DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.StarterBar;
 using DALRONO.TORMEREX.BusinessLogic.DTO.PIR.LapSplice;
 using DALRONO.TORMEREX.Shared;
 using System;
+using System.Linq;
 using System.Globalization;
 using static DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts;
 
@@ -378,9 +379,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.PIR.StarterBars
                 if (_selectedInsertMaterial != value)
                 {
                     _selectedInsertMaterial = value;
-                    // A null material passes the inequality check when the field is not null, and
-                    // this line then dereferences it, so callers must not assign null here.
-                    PI_Yield = value.MaterialYield;
+                    if (value != null)
+                        PI_Yield = value.MaterialYield;
                 }
             }
         }
@@ -489,21 +489,18 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.PIR.StarterBars
         }
 
         /// <summary>
-        /// Every culture is tried in enumeration order until one parses the text. The date is then
-        /// stored as a short date in the current culture, so a later read may not match the
-        /// original string.
+        /// The current culture, then every culture in enumeration order, is tried until one parses
+        /// the text. The date is then stored as a short date in the current culture, so a later
+        /// read may not match the original string.
         /// </summary>
         public string DesignDate
         {
-            // The first culture that accepts the text decides how the day and month are read. An
-            // ambiguous date such as 03/04 can therefore come out with day and month swapped,
-            // depending on enumeration order.
             get => _designDate;
             set
             {
                 // If no culture parses the value, including null or an empty string, the previous
                 // _designDate stays in place and no error is raised.
-                foreach (CultureInfo culture in CultureInfo.GetCultures(CultureTypes.AllCultures))
+                foreach (CultureInfo culture in CultureInfo.GetCultures(CultureTypes.AllCultures).Prepend(CultureInfo.CurrentCulture))
                 {
                     if (DateTime.TryParse(value, culture, DateTimeStyles.None, out DateTime date))
                     {
