@@ -87,7 +87,7 @@ namespace Tormerex.Tests.Part010
         }
 
         /// <summary>
-        /// CBP_Layout.5: a saved plate or anchor pattern is applied under StandardBasePlate || CustomerDefined...,
+        /// CBP_Layout.LanguageReloadAnd2DLayoutData: a saved plate or anchor pattern is applied under StandardBasePlate || CustomerDefined...,
         /// and told apart by the editor's message: the plate editor sends BasePlate, the anchor-hole editor of
         /// a non base-mounted design TSP.
         /// </summary>

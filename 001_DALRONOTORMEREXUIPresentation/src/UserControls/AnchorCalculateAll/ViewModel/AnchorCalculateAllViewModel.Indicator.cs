@@ -1,6 +1,6 @@
 // Left out of the build (csproj group `Left out`): the List form of the CMU wall comparison, moved verbatim from
-// AnchorCalculateAllViewModel.24.cs. It runs a masonry indicator engine (CalculateIndicator, RunDesign, SelectionParamsBusinessObject...)
-// of another version that exists nowhere; the comparison the program runs is GeneratePDFforAnchorComparisonCMUWall() in .34.
+// AnchorCalculateAllViewModel.CBPCompareCharts.cs. It runs a masonry indicator engine (CalculateIndicator, RunDesign, SelectionParamsBusinessObject...)
+// of another version that exists nowhere; the comparison the program runs is GeneratePDFforAnchorComparisonCMUWall() in AnchorCalculateAllViewModel.CMUWallComparison.cs.
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

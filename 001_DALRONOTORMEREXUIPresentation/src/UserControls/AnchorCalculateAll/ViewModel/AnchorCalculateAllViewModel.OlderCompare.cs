@@ -1,7 +1,7 @@
 // Left out of the build (csproj group `Left out`): the List forms of the soffit-of-deck and slab comparisons, moved
-// verbatim from AnchorCalculateAllViewModel.18.cs. They call, by reflection, slab methods that exist nowhere
+// verbatim from AnchorCalculateAllViewModel.CustomAnchorAndRowCalculation.cs. They call, by reflection, slab methods that exist nowhere
 // (PrepareCalculateAnchorObject, GetReportTemplate, UpdateWarningsCalc, RebindReinforcementEdit, SetSummaryMessage);
-// the comparisons the compare button runs are the forms in .28/.29 (soffit) and .30/.31 (slab).
+// the comparisons the compare button runs are the forms in .SoffitComparison/.SoffitComparisonPdf and .SlabComparison/.SlabComparisonPdf.
 using BusinessObjects.BusinessObjects;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;

@@ -1444,7 +1444,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
                     {
                         anchorSizeAdditionalPropertiesForMechanicalAnchors =
                         result.ToObservableCollectionFromList<LoadAdditionalPropertiesForMechanicalAnchorsMasonryView, AnchorSizeAdditionalPropertiesForMechanicalAnchors>();
-                        // A metric design's forces in kN, as calculate all's rows (AnchorCalculateAllViewModel.10).
+                        // A metric design's forces in kN, as calculate all's rows (AnchorCalculateAllViewModel.MechanicalMasonryValues).
                         if (Globals.Default.ToCurrentDesignUnit == 2)
                         {
                             anchorSizeAdditionalPropertiesForMechanicalAnchors?.ToList().ForEach(row => row.ForcesInKilonewtons());
