@@ -149,19 +149,19 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
 
                         break;
                     case nameof(RectangularSlabBusinessObject):
-                        RectangularSlabBusinessObjectDTO rectangularSlabBusinessObjectDTO_BUG256 = JsonConvert.DeserializeObject<RectangularSlabBusinessObjectDTO>(jsoncontent.ToString(), settings);
+                        RectangularSlabBusinessObjectDTO rectangularSlabBusinessObjectDTO = JsonConvert.DeserializeObject<RectangularSlabBusinessObjectDTO>(jsoncontent.ToString(), settings);
 
-                        objResult = AutoMapperConfiguration.Mapper.Map<T>(rectangularSlabBusinessObjectDTO_BUG256);
+                        objResult = AutoMapperConfiguration.Mapper.Map<T>(rectangularSlabBusinessObjectDTO);
 
                         break;
                     case nameof(CMUWallBusinessObject):
-                        CMUWallBusinessObjectDTO cmuWallBusinessObjectDTO_Bug_256 = JsonConvert.DeserializeObject<CMUWallBusinessObjectDTO>(jsoncontent.ToString(), settings);
+                        CMUWallBusinessObjectDTO cmuWallBusinessObjectDTO = JsonConvert.DeserializeObject<CMUWallBusinessObjectDTO>(jsoncontent.ToString(), settings);
 
                         // Overwrites whatever edge value was saved, so every loaded CMU wall
                         // design gets "∞" for this field regardless of its JSON.
-                        cmuWallBusinessObjectDTO_Bug_256.FixtureEdgeXM = "∞";
+                        cmuWallBusinessObjectDTO.FixtureEdgeXM = "∞";
 
-                        objResult = AutoMapperConfiguration.Mapper.Map<T>(cmuWallBusinessObjectDTO_Bug_256);
+                        objResult = AutoMapperConfiguration.Mapper.Map<T>(cmuWallBusinessObjectDTO);
 
                         break;
                     case nameof(BaseMountedBusinessObject):
