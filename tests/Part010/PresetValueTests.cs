@@ -10,7 +10,7 @@ using Xunit;
 namespace Tormerex.Tests.Part010
 {
     /// <summary>
-    /// The names the module screens compare the open design's preset with (issue 19). The print-design and report
+    /// The names the module screens compare the open design's preset with. The print-design and report
     /// summary screens, the CBP panels, result container and 3D layout are WPF and do not load here: for them the
     /// module's start template is opened and its preset compared with the names the screen's branches test.
     /// </summary>

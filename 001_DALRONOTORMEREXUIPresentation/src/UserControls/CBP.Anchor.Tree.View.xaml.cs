@@ -54,7 +54,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         {
         }
 
-		//Defect 1254:Calculations--->Calculate All Button Open Calculate All Screen.
+		//Calculations--->Calculate All Button Open Calculate All Screen.
 		private void buttonCalcAll_Click(object sender, RoutedEventArgs e)
         {
             applicationLogger.DebugAsync("CalculateAll button click");

@@ -629,7 +629,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.FEA.ViewModel
                 // The loop stops one short of the last outline point, so the closing point that
                 // repeats the first is not sent; an outline that is not closed this way loses a
                 // real corner.
-                for (int pointIndex = 0; pointIndex < basePlateOutline.Count() - 1; pointIndex++) // Avoid Clone point in FEA ID#18084
+                for (int pointIndex = 0; pointIndex < basePlateOutline.Count() - 1; pointIndex++) // Avoid Clone point in FEA
                 {
                     List<double> pointlist = new List<double>
                     {

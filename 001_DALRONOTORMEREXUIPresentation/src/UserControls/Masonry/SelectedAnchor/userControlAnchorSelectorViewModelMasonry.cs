@@ -1024,7 +1024,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
                 // culture. Without a current selection it keeps the first entry.
                 if (isLangChange && _anchorMaterials != null && _anchorMaterials.Count > 0)
                 {
-                    SelectedAnchorMaterial = _anchorMaterials.Select(a => a).Where(a => a.AnchorFamilyID == (SelectedAnchorMaterial != null ? SelectedAnchorMaterial.AnchorFamilyID : _anchorMaterials[0].AnchorFamilyID) && a.AnchorTypeEnglishName == (SelectedAnchorMaterial != null ? SelectedAnchorMaterial.AnchorTypeEnglishName : _anchorMaterials[0].AnchorTypeEnglishName)).FirstOrDefault();//changed AnchorTytpeName to AnchorTypeEnglishName for issue #4607
+                    SelectedAnchorMaterial = _anchorMaterials.Select(a => a).Where(a => a.AnchorFamilyID == (SelectedAnchorMaterial != null ? SelectedAnchorMaterial.AnchorFamilyID : _anchorMaterials[0].AnchorFamilyID) && a.AnchorTypeEnglishName == (SelectedAnchorMaterial != null ? SelectedAnchorMaterial.AnchorTypeEnglishName : _anchorMaterials[0].AnchorTypeEnglishName)).FirstOrDefault();//changed AnchorTytpeName to AnchorTypeEnglishName
 
                 }
 
@@ -1785,9 +1785,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
                             // Brand Logo's - Start
                             AnchorBrandId = item.AnchorBrandId ?? 0,
                             AnchorBrandName = DataAccess.Helper.Utility.GetLocalizedNameOnLang(item, Globals.Default.CurrentCulture, "AnchorBrand"),
-                            //To Handle null for DisplayOrder. Ref 3747
+                            //To Handle null for DisplayOrder.
                             DisplayOrder = item.DisplayOrder ?? int.MaxValue,
-                            //5.2.23-#5674-if PhasedOut or Discontined, it should be exist in dropdown but disable.
+                            //if PhasedOut or Discontined, it should be exist in dropdown but disable.
                             AnchorStatus = item.AnchorStatus,
                             AnchorStatusName = item.AnchorStatusName
                             // Brand Logo's - End
@@ -1854,7 +1854,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
                     DataAccess.Helper.LocalizedTexts.LocalizedText.LoadingError,
                     WPFMessageBoxButtons.OK, WPFMessageBoxImage.Alert);
             }
-            //5.1.22 #5878 - removed for basic version only.
+            //removed for basic version only.
             if (Globals.Default.SelectedDesignPreset == DesignPresets.GroutedCMU || Globals.Default.SelectedDesignMethod.Value == (int)MethodTypes.ASDStressDesign || Globals.Default.SelectedDesignMethod.Value == (int)MethodTypes.StrengthDesign)
             {
                 resultAnchorFamily = resultAnchorFamily.Where(a => a.AnchorFamilyID != (int)DALRONO.TORMEREX.Shared.Anchors.HAC_RE_500_V4).ToObservableCollection();

@@ -62,16 +62,15 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.Rectangular
                     }
                     else if (_edgeCyPlus == Const_Infinity_Symbol)
                     {
-                        // FB # 203 - Changes
-                        // New functionality Originally specified as an improvement item at FB#203
+                        // New functionality Originally specified as an improvement item
                         // In cases where EdgeCyPlus on the binning screen is checked with a value of infinity , then the Calcultaitons of Cmin will be used to calculate the Strength. 
                         // A new label EdgeCyPlus on the Calcs screen would be displayed showing Cmin value.
                         // The EDgeCyPlus label on the Binning screen would continue to show the value of Infinity.  
-                        // Finally please note, when the idea from FB 203 is being applied, it should only be in the case where the Strength design method is being used. 
+                        // Finally please note, when this idea is being applied, it should only be in the case where the Strength design method is being used. 
                         // It should not be applied to the other methods.
-                        // Changes from FB 203 - This will set the label that shows the value of edgecyPlus on UI to the value of Cmin
+                        // This will set the label that shows the value of edgecyPlus on UI to the value of Cmin
                         EdgeCyPlus = SelectedHefHminCminSmin != null ? SelectedHefHminCminSmin.Cmin.ToString() : "0";
-                        // End FB 203 new functionality
+                        // End new functionality
                     }
                     else
                     {

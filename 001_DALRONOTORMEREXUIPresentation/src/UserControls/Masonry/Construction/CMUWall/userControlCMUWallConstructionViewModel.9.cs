@@ -62,7 +62,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                     // Unit converison routines for combox values
                     LocalizedText.AllUnitConversions();
 
-                    // Setting previous values as null BUG #37338
+                    // Setting previous values as null
                     MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedInsertSize = null;
 
                     // The stored rectangle sizes are converted in the same pass as the visible
@@ -129,7 +129,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                         // current type before a pattern is chosen from it.
                         InstallationLayouts = FixtureLocation.GetInstallationLayoutTypes(SelectedFixtureType.Value);
 
-                        // #Defect 9222 - Usage of selected layout type triggers event LayoutPattern_SelectedIndexChanged and causes crash.
+                        // Usage of selected layout type triggers event LayoutPattern_SelectedIndexChanged and causes crash.
                         var OldLayoutPatternValue = SelectedLayoutPattern.OriginalLayoutPattern;
 
                         // Type 1 always gets layout 1; type 2 restores its own remembered pattern
@@ -348,7 +348,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                 IsMasonryGroutingEnabled = true;
             }
 
-            if (!isLangChange)//BUG: #30280 - changing language should not change the enabled status of the below mentioned controls.
+            if (!isLangChange)//changing language should not change the enabled status of the below mentioned controls.
             {
                 IsTemperatureServiceRangeGroupEnabled = true;
                 IsMethodVisible = true;

@@ -229,7 +229,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
 
                 PsiECN = GeneralRequirements.ComputePsiECN(design, force, EffectiveEmbedmentPrime, false, false);
 
-                // Jira.#1862-Incorrect Nominal Strength of Pry-out value issue
+                // Incorrect Nominal Strength of Pry-out value issue
                 if (design.Anchor.Classification.AnchorFamilyId == 15)
                 {
                     PsiEDN = 1;

@@ -220,7 +220,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                     vua_one = Math.Sqrt(Math.Pow(sum_v, 2) + Math.Pow(sum_orth, 2));
 
 
-                    //Compute ca1_prime for the condition of shear load parallel to an edge considering of adjacent edges, bug #22728(3/20/15)/
+                    //Compute ca1_prime for the condition of shear load parallel to an edge considering of adjacent edges
                     ca_one_prime[i] = GeneralRequirements.ComputeCaonePrime(sgn, orth_dir, prlfl_dir, dist_cl_edge, min_c_one[i], i, cl, design, force);
                     //Load in prl direction of edge
                     //Compute avc (effective area of shear breakout plane).
@@ -262,7 +262,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                     //EQ 17.6.2.5.3
                     double theta_v = Math.Atan2(sum_orth, sum_v);
                     psi_alphav[i] = GeneralRequirements.CENComputeEQ748(theta_v);
-                    psi_hv_n[i] = GeneralRequirements.CENSelectPSIREV(design);/*Task#9374*/
+                    psi_hv_n[i] = GeneralRequirements.CENSelectPSIREV(design);
                     vrk[i] = vrk_0[i] * (avc[i] / avco[i]) * psi_ev[i] * psi_hv[i] * psi_ecv[i] * psi_alphav[i] * psi_hv_n[i];
                     vrk_f[i] = GeneralRequirements.CENComputeSeismicV(vrk[i], alpha_eq, gamma_c, design, alpha_gap);
                     vrd[i] = vrk_f[i] / gamma_inst_c;

@@ -50,7 +50,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 this.CurrentViewPort.Entities.Add(line, 0, BlackColor);
 
                 // The plane is rotated in place, so this turns the XY plane about Y into the plane
-                // the Z line is drawn on. Step 79 rotates this already rotated plane again.
+                // the Z line is drawn on. The rotation about X below turns this already rotated plane again.
                 // Reordering these steps or resetting the plane between them changes where the Y
                 // line points.
                 plane.Rotate(-System.Math.PI * .5, Vector3D.AxisY, new Point3D(0, 0, 0));

@@ -46,7 +46,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
             {
                 foreach (Entity entity in EntityToAdd)
                 {
-                    if (entity != null)//[M# Bug fix #2306]
+                    if (entity != null)
                     {
 
                         // This compares the type of the list, not of the entity, and a
@@ -233,7 +233,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                                         // on other non-numeric text, and that is caught by the
                                         // outer handler.
                                         val = Math.Round(Convert.ToDouble(linearDim.TextString), 3);
-                                        val.ToString();//[20-5-23 bug fix]
+                                        val.ToString();
                                     }
                                     label = new TextOnly(txtLocPoint1, linearDim.TextString, new Font("Tahoma", (float)(8.6), System.Drawing.FontStyle.Bold), edgecColor);
                                     linearDim.TextOverride = string.Empty;
@@ -252,7 +252,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                                     if (linearDim.TextString != "∞*" && linearDim.TextString != "∞")
                                     {
                                         val = Math.Round(Convert.ToDouble(linearDim.TextString), 3);
-                                        val.ToString();//[20-5-23 bug fix]
+                                        val.ToString();
                                     }
                                     label = new TextOnly(txtLocPoint1, linearDim.TextString, new Font("Tahoma", (float)(8.6), System.Drawing.FontStyle.Bold), edgecColor);
                                     linearDim.TextOverride = string.Empty;
@@ -268,7 +268,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                                     if (linearDim.TextString != "∞*" && linearDim.TextString != "∞")
                                     {
                                         val = Math.Round(Convert.ToDouble(linearDim.TextString), 3);
-                                        val.ToString();//[20-5-23 bug fix]
+                                        val.ToString();
                                     }
                                     label = new TextOnly(txtLocPoint1, linearDim.TextString, new Font("Tahoma", (float)(8.6), System.Drawing.FontStyle.Bold), Ycolor);
                                     linearDim.TextOverride = string.Empty;

@@ -275,7 +275,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                 {
                     nutHRD = true;
                 }
-                //#202
                 if (NutHeight > 0 && WasherThickness == 0 && WidthAcrossCorners > 0)
                 {
                     // With a nut but no washer, the hexagon is drawn two thirds of its
@@ -303,7 +302,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                             {
                                 NutMesh.Rotate(Math.PI / 2, Vector3D.AxisX);
 
-                                //#96
                                 if (_valuesTo3D.SelectedFixtureType.Value != 3)
                                 {
                                     // The nut's inner face sits on the plate face: Y 0 for fixture
@@ -313,7 +311,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                                 }
                                 else
                                 {
-                                    //#263 : HCC Hex value changed to 0.5 * ScaleFactor from 0.1
+                                    //HCC Hex value changed to 0.5 * ScaleFactor from 0.1
                                     double top = 0.5 * ScaleFactor;
                                     // Fixture type 3 seats the nut on the same 0.5 * ScaleFactor
                                     // spacer the rod length allowed for.
@@ -400,7 +398,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                             {
                                 WasherMesh.Rotate(Math.PI / 2, Vector3D.AxisX);
                                 double top = 0;
-                                //#96
                                 if (_valuesTo3D.SelectedFixtureType.Value != 3)
                                 {
                                     // The washer takes the same seat as the nut, so the two meshes
@@ -409,7 +406,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                                 }
                                 else
                                 {
-                                    //#263 : HCC Hex value changed to 0.5 * ScaleFactor from 0.1
+                                    //HCC Hex value changed to 0.5 * ScaleFactor from 0.1
                                     top = 0.5 * ScaleFactor;
                                     WasherMesh.Translate(AnchorPoint.X, -top, AnchorPoint.Z);
                                 }
