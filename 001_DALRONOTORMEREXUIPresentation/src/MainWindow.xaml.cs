@@ -623,15 +623,15 @@ namespace DALRONO.TORMEREX.UIPresentation
         /// true before the UI work runs. The Compare tab is found by caption, ignoring case, and is
         /// flagged Closed only when more than one tab is open.
         /// </summary>
-        public void OnCampareReportPreviewClose(bool canCampareReportPreviewClose)
+        public void OnCampareReportPreviewClose(bool canCompareReportPreviewClose)
         {
-            canCampareReportPreviewClose = Globals.Default.CloseReport;
+            canCompareReportPreviewClose = Globals.Default.CloseReport;
             Globals.Default.CloseReport = true;
             try
             {
                 this.InvokeOnUIThreadIfRequired(() =>
                 {
-                    if (canCampareReportPreviewClose)
+                    if (canCompareReportPreviewClose)
                     {
                         var conatiner = ((LayoutGroup)DocumentConatainer).Items;
                         if (conatiner.Count > 1)

@@ -43,7 +43,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         /// ObjDesignAnalyticsModel. Returns false for beta installs, when no valid ID comes back,
         /// or on any exception; it never throws.
         /// </summary>
-        public bool AssignLapSliceRequest(LapSpliceBusinessObject lapSlice, Services.Request.DesignAnalyticsRequest ObjDesignAnalyticsModel, bool isSaveAs)
+        public bool AssignLapSliceRequest(LapSpliceBusinessObject lapSplice, Services.Request.DesignAnalyticsRequest ObjDesignAnalyticsModel, bool isSaveAs)
         {
             var result = true;
             try
@@ -53,13 +53,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 
                     var InsertFileDetailsRequest = new Services.Request.FileDetailsAPI()
                     {
-                        DesignFileName = lapSlice.DesignName,
-                        DesignMethod = lapSlice.SelectedDesignMethod.Name.ToString(),
-                        DesignPreset = lapSlice.SelectedDesignPreset.ToString(),
+                        DesignFileName = lapSplice.DesignName,
+                        DesignMethod = lapSplice.SelectedDesignMethod.Name.ToString(),
+                        DesignPreset = lapSplice.SelectedDesignPreset.ToString(),
                         DesignType = Shared.Globals.Default.DesignType.ToString(),
                         DesignUnit = Shared.Globals.Default.CurrentDesignUnit.ToString(),
                         VersionNumber = Shared.Globals.Default.ApplicationVersion.ToString(),
-                        UserID = lapSlice.Email
+                        UserID = lapSplice.Email
                     };
                     string fileAnalyticsId = null;
                     // Save As creates a new analytics record; a plain save updates the record the
@@ -81,13 +81,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     }
                     else
                     {
-                        _applicationLogger.WarningAsync($"DesignID not generated for User :{lapSlice.Email}");
+                        _applicationLogger.WarningAsync($"DesignID not generated for User :{lapSplice.Email}");
                         result = false;
                     }
                 }
                 else
                 {
-                    _applicationLogger.DebugAsync("DesignID not generated for beta version users" + lapSlice.Email);
+                    _applicationLogger.DebugAsync("DesignID not generated for beta version users" + lapSplice.Email);
                     result = false;
                 }
 

@@ -410,9 +410,9 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
         /// <summary>
         /// Empty text passes, because All on an empty sequence is true.
         /// </summary>
-        private bool CheckIsDigit(string wert)
+        private bool CheckIsDigit(string text)
         {
-            return wert.ToCharArray().All(char.IsDigit);
+            return text.ToCharArray().All(char.IsDigit);
         }
     }
 }

@@ -867,9 +867,9 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
         /// Every character must satisfy Char.IsDigit, so signs and separators fail. All() on an
         /// empty string returns true, so empty text passes.
         /// </summary>
-        private bool CheckIsDigit(string wert)
+        private bool CheckIsDigit(string text)
         {
-            return wert.ToCharArray().All(Char.IsDigit);
+            return text.ToCharArray().All(Char.IsDigit);
         }
 
 

@@ -245,10 +245,10 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
             }
         }
 
-        private bool CheckIsDigit(string wert)
+        private bool CheckIsDigit(string text)
         {
             // Empty text passes, because All holds for an empty sequence.
-            return wert.ToCharArray().All(Char.IsDigit);
+            return text.ToCharArray().All(Char.IsDigit);
         }
     }
 }

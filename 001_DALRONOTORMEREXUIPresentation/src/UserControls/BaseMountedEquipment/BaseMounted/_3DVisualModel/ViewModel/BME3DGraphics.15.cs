@@ -275,7 +275,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
         /// Thickness and DimTextGap are accepted but not applied here; the text gap is left at the
         /// Eyeshot default. Returns null on failure after logging.
         /// </summary>
-        private LinearDim DrawLinearDimension(Plane ViewPortPlane, Point3D StratPoint, Point3D EndPoint, Point3D DimTextPosition, double Thickness, string DimLineTypeName, double DimTextGap, bool IsEditable = false)
+        private LinearDim DrawLinearDimension(Plane ViewPortPlane, Point3D StartPoint, Point3D EndPoint, Point3D DimTextPosition, double Thickness, string DimLineTypeName, double DimTextGap, bool IsEditable = false)
         {
             LinearDim LinearDimension = null;
             try
@@ -287,7 +287,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     DimTextPosition += (DimTextPosition * 0.1);
                 else
                     DimTextPosition += (DimTextPosition * 0.05);
-                LinearDimension = new LinearDim(ViewPortPlane, StratPoint, EndPoint, DimTextPosition, DimensionFontSize);
+                LinearDimension = new LinearDim(ViewPortPlane, StartPoint, EndPoint, DimTextPosition, DimensionFontSize);
                 LinearDimension.LineTypeName = DimLineTypeName;
                 // The dimension line is drawn through the shifted text position, so the offset
                 // above also moves the line.

@@ -112,9 +112,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
         /// <param name="LengthOfOneSide"></param>
         /// <param name="WidthOfOneSide"></param>
         /// <param name="CenterOfShape"></param>
-        /// <param name="ShapeThinkness"></param>
+        /// <param name="ShapeThickness"></param>
         /// <returns></returns>
-        public Mesh DrawBasicShapes(int NumberOfSides, double LengthOfOneSide, double WidthOfOneSide, Point3D CenterOfShape, double ShapeThinkness)
+        public Mesh DrawBasicShapes(int NumberOfSides, double LengthOfOneSide, double WidthOfOneSide, Point3D CenterOfShape, double ShapeThickness)
         {
             // Cleared first so a failure, or a case that builds no mesh, returns null rather than
             // a shape from an earlier call.
@@ -183,9 +183,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 {
                     // A circular plate is stored as two points, the centre and one point on the
                     // rim, so the distance between them is the radius; both sit at Z =
-                    // ShapeThinkness.
-                    BasePlatePoints.Add(new Point3D(0, 0, ShapeThinkness));
-                    BasePlatePoints.Add(new Point3D(LengthOfOneSide, 0, ShapeThinkness));
+                    // ShapeThickness.
+                    BasePlatePoints.Add(new Point3D(0, 0, ShapeThickness));
+                    BasePlatePoints.Add(new Point3D(LengthOfOneSide, 0, ShapeThickness));
 
                     // The disc mesh is only built when a cylindrical equipment radius exists;
                     // otherwise the two points are recorded but null is returned.
@@ -205,18 +205,18 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
 
                         // The negative height extrudes downward, so the plate hangs below its
                         // outline plane.
-                        MeshBasePlateShape = BasePlateRegion.ExtrudeAsMesh(-ShapeThinkness, 0.0001, Mesh.natureType.Plain);
+                        MeshBasePlateShape = BasePlateRegion.ExtrudeAsMesh(-ShapeThickness, 0.0001, Mesh.natureType.Plain);
                     }
                 }
                 else
                 {
                     // Five points with the last repeating the first close the rectangle, as with
                     // the equipment outline.
-                    Point3D lowerRier = new Point3D(LengthOfOneSide * 0.5, -WidthOfOneSide * 0.5, ShapeThinkness);
-                    Point3D lowerRier1 = new Point3D(LengthOfOneSide * 0.5, WidthOfOneSide * 0.5, ShapeThinkness);
-                    Point3D lowerRier2 = new Point3D(-LengthOfOneSide * 0.5, WidthOfOneSide * 0.5, ShapeThinkness);
-                    Point3D lowerRier3 = new Point3D(-LengthOfOneSide * 0.5, -WidthOfOneSide * 0.5, ShapeThinkness);
-                    Point3D lowerRier4 = new Point3D(LengthOfOneSide * 0.5, -WidthOfOneSide * 0.5, ShapeThinkness);
+                    Point3D lowerRier = new Point3D(LengthOfOneSide * 0.5, -WidthOfOneSide * 0.5, ShapeThickness);
+                    Point3D lowerRier1 = new Point3D(LengthOfOneSide * 0.5, WidthOfOneSide * 0.5, ShapeThickness);
+                    Point3D lowerRier2 = new Point3D(-LengthOfOneSide * 0.5, WidthOfOneSide * 0.5, ShapeThickness);
+                    Point3D lowerRier3 = new Point3D(-LengthOfOneSide * 0.5, -WidthOfOneSide * 0.5, ShapeThickness);
+                    Point3D lowerRier4 = new Point3D(LengthOfOneSide * 0.5, -WidthOfOneSide * 0.5, ShapeThickness);
 
                     BasePlatePoints.Add(lowerRier);
                     BasePlatePoints.Add(lowerRier1);
@@ -233,7 +233,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                         {
                             Region BasePlateRegion = new Region(BasePlateLinearPath, Plane.XY, false);
 
-                            MeshBasePlateShape = BasePlateRegion.ExtrudeAsMesh(-ShapeThinkness, 0.01, Mesh.natureType.Plain);
+                            MeshBasePlateShape = BasePlateRegion.ExtrudeAsMesh(-ShapeThickness, 0.01, Mesh.natureType.Plain);
                         }
                     }
                 }

@@ -487,10 +487,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
         /// is still returned with whatever was set before the failure. The Thickness parameter is
         /// not used.
         /// </summary>
-        private LinearDim DrawLinearDimension(Plane ViewPortPlane, Point StratPoint, Point EndPoint, Point DimensionTextPosition, double Thickness, string DimensionLineTypeName, double DimensionTextGap, bool IsSelectable = false)
+        private LinearDim DrawLinearDimension(Plane ViewPortPlane, Point StartPoint, Point EndPoint, Point DimensionTextPosition, double Thickness, string DimensionLineTypeName, double DimensionTextGap, bool IsSelectable = false)
         {
 
-            LinearDim dim = new LinearDim(ViewPortPlane, StratPoint, EndPoint, DimensionTextPosition, DimensionFontSize);
+            LinearDim dim = new LinearDim(ViewPortPlane, StartPoint, EndPoint, DimensionTextPosition, DimensionFontSize);
             try
             {
                 dim.LineTypeName = DimensionLineTypeName;

@@ -281,9 +281,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
         /// dimension is still returned. The text position is also used as the dimension-line
         /// position.
         /// </summary>
-        private LinearDim DrawLinearDimension(Plane ViewPortPlane, Point3D StratPoint, Point3D EndPoint, Point3D DimensionTextPosition, double Thickness, string DimensionLineTypeName, double DimensionTextGap, bool IsSelectable)
+        private LinearDim DrawLinearDimension(Plane ViewPortPlane, Point3D StartPoint, Point3D EndPoint, Point3D DimensionTextPosition, double Thickness, string DimensionLineTypeName, double DimensionTextGap, bool IsSelectable)
         {
-            LinearDim LinearDim = new LinearDim(ViewPortPlane, StratPoint, EndPoint, DimensionTextPosition, DimensionFontSize);
+            LinearDim LinearDim = new LinearDim(ViewPortPlane, StartPoint, EndPoint, DimensionTextPosition, DimensionFontSize);
             try
             {
                 LinearDim.LineTypeName = DimensionLineTypeName;

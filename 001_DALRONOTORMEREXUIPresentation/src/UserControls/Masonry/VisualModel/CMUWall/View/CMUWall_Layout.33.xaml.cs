@@ -658,7 +658,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 
         #endregion
 
-        private Solid CreateOpenEndRigthHalfGroutMesh(int row, int courceup, double len, int courseDown)
+        private Solid CreateOpenEndRigthHalfGroutMesh(int row, int courseUp, double len, int courseDown)
         {
             double cwebH = BlockW - 2 * FaceShellT;
             double coreW = len - FaceShellT - WebT - earL;
@@ -682,7 +682,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 
         }
 
-        private Solid CreateOpenEndLeftHalfGroutMesh(int row, int courceup, double len)
+        private Solid CreateOpenEndLeftHalfGroutMesh(int row, int courseUp, double len)
         {
             double cwebH = BlockW - 2 * FaceShellT;
 
@@ -845,10 +845,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
         /// </summary>
         /// <param name="left"></param>
         /// <param name="row"></param>
-        /// <param name="courceup"></param>
+        /// <param name="courseUp"></param>
         /// <param name="len"></param>
         /// <returns></returns>
-        private Solid CreateStructureBlockHalfGroutMesh(double left, int row, int courceup, double len)
+        private Solid CreateStructureBlockHalfGroutMesh(double left, int row, int courseUp, double len)
         {
             double bch = HalfBlockL;
             // Uses WebT rather than FaceShellT for the wall thickness on both faces.
