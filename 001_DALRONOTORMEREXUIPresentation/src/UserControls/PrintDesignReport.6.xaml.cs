@@ -350,7 +350,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 						// Each custom piece ends with a comma, so the trailing one is removed
 						// before the string is used as a PDF page range.
 						pages = pages.TrimEnd(',');
-						string test = System.IO.Path.Combine(ReportPath, Globals.Default.DesignName + "_" + DateTime.Now.ToString("yyyyMMddhhmmssFFF") + ".pdf"); ;
+						string reportFilePath = System.IO.Path.Combine(ReportPath, Globals.Default.DesignName + "_" + DateTime.Now.ToString("yyyyMMddhhmmssFFF") + ".pdf"); ;
 						using (compareReport)
 						{
 							var options1 = compareReport.ExportOptions.Pdf;
@@ -370,8 +370,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 								{
 									// The comparison file is added to the merge list first, so it
 									// leads the merged document.
-									compareReport.ExportToPdf(test, options1);
-									reports.Add(test);
+									compareReport.ExportToPdf(reportFilePath, options1);
+									reports.Add(reportFilePath);
 									logger.DebugAsync("Compare report has created");
 								}
 								else

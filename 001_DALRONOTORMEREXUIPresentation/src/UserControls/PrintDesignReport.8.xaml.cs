@@ -163,10 +163,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     pdfOptions.DocumentOptions.Title = "ZALLEVO";
                     // If validation finds problems, the messages are written to the console.
                     // Nothing is exported or shown, but the window is still closed below.
-                    IList<string> ss = pdfOptions.Validate();
-                    if (ss.Count > 0)
+                    IList<string> validationErrors = pdfOptions.Validate();
+                    if (validationErrors.Count > 0)
                     {
-                        Console.WriteLine(String.Join(Environment.NewLine, ss));
+                        Console.WriteLine(String.Join(Environment.NewLine, validationErrors));
                     }
                     else
                     {
@@ -291,10 +291,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     pdfOptions.DocumentOptions.Producer = Environment.UserName.ToString();
                     pdfOptions.DocumentOptions.Subject = "ZALLEVO";
                     pdfOptions.DocumentOptions.Title = "ZALLEVO";
-                    IList<string> ss = pdfOptions.Validate();
-                    if (ss.Count > 0)
+                    IList<string> validationErrors = pdfOptions.Validate();
+                    if (validationErrors.Count > 0)
                     {
-                        Console.WriteLine(String.Join(Environment.NewLine, ss));
+                        Console.WriteLine(String.Join(Environment.NewLine, validationErrors));
                     }
                     else
                     {

@@ -123,7 +123,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
             else if (e.Key == Key.Back)
             {
                 string text = GetText(" ");
-                var test = IsValidInput(text);
+                var isValid = IsValidInput(text);
             }
 
             // Enter moves focus to the next control. Handled is set so the text box itself does

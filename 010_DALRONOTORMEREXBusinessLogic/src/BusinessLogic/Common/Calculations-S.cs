@@ -296,8 +296,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                 // throwing.
                 Vcbg[i] = Avc[i] / Avco[i] * PSI_EC_V[i] * PSI_ED_V[i] * PSI_C_V[i] * PSI_H_V[i] * Vb[i];//Vcbg
 
-                int temp = GetAnchorCategory(anchorForce);
-                PHI_V_Breakout = Calc_PHI_General((int)temp, "V", anchorForce);
+                int anchorCategory = GetAnchorCategory(anchorForce);
+                PHI_V_Breakout = Calc_PHI_General((int)anchorCategory, "V", anchorForce);
                 PHI_Vcbg[i] = PHI_V_Breakout * Vcbg[i];
                 // If PHI_Vcbg is 0, this gives infinity or NaN instead of throwing. A NaN ratio
                 // makes the Max below keep the earlier value.

@@ -656,7 +656,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
         public List<double> GetCentroid(AnchorForce anchorForce)
         {
             double signedArea = 0;
-            double temp = 0;
+            double cross = 0;
             double XSum = 0;
             double YSum = 0;
             List<double> result = new List<double>();
@@ -665,10 +665,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
             // signedArea sums twice the area here.
             for (int i = 0, j = polygon.Count - 1; i < polygon.Count; j = i++) // j = i-1
             {
-                temp = ((polygon[i].PointX * polygon[j].PointY) - (polygon[j].PointX * polygon[i].PointY));
-                signedArea += temp;
-                XSum += (polygon[i].PointX + polygon[j].PointX) * temp;
-                YSum += (polygon[i].PointY + polygon[j].PointY) * temp;
+                cross = ((polygon[i].PointX * polygon[j].PointY) - (polygon[j].PointX * polygon[i].PointY));
+                signedArea += cross;
+                XSum += (polygon[i].PointX + polygon[j].PointX) * cross;
+                YSum += (polygon[i].PointY + polygon[j].PointY) * cross;
 
             }
             // Degenerate or near-zero-area polygons return (0,0).

@@ -347,7 +347,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.View
                             index++;
                         }
 
-                        var temp = sb.ToString();
+                        var viewOrder = sb.ToString();
                         // A new view is rejected if another preset has the same grouping order, or
                         // the same name when compared case-insensitively.
                         if (PresetList.Any(a => a.Order.Split(',').SequenceEqual(Indexes) || a.Name.ToLower() == TB_CustomPreset.Text.ToLower())) // to check already existing item
@@ -356,7 +356,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.View
                         }
                         else
                         {
-                            ViewList value = new ViewList { Name = TB_CustomPreset.Text, Order = temp };
+                            ViewList value = new ViewList { Name = TB_CustomPreset.Text, Order = viewOrder };
 
                             PresetList.Add(value);
                             // Selecting the new view raises ComboBox_SelectionChanged, which

@@ -204,24 +204,24 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.
                     // "LoadReversalY". The finally block always sets it back to true, even after
                     // an exception or an early return.
                     Instance._soffitOfDeckMemberBusinessObject.CanCalculate = false;
-                    CalculationSetup temp = new CalculationSetup(Instance._soffitOfDeckMemberBusinessObject);
+                    CalculationSetup calculationSetup = new CalculationSetup(Instance._soffitOfDeckMemberBusinessObject);
 
                     CalculationResult result = new CalculationResult();
 
                     // Only ACI/CSA designs are calculated. For any other design, an empty
                     // CalculationResult is still reported, validated and published.
-                    if (temp.design.Details.IsACI_CSA())
+                    if (calculationSetup.design.Details.IsACI_CSA())
                     {
-                        DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_ACI_CSA.Calculations calc2 = new DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_ACI_CSA.Calculations(temp.design, temp.force, true);
-                        temp.design = calc2.design;
-                        temp.force = calc2.force;
+                        DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_ACI_CSA.Calculations calc2 = new DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calculations_ACI_CSA.Calculations(calculationSetup.design, calculationSetup.force, true);
+                        calculationSetup.design = calc2.design;
+                        calculationSetup.force = calc2.force;
                         result = calc2.result;
                     }
 
                     result.UtilizationForReport();
 
-                    CommonValidations.DoValidationAndErrorChecks(temp.design, temp.force, result);
-                    SendCalculationResult(temp.design, temp.force, result);
+                    CommonValidations.DoValidationAndErrorChecks(calculationSetup.design, calculationSetup.force, result);
+                    SendCalculationResult(calculationSetup.design, calculationSetup.force, result);
                 }
                 catch (Exception ex)
                 {

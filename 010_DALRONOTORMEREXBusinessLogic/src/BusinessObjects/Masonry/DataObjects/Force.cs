@@ -802,7 +802,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
             List<PointXY> C0_R = ForcesUtility.RotateCoordinates(temporary.ACoordinates, TH);
             PointXY C_SUM = ForcesUtility.ComputeCentroid(C0_R);
             PointXY SX_SUM = ForcesUtility.ComputeInertias(C0_R, C_SUM);
-            Dictionary<string, PointXY> xx = ForcesUtility.ComputeLimits(C0_R, false);
+            Dictionary<string, PointXY> limits = ForcesUtility.ComputeLimits(C0_R, false);
             PointXY CMOMENTS = ForcesUtility.RotateMoments(temporary.Mxx, temporary.Myy, TH);
             double f = 0;
             if (SX_SUM.X != 0)
@@ -811,8 +811,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
                 f = (CMOMENTS.X + temporary.Nzz * C_SUM.Y) / SX_SUM.X;
             }
 
-            double SX_Max = -temporary.Nzz / temporary.ACoordinates.Count - f * xx["Max"].Y;
-            double SX_Min = -temporary.Nzz / temporary.ACoordinates.Count - f * xx["Min"].Y;
+            double SX_Max = -temporary.Nzz / temporary.ACoordinates.Count - f * limits["Max"].Y;
+            double SX_Min = -temporary.Nzz / temporary.ACoordinates.Count - f * limits["Min"].Y;
 
             // Newton iteration on (TH, SX_Max, SX_Min) until all three equilibrium residuals
             // (force, Mx, My) are within Tolerance. The 10 s token bounds the loop.
@@ -827,11 +827,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
                     List<PointXY> g = temporary.ACoordinates != null? ForcesUtility.RotateCoordinates(temporary.ACoordinates, TH) : new List<PointXY>();
                     C_SUM = ForcesUtility.ComputeCentroid(g);
                     List<PointXY> C_COORDINATES = ForcesUtility.TranslateCoordinates(g, C_SUM);
-                    xx = ForcesUtility.ComputeLimits(C_COORDINATES, false);
+                    limits = ForcesUtility.ComputeLimits(C_COORDINATES, false);
                     double N;
                     foreach (PointXY P in C_COORDINATES)
                     {
-                        if (xx["Max"].Y == 0 && xx["Min"].Y == 0)
+                        if (limits["Max"].Y == 0 && limits["Min"].Y == 0)
                         {
                             N = SX_Max;
                         }
@@ -840,7 +840,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
                             // Anchor force is interpolated linearly between SX_Max at the rotated
                             // Max Y and SX_Min at Min Y. When all anchors share one Y, the zero
                             // span would divide by zero, so SX_Max is used.
-                            N = ((xx["Max"].Y - P.Y) / (xx["Max"].Y - xx["Min"].Y)) * (SX_Max - SX_Min) + SX_Min;
+                            N = ((limits["Max"].Y - P.Y) / (limits["Max"].Y - limits["Min"].Y)) * (SX_Max - SX_Min) + SX_Min;
                         }
                         temporary.Nz.Add(N);
                         if (N >= 0)
@@ -928,7 +928,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
             List<PointXY> C0_R = temporary.ACoordinates != null? ForcesUtility.RotateCoordinates(temporary.ACoordinates, TH) : new List<PointXY>();
             PointXY C_SUM = ForcesUtility.ComputeCentroid(C0_R);
             PointXY SX_SUM = ForcesUtility.ComputeInertias(C0_R, C_SUM);
-            Dictionary<string, PointXY> xx = ForcesUtility.ComputeLimits(C0_R,false);
+            Dictionary<string, PointXY> limits = ForcesUtility.ComputeLimits(C0_R,false);
             PointXY CMOMENTS = ForcesUtility.TranslateMoments(ForcesUtility.RotateMoments(temporary.Mxx, temporary.Myy, TH), temporary.Nzz, C_SUM);
             double A = 0;
             if (SX_SUM.X != 0)
@@ -936,8 +936,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
                 A = CMOMENTS.X / SX_SUM.X;
             }
 
-            double SX_Max = -temporary.Nzz / temporary.ACoordinates.Count - A * xx["Max"].Y;
-            double SX_Min = -temporary.Nzz / temporary.ACoordinates.Count - A * xx["Min"].Y;
+            double SX_Max = -temporary.Nzz / temporary.ACoordinates.Count - A * limits["Max"].Y;
+            double SX_Min = -temporary.Nzz / temporary.ACoordinates.Count - A * limits["Min"].Y;
             // A negative starting minimum is moved into SX_Max and SX_Min is reset to 1. This
             // keeps both starting values positive, so the Stress > 0.01 guard lets the iteration
             // begin.
@@ -962,12 +962,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
                     List<PointXY> C0 = temporary.ACoordinates != null? ForcesUtility.RotateCoordinates(temporary.ACoordinates, TH) : new List<PointXY>();
                     C_SUM = ForcesUtility.ComputeCentroid(C0);
                     List<PointXY> G = ForcesUtility.TranslateCoordinates(C0, C_SUM);
-                    xx = ForcesUtility.ComputeLimits(G,false);
+                    limits = ForcesUtility.ComputeLimits(G,false);
 
                     double N;
                     foreach (PointXY P in G)
                     {
-                        N = xx["Max"].Y == 0 && xx["Min"].Y == 0 ? SX_Max : ((xx["Max"].Y - P.Y) / (xx["Max"].Y - xx["Min"].Y)) * (SX_Max - SX_Min) + SX_Min;
+                        N = limits["Max"].Y == 0 && limits["Min"].Y == 0 ? SX_Max : ((limits["Max"].Y - P.Y) / (limits["Max"].Y - limits["Min"].Y)) * (SX_Max - SX_Min) + SX_Min;
                         temporary.Force_N += N;
                         Force_N = temporary.Force_N;
                         temporary.Nz.Add(N);
@@ -1819,10 +1819,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
         private double[] OnlyCompression(double Theta, double Length, double Stress, Force.Temporary temporary)
         {
             List<PointXY> C_SUM_R = ForcesUtility.RotateCoordinates(temporary.BCoordinates, Theta);
-            Dictionary<string, PointXY> xx = ForcesUtility.ComputeLimits(C_SUM_R, false);
+            Dictionary<string, PointXY> limits = ForcesUtility.ComputeLimits(C_SUM_R, false);
             // Offset shifts the rotated plate so that its top fibre sits at Y = Length. Stress
             // then rises linearly from zero at Y = 0 with a slope of Stress/Length.
-            double Offset = Length - xx["Max"].Y;
+            double Offset = Length - limits["Max"].Y;
             double CS_Force = Stress / Length;
             Dictionary<string, double> On = ComputeCompressionSumsB(C_SUM_R, CS_Force, Offset);
 
@@ -1846,17 +1846,17 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
             PointXY CMOMENTS = ForcesUtility.RotateMoments(temporary.Mxx, temporary.Myy, Theta);
             List<PointXY> C_COORDINATES = ForcesUtility.TranslateCoordinates(C_SUM_R, C_SUM);
             PointXY C_MOMENTS = ForcesUtility.TranslateMoments(CMOMENTS, temporary.Nzz, C_SUM);
-            Dictionary<string, PointXY> xx = ForcesUtility.ComputeLimits(C_COORDINATES,false);
+            Dictionary<string, PointXY> limits = ForcesUtility.ComputeLimits(C_COORDINATES,false);
             double A2 = 0, B2 = 0, C2 = 0, N;
             foreach (PointXY P in C_COORDINATES)
             {
-                if (xx["Max"].Y == 0 && xx["Min"].Y == 0)
+                if (limits["Max"].Y == 0 && limits["Min"].Y == 0)
                 {
                     N = Max_T;
                 }
                 else
                 {
-                    N = ((xx["Max"].Y - P.Y) / (xx["Max"].Y - xx["Min"].Y)) * (Max_T - Min_T) + Min_T;
+                    N = ((limits["Max"].Y - P.Y) / (limits["Max"].Y - limits["Min"].Y)) * (Max_T - Min_T) + Min_T;
                 }
                 A2 += N;
                 B2 += N * P.X;
@@ -1879,18 +1879,18 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
         {
             //Calculate Rotated Geometry of the BasePlate Pattern and Max/Min Stress Profile for Rotation and Translation
             List<PointXY> C_SUM_R = ForcesUtility.RotateCoordinates(temporary.BCoordinates, Theta);
-            Dictionary<string, PointXY> xx = ForcesUtility.ComputeLimits(C_SUM_R, false);
-            double MaxBF = xx["Max"].Y - xx["Min"].Y;                                       // BC MAX 
+            Dictionary<string, PointXY> limits = ForcesUtility.ComputeLimits(C_SUM_R, false);
+            double MaxBF = limits["Max"].Y - limits["Min"].Y;                                       // BC MAX 
             double Offset = 0;
 
             // The offset is only applied while the compressed length stays within the plate
             // extent. Beyond that the whole plate is in bearing and Offset stays 0.
-            if (Length <= MaxBF) { Offset = Length - xx["Max"].Y; }// BC MAX
+            if (Length <= MaxBF) { Offset = Length - limits["Max"].Y; }// BC MAX
             List<PointXY> OUTERLOOP = new List<PointXY>();  
             foreach (PointXY PT in C_SUM_R)
             {
                 double X = PT.X;
-                double Y = PT.Y + Length - xx["Max"].Y;
+                double Y = PT.Y + Length - limits["Max"].Y;
                 PointXY P0 = new PointXY(X, Y);
                 OUTERLOOP.Add(P0);
             }
@@ -1903,7 +1903,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
             // A2 is the distance from the lowest rotated anchor to the neutral axis. Anchors below
             // the axis, where the shifted Y <= 0, take tension in proportion to their distance,
             // through the transformed steel area.
-            double A2 = xx["Max"].Y - cx["Min"].Y - Length;
+            double A2 = limits["Max"].Y - cx["Min"].Y - Length;
             List<PointXY> ANCHORNEW = new List<PointXY>();
             foreach(PointXY P0 in AC_ROTATED_F)
             {

@@ -2327,11 +2327,11 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019
                         // example, anchors at 0 and 6 in carrying 1 and 3 kip give c = 3 in, e =
                         // 18 / 4 = 4.5 in and e'V = -1.5 in.
                         Force vtotal = loadAnchors.Aggregate(Force.Zero, (t, a) => { return t + a.Item2; });
-                        Length xx = loadAnchors.Aggregate(Length.Zero, (t, a) => { return t + a.Item1; });
+                        Length xtotal = loadAnchors.Aggregate(Length.Zero, (t, a) => { return t + a.Item1; });
                         // Length times Force is a Torque in UnitsNet, so dividing it by a Force
                         // gives back a Length.
                         Torque mv = loadAnchors.Aggregate(Torque.Zero, (t, a) => { return t + a.Item1 * a.Item2; });
-                        c = xx / (double)loadAnchors.Count;
+                        c = xtotal / (double)loadAnchors.Count;
                         e = mv / vtotal;
                     }
                     string extension = string.Empty;

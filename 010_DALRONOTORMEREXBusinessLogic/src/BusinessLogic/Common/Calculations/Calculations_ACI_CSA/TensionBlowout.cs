@@ -492,7 +492,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 ArrayResults.Add(0.0);
             }
 
-            double dummy = 0.0;
+            double tensionDemand = 0.0;
             double Sum_CrackTension = 0.0;
             double sum_nz = 0.0;
 
@@ -532,14 +532,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                         // stays 0 and the ratio below becomes NaN or infinity.
                         Sum_CrackTension = Blowout_Strength_Group;
 
-                        // dummy adds the running sum_nz each time, not just this leader's force.
-                        // For example, leaders with Nz of 2 and 3 give dummy = 2 + (2 + 3) = 7.
-                        dummy = dummy + sum_nz;
+                        // tensionDemand adds the running sum_nz each time, not just this leader's force.
+                        // For example, leaders with Nz of 2 and 3 give tensionDemand = 2 + (2 + 3) = 7.
+                        tensionDemand = tensionDemand + sum_nz;
                     }
                 }
             }
-            ArrayResults[0] = dummy / Sum_CrackTension;
-            ArrayResults[1] = dummy;
+            ArrayResults[0] = tensionDemand / Sum_CrackTension;
+            ArrayResults[1] = tensionDemand;
             ArrayResults[2] = Sum_CrackTension;
             ArrayResults[3] = NominalBlowout;
 

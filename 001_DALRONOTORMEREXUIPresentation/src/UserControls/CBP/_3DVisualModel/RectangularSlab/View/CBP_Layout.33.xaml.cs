@@ -45,7 +45,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                 // The X axis runs from the origin to XMaxDistance plus DimensionCorrectionFactor2,
                 // then is moved to ProfileEccentricity, so all three axes start at the same
                 // eccentric point.
-                var xx = new devDept.Eyeshot.Entities.Line(xPlane, new Point3D(0, 0, 0), new Point3D(XMaxDistance + DimensionCorrectionFactor2, 0, 0))
+                var xAxisLine = new devDept.Eyeshot.Entities.Line(xPlane, new Point3D(0, 0, 0), new Point3D(XMaxDistance + DimensionCorrectionFactor2, 0, 0))
                 {
                     LineTypeMethod = colorMethodType.byLayer,
                     LineWeight = LineThickness,
@@ -54,42 +54,42 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                 };
                 // Translate after building the line in plane space; translating first would leave
                 // the axis at the origin.
-                xx.Translate(ProfileEccentricity.X, ProfileEccentricity.Y, ProfileEccentricity.Z);
-                ViewportLayout_CBP.Entities.Add(xx, "Default", BlackColor);
+                xAxisLine.Translate(ProfileEccentricity.X, ProfileEccentricity.Y, ProfileEccentricity.Z);
+                ViewportLayout_CBP.Entities.Add(xAxisLine, "Default", BlackColor);
                 //Keep Entities in a separate list so I can refer to it for translations when needed.
-                AxisForceMomentEntityList.Add(xx);
+                AxisForceMomentEntityList.Add(xAxisLine);
 
                 //Y Axis   
                 //Must match Plane to positive Y direction
                 xPlane.Rotate(-Math.PI / 2, Vector3D.AxisY, new Point3D(0, 0, 0));
                 // The plane is now rotated so its local X points along world Y; this axis is only
                 // ProfileEccentricity.Z plus 5 ScaleFactor long.
-                var yy = new devDept.Eyeshot.Entities.Line(xPlane, new Point3D(0, 0, 0), new Point3D(ProfileEccentricity.Z + 5 * ScaleFactor, 0, 0))
+                var yAxisLine = new devDept.Eyeshot.Entities.Line(xPlane, new Point3D(0, 0, 0), new Point3D(ProfileEccentricity.Z + 5 * ScaleFactor, 0, 0))
                 {
                     LineTypeMethod = colorMethodType.byLayer,
                     LineWeight = LineThickness,
                     LineTypeName = "DottedLine",
                     Selectable = false
                 };
-                yy.Translate(ProfileEccentricity.X, ProfileEccentricity.Y, ProfileEccentricity.Z);
-                ViewportLayout_CBP.Entities.Add(yy, "Default", BlackColor);
-                AxisForceMomentEntityList.Add(yy);
+                yAxisLine.Translate(ProfileEccentricity.X, ProfileEccentricity.Y, ProfileEccentricity.Z);
+                ViewportLayout_CBP.Entities.Add(yAxisLine, "Default", BlackColor);
+                AxisForceMomentEntityList.Add(yAxisLine);
 
                 //Z Axis
                 //Must match Plane to positive Z direction
                 xPlane.Rotate(-Math.PI / 2, Vector3D.AxisX, new Point3D(0, 0, 0));
                 // A second rotation turns the same plane so its local X points along world Z; the
                 // rotations add up, so their order must stay as it is.
-                var zz = new devDept.Eyeshot.Entities.Line(xPlane, new Point3D(0, 0, 0), new Point3D(YMaxDistance + 2 * ScaleFactor, 0, 0))
+                var zAxisLine = new devDept.Eyeshot.Entities.Line(xPlane, new Point3D(0, 0, 0), new Point3D(YMaxDistance + 2 * ScaleFactor, 0, 0))
                 {
                     LineTypeMethod = colorMethodType.byLayer,
                     LineWeight = LineThickness,
                     LineTypeName = "DottedLine",
                     Selectable = false
                 };
-                zz.Translate(ProfileEccentricity.X, ProfileEccentricity.Y, ProfileEccentricity.Z);
-                ViewportLayout_CBP.Entities.Add(zz, "Default", BlackColor);
-                AxisForceMomentEntityList.Add(zz);
+                zAxisLine.Translate(ProfileEccentricity.X, ProfileEccentricity.Y, ProfileEccentricity.Z);
+                ViewportLayout_CBP.Entities.Add(zAxisLine, "Default", BlackColor);
+                AxisForceMomentEntityList.Add(zAxisLine);
                 #endregion
             }
             catch (devDept.EyeshotException ex)

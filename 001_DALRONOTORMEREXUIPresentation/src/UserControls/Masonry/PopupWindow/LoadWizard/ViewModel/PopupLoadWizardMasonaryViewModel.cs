@@ -409,8 +409,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                         // exception is logged below.
                         if (!isSelected)
                         {
-                            var test = selectedLoadValues.LoadDefinition.Split(' ');
-                            var output = UserLoadWizardLoadCombinations.ElementAt<LoadWizardModel>(Utilities.ToInt(test[2]));
+                            var definitionWords = selectedLoadValues.LoadDefinition.Split(' ');
+                            var output = UserLoadWizardLoadCombinations.ElementAt<LoadWizardModel>(Utilities.ToInt(definitionWords[2]));
                             output.IsSelected = true;
                         }
                         break;
@@ -472,8 +472,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                             // The third space-separated word of the definition is used as the
                             // index; the default "D,1" text has no spaces, so that index lookup
                             // throws for it and the exception is logged.
-                            var test = selectedLoadValues.LoadDefinition.Split(' ');
-                            var output = CustomLoadWizardLoadCombinations.ElementAt<LoadWizardModel>(Utilities.ToInt(test[2]));
+                            var definitionWords = selectedLoadValues.LoadDefinition.Split(' ');
+                            var output = CustomLoadWizardLoadCombinations.ElementAt<LoadWizardModel>(Utilities.ToInt(definitionWords[2]));
                             output.IsSelected = true;
                         }
                         break;

@@ -646,11 +646,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                                 this.SelectedHnom = Hnoms.FirstOrDefault(x => x.Value == previousSelectedHnom.Value);
                                 if (this.SelectedHnom is null)
                                 {
-                                    var t1 = new DynamicUnitsConversions();
+                                    var conversions = new DynamicUnitsConversions();
                                     // When the previous value is not found, it is converted to the
                                     // current length unit and tried again. This covers a unit
                                     // switch between the two lists.
-                                    var previousValueTemp = Convert.ToDouble(t1.Conversion3D(previousSelectedHnom.Value.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Length));
+                                    var previousValueTemp = Convert.ToDouble(conversions.Conversion3D(previousSelectedHnom.Value.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Length));
                                     this.SelectedHnom = Hnoms.FirstOrDefault(x => x.Value == previousValueTemp);
                                     if (this.SelectedHnom is null)
                                     {
@@ -774,8 +774,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                                 this.SelectedHnom = Hnoms.FirstOrDefault(x => x.Value == previousSelectedHnom.Value);
                                 if (this.SelectedHnom is null) 
                                 {
-                                    var t1 = new DynamicUnitsConversions();
-                                    var previousValueTemp = Convert.ToDouble(t1.Conversion3D(previousSelectedHnom.Value.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Length));
+                                    var conversions = new DynamicUnitsConversions();
+                                    var previousValueTemp = Convert.ToDouble(conversions.Conversion3D(previousSelectedHnom.Value.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Length));
                                     this.SelectedHnom = Hnoms.FirstOrDefault(x => x.Value == previousValueTemp);
                                     if (this.SelectedHnom is null) 
                                     {
@@ -890,8 +890,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                                 this.SelectedHnom = Hnoms.FirstOrDefault(x => x.Value == previousSelectedHnom.Value);
                                 if (this.SelectedHnom is null)
                                 {  
-                            var t1 = new DynamicUnitsConversions();
-                            var previousValueTemp = Convert.ToDouble(t1.Conversion3D(previousSelectedHnom.Value.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Length));
+                            var conversions = new DynamicUnitsConversions();
+                            var previousValueTemp = Convert.ToDouble(conversions.Conversion3D(previousSelectedHnom.Value.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Length));
                             this.SelectedHnom = Hnoms.FirstOrDefault(x => x.Value == previousValueTemp);
                                     if (this.SelectedHnom is null)
                                     {
@@ -996,8 +996,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                             this.SelectedHnom = Hnoms.FirstOrDefault(x => x.Value == previousSelectedHnom.Value);
                             if (this.SelectedHnom is null)
                             {  
-                              var t1 = new DynamicUnitsConversions();
-                              var previousValueTemp = Convert.ToDouble(t1.Conversion3D(previousSelectedHnom.Value.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Length));
+                              var conversions = new DynamicUnitsConversions();
+                              var previousValueTemp = Convert.ToDouble(conversions.Conversion3D(previousSelectedHnom.Value.ToString(), BusinessObjects.QuantityAttribute.QuantityType.Length));
                               this.SelectedHnom = Hnoms.FirstOrDefault(x => x.Value == previousValueTemp);
                               if (this.SelectedHnom is null)
                               {
