@@ -163,7 +163,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                         var futa = design.Anchor.Attributes.MaterialUltimate / 1000;
                         var fya = design.Anchor.Attributes.MaterialYield;
 
-                        VarK7BONew = GeneralRequirements.CENSelectK7((bool)bbrittle);
+                        VarK7BONew = GeneralRequirements.CENSelectK7(bbrittle);
                         VarStrengthNominalBONew = GeneralRequirements.CENComputeV0RKSteel(GeneralRequirements.CENSelectK6(futa), AseV, futa, 1);
                         VarArgammaVSteelBONew = GeneralRequirements.CENComputeGammaMsV(futa, fya);
                     }

@@ -534,7 +534,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.Product
                 if (value != dispDlsN)
                 {
 
-                    if ((int)Globals.Default.ToCurrentDesignUnit == 2)
+                    if (Globals.Default.ToCurrentDesignUnit == 2)
                     {
                         dispDlsN = Math.Round(value, 3);
 
@@ -564,7 +564,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.Product
                 if (value != dispDlsV)
                 {
 
-                    if ((int)Globals.Default.ToCurrentDesignUnit == 2)
+                    if (Globals.Default.ToCurrentDesignUnit == 2)
                     {
                         dispDlsV = Math.Round(value, 3);
 

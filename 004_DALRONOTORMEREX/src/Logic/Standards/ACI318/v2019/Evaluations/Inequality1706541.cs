@@ -47,8 +47,8 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
             // Both lengths are shown in the short-length unit and precision, so the two sides of
             // the inequality read in the same unit.
             string[] s = new string[2];
-            s[0] = ((UnitsNet.Length)Camin.Value.ToUnit(units.MeasureShortLength)).ToString(units.PrecisionShortLength);
-            s[1] = ((UnitsNet.Length)CNa.Value.ToUnit(units.MeasureShortLength)).ToString(units.PrecisionShortLength);
+            s[0] = Camin.Value.ToUnit(units.MeasureShortLength).ToString(units.PrecisionShortLength);
+            s[1] = CNa.Value.ToUnit(units.MeasureShortLength).ToString(units.PrecisionShortLength);
 
             return Formula(s);
         }

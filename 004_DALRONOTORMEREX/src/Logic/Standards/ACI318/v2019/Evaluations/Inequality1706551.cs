@@ -47,8 +47,8 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
             string[] s = new string[2];
             // Both values use the short-length unit and precision, so the rendered comparison is
             // in one consistent unit.
-            s[0] = ((UnitsNet.Length)Camin.Value.ToUnit(units.MeasureShortLength)).ToString(units.PrecisionShortLength);
-            s[1] = ((UnitsNet.Length)Cac.Value.ToUnit(units.MeasureShortLength)).ToString(units.PrecisionShortLength);
+            s[0] = Camin.Value.ToUnit(units.MeasureShortLength).ToString(units.PrecisionShortLength);
+            s[1] = Cac.Value.ToUnit(units.MeasureShortLength).ToString(units.PrecisionShortLength);
 
             return Formula(s);
         }

@@ -67,9 +67,9 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
         {
             string[] s = new string[4];
 
-            s[0] = ((UnitsNet.Pressure)FutaInput.Value.ToUnit(units.MeasurePressure)).ToString();
-            s[1] = ((UnitsNet.Pressure)FutaLimitA.ToUnit(units.MeasurePressure)).ToString();
-            s[2] = ((UnitsNet.Pressure)FutaLimitB.ToUnit(units.MeasurePressure)).ToString();
+            s[0] = FutaInput.Value.ToUnit(units.MeasurePressure).ToString();
+            s[1] = FutaLimitA.ToUnit(units.MeasurePressure).ToString();
+            s[2] = FutaLimitB.ToUnit(units.MeasurePressure).ToString();
             s[3] = html ? Futa.NotationHTML : Futa.Notation;
 
             return Formula(s);

@@ -38,8 +38,8 @@ public class Inequality170731 : TInequalityCheckGTE<UnitsNet.Length>
         string[] s = new string[2];
         // The short-length unit is used, but no precision is set, so the default Length formatting
         // applies.
-        s[0] = ((UnitsNet.Length)Hef.Value.ToUnit(units.MeasureShortLength)).ToString();
-        s[1] = ((UnitsNet.Length)Val.Value.ToUnit(units.MeasureShortLength)).ToString();
+        s[0] = Hef.Value.ToUnit(units.MeasureShortLength).ToString();
+        s[1] = Val.Value.ToUnit(units.MeasureShortLength).ToString();
         return Formula(s);
     }
 

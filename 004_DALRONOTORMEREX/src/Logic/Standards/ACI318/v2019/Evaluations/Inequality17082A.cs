@@ -90,11 +90,11 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
         public override string DisplayWithValues(TDesignUnits units, bool html = false)
         {
             string[] s = new string[3];
-            s[0] = ((UnitsNet.Force)Nua.Value.ToUnit(units.MeasureForce)).ToString(units.PrecisionForce);
+            s[0] = Nua.Value.ToUnit(units.MeasureForce).ToString(units.PrecisionForce);
             // Phi is printed with default formatting, unlike the forces, which use the force
             // precision.
             s[1] = Phi.Value.ToString();
-            s[2] = ((UnitsNet.Force)Nn.Value.ToUnit(units.MeasureForce)).ToString(units.PrecisionForce);
+            s[2] = Nn.Value.ToUnit(units.MeasureForce).ToString(units.PrecisionForce);
             return Formula(s);
         }
 

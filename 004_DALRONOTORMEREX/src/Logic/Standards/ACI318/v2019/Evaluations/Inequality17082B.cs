@@ -86,10 +86,10 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
         public override string DisplayWithValues(TDesignUnits units, bool html = false)
         {
             string[] s = new string[3];
-            s[0] = ((UnitsNet.Force)Vua.Value.ToUnit(units.MeasureForce)).ToString(units.PrecisionForce);
+            s[0] = Vua.Value.ToUnit(units.MeasureForce).ToString(units.PrecisionForce);
             // Phi uses the factor precision here.
             s[1] = Phi.Value.ToString(units.PrecisionFactor);
-            s[2] = ((UnitsNet.Force)Vn.Value.ToUnit(units.MeasureForce)).ToString(units.PrecisionForce);
+            s[2] = Vn.Value.ToUnit(units.MeasureForce).ToString(units.PrecisionForce);
             return Formula(s);
         }
 

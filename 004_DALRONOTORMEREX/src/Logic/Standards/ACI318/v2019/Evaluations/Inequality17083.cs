@@ -105,10 +105,10 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
         public override string DisplayWithValues(TDesignUnits units, bool html = false)
         {
             string[] s = new string[4];
-            s[0] = ((UnitsNet.Force)Nua.Value.ToUnit(units.MeasureForce)).ToString(units.PrecisionForce);
-            s[1] = ((UnitsNet.Force)Nn.Value.ToUnit(units.MeasureForce)).ToString(units.PrecisionForce);
-            s[2] = ((UnitsNet.Force)Vua.Value.ToUnit(units.MeasureForce)).ToString(units.PrecisionForce);
-            s[3] = ((UnitsNet.Force)Vn.Value.ToUnit(units.MeasureForce)).ToString(units.PrecisionForce);
+            s[0] = Nua.Value.ToUnit(units.MeasureForce).ToString(units.PrecisionForce);
+            s[1] = Nn.Value.ToUnit(units.MeasureForce).ToString(units.PrecisionForce);
+            s[2] = Vua.Value.ToUnit(units.MeasureForce).ToString(units.PrecisionForce);
+            s[3] = Vn.Value.ToUnit(units.MeasureForce).ToString(units.PrecisionForce);
             return Formula(s);
         }
 

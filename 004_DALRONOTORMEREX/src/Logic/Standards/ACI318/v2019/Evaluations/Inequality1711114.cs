@@ -52,10 +52,10 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
         {
             string[] s = new string[4];
             s[0] = Phi.Value.ToString(units.PrecisionFactor);
-            s[1] = ((UnitsNet.Force)Vbrgsl.Value.ToUnit(units.MeasureForce)).ToString(units.PrecisionForce);
+            s[1] = Vbrgsl.Value.ToUnit(units.MeasureForce).ToString(units.PrecisionForce);
             // The comparison symbol is passed in as a value, so Formula only joins its parts.
             s[2] = Symbol;
-            s[3] = ((UnitsNet.Force)Vu.Value.ToUnit(units.MeasureForce)).ToString(units.PrecisionForce);
+            s[3] = Vu.Value.ToUnit(units.MeasureForce).ToString(units.PrecisionForce);
 
             return Formula(s);
         }

@@ -52,9 +52,9 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
         {
             string[] s = new string[4];
             s[0] = Phi.Value.ToString(units.PrecisionFactor);
-            s[1] = ((UnitsNet.Force)Vcbsl.Value.ToUnit(units.MeasureForce)).ToString(units.PrecisionForce);
+            s[1] = Vcbsl.Value.ToUnit(units.MeasureForce).ToString(units.PrecisionForce);
             s[2] = Symbol;
-            s[3] = ((UnitsNet.Force)Vu.Value.ToUnit(units.MeasureForce)).ToString(units.PrecisionForce);
+            s[3] = Vu.Value.ToUnit(units.MeasureForce).ToString(units.PrecisionForce);
 
             return Formula(s);
         }
