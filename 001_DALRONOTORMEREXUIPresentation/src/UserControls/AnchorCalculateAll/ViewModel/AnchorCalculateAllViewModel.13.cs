@@ -201,7 +201,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             WasherFamilyID = item.WasherFamilyID != null ? (int)item.WasherFamilyID : 0
                         }));
                         // The catalogue's rows in a metric design's units, as the slab's calculate all takes them.
-                        if (Globals.Default.CurrentDesignUnit == 2)
+                        if (Globals.Default.CurrentDesignUnit == (int)DesignUnit.METRIC)
                         {
                             foreach (var row in additionalPropertiesForMechanicalAnchors)
                             {

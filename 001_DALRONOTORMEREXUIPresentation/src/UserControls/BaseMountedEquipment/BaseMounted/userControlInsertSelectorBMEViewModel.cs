@@ -351,13 +351,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
             // Recalculation runs only when a size, a material and the matching additional-property
             // set all exist. The two branches differ only in which property set they require, so a
             // material change before the set is chosen does nothing.
-            if (_selectedAnchorSize != null && _selectedAnchorSize.AnchorGroupId == 3
+            if (_selectedAnchorSize != null && _selectedAnchorSize.AnchorGroupId == (int)AnchorGroup.CastInPlaceBolt
             && SelectedInsertMaterialType != null && _selectedAnchorSize.ConnectionStyleID == 2 &&
                 _selectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForCastInPlaceAnchors != null)
             {
                 BaseMounted.Instance.CalculateBaseMounted();
             }
-            else if (_selectedAnchorSize != null && _selectedAnchorSize.AnchorGroupId == 1
+            else if (_selectedAnchorSize != null && _selectedAnchorSize.AnchorGroupId == (int)AnchorGroup.MechanicalAnchor
                 && SelectedInsertMaterialType != null && _selectedAnchorSize.ConnectionStyleID == 2 &&
                 _selectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors != null)
             {
@@ -729,7 +729,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                                     // The anchor tree's size is used only for group 2, or for
                                     // group 1 with the fixed-to-structure style. Other groups fall
                                     // through to the previous pick or to the first size.
-                                    if (_activeAnchorFromAnchorTree.AnchorGroupId == 2 || (_activeAnchorFromAnchorTree.AnchorGroupId == 1 && _activeAnchorFromAnchorTree.ConnectionStyleId == (int)ConnectionStyleTypes.FixedToStructureByMechanicalAnchors))
+                                    if (_activeAnchorFromAnchorTree.AnchorGroupId == (int)AnchorGroup.AdhesiveAnchor || (_activeAnchorFromAnchorTree.AnchorGroupId == (int)AnchorGroup.MechanicalAnchor && _activeAnchorFromAnchorTree.ConnectionStyleId == (int)ConnectionStyleTypes.FixedToStructureByMechanicalAnchors))
                                     {
                                         SelectedInsertSize = InsertSizes.FirstOrDefault(x => x.DisplayNominalDiameter == _activeAnchorFromAnchorTree.AnchorDisplaySize);
                                         return;
@@ -838,7 +838,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     previousSelectedHnom = null!;
                 }
                 // A logic from further down, in which the selected material from above is sent to nvi, (to make the selected material available and flowing in the nvi document).
-                if (_selectedAnchorSize != null && _selectedAnchorSize.AnchorGroupId == 2)
+                if (_selectedAnchorSize != null && _selectedAnchorSize.AnchorGroupId == (int)AnchorGroup.AdhesiveAnchor)
                 {
 
                     if (value != null)
@@ -871,7 +871,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                         Messenger.Default.Send<ObservableCollection<InsertSizeAdditionalPropertiesForAdhesiveAnchors>>(null);
                     }
                 }
-                else if (_selectedAnchorFamily != null && _selectedAnchorFamily.AnchorGroupId == 3)
+                else if (_selectedAnchorFamily != null && _selectedAnchorFamily.AnchorGroupId == (int)AnchorGroup.CastInPlaceBolt)
                 {
                     // Load AdditionalProperties InsertSizeAdditional_... so that view is populated
                     //A logic from further down, in which the selected material from above is sent to nvi, (to make the selected material available and flowing in the nvi document).
@@ -994,7 +994,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                                 // the fixed-to-structure style, and for the four cast-in-place
                                 // bolt families. It is matched by steel id first and then by
                                 // product name.
-                                if (_activeAnchorFromAnchorTree.AnchorGroupId == 2 || _activeAnchorFromAnchorTree.AnchorGroupId == 1 && _activeAnchorFromAnchorTree.ConnectionStyleId == (int)ConnectionStyleTypes.FixedToStructureByMechanicalAnchors ||
+                                if (_activeAnchorFromAnchorTree.AnchorGroupId == (int)AnchorGroup.AdhesiveAnchor || _activeAnchorFromAnchorTree.AnchorGroupId == (int)AnchorGroup.MechanicalAnchor && _activeAnchorFromAnchorTree.ConnectionStyleId == (int)ConnectionStyleTypes.FixedToStructureByMechanicalAnchors ||
                                     (_activeAnchorFromAnchorTree.AnchorGroupId == (int)AnchorGroup.CastInPlaceBolt && (_activeAnchorFromAnchorTree.AnchorFamilyId == (int)CastInPlaceBoltFamilies.UntorqueControlledExpansionAnchorBolt ||
                                     _activeAnchorFromAnchorTree.AnchorFamilyId == (int)CastInPlaceBoltFamilies.CastInPlaceAnchorBolt ||
                                     _activeAnchorFromAnchorTree.AnchorFamilyId == (int)CastInPlaceBoltFamilies.HeadedStud ||

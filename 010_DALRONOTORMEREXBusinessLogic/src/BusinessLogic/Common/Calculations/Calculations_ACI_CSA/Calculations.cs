@@ -132,7 +132,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                         }
                         // Group 2 anchors are checked for bond, both short-term and sustained, in
                         // place of pullout.
-                        if (design.Anchor.Classification.AnchorGroupId != 2)
+                        if (design.Anchor.Classification.AnchorGroupId != (int)AnchorGroupEnumns.Group2)
                         {
                             result.Tension.Pullout = new TensionPullout(design, force).result;
                         }
@@ -188,7 +188,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                         }
                         // For group 2 anchors the bond result used by pryout is worked out first,
                         // before the pryout check.
-                        if (design.Anchor.Classification.AnchorGroupId == 2)
+                        if (design.Anchor.Classification.AnchorGroupId == (int)AnchorGroupEnumns.Group2)
                         {
                             result.Tension.BondPryout = new TensionBondToCalculatePryout(design, force, false).result;
                         }
@@ -204,7 +204,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                     if (result.Tension.Steel.Demand > 0)
                     {
                         result.Tension.Steel = new TensionSteel(design, force).result;
-                        if (design.Anchor.Classification.AnchorGroupId == 3)
+                        if (design.Anchor.Classification.AnchorGroupId == (int)AnchorGroupEnumns.Group3)
                         {
                             result.Tension.Breakout = new TensionBreakout(design, force).result;
                         }
@@ -512,7 +512,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 }
 
                 double diameter = 0;
-                if (design.Anchor.Classification.AnchorGroupId == 1)
+                if (design.Anchor.Classification.AnchorGroupId == (int)AnchorGroupEnumns.Group1)
                 {
                     // Wood and lag screws use the nominal diameter; every other anchor uses the
                     // diameter from GetDiameter.
