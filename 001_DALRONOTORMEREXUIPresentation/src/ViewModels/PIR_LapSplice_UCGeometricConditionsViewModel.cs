@@ -188,23 +188,17 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
 
                         // The value is read from the field rather than the property, so the getter
                         // is not involved and the value is written back unchanged.
-                        var temp = this._bmEndCover;
-                        this.BMEndCover = temp;
+                        this.BMEndCover = this._bmEndCover;
 
-                        var temp2 = this._pibEdgeDistance;
-                        this.PIBEdgeDistance = temp2;
+                        this.PIBEdgeDistance = this._pibEdgeDistance;
 
-                        var temp3 = this._pibSpacing;
-                        this.PIBSpacing = temp3;
+                        this.PIBSpacing = this._pibSpacing;
 
-                        var temp4 = this._pibSpacingPIToCI;
-                        this.PIBSpacingPIToCI = temp4;
+                        this.PIBSpacingPIToCI = this._pibSpacingPIToCI;
 
-                        var temp5 = this._cipbEdgeDistance;
-                        this.CIPBEdgeDistance = temp5;
+                        this.CIPBEdgeDistance = this._cipbEdgeDistance;
 
-                        var temp6 = this._cipbSpacing;
-                        this.CIPBSpacing = temp6;
+                        this.CIPBSpacing = this._cipbSpacing;
 
                         this.applicationLogger.DebugAsync("Language reload completed for PIR_LapSplice Geometric");
                         isLangChange = false;
