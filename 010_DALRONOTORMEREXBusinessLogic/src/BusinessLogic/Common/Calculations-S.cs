@@ -297,7 +297,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                 Vcbg[i] = Avc[i] / Avco[i] * PSI_EC_V[i] * PSI_ED_V[i] * PSI_C_V[i] * PSI_H_V[i] * Vb[i];//Vcbg
 
                 int anchorCategory = GetAnchorCategory(anchorForce);
-                PHI_V_Breakout = Calc_PHI_General((int)anchorCategory, "V", anchorForce);
+                PHI_V_Breakout = Calc_PHI_General(anchorCategory, "V", anchorForce);
                 PHI_Vcbg[i] = PHI_V_Breakout * Vcbg[i];
                 // If PHI_Vcbg is 0, this gives infinity or NaN instead of throwing. A NaN ratio
                 // makes the Max below keep the earlier value.
