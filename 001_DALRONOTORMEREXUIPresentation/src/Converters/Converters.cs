@@ -62,7 +62,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Converters
 
         /// <summary>
         /// Imperial gives ft, psf, mph or lbf. Metric gives m, Pa, m/s or kgf. Any other quantity
-        /// keeps "Inch", so UnitsNet is asked to convert that quantity from Inch to Inch.
+        /// keeps "Inch" for both units, so Convert leaves that quantity unconverted.
         /// </summary>
         string GetToUnitValue(QuantityAttribute.QuantityType quantityType)
         {
@@ -241,7 +241,8 @@ namespace DALRONO.TORMEREX.UIPresentation.Converters
                     double value2 = (double)value;
                     // The cast above is replaced here. The number always comes from theValue. For
                     // example, 10 ft to m gives 3.048, and 1 mph to m/s gives 0.44704.
-                    value2 = UnitsNet.UnitConverter.ConvertByName(System.Convert.ToDouble(theValue), quantityType.ToString(), fromUnitValue, toUnitValue);
+                    if (fromUnitValue != toUnitValue)
+                        value2 = UnitsNet.UnitConverter.ConvertByName(System.Convert.ToDouble(theValue), quantityType.ToString(), fromUnitValue, toUnitValue);
                     // A Length is rebuilt in the target unit only so UnitsNet formats it with its
                     // abbreviation, for example "3.048 m". Units other than Foot and Meter are
                     // labelled as inches.
@@ -311,8 +312,9 @@ namespace DALRONO.TORMEREX.UIPresentation.Converters
                 if (value is string text)
                 {
                     double convertedValue = System.Convert.ToDouble(text);
-                    convertedValue = UnitsNet.UnitConverter.ConvertByName(System.Convert.ToDouble(theValue), quantityType.ToString(), fromUnitValue, toUnitValue);
-                    double convertedLength = UnitsNet.UnitConverter.ConvertByName(System.Convert.ToDouble(theValue), quantityType.ToString(), fromUnitValue, toUnitValue);
+                    if (fromUnitValue != toUnitValue)
+                        convertedValue = UnitsNet.UnitConverter.ConvertByName(System.Convert.ToDouble(theValue), quantityType.ToString(), fromUnitValue, toUnitValue);
+                    double convertedLength = convertedValue;
                     // Temperature and Length are the only quantities formatted from text input.
                     // Any other quantity falls through to empty text.
                     if (quantityType == QuantityAttribute.QuantityType.Temperature)
@@ -334,11 +336,11 @@ namespace DALRONO.TORMEREX.UIPresentation.Converters
                         var lengthValue = Length.FromInches(convertedLength);
                         switch (toUnitValue)
                         {
-                            case nameof(LengthUnit.Inch):
-                                lengthValue = Length.FromInches(convertedLength);
+                            case nameof(LengthUnit.Foot):
+                                lengthValue = Length.FromFeet(convertedLength);
                                 break;
-                            case nameof(LengthUnit.Millimeter):
-                                lengthValue = Length.FromMillimeters(convertedLength);
+                            case nameof(LengthUnit.Meter):
+                                lengthValue = Length.FromMeters(convertedLength);
                                 break;
                         }
                         return lengthValue.ToString().Replace(",", string.Empty);
@@ -642,7 +644,9 @@ namespace DALRONO.TORMEREX.UIPresentation.Converters
 
             quantityType = GetQuantityTypeValue(this.BindableConverterParameter);
             toUnitValue = gmu.GetLengthMeasuringUnit(quantityType.ToString()+Globals.Default.ToCurrentDesignUnit.ToString());
-            // Converts from the display unit back to fromUnitValue as left by the last Convert.
+            if (string.IsNullOrEmpty(fromUnitValue)) { fromUnitValue = toUnitValue; }
+            // Converts from the display unit back to fromUnitValue as left by the last Convert,
+            // or to the display unit itself when no Convert has set it.
             return UnitsNet.UnitConverter.ConvertByName(System.Convert.ToDouble(value), quantityType.ToString(), toUnitValue, fromUnitValue);
         }
 
