@@ -21,7 +21,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Converters
             // A null parameter becomes an empty string.
             var enumString = parameter != null ? parameter.ToString() : string.Empty;
 
-            var removalList = new List<string>();
+            var removalList = new List<string>(enumString.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim()));
 
             var enumType = typeof(DesignPresets);
 
