@@ -46,7 +46,7 @@ namespace DALRONO.TORMEREX.Shared
             return ret;
         }
         /// <summary>
-        /// The base OnLostFocus is not called. Trimming means whitespace entered by paste cannot
+        /// The base OnLostFocus is called after trimming. Trimming means whitespace entered by paste cannot
         /// stay at the ends.
         /// </summary>
         protected override void OnLostFocus(RoutedEventArgs e)
@@ -61,7 +61,7 @@ namespace DALRONO.TORMEREX.Shared
             {
                 applicationLogger.ErrorAsync($"Exception in function " + nameof(OnLostFocus) + ":", ex);
             }
-
+            base.OnLostFocus(e);
         }
 
     }
