@@ -79,6 +79,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Reports
             set
             {
                 _fontSize = value;
+                _lastMeasuredText = null;
                 FontSizePropertyChanged();
             }
         }
@@ -210,6 +211,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Reports
             DoRecursiveOperation(operation, _textComponent, extent,
                 height, ref xLocation, ref elevation, ref lineNumber,
                 parameter);
+            TextSettings.FontSize = FontSize;
 
             // For example, two lines (max index 1) at height 20 with padding 5 and 5 give 50.
             _height = ((_maxLineNumber + 1) * height) + PaddingTop + PaddingBottom;
@@ -456,6 +458,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Reports
                     char c = text[i];
                     if (isInEscapeCharacter)
                     {
+                        isInEscapeCharacter = false;
                         continue;
                     }
 
@@ -616,7 +619,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Reports
             string text = Text1;
             if (Type == SpecialTextFormatting.SuperAndSubscirpt)
             {
-                text += Text1;
+                text += Text2;
             }
 
             foreach (string subText in SubComponents.Select(sub => sub.AsUnformatedText()))
