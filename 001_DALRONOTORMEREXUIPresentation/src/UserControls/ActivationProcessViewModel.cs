@@ -336,6 +336,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     Logger.ErrorAsync("IO error: " + ioEx.Message);
                     return;
                 }
+                catch (InvalidOperationException invEx)
+                {
+                    Logger.ErrorAsync("Language settings file could not be read: " + invEx.Message);
+                    return;
+                }
 
                 if (ObjLang != null && ObjLang.LanguageName != null)
                 {
