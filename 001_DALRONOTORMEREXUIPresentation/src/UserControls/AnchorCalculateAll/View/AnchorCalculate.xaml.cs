@@ -173,7 +173,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.View
                 {
                     int rowhandleFofItem = gridCalculateAll.GetRowHandleByVisibleIndex(item);
                     // To store selected anchor rowhandle
-                    if (((AnchorData)gridCalculateAll.GetRow(rowhandleFofItem)).IsChecked)
+                    if ((gridCalculateAll.GetRow(rowhandleFofItem) as AnchorData)?.IsChecked == true)
                     {
                         SelectedAnchorHandle = rowhandleFofItem;
                         ParrentRowHandle = gridCalculateAll.GetParentRowHandle(SelectedAnchorHandle);
@@ -362,14 +362,19 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.View
                             // Selecting the new view raises ComboBox_SelectionChanged, which
                             // applies the order just captured from the grid.
                             Preset_CB.SelectedItem = value;
+                            // The whole current list is stored where AnchorCalculateloadall reads it.
+                            new AnalyticsRepository().AddJsonData(JsonConvert.SerializeObject(PresetList), "AnchorsPresetView", "TORMEREX", "system");
                             XmlSerializer serializer = new XmlSerializer(typeof(ObservableCollection<ViewList>));
                             // The file is deleted and then written in full, so the file always
                             // holds the whole current list.
-                            File.Delete(xml);
-                            using (TextWriter writer = new StreamWriter(xml))
+                            if (!String.IsNullOrEmpty(xml))
                             {
-                                serializer.Serialize(writer, PresetList);
-                                writer.Flush();
+                                File.Delete(xml);
+                                using (TextWriter writer = new StreamWriter(xml))
+                                {
+                                    serializer.Serialize(writer, PresetList);
+                                    writer.Flush();
+                                }
                             }
                         }
                     }
@@ -445,6 +450,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.View
                 {
                     PresetList.Remove((ViewList)Preset_CB.SelectedItem); // To remove the selected view from the list
                 }
+                new AnalyticsRepository().AddJsonData(JsonConvert.SerializeObject(PresetList), "AnchorsPresetView", "TORMEREX", "system");
                 // To serialize into xml
                 XmlSerializer serializer = new XmlSerializer(typeof(ObservableCollection<ViewList>));
                 File.Delete(xml);
