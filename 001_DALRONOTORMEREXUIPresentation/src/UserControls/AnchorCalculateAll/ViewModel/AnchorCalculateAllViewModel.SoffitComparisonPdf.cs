@@ -39,14 +39,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
     {
         private void GeneratePDFforAnchorComparisonSODM(CompareAnchorResult compareAnchorResult)
         {
-            var listCachedReport = new List<CachedReportSource>();
+            var listCachedReport = new List<CachedReportSource>(new CachedReportSource[listSODM.Count]);
             var tasksAnchorCalculationSODMReport = Task.Factory.StartNew(() =>
             {
                 try
                 {
                     // Each member report is built on its own worker thread; only the shared list
                     // is touched under a lock. A member whose export options fail validation is
-                    // skipped, so the cached list can be shorter than listSODM.
+                    // skipped, so the cached list holds a null entry at that member's index.
                     Parallel.For(0, listSODM.Count, (int count) =>
                     {
                         var calculationSODM = listSODM[count];
@@ -77,11 +77,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
 
                                 source.CreateDocument();
 
-                                // List<T> is not thread-safe, so adds from the parallel iterations
+                                // List<T> is not thread-safe, so writes from the parallel iterations
                                 // are serialized here.
                                 lock (listCachedReport)
                                 {
-                                    listCachedReport.Add(source);
+                                    listCachedReport[count] = source;
                                 }
                             }
                         }
@@ -117,7 +117,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
 
                     using (var reportAnchorComparison = new CBPMultipleAnchorsCompareXtraReport(compareReportTable, comparedata, footerNotes))
                     {
-                        CreateObjectDataSource(compareAnchorResult.AnchorCompareResultObj);
+                        reportAnchorComparison.DataSource = CreateObjectDataSource(compareAnchorResult.AnchorCompareResultObj);
 
                         ConfigureWatermarkCompareReport(reportAnchorComparison);
 
@@ -147,19 +147,18 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
 
                             source.CreateDocument();
 
-                            // Member pages are appended in the order of listCachedReport, which is
-                            // the order the parallel loop finished, not list order; the index i is
-                            // also used to read listSODM, so a null entry there skips the page at
-                            // that position.
+                            // Member pages are appended in the order of listSODM, since each cached
+                            // source sits at its member's index; a null member or a skipped member
+                            // adds no pages.
                             for (int i = 0; i < listCachedReport.Count; i++)
                             {
                                 CachedReportSource caching = listCachedReport[i];
 
                                 var list = listSODM[i];
 
-                                if (list != null)
+                                if (list != null && caching != null)
                                 {
-                                    reportAnchorComparison.ModifyDocument(x => x.AddPages(listCachedReport[i].PrintingSystem.Pages));
+                                    source.ModifyDocument(x => x.AddPages(caching.PrintingSystem.Pages));
                                 }
                             }
 
