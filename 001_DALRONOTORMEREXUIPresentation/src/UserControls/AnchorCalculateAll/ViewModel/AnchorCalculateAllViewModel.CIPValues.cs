@@ -168,7 +168,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
 
 
 
-                                if (additionalPropertiesForCastInPlaceBoltAnchors != null)
+                                if (additionalPropertiesForCastInPlaceBoltAnchors != null && additionalPropertiesForCastInPlaceBoltAnchors.Count > 0)
                                 {
                                     // The catalogue's rows (in in., in2 and psi) in the design's units, converted as the single
                                     // design's loader converts the bolt's row.
@@ -517,7 +517,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
 
                                 #region CIP Anchors
 
-                                if (additionalPropertiesForCIPAnchors != null)
+                                if (additionalPropertiesForCIPAnchors != null && additionalPropertiesForCIPAnchors.Count > 0)
                                 {
                                     double SelectedHnom = 0;
 
@@ -528,18 +528,18 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                     SelectedHnom = additionalPropertiesForCIPAnchors.Select(x => x.EmbedmentNominal).FirstOrDefault();
 
                                     // The first pass keeps rows whose nominal embedment equals the
-                                    // value already stored on the row and whose Hmin is at least
-                                    // the slab thickness, then takes the largest Hmin among them.
+                                    // first row's and whose Hmin does not exceed the slab
+                                    // thickness, then takes the largest Hmin among them.
                                     // For example, with a 6.0 slab and rows with Hmin 5.0, 6.0 and
-                                    // 8.0, only 6.0 and 8.0 qualify, and 8.0 is chosen.
-                                    AnchorSizeAdditionalPropertiesForCastInPlaceAnchors selectedAnchor = additionalPropertiesForCIPAnchors.Where(t => t.EmbedmentNominal == dr.SelectedHnom && t.Hmin >= BaseMaterialThickness).OrderByDescending(X => X.Hmin).FirstOrDefault();
+                                    // 8.0, only 5.0 and 6.0 qualify, and 6.0 is chosen.
+                                    AnchorSizeAdditionalPropertiesForCastInPlaceAnchors selectedAnchor = additionalPropertiesForCIPAnchors.Where(t => t.EmbedmentNominal == SelectedHnom && t.Hmin <= BaseMaterialThickness).OrderByDescending(X => X.Hmin).FirstOrDefault();
                                     // The second pass is used only when the first finds nothing.
                                     // It compares against the first row's nominal embedment, keeps
-                                    // rows thinner than the slab, and takes the smallest Hmin.
-                                    // With a 10.0 slab and rows with Hmin 5.0 and 8.0, it picks
+                                    // rows thicker than the slab, and takes the smallest Hmin.
+                                    // With a 4.0 slab and rows with Hmin 5.0 and 8.0, it picks
                                     // 5.0.
                                     if (selectedAnchor == null)
-                                        selectedAnchor = additionalPropertiesForCIPAnchors.Where(t => t.EmbedmentNominal == SelectedHnom && t.Hmin < BaseMaterialThickness).OrderBy(X => X.Hmin).FirstOrDefault();
+                                        selectedAnchor = additionalPropertiesForCIPAnchors.Where(t => t.EmbedmentNominal == SelectedHnom && t.Hmin > BaseMaterialThickness).OrderBy(X => X.Hmin).FirstOrDefault();
 
                                     // The last pass takes the first row with the first row's
                                     // nominal embedment, whatever its Hmin, so any non-empty
