@@ -211,9 +211,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                     }
 
 
-                    // This field is shared across iterations. It still holds the previous anchor's
-                    // list when the repository returns null for this one.
-                    if (additionalPropertiesForMechanicalAnchors != null)
+                    // This field is shared across iterations, so this anchor's own lookup result
+                    // is tested as well, and an empty list is skipped.
+                    if (result != null && additionalPropertiesForMechanicalAnchors != null && additionalPropertiesForMechanicalAnchors.Count > 0)
                     {
                         // Slab thickness comes from the rectangular slab singleton, so every
                         // anchor in the batch is matched against the same thickness.
