@@ -198,17 +198,15 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                 }));
                             }
 
-                            // This tests the shared field rather than the lookup result just above
-                            // it.
-                            if (additionalPropertiesForCIPAnchors != null)
+                            // This tests the lookup result just above it and skips an empty result.
+                            if (CIPlstInsert != null && additionalPropertiesForCIPAnchors.Count > 0)
                             {
                                 // The cast-in-place records are converted to the bolt/insert
                                 // property type before use. HefMin and HefMax are read from that
                                 // converted type further down.
                                 additionalPropertiesForCastInPlaceBoltAnchors = ExtensionMethods.ToObservableCollectionFromList<AnchorSizeAdditionalPropertiesForCastInPlaceAnchors, InsertSizeAdditionalPropertiesForCastInPlaceBolt>(additionalPropertiesForCIPAnchors.ToList());
 
-                                // Only the first record is used. An empty result throws here,
-                                // which ends processing for all remaining rows through the catch.
+                                // Only the first record is used.
                                 additionalPropertyForCastInPlaceBolt = additionalPropertiesForCastInPlaceBoltAnchors[0];
 
                                 dr.CastInPlaceBoltAdditionalProperties = additionalPropertyForCastInPlaceBolt;
@@ -369,7 +367,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             }));
                         }
 
-                        if (additionalPropertiesForCIPAnchors != null)
+                        if (CIPlst != null && additionalPropertiesForCIPAnchors.Count > 0)
                         {
                             // Source and target types are the same here, so this only rebuilds the
                             // collection from a list copy of itself.
@@ -378,8 +376,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             var SelectedHnom = 0.0;
 
                             // The first record's nominal embedment is the fallback when the row's
-                            // own SelectedHnom finds no match. An empty list throws at this index
-                            // and ends the loop through the catch.
+                            // own SelectedHnom finds no match.
                             SelectedHnom = additionalPropertiesForCIPAnchors[0].EmbedmentNominal;
 
                             // The first choice is a record with the row's SelectedHnom whose Hmin
