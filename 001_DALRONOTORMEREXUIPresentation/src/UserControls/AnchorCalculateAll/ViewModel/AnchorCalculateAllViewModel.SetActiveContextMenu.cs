@@ -52,8 +52,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
 
             try
             {
-                // These flags are set before any check. IsCalcallSetActive is cleared only at the
-                // end of the method, after the try block, while IsSetActiveAnchor is cleared by
+                // These flags are set before any check. IsCalcallSetActive is cleared in the
+                // finally block, while IsSetActiveAnchor is cleared by
                 // each rejection path.
                 Globals.Default.IsCalcallSetActive = true;
                 Globals.Default.IsSavedDesignLoad = false;
@@ -399,7 +399,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                         else if (CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedMethod.Value == 4
                              && Globals.Default.SelectedDesignMethod.Value == 38 && anchorSizeCopy.AnchorGroupId == 2)
                         {
-                            if (anchorSizeCopy.AnchorFamilyId != 50 || anchorSizeCopy.AnchorFamilyId != 71)
+                            if (anchorSizeCopy.AnchorFamilyId != 50 && anchorSizeCopy.AnchorFamilyId != 71)
                             {
                                 if (Globals.Default.SelectedDesignMethod.Value != 3 &&
                                     Globals.Default.SelectedDesignMethod.Value != 38)
@@ -1222,9 +1222,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                 // IsCalcallSetActive.
                 applicationLogger.ErrorAsync("Error occured in OnCtxMenuClicked()", ex);
             }
-            // This reset runs on normal completion and after a logged exception. The early returns
-            // inside the try block leave before it, so they do not reach it.
-            Globals.Default.IsCalcallSetActive = false;
+            finally
+            {
+                // This reset runs on normal completion, after a logged exception and on every
+                // early return inside the try block.
+                Globals.Default.IsCalcallSetActive = false;
+            }
         }
     }
 }
