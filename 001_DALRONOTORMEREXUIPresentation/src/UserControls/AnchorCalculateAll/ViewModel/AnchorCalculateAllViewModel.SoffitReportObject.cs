@@ -57,7 +57,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             // parse throw, and the whole call then returns null. For example, with
                             // a FluteWidthLower of 4.5 and rows at deck sizes 3.0 and 4.5, the 4.5
                             // row is used.
-                            var filteredRecord = selectedAnchorData.MechanicalAdditionalPropertiesList.Where(t => t.EmbedmentNominal == double.Parse(selectedAnchorData.Embedment, System.Globalization.NumberStyles.AllowDecimalPoint))
+                            var filteredRecord = selectedAnchorData.MechanicalAdditionalPropertiesList.Where(t => t.EmbedmentNominal == double.Parse(selectedAnchorData.Embedment, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture))
                                    .OrderByDescending(X => X.Hmin).ToList()
                                    .Where(t => t.HoleLocationID == DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember.SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObject.SelectedLocation.Value).ToList()
                                    .Where(t => t.DeckSize <= DALRONO.TORMEREX.BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember.SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObject.SelectedBaseMaterialFormType.FluteWidthLower)
