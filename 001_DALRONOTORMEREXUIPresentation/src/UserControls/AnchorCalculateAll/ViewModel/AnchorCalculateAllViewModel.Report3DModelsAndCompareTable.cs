@@ -566,6 +566,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             Invalid_ValidImage.WidthF = 40;
                             Invalid_ValidImage.HeightF = 40;
                             Invalid_ValidImage.LocationF = new PointF(80, 0);
+                            columnInteraction.Controls.Add(Invalid_ValidImage);
                             columnInteraction.WidthF = tmp.WidthF;
                             columns.Cells.Add(columnInteraction);
                         }
