@@ -52,10 +52,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
             {
                 try
                 {
-                    // Slabs are rendered in parallel, so entries reach listCachedReport in
-                    // completion order, not slab order. The merge loop below pairs
-                    // listCachedReport[i] with listRectangularSlab[i], and that pairing holds only
-                    // when the two lists happen to line up.
+                    // Slabs are rendered in parallel, and each entry is stored at its slab's index,
+                    // so the merge loop below pairs listCachedReport[i] with listRectangularSlab[i].
+                    listCachedReport.AddRange(new CachedReportSource[this.listRectangularSlab.Count]);
                     Parallel.For(0, this.listRectangularSlab.Count, (int count) =>
                     {
                         RectangularSlabBusinessObject rectangularSlabBusinessObject = this.listRectangularSlab[count];
@@ -65,9 +64,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             {
                                 xtraReport.DataSource = this.CreateObjectDataSource(rectangularSlabBusinessObject);
                                 this.ConfigureWatermark(xtraReport);
-                                // A slab whose export options fail validation is skipped without
-                                // being added, which makes listCachedReport shorter than
-                                // listRectangularSlab.
+                                // A slab whose export options fail validation is skipped, and its
+                                // slot in listCachedReport stays null.
                                 IList<string> list3 = this.ConfigurePdfExportOptions(xtraReport).Validate();
                                 if (list3.Count > 0)
                                 {
@@ -84,11 +82,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                 });
                                 cachedReportSource.AllowSingleFileExport = false;
                                 cachedReportSource.CreateDocument();
-                                // List<T> is not thread-safe, so concurrent Adds from Parallel.For
+                                // List<T> is not thread-safe, so concurrent writes from Parallel.For
                                 // must be serialized.
                                 lock (listCachedReport)
                                 {
-                                    listCachedReport.Add(cachedReportSource);
+                                    listCachedReport[count] = cachedReportSource;
                                 }
                              }
                         }
@@ -169,21 +167,18 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             for (int i = 0; i < listCachedReport.Count; i++)
                             {
                                 CachedReportSource cachedReportSource2 = listCachedReport[i];
-                                if (this.listRectangularSlab[i] != null)
+                                if (this.listRectangularSlab[i] != null && cachedReportSource2 != null)
                                 {
-                                    cbpMultipleAnchorsCompareXtraReport.ModifyDocument(delegate (IDocumentModifier x)
+                                    cachedReportSource.ModifyDocument(delegate (IDocumentModifier x)
                                     {
-                                        // The delegate captures the loop variable i. It works only
-                                        // because ModifyDocument runs the delegate before the loop
-                                        // advances.
-                                        x.AddPages(listCachedReport[i].PrintingSystem.Pages);
+                                        // The delegate captures this iteration's cached source.
+                                        x.AddPages(cachedReportSource2.PrintingSystem.Pages);
                                     });
                                 }
                             }
 
-                            // Exports from cachedReportSource.PrintingSystem, while the slab pages
-                            // were added through the report itself. Whether those pages appear
-                            // depends on the report and the cached source sharing one document.
+                            // Exports from cachedReportSource.PrintingSystem, the document the slab
+                            // pages were added to.
                             cachedReportSource.PrintingSystem.ExportToPdf(compareReportPath);
                             // Opening the viewer touches WPF objects, so it must run on the
                             // dispatcher thread. Invoke blocks this thread until the open call
