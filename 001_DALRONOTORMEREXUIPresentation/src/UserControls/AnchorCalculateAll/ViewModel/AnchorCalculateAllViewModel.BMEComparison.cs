@@ -101,9 +101,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             {
                                 CommonValidations.DoValidationAndErrorChecks(Calc_temp.design, Calc_temp.force, CompareFinalResult);
                                 // Duplicate error texts are removed before they are copied into
-                                // warnings. Errorskeys is not filtered the same way, so after
-                                // removing a duplicate, Errors[k] and Errorskeys[k] may no longer
-                                // refer to the same entry.
+                                // warnings. Errorskeys keeps the entries at the same positions, so
+                                // Errors[k] and Errorskeys[k] still refer to the same entry.
+                                var keptErrorIndexes = Enumerable.Range(0, selectedMechanicalAanchorForce.Errors.Count).Where(k => selectedMechanicalAanchorForce.Errors.IndexOf(selectedMechanicalAanchorForce.Errors[k]) == k).ToList();
+                                selectedMechanicalAanchorForce.Errorskeys = keptErrorIndexes.Select(k => selectedMechanicalAanchorForce.Errorskeys[k]).ToList();
                                 selectedMechanicalAanchorForce.Errors = selectedMechanicalAanchorForce.Errors.Distinct().ToList(); 
 
 
@@ -296,11 +297,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             WarningsandRemarksforReport.WarningsandRemarksforBME(_baseMountedDataobject);
 
 
-                            // Max throws on an empty sequence. In this branch both graph lists
-                            // must therefore hold at least one point, or the outer catch drops the
-                            // anchor.
-                            double TensionUtilization = SelectedAnchorsLst[i].TensionGraphdataProperties.Max(t => t.Utilization);
-                            double ShearrUtilization = SelectedAnchorsLst[i].ShearGraphdataProperties.Max(t => t.Utilization);
+                            // Max throws on an empty sequence, so empty or null graph lists give
+                            // zero here instead.
+                            double TensionUtilization = SelectedAnchorsLst[i].TensionGraphdataProperties?.Count > 0 ? SelectedAnchorsLst[i].TensionGraphdataProperties.Max(t => t.Utilization) : 0;
+                            double ShearrUtilization = SelectedAnchorsLst[i].ShearGraphdataProperties?.Count > 0 ? SelectedAnchorsLst[i].ShearGraphdataProperties.Max(t => t.Utilization) : 0;
 
                             foreach (GraphData item in SelectedAnchorsLst[i].TensionGraphdataProperties)
                             {
