@@ -92,10 +92,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
         /// </summary>
         private void GeneratePDFforAnchorComparison(DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.CompareAnchorResult compareAnchorResult)
         {
-            // Parallel.For writes to this list from several threads, so every Add is done under a
-            // lock on the list itself. The finished order follows thread completion, not the order
-            // of listBME.
-            List<CachedReportSource> listCachedReport = new List<CachedReportSource>();
+            // Parallel.For writes to this list from several threads, so every write is done under a
+            // lock on the list itself. Each report is stored at the index of its item in listBME.
+            List<CachedReportSource> listCachedReport = new List<CachedReportSource>(new CachedReportSource[this.listBME.Count]);
 
             // Any exception from the report-building stage is caught and logged inside the task.
             // The continuation therefore always runs, even when fewer reports, or none, were
@@ -111,8 +110,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                     Parallel.For(0, this.listBME.Count, count =>
                     {
                         BaseMountedBusinessObject baseMountedBusinessObject = this.listBME[count];
-                        // Null entries are skipped, so they add nothing to listCachedReport. After
-                        // that the list can be shorter than listBME.
+                        // Null entries are skipped, so their slot in listCachedReport stays null.
                         if (baseMountedBusinessObject != null)
                         {
                             // The report object is disposed when this block ends, but the
@@ -144,11 +142,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                 // the continuation can copy its finished pages without generating
                                 // them again.
                                 document.CreateDocument();
-                                // List<T> is not thread-safe, and concurrent Add calls could lose
-                                // entries without this lock.
+                                // List<T> is not thread-safe, so writes are done under this lock.
                                 lock (listCachedReport)
                                 {
-                                    listCachedReport.Add(document);
+                                    listCachedReport[count] = document;
                                 }
                             }
 
@@ -221,14 +218,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                 // pages are added, so that the comparison pages come first in the
                                 // PDF.
                                 documentCompare.CreateDocument();
-                                // The loop runs over listCachedReport, but the null check uses
-                                // listBME with the same index. The two lists line up only when no
-                                // entry was skipped or dropped in the parallel stage.
+                                // The loop runs over listCachedReport in listBME order. Slots of
+                                // skipped or dropped entries are null and are passed over.
                                 for (int i = 0; i < listCachedReport.Count; i++)
                                 {
                                     var cachedReportSource = listCachedReport[i];
 
-                                    if (this.listBME[i] != null)
+                                    if (cachedReportSource != null)
                                     {
                                         // Pages are added through the comparison report's
                                         // ModifyDocument. That report is what documentCompare
@@ -264,13 +260,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                 documentCompare?.Dispose();
                             }
                         }
-                        // These UI-bound properties are set from the worker thread. Notification
-                        // for Calculating is raised explicitly.
-                        this.ShowLoadingPanel = false;
-                        this.Calculating = LocalizedText.Calculating;
-                        RaisePropertyChanged("Calculating");
                     }
                 }
+                // These UI-bound properties are set from the worker thread. Notification
+                // for Calculating is raised explicitly.
+                this.ShowLoadingPanel = false;
+                this.Calculating = LocalizedText.Calculating;
+                RaisePropertyChanged("Calculating");
             });
 
         }
