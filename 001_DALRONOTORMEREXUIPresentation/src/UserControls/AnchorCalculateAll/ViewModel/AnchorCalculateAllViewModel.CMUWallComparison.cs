@@ -301,6 +301,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                 }
             }).ContinueWith(x =>
             {
+                try
+                {
                 XRTable compareTable = CreateCompareDataTable(compareAnchorResult.AnchorCompareResultObj);
                 XRTable graphTable = BuildGraphData(compareAnchorResult.AnchorCompareResultObj);
                 XRTable footerNotes = GetFooterNotes();
@@ -349,7 +351,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                     // and in the same order.
                                     if (listCMUWall[i] is not null)
                                     {
-                                        designCompareReport.ModifyDocument(x =>
+                                        cachedReport.ModifyDocument(x =>
                                         {
                                             x.AddPages(listCachedReport[i].PrintingSystem.Pages);
                                         });
@@ -374,8 +376,18 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                         }
                     }
 
-                    // The loading panel is hidden only inside this branch; if no anchor produced a
-                    // result, it stays visible.
+                }
+                }
+                catch (Exception ex)
+                {
+                    applicationLogger.ErrorAsync("Error while exporting compare report - GeneratePDFforAnchorComparisonCMUWall() ", ex);
+
+                    WPFMessageBox.Show(LocalizedText.Error, LocalizedText.CompareAnchorReportError, WPFMessageBoxButtons.OK);
+                }
+                finally
+                {
+                    // The loading panel is hidden once this step ends, whether or not a PDF was
+                    // produced.
                     ShowLoadingPanel = false;
                     Calculating = LocalizedText.Calculating;
                     RaisePropertyChanged("Calculating");
