@@ -71,12 +71,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                     int materialId = anchor.MaterialID;
                     string anchorDiaplaySize = anchor.AnchorDisplaySize;
                     int anchorBrandId = anchor.AnchorBrandId;
-                    // AllowDecimalPoint alone permits only digits and one decimal separator, and
-                    // the separator comes from the current thread culture. For example, "3.25"
-                    // gives 3.25 under a culture that uses '.', but " 3", "-1", "1,000" or an
-                    // empty string throw and stop processing of every remaining anchor. A null
-                    // Embedment throws ArgumentNullException.
-                    var EmbedmentFilter = double.Parse(anchor.Embedment, System.Globalization.NumberStyles.AllowDecimalPoint);
+                    // The value is read with the invariant culture, one decimal point and
+                    // surrounding white space allowed. Text that does not parse, including an
+                    // empty or null Embedment, gives 0 and does not stop the remaining anchors.
+                    double.TryParse(anchor.Embedment, System.Globalization.NumberStyles.AllowDecimalPoint | System.Globalization.NumberStyles.AllowLeadingWhite | System.Globalization.NumberStyles.AllowTrailingWhite, System.Globalization.CultureInfo.InvariantCulture, out var EmbedmentFilter);
+                    additionalPropertiesForMechanicalAnchors = new ObservableCollection<AnchorSizeAdditionalPropertiesForMechanicalAnchors>();
 
                     // The value 2 selects the unit-specific repository view and mapping. Both
                     // branches still pass CurrentDesignUnit, not ToCurrentDesignUnit, to the
@@ -330,9 +329,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                         }
                     }
 
-                    // The check runs on the class field, not on a local. It therefore reads
-                    // whatever list the field holds after the branch above, including when the
-                    // repository returned null and the field was left unchanged.
+                    // The check runs on the class field, not on a local. The field is emptied for
+                    // each anchor, so a null repository result leaves it empty here.
                     if (additionalPropertiesForMechanicalAnchors.Count > 0)
                     {
                         // The full list for the anchor's size is stored first, because
@@ -366,8 +364,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
             {
                 // Any exception thrown for one anchor ends the whole loop, so the anchors after it
                 // keep whatever property values they already had. Failures are only logged here
-                // and nothing is raised to the caller. Causes seen in this method include a failed
-                // embedment parse, a null column read through .Value, or a repository failure.
+                // and nothing is raised to the caller. Causes seen in this method include a null
+                // column read through .Value, or a repository failure.
                 applicationLogger.ErrorAsync("Error at GetAdditionalValuesForMechanical():", ex);
             }
         }
