@@ -290,9 +290,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                         // steps can pick a different embedment record without querying again.
                         anchorData.MechanicalAdditionalPropertiesList = additionalPropertiesForMechanicalAnchors;
                         // If the list was empty, SelectedHnom fell back to 0 and no record
-                        // matched, so additionalPropertyForMechanical is null here. The
-                        // dereference throws and is handled by the outer catch, which stops
-                        // processing the remaining anchors.
+                        // matched, so additionalPropertyForMechanical is null here. That anchor
+                        // is skipped and the remaining anchors are still processed.
+                        if (additionalPropertyForMechanical == null)
+                        {
+                            continue;
+                        }
                         anchorData.Hef = additionalPropertyForMechanical.EmbedmentEffective;
                         anchorData.Hmin = additionalPropertyForMechanical.Hmin;
                         // A_Hmin takes the effective embedment, not Hmin.
