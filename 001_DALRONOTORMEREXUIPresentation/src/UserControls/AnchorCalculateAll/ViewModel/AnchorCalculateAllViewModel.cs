@@ -293,11 +293,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
             }
 
             // Create and cache the image if not found
-            using (var ms = new MemoryStream(imageBytes))
+            var ms = new MemoryStream(imageBytes);
             {
-                // The image is created inside a using block that disposes the stream before the
-                // image is used; GDI+ normally expects the stream to stay open for the life of an
-                // image made from it.
+                // The stream is left open because GDI+ expects it to stay open for the life of
+                // an image made from it.
                 var image = System.Drawing.Image.FromStream(ms);
                 _imageCache[key] = image;
                 return image;
