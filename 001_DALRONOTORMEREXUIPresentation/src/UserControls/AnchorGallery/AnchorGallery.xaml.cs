@@ -241,11 +241,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorGallery
                         Ttpath = AnchorDocumentPathResolver.GetDdiTechnicalLiteratureRelativePath(Globals.Default.CurrentCulture.ToString());
                     }
 
-                    // When no relative path resolves, filePath stays empty and the tab is still
-                    // created; opening the empty path fails and falls into the catch.
+                    // When no relative path resolves, no tab is opened.
                     if (!string.IsNullOrWhiteSpace(Ttpath))
                     {
                         filePath = path + Ttpath;
+                    }
+                    else
+                    {
+                        return;
                     }
 
                     logger.InfoAsync("TechnicalLiterature: Creating document panel", new Dictionary<string, object>
@@ -270,8 +273,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorGallery
                     };
 
                     // If the PDF viewer cannot open the file, the tab falls back to a web browser
-                    // pointed at the same path. new Uri on an empty path throws, and that
-                    // exception is not caught here.
+                    // pointed at the same path.
                     try
                     {
                         UserControls.PDFViewer.PDFDocumentViewer pdfFileView = new();
@@ -323,9 +325,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorGallery
                     if (mainWindow.DocumentConatainer.Items.Where(x => x.ActualCaption == "Approval Report_" + items.AnchorFamilyName).ToList().Count <= 0)
                     {
                         string path1 = null;
-                        // Unlike technical literature, other brands do not return early: path1
-                        // stays null and a tab is still opened, which then fails to load an empty
-                        // path.
+                        // Other brands leave path1 null, and then no tab is opened.
                         if (items.AnchorBrandId == 1 || items.AnchorBrandId == 2)
                         {
                             if (items.ApprovalReportNumber != null)
@@ -345,6 +345,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorGallery
                         if (!string.IsNullOrWhiteSpace(path1))
                         {
                             filePath = path + path1;
+                        }
+                        else
+                        {
+                            return;
                         }
 
                         logger.InfoAsync("ApprovalReport: Creating document panel", new Dictionary<string, object>
@@ -368,8 +372,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorGallery
                             BorderThickness = new Thickness(2)
                         };
 
-                        // The same PDF-then-browser fallback applies; an unresolved path makes
-                        // both attempts fail.
+                        // The same PDF-then-browser fallback applies.
                         try
                         {
                             UserControls.PDFViewer.PDFDocumentViewer pdfFileView = new();
