@@ -1131,7 +1131,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers
 
                 for (int j = 1; j < (downstreampoints.Count - 2); j++)
                 {
-                    this.SteelDeckPlatePoints.Add(downstreampoints[j]);
+                    SteelDeckPlatePoints.Add(downstreampoints[j]);
                 }
 
                 List<Line> lines = new List<Line>();
@@ -1609,7 +1609,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers
         /// <summary>
         /// Draws a curved moment arrow: a circle swept 270° around the axis with a cone head.
         /// Positive values turn it 180° to reverse direction. The label text is the local
-        /// TriChordTextValue, which stays 0.
+        /// TriChordTextValue, which holds ForceValue.
         /// </summary>
         public void DrawTwistedArrow(Vector3D axis, double ForceValue)
         {
@@ -1642,7 +1642,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers
 
 
                 LeaderAndText LeaderArrow = null;
-                double TriChordTextValue = 0;
+                double TriChordTextValue = ForceValue;
 
                 if (Vector3D.AxisX == axis)
                 {
