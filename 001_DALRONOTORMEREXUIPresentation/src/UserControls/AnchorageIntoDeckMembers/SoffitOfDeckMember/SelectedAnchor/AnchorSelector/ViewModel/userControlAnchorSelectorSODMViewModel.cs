@@ -145,7 +145,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
 
         /// <summary>
         /// This forces the additional properties to reload without changing the selection. It
-        /// throws if the anchor or size is null.
+        /// throws if the anchor is null, and does nothing if no size is selected.
         /// </summary>
         private void OnDummySelectedHNomReceived(bool obj)
         {
@@ -157,8 +157,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
 
         /// <summary>
         /// This is called after a unit switch. The anchor is reassigned from the business object,
-        /// and the size and material are assigned to themselves, so their setters run again and
-        /// push values in the new unit.
+        /// the size is assigned to itself and the previous material is reselected, so their
+        /// setters run again and push values in the new unit.
         /// </summary>
         public void AnchorSizeLoadBySwitch(bool isSwitchUnit)
         {
@@ -167,9 +167,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                 // This marks the gallery refresh as coming from a unit switch. OnItemClickCommand
                 // clears the mark when the user picks an anchor.
                 Globals.Default.UnitSwitchForAnchorGallery = true;
+                var previousMaterial = SelectedAnchorMaterial;
                 SelectedAnchor = SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObject.SelectedAnchor;
                 SelectedAnchorSize = SelectedAnchorSize;
-                SelectedAnchorMaterial = SelectedAnchorMaterial;
+                SelectedAnchorMaterial = AnchorMaterials?.FirstOrDefault(m => previousMaterial != null && m.MaterialID == previousMaterial.MaterialID && m.AnchorTypeId == previousMaterial.AnchorTypeId) ?? SelectedAnchorMaterial;
                 LoadAdditionalProperties();
             }
         }
@@ -786,7 +787,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                                         x.AnchorDisplaySize == previousSelectedAnchorSize).FirstOrDefault();
                             }
 
-                            if (SelectedAnchorSize == null)
+                            if (string.IsNullOrEmpty(previousSelectedAnchorSize) || SelectedAnchorSize == null)
                             {
                                 SelectedAnchorSize = AnchorSizes
                                     .Where(x => x.AnchorFamilyID == ActiveAnchor.AnchorFamilyId &&
@@ -808,7 +809,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                                         x.AnchorDisplaySize == previousSelectedAnchorSize).FirstOrDefault();
                             }
 
-                            if (SelectedAnchorSize == null)
+                            if (string.IsNullOrEmpty(previousSelectedAnchorSize) || SelectedAnchorSize == null)
                             {
                                 SelectedAnchorSize = AnchorSizes
                                 .Where(x => x.AnchorFamilyID == ActiveAnchor.AnchorFamilyId &&
@@ -940,12 +941,16 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
         }
 
         /// <summary>
-        /// This assumes an anchor, material source and size are all selected, and throws if the
+        /// This assumes an anchor and material source are selected, and does nothing if the
         /// size is null. Any group other than 1 is treated as cast-in-place. The location is read,
         /// but it is not passed on.
         /// </summary>
         private void LoadAdditionalProperties()
         {
+            if (SelectedAnchorSize == null)
+            {
+                return;
+            }
             BusinessLogic.Models.Location location = SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObject.SelectedLocation;
             int locationId = location.Value;
 
