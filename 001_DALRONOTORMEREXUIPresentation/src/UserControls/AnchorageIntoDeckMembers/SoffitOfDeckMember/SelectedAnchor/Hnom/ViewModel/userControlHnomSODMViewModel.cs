@@ -189,7 +189,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                             // plus twice the drill bit diameter above that. Example: Hnom 4 with a
                             // 0.625 bit gives 4 + 1.25 = 5.25. This runs after Hef has already set
                             // Hmin to the Hef value, and overwrites it.
-                            this.Hmin = prop.NominalDiameter <= 0.5 ? this.Hnom + 1.25 : this.Hnom + (2 * prop.DrillBitNominalDiameter);
+                            this.Hmin = prop.NominalDiameter <= 0.5 ? value.Value + 1.25 : value.Value + (2 * prop.DrillBitNominalDiameter);
                             // send Emm.Nom.
                             Messenger.Default.Send(prop, "SelectedHnom");
                         }
@@ -619,10 +619,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                             Globals.Default.IsSavedDesignLoad))
                         {
                             this.previousSelectedHnom = SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObject.SelectedHnom;
-                            // The saved depth is matched by value, or by its name appearing inside
-                            // an item name. If neither matches, it is added to the list so that a
+                            // The saved depth is matched by value, or by an item name equal to its
+                            // name. If neither matches, it is added to the list so that a
                             // saved design keeps its depth.
-                            this.SelectedHnom = Hnoms.FirstOrDefault(x => x.Value == previousSelectedHnom.Value || x.Name.Contains(previousSelectedHnom.Name));
+                            this.SelectedHnom = Hnoms.FirstOrDefault(x => x.Value == previousSelectedHnom.Value || x.Name == previousSelectedHnom.Name);
                             
                             if (SelectedHnom is null)
                             {
@@ -758,7 +758,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                             Globals.Default.IsSavedDesignLoad)) // from imperial to metric
                         {
                             this.previousSelectedHnom = SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObject.SelectedHnom;
-                            this.SelectedHnom = Hnoms.FirstOrDefault(x => x.Value == previousSelectedHnom.Value || x.Name.Contains(previousSelectedHnom.Name));
+                            this.SelectedHnom = Hnoms.FirstOrDefault(x => x.Value == previousSelectedHnom.Value || x.Name == previousSelectedHnom.Name);
                             
                             if (SelectedHnom is null)
                             {
@@ -876,7 +876,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                                   Globals.Default.IsSavedDesignLoad)) // from imperial to metric
                             {
                                 this.previousSelectedHnom = SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObject.SelectedHnom;
-                                this.SelectedHnom = Hnoms.FirstOrDefault(x => x.Value == previousSelectedHnom.Value || x.Name.Contains(previousSelectedHnom.Name));
+                                this.SelectedHnom = Hnoms.FirstOrDefault(x => x.Value == previousSelectedHnom.Value || x.Name == previousSelectedHnom.Name);
                                 
                                 if (SelectedHnom is null)
                                 {
@@ -929,12 +929,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                             // list falls back to the first depth.
                             previousSelectedHnom = null;
                             // Hmin is set after Hef, because the Hef setter resets it. It is
-                            // computed from the business object's Hef and from DrillBitId before
-                            // DrillBitId is updated on the next lines.
+                            // computed from the business object's Hef and from the DrillBitId of
+                            // this anchor, which is updated first.
+                            DrillBitId = firstModelObject.DrillBitID;
                             Hmin = Calc_Hmins_ADH(firstModelObject);
                             this.Cmin = firstModelObject.EdgeMin;
                             this.Smin = firstModelObject.SpacingMin;
-                            DrillBitId = firstModelObject.DrillBitID;
                             // send Hef and Cmin
                             Messenger.Default.Send(new BusinessObjects.BusinessObjects.HefHminCminSmin { Hef = this.Hef, Cmin = this.Cmin ?? 0, Hmin = this.Hmin, Smin = this.Smin ?? 0, DrillBitId = firstModelObject.DrillBitID }, "SelectedHefHminCminSmin");
                         }
@@ -982,7 +982,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                             Globals.Default.IsSavedDesignLoad)) // from imperial to metric
                         {
                             this.previousSelectedHnom = SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObject.SelectedHnom;
-                            this.SelectedHnom = Hnoms.FirstOrDefault(x => x.Value == previousSelectedHnom.Value || x.Name.Contains(previousSelectedHnom.Name));
+                            this.SelectedHnom = Hnoms.FirstOrDefault(x => x.Value == previousSelectedHnom.Value || x.Name == previousSelectedHnom.Name);
                             
                             if (SelectedHnom is null)
                             {
@@ -1034,10 +1034,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                         // Minimum thickness is Hef + DistanceAH + CoverBase, rounded to 2 places.
                         // Example: 5 + 0.5 + 0.75 = 6.25.
                         Hmin = Math.Round(Calc_Hmins_CIP(firstModelObject), 2);
-                        // Edge and spacing are fixed at 3 and 4 here. The SelectedHnom setter may
-                        // replace them with diameter-based values.
-                        this.Cmin = 3;
-                        this.Smin = 4;
+                        // Edge and spacing keep the diameter-based values from the SelectedHnom
+                        // setter, and fall back to 3 and 4 only when it has not set them.
+                        this.Cmin ??= 3;
+                        this.Smin ??= 4;
                         // No drill bit applies to a cast-in-place bolt, so DrillBitId is set to 0
                         // and left out of the message.
                         DrillBitId = 0;
