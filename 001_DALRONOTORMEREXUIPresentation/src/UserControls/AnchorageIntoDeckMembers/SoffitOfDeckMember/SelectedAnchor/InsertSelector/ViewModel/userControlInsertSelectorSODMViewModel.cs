@@ -249,7 +249,14 @@ public class userControlInsertSelectorSODMViewModel : LoggingViewModelBase, INot
                 isLangChange = isLang;
                 if (isLangChange)
                 {
-                    LoadInsertFamilyTypes(_selectedAnchorSize);
+                    if (IsCastInPlaceBolt(_selectedAnchorFamily))
+                    {
+                        LoadInsertFamilyTypesForCastInPlaceBoltSODM(_selectedAnchorFamily);
+                    }
+                    else
+                    {
+                        LoadInsertFamilyTypes(_selectedAnchorSize);
+                    }
                     isLangChange = false;
                 }
             }
@@ -821,6 +828,10 @@ public class userControlInsertSelectorSODMViewModel : LoggingViewModelBase, INot
                         if (previousSelectedInsertMaterialType is not null)
                         {
                             SelectedInsertMaterialType = InsertMaterialTypes.FirstOrDefault(x => x.ProductMaterial.ToLower() == previousSelectedInsertMaterialType.ProductMaterial.ToLower());
+                        }
+                        else
+                        {
+                            _selectedInsertMaterialType = null;
                         }
                         if (SelectedInsertMaterialType == null)
                         {
