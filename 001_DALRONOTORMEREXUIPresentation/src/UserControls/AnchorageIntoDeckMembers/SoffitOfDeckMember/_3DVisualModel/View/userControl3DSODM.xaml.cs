@@ -414,7 +414,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                 ViewportLayoutSODM.Entities.Clear();
                 if (ViewportLayoutSODM.ActiveViewport.Labels != null && ViewportLayoutSODM.ActiveViewport.Labels.Count > 0)
                 {
-                    for (var j = 0; j < ViewportLayoutSODM.ActiveViewport.Labels.Count; j++)
+                    for (var j = ViewportLayoutSODM.ActiveViewport.Labels.Count - 1; j >= 0; j--)
                     {
                         if (ViewportLayoutSODM.ActiveViewport.Labels[j].Uid != "Label" + Constants.XStraightArrow &&
                             ViewportLayoutSODM.ActiveViewport.Labels[j].Uid != "Label" + Constants.YStraightArrow &&
@@ -1750,10 +1750,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
             bool hasMinus = currentText.StartsWith("-");
 
             // Remove all non-digit and non-decimal characters
-            string cleaned = new string(currentText.Where(c => char.IsDigit(c) || c == '.').ToArray());
+            char sep = global::System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
+            string cleaned = new string(currentText.Where(c => char.IsDigit(c) || c == sep).ToArray());
 
             // Split integer and decimal parts
-            string[] parts = cleaned.Split('.');
+            string[] parts = cleaned.Split(sep);
             // This limit has to stay in step with maxDigits set in the mouse-up handler. Unit 1
             // allows 7 integer digits and other units allow 4. For example, with unit 2, typing
             // 123456.789 becomes 1234.78.
@@ -1766,15 +1767,15 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
 
             // Decimal part limit (2 digits)
             string decimalPart = "";
-            // Split on '.' puts anything after a second dot into parts[2] and later, and those
-            // parts are dropped. For example, 1.2.3 becomes 1.2. Only the first two digits after
-            // the dot are kept, so 3.14159 becomes 3.14.
+            // Split on the decimal separator puts anything after a second separator into parts[2]
+            // and later, and those parts are dropped. For example, 1.2.3 becomes 1.2. Only the
+            // first two digits after the separator are kept, so 3.14159 becomes 3.14.
             if (parts.Length > 1)
             {
                 string dp = parts[1];
                 if (dp.Length > 2)
                     dp = dp.Substring(0, 2);
-                decimalPart = "." + dp;
+                decimalPart = sep + dp;
             }
 
             // Final value with minus preserved
