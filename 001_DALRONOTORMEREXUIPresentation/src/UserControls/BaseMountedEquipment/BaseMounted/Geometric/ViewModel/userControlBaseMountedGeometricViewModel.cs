@@ -1672,7 +1672,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                         if (IsHouseKeepingPadChecked)
                         {
                             if (PadEdgeCyPlus != null && PadEdgeCyPlus != string.Empty) { EdgeCyPlus = PadEdgeCyPlus; }
-                            else if (PadEdgeCyPlus == null || PadEdgeCyPlus == string.Empty) { EdgeCyPlus = "8"; }
+                            else if (PadEdgeCyPlus == null || PadEdgeCyPlus == string.Empty) { EdgeCyPlus = SelectedHefHminCminSmin != null ? Convert.ToString(SelectedHefHminCminSmin.Cmin):"0"; }
                         }
                         else
                         {
@@ -1683,7 +1683,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                             }
                             else if(SlabEdgeCyPlus == null || SlabEdgeCyPlus == string.Empty)
                             {
-                                EdgeCyPlus = "8";
+                                EdgeCyPlus = Constants.Const_Infinity_Symbol;
                             }
                         }
 
