@@ -542,9 +542,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 // their own "ChangesTriggeredForCastInPlaceBolts" message. A single message is
                 // then sent after all changes are applied, and the flag is cleared, so one toggle
                 // produces exactly one recalculation request.
-                _isNotificationToCalculateHefHminCminAndSminHandled = true;
                 if (value != _isTorquedAnchor)
                 {
+                    _isNotificationToCalculateHefHminCminAndSminHandled = true;
                     _isTorquedAnchor = value;
                     userControl3DBME.Instance._bMEValuesTo3D.IsTorquedAnchor = value;
                     if (!value)
@@ -714,8 +714,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     BaseMounted.Instance._baseMountedBusinessObject.CoverBase = value;
                 }
                 var errors = RectangularSlabValidations.ValidateCoverBase(value);
-                ErrorsChanged(this, new DataErrorsChangedEventArgs("CoverBase"));
                 _PropertyErrors["CoverBase"] = errors.Result.ErrorMessages;
+                ErrorsChanged(this, new DataErrorsChangedEventArgs("CoverBase"));
                 Shared.Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(errors.Result.Key, errors.Result.Errorparamters, errors.Result.Value));
                 //rapid maximize and minize issue fix
                 if (!_isNotificationToCalculateHefHminCminAndSminHandled)
@@ -778,8 +778,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 }
 
                 var errors = RectangularSlabValidations.ValidateCoverEdge(value);
-                ErrorsChanged(this, new DataErrorsChangedEventArgs("CoverEdge"));
                 _PropertyErrors["CoverEdge"] = errors.Result.ErrorMessages;
+                ErrorsChanged(this, new DataErrorsChangedEventArgs("CoverEdge"));
                 Shared.Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(errors.Result.Key, errors.Result.Errorparamters, errors.Result.Value));
                 //rapid maximize and minize issue fix
                 if (!_isNotificationToCalculateHefHminCminAndSminHandled)
@@ -939,13 +939,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 if (isLangChange == false)
                 {
                     userControl3DBME.Instance._bMEValuesTo3D.SelectedState = value;
-                    Task.Run(() =>
+                    if (Globals.Default.SelectedDesignPreset == DesignPresets.BaseMountedEquipment)
                     {
-                        if (Globals.Default.SelectedDesignPreset == DesignPresets.BaseMountedEquipment)
-                        {
-                            BaseMounted.Instance._baseMountedBusinessObject.SelectedState = value;
-                        }
-                    });
+                        BaseMounted.Instance._baseMountedBusinessObject.SelectedState = value;
+                    }
 
                     if (SelectedLoadState != null)
                     {
