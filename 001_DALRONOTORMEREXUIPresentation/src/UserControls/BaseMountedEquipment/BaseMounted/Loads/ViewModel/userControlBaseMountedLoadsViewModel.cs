@@ -399,7 +399,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 {
                     _selectedSeismicConditionN = value;
                 }
-                RaisePropertyChanged("SeismicConditionNSelected");
+                RaisePropertyChanged("SelectedSeismicConditionN");
 
                 if (!isLangChange)
                 {
@@ -2497,7 +2497,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     SizeToContent = SizeToContent.WidthAndHeight,
                     ResizeMode = ResizeMode.NoResize,
                     Owner = Application.Current.MainWindow,
-                    Icon = new BitmapImage(new Uri(startupPath + "/Images/braterio-icon_fav.png", UriKind.Relative)),
+                    Icon = new BitmapImage(new Uri(startupPath + "/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute)),
                     Title = DataAccess.Helper.LocalizedTexts.LocalizedText.LoadWizard,
                 };
 
