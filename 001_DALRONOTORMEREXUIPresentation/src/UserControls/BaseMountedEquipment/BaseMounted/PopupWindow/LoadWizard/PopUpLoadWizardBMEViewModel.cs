@@ -1572,10 +1572,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
         }
 
         /// <summary>
-        /// Two checks disagree here. The global errors-and-warnings notice is driven by any
-        /// non-empty message list, but the returned value is true as soon as any key holds a
-        /// non-null list, even an empty one. Once a property has been validated, HasErrors can
-        /// therefore report true with no messages.
+        /// Two checks run here. The global errors-and-warnings notice and the returned value are
+        /// both driven by any non-empty message list, so an empty list left by a successful
+        /// validation does not count as an error.
         /// </summary>
         public bool HasErrors
         {
@@ -1614,7 +1613,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
 
             foreach (var propertyKey in _PropertyErrors.Keys)
             {
-                if (_PropertyErrors[propertyKey] != null)
+                if (_PropertyErrors[propertyKey] != null && _PropertyErrors[propertyKey].Count > 0)
                 {
                     containsError = true;
                     break;
