@@ -735,7 +735,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                                 ObjBMEGraphics.WasherThickness = BaseMounted.Instance._baseMountedBusinessObject.SelectedInsertSize.WasherThickness;
                             }
 
-                            if (BaseMounted.Instance._baseMountedBusinessObject.SelectedInsertSize.InsertSizeAdditionalPropertiesForCastInPlaceBolts != null && BaseMounted.Instance._baseMountedBusinessObject.SelectedInsertSize.InsertSizeAdditionalPropertiesForCastInPlaceBolts.Count > 0 && BaseMounted.Instance._baseMountedBusinessObject.SelectedInsertSize.InsertSizeAdditionalPropertiesForCastInPlaceBolts[0].NutHeight > 0)
+                            if (BaseMounted.Instance._baseMountedBusinessObject.SelectedInsertSize?.InsertSizeAdditionalPropertiesForCastInPlaceBolts != null && BaseMounted.Instance._baseMountedBusinessObject.SelectedInsertSize.InsertSizeAdditionalPropertiesForCastInPlaceBolts.Count > 0 && BaseMounted.Instance._baseMountedBusinessObject.SelectedInsertSize.InsertSizeAdditionalPropertiesForCastInPlaceBolts[0].NutHeight > 0)
                             {
                                 ObjBMEGraphics.NutHeight = BaseMounted.Instance._baseMountedBusinessObject.SelectedInsertSize.InsertSizeAdditionalPropertiesForCastInPlaceBolts[0].NutHeight;
                                 ObjBMEGraphics.WidthAcrossFlats = BaseMounted.Instance._baseMountedBusinessObject.SelectedInsertSize.InsertSizeAdditionalPropertiesForCastInPlaceBolts[0].WidthAcrossFlats;
@@ -755,7 +755,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                                 ObjBMEGraphics.WasherThickness = BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchorSize.WasherThickness;
                             }
 
-                            if (BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForCastInPlaceAnchors != null && BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForCastInPlaceAnchors.Count > 0 && BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForCastInPlaceAnchors[0].NutHeight > 0)
+                            if (BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchorSize?.AnchorSizeAdditionalPropertiesForCastInPlaceAnchors != null && BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForCastInPlaceAnchors.Count > 0 && BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForCastInPlaceAnchors[0].NutHeight > 0)
                             {
                                 ObjBMEGraphics.NutHeight = BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForCastInPlaceAnchors[0].NutHeight;
                                 ObjBMEGraphics.WidthAcrossFlats = BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForCastInPlaceAnchors[0].WidthAcrossFlats;
@@ -2408,7 +2408,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
 
                             }
                         }
-                        else if (entity is Mesh mh)
+                        else if (e1 is Mesh mh)
                         {
                             #region Triggering Vector3D
                             //Vector Mesh
@@ -2417,7 +2417,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
 
                             if (mh.Selected == true)
                             {
-                                if ((entity.LineTypeName == Constants.Const_BmHeightDim || entity.LineTypeName == Constants.Const_BpHeightDim) || (entity.LineTypeName == "Text" + Constants.XStraightArrow || entity.LineTypeName == "Text" + Constants.XTwsitedArrow || entity.LineTypeName == "Text" + Constants.YStraightArrow || entity.LineTypeName == "Text" + Constants.YTwsitedArrow || entity.LineTypeName == "Text" + Constants.ZStraightArrow || entity.LineTypeName == "Text" + Constants.ZTwsitedArrow))
+                                if ((mh.LineTypeName == Constants.Const_BmHeightDim || mh.LineTypeName == Constants.Const_BpHeightDim) || (mh.LineTypeName == "Text" + Constants.XStraightArrow || mh.LineTypeName == "Text" + Constants.XTwsitedArrow || mh.LineTypeName == "Text" + Constants.YStraightArrow || mh.LineTypeName == "Text" + Constants.YTwsitedArrow || mh.LineTypeName == "Text" + Constants.ZStraightArrow || mh.LineTypeName == "Text" + Constants.ZTwsitedArrow))
                                 {
                                     if (Globals.Default.CurrentDesignUnit == (int)DesignUnit.English)
                                     {
@@ -2430,7 +2430,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                                         DimValue.MaxLength = 4;
                                     }
                                 }
-                                else if (entity.LineTypeName == "CentroidEccentricityHorizontal" || entity.LineTypeName == "CentroidEccentricityVertical" || entity.LineTypeName == "CentroidEccentricityZAxisVerticalDim")
+                                else if (mh.LineTypeName == "CentroidEccentricityHorizontal" || mh.LineTypeName == "CentroidEccentricityVertical" || mh.LineTypeName == "CentroidEccentricityZAxisVerticalDim")
                                 {
                                     DimPopup.Width = 130;
                                     DimValue.MaxLength = 11;
