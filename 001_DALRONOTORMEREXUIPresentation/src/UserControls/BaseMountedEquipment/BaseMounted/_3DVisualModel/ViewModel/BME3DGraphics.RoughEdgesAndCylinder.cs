@@ -40,21 +40,20 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     edgePoints = GetRoughEdgeVariations(startPoint, endPoint, Constants.Right_Edge);
                     // Segment chaining: the first segment runs from the corner to point 0, each
                     // middle segment runs from point i-1 to point i, and the final iteration runs
-                    // from point n-2 to the far corner. With an empty list no segment is added for
-                    // this edge. With a single point, only the corner-to-point-0 segment is drawn.
-                    for (int i = 0; i < edgePoints.Count; i++)
+                    // from the last point to the far corner. With an empty list the edge is one
+                    // segment from corner to corner.
+                    for (int i = 0; i <= edgePoints.Count; i++)
                     {
-                        if (i == 0)
+                        if (i == 0 && i < edgePoints.Count)
                         {
                             // TryGetValue on the list comes from the DevExpress.Data.Extensions
                             // import and returns the item through the out parameter.
                             edgePoints.TryGetValue(i, out roughEndPoint);
                             displayLines.Add(new Line(startPoint, roughEndPoint));
                         }
-                        else if (i + 1 == edgePoints.Count)
+                        else if (i == edgePoints.Count)
                         {
-                            edgePoints.TryGetValue(i - 1, out roughStartPoint);
-                            displayLines.Add(new Line(roughStartPoint, endPoint));
+                            displayLines.Add(new Line(i == 0 ? startPoint : edgePoints[i - 1], endPoint));
                         }
                         else
                         {
@@ -78,17 +77,16 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     Point3D roughStartPoint = null;
                     Point3D roughEndPoint = null;
                     edgePoints = GetRoughEdgeVariations(startPoint, endPoint, Constants.Front_Edge);
-                    for (int i = 0; i < edgePoints.Count; i++)
+                    for (int i = 0; i <= edgePoints.Count; i++)
                     {
-                        if (i == 0)
+                        if (i == 0 && i < edgePoints.Count)
                         {
                             edgePoints.TryGetValue(i, out roughEndPoint);
                             displayLines.Add(new Line(startPoint, roughEndPoint));
                         }
-                        else if (i + 1 == edgePoints.Count)
+                        else if (i == edgePoints.Count)
                         {
-                            edgePoints.TryGetValue(i - 1, out roughStartPoint);
-                            displayLines.Add(new Line(roughStartPoint, endPoint));
+                            displayLines.Add(new Line(i == 0 ? startPoint : edgePoints[i - 1], endPoint));
                         }
                         else
                         {
@@ -118,17 +116,16 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     // straight branch below starts them at z = 0.
                     CyMinusDimensionConnector = new Line(new Point3D(startPoint.X, startPoint.Y, 0.2), new Point3D(startPoint.X, startPoint.Y, -(this.BasePlateThickness + StandOffDistance)));
                     CyPlusDimensionConnector = new Line(new Point3D(endPoint.X, endPoint.Y, 0.2), new Point3D(endPoint.X, endPoint.Y, -(this.BasePlateThickness + StandOffDistance)));
-                    for (int i = 0; i < edgePoints.Count; i++)
+                    for (int i = 0; i <= edgePoints.Count; i++)
                     {
-                        if (i == 0)
+                        if (i == 0 && i < edgePoints.Count)
                         {
                             edgePoints.TryGetValue(i, out roughEndPoint);
                             displayLines.Add(new Line(startPoint, roughEndPoint));
                         }
-                        else if (i + 1 == edgePoints.Count)
+                        else if (i == edgePoints.Count)
                         {
-                            edgePoints.TryGetValue(i - 1, out roughStartPoint);
-                            displayLines.Add(new Line(roughStartPoint, endPoint));
+                            displayLines.Add(new Line(i == 0 ? startPoint : edgePoints[i - 1], endPoint));
                         }
                         else
                         {
@@ -160,17 +157,16 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     // along Y = BMYmax. The Cy connectors come from the left edge corners.
                     CxMinusDimensionConnector = new Line(new Point3D(startPoint.X, startPoint.Y, 0), new Point3D(startPoint.X, startPoint.Y, -(this.BasePlateThickness + StandOffDistance)));
                     CxPlusDimensionConnector = new Line(new Point3D(endPoint.X, endPoint.Y, 0), new Point3D(endPoint.X, endPoint.Y, -(this.BasePlateThickness + StandOffDistance)));
-                    for (int i = 0; i < edgePoints.Count; i++)
+                    for (int i = 0; i <= edgePoints.Count; i++)
                     {
-                        if (i == 0)
+                        if (i == 0 && i < edgePoints.Count)
                         {
                             edgePoints.TryGetValue(i, out roughEndPoint);
                             displayLines.Add(new Line(startPoint, roughEndPoint));
                         }
-                        else if (i + 1 == edgePoints.Count)
+                        else if (i == edgePoints.Count)
                         {
-                            edgePoints.TryGetValue(i - 1, out roughStartPoint);
-                            displayLines.Add(new Line(roughStartPoint, endPoint));
+                            displayLines.Add(new Line(i == 0 ? startPoint : edgePoints[i - 1], endPoint));
                         }
                         else
                         {
@@ -221,17 +217,16 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     Point3D roughStartPoint = null;
                     Point3D roughEndPoint = null;
                     edgePoints = GetRoughEdgeVariations(startPoint, endPoint, Constants.Right_Edge);
-                    for (int i = 0; i < edgePoints.Count; i++)
+                    for (int i = 0; i <= edgePoints.Count; i++)
                     {
-                        if (i == 0)
+                        if (i == 0 && i < edgePoints.Count)
                         {
                             edgePoints.TryGetValue(i, out roughEndPoint);
                             displayLines.Add(new Line(startPoint, roughEndPoint));
                         }
-                        else if (i + 1 == edgePoints.Count)
+                        else if (i == edgePoints.Count)
                         {
-                            edgePoints.TryGetValue(i - 1, out roughStartPoint);
-                            displayLines.Add(new Line(roughStartPoint, endPoint));
+                            displayLines.Add(new Line(i == 0 ? startPoint : edgePoints[i - 1], endPoint));
                         }
                         else
                         {
@@ -255,17 +250,16 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     Point3D roughStartPoint = null;
                     Point3D roughEndPoint = null;
                     edgePoints = GetRoughEdgeVariations(startPoint, endPoint, Constants.Front_Edge);
-                    for (int i = 0; i < edgePoints.Count; i++)
+                    for (int i = 0; i <= edgePoints.Count; i++)
                     {
-                        if (i == 0)
+                        if (i == 0 && i < edgePoints.Count)
                         {
                             edgePoints.TryGetValue(i, out roughEndPoint);
                             displayLines.Add(new Line(startPoint, roughEndPoint));
                         }
-                        else if (i + 1 == edgePoints.Count)
+                        else if (i == edgePoints.Count)
                         {
-                            edgePoints.TryGetValue(i - 1, out roughStartPoint);
-                            displayLines.Add(new Line(roughStartPoint, endPoint));
+                            displayLines.Add(new Line(i == 0 ? startPoint : edgePoints[i - 1], endPoint));
                         }
                         else
                         {
@@ -293,17 +287,16 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     // the outline uses the LBM extents.
                     CyMinusDimensionConnector = new Line(new Point3D(startPoint.X, startPoint.Y, 0.2), new Point3D(startPoint.X, startPoint.Y, -(this.BasePlateThickness + StandOffDistance)));
                     CyPlusDimensionConnector = new Line(new Point3D(endPoint.X, endPoint.Y, 0.2), new Point3D(endPoint.X, endPoint.Y, -(this.BasePlateThickness + StandOffDistance)));
-                    for (int i = 0; i < edgePoints.Count; i++)
+                    for (int i = 0; i <= edgePoints.Count; i++)
                     {
-                        if (i == 0)
+                        if (i == 0 && i < edgePoints.Count)
                         {
                             edgePoints.TryGetValue(i, out roughEndPoint);
                             displayLines.Add(new Line(startPoint, roughEndPoint));
                         }
-                        else if (i + 1 == edgePoints.Count)
+                        else if (i == edgePoints.Count)
                         {
-                            edgePoints.TryGetValue(i - 1, out roughStartPoint);
-                            displayLines.Add(new Line(roughStartPoint, endPoint));
+                            displayLines.Add(new Line(i == 0 ? startPoint : edgePoints[i - 1], endPoint));
                         }
                         else
                         {
@@ -331,17 +324,16 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     edgePoints = GetRoughEdgeVariations(startPoint, endPoint, Constants.Back_Edge);
                     CxMinusDimensionConnector = new Line(new Point3D(startPoint.X, startPoint.Y, 0), new Point3D(startPoint.X, startPoint.Y, -(this.BasePlateThickness + StandOffDistance)));
                     CxPlusDimensionConnector = new Line(new Point3D(endPoint.X, endPoint.Y, 0), new Point3D(endPoint.X, endPoint.Y, -(this.BasePlateThickness + StandOffDistance)));
-                    for (int i = 0; i < edgePoints.Count; i++)
+                    for (int i = 0; i <= edgePoints.Count; i++)
                     {
-                        if (i == 0)
+                        if (i == 0 && i < edgePoints.Count)
                         {
                             edgePoints.TryGetValue(i, out roughEndPoint);
                             displayLines.Add(new Line(startPoint, roughEndPoint));
                         }
-                        else if (i + 1 == edgePoints.Count)
+                        else if (i == edgePoints.Count)
                         {
-                            edgePoints.TryGetValue(i - 1, out roughStartPoint);
-                            displayLines.Add(new Line(roughStartPoint, endPoint));
+                            displayLines.Add(new Line(i == 0 ? startPoint : edgePoints[i - 1], endPoint));
                         }
                         else
                         {
