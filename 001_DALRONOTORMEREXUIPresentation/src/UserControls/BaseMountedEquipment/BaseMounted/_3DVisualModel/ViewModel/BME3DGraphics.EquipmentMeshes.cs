@@ -149,7 +149,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     CurrentBasePlateShape = BasePlateShape.Triangle;
 
                 }
-                else if ((NumberOfSides - 4) % 4 == 0)
+                else if ((NumberOfSides - 4) % 4 == 0 && NumberOfSides != 8)
                 {
                     CurrentBasePlateShape = BasePlateShape.Rectangle;
 
