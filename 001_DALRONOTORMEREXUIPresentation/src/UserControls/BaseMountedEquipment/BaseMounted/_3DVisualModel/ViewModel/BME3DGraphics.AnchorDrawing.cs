@@ -86,7 +86,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     CurrentViewPort.ActiveViewport.Labels.Remove(CurrentViewPort.ActiveViewport.Labels[label_indexs[i]]);
                 }
                 // Clears the entities whose line type is "anchors" before new meshes are added.
-                for (int i = 0; i < CurrentViewPort.Entities.Count; i++)
+                for (int i = CurrentViewPort.Entities.Count - 1; i >= 0; i--)
                 {
                     if (((devDept.Eyeshot.Entities.Entity)CurrentViewPort.Entities[i]).LineTypeName == "anchors")
                     {
@@ -207,7 +207,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                                         {
                                             if ((nutFamilId == 4) || (nutFamilId == 5 && (BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorFamilyID == 9 || BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorFamilyID == 56 || BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorFamilyID == 26)))
                                             {
-                                                mesh.Translate(anchorPoint.X, anchorPoint.Y, BaseMaterialThickness + PadThickness);
                                                 leaderAndText = new LeaderAndText(anchorPoint.X, anchorPoint.Y, BaseMaterialThickness + BasePlateThickness + NutHeight + PadThickness + WasherThickness, label_no.ToString(), new System.Drawing.Font("Tahoma", 7.5f, FontStyle.Bold), Color.Black, new Vector2D(0, 10));
                                                 leaderAndText.FillColor = Color.FromArgb(130, 241, 241, 241);
                                                 leaderAndText.Selectable = false;
@@ -266,7 +265,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                                             if ((nutFamilId == 4) || (nutFamilId == 5 && (BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorFamilyID == 9
                                                 || BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorFamilyID == 56 || BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorFamilyID == 26)))
                                             {
-                                                mesh.Translate(anchorPoint.X, anchorPoint.Y, BaseMaterialThickness + PadThickness + NutHeight - WasherThickness);
                                                 leaderAndText = new LeaderAndText(anchorPoint.X, anchorPoint.Y, BaseMaterialThickness + PadThickness + NutHeight + WasherThickness, label_no.ToString(), new System.Drawing.Font("Tahoma", 7.25f, FontStyle.Bold), Color.Black, new Vector2D(0, 10));
                                                 leaderAndText.FillColor = Color.FromArgb(130, 241, 241, 241);
                                                 leaderAndText.Selectable = false;
@@ -365,7 +363,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                                             if ((nutFamilId == 4) || (nutFamilId == 5 && (BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorFamilyID == 9
                                             || BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorFamilyID == 56 || BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorFamilyID == 26)))
                                             {
-                                                mesh.Translate(anchorPoint.X, anchorPoint.Y, BaseMaterialThickness + PadThickness + NutHeight - WasherThickness);
                                                 leaderAndText = new LeaderAndText(anchorPoint.X, anchorPoint.Y, BaseMaterialThickness + PadThickness + NutHeight + WasherThickness, label_no.ToString(), new System.Drawing.Font("Tahoma", 7.25f, FontStyle.Bold), Color.Black, new Vector2D(0, 10));
                                                 leaderAndText.FillColor = Color.FromArgb(130, 241, 241, 241);
                                                 leaderAndText.Selectable = false;
@@ -835,11 +832,19 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                                         }
                                         if (mesh != null)
                                         {
-                                            // The washer and nut are added without null checks or
-                                            // a translate. For insert family 6 or anchor family 60
-                                            // one of them is null.
-                                            CurrentViewPort.Entities.Add(washerMesh, 0, Color.Gray);
-                                            CurrentViewPort.Entities.Add(nutMesh, 0, Color.Gray);
+                                            // The washer and nut are placed on the pad surface when
+                                            // present. For insert family 6 or anchor family 60 one
+                                            // of them is null.
+                                            if (washerMesh != null)
+                                            {
+                                                washerMesh.Translate(anchorPoint.X, anchorPoint.Y, BaseMaterialThickness + PadThickness);
+                                                CurrentViewPort.Entities.Add(washerMesh, 0, Color.Gray);
+                                            }
+                                            if (nutMesh != null)
+                                            {
+                                                nutMesh.Translate(anchorPoint.X, anchorPoint.Y, BaseMaterialThickness + PadThickness);
+                                                CurrentViewPort.Entities.Add(nutMesh, 0, Color.Gray);
+                                            }
                                             CurrentViewPort.Entities.Add(mesh, 0, Color.FromArgb(255, 173, 51));
                                         }
                                         if (countersunkMesh != null && nutFamilId == 9 && BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorFamilyID == 65)
@@ -1076,10 +1081,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                                             countersunkMesh.Translate(AnchorLocation.X, AnchorLocation.Y, BaseMaterialThickness + BasePlateThickness + PadThickness - (0.09 * ScaleFactor));
                                             CurrentViewPort.Entities.Add(countersunkMesh, 0, Color.Gray);
                                         }
-                                        // The label is added without a null check. It relies on
-                                        // one of the blocks above having created it.
-                                        leaderAndText.AutoHide = true;
-                                        CurrentViewPort.ActiveViewport.Labels.Add(leaderAndText);
+                                        // The label is added only when one of the blocks above
+                                        // created it.
+                                        if (leaderAndText != null)
+                                        {
+                                            leaderAndText.AutoHide = true;
+                                            CurrentViewPort.ActiveViewport.Labels.Add(leaderAndText);
+                                        }
                                     }
                                     else if (mesh != null)
                                     {
@@ -1132,8 +1140,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                                             countersunkMesh.Translate(AnchorLocation.X, AnchorLocation.Y, BaseMaterialThickness + PadThickness - (NutHeight + WasherThickness));
                                             CurrentViewPort.Entities.Add(countersunkMesh, 0, Color.Gray);
                                         }
-                                        leaderAndText.AutoHide = true;
-                                        CurrentViewPort.ActiveViewport.Labels.Add(leaderAndText);
+                                        if (leaderAndText != null)
+                                        {
+                                            leaderAndText.AutoHide = true;
+                                            CurrentViewPort.ActiveViewport.Labels.Add(leaderAndText);
+                                        }
                                     }
                                 }
                                 else if (MeshCylinderEquipment != null)
@@ -1187,8 +1198,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                                             countersunkMesh.Translate(AnchorLocation.X, AnchorLocation.Y, BaseMaterialThickness + PadThickness - (0.09 * ScaleFactor));
                                             CurrentViewPort.Entities.Add(countersunkMesh, 0, Color.Gray);
                                         }
-                                        leaderAndText.AutoHide = true;
-                                        CurrentViewPort.ActiveViewport.Labels.Add(leaderAndText);
+                                        if (leaderAndText != null)
+                                        {
+                                            leaderAndText.AutoHide = true;
+                                            CurrentViewPort.ActiveViewport.Labels.Add(leaderAndText);
+                                        }
                                     }
                                     else if (mesh != null)
                                     {
@@ -1241,8 +1255,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                                             countersunkMesh.Translate(AnchorLocation.X, AnchorLocation.Y, BaseMaterialThickness + PadThickness - (BasePlateThickness + NutHeight + WasherThickness));
                                             CurrentViewPort.Entities.Add(countersunkMesh, 0, Color.Gray);
                                         }
-                                        leaderAndText.AutoHide = true;
-                                        CurrentViewPort.ActiveViewport.Labels.Add(leaderAndText);
+                                        if (leaderAndText != null)
+                                        {
+                                            leaderAndText.AutoHide = true;
+                                            CurrentViewPort.ActiveViewport.Labels.Add(leaderAndText);
+                                        }
                                     }
                                 }
                                 else
@@ -1279,10 +1296,18 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                                     }
                                     if (mesh != null)
                                     {
-                                        // As in the custom branch, nut and washer are added
-                                        // untranslated and without null checks.
-                                        CurrentViewPort.Entities.Add(washerMesh, 0, Color.Gray);
-                                        CurrentViewPort.Entities.Add(nutMesh, 0, Color.Gray);
+                                        // As in the custom branch, nut and washer are placed on
+                                        // the pad surface when present.
+                                        if (washerMesh != null)
+                                        {
+                                            washerMesh.Translate(AnchorLocation.X, AnchorLocation.Y, BaseMaterialThickness + PadThickness);
+                                            CurrentViewPort.Entities.Add(washerMesh, 0, Color.Gray);
+                                        }
+                                        if (nutMesh != null)
+                                        {
+                                            nutMesh.Translate(AnchorLocation.X, AnchorLocation.Y, BaseMaterialThickness + PadThickness);
+                                            CurrentViewPort.Entities.Add(nutMesh, 0, Color.Gray);
+                                        }
                                     }
                                     CurrentViewPort.Entities.Add(mesh, 0, Color.FromArgb(255, 173, 51));
                                     if (countersunkMesh != null && nutFamilId == 9 && BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorFamilyID == 65)
@@ -1290,8 +1315,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                                         countersunkMesh.Translate(AnchorLocation.X, AnchorLocation.Y, BaseMaterialThickness + PadThickness - (NutHeight + WasherThickness));
                                         CurrentViewPort.Entities.Add(countersunkMesh, 0, Color.Gray);
                                     }
-                                    leaderAndText.AutoHide = true;
-                                    CurrentViewPort.ActiveViewport.Labels.Add(leaderAndText);
+                                    if (leaderAndText != null)
+                                    {
+                                        leaderAndText.AutoHide = true;
+                                        CurrentViewPort.ActiveViewport.Labels.Add(leaderAndText);
+                                    }
                                 }
                             }
                             else
