@@ -116,12 +116,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 double angle = (Math.PI / 180) * (double)(rotation);
                 for (int i = 0; i < NoOfPoints; ++i)
                 {
-                    // The coordinates are cut to whole numbers, which keeps points that should
+                    // The coordinates are rounded to whole numbers, which keeps points that should
                     // share a row or column exactly equal for the grouping in
                     // GetFilteredPointList. Example: Radius 10 at 45° gives 7.07, which is stored
                     // as 7.
-                    int entityX = (int)(Center.X + Radius * Math.Cos(angle));
-                    int entityY = (int)(Center.Y + Radius * Math.Sin(angle));
+                    int entityX = (int)Math.Round(Center.X + Radius * Math.Cos(angle));
+                    int entityY = (int)Math.Round(Center.Y + Radius * Math.Sin(angle));
                     // If NoOfPoints is zero the loop never runs, so this division is never reached
                     // and the list stays empty.
                     angle += 2 * Math.PI / NoOfPoints;
