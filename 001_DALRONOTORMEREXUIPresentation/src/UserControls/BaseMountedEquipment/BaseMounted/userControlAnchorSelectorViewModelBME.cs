@@ -1470,9 +1470,7 @@ public class userControlAnchorSelectorViewModelBME : LoggingViewModelBase, INoti
             var sw = new Stopwatch();
             sw.Start();
             var globalBaseMaterialId = Globals.Default.BaseMaterialId;
-            // Nullable database columns are mapped with ?? defaults (0, false, DateTime.MinValue)
-            // in most views. The (DateTime) casts, however, throw on a null approval date, which
-            // aborts the whole load into the catch below.
+            // Nullable database columns are mapped with ?? defaults (0, false, DateTime.MinValue).
             if (Globals.Default.SelectedDesignPreset == DesignPresets.CastInPlace) {
                 var mechanicalAnchors = _anchorRepository.GetMechanicalAnchorsForCBPTODM(AnchorTypes.TenerX,
                     selectedMethod == null ? 0 : Convert.ToInt32(selectedMethod.Value),
@@ -1502,8 +1500,8 @@ public class userControlAnchorSelectorViewModelBME : LoggingViewModelBase, INoti
                         ApprovalId = v.ApprovalID,
                         ApprovalReportNumber = v.ApprovalReportNumber,
                         ApprovalReportTitle = v.ApprovalReportTitle,
-                        ApprovalStartDate = (DateTime)v.ApprovalStartDate,
-                        ApprovalEndDate = (DateTime)v.ApprovalEndDate,
+                        ApprovalStartDate = v.ApprovalStartDate ?? DateTime.MinValue,
+                        ApprovalEndDate = v.ApprovalEndDate ?? DateTime.MinValue,
                         ApprovalDateRevision = v.ApprovalDateRevision ?? DateTime.MinValue,
                         OrganizationAbbreviation = v.OrganizationAbbreviation,
                         AnchorBrandId = v.AnchorBrandId,
@@ -1545,8 +1543,8 @@ public class userControlAnchorSelectorViewModelBME : LoggingViewModelBase, INoti
                         ApprovalId = v.ApprovalID,
                         ApprovalReportNumber = v.ApprovalReportNumber,
                         ApprovalReportTitle = v.ApprovalReportTitle,
-                        ApprovalStartDate = (DateTime)v.ApprovalStartDate,
-                        ApprovalEndDate = (DateTime)v.ApprovalEndDate,
+                        ApprovalStartDate = v.ApprovalStartDate ?? DateTime.MinValue,
+                        ApprovalEndDate = v.ApprovalEndDate ?? DateTime.MinValue,
                         ApprovalDateRevision = v.ApprovalDateRevision ?? DateTime.MinValue,
                         OrganizationAbbreviation = v.OrganizationAbbreviation,
                         AnchorBrandId = v.AnchorBrandId,
@@ -1624,8 +1622,8 @@ public class userControlAnchorSelectorViewModelBME : LoggingViewModelBase, INoti
                             : item.ImageforTS ?? 0,
                         ApprovalReportNumber = item.ApprovalReportNumber,
                         ApprovalReportTitle = item.ApprovalReportTitle,
-                        ApprovalStartDate = (DateTime)item.ApprovalStartDate,
-                        ApprovalEndDate = (DateTime)item.ApprovalEndDate,
+                        ApprovalStartDate = item.ApprovalStartDate ?? DateTime.MinValue,
+                        ApprovalEndDate = item.ApprovalEndDate ?? DateTime.MinValue,
                         ApprovalDateRevision = item.ApprovalDateRevision ?? DateTime.MinValue,
                         OrganizationAbbreviation = item.OrganizationAbbreviation,
                         AnchorBrandId = item.AnchorBrandId,
@@ -1839,8 +1837,8 @@ public class userControlAnchorSelectorViewModelBME : LoggingViewModelBase, INoti
                         ApprovalId = item.ApprovalID ?? 0,
                         ApprovalReportNumber = item.ApprovalReportNumber,
                         ApprovalReportTitle = item.ApprovalReportTitle,
-                        ApprovalStartDate = (DateTime)item.ApprovalStartDate,
-                        ApprovalEndDate = (DateTime)item.ApprovalEndDate,
+                        ApprovalStartDate = item.ApprovalStartDate ?? DateTime.MinValue,
+                        ApprovalEndDate = item.ApprovalEndDate ?? DateTime.MinValue,
                         ApprovalDateRevision = item.ApprovalDateRevision ?? DateTime.MinValue,
                         OrganizationAbbreviation = item.OrganizationAbbreviation,
                         AnchorBrandId = item.AnchorBrandId ?? 0,
@@ -1945,8 +1943,8 @@ public class userControlAnchorSelectorViewModelBME : LoggingViewModelBase, INoti
                             : item.ImageforTS ?? 0,
                         ApprovalReportNumber = item.ApprovalReportNumber,
                         ApprovalReportTitle = item.ApprovalReportTitle,
-                        ApprovalStartDate = (DateTime)item.ApprovalStartDate,
-                        ApprovalEndDate = (DateTime)item.ApprovalEndDate,
+                        ApprovalStartDate = item.ApprovalStartDate ?? DateTime.MinValue,
+                        ApprovalEndDate = item.ApprovalEndDate ?? DateTime.MinValue,
                         ApprovalDateRevision = item.ApprovalDateRevision ?? DateTime.MinValue,
                         OrganizationAbbreviation = item.OrganizationAbbreviation,
                         AnchorBrandId = item.AnchorBrandId,
