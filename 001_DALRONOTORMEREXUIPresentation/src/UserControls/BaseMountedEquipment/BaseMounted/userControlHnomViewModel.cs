@@ -137,14 +137,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
         }
 
         /// <summary>
-        /// Returns early only when the preset is BaseMountedEquipment and the anchor is neither
-        /// group 3 nor family 20, 36, 37 or 38. Otherwise it recomputes the bolt values from the
+        /// Returns early unless the preset is BaseMountedEquipment and the anchor is group 3 of
+        /// family 20, 36, 37 or 38. Otherwise it recomputes the bolt values from the
         /// torque and cover settings.
         /// </summary>
         private void OnTorquedAnchorOrBaseConditionOrCoverBaseOrCoverEdgeChanged(bool changed)
         {
-            if (Globals.Default.SelectedDesignPreset == DesignPresets.BaseMountedEquipment && BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorGroupId != 3
-                && BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorFamilyID != 20 && BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorFamilyID != 36 && BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorFamilyID != 37 && BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorFamilyID != 38)
+            if (Globals.Default.SelectedDesignPreset != DesignPresets.BaseMountedEquipment || BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorGroupId != 3
+                || (BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorFamilyID != 20 && BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorFamilyID != 36 && BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorFamilyID != 37 && BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorFamilyID != 38))
             {
                 return;
             }
@@ -270,7 +270,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
 
         /// <summary>
         /// For adhesive anchors the list is a range of Hef values from the first row's HefMin to
-        /// HefMax, not a set of table rows. Hmin, Cmin and Smin are then taken from that first row.
+        /// HefMax, not a set of table rows. Hmin, Cmin and Smin are then taken from the row for the
+        /// selected hole condition, or from the first row when there is none.
         /// </summary>
         private void OnInsertSizeAdditionalPropertiesForAdhesiveAnchorsReceived(ObservableCollection<InsertSizeAdditionalPropertiesForAdhesiveAnchors> obj)
         {
@@ -304,6 +305,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                             Hef = Hnoms[0].Value;
                         }
                         previousSelectedHnom = null;
+                        res = AdditionalPropertiesOfSelectedAdhesiveAnchor.FirstOrDefault(x => x.HoleConditionID == Convert.ToInt32(BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedHoleCondition.Value)) ?? res;
                         // Must come after Hef is set. The Hef setter overwrites Hmin with Hef, so
                         // the reverse order would lose this value.
                         Hmin = DataAccess.Helper.Utility.Calc_Hmins_ADH(res.DrillBitID, Hef, BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchorSize.AnchorDiameter);
@@ -531,18 +533,18 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                                 else if (BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorGroupId == 3 && BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorFamilyID != 20 && BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorFamilyID != 36 && BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorFamilyID != 37 && BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorFamilyID != 38)
                                 {
                                     // The row lookup order for cast-in-place anchors is: first the
-                                    // exact Hmin equal to thickness, then the largest Hmin above
-                                    // it, then the smallest Hmin below it, then any row with the
+                                    // exact Hmin equal to thickness, then the largest Hmin below
+                                    // it, then the smallest Hmin above it, then any row with the
                                     // selected Hnom. For example, with thickness 3.437 and rows of
                                     // Hmin 3.437 and 4, the 3.437 row wins.
                                     AnchorSizeAdditionalPropertiesForCastInPlaceAnchors res = AdditionalPropertiesOfSelectedCastInPlaceAnchor.Where(t => t.EmbedmentNominal == SelectedHnom.Value && t.Hmin == thickness).OrderByDescending(X => X.Hmin).FirstOrDefault();//Get the exact match for selected hnom and hmin. If the selected hnom is 3 and base material thickness is 3.437 then select nominal embedment of 3 and Hmin as 3.437
                                     if (res == null)
                                     {
-                                        res = AdditionalPropertiesOfSelectedCastInPlaceAnchor.Where(t => t.EmbedmentNominal == SelectedHnom.Value && t.Hmin > thickness).OrderByDescending(X => X.Hmin).FirstOrDefault();
+                                        res = AdditionalPropertiesOfSelectedCastInPlaceAnchor.Where(t => t.EmbedmentNominal == SelectedHnom.Value && t.Hmin < thickness).OrderByDescending(X => X.Hmin).FirstOrDefault();//If the selected hnom is 2 and base material thickness is 3 select nominal embedment of 2 and hmin of 2.727 as that is higher plate thickness
                                     }
                                     if (res == null)
                                     {
-                                        res = AdditionalPropertiesOfSelectedCastInPlaceAnchor.Where(t => t.EmbedmentNominal == SelectedHnom.Value && t.Hmin < thickness).OrderBy(X => X.Hmin).FirstOrDefault();//If the selected hnom is 2 and base material thickness is 3 select nominal embedment of 2 and hmin of 2.727 as that is higher plate thickness
+                                        res = AdditionalPropertiesOfSelectedCastInPlaceAnchor.Where(t => t.EmbedmentNominal == SelectedHnom.Value && t.Hmin > thickness).OrderBy(X => X.Hmin).FirstOrDefault();
                                     }
                                     if (res == null)
                                     {
@@ -588,7 +590,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
         /// </summary>
         private void CalculateHefHminCminSminForCastInPlaceBolts()
         {
-            if (AdditionalPropertiesOfSelectedCastInPlaceBolt != null)
+            if (AdditionalPropertiesOfSelectedCastInPlaceBolt != null && AdditionalPropertiesOfSelectedCastInPlaceBolt.Count > 0 && SelectedHnom != null)
             {
                 Hef = Math.Round((SelectedHnom.Value) - ((double?)AdditionalPropertiesOfSelectedCastInPlaceBolt[0].DistanceH ?? 0), 3);
                 var CIPValues = AdditionalPropertiesOfSelectedCastInPlaceBolt[0];
