@@ -1020,7 +1020,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                             {
                                 SelectedInsertMaterialType = InsertMaterialTypes.FirstOrDefault();
                             }
-                            if(_activeAnchorFromAnchorTree != null)
+                            if(_activeAnchorFromAnchorTree != null && InsertMaterialTypes.Any(x => x.MaterialSteelID == _activeAnchorFromAnchorTree.MaterialID))
                             {               
                                 SelectedInsertMaterialType = InsertMaterialTypes.FirstOrDefault(x => x.MaterialSteelID == _activeAnchorFromAnchorTree.MaterialID);
                             }
