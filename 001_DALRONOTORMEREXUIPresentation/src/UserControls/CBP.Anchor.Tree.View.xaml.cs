@@ -61,8 +61,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
             try
             {
                 applicationLogger.DebugAsync("CalculateAll try block");
-                // The icon path is built from the application folder but marked relative, so it
-                // resolves relative to this base and not as a file path.
+                // The icon path is built from the application folder and is read as a file path
+                // when that folder is absolute.
                 string result = Utilities.GetApplicationFolder();
                 Window calculateAllWindow = new Window();
                 calculateAllWindow.Content = ServiceLocator.GetRequiredService<AnchorCalculate>();
@@ -76,7 +76,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 // Owning the dialog by the main window keeps it on top of that window, and
                 // ShowDialog blocks until it closes.
                 calculateAllWindow.Owner = Application.Current.MainWindow;
-                calculateAllWindow.Icon = new System.Windows.Media.Imaging.BitmapImage(new Uri(result + @"/Images/braterio-icon_fav.png", UriKind.Relative));
+                calculateAllWindow.Icon = new System.Windows.Media.Imaging.BitmapImage(new Uri(result + @"/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute));
                 calculateAllWindow.Title = LocalizedText.CalculateAllHeading;
                 applicationLogger.DebugAsync("CalculateAll call ended-showDialog");
                 calculateAllWindow.ShowDialog();
