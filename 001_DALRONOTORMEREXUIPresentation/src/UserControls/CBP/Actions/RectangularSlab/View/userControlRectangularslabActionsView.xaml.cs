@@ -36,11 +36,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Actions.RectangularSl
         }
         /// <summary>
         /// PreviewTextInput handler for the second sustained-load box. Input is rejected when the
-        /// typed text matches "0", then any character, then one or more digits.
+        /// typed text contains any character other than 0-9 or a decimal point.
         /// </summary>
         private void ValidationCheckforNumberTextBoxBetween0and1(object sender, TextCompositionEventArgs e)
         {
-            Regex regex = new Regex("0.[0-9]+");
+            Regex regex = new Regex("[^0-9.]+");
             e.Handled = regex.IsMatch(e.Text);
         }
 
