@@ -1114,9 +1114,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Actions.RectangularSl
                     SelectedSeismicConditionN = _seismicConditionsN.Where(a => a.Value == (SelectedSeismicConditionN != null ? SelectedSeismicConditionN.Value : 1)).Select(a => a).FirstOrDefault();
                 }
 
-                // The name raised here differs from the property name, so bindings to
-                // SeismicConditionsN are not notified by this setter.
-                RaisePropertyChanged("SeismicConditionNOptions");
+                RaisePropertyChanged(nameof(SeismicConditionsN));
             }
         }
 
@@ -1136,7 +1134,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Actions.RectangularSl
                     _selectedSeismicConditionN = value;
                 }
 
-                RaisePropertyChanged("SeismicConditionNSelected");
+                RaisePropertyChanged(nameof(SelectedSeismicConditionN));
 
                 //To retain the values into 3d view
                 if (!isLangChange)
@@ -1332,8 +1330,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Actions.RectangularSl
                     // default branch. The validator decides which values add entries to the error
                     // list.
                     var errormessages = BusinessLogic.BusinessLogic.GeneralValidations.CommonValidations.LoadReversalX(value);
-                    ErrorsChanged(this, new DataErrorsChangedEventArgs("LoadReversalX"));
                     _PropertyErrors["LoadReversalX"] = errormessages.Result.ErrorMessages;
+                    ErrorsChanged(this, new DataErrorsChangedEventArgs("LoadReversalX"));
                     DALRONO.TORMEREX.Shared.Utilities.SendWarningsAndErrorMessages(new BusinessObjects.Messages.ErrorMessage.RandomErrorMessage(errormessages.Result.Key, errormessages.Result.Errorparamters, errormessages.Result.Value));
                 }
                 catch (Exception ex)
@@ -1371,8 +1369,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Actions.RectangularSl
                         RectangularSlab.Instance._rectangularSlabBusinessObject.LoadReversalY = value;
                     }
                     var errormessages = BusinessLogic.BusinessLogic.GeneralValidations.CommonValidations.LoadReversalY(value);
-                    ErrorsChanged(this, new DataErrorsChangedEventArgs("LoadReversalY"));
                     _PropertyErrors["LoadReversalY"] = errormessages.Result.ErrorMessages;
+                    ErrorsChanged(this, new DataErrorsChangedEventArgs("LoadReversalY"));
                     DALRONO.TORMEREX.Shared.Utilities.SendWarningsAndErrorMessages(new BusinessObjects.Messages.ErrorMessage.RandomErrorMessage(errormessages.Result.Key, errormessages.Result.Errorparamters, errormessages.Result.Value));
                 }
                 catch (Exception ex)
