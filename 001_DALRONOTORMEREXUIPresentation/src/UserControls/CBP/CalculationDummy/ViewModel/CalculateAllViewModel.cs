@@ -202,13 +202,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.CalculationDummy.View
                     //removing the last location data as the 1st and last are same.
                     Point3D lastNodeLocation = plateNodelst[plateNodelst.Count - 1];
                     // The closing point is taken off before sorting, so the duplicate corner
-                    // cannot land in the middle of the order. It is appended again afterwards so
-                    // the polygon stays closed.
+                    // cannot land in the middle of the order. The new first corner is appended
+                    // afterwards so the polygon stays closed.
                     plateNodelst.RemoveAt(plateNodelst.Count - 1);
                     //sorting the nodes to rearrange in the anti-clock wise order.
                     plateNodelst.Sort(RectangularSlab.Instance.CalculationEngine.SortNodesAntiClockwise);
-                    //adding the last location data to complete the closed polygon.
-                    plateNodelst.Add(lastNodeLocation);
+                    //adding the first location data to complete the closed polygon.
+                    plateNodelst.Add(plateNodelst.Count > 0 ? plateNodelst[0] : lastNodeLocation);
                 }  
                 // A null plate list throws here, because only the reordering above is guarded
                 // against null. The coordinates are narrowed from double to float.
