@@ -223,8 +223,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.CalculationSummary.Re
                         V_ED_Lever = Math.Round(obj.result.Shear.SteelLever.Demand, 3);
                         V_RD_Lever = Math.Round(obj.result.Shear.SteelLever.Capacity, 3);
                         Gamma_Lever = Math.Round(obj.result.Shear.SteelLever.GammaLever, 3);
-                        N_ED_Lever = Math.Round(obj.result.Shear.SteelLever.GammaLever, 3);
-                        N_RD_Lever = Math.Round(obj.result.Shear.SteelLever.GammaLever, 3);
+                        N_ED_Lever = Math.Round(obj.result.Shear.SteelLever.NEDLever, 3);
+                        N_RD_Lever = Math.Round(obj.result.Shear.SteelLever.NRDLever, 3);
                         M_RK_S_0_Lever = Math.Round(obj.result.Shear.SteelLever.M0RKLever, 3);
                         M_RK_S_Lever = Math.Round(obj.result.Shear.SteelLever.MRKLever, 3);
                         Alpha_M_Lever = Math.Round(obj.result.Shear.SteelLever.AlphaM, 3);
@@ -235,8 +235,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.CalculationSummary.Re
                         DCR_V_Steel = Math.Round(obj.result.Shear.Steel.DCR * 100, 3).ToString() + " %";
                         DCR_V_Lever = Math.Round(obj.result.Shear.SteelLever.DCR * 100, 3).ToString() + " %";
 
-                        // This reads Shear.Breakout before the null test further down.
-                        DCR_V_Breakout = Math.Round(obj.result.Shear.Breakout.DCR *100, 3).ToString() + " %";
+                        // This reads Shear.Breakout only when a breakout result exists.
+                        if (obj.result.Shear.Breakout != null)
+                        {
+                            DCR_V_Breakout = Math.Round(obj.result.Shear.Breakout.DCR *100, 3).ToString() + " %";
+                        }
 
                         DCR_V_Pryout = Math.Round(obj.result.Shear.Pryout.DCR * 100, 3).ToString() + " %";
                         V_ED_Pryout = Math.Round(obj.result.Shear.Pryout.Demand, 3);
@@ -306,9 +309,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.CalculationSummary.Re
                             Alpha_Gap = Math.Round(obj.result.Shear.Breakout.AlphaGap, 3);
                             Alpha_EQ_Shear = Math.Round(obj.result.Shear.Breakout.AlphaEQ, 3);
                         }
-                        // These three are set outside the null test above.
-                        K9 = Math.Round(obj.result.Shear.Breakout.K9, 3);
-                        Diameter_V_Breakout = Math.Round(obj.result.Shear.Breakout.DiameterVBreakout, 3);
+                        // K9 and the diameter need a breakout result; AnchorLengthEffective does not.
+                        if (obj.result.Shear.Breakout != null)
+                        {
+                            K9 = Math.Round(obj.result.Shear.Breakout.K9, 3);
+                            Diameter_V_Breakout = Math.Round(obj.result.Shear.Breakout.DiameterVBreakout, 3);
+                        }
                         AnchorLengthEffective = Math.Round(obj.design.Anchor.Attributes.LengthEffective, 3);
 
                         // The rounded double is converted to decimal before formatting, so the
@@ -316,6 +322,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.CalculationSummary.Re
                         DCR_Interaction = ((decimal)Math.Round(obj.result.Interaction.Interact * 100, 3)).ToString() + " %";
                         InteractionTension = ((decimal)Math.Round(obj.result.Tension.DCR * 100, 3)).ToString() + " %";
                         InteractionShear = ((decimal)Math.Round(obj.result.Shear.DCR * 100, 3)).ToString() + " %";
+                        DesignValid = !(obj.result.Tension.DCR * 100 > 100.0 || obj.result.Shear.DCR * 100 > 100.0 || obj.result.Interaction.Interact * 100 > 100.0);
                     }
                     else
                     {
@@ -3145,10 +3152,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.CalculationSummary.Re
                 // ValidateDesign returns a task, and reading Result waits for it on the calling
                 // thread.
                 var results = RectangularSlabValidations.ValidateDesign(value);
-                // ErrorsChanged is raised before the new messages are stored. A listener that
-                // calls GetErrors immediately still sees the previous messages.
-                ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(DesignValid)));
+                // ErrorsChanged is raised after the new messages are stored, so a listener that
+                // calls GetErrors immediately sees the new messages.
                 _PropertyErrors[nameof(DesignValid)] = results.Result.ErrorMessages;
+                ErrorsChanged?.Invoke(this, new DataErrorsChangedEventArgs(nameof(DesignValid)));
                 // The stored flag and PropertyChanged change only when the pass state flips. The
                 // validation above runs on every assignment.
                 RaisePropertyChanged(value, ref _designValid);
@@ -3374,6 +3381,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.CalculationSummary.Re
                 NUAI = NUAI;
                 NCBG = NCBG;
                 NUAG = NUAG;
+                RaisePropertyChanged("NCB");
+                RaisePropertyChanged("NUA");
                 PSNPN = PSNPN;
                 PSNUAI = PSNUAI;
                 BondTension_Capacity = BondTension_Capacity;
