@@ -223,14 +223,18 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.Rectangular
                         // The task is read through .Result inside the background task, so the wait
                         // happens off the UI thread.
                         var rectangularSlabValidationsAsync = RectangularSlabValidations.ValidateBaseSteelProfileRotation(value);
-                        // ErrorsChanged is raised before _PropertyErrors is updated, so a listener
-                        // that reads errors at once can see the previous messages. It is also
-                        // raised from a worker thread.
-                        ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(Rotation)));
-                        // This writes to the error dictionary from a worker thread. That is why
-                        // the dictionary must tolerate writes from other threads, and why
-                        // System.Collections.Concurrent is imported.
-                        _PropertyErrors[nameof(Rotation)] = rectangularSlabValidationsAsync.Result.ErrorMessages;
+                        var rotationValidationResult = rectangularSlabValidationsAsync.Result;
+                        // The error dictionary is updated and ErrorsChanged is raised on the UI
+                        // thread, and only when this value is still the current rotation.
+                        Application.Current.Dispatcher.Invoke(() =>
+                        {
+                            if (value != _rotation)
+                            {
+                                return;
+                            }
+                            _PropertyErrors[nameof(Rotation)] = rotationValidationResult.ErrorMessages;
+                            ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(Rotation)));
+                        });
                         Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(rectangularSlabValidationsAsync.Result.Key, rectangularSlabValidationsAsync.Result.Value));
                         
                     }
@@ -390,13 +394,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.Rectangular
                 RaisePropertyChanged(nameof(SelectedPatternType));
                 try
                 {
-                    // The background task sets CanCalculate to false. The line after it sets it to
-                    // true on the calling thread, so which one is stored last depends on timing.
+                    // CanCalculate is set to false and then to true on the calling thread, so
+                    // true is stored last.
+                    RectangularSlab.Instance._rectangularSlabBusinessObject.CanCalculate = false;
                     Task.Factory.StartNew(() =>
                     {
                         Globals.Default.IsNbyNLayoutSaved = false;
                         Globals.Default.IsCircularLayoutSaved = false;
-                        RectangularSlab.Instance._rectangularSlabBusinessObject.CanCalculate = false;
                         if (Globals.Default.SelectedDesignPreset == DesignPresets.OverMolded || Globals.Default.SelectedDesignPreset == DesignPresets.Channel)
                         {
                             RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedPatternType = value;
