@@ -407,7 +407,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.Rectangular
                 bool VeriticesMinDistance = ValidateVeriticesMinDistance();
 
 
-                if (isProfileOnPlateCenter && isBasePlateSizeLimit && validTentionForceToCalulateFEA && isProfileAvaialble && isBasePlateAvailable && IsStandOffTypeForFEA)
+                if (isProfileOnPlateCenter && isBasePlateSizeLimit && validTentionForceToCalulateFEA && isProfileAvaialble && isBasePlateAvailable && IsStandOffTypeForFEA && VeriticesMinDistance)
                 {
                     status = true;
                 }
