@@ -41,9 +41,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.Rectangular
                 BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.PlateAndAnchorData.plateData.bGridSize = System.Convert.ToDouble(convertedAnchorBoltData);
                 Globals.Default.PlateAndAnchorData.plateData.bGridSize = System.Convert.ToDouble(convertedAnchorBoltData);
 
-                double convertedHolesData = Convert.ToDouble(dynamicUnitCoversion.Conversion3D(BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.PlateAndAnchorData.holeData.bGridSize.ToString(), QuantityType.Length));
-                BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.PlateAndAnchorData.holeData.bGridSize = System.Convert.ToDouble(convertedHolesData);
-                Globals.Default.PlateAndAnchorData.holeData.bGridSize = System.Convert.ToDouble(convertedHolesData);
+                if (BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.PlateAndAnchorData.holeData != null)
+                {
+                    double convertedHolesData = Convert.ToDouble(dynamicUnitCoversion.Conversion3D(BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.PlateAndAnchorData.holeData.bGridSize.ToString(), QuantityType.Length));
+                    BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.PlateAndAnchorData.holeData.bGridSize = System.Convert.ToDouble(convertedHolesData);
+                    if (Globals.Default.PlateAndAnchorData.holeData != null)
+                        Globals.Default.PlateAndAnchorData.holeData.bGridSize = System.Convert.ToDouble(convertedHolesData);
+                }
 
                 // Radius, spacings and eccentricities are converted only when hole data exists;
                 // otherwise they are left untouched.
