@@ -98,11 +98,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.CircularA
             try
             {
                 applicationLogger.LogEvent("Anchor layout: circular anchor pattern pop up generate button clicked");
-                // Set before parsing, so it stays true even if GetParameters hits an error and
-                // only logs it.
+                // Set before parsing; GetParameters clears it if the values fail to parse, and
+                // the window then stays open.
                 bGeneratePattern = true;
                 GetParameters();
-                closeWindow();
+                if (bGeneratePattern)
+                    closeWindow();
             }
             catch (Exception ex)
             {
@@ -137,6 +138,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.CircularA
             }
             catch (Exception ex)
             {
+                bGeneratePattern = false;
                 applicationLogger.ErrorAsync("Error in function GetParameters()", ex);
             }
         }
