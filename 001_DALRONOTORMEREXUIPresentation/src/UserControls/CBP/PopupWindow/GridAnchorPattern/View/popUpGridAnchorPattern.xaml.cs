@@ -35,6 +35,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.GridAncho
         {
             InitializeComponent();
             this.Loaded += popUpGridAnchorPattern_Loaded;
+            this.Unloaded += popUpGridAnchorPattern_Unloaded;
             textBoxCountRows.Focus();
             strUnit = stAnchordata.strUnit;
             applicationLogger = ServiceLocator.GetRequiredService<IApplicationLogger>();
@@ -53,6 +54,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.GridAncho
             textBoxSpacingColumns.GetBindingExpression(TextBox.TextProperty)?.UpdateTarget();
             textBoxPatternEccentrictyX.GetBindingExpression(TextBox.TextProperty)?.UpdateTarget();
             textBoxPatternEccentrictyY.GetBindingExpression(TextBox.TextProperty)?.UpdateTarget();
+            ComponentDispatcher.ThreadIdle -= ComponentDispatcher_ThreadIdle;
+            ComponentDispatcher.ThreadIdle += ComponentDispatcher_ThreadIdle;
+        }
+        private void popUpGridAnchorPattern_Unloaded(object sender, RoutedEventArgs e)
+        {
+            ComponentDispatcher.ThreadIdle -= ComponentDispatcher_ThreadIdle;
         }
         #endregion
         #region methods
