@@ -315,43 +315,43 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
                         switch (ldgValues[0])
                         {
                             case "D": // Dead 
-                                combinationloadInput.D = Convert.ToDouble(ldgValues[1]);
+                                combinationloadInput.D = Convert.ToDouble(ldgValues[1], CultureInfo.InvariantCulture);
                                 break;
                             case "F": // Fluid 
-                                combinationloadInput.F = Convert.ToDouble(ldgValues[1]);
+                                combinationloadInput.F = Convert.ToDouble(ldgValues[1], CultureInfo.InvariantCulture);
                                 break;
                             case "T": // Thermal 
-                                combinationloadInput.T = Convert.ToDouble(ldgValues[1]);
+                                combinationloadInput.T = Convert.ToDouble(ldgValues[1], CultureInfo.InvariantCulture);
                                 break;
                             case "L": // Live 
-                                combinationloadInput.L = Convert.ToDouble(ldgValues[1]);
+                                combinationloadInput.L = Convert.ToDouble(ldgValues[1], CultureInfo.InvariantCulture);
                                 break;
                             case "H": // Heave  
-                                combinationloadInput.H = Convert.ToDouble(ldgValues[1]);
+                                combinationloadInput.H = Convert.ToDouble(ldgValues[1], CultureInfo.InvariantCulture);
                                 break;
                             case "Lr": // Roof Live  
-                                combinationloadInput.Lr = Convert.ToDouble(ldgValues[1]);
+                                combinationloadInput.Lr = Convert.ToDouble(ldgValues[1], CultureInfo.InvariantCulture);
                                 break;
                             case "S": // Snow  
-                                combinationloadInput.S = Convert.ToDouble(ldgValues[1]);
+                                combinationloadInput.S = Convert.ToDouble(ldgValues[1], CultureInfo.InvariantCulture);
                                 break;
                             case "R": // Rain
-                                combinationloadInput.R = Convert.ToDouble(ldgValues[1]);
+                                combinationloadInput.R = Convert.ToDouble(ldgValues[1], CultureInfo.InvariantCulture);
                                 break;
                             case "W": // Wind  
-                                combinationloadInput.W = Convert.ToDouble(ldgValues[1]);
+                                combinationloadInput.W = Convert.ToDouble(ldgValues[1], CultureInfo.InvariantCulture);
                                 break;
                             case "E": // Earthquake  
-                                combinationloadInput.E = Convert.ToDouble(ldgValues[1]);
+                                combinationloadInput.E = Convert.ToDouble(ldgValues[1], CultureInfo.InvariantCulture);
                                 break;
                             case "LXC": // Live, exclusive, crane
-                                combinationloadInput.LXC = Convert.ToDouble(ldgValues[1]);
+                                combinationloadInput.LXC = Convert.ToDouble(ldgValues[1], CultureInfo.InvariantCulture);
                                 break;
                             case "C": // Crane
-                                combinationloadInput.C = Convert.ToDouble(ldgValues[1]);
+                                combinationloadInput.C = Convert.ToDouble(ldgValues[1], CultureInfo.InvariantCulture);
                                 break;
                             case "C7": // Crane Bumper
-                                combinationloadInput.C7 = Convert.ToDouble(ldgValues[1]);
+                                combinationloadInput.C7 = Convert.ToDouble(ldgValues[1], CultureInfo.InvariantCulture);
                                 break;
                         }
                     }
@@ -388,7 +388,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
                     // results at 0.
                     if (loadWizardComponentLoadsModel.D != 0)
                     {
-                        ldEvaluation.Append("D," + loadWizardComponentLoadsModel.D.ToString() + "|");
+                        ldEvaluation.Append("D," + loadWizardComponentLoadsModel.D.ToString(CultureInfo.InvariantCulture) + "|");
                         nuzResult += loadWizardComponentLoadsModel.D * lwclmNuz.D;
                         vuxResult += loadWizardComponentLoadsModel.D * lwclmVux.D;
                         vuyResult += loadWizardComponentLoadsModel.D * lwclmVuy.D;
@@ -398,7 +398,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
                     }
                     if (loadWizardComponentLoadsModel.F != 0)
                     {
-                        ldEvaluation.Append("F," + loadWizardComponentLoadsModel.F.ToString() + "|");
+                        ldEvaluation.Append("F," + loadWizardComponentLoadsModel.F.ToString(CultureInfo.InvariantCulture) + "|");
                         nuzResult += loadWizardComponentLoadsModel.F * lwclmNuz.F;
                         vuxResult += loadWizardComponentLoadsModel.F * lwclmVux.F;
                         vuyResult += loadWizardComponentLoadsModel.F * lwclmVuy.F;
@@ -408,7 +408,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
                     }
                     if (loadWizardComponentLoadsModel.T != 0)
                     {
-                        ldEvaluation.Append("T," + loadWizardComponentLoadsModel.T.ToString() + "|");
+                        ldEvaluation.Append("T," + loadWizardComponentLoadsModel.T.ToString(CultureInfo.InvariantCulture) + "|");
                         nuzResult += loadWizardComponentLoadsModel.T * lwclmNuz.T;
                         vuxResult += loadWizardComponentLoadsModel.T * lwclmVux.T;
                         vuyResult += loadWizardComponentLoadsModel.T * lwclmVuy.T;
@@ -418,7 +418,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
                     }
                     if (loadWizardComponentLoadsModel.L != 0)
                     {
-                        ldEvaluation.Append("L," + loadWizardComponentLoadsModel.L.ToString() + "|");
+                        ldEvaluation.Append("L," + loadWizardComponentLoadsModel.L.ToString(CultureInfo.InvariantCulture) + "|");
                         nuzResult += loadWizardComponentLoadsModel.L * lwclmNuz.L;
                         vuxResult += loadWizardComponentLoadsModel.L * lwclmVux.L;
                         vuyResult += loadWizardComponentLoadsModel.L * lwclmVuy.L;
@@ -428,7 +428,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
                     }
                     if (loadWizardComponentLoadsModel.H != 0)
                     {
-                        ldEvaluation.Append("H," + loadWizardComponentLoadsModel.H.ToString() + "|");
+                        ldEvaluation.Append("H," + loadWizardComponentLoadsModel.H.ToString(CultureInfo.InvariantCulture) + "|");
                         nuzResult += loadWizardComponentLoadsModel.H * lwclmNuz.H;
                         vuxResult += loadWizardComponentLoadsModel.H * lwclmVux.H;
                         vuyResult += loadWizardComponentLoadsModel.H * lwclmVuy.H;
@@ -438,7 +438,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
                     }
                     if (loadWizardComponentLoadsModel.Lr != 0)
                     {
-                        ldEvaluation.Append("Lr," + loadWizardComponentLoadsModel.Lr.ToString() + "|");
+                        ldEvaluation.Append("Lr," + loadWizardComponentLoadsModel.Lr.ToString(CultureInfo.InvariantCulture) + "|");
                         nuzResult += loadWizardComponentLoadsModel.Lr * lwclmNuz.Lr;
                         vuxResult += loadWizardComponentLoadsModel.Lr * lwclmVux.Lr;
                         vuyResult += loadWizardComponentLoadsModel.Lr * lwclmVuy.Lr;
@@ -448,7 +448,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
                     }
                     if (loadWizardComponentLoadsModel.S != 0)
                     {
-                        ldEvaluation.Append("S," + loadWizardComponentLoadsModel.S.ToString() + "|");
+                        ldEvaluation.Append("S," + loadWizardComponentLoadsModel.S.ToString(CultureInfo.InvariantCulture) + "|");
                         nuzResult += loadWizardComponentLoadsModel.S * lwclmNuz.S;
                         vuxResult += loadWizardComponentLoadsModel.S * lwclmVux.S;
                         vuyResult += loadWizardComponentLoadsModel.S * lwclmVuy.S;
@@ -458,7 +458,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
                     }
                     if (loadWizardComponentLoadsModel.R != 0)
                     {
-                        ldEvaluation.Append("R," + loadWizardComponentLoadsModel.R.ToString() + "|");
+                        ldEvaluation.Append("R," + loadWizardComponentLoadsModel.R.ToString(CultureInfo.InvariantCulture) + "|");
                         nuzResult += loadWizardComponentLoadsModel.R * lwclmNuz.R;
                         vuxResult += loadWizardComponentLoadsModel.R * lwclmVux.R;
                         vuyResult += loadWizardComponentLoadsModel.R * lwclmVuy.R;
@@ -468,7 +468,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
                     }
                     if (loadWizardComponentLoadsModel.W != 0)
                     {
-                        ldEvaluation.Append("W," + loadWizardComponentLoadsModel.W.ToString() + "|");
+                        ldEvaluation.Append("W," + loadWizardComponentLoadsModel.W.ToString(CultureInfo.InvariantCulture) + "|");
                         nuzResult += loadWizardComponentLoadsModel.W * lwclmNuz.W;
                         vuxResult += loadWizardComponentLoadsModel.W * lwclmVux.W;
                         vuyResult += loadWizardComponentLoadsModel.W * lwclmVuy.W;
@@ -476,16 +476,45 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
                         muxResult += loadWizardComponentLoadsModel.W * lwclmMux.W;
                         muyResult += loadWizardComponentLoadsModel.W * lwclmMuy.W;
                     }
-                    // LXC, C and C7 are parsed into the detail row but never added back here. For
-                    // combination 7, factors on those loads drop out of the rebuilt definition and
-                    // the results.
+                    if (loadWizardComponentLoadsModel.LXC != 0)
+                    {
+                        ldEvaluation.Append("LXC," + loadWizardComponentLoadsModel.LXC.ToString(CultureInfo.InvariantCulture) + "|");
+                        nuzResult += loadWizardComponentLoadsModel.LXC * lwclmNuz.LXC;
+                        vuxResult += loadWizardComponentLoadsModel.LXC * lwclmVux.LXC;
+                        vuyResult += loadWizardComponentLoadsModel.LXC * lwclmVuy.LXC;
+                        muzResult += loadWizardComponentLoadsModel.LXC * lwclmMuz.LXC;
+                        muxResult += loadWizardComponentLoadsModel.LXC * lwclmMux.LXC;
+                        muyResult += loadWizardComponentLoadsModel.LXC * lwclmMuy.LXC;
+                    }
+                    if (loadWizardComponentLoadsModel.C != 0)
+                    {
+                        ldEvaluation.Append("C," + loadWizardComponentLoadsModel.C.ToString(CultureInfo.InvariantCulture) + "|");
+                        nuzResult += loadWizardComponentLoadsModel.C * lwclmNuz.C;
+                        vuxResult += loadWizardComponentLoadsModel.C * lwclmVux.C;
+                        vuyResult += loadWizardComponentLoadsModel.C * lwclmVuy.C;
+                        muzResult += loadWizardComponentLoadsModel.C * lwclmMuz.C;
+                        muxResult += loadWizardComponentLoadsModel.C * lwclmMux.C;
+                        muyResult += loadWizardComponentLoadsModel.C * lwclmMuy.C;
+                    }
+                    if (loadWizardComponentLoadsModel.C7 != 0)
+                    {
+                        ldEvaluation.Append("C7," + loadWizardComponentLoadsModel.C7.ToString(CultureInfo.InvariantCulture) + "|");
+                        nuzResult += loadWizardComponentLoadsModel.C7 * lwclmNuz.C7;
+                        vuxResult += loadWizardComponentLoadsModel.C7 * lwclmVux.C7;
+                        vuyResult += loadWizardComponentLoadsModel.C7 * lwclmVuy.C7;
+                        muzResult += loadWizardComponentLoadsModel.C7 * lwclmMuz.C7;
+                        muxResult += loadWizardComponentLoadsModel.C7 * lwclmMux.C7;
+                        muyResult += loadWizardComponentLoadsModel.C7 * lwclmMuy.C7;
+                    }
+                    // LXC, C and C7 are the crane loads of combination 7 and are folded back
+                    // above like the other loads.
                     if (loadWizardComponentLoadsModel.E != 0)
                     {
                         // E is written last with no trailing '|'. Every other pair keeps its
                         // trailing '|', so a definition without E ends with a separator. The
                         // parser above copes with this because the empty piece after the last '|'
                         // matches no key.
-                        ldEvaluation.Append("E," + loadWizardComponentLoadsModel.E.ToString() + string.Empty);
+                        ldEvaluation.Append("E," + loadWizardComponentLoadsModel.E.ToString(CultureInfo.InvariantCulture) + string.Empty);
                         nuzResult += loadWizardComponentLoadsModel.E * lwclmNuz.E;
                         vuxResult += loadWizardComponentLoadsModel.E * lwclmVux.E;
                         vuyResult += loadWizardComponentLoadsModel.E * lwclmVuy.E;
@@ -978,6 +1007,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
 
                 if (!keyChar.HasValue)
                 {
+                    if (e.Key == Key.Escape || e.Key == Key.Up || e.Key == Key.Down || e.Key == Key.Home || e.Key == Key.End
+                        || (Keyboard.Modifiers & ModifierKeys.Control) != 0)
+                    {
+                        return false;
+                    }
                     e.Handled = true;
                     return true;
                 }
