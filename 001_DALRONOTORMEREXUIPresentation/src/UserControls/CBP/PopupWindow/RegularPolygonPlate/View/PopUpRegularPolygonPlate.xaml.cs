@@ -61,6 +61,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.RegularPo
             // Enabling of Generate is re-evaluated on every dispatcher idle rather than per
             // keystroke.
             ComponentDispatcher.ThreadIdle += ComponentDispatcher_ThreadIdle;
+            Unloaded += (s, args) => ComponentDispatcher.ThreadIdle -= ComponentDispatcher_ThreadIdle;
             Keyboard.Focus(textBoxSideCount);
         }
 
@@ -71,6 +72,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.RegularPo
         /// <param name="e"></param>
         private void PopUpRegularPolygonPlate_Loaded(object sender, RoutedEventArgs e)
         {
+            ComponentDispatcher.ThreadIdle -= ComponentDispatcher_ThreadIdle;
+            ComponentDispatcher.ThreadIdle += ComponentDispatcher_ThreadIdle;
             BindingExpression bindingExpression = textBoxSideLength.GetBindingExpression(TextBox.TextProperty);
             // Forces the side length box to re-read the view model after load, so it shows the
             // value seeded from the plate data.
