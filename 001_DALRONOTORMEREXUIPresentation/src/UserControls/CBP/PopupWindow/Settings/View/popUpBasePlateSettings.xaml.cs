@@ -42,6 +42,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.Settings.
         /// </summary>
         public popUpBasePlateSettings(double dGridSize)
         {
+            drawMode = Globals.Default.PlateAndAnchorData?.plateData?.eNodeDrawMode ?? drawMode;
             InitializeComponent();
             this.Loaded += PopUpBasePlateSettings_Loaded;
            applicationLogger = ServiceLocator.GetRequiredService<IApplicationLogger>();
@@ -63,7 +64,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.Settings.
                 bSaveSettings = true;
                 Globals.Default.PlateAndAnchorData.plateData.bSnapToGrid = IsSnaptoGrid;
                 Globals.Default.PlateAndAnchorData.plateData.bShowGrid = IsViewGrid;
-                // drawMode stays at its enum default unless a radio button was checked while the
+                // drawMode keeps the stored mode unless a radio button was checked while the
                 // dialog was open, since neither starts checked.
                 Globals.Default.PlateAndAnchorData.plateData.eNodeDrawMode = drawMode;
                 // An unparsable entry yields 0, which is then stored in both places.
