@@ -300,7 +300,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.ResultSection.ViewMod
 
                     // When both the insert and the anchor size carry cast-in-place data, the
                     // insert is checked first.
-                    if (RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorGroupId == 3)
+                    if (RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchor != null
+                          && RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorGroupId == 3)
                     {
                         if (RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedInsertSize
                             != null
@@ -415,13 +416,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.ResultSection.ViewMod
                                     {
                                         IsStandOffDistanceValid = true;
                                         StandOffDistanceTooltip = (string.Format(LocalizedText.StandoffConditionWithClamping, minStandoffDistance));
-                                        new RandomErrorMessage("IsStandOffDistanceValid", StandOffDistanceTooltip);
+                                        Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage("IsStandOffDistanceValid", StandOffDistanceTooltip));
                                     }
                                     else
                                     {
                                         IsStandOffDistanceValid = false;
                                         StandOffDistanceTooltip = (LocalizedText.ValidText);
-                                        new RandomErrorMessage("IsStandOffDistanceValid", null);
+                                        Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage("IsStandOffDistanceValid", null));
                                     }
 
                                     break;
@@ -434,13 +435,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.ResultSection.ViewMod
                                     {
                                         IsStandOffDistanceValid = true;
                                         StandOffDistanceTooltip = (string.Format(LocalizedText.StandoffConditionWithClamping, maxStandoffDistance));
-                                        new RandomErrorMessage("IsStandOffDistanceValid", StandOffDistanceTooltip);
+                                        Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage("IsStandOffDistanceValid", StandOffDistanceTooltip));
                                     }
                                     else
                                     {
                                         IsStandOffDistanceValid = false;
                                         StandOffDistanceTooltip = (LocalizedText.ValidText);
-                                        new RandomErrorMessage("IsStandOffDistanceValid", null);
+                                        Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage("IsStandOffDistanceValid", null));
                                     }
 
                                     break;
@@ -458,19 +459,19 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.ResultSection.ViewMod
                                     {
                                         IsStandOffDistanceValid = true;
                                         StandOffDistanceTooltip = (string.Format(LocalizedText.StandoffDistanceMaximumLimitErrorMessage, maxStandoffDistance));
-                                        new RandomErrorMessage("IsStandOffDistanceValid", StandOffDistanceTooltip);
+                                        Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage("IsStandOffDistanceValid", StandOffDistanceTooltip));
                                     }
                                     else if (!(obj.StandoffDistance >= minStandoffDistance && obj.StandoffDistance <= maxStandoffDistance))
                                     {
                                         IsStandOffDistanceValid = true;
                                         StandOffDistanceTooltip = (string.Format(LocalizedText.StandoffConditionWithClamping, minStandoffDistance));
-                                        new RandomErrorMessage("IsStandOffDistanceValid", StandOffDistanceTooltip);
+                                        Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage("IsStandOffDistanceValid", StandOffDistanceTooltip));
                                     }
                                     else
                                     {
                                         IsStandOffDistanceValid = false;
                                         StandOffDistanceTooltip = (LocalizedText.ValidText);
-                                        new RandomErrorMessage("IsStandOffDistanceValid", null);
+                                        Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage("IsStandOffDistanceValid", null));
                                     }
 
                                     break;
@@ -747,7 +748,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.ResultSection.ViewMod
                     {
                         this.DesignValid = true;
                         this.DesignValidTooltip = (string.Format(LocalizedText.InvalidDesign));
-                        Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage("DesignValid", DesignValidTooltip));
+                        Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage("InvalidDesign", DesignValidTooltip));
                         if (RectangularSlab.Instance._rectangularSlabBusinessObject.design != null)
                         {
                             RectangularSlab.Instance._rectangularSlabBusinessObject.design.IsDesignValid = false;
