@@ -78,7 +78,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor
                 MainWindow currentElement = Application.Current.Windows[0] as MainWindow;
 
                 // Check if it is already exist
-                if (((LayoutGroup)currentElement.DocumentConatainer).Items.Where(x => x.Name == "AnchorCalculateAll").ToList().Count > 0)
+                if (((LayoutGroup)currentElement.DocumentConatainer).Items.Where(x => x.Name == LocalizedText.AnchorsTab).ToList().Count > 0)
                 {
                     // Set Page Already Exist
                     ((LayoutGroup)currentElement.DocumentConatainer).Items.Where(p => p.TabCaption.ToString() == LocalizedText.AnchorsTab).FirstOrDefault().IsActive = true;
