@@ -536,10 +536,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor
                 else if (Globals.Default.SelectedDesignPreset == DesignPresets.CBeam || Globals.Default.SelectedDesignPreset == DesignPresets.PAF)
                 {
                     Logger.DebugAsync("Loading Insert Material Types for CBP");
-                    // A missing anchor material is passed as specification ID 0. SelectedMethod is
-                    // read through .Value without a null check here.
+                    // A missing anchor material is passed as specification ID 0. Method 1 is used
+                    // when the slab has no method selected yet, as when loading sizes.
                     InsertMaterialTypes = InsertMaterialType.LoadAllInsertMaterialTypeForCBP(SelectedInsertSize.InsertFamilyId,
-                        SelectedInsertSize.OriginalDiameter, _selectedAnchorSize, RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedMethod.Value,
+                        SelectedInsertSize.OriginalDiameter, _selectedAnchorSize, RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedMethod?.Value ?? 1,
                         RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchorMaterial == null ? 0 : RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchorMaterial.SpecificationID);
                 }
                 else
@@ -617,12 +617,16 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor
                             Logger.DebugAsync($"SelectedInsertMaterialType set to first available: {(SelectedInsertMaterialType != null ? SelectedInsertMaterialType.MaterialGrade : "None available")}");
                         }
 
-                        // This runs after the fallback and can replace it with null when no entry
-                        // has the tree anchor's MaterialID.
+                        // This runs after the fallback and replaces it only when an entry has the
+                        // tree anchor's MaterialID.
                         if (_activeAnchorFromAnchorTree != null)
                         {
                             Logger.DebugAsync($"Active anchor from anchor tree available. MaterialID: {_activeAnchorFromAnchorTree.MaterialID}");
-                            SelectedInsertMaterialType = InsertMaterialTypes.FirstOrDefault(x => x.MaterialSteelID == _activeAnchorFromAnchorTree.MaterialID);
+                            var treeMaterialType = InsertMaterialTypes.FirstOrDefault(x => x.MaterialSteelID == _activeAnchorFromAnchorTree.MaterialID);
+                            if (treeMaterialType != null)
+                            {
+                                SelectedInsertMaterialType = treeMaterialType;
+                            }
                             Logger.DebugAsync($"SelectedInsertMaterialType by active anchor MaterialID: {(SelectedInsertMaterialType != null ? SelectedInsertMaterialType.MaterialGrade : "Not found")}");
                         }
                     }
