@@ -163,13 +163,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                                 ICurve circle;
                                 // For a circular plate over a type-2 standoff with a positive
                                 // distance, this draws the pad and a first plate mesh together.
-                                // The next block then replaces BPMesh, so two plate meshes can end
-                                // up in the viewport.
+                                // The next block then removes that plate mesh and replaces BPMesh,
+                                // so only one plate mesh stays in the viewport.
                                 if (standoffType != null && standoffType.Value == 2 && standoffDistanceToUse > 0)
                                 {
                                     Circle grountPadCircle = new Circle(Plane.XY, this.CircularBPSize / 2);
                                     Region grountPadSection = new Region(new ICurve[] { grountPadCircle }, Plane.XY, false);
-                                    GountPadMesh = grountPadSection.ExtrudeAsMesh(-standoffDistanceToUse, VoidWidthForMesh, Mesh.natureType.MulticolorSmooth);
+                                    GountPadMesh = grountPadSection.ExtrudeAsMesh(standoffDistanceToUse, VoidWidthForMesh, Mesh.natureType.MulticolorSmooth);
                                     this.GountPadMesh.EdgeStyle = Mesh.edgeStyleType.Simple;
                                     this.GountPadMesh.Selectable = false;
                                     this.GountPadMesh.Translate(0, 0, -(standoffDistanceToUse + BPThickness));
@@ -194,6 +194,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                                 }
                                 if ((standoffDistanceToUse > 0 && standoffType != null && standoffType.Value == 2) || standoffType.Value == 4 || standoffType.Value == 5)
                                 {
+                                    this.RemoveEntityFromViewport(this.BPMesh);
                                     Circle grountPadCircle = new Circle(Plane.XY, this.CircularBPSize / 2);
                                     Region grountPadSection = new Region(new ICurve[] { grountPadCircle }, Plane.XY, false);
                                     BPMesh = grountPadSection.ExtrudeAsMesh(-this.BPThickness, VoidWidthForMesh, Mesh.natureType.MulticolorSmooth);
@@ -293,7 +294,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                                 {
                                     this.RemoveEntityFromViewport(this.BPMesh);
                                     ICurve circle;
-                                    // Unlike the standard branch, this pad is extruded by a
+                                    // This pad is extruded by a
                                     // positive standoff before it is lowered. It reads
                                     // standoffType.Value with no null check.
                                     if (standoffDistanceToUse > 0 && standoffType.Value == 2)
@@ -321,6 +322,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
 
                                     if (standoffType.Value == 2 || standoffType.Value == 4 || standoffType.Value == 5)
                                     {
+                                        this.RemoveEntityFromViewport(this.BPMesh);
                                         Circle grountPadCircle = new Circle(Plane.XY, this.CustomCircularBPSize / 2);
                                         Region grountPadSection = new Region(new ICurve[] { grountPadCircle }, Plane.XY, false);
                                         this.BPMesh = grountPadSection.ExtrudeAsMesh(this.BPThickness, VoidWidthForMesh, Mesh.natureType.MulticolorSmooth);
