@@ -31,11 +31,11 @@ public partial class CBP_Layout : UserControl
         var allContours = new List<CompositeCurve>();
         var allCurves = new List<ICurve>();
 
-        // The cast to int throws when SelectedAnchor is null. That happens before the try block,
-        // so this exception is not caught by the handlers below.
-        var ClampAFI = (int)BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchor?.AnchorFamilyID;
         try
         {
+            // The cast to int throws when SelectedAnchor is null. That happens inside the try
+            // block, so this exception is caught by the handlers below.
+            var ClampAFI = (int)BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchor?.AnchorFamilyID;
             var standoff = BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedStandoffType;
             var nutFID = BusinessLogic.BusinessLogic.Common.WarningsandRemarksforReport.GetNutFamilyId(BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance
                 ._rectangularSlabBusinessObject);
@@ -305,11 +305,11 @@ public partial class CBP_Layout : UserControl
                             }
 
                             // In this slotted branch, the clamp stand-off is drawn for stand-off
-                            // type 5, or type 2 when a clamp is required and stand-off is not
-                            // permitted. The round branches use the opposite AllowStandoff test.
+                            // type 5, or type 2 when a clamp is required and stand-off is
+                            // permitted. The round branches use the same AllowStandoff test.
                             if (standoff.Value == 5
                                 || (standoff.Value == 2
-                                    && ClampRequired && AllowStandoff == false))
+                                    && ClampRequired && AllowStandoff != false))
                             {
                                 if (ClampAFI != 60)
                                 {
@@ -333,11 +333,11 @@ public partial class CBP_Layout : UserControl
                                 }
                             }
 
-                            // The non-clamp stand-off here requires AllowStandoff to be false. The
+                            // The non-clamp stand-off here requires AllowStandoff to be true. The
                             // round branches require it to be true.
                             if (standoff.Value == 2
                                 || standoff.Value == 4 || standoff.Value == 5)
-                                if (AllowStandoff == false)
+                                if (AllowStandoff)
                                 {
                                     if (ClampAFI != 60)
                                     {
@@ -487,7 +487,7 @@ public partial class CBP_Layout : UserControl
                         }
 
                         // The clamp stand-off condition here, and in the off-plate branch,
-                        // requires AllowStandoff to be true, unlike the slotted branch.
+                        // requires AllowStandoff to be true, like the slotted branch.
                         if (standoff.Value == 5
                             || (standoff.Value == 2
                                 && ClampRequired && AllowStandoff != false))
@@ -557,9 +557,8 @@ public partial class CBP_Layout : UserControl
                     if (nutFID is 7 or 8)
                     {
                         anchorMesh4 = GetCircualrDomeAnchorMesh(AnchorPointList[i]);
-                        // ColorMethod is set before the null check, so a null dome mesh throws
-                        // here and is caught by the outer handler.
-                        anchorMesh4.ColorMethod = colorMethodType.byEntity;
+                        // ColorMethod is set only when the dome mesh exists.
+                        if (anchorMesh4 is not null) anchorMesh4.ColorMethod = colorMethodType.byEntity;
                         if (anchorMesh4 is not null)
                             if (TempAnchorPointsList is not null && TempAnchorPointsList.Count == 1 && NoBP)
                                 anchorMesh4.ApplyMaterial("anchorMaterial", textureMappingType.Box, 1, 1);
@@ -727,8 +726,7 @@ public partial class CBP_Layout : UserControl
                             if (nutFID != 7 && nutFID != 8 && !isdome)
                             {
                                 // In case 5 the stand-off parts are added only when stand-off is
-                                // allowed. Meshes built under the slotted branch's AllowStandoff
-                                // == false rule are therefore not shown here.
+                                // allowed, which matches the rule used when they are built.
                                 if (AllowStandoff)
                                 {
                                     if (anchorMesh5 is not null) _tempObjectHit.Add(anchorMesh5);
