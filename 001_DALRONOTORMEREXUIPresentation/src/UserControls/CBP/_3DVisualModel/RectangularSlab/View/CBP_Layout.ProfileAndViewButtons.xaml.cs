@@ -60,6 +60,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
             try
             {
                 RemoveProfileEntity();
+                ProfileMesh = null;
                 // These are cleared so a profile that draws no offsets does not keep the previous
                 // profile's curves.
                 profileOffsetEntity = null;
@@ -82,7 +83,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                     K1 = PM.K1M;
                     outerDia = (double)PM.DiameterOutsideM;
                     tWall = (double)PM.ThicknessWallM;
-                    innerDia = outerDia - tWall;
+                    innerDia = outerDia - 2 * tWall;
                     ProfileMinimumDist = (double)PM.ThicknessWallM;
                     y = PM.yM;
                 }
@@ -96,7 +97,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                     K1 = PM.K1;
                     outerDia = PM.DiameterOutside ?? 0.0;
                     tWall = PM.ThicknessWall ?? 0.0;
-                    innerDia = outerDia - tWall;
+                    innerDia = outerDia - 2 * tWall;
                     ProfileMinimumDist = PM.ThicknessWall ?? 0.0;
                     y = PM.Y;
                 }
@@ -131,8 +132,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                     // The profile's English name picks the shape in three steps: first its length,
                     // then one character that tells apart the names of that length, then the full
                     // string. Only exact names draw anything. Any other name, along with "2L" and
-                    // "NO_PROFILE", leaves ProfileEntity and ProfileMesh holding whatever they
-                    // held before.
+                    // "NO_PROFILE", leaves ProfileMesh null and ProfileEntity holding whatever
+                    // it held before.
                     switch (PS.Length)
                     {
                         case 1:
@@ -518,10 +519,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                             break;
                     }
                 }
-                // "None" skips the placement, styling, storing and dimension steps below. Every
-                // other name, including unmatched ones, goes on to use ProfileMesh and
+                // "None", or a name that drew no mesh, skips the placement, styling, storing and
+                // dimension steps below. Every other name goes on to use ProfileMesh and
                 // ProfileEntity.
-                if (PS != "None")
+                if (PS != "None" && ProfileMesh != null)
                 {
                     if (Globals.Default.PlateAndAnchorData.plateData != null)
                     {
