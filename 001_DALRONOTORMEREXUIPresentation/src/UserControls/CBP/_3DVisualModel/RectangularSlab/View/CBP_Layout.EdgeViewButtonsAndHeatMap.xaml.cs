@@ -317,7 +317,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                 CloseTabs();
                 if (!isInputJsonLimitOverflow)
                 {
-                    if (FEAResolverResult.Error == false && (FEAResolverResult.ErrorInfo != Constants.Const_BasePlatethickness || FEAResolverResult.ErrorInfo != Constants.Const_AnchorPlatethickness))
+                    if (FEAResolverResult.Error == false && (FEAResolverResult.ErrorInfo != Constants.Const_BasePlatethickness && FEAResolverResult.ErrorInfo != Constants.Const_AnchorPlatethickness))
                     {
                         Messenger.Default.Send(FEAStatus.ModelGenerated, "FEAStatus");
                         // On success, both thickness messages are sent with their key only. The
@@ -413,6 +413,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
             catch (Exception ex)
             {
                 applicationLogger.ErrorAsync("CBP - Error in function HeatMapGeneration(): ", ex);
+                FEAResolverResult.Error = true;
             }
         }
 
