@@ -327,14 +327,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                     }                   
                     else if (e.Key == System.Windows.Input.Key.OemPeriod || e.Key == System.Windows.Input.Key.Decimal)
                     {
-                        // Typing a decimal point over the infinity symbol, over text that already
-                        // has a point, or over selected text restarts the value as "0.". The caret
+                        // Typing a decimal point over the infinity symbol, as the only character
+                        // in the box, or over selected text restarts the value as "0.". The caret
                         // is then moved to the end so typing continues after the point.
                         if(DimValue.Text.Contains(Constants.Const_Infinity_Symbol))
                         {
                             DimValue.Text = "0.";
                         }
-                        else if (DimValue.Text.Contains("."))
+                        else if (DimValue.Text == ".")
                         {
                             DimValue.Text = "0.";
                         }
