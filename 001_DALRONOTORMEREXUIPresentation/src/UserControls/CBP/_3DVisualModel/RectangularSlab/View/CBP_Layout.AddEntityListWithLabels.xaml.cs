@@ -421,12 +421,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
 
                                     // Labels with the same Uid are replaced, except the axis arrow
                                     // labels, which keep their place.
-                                    if (existing_label is TextOnly && linearDim.LineTypeName == existing_label.Uid && ViewportLayout_CBP.ActiveViewport.Labels[i].Uid != "Label" + DALRONO.TORMEREX.Shared.Constants.XStraightArrow &&
-                                        ViewportLayout_CBP.ActiveViewport.Labels[i].Uid != "Label" + DALRONO.TORMEREX.Shared.Constants.YStraightArrow && 
-                                        ViewportLayout_CBP.ActiveViewport.Labels[i].Uid != "Label" + DALRONO.TORMEREX.Shared.Constants.XTwsitedArrow &&
-                                        ViewportLayout_CBP.ActiveViewport.Labels[i].Uid != "Label" + DALRONO.TORMEREX.Shared.Constants.YTwsitedArrow &&
-                                        ViewportLayout_CBP.ActiveViewport.Labels[i].Uid != "Label" + DALRONO.TORMEREX.Shared.Constants.ZTwsitedArrow &&
-                                        ViewportLayout_CBP.ActiveViewport.Labels[i].Uid != "Label" + DALRONO.TORMEREX.Shared.Constants.ZStraightArrow)
+                                    if (existing_label is TextOnly && linearDim.LineTypeName == existing_label.Uid && existing_label.Uid != "Label" + DALRONO.TORMEREX.Shared.Constants.XStraightArrow &&
+                                        existing_label.Uid != "Label" + DALRONO.TORMEREX.Shared.Constants.YStraightArrow && 
+                                        existing_label.Uid != "Label" + DALRONO.TORMEREX.Shared.Constants.XTwsitedArrow &&
+                                        existing_label.Uid != "Label" + DALRONO.TORMEREX.Shared.Constants.YTwsitedArrow &&
+                                        existing_label.Uid != "Label" + DALRONO.TORMEREX.Shared.Constants.ZTwsitedArrow &&
+                                        existing_label.Uid != "Label" + DALRONO.TORMEREX.Shared.Constants.ZStraightArrow)
                                     {
                                         ViewportLayout_CBP.ActiveViewport.Labels.Remove(existing_label);
                                     }
