@@ -587,18 +587,15 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                     {
                         if (IsEdgeCxPlusInfinity)
                         {
-                            // The first and third points are the same corner, so this branch gives
-                            // five points but only four distinct corners, and the ring is not
-                            // closed in the same order as the mixed case.
+                            // The corners run in the same order as the mixed case, and the first
+                            // corner is repeated after the minus-X side to close the ring.
                             TempBMPointsList.Add(new AnchorPoint(AnchorYMaxDistance + xEdgeCx, AnchorYMaxDistance + xEdgeCy, 0, false));
                             TempBMPointsList.Add(new AnchorPoint(AnchorYMaxDistance + xEdgeCx, -(AnchorYMinDistance + yEdgeCy), 0, false));
-                            TempBMPointsList.Add(new AnchorPoint(AnchorYMaxDistance + xEdgeCx, AnchorYMaxDistance + xEdgeCy, 0, false));
                         }
                         else
                         {
                             TempBMPointsList.Add(new AnchorPoint(xEdgeCx, AnchorYMaxDistance + xEdgeCy, 0, false));
                             TempBMPointsList.Add(new AnchorPoint(xEdgeCx, -(AnchorYMinDistance + yEdgeCy), 0, false));
-                            TempBMPointsList.Add(new AnchorPoint(xEdgeCx, AnchorYMaxDistance + xEdgeCy, 0, false));
                         }
                         if (IsEdgeCxMinusInfinity)
                         {
@@ -610,6 +607,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                             TempBMPointsList.Add(new AnchorPoint(-yEdgeCx, -(AnchorYMinDistance + yEdgeCy), 0, false));
                             TempBMPointsList.Add(new AnchorPoint(-yEdgeCx, AnchorYMaxDistance + xEdgeCy, 0, false));
                         }
+                        TempBMPointsList.Add(new AnchorPoint(TempBMPointsList[0].X, TempBMPointsList[0].Y, 0, false));
                     }
                     #endregion
 
@@ -622,24 +620,23 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                         {
                             TempBMPointsList.Add(new AnchorPoint(AnchorXMaxDistance + xEdgeCx, AnchorXMaxDistance + xEdgeCy, 0, false));
                             TempBMPointsList.Add(new AnchorPoint(-(AnchorXMinDistance + yEdgeCx), AnchorXMaxDistance + xEdgeCy, 0, false));
-                            TempBMPointsList.Add(new AnchorPoint(AnchorXMaxDistance + xEdgeCx, AnchorXMaxDistance + xEdgeCy, 0, false));
                         }
                         else
                         {
                             TempBMPointsList.Add(new AnchorPoint(AnchorXMaxDistance + xEdgeCx, xEdgeCy, 0, false));
                             TempBMPointsList.Add(new AnchorPoint(-(AnchorXMinDistance + yEdgeCx), xEdgeCy, 0, false));
-                            TempBMPointsList.Add(new AnchorPoint(AnchorXMaxDistance + xEdgeCx, xEdgeCy, 0, false));
                         }
                         if (IsEdgeCyMinusInfinity)
                         {
-                            TempBMPointsList.Add(new AnchorPoint(AnchorXMaxDistance + xEdgeCx, -(AnchorXMinDistance + yEdgeCy), 0, false));
                             TempBMPointsList.Add(new AnchorPoint(-(AnchorXMinDistance + yEdgeCx), -(AnchorXMinDistance + yEdgeCy), 0, false));
+                            TempBMPointsList.Add(new AnchorPoint(AnchorXMaxDistance + xEdgeCx, -(AnchorXMinDistance + yEdgeCy), 0, false));
                         }
                         else
                         {
-                            TempBMPointsList.Add(new AnchorPoint(AnchorXMaxDistance + xEdgeCx, -yEdgeCy, 0, false));
                             TempBMPointsList.Add(new AnchorPoint(-(AnchorXMinDistance + yEdgeCx), -yEdgeCy, 0, false));
+                            TempBMPointsList.Add(new AnchorPoint(AnchorXMaxDistance + xEdgeCx, -yEdgeCy, 0, false));
                         }
+                        TempBMPointsList.Add(new AnchorPoint(TempBMPointsList[0].X, TempBMPointsList[0].Y, 0, false));
                     }
                     #endregion
 
