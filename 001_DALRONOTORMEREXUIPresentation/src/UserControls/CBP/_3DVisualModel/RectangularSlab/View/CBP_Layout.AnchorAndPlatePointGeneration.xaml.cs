@@ -201,15 +201,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                     else
                     {
                         // The outer loop walks X by row and the inner loop walks Y by column, so
-                        // rows lie along X. A 2x3 grid at spacing 100 gives X = 100 and 0 with Y =
-                        // 100, 0 and -100, which is centred only on Y. The grid is centred on both
-                        // axes only when rows and columns are equal.
+                        // rows lie along X and each axis starts at half the span it walks. A 2x3
+                        // grid at spacing 100 gives X = 50 and -50 with Y = 100, 0 and -100.
                         for (int Rows = 0; Rows < NumberOfRows; Rows++)
                         {
-                            dX = (HalfLengthX / 2) - (Rows * Space);
+                            dX = (HalfLengthY / 2) - (Rows * Space);
                             for (int Col = 0; Col < NumberOfColumns; Col++)
                             {
-                                Tempy = (HalfLengthY / 2) - (Col * Space);
+                                Tempy = (HalfLengthX / 2) - (Col * Space);
                                 TempAnchorPointsList.Add(new AnchorPoint(dX, Tempy, -BPThickness, false, false));
 
                             }
@@ -231,13 +230,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
 
                         dX = 0.00;
 
-                        // j steps by 2, so (rows - 1) / 2 pairs are added, each half a span
+                        // j steps by 2, so (rows - 1) / 2 pairs are added, each one spacing
                         // further out. For 3 rows at spacing 100 this gives y = 0 and ±100.
                         for (int j = 0; j < (NumberOfRows - 1); j = j + 2)
                         {
-                            // Tempy starts at 0 here, so the first pair sits at half the span. For
-                            // 5 rows at spacing 100 the pairs are at ±200 and ±400.
-                            Tempy = Tempy + (HalfLengthY / 2);
+                            // Tempy starts at 0 here, so the first pair sits one spacing out. For
+                            // 5 rows at spacing 100 the pairs are at ±100 and ±200.
+                            Tempy = Tempy + Space;
                             TempAnchorPointsList.Add(new AnchorPoint(dX, Tempy, -BPThickness, false, false));
                             TempAnchorPointsList.Add(new AnchorPoint(dX, -Tempy, -BPThickness, false, false));
                         }
@@ -251,7 +250,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
 
                         for (int j = 0; j < (NumberOfColumns - 1); j = j + 2)
                         {
-                            dX = dX + (HalfLengthX / 2);
+                            dX = dX + Space;
                             TempAnchorPointsList.Add(new AnchorPoint(dX, Tempy, -BPThickness, false, false));
                             TempAnchorPointsList.Add(new AnchorPoint(-dX, Tempy, -BPThickness, false, false));
                         }
@@ -260,10 +259,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                     {
                         for (int Rows = 0; Rows < NumberOfRows; Rows++)
                         {
-                            dX = (HalfLengthX / 2) - (Rows * Space);
+                            dX = (HalfLengthY / 2) - (Rows * Space);
                             for (int Col = 0; Col < NumberOfColumns; Col++)
                             {
-                                Tempy = (HalfLengthY / 2) - (Col * Space);
+                                Tempy = (HalfLengthX / 2) - (Col * Space);
 
                                 TempAnchorPointsList.Add(new AnchorPoint(dX, Tempy, -BPThickness, false, false));
                             }
