@@ -45,12 +45,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Hnom
                     {                        
                         // In US units, unless the main unit was switched, a converted value may
                         // not match exactly, so the match also accepts an option whose name
-                        // contains the saved name.
+                        // equals the saved name.
                         if (Shared.Globals.Default.ToCurrentDesignUnit == (int)DALRONO.TORMEREX.BusinessLogic.DesignUnitsEnum.US && Shared.Globals.Default.MainUnitSwitched == false)
                         {
                             // The saved choice is read from the copy object, while the null check
                             // above reads the live object.
-                            dataContext.SelectedHnom = dataContext.Hnoms.FirstOrDefault(t => t.Value == RectangularSlab.Instance._rectangularSlabBusinessObjectCopy.SelectedHnom.Value || t.Name.Contains(RectangularSlab.Instance._rectangularSlabBusinessObjectCopy.SelectedHnom.Name));
+                            dataContext.SelectedHnom = dataContext.Hnoms.FirstOrDefault(t => t.Value == RectangularSlab.Instance._rectangularSlabBusinessObjectCopy.SelectedHnom.Value || t.Name == RectangularSlab.Instance._rectangularSlabBusinessObjectCopy.SelectedHnom.Name);
                         }
                         else
                         {

@@ -54,12 +54,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Hnom
                     // is caught and logged.
                     if (MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedHnom != null && !_isunloaded && viewModel.Hnoms != null)
                     {
-                        // With design unit 2 and no main unit switch, a name that contains the
+                        // With design unit 2 and no main unit switch, a name equal to the
                         // stored name is also accepted. A converted value may not equal the stored
                         // one exactly.
                         if (Globals.Default.ToCurrentDesignUnit == 2 && !Globals.Default.MainUnitSwitched)
                         {
-                            viewModel.SelectedHnom = viewModel.Hnoms.FirstOrDefault(t => t.Value == MasonryCMUWall.Instance._CMUWallBusinessObjectCopy.SelectedHnom.Value || t.Name.Contains(MasonryCMUWall.Instance._CMUWallBusinessObjectCopy.SelectedHnom.Name));
+                            viewModel.SelectedHnom = viewModel.Hnoms.FirstOrDefault(t => t.Value == MasonryCMUWall.Instance._CMUWallBusinessObjectCopy.SelectedHnom.Value || t.Name == MasonryCMUWall.Instance._CMUWallBusinessObjectCopy.SelectedHnom.Name);
                         }
                         else
                         {

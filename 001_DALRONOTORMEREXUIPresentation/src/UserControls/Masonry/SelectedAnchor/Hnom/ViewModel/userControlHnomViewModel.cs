@@ -555,10 +555,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor.Hn
                                     previousSelectedHnom = MasonryCMUWall.Instance._CMUWallBusinessObjectCopy.SelectedHnom;
                                     if (previousSelectedHnom != null)
                                     {
-                                        // Matching by Name.Contains also accepts a saved name that
-                                        // is a substring of a listed name, for example "2" inside
-                                        // "2.5".
-                                        SelectedHnom = Hnoms.FirstOrDefault(x => x.Value == previousSelectedHnom.Value || x.Name.Contains(previousSelectedHnom.Name));
+                                        // The saved depth is matched by value or by an equal name.
+                                        SelectedHnom = Hnoms.FirstOrDefault(x => x.Value == previousSelectedHnom.Value || x.Name == previousSelectedHnom.Name);
 
                                         if (SelectedHnom == null)
                                         {
@@ -736,7 +734,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor.Hn
                                 previousSelectedHnom = MasonryCMUWall.Instance._CMUWallBusinessObjectCopy.SelectedHnom;
                                 if (previousSelectedHnom != null)
                                 {
-                                    SelectedHnom = Hnoms.FirstOrDefault(x => x.Value == previousSelectedHnom.Value || x.Name.Contains(previousSelectedHnom.Name));
+                                    SelectedHnom = Hnoms.FirstOrDefault(x => x.Value == previousSelectedHnom.Value || x.Name == previousSelectedHnom.Name);
 
                                     if (SelectedHnom == null)
                                     {

@@ -55,7 +55,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                             // first entry is used.
                             if (Globals.Default.ToCurrentDesignUnit == (int)DALRONO.TORMEREX.BusinessLogic.DesignUnitsEnum.Metric && !Globals.Default.MainUnitSwitched)
                             {
-                                vm.SelectedHnom = vm.Hnoms.FirstOrDefault(t => t.Value == BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember.SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObjectCopy.SelectedHnom.Value || t.Name.Contains(BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember.SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObjectCopy.SelectedHnom.Name));
+                                vm.SelectedHnom = vm.Hnoms.FirstOrDefault(t => t.Value == BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember.SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObjectCopy.SelectedHnom.Value || t.Name == BusinessLogic.BusinessLogic.AnchorageIntoDeckMembers.SoffitOfDeckMember.SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObjectCopy.SelectedHnom.Name);
                             }
                             else if (vm.SelectedHnom == null)
                             {
