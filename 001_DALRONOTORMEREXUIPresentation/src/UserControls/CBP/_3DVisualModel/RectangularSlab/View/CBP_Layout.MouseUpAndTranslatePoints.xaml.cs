@@ -342,7 +342,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
         /// Trims typed text to an optional leading minus, a limited whole part and at most two
         /// decimals. Metric allows 7 whole digits, other units 4. For example, with metric units
         /// "-12345678.919" becomes "-1234567.91". Other characters are dropped, so "1a2.3.4"
-        /// becomes "12.3", because only the first two dot-separated parts are kept.
+        /// becomes "12.3", because only the first two parts split on the culture's decimal
+        /// separator are kept.
         /// </summary>
         private void DimValue_EditValueChanged(object sender, EventArgs args)
         {
@@ -359,8 +360,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
             // The sign is read from the raw input before the filter below strips every '-'. A
             // minus anywhere but first is dropped.
             bool isNegative = input.StartsWith("-");
-            string cleaned = new string(input.Where(c => char.IsDigit(c) || c == '.').ToArray());
-            var parts = cleaned.Split('.');
+            char sep = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
+            string cleaned = new string(input.Where(c => char.IsDigit(c) || c == sep).ToArray());
+            var parts = cleaned.Split(sep);
             int maxWhole = Globals.Default.ToCurrentDesignUnit == (int)UnitManager.UnitType.Metric ? 7 : 4;
 
             // Split always returns at least one element, so an empty cleaned string gives an empty
@@ -373,7 +375,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
             {
                 string d = parts[1];
                 if (d.Length > 2) d = d.Substring(0, 2);
-                decimals = "." + d;
+                decimals = sep + d;
             }
 
             string final = (isNegative ? "-" : "") + whole + decimals;
