@@ -838,11 +838,14 @@ public class userControlInsertSelectorSODMViewModel : LoggingViewModelBase, INot
                             SelectedInsertMaterialType = InsertMaterialTypes.FirstOrDefault();
                         }
                         // Whenever an anchor-tree size is still present, its MaterialGrade
-                        // replaces the choice above. If no entry has that grade, the selection
-                        // becomes null.
+                        // replaces the choice above when an entry has that grade.
                         if (_activeAnchorFromAnchorTree != null)
                         {
-                            SelectedInsertMaterialType = InsertMaterialTypes.FirstOrDefault(x => x.MaterialGrade == _activeAnchorFromAnchorTree.MaterialGrade);
+                            var treeMaterialType = InsertMaterialTypes.FirstOrDefault(x => x.MaterialGrade == _activeAnchorFromAnchorTree.MaterialGrade);
+                            if (treeMaterialType != null)
+                            {
+                                SelectedInsertMaterialType = treeMaterialType;
+                            }
                         }
 
                     }
