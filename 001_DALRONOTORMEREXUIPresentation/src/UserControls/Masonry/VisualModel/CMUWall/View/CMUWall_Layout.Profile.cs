@@ -26,6 +26,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
             try
             {
                 RemoveProfileEntity();
+                ProfileMesh = null;
                 // The version is bumped on every rebuild, including when the type is "None" or
                 // drawing fails.
                 _profileGeometryVersion++;
@@ -59,7 +60,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                     k = PM.KM;
                     k1 = PM.K1M;
                     DO = PM.DiameterOutsideM;
-                    DI = PM.DiameterOutsideM - PM.ThicknessWallM;
+                    DI = PM.DiameterOutsideM - 2 * PM.ThicknessWallM;
                     tto = PM.ThicknessWallM;
                     y = PM.yM;
                 }
@@ -74,7 +75,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                     // A null outside diameter gives DO = 0, so a pipe or round bar is drawn with
                     // zero radius.
                     DO = PM.DiameterOutside ?? 0;
-                    DI = DO - (PM.ThicknessWall ?? 0);
+                    DI = DO - 2 * (PM.ThicknessWall ?? 0);
                     tto = PM.ThicknessWall ?? 0;
                     y = PM.Y;
                 }
@@ -97,8 +98,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                     Globals.Default.PlateAndAnchorData.plateData.beamProfileData.dYTranslation = ProfileEccentricty.Y;
                     Globals.Default.PlateAndAnchorData.plateData.beamProfileData.dRotnAngle = ProfileRotationAngle;
                 }
-                // A name that matches no case leaves ProfileEntity and ProfileMesh as they were
-                // before this call.
+                // A name that matches no case leaves ProfileMesh null and ProfileEntity as it
+                // was before this call.
                 switch (PT_EngName)
                 {
                     case "MC":
@@ -155,7 +156,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                     case "CHS Grade C350L0":
                     case "CHS Grade C250L0":
                         // The pipe builders take radii. For example, DO = 4.5 with a wall of 0.237
-                        // gives DI = 4.263, so the radii passed are 2.25 and 2.1315.
+                        // gives DI = 4.026, so the radii passed are 2.25 and 2.013.
                         ProfileEntity = ProfileShapes.DrawPipeShape(DO / 2, DI / 2, ProfileThickness, ScaleFactor);
                         ProfileMesh = ProfileEntity.ProfileMesh;
                         break;
@@ -177,8 +178,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 
                 }
 
-                // For "None", the old profile is removed and nothing is drawn or published.
-                if (PT_EngName != "None")
+                // For "None", or a name that drew no mesh, the old profile is removed and
+                // nothing is drawn or published.
+                if (PT_EngName != "None" && ProfileMesh != null)
                 {
 
                     if (Globals.Default.PlateAndAnchorData.plateData != null)
