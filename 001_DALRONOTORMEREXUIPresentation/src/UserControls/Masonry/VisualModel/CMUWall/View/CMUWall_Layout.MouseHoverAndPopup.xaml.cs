@@ -467,14 +467,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                         }
                         else if (e.Key.Equals(System.Windows.Input.Key.OemPeriod) || e.Key.Equals(System.Windows.Input.Key.Decimal))
                         {
-                            // Pressing a decimal key when the box already holds infinity, already
-                            // has ".", or has a selection replaces the text with "0.". The caret
+                            // Pressing a decimal key when the box holds infinity, holds only the
+                            // ".", or has a selection replaces the text with "0.". The caret
                             // is then put at the end so typing continues after the point.
                             if (DimValue.Text.Contains(Constants.Const_Infinity_Symbol))
                             {
                                 this.DimValue.Text = "0.";
                             }
-                            else if (DimValue.Text.Contains("."))
+                            else if (DimValue.Text == ".")
                             {
                                 this.DimValue.Text = "0.";
                             }
