@@ -261,8 +261,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
             {
                 try
                 {
-                    // Detail reports are rendered in parallel, so the cached reports are added in
-                    // completion order, not anchor order. The lock guards the shared list.
+                    // Detail reports are rendered in parallel; each cached report is stored at its
+                    // wall's index, so the list keeps anchor order. The lock guards the shared list.
+                    listCachedReport.AddRange(new CachedReportSource[listCMUWall.Count]);
                     Parallel.For(0, listCMUWall.Count, count =>
                     {
                         var item = listCMUWall[count];
@@ -290,7 +291,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
 
                             lock (listCachedReport)
                             {
-                                listCachedReport.Add(cachedReport);
+                                listCachedReport[count] = cachedReport;
                             }
                         }
                     });
@@ -346,10 +347,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
 
                                 for (int i = 0; i < listCachedReport.Count; i++)
                                 {
-                                    // Indexes listCMUWall by the position in listCachedReport; the
-                                    // two lists line up only when every detail report was added,
-                                    // and in the same order.
-                                    if (listCMUWall[i] is not null)
+                                    // listCachedReport[i] belongs to listCMUWall[i]; a skipped
+                                    // report leaves a null slot.
+                                    if (listCMUWall[i] is not null && listCachedReport[i] is not null)
                                     {
                                         cachedReport.ModifyDocument(x =>
                                         {
