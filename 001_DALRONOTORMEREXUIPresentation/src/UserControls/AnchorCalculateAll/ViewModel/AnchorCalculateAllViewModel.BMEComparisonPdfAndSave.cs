@@ -226,10 +226,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
 
                                     if (cachedReportSource != null)
                                     {
-                                        // Pages are added through the comparison report's
-                                        // ModifyDocument. That report is what documentCompare
-                                        // wraps, so they end up in the PDF exported below.
-                                        cbpMultipleAnchorsCompareXtraReport.ModifyDocument(x => x.AddPages(listCachedReport[i].PrintingSystem.Pages));
+                                        // Pages are added to documentCompare's own document, so
+                                        // they end up in the PDF exported below.
+                                        documentCompare.ModifyDocument(x => x.AddPages(listCachedReport[i].PrintingSystem.Pages));
                                     }
                                 }
                                 // The export writes to the temp path and runs on the worker
