@@ -187,8 +187,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                     // still reflect every compared anchor.
                     using (CBPMultipleAnchorsCompareXtraReport cbpMultipleAnchorsCompareXtraReport = new CBPMultipleAnchorsCompareXtraReport(compareDataTable, graphModelData, footerByNote))
                     {
-                        // The data source returned here is not assigned to the report.
-                        this.CreateObjectDataSource(compareAnchorResult.AnchorCompareResultObj);
+                        // The report's header fields are read from the one remaining result.
+                        cbpMultipleAnchorsCompareXtraReport.DataSource = this.CreateObjectDataSource(compareAnchorResult.AnchorCompareResultObj);
                         // The comparison report uses its own watermark setup, separate from the
                         // one used for the equipment reports.
                         this.ConfigureWatermarkCompareReport(cbpMultipleAnchorsCompareXtraReport);
