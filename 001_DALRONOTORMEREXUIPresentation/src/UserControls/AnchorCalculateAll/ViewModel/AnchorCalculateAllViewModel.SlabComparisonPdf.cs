@@ -124,9 +124,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
 
                     using (CBPMultipleAnchorsCompareXtraReport cbpMultipleAnchorsCompareXtraReport = new CBPMultipleAnchorsCompareXtraReport(xrtable, xrtable2, footerNotes))
                     {
-                        // The data source created here is not assigned to the report, so the
-                        // report is built only from the tables passed to its constructor.
-                        this.CreateObjectDataSource(compareAnchorResult.AnchorCompareResultObj);
+                        // The report's header fields are read from the one remaining result.
+                        cbpMultipleAnchorsCompareXtraReport.DataSource = this.CreateObjectDataSource(compareAnchorResult.AnchorCompareResultObj);
                         
                         this.ConfigureWatermarkCompareReport(cbpMultipleAnchorsCompareXtraReport);
 
