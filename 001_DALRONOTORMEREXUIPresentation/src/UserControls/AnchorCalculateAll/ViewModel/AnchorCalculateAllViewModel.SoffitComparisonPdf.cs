@@ -104,8 +104,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                 var footerNotes = GetFooterNotes();
 
                 // The table and graph data are built from the full result list before it is cut
-                // down below; the shared loading panel and status text are reset only inside this
-                // check.
+                // down below.
                 if (compareReportTable != null && compareAnchorResult != null && compareAnchorResult.AnchorCompareResultObj.Count > 0)
                 {
                     // Keeps only the first result, e.g. three results become one; the table and
@@ -184,13 +183,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             source?.Dispose();
                         }
                     }
-
-                    ShowLoadingPanel = false;
-
-                    Calculating = DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts.LocalizedText.Calculating;
-
-                    RaisePropertyChanged("Calculating");
                 }
+
+                ShowLoadingPanel = false;
+
+                Calculating = DALRONO.TORMEREX.DataAccess.Helper.LocalizedTexts.LocalizedText.Calculating;
+
+                RaisePropertyChanged("Calculating");
             });
         }
 
