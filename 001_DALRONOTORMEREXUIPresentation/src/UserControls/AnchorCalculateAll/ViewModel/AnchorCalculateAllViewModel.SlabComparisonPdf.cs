@@ -206,14 +206,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                 
                         }
                     }
-
-                    // The loading panel is reset only on the successful path. If there is no
-                    // comparison result, or validation fails, it stays on.
-                    this.ShowLoadingPanel = false;
-                    this.Calculating = LocalizedText.Calculating;
-                    this.RaisePropertyChanged("Calculating");
                 }
 
+                // The loading panel is reset whether or not a PDF was produced.
+                this.ShowLoadingPanel = false;
+                this.Calculating = LocalizedText.Calculating;
+                this.RaisePropertyChanged("Calculating");
             });
 
             #region "Send compare data to Analytics module"
