@@ -218,10 +218,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                         // remarks include them.
                         WarningsandRemarksforReport.WarningsandRemarksforSODM(soffitOfDeckMemberBusinessObject);
 
-                        // Max throws on an empty graph list. That exception is caught below, and
-                        // the anchor's row is then left out.
-                        var TensionUtilization = SelectedAnchorsLst[i].TensionGraphdataProperties.Max(t => t.Utilization);
-                        var ShearUtilization = SelectedAnchorsLst[i].ShearGraphdataProperties.Max(t => t.Utilization);
+                        // Max throws on an empty graph list, so an empty list gives zero here.
+                        var TensionUtilization = SelectedAnchorsLst[i].TensionGraphdataProperties?.Count > 0 ? SelectedAnchorsLst[i].TensionGraphdataProperties.Max(t => t.Utilization) : 0;
+                        var ShearUtilization = SelectedAnchorsLst[i].ShearGraphdataProperties?.Count > 0 ? SelectedAnchorsLst[i].ShearGraphdataProperties.Max(t => t.Utilization) : 0;
                         // If several graph points share the maximum utilization, the last one in
                         // the list supplies the capacity and design proof.
                         foreach (var Item in SelectedAnchorsLst[i].TensionGraphdataProperties)
@@ -386,8 +385,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                         }
                         WarningsandRemarksforReport.WarningsandRemarksforSODM(soffitOfDeckMemberBusinessObject);
 
-                        var TensionUtilization = SelectedAnchorsLst[i].TensionGraphdataProperties.Max(t => t.Utilization);
-                        var ShearUtilization = SelectedAnchorsLst[i].ShearGraphdataProperties.Max(t => t.Utilization);
+                        var TensionUtilization = SelectedAnchorsLst[i].TensionGraphdataProperties?.Count > 0 ? SelectedAnchorsLst[i].TensionGraphdataProperties.Max(t => t.Utilization) : 0;
+                        var ShearUtilization = SelectedAnchorsLst[i].ShearGraphdataProperties?.Count > 0 ? SelectedAnchorsLst[i].ShearGraphdataProperties.Max(t => t.Utilization) : 0;
                         foreach (var Item in SelectedAnchorsLst[i].TensionGraphdataProperties)
                         {
                             if (Item.Utilization == TensionUtilization)
