@@ -375,21 +375,21 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
 
                             var SelectedHnom = 0.0;
 
-                            // The first record's nominal embedment is the fallback when the row's
-                            // own SelectedHnom finds no match.
+                            // The first record's nominal embedment is the one chosen, as for the
+                            // slab's rows.
                             SelectedHnom = additionalPropertiesForCIPAnchors[0].EmbedmentNominal;
 
-                            // The first choice is a record with the row's SelectedHnom whose Hmin
-                            // is at least the slab thickness, taking the largest Hmin. For
-                            // example, with a thickness of 8 and Hmin values of 6, 9 and 12, it
-                            // picks 12.
-                            AnchorSizeAdditionalPropertiesForCastInPlaceAnchors addtData = additionalPropertiesForCIPAnchors.Where(t => t.EmbedmentNominal == dr.SelectedHnom && t.Hmin >= baseMaterialThickness).OrderByDescending(X => X.Hmin).FirstOrDefault();
+                            // The first choice is a record with the first record's nominal whose
+                            // Hmin does not exceed the slab thickness, taking the largest Hmin. For
+                            // example, with a thickness of 8 and Hmin values of 6, 7 and 12, it
+                            // picks 7.
+                            AnchorSizeAdditionalPropertiesForCastInPlaceAnchors addtData = additionalPropertiesForCIPAnchors.Where(t => t.EmbedmentNominal == SelectedHnom && t.Hmin <= baseMaterialThickness).OrderByDescending(X => X.Hmin).FirstOrDefault();
                             if (addtData == null)
                             {
-                                // The second choice switches to the fallback nominal and takes the
-                                // smallest Hmin below the thickness. For example, with a thickness
-                                // of 8 and Hmin values of 6 and 7, it picks 6.
-                                addtData = additionalPropertiesForCIPAnchors.Where(t => t.EmbedmentNominal == SelectedHnom && t.Hmin < baseMaterialThickness).OrderBy(X => X.Hmin).FirstOrDefault();
+                                // The second choice takes the smallest Hmin above the thickness.
+                                // For example, with a thickness of 5 and Hmin values of 6 and 7,
+                                // it picks 6.
+                                addtData = additionalPropertiesForCIPAnchors.Where(t => t.EmbedmentNominal == SelectedHnom && t.Hmin > baseMaterialThickness).OrderBy(X => X.Hmin).FirstOrDefault();
                             }
 
                             // The last choice is any record with the fallback nominal. Record [0]
