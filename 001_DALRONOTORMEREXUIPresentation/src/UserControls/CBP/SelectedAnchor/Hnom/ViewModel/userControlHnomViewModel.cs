@@ -511,18 +511,18 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor.Hnom.V
                                 else if (RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorGroupId == 3 && RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID != 20 && RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID != 36 && RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID != 37 && RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID != 38)
                                 {
                                     // The row lookup order for cast-in-place anchors is: first the
-                                    // exact Hmin equal to thickness, then the largest Hmin above
-                                    // it, then the smallest Hmin below it, then any row with the
+                                    // exact Hmin equal to thickness, then the largest Hmin below
+                                    // it, then the smallest Hmin above it, then any row with the
                                     // selected Hnom. For example, with thickness 3.437 and rows of
                                     // Hmin 3.437 and 4, the 3.437 row wins.
                                     AnchorSizeAdditionalPropertiesForCastInPlaceAnchors res = AdditionalPropertiesOfSelectedCastInPlaceAnchor.Where(t => t.EmbedmentNominal == SelectedHnom.Value && t.Hmin == thickness).OrderByDescending(X => X.Hmin).FirstOrDefault();//Get the exact match for selected hnom and hmin. If the selected hnom is 3 and base material thickness is 3.437 then select nominal embedment of 3 and Hmin as 3.437
                                     if (res == null)
                                     {
-                                        res = AdditionalPropertiesOfSelectedCastInPlaceAnchor.Where(t => t.EmbedmentNominal == SelectedHnom.Value && t.Hmin > thickness).OrderByDescending(X => X.Hmin).FirstOrDefault();
+                                        res = AdditionalPropertiesOfSelectedCastInPlaceAnchor.Where(t => t.EmbedmentNominal == SelectedHnom.Value && t.Hmin < thickness).OrderByDescending(X => X.Hmin).FirstOrDefault();//If the selected hnom is 2 and base material thickness is 3 select nominal embedment of 2 and hmin of 2.727 as that is higher plate thickness
                                     }
                                     if (res == null)
                                     {
-                                        res = AdditionalPropertiesOfSelectedCastInPlaceAnchor.Where(t => t.EmbedmentNominal == SelectedHnom.Value && t.Hmin < thickness).OrderBy(X => X.Hmin).FirstOrDefault();//If the selected hnom is 2 and base material thickness is 3 select nominal embedment of 2 and hmin of 2.727 as that is higher plate thickness
+                                        res = AdditionalPropertiesOfSelectedCastInPlaceAnchor.Where(t => t.EmbedmentNominal == SelectedHnom.Value && t.Hmin > thickness).OrderBy(X => X.Hmin).FirstOrDefault();
                                     }
                                     if (res == null)
                                     {
