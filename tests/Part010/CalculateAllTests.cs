@@ -84,6 +84,20 @@ namespace Tormerex.Tests.Part010
             Assert.Equal(designTension, b.result.Tension.DCR);
         }
 
+        [Fact]
+        // A mechanical row of a size the catalogue lacks finds no embedment row; the slab's own anchor after it still gets its catalogue values.
+        public void CalculateAllFillsTheMechanicalRowsAfterARowTheCatalogueLacks()
+        {
+            ProgramFixture.OpenTemplate("DefaultValuesforCBPRectangularSlab");
+            var b = RectangularSlab.Instance._rectangularSlabBusinessObject;
+            var embedment = b.SelectedAnchorSize.AnchorSizeAdditionalPropertiesForMechanicalAnchors.OrderBy(p => p.EmbedmentEffective).First();
+            var (lacking, own) = (Row(embedment), Row(embedment));
+            lacking.AnchorDisplaySize = "7/8";
+            own.Hef = own.Hmin = 0;
+            ProgramFixture.CalculateAll().GetAdditionalValuesForMechanical(new ObservableCollection<AnchorData> { lacking, own });
+            Assert.Equal((embedment.EmbedmentEffective, embedment.Hmin), (own.Hef, own.Hmin));
+        }
+
         [Theory]
         // The EN 1992-4 slab template, metric and US (calculate all reads its anchors from the DM tree), and the metric ACI one,
         // each with its template anchor's utilisations by hand. EN 1992-4 (7.1), the 1/2 in. screw at hef 63.5 mm, no edges:
