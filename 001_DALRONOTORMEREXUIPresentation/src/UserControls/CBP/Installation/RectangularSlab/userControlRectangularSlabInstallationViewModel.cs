@@ -1033,8 +1033,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Installation.Rectangu
                         RectangularSlab.Instance._rectangularSlabBusinessObject.CoverBase = value;
                     }
                     var validationResult = Validations.RectangularSlabValidations.ValidateCoverBase(value);
-                    ErrorsChanged?.Invoke(this, new DataErrorsChangedEventArgs("CoverBase"));
                     _PropertyErrors["CoverBase"] = validationResult.Result.ErrorMessages;
+                    ErrorsChanged?.Invoke(this, new DataErrorsChangedEventArgs("CoverBase"));
                     Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(validationResult.Result.Key, validationResult.Result.Errorparamters, validationResult.Result.Value));
                 }
                 catch (Exception ex)
@@ -1069,8 +1069,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Installation.Rectangu
                         RectangularSlab.Instance._rectangularSlabBusinessObject.CoverEdge = value;
                     }
                     var validationResult = Validations.RectangularSlabValidations.ValidateCoverEdge(value);
-                    ErrorsChanged?.Invoke(this, new DataErrorsChangedEventArgs("CoverEdge"));
                     _PropertyErrors["CoverEdge"] = validationResult.Result.ErrorMessages;
+                    ErrorsChanged?.Invoke(this, new DataErrorsChangedEventArgs("CoverEdge"));
                     Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(validationResult.Result.Key, validationResult.Result.Errorparamters, validationResult.Result.Value));
                 }
                 catch (Exception ex)
