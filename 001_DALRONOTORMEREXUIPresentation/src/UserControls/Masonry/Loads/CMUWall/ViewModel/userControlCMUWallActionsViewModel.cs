@@ -226,7 +226,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Loads.CMUWall.Vie
                         SizeToContent = SizeToContent.WidthAndHeight,
                         ResizeMode = ResizeMode.NoResize,
                         Owner = Application.Current.MainWindow,
-                        Icon = new BitmapImage(new Uri(appfolder + "/Images/braterio-icon_fav.png", UriKind.Relative)),
+                        Icon = new BitmapImage(new Uri(appfolder + "/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute)),
                         Title = DataAccess.Helper.LocalizedTexts.LocalizedText.LoadWizard,
                         Top = Application.Current.MainWindow.Top + 10,
                         Left = Application.Current.MainWindow.Left + 300,
