@@ -136,14 +136,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor.Hnom.V
         }
 
         /// <summary>
-        /// Returns early only when the preset is a rectangular slab one and the anchor is neither
-        /// group 3 nor family 20, 36, 37 or 38. Otherwise it recomputes the bolt values from the
+        /// Returns early unless the preset is a rectangular slab one and the anchor is group 3 of
+        /// family 20, 36, 37 or 38. Otherwise it recomputes the bolt values from the
         /// torque and cover settings.
         /// </summary>
         private void OnTorquedAnchorOrBaseConditionOrCoverBaseOrCoverEdgeChanged(bool changed)
         {
-            if (IsRectangularSlabPreset && RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorGroupId != 3
-                && RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID != 20 && RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID != 36 && RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID != 37 && RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID != 38)
+            if (!IsRectangularSlabPreset || RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorGroupId != 3
+                || (RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID != 20 && RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID != 36 && RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID != 37 && RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID != 38))
             {
                 return;
             }
@@ -269,7 +269,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor.Hnom.V
 
         /// <summary>
         /// For adhesive anchors the list is a range of Hef values from the first row's HefMin to
-        /// HefMax, not a set of table rows. Hmin, Cmin and Smin are then taken from that first row.
+        /// HefMax, not a set of table rows. Hmin, Cmin and Smin are then taken from the row for the
+        /// selected hole condition, or from the first row when there is none.
         /// </summary>
         private void OnInsertSizeAdditionalPropertiesForAdhesiveAnchorsReceived(ObservableCollection<InsertSizeAdditionalPropertiesForAdhesiveAnchors> obj)
         {
@@ -303,6 +304,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor.Hnom.V
                             Hef = Hnoms[0].Value;
                         }
                         previousSelectedHnom = null;
+                        res = AdditionalPropertiesOfSelectedAdhesiveAnchor.FirstOrDefault(x => x.HoleConditionID == Convert.ToInt32(RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedHoleCondition.Value)) ?? res;
                         // Must come after Hef is set. The Hef setter overwrites Hmin with Hef, so
                         // the reverse order would lose this value.
                         Hmin = DataAccess.Helper.Utility.Calc_Hmins_ADH(res.DrillBitID, Hef, RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchorSize.AnchorDiameter);
@@ -570,7 +572,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor.Hnom.V
         /// </summary>
         private void CalculateHefHminCminSminForCastInPlaceBolts()
         {
-            if (AdditionalPropertiesOfSelectedCastInPlaceBolt != null)
+            if (AdditionalPropertiesOfSelectedCastInPlaceBolt != null && AdditionalPropertiesOfSelectedCastInPlaceBolt.Count > 0 && SelectedHnom != null)
             {
                 Hef = Math.Round((SelectedHnom.Value) - ((double?)AdditionalPropertiesOfSelectedCastInPlaceBolt[0].DistanceH ?? 0), 3);
                 var CIPValues = AdditionalPropertiesOfSelectedCastInPlaceBolt[0];
