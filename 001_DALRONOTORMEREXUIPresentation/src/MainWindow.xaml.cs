@@ -1667,7 +1667,7 @@ namespace DALRONO.TORMEREX.UIPresentation
                 wind.SizeToContent = SizeToContent.WidthAndHeight;
                 wind.ResizeMode = ResizeMode.NoResize;
                 wind.Owner = Application.Current.MainWindow;
-                Uri iconUri = new Uri(applicationFolder + "/Images/braterio-icon_fav.png", UriKind.Relative);
+                Uri iconUri = new Uri(applicationFolder + "/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute);
                 wind.Icon = new BitmapImage(iconUri);
                 wind.Title = LocalizedTexts.LocalizedText.ActivationProcess;
 
