@@ -103,7 +103,7 @@ namespace DALRONO.TORMEREX.UIPresentation
                         SizeToContent = SizeToContent.WidthAndHeight,
                         ResizeMode = ResizeMode.NoResize,
                         Owner = Application.Current.MainWindow,
-                        Icon = new BitmapImage(new Uri(AppFolder + "/Images/braterio-icon_fav.png", UriKind.Relative)),
+                        Icon = new BitmapImage(new Uri(AppFolder + "/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute)),
                         Title = LocalizedText.CrashReport
 
                     };
