@@ -1608,7 +1608,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                                                         SizeToContent = SizeToContent.WidthAndHeight,
                                                         ResizeMode = ResizeMode.NoResize,
                                                         Owner = Application.Current.MainWindow,
-                                                        Icon = new BitmapImage(new Uri(applicationFolder + "/Images/braterio-icon_fav.png", UriKind.Relative)),
+                                                        Icon = new BitmapImage(new Uri(applicationFolder + "/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute)),
                                                         Title = "Loading..."
                                                     };
                                                     loadingWindow.Show();
