@@ -288,7 +288,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                         SizeToContent = System.Windows.SizeToContent.WidthAndHeight,
                         ResizeMode = ResizeMode.NoResize,
                         Owner = Application.Current.MainWindow,
-                        Icon = new System.Windows.Media.Imaging.BitmapImage(new Uri(loadapplication + "/Images/braterio-icon_fav.png", UriKind.Relative)),
+                        Icon = new System.Windows.Media.Imaging.BitmapImage(new Uri(loadapplication + "/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute)),
                         Title = DataAccess.Helper.LocalizedTexts.LocalizedText.SpecificationText
                     };
                     // Modal and owned by the main window, so the user must close the notes before
