@@ -319,7 +319,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.Rectangular
                         SizeToContent = SizeToContent.WidthAndHeight,
                         ResizeMode = ResizeMode.NoResize,
                         Owner = Application.Current.MainWindow,
-                        Icon = new BitmapImage(new Uri(release + "/Images/braterio-icon_fav.png", UriKind.Relative)),
+                        Icon = new BitmapImage(new Uri(release + "/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute)),
                         Title = "Optimized Thickness",
                     };
                     LoadingProgressBar.ShowDialog();
@@ -361,7 +361,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.Rectangular
                         SizeToContent = SizeToContent.WidthAndHeight,
                         ResizeMode = ResizeMode.NoResize,
                         Owner = Application.Current.MainWindow,
-                        Icon = new BitmapImage(new Uri(release + "/Images/braterio-icon_fav.png", UriKind.Relative)),
+                        Icon = new BitmapImage(new Uri(release + "/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute)),
                         Title = "Optimized Thickness",
                     };
                     LoadingProgressBar.ShowDialog();
