@@ -97,7 +97,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                     SizeToContent = SizeToContent.WidthAndHeight,
                     ResizeMode = ResizeMode.NoResize,
                     Owner = Application.Current.MainWindow,
-                    Icon = new BitmapImage(new Uri(path + "/Images/braterio-icon_fav.png", UriKind.Relative)),
+                    Icon = new BitmapImage(new Uri(path + "/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute)),
                     Title = LocalizedText.GridAnchorHeading
                 };
                 // ShowDialog blocks until the popup closes, so the fields read below are the
