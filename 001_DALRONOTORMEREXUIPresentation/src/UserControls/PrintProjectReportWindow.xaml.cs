@@ -22,7 +22,7 @@ public partial class PrintProjectReportWindow : Window, IDisposable
     {
         InitializeComponent();
         Title = LocalizedText.LabelHeader;
-        Icon = new BitmapImage(new Uri($"{Utilities.GetApplicationFolder()}/Images/braterio-icon_fav.png", UriKind.Relative)) as ImageSource;
+        Icon = new BitmapImage(new Uri($"{Utilities.GetApplicationFolder()}/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute)) as ImageSource;
         WindowStartupLocation = WindowStartupLocation.CenterScreen;
         WindowStyle = WindowStyle.None;
         SizeToContent = SizeToContent.WidthAndHeight;
