@@ -393,7 +393,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     SizeToContent = SizeToContent.WidthAndHeight,
                     ResizeMode = ResizeMode.NoResize,
                     Owner = Application.Current.MainWindow,
-                    Icon = new BitmapImage(new Uri(SelectedImagePath + "/Images/braterio-icon_fav.png", UriKind.Relative)),
+                    Icon = new BitmapImage(new Uri(SelectedImagePath + "/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute)),
                     Title = LocalizedText.SpecificationText
                 };
                 GeneralWindow.ShowDialog();
@@ -422,7 +422,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     SizeToContent = SizeToContent.WidthAndHeight,
                     ResizeMode = ResizeMode.NoResize,
                     Owner = Application.Current.MainWindow,
-                    Icon = new BitmapImage(new Uri(SelectedImagePath + "/Images/braterio-icon_fav.png", UriKind.Relative)),
+                    Icon = new BitmapImage(new Uri(SelectedImagePath + "/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute)),
                     Title = LocalizedText.PrintDesign
                 };
                 GeneralWindow.ShowDialog();
@@ -483,7 +483,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     SizeToContent = SizeToContent.WidthAndHeight,
                     ResizeMode = ResizeMode.NoResize,
                     Owner = Application.Current.MainWindow,
-                    Icon = new BitmapImage(new Uri(SelectedImagePath + "/Images/braterio-icon_fav.png", UriKind.Relative)),
+                    Icon = new BitmapImage(new Uri(SelectedImagePath + "/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute)),
                     Title = LocalizedText.AboutTORMEREXHeading
                 };
                 GeneralWindow.ShowDialog();
@@ -599,7 +599,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     SizeToContent = SizeToContent.WidthAndHeight,
                     ResizeMode = ResizeMode.NoResize,
                     Owner = Application.Current.MainWindow,
-                    Icon = new BitmapImage(new Uri(SelectedImagePath + "/Images/braterio-icon_fav.png", UriKind.Relative)),
+                    Icon = new BitmapImage(new Uri(SelectedImagePath + "/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute)),
                     Title = LocalizedText.ReportHeading
                 };
                 GeneralWindow.ShowDialog();
@@ -629,7 +629,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     SizeToContent = SizeToContent.WidthAndHeight,
                     ResizeMode = ResizeMode.NoResize,
                     Owner = Application.Current.MainWindow,
-                    Icon = new BitmapImage(new Uri(SelectedImagePath + "/Images/braterio-icon_fav.png", UriKind.Relative)),
+                    Icon = new BitmapImage(new Uri(SelectedImagePath + "/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute)),
                     Title = LocalizedText.Calculate
                 };
                 GeneralWindow.ShowDialog();
