@@ -51,7 +51,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     ResizeMode = ResizeMode.NoResize,
                     Owner = System.Windows.Application.Current.MainWindow,
                     Icon = new System.Windows.Media.Imaging.BitmapImage(
-                        new Uri(appFolder + "/Images/braterio-icon_fav.png", UriKind.Relative)),
+                        new Uri(appFolder + "/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute)),
                     Title = LocalizedText.Calculate
                 };
 
@@ -85,7 +85,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     ResizeMode = ResizeMode.NoResize,
                     Owner = System.Windows.Application.Current.MainWindow,
                     Icon = new System.Windows.Media.Imaging.BitmapImage(
-                        new Uri(appFolder + "/Images/braterio-icon_fav.png", UriKind.Relative)),
+                        new Uri(appFolder + "/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute)),
                     Title = LocalizedText.CrashReport
                 };
 
