@@ -528,7 +528,7 @@ public partial class TORMEREXMenuBar
             Owner = Application.Current.MainWindow,
             Icon = new BitmapImage(new Uri(Utilities.GetApplicationFolder() +
                                            "/Images/braterio-icon_fav.png",
-                UriKind.Relative)),
+                UriKind.RelativeOrAbsolute)),
             Title = "Saving",
         };
         this.LoadingProgressBar.Show();
