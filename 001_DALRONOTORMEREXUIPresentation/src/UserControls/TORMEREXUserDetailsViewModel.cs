@@ -184,7 +184,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                         SizeToContent = SizeToContent.WidthAndHeight,
                         ResizeMode = ResizeMode.NoResize,
                         Owner = Application.Current.MainWindow,
-                        Icon = new BitmapImage(new Uri(imagePath + "/Images/braterio-icon_fav.png", UriKind.Relative)),
+                        Icon = new BitmapImage(new Uri(imagePath + "/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute)),
                         Title = LocalizedText.ProfileInformation,
                     };
                     // ShowDialog blocks until the profile window closes. Because the main window
