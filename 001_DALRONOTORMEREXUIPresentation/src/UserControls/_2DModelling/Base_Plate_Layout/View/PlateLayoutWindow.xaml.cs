@@ -1308,7 +1308,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2DModelling.Base_Plate_L
                     SizeToContent = SizeToContent.WidthAndHeight,
                     ResizeMode = ResizeMode.NoResize,
                     Owner = System.Windows.Application.Current.MainWindow,
-                    Icon = new System.Windows.Media.Imaging.BitmapImage(new System.Uri(path + "/Images/braterio-icon_fav.png", UriKind.Relative)),
+                    Icon = new System.Windows.Media.Imaging.BitmapImage(new System.Uri(path + "/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute)),
                     Title = LocalizedText.CalculateForcesHeading
                 };
                 // ShowDialog blocks until the popup closes. The popup's content is read afterwards
@@ -1378,7 +1378,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2DModelling.Base_Plate_L
                     SizeToContent = SizeToContent.WidthAndHeight,
                     ResizeMode = ResizeMode.NoResize,
                     Owner = System.Windows.Application.Current.MainWindow,
-                    Icon = new System.Windows.Media.Imaging.BitmapImage(new System.Uri(path + "/Images/braterio-icon_fav.png", UriKind.Relative)),
+                    Icon = new System.Windows.Media.Imaging.BitmapImage(new System.Uri(path + "/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute)),
                     Title = LocalizedText.CalculateForcesHeading
                 };
                 _ = wndPopUpCircPlate.ShowDialog();
@@ -1453,7 +1453,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2DModelling.Base_Plate_L
                     SizeToContent = SizeToContent.WidthAndHeight,
                     ResizeMode = ResizeMode.NoResize,
                     Owner = System.Windows.Application.Current.MainWindow,
-                    Icon = new System.Windows.Media.Imaging.BitmapImage(new System.Uri(path + "/Images/braterio-icon_fav.png", UriKind.Relative)),
+                    Icon = new System.Windows.Media.Imaging.BitmapImage(new System.Uri(path + "/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute)),
                     Title = LocalizedText.CalculateForcesHeading
                 };
 
@@ -2113,7 +2113,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2DModelling.Base_Plate_L
                     SizeToContent = SizeToContent.WidthAndHeight,
                     ResizeMode = ResizeMode.NoResize,
                     Owner = System.Windows.Application.Current.MainWindow,
-                    Icon = new System.Windows.Media.Imaging.BitmapImage(new System.Uri(path + "/Images/braterio-icon_fav.png", UriKind.Relative)),
+                    Icon = new System.Windows.Media.Imaging.BitmapImage(new System.Uri(path + "/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute)),
                     Title = LocalizedText.WndPlateLayout
                 };
                 _ = wndAnchorLayout.ShowDialog();
