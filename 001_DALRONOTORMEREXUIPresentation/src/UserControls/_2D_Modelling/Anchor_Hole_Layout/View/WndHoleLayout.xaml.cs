@@ -1027,7 +1027,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
                     SizeToContent = SizeToContent.WidthAndHeight,
                     ResizeMode = ResizeMode.NoResize,
                     Owner = Application.Current.MainWindow,
-                    Icon = new BitmapImage(new System.Uri(path + "/Images/braterio-icon_fav.png", System.UriKind.Relative)),
+                    Icon = new BitmapImage(new System.Uri(path + "/Images/braterio-icon_fav.png", System.UriKind.RelativeOrAbsolute)),
                     Title = LocalizedText.GridAnchorHeading
                 };
                 wnd.ShowDialog();
@@ -1101,7 +1101,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
                     SizeToContent = SizeToContent.WidthAndHeight,
                     ResizeMode = ResizeMode.NoResize,
                     Owner = Application.Current.MainWindow,
-                    Icon = new BitmapImage(new System.Uri(path + "/Images/braterio-icon_fav.png", System.UriKind.Relative)),
+                    Icon = new BitmapImage(new System.Uri(path + "/Images/braterio-icon_fav.png", System.UriKind.RelativeOrAbsolute)),
                     Title = LocalizedText.GridAnchorHeading
                 };
                 wnd.ShowDialog();
@@ -2393,7 +2393,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
                     SizeToContent = SizeToContent.WidthAndHeight,
                     ResizeMode = ResizeMode.NoResize,
                     Owner = Application.Current.MainWindow,
-                    Icon = new BitmapImage(new System.Uri(path + "/Images/braterio-icon_fav.png", System.UriKind.Relative)),
+                    Icon = new BitmapImage(new System.Uri(path + "/Images/braterio-icon_fav.png", System.UriKind.RelativeOrAbsolute)),
                     Title = LocalizedText.SettingsHeading
                 };
                 if (wnd != null)
