@@ -384,7 +384,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
                     SizeToContent = SizeToContent.WidthAndHeight,
                     ResizeMode = ResizeMode.NoResize,
                     Owner = Application.Current.MainWindow,
-                    Icon = new System.Windows.Media.Imaging.BitmapImage(new Uri(imageFolderPath + "/Images/braterio-icon_fav.png", UriKind.Relative)),
+                    Icon = new System.Windows.Media.Imaging.BitmapImage(new Uri(imageFolderPath + "/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute)),
                     Title = "Anchor Filter"
                 };
                 // The dialog is modal and owned by the main window, so the tree cannot be used
