@@ -2309,7 +2309,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Actions.RectangularSl
                     SizeToContent = SizeToContent.WidthAndHeight,
                     ResizeMode = ResizeMode.NoResize,
                     Owner = Application.Current.MainWindow,
-                    Icon = new System.Windows.Media.Imaging.BitmapImage(new Uri(@ApplicationName + "/Images/braterio-icon_fav.png", UriKind.Relative)),
+                    Icon = new System.Windows.Media.Imaging.BitmapImage(new Uri(@ApplicationName + "/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute)),
                     Title = LocalizedText.LoadWizard,
                     Top = Application.Current.MainWindow.Top + 10,
                     Left = Application.Current.MainWindow.Left + 300
