@@ -199,11 +199,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                 // The business object and the global copy are both set so the two stay in step
                 // after a unit switch.
                 Globals.Default.PlateAndAnchorData.plateData.bGridSize = plateGridSize;
-                // Hole data is read here before its null check below, so a null holeData throws at
-                // this point and the rest of the conversion is skipped.
-                double holeGridSize = Convert.ToDouble(dynamic.Conversion3D(MasonryCMUWall.Instance._CMUWallBusinessObject.PlateAndAnchorData.holeData.bGridSize.ToString(), QuantityType.Length));
-                MasonryCMUWall.Instance._CMUWallBusinessObject.PlateAndAnchorData.holeData.bGridSize = holeGridSize;
-                Globals.Default.PlateAndAnchorData.holeData.bGridSize = holeGridSize;
+                if (MasonryCMUWall.Instance._CMUWallBusinessObject.PlateAndAnchorData.holeData is not null)
+                {
+                    double holeGridSize = Convert.ToDouble(dynamic.Conversion3D(MasonryCMUWall.Instance._CMUWallBusinessObject.PlateAndAnchorData.holeData.bGridSize.ToString(), QuantityType.Length));
+                    MasonryCMUWall.Instance._CMUWallBusinessObject.PlateAndAnchorData.holeData.bGridSize = holeGridSize;
+                    if (Globals.Default.PlateAndAnchorData.holeData is not null)
+                        Globals.Default.PlateAndAnchorData.holeData.bGridSize = holeGridSize;
+                }
 
                 if (Globals.Default.PlateAndAnchorData.holeData is not null)
                 {
