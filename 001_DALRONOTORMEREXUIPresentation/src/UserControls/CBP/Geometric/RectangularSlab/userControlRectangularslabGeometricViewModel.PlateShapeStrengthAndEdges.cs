@@ -381,8 +381,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.Rectangular
                     }
 
                     Task<BusinessObjects.Messages.ErrorMessage.RandomErrorMessage> edgeCxMinus = RectangularSlabValidations.ValidateEdgeCxMinusEmptyCheck(value);
-                    ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(EdgeCxMinus)));
                     _PropertyErrors[nameof(EdgeCxMinus)] = edgeCxMinus.Result.ErrorMessages;
+                    ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(EdgeCxMinus)));
                     Utilities.SendWarningsAndErrorMessages(new BusinessObjects.Messages.ErrorMessage.RandomErrorMessage(edgeCxMinus.Result.Key, edgeCxMinus.Result.Value));
 
                 }
@@ -410,8 +410,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.Rectangular
                     {
                         EdgeCxMinus = Constants.Const_Infinity_Symbol;
                         Task<BusinessObjects.Messages.ErrorMessage.RandomErrorMessage> edgeCxMinus = RectangularSlabValidations.ValidateEdgeCxMinusEmptyCheck(EdgeCxMinus);
-                        ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(EdgeCxMinus)));
                         _PropertyErrors[nameof(EdgeCxMinus)] = edgeCxMinus.Result.ErrorMessages;
+                        ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(EdgeCxMinus)));
                         Utilities.SendWarningsAndErrorMessages(new BusinessObjects.Messages.ErrorMessage.RandomErrorMessage(edgeCxMinus.Result.Key, edgeCxMinus.Result.Value));
 
                     }
@@ -464,8 +464,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.Rectangular
                     }
 
                     Task<BusinessObjects.Messages.ErrorMessage.RandomErrorMessage> edgeCxPlus = RectangularSlabValidations.ValidateEdgeCxPlusEmptyCheck(value);
-                    ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(EdgeCxPlus)));
                     _PropertyErrors[nameof(EdgeCxPlus)] = edgeCxPlus.Result.ErrorMessages;
+                    ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(EdgeCxPlus)));
                     Utilities.SendWarningsAndErrorMessages(new BusinessObjects.Messages.ErrorMessage.RandomErrorMessage(edgeCxPlus.Result.Key, edgeCxPlus.Result.Value));
 
                 }
@@ -493,8 +493,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.Rectangular
                     {
                         EdgeCxPlus = Constants.Const_Infinity_Symbol;
                         Task<BusinessObjects.Messages.ErrorMessage.RandomErrorMessage> edgeCxPlus = RectangularSlabValidations.ValidateEdgeCxPlusEmptyCheck(EdgeCxPlus);
-                        ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(EdgeCxPlus)));
                         _PropertyErrors[nameof(EdgeCxPlus)] = edgeCxPlus.Result.ErrorMessages;
+                        ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(EdgeCxPlus)));
                         Utilities.SendWarningsAndErrorMessages(new BusinessObjects.Messages.ErrorMessage.RandomErrorMessage(edgeCxPlus.Result.Key, edgeCxPlus.Result.Value));
 
                     }
@@ -555,8 +555,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.Rectangular
                     }
 
                     Task<BusinessObjects.Messages.ErrorMessage.RandomErrorMessage> edgeCyMinus = RectangularSlabValidations.ValidateEdgeCyMinusEmptyCheck(value);
-                    ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(EdgeCyMinus)));
                     _PropertyErrors[nameof(EdgeCyMinus)] = edgeCyMinus.Result.ErrorMessages;
+                    ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(EdgeCyMinus)));
                     Utilities.SendWarningsAndErrorMessages(new BusinessObjects.Messages.ErrorMessage.RandomErrorMessage(edgeCyMinus.Result.Key, edgeCyMinus.Result.Value));
 
                 }
@@ -585,8 +585,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.Rectangular
                     {
                         EdgeCyMinus = Constants.Const_Infinity_Symbol;
                         Task<BusinessObjects.Messages.ErrorMessage.RandomErrorMessage> edgeCyMinus = RectangularSlabValidations.ValidateEdgeCyMinusEmptyCheck(EdgeCyMinus);
-                        ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(EdgeCyMinus)));
                         _PropertyErrors[nameof(EdgeCyMinus)] = edgeCyMinus.Result.ErrorMessages;
+                        ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(EdgeCyMinus)));
                         Utilities.SendWarningsAndErrorMessages(new BusinessObjects.Messages.ErrorMessage.RandomErrorMessage(edgeCyMinus.Result.Key, edgeCyMinus.Result.Value));
 
                     }
@@ -631,8 +631,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.Rectangular
                         RectangularSlabLogic.Instance._rectangularSlabBusinessObject.EdgeCyPlus = value;
                     }
                     Task<BusinessObjects.Messages.ErrorMessage.RandomErrorMessage> edgecyplus = RectangularSlabValidations.ValidateEdgeCyPlusEmptyCheck(value);
-                    ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(EdgeCyPlus)));
                     _PropertyErrors[nameof(EdgeCyPlus)] = edgecyplus.Result.ErrorMessages;
+                    ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(EdgeCyPlus)));
                     Utilities.SendWarningsAndErrorMessages(new BusinessObjects.Messages.ErrorMessage.RandomErrorMessage(edgecyplus.Result.Key, edgecyplus.Result.Value));
 
                 }
