@@ -287,7 +287,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                             SizeToContent = SizeToContent.WidthAndHeight,
                             ResizeMode = ResizeMode.NoResize,
                             Owner = Application.Current.MainWindow,
-                            Icon = new BitmapImage(new Uri(applicationFolder + "/Images/braterio-icon_fav.png", UriKind.Relative)),
+                            Icon = new BitmapImage(new Uri(applicationFolder + "/Images/braterio-icon_fav.png", UriKind.RelativeOrAbsolute)),
                             Title = "HeatMap Loading"
                         };
                         LoadingProgressBar.ShowDialog();
