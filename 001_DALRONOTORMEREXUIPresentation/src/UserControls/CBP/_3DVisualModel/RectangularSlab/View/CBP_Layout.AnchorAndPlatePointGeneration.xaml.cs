@@ -300,10 +300,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
 
                 for (int i = 0; i < AnchorCount; i++)
                 {
-                    // The cast to int truncates toward zero, so coordinates lose their fractional
-                    // part. For example, 70.7 becomes 70 and -70.7 becomes -70.
-                    int Xposition = (int)(Center.X + (Radius * Math.Cos(angle)));
-                    int Yposition = (int)(Center.Y + (Radius * Math.Sin(angle)));
+                    // The coordinates are rounded to whole numbers. For example, 70.7 becomes 71
+                    // and -70.7 becomes -71.
+                    int Xposition = (int)Math.Round(Center.X + (Radius * Math.Cos(angle)));
+                    int Yposition = (int)Math.Round(Center.Y + (Radius * Math.Sin(angle)));
 
                     // The step is a full turn divided by the count, so 4 anchors sit 90 degrees
                     // apart. A count of zero skips the loop and leaves the list empty.
