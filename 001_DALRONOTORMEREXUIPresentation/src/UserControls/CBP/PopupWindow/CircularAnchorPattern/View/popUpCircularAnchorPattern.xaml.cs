@@ -37,9 +37,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.CircularA
             applicationLogger = Core.ServiceLocator.GetRequiredService<IApplicationLogger>();
             DataContext = Core.ServiceLocator.GetRequiredService<popUpCircularAnchorPatternViewModel>();
             ComponentDispatcher.ThreadIdle += ComponentDispatcher_ThreadIdle;
+            Unloaded += (s, args) => ComponentDispatcher.ThreadIdle -= ComponentDispatcher_ThreadIdle;
         }
         private void popUpCircularAnchorPattern_Loaded(object sender, RoutedEventArgs e)
         {
+            ComponentDispatcher.ThreadIdle -= ComponentDispatcher_ThreadIdle;
+            ComponentDispatcher.ThreadIdle += ComponentDispatcher_ThreadIdle;
             BindingExpression patternRadiusExpr = textBoxPatternRadius.GetBindingExpression(TextBox.TextProperty);
             // Pushes the view model's radius and eccentricities into their text boxes once the
             // control has loaded.
