@@ -27,9 +27,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.CircularP
             // shared design data.
             DataContext = Core.ServiceLocator.GetRequiredService<popUpCircularPlateViewModel>();
             ComponentDispatcher.ThreadIdle += ComponentDispatcher_ThreadIdle;
+            Unloaded += (s, args) => ComponentDispatcher.ThreadIdle -= ComponentDispatcher_ThreadIdle;
         }
         private void PopUpCircularPlate_Loaded(object sender, RoutedEventArgs e)
         {
+            ComponentDispatcher.ThreadIdle -= ComponentDispatcher_ThreadIdle;
+            ComponentDispatcher.ThreadIdle += ComponentDispatcher_ThreadIdle;
             BindingExpression radiusExpr = textBoxRadius.GetBindingExpression(TextBox.TextProperty);
             // Re-reads Radius into the text box after load, so the box shows the view model's
             // value.
