@@ -104,15 +104,18 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.GridP
             // stay that type.
             this.DataContext = ServiceLocator.GetRequiredService<GridPopupPatternViewModel>();
            
-            // Subscribes to ThreadIdle here so that Generate's enabled state is refreshed for the
-            // whole life of the control.
+            // Subscribes to ThreadIdle here so that Generate's enabled state is refreshed while
+            // the control is loaded.
             ComponentDispatcher.ThreadIdle += ComponentDispatcher_ThreadIdle;
+            Unloaded += (s, args) => ComponentDispatcher.ThreadIdle -= ComponentDispatcher_ThreadIdle;
         }
         #endregion
 
         #region Events
         void PopUpGridAnchorPattern_Loaded(object sender, RoutedEventArgs e)
         {
+            ComponentDispatcher.ThreadIdle -= ComponentDispatcher_ThreadIdle;
+            ComponentDispatcher.ThreadIdle += ComponentDispatcher_ThreadIdle;
           
                 // Re-reads the spacing values from the view model once the control is loaded. This
                 // way the boxes show the current bound values, not the text present while the
