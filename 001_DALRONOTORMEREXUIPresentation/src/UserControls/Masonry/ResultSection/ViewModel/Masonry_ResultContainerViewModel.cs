@@ -301,7 +301,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.ResultSection.Vie
         }
         /// <summary>
         /// Handles the check of whether the steel profile extends past the base plate. On failure
-        /// it marks the design invalid under the "DesignValid" key.
+        /// it marks the design invalid under the "InvalidDesign" key.
         /// </summary>
         private void SteelProfileExtendsBP(bool obj)
         {
@@ -313,7 +313,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.ResultSection.Vie
                     {
                         DesignValid = true;
                         DesignValidTooltip = string.Format(LocalizedText.InvalidDesign);
-                        Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage("DesignValid", DesignValidTooltip));
+                        Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage("InvalidDesign", DesignValidTooltip));
 
                         if (MasonryCMUWall.Instance._CMUWallBusinessObject != null)
                         {
@@ -328,8 +328,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.ResultSection.Vie
                         if (IsCalcution && MasonryCMUWall.Instance._CMUWallBusinessObject != null && MasonryCMUWall.Instance._CMUWallBusinessObject.IsDesignValid)
                         {
                             DesignValid = false;
-                            // Clears the "InvalidDesign" key, but not the "DesignValid" key set by
-                            // the failure branch above.
+                            // Clears the "InvalidDesign" key set by the failure branch above.
                             Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage("InvalidDesign", null));
                             if (MasonryCMUWall.Instance._CMUWallBusinessObject != null)
                             {
