@@ -72,7 +72,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
                 // document container.
                 var mainWindo = Application.Current.Windows[0] as MainWindow;
                 // Searches the container for an existing results tab by element name.
-                var docWind = mainWindo.DocumentConatainer.Items.Where(x => (x as FrameworkElement).Name == "AnchorCalculateAll").ToList();
+                var docWind = mainWindo.DocumentConatainer.Items.Where(x => (x as FrameworkElement).Name == DataAccess.Helper.LocalizedTexts.LocalizedText.AnchorsTab).ToList();
                 // Only one results tab is kept. If one exists it is activated; otherwise a new
                 // panel is built and added.
                 if (docWind?.Count > 0)
