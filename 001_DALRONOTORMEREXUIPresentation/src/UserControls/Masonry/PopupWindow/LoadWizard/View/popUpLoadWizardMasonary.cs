@@ -434,43 +434,43 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                         switch (strDef[0])
                         {
                             case "D":
-                                selectedLoadDefinitions.D = Convert.ToDouble(strDef[1]);
+                                selectedLoadDefinitions.D = Convert.ToDouble(strDef[1], CultureInfo.InvariantCulture);
                                 break;
                             case "F":
-                                selectedLoadDefinitions.F = Convert.ToDouble(strDef[1]);
+                                selectedLoadDefinitions.F = Convert.ToDouble(strDef[1], CultureInfo.InvariantCulture);
                                 break;
                             case "T":
-                                selectedLoadDefinitions.T = Convert.ToDouble(strDef[1]);
+                                selectedLoadDefinitions.T = Convert.ToDouble(strDef[1], CultureInfo.InvariantCulture);
                                 break;
                             case "L":
-                                selectedLoadDefinitions.L = Convert.ToDouble(strDef[1]);
+                                selectedLoadDefinitions.L = Convert.ToDouble(strDef[1], CultureInfo.InvariantCulture);
                                 break;
                             case "H":
-                                selectedLoadDefinitions.H = Convert.ToDouble(strDef[1]);
+                                selectedLoadDefinitions.H = Convert.ToDouble(strDef[1], CultureInfo.InvariantCulture);
                                 break;
                             case "Lr":
-                                selectedLoadDefinitions.Lr = Convert.ToDouble(strDef[1]);
+                                selectedLoadDefinitions.Lr = Convert.ToDouble(strDef[1], CultureInfo.InvariantCulture);
                                 break;
                             case "S":
-                                selectedLoadDefinitions.S = Convert.ToDouble(strDef[1]);
+                                selectedLoadDefinitions.S = Convert.ToDouble(strDef[1], CultureInfo.InvariantCulture);
                                 break;
                             case "R":
-                                selectedLoadDefinitions.R = Convert.ToDouble(strDef[1]);
+                                selectedLoadDefinitions.R = Convert.ToDouble(strDef[1], CultureInfo.InvariantCulture);
                                 break;
                             case "W":
-                                selectedLoadDefinitions.W = Convert.ToDouble(strDef[1]);
+                                selectedLoadDefinitions.W = Convert.ToDouble(strDef[1], CultureInfo.InvariantCulture);
                                 break;
                             case "E":
-                                selectedLoadDefinitions.E = Convert.ToDouble(strDef[1]);
+                                selectedLoadDefinitions.E = Convert.ToDouble(strDef[1], CultureInfo.InvariantCulture);
                                 break;
                             case "LXC":
-                                selectedLoadDefinitions.LXC = Convert.ToDouble(strDef[1]);
+                                selectedLoadDefinitions.LXC = Convert.ToDouble(strDef[1], CultureInfo.InvariantCulture);
                                 break;
                             case "C":
-                                selectedLoadDefinitions.C = Convert.ToDouble(strDef[1]);
+                                selectedLoadDefinitions.C = Convert.ToDouble(strDef[1], CultureInfo.InvariantCulture);
                                 break;
                             case "C7":
-                                selectedLoadDefinitions.C7 = Convert.ToDouble(strDef[1]);
+                                selectedLoadDefinitions.C7 = Convert.ToDouble(strDef[1], CultureInfo.InvariantCulture);
                                 break;
                         }
                     }
@@ -519,7 +519,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                     // string, so a zeroed component disappears from the definition.
                     if (loadDefs.D != 0)
                     {
-                        loadDefinition.Append("D," + loadDefs.D.ToString() + "|"); //Dead -- D 
+                        loadDefinition.Append("D," + loadDefs.D.ToString(CultureInfo.InvariantCulture) + "|"); //Dead -- D 
 
                         nu = nu + loadDefs.D * compActionLoadDef.D;
                         vux = vux + loadDefs.D * compXLoadDef.D;
@@ -531,7 +531,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                     }
                     if (loadDefs.F != 0)
                     {
-                        loadDefinition.Append("F," + loadDefs.F.ToString() + "|"); //Fluid -- F 
+                        loadDefinition.Append("F," + loadDefs.F.ToString(CultureInfo.InvariantCulture) + "|"); //Fluid -- F 
                         nu = nu + loadDefs.F * compActionLoadDef.F;
                         vux = vux + loadDefs.F * compXLoadDef.F;
                         vuy = vuy + loadDefs.F * compYLoadDef.F;
@@ -541,7 +541,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                     }
                     if (loadDefs.T != 0)
                     {
-                        loadDefinition.Append("T," + loadDefs.T.ToString() + "|"); //Thermal -- T 
+                        loadDefinition.Append("T," + loadDefs.T.ToString(CultureInfo.InvariantCulture) + "|"); //Thermal -- T 
                         nu = nu + loadDefs.T * compActionLoadDef.T;
                         vux = vux + loadDefs.T * compXLoadDef.T;
                         vuy = vuy + loadDefs.T * compYLoadDef.T;
@@ -551,7 +551,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                     }
                     if (loadDefs.L != 0)
                     {
-                        loadDefinition.Append("L," + loadDefs.L.ToString() + "|"); //Live Load -- L 
+                        loadDefinition.Append("L," + loadDefs.L.ToString(CultureInfo.InvariantCulture) + "|"); //Live Load -- L 
                         nu = nu + loadDefs.L * compActionLoadDef.L;
                         vux = vux + loadDefs.L * compXLoadDef.L;
                         vuy = vuy + loadDefs.L * compYLoadDef.L;
@@ -561,7 +561,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                     }
                     if (loadDefs.H != 0)
                     {
-                        loadDefinition.Append("H," + loadDefs.H.ToString() + "|"); //Heave -- H 
+                        loadDefinition.Append("H," + loadDefs.H.ToString(CultureInfo.InvariantCulture) + "|"); //Heave -- H 
                         nu = nu + loadDefs.H * compActionLoadDef.H;
                         vux = vux + loadDefs.H * compXLoadDef.H;
                         vuy = vuy + loadDefs.H * compYLoadDef.H;
@@ -571,7 +571,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                     }
                     if (loadDefs.Lr != 0)
                     {
-                        loadDefinition.Append("Lr," + loadDefs.Lr.ToString() + "|"); //Roof Live Load -- Lr 
+                        loadDefinition.Append("Lr," + loadDefs.Lr.ToString(CultureInfo.InvariantCulture) + "|"); //Roof Live Load -- Lr 
                         nu = nu + loadDefs.Lr * compActionLoadDef.Lr;
                         vux = vux + loadDefs.Lr * compXLoadDef.Lr;
                         vuy = vuy + loadDefs.Lr * compYLoadDef.Lr;
@@ -581,7 +581,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                     }
                     if (loadDefs.S != 0)
                     {
-                        loadDefinition.Append("S," + loadDefs.S.ToString() + "|"); //Snow -- S  
+                        loadDefinition.Append("S," + loadDefs.S.ToString(CultureInfo.InvariantCulture) + "|"); //Snow -- S  
                         nu = nu + loadDefs.S * compActionLoadDef.S;
                         vux = vux + loadDefs.S * compXLoadDef.S;
                         vuy = vuy + loadDefs.S * compYLoadDef.S;
@@ -591,7 +591,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                     }
                     if (loadDefs.R != 0)
                     {
-                        loadDefinition.Append("R," + loadDefs.R.ToString() + "|"); //Rain -- R  
+                        loadDefinition.Append("R," + loadDefs.R.ToString(CultureInfo.InvariantCulture) + "|"); //Rain -- R  
                         nu = nu + loadDefs.R * compActionLoadDef.R;
                         vux = vux + loadDefs.R * compXLoadDef.R;
                         vuy = vuy + loadDefs.R * compYLoadDef.R;
@@ -601,7 +601,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                     }
                     if (loadDefs.W != 0)
                     {
-                        loadDefinition.Append("W," + loadDefs.W.ToString() + "|"); //Wind -- W  
+                        loadDefinition.Append("W," + loadDefs.W.ToString(CultureInfo.InvariantCulture) + "|"); //Wind -- W  
                         nu = nu + loadDefs.W * compActionLoadDef.W;
                         vux = vux + loadDefs.W * compXLoadDef.W;
                         vuy = vuy + loadDefs.W * compYLoadDef.W;
@@ -609,11 +609,41 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                         mux = mux + loadDefs.W * compMxLoadDef.W;
                         muy = muy + loadDefs.W * compMyLoadDef.W;
                     }
+                    if (loadDefs.LXC != 0)
+                    {
+                        loadDefinition.Append("LXC," + loadDefs.LXC.ToString(CultureInfo.InvariantCulture) + "|");
+                        nu = nu + loadDefs.LXC * compActionLoadDef.LXC;
+                        vux = vux + loadDefs.LXC * compXLoadDef.LXC;
+                        vuy = vuy + loadDefs.LXC * compYLoadDef.LXC;
+                        muz = muz + loadDefs.LXC * compTorLoadDef.LXC;
+                        mux = mux + loadDefs.LXC * compMxLoadDef.LXC;
+                        muy = muy + loadDefs.LXC * compMyLoadDef.LXC;
+                    }
+                    if (loadDefs.C != 0)
+                    {
+                        loadDefinition.Append("C," + loadDefs.C.ToString(CultureInfo.InvariantCulture) + "|");
+                        nu = nu + loadDefs.C * compActionLoadDef.C;
+                        vux = vux + loadDefs.C * compXLoadDef.C;
+                        vuy = vuy + loadDefs.C * compYLoadDef.C;
+                        muz = muz + loadDefs.C * compTorLoadDef.C;
+                        mux = mux + loadDefs.C * compMxLoadDef.C;
+                        muy = muy + loadDefs.C * compMyLoadDef.C;
+                    }
+                    if (loadDefs.C7 != 0)
+                    {
+                        loadDefinition.Append("C7," + loadDefs.C7.ToString(CultureInfo.InvariantCulture) + "|");
+                        nu = nu + loadDefs.C7 * compActionLoadDef.C7;
+                        vux = vux + loadDefs.C7 * compXLoadDef.C7;
+                        vuy = vuy + loadDefs.C7 * compYLoadDef.C7;
+                        muz = muz + loadDefs.C7 * compTorLoadDef.C7;
+                        mux = mux + loadDefs.C7 * compMxLoadDef.C7;
+                        muy = muy + loadDefs.C7 * compMyLoadDef.C7;
+                    }
                     if (loadDefs.E != 0)
                     {
                         // Earthquake is appended without a trailing "|", unlike the other
                         // components. The parser above accepts both forms.
-                        loadDefinition.Append("E," + loadDefs.E.ToString()); //Earthquake -- E  
+                        loadDefinition.Append("E," + loadDefs.E.ToString(CultureInfo.InvariantCulture)); //Earthquake -- E  
                         nu = nu + loadDefs.E * compActionLoadDef.E;
                         vux = vux + loadDefs.E * compXLoadDef.E;
                         vuy = vuy + loadDefs.E * compYLoadDef.E;
@@ -622,8 +652,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                         muy = muy + loadDefs.E * compMyLoadDef.E;
                     }
 
-                    // LXC, C and C7 factors are neither summed nor written back here, so the
-                    // string and resultants cover only the components from D through E.
                     viewModel.LoadDefinition = loadDefinition.ToString();
 
                     // The view model is assigned only after every sum completes, so an exception
@@ -1182,13 +1210,15 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                 {
                     var keyAsString = e.Key.ToString();
 
-                    // Keys that reach this branch have already failed the test above, so isCtrlKey
-                    // is false here.
+                    // Escape, Up, Down, Home, End and Ctrl shortcuts pass, so an edit can be
+                    // cancelled and navigation and the clipboard keep working.
                     bool isCtrlKey = e.Key == Key.Back ||
                                      e.Key == Key.Delete ||
                                      e.Key == Key.Tab ||
                                      e.Key == Key.Left ||
-                                     e.Key == Key.Right;
+                                     e.Key == Key.Right ||
+                                     e.Key == Key.Escape || e.Key == Key.Up || e.Key == Key.Down || e.Key == Key.Home || e.Key == Key.End ||
+                                     (Keyboard.Modifiers & ModifierKeys.Control) != 0;
 
                     // Shift with a top-row digit produces a symbol rather than a digit, so that
                     // case is excluded; the numeric pad is accepted regardless of modifiers.
@@ -1254,7 +1284,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                                      e.Key == Key.Delete ||
                                      e.Key == Key.Tab ||
                                      e.Key == Key.Left ||
-                                     e.Key == Key.Right;
+                                     e.Key == Key.Right ||
+                                     e.Key == Key.Escape || e.Key == Key.Up || e.Key == Key.Down || e.Key == Key.Home || e.Key == Key.End ||
+                                     (Keyboard.Modifiers & ModifierKeys.Control) != 0;
 
                     bool isKeyNumber = (e.Key >= Key.D0 && e.Key <= Key.D9 && Keyboard.Modifiers != ModifierKeys.Shift)
                         || (e.Key >= Key.NumPad0 && e.Key <= Key.NumPad9);
@@ -1303,7 +1335,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                                      e.Key == Key.Delete ||
                                      e.Key == Key.Tab ||
                                      e.Key == Key.Left ||
-                                     e.Key == Key.Right;
+                                     e.Key == Key.Right ||
+                                     e.Key == Key.Escape || e.Key == Key.Up || e.Key == Key.Down || e.Key == Key.Home || e.Key == Key.End ||
+                                     (Keyboard.Modifiers & ModifierKeys.Control) != 0;
 
                     bool isKeyNumber = (e.Key >= Key.D0 && e.Key <= Key.D9 && Keyboard.Modifiers != ModifierKeys.Shift)
                         || (e.Key >= Key.NumPad0 && e.Key <= Key.NumPad9);
