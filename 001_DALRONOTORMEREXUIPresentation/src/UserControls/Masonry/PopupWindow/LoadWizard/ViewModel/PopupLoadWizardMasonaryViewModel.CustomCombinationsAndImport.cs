@@ -64,55 +64,55 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                         switch (userInputParts[0])
                         {
                             case "D":
-                                userInputs.D = Convert.ToDouble(userInputParts[1]);
+                                userInputs.D = Convert.ToDouble(userInputParts[1], System.Globalization.CultureInfo.InvariantCulture);
                                 break;
 
                             case "F":
-                                userInputs.F = Convert.ToDouble(userInputParts[1]);
+                                userInputs.F = Convert.ToDouble(userInputParts[1], System.Globalization.CultureInfo.InvariantCulture);
                                 break;
 
                             case "T":
-                                userInputs.T = Convert.ToDouble(userInputParts[1]);
+                                userInputs.T = Convert.ToDouble(userInputParts[1], System.Globalization.CultureInfo.InvariantCulture);
                                 break;
 
                             case "L":
-                                userInputs.L = Convert.ToDouble(userInputParts[1]);
+                                userInputs.L = Convert.ToDouble(userInputParts[1], System.Globalization.CultureInfo.InvariantCulture);
                                 break;
 
                             case "H":
-                                userInputs.H = Convert.ToDouble(userInputParts[1]);
+                                userInputs.H = Convert.ToDouble(userInputParts[1], System.Globalization.CultureInfo.InvariantCulture);
                                 break;
 
                             case "Lr":
-                                userInputs.Lr = Convert.ToDouble(userInputParts[1]);
+                                userInputs.Lr = Convert.ToDouble(userInputParts[1], System.Globalization.CultureInfo.InvariantCulture);
                                 break;
 
                             case "S":
-                                userInputs.S = Convert.ToDouble(userInputParts[1]);
+                                userInputs.S = Convert.ToDouble(userInputParts[1], System.Globalization.CultureInfo.InvariantCulture);
                                 break;
 
                             case "R":
-                                userInputs.R = Convert.ToDouble(userInputParts[1]);
+                                userInputs.R = Convert.ToDouble(userInputParts[1], System.Globalization.CultureInfo.InvariantCulture);
                                 break;
 
                             case "W":
-                                userInputs.W = Convert.ToDouble(userInputParts[1]);
+                                userInputs.W = Convert.ToDouble(userInputParts[1], System.Globalization.CultureInfo.InvariantCulture);
                                 break;
 
                             case "E":
-                                userInputs.E = Convert.ToDouble(userInputParts[1]);
+                                userInputs.E = Convert.ToDouble(userInputParts[1], System.Globalization.CultureInfo.InvariantCulture);
                                 break;
 
                             case "LXC":
-                                userInputs.LXC = Convert.ToDouble(userInputParts[1]);
+                                userInputs.LXC = Convert.ToDouble(userInputParts[1], System.Globalization.CultureInfo.InvariantCulture);
                                 break;
 
                             case "C":
-                                userInputs.C = Convert.ToDouble(userInputParts[1]);
+                                userInputs.C = Convert.ToDouble(userInputParts[1], System.Globalization.CultureInfo.InvariantCulture);
                                 break;
 
                             case "C7":
-                                userInputs.C7 = Convert.ToDouble(userInputParts[1]);
+                                userInputs.C7 = Convert.ToDouble(userInputParts[1], System.Globalization.CultureInfo.InvariantCulture);
                                 break;
                         }
                     }
@@ -239,6 +239,36 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                         muz += userInputs.E * muzForces.E;
                         mux += userInputs.E * muxForces.E;
                         muy += userInputs.E * muyForces.E;
+                    }
+
+                    if (userInputs.LXC != 0)
+                    {
+                        nuz += userInputs.LXC * nuzForces.LXC;
+                        vux += userInputs.LXC * vuxForces.LXC;
+                        vuy += userInputs.LXC * vuyForces.LXC;
+                        muz += userInputs.LXC * muzForces.LXC;
+                        mux += userInputs.LXC * muxForces.LXC;
+                        muy += userInputs.LXC * muyForces.LXC;
+                    }
+
+                    if (userInputs.C != 0)
+                    {
+                        nuz += userInputs.C * nuzForces.C;
+                        vux += userInputs.C * vuxForces.C;
+                        vuy += userInputs.C * vuyForces.C;
+                        muz += userInputs.C * muzForces.C;
+                        mux += userInputs.C * muxForces.C;
+                        muy += userInputs.C * muyForces.C;
+                    }
+
+                    if (userInputs.C7 != 0)
+                    {
+                        nuz += userInputs.C7 * nuzForces.C7;
+                        vux += userInputs.C7 * vuxForces.C7;
+                        vuy += userInputs.C7 * vuyForces.C7;
+                        muz += userInputs.C7 * muzForces.C7;
+                        mux += userInputs.C7 * muxForces.C7;
+                        muy += userInputs.C7 * muyForces.C7;
                     }
 
                     // Results are written back onto the combination itself, so the bound grid
