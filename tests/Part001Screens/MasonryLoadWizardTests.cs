@@ -129,6 +129,21 @@ namespace Tormerex.Tests.Part001Screens
         }
 
         [Fact]
+        public void ACustomCombinationAddsItsCraneLoadToTheResults()
+        {
+            var wizard = OpenWizard(7);
+            var nuz = wizard.LoadWizardComponentLoads.Single(c => c.Type == "Nuz");
+            (nuz.D, nuz.C) = (10, 100);
+            var custom = wizard.CustomLoadWizardLoadCombinations.Single();
+            custom.LoadDefinition = "D,1.2|C,1.5|";
+
+            wizard.CalculateCustomCombinations();
+
+            // 1.2 x 10 + 1.5 x 100 = 162.
+            Assert.Equal(162, custom.Nuz, 6);
+        }
+
+        [Fact]
         public void AnOverstrengthFactorOutsideOneToThreeIsAnErrorOfTheWizard()
         {
             var wizard = OpenWizard(3);
