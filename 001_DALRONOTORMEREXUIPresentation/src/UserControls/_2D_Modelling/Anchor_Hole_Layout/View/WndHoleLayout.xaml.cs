@@ -117,9 +117,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
                 YCoord.Header = LocalizedText.NodeYCoord;
                 Slot.Header = LocalizedText.Slot;
 
-                // ComponentDispatcher.ThreadIdle is a static event. This subscription keeps the
-                // control reachable for as long as the thread runs.
+                // ComponentDispatcher.ThreadIdle is a static event, so the handler is removed
+                // while the control is unloaded and added again when it loads.
                 ComponentDispatcher.ThreadIdle += ComponentDispatcher_ThreadIdle;
+                Unloaded += (s, args) => ComponentDispatcher.ThreadIdle -= ComponentDispatcher_ThreadIdle;
+                Loaded += (s, args) => { ComponentDispatcher.ThreadIdle -= ComponentDispatcher_ThreadIdle; ComponentDispatcher.ThreadIdle += ComponentDispatcher_ThreadIdle; };
                 PreviewKeyDown += HandleEsc;
                 PreviewKeyDown += OnKeyPress;
 
