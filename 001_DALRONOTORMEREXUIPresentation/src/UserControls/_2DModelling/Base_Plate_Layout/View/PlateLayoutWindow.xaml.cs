@@ -154,6 +154,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2DModelling.Base_Plate_L
                 // The idle hook and both key handlers are attached once in the constructor, so the
                 // singleton never registers them twice.
                 ComponentDispatcher.ThreadIdle += ComponentDispatcher_ThreadIdle;
+                Unloaded += (s, args) => ComponentDispatcher.ThreadIdle -= ComponentDispatcher_ThreadIdle;
+                Loaded += (s, args) => { ComponentDispatcher.ThreadIdle -= ComponentDispatcher_ThreadIdle; ComponentDispatcher.ThreadIdle += ComponentDispatcher_ThreadIdle; };
                 PreviewKeyDown += HandleEsc;
                 PreviewKeyDown += OnKeyPress;
                 m_stPolygonData.Initialize();
