@@ -315,6 +315,21 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Actions.RectangularSl
                                         str.Append(item[1] + "(W) +");
                                     break;
 
+                                case "LXC":
+                                    if (Convert.ToDouble(item[1]) != 0)
+                                        str.Append(item[1] + "(LXC) +");
+                                    break;
+
+                                case "C":
+                                    if (Convert.ToDouble(item[1]) != 0)
+                                        str.Append(item[1] + "(C) +");
+                                    break;
+
+                                case "C7":
+                                    if (Convert.ToDouble(item[1]) != 0)
+                                        str.Append(item[1] + "(C7) +");
+                                    break;
+
                                 case "E":
                                     // E is the only term appended without a trailing "+", so a
                                     // combination ending in E needs no trimming.

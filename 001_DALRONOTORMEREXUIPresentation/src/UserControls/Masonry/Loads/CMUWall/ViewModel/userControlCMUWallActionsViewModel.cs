@@ -1613,6 +1613,18 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Loads.CMUWall.Vie
                                     if (Convert.ToDouble(loadcomponent[1]) != 0)
                                         LCStringBuilder.Append(loadcomponent[1] + "(W) +");
                                     break;
+                                case "LXC":
+                                    if (Convert.ToDouble(loadcomponent[1]) != 0)
+                                        LCStringBuilder.Append(loadcomponent[1] + "(LXC) +");
+                                    break;
+                                case "C":
+                                    if (Convert.ToDouble(loadcomponent[1]) != 0)
+                                        LCStringBuilder.Append(loadcomponent[1] + "(C) +");
+                                    break;
+                                case "C7":
+                                    if (Convert.ToDouble(loadcomponent[1]) != 0)
+                                        LCStringBuilder.Append(loadcomponent[1] + "(C7) +");
+                                    break;
                                 case "E":
                                     if (Convert.ToDouble(loadcomponent[1]) != 0)
                                         LCStringBuilder.Append(loadcomponent[1] + "(E)");
