@@ -282,7 +282,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                         {
                             for (var j = 0; j < AnchorPointList.Count; j++)
                             {
-                                DistinctAnchoPoints.Add(AnchorPointList[j]);
+                                if (AnchorPointList[j].X >= 0)
+                                {
+                                    DistinctAnchoPoints.Add(AnchorPointList[j]);
+                                }
                             }
                             List<IGrouping<double, DALRONO.TORMEREX.Shared.AnchorPoint>> tempFilteredPointsXPlus = DistinctAnchoPoints.GroupBy(t => t.Y).ToList();
 
@@ -290,7 +293,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                             {
                                 point = DistinctAnchoPoints.Select((b, i) =>
                                 b.Y == tempFilteredPointsXPlus.ElementAt(j).Key ? b : null).Where(i => i != null).ToArray();
-                                Filterd_Points.Add(point.OrderByDescending(t => t.X).ToList().Last());
+                                Filterd_Points.Add(point.OrderByDescending(t => t.X).ToList().First());
                             }
                         }
                         break;
@@ -319,14 +322,17 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                         {
                             for (var j = 0; j < AnchorPointList.Count; j++)
                             {
-                                DistinctAnchoPoints.Add(AnchorPointList[j]);
+                                if (AnchorPointList[j].Y <= 0)
+                                {
+                                    DistinctAnchoPoints.Add(AnchorPointList[j]);
+                                }
                             }
                             List<IGrouping<double, DALRONO.TORMEREX.Shared.AnchorPoint>> TempFilteredPointsYMinus = DistinctAnchoPoints.GroupBy(t => t.X).ToList();
 
                             for (int j = 0; j < TempFilteredPointsYMinus.Count; j++)
                             {
                                 point = DistinctAnchoPoints.Select((b, i) => b.X == TempFilteredPointsYMinus.ElementAt(j).Key ? b : null).Where(i => i != null).ToArray();
-                                Filterd_Points.Add(point.OrderByDescending(t => t.Y).ToList().First());
+                                Filterd_Points.Add(point.OrderByDescending(t => t.Y).ToList().Last());
                             }
                         }
                         break;
