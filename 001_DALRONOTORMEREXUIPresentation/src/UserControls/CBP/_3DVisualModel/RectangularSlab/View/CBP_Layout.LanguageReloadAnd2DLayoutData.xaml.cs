@@ -215,7 +215,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                                         break;
 
                                     case "triangle":
-                                        BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedPlateShape.OriginalPlateShape = CustomBPPoints.Count == 6 ? "Triangle" : "None";
+                                        BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedPlateShape.OriginalPlateShape = CustomBPPoints.Count == 4 ? "Triangle" : "None";
                                         break;
 
                                     case "hexagon":
@@ -248,7 +248,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                                                 break;
 
                                             case "triangle":
-                                                BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedPlateShape.OriginalPlateShape = CustomBPPoints.Count == 6 ? "Triangle" : "None";
+                                                BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedPlateShape.OriginalPlateShape = CustomBPPoints.Count == 4 ? "Triangle" : "None";
                                                 break;
 
                                             case "hexagon":
