@@ -859,6 +859,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                         {
                             // Any other text is forwarded using its own line type name as the key.
                             ExecAxisForceMoment = true;
+                            string textLineTypeName = SelectedText.LineTypeName;
+                            string textDimValue = DimValue.Text;
                             Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, (Action)(() =>
                             {
                                 GraphicalObjectRenderer(TempAnchorPointsList);
@@ -868,7 +870,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                             {
                                 try
                                 {
-                                    TriggerValueChangeFromGeometryToControls(SelectedText.LineTypeName, Convert.ToDouble(DimValue.Text));
+                                    TriggerValueChangeFromGeometryToControls(textLineTypeName, Convert.ToDouble(textDimValue));
                                 }
                                 catch (Exception ex)
                                 {
@@ -1006,6 +1008,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                             else
                             {
                                 ExecAxisForceMoment = true;
+                                string labelUid = SelectedLabel.Uid;
+                                string labelDimValue = DimValue.Text;
                                 Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, (Action)(() =>
                                 {
                                     GraphicalObjectRenderer(TempAnchorPointsList);
@@ -1015,7 +1019,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                                 {
                                     try
                                     {
-                                        TriggerValueChangeFromGeometryToControls(SelectedLabel.Uid, Convert.ToDouble(DimValue.Text));
+                                        TriggerValueChangeFromGeometryToControls(labelUid, Convert.ToDouble(labelDimValue));
                                     }
                                     catch (Exception ex)
                                     {
