@@ -34,6 +34,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
     /// </summary>
     public partial class CBP_Layout : UserControl
     {
+        private int lastBPRadiusUnit;
+
         #region Public members
 
         /// <summary>
@@ -320,13 +322,16 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                             NoBP = false;
                             IsCustomBP = true;
 
-                            // The stored radius is passed through Conversion3D and written back,
-                            // so the business object holds the radius in the 3D model's length
-                            // units from here on. Code that reads Radius after this point gets the
-                            // converted value.
-                            double ConvertedRadius = System.Convert.ToDouble(uc.Conversion3D(DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.PlateAndAnchorData.Radius.ToString(), QuantityType.Length));
-                            DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.PlateAndAnchorData.Radius = 0;
-                            DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.PlateAndAnchorData.Radius = ConvertedRadius;
+                            // The stored radius is passed through Conversion3D and written back once per unit
+                            // switch, so the business object holds the radius in the 3D model's length units
+                            // from here on. Code that reads Radius after this point gets the converted value.
+                            if (!Globals.Default.MainUnitSwitched || Globals.Default.ToCurrentDesignUnit != lastBPRadiusUnit)
+                            {
+                                double ConvertedRadius = System.Convert.ToDouble(uc.Conversion3D(DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.PlateAndAnchorData.Radius.ToString(), QuantityType.Length));
+                                DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.PlateAndAnchorData.Radius = 0;
+                                DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.PlateAndAnchorData.Radius = ConvertedRadius;
+                                lastBPRadiusUnit = Globals.Default.MainUnitSwitched ? Globals.Default.ToCurrentDesignUnit : 0;
+                            }
 
                             // A nonzero radius marks the custom plate as circular.
                             // CustomCircularBPSize holds the diameter, so a radius of 4 gives a
