@@ -370,13 +370,18 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                 ViewportLayout_CBP.Entities.Clear();
                 IsActiveTransparent = false; IsActivePan = false;
                 // Each handler is removed before it is added again, so repeated calls do not
-                // attach it twice. This holds for buttons 0, 2, 3, 4 and 9, and for button 10 when
+                // attach it twice. This holds for buttons 0, 2 to 9 and 11, and for button 10 when
                 // FEA is enabled. The indexes depend on the toolbar's button order.
                 ViewportLayout_CBP.ActiveViewport.ToolBar.Buttons[4].Click -= new ToolBarButton.ClickEventHandler(TransparentViewClickEventHandler);
                 ViewportLayout_CBP.ActiveViewport.ToolBar.Buttons[9].Click -= new ToolBarButton.ClickEventHandler(AutoHideClickEventHandler);
                 ViewportLayout_CBP.ActiveViewport.ToolBar.Buttons[0].Click -= new ToolBarButton.ClickEventHandler(HomeViewClickEventHandler);
                 ViewportLayout_CBP.ActiveViewport.ToolBar.Buttons[2].Click -= new ToolBarButton.ClickEventHandler(PanViewClickEventHandler);
                 ViewportLayout_CBP.ActiveViewport.ToolBar.Buttons[3].Click -= new ToolBarButton.ClickEventHandler(ZoomFitViewClickEventHandler);
+                ViewportLayout_CBP.ActiveViewport.ToolBar.Buttons[5].Click -= new ToolBarButton.ClickEventHandler(FrontEdgeViewClickEventHandler);
+                ViewportLayout_CBP.ActiveViewport.ToolBar.Buttons[6].Click -= new ToolBarButton.ClickEventHandler(LeftEdgeViewClickEventHandler);
+                ViewportLayout_CBP.ActiveViewport.ToolBar.Buttons[7].Click -= new ToolBarButton.ClickEventHandler(RightEdgeViewClickEventHandler);
+                ViewportLayout_CBP.ActiveViewport.ToolBar.Buttons[8].Click -= new ToolBarButton.ClickEventHandler(TopEdgeViewClickEventHandler);
+                ViewportLayout_CBP.ActiveViewport.ToolBar.Buttons[11].Click -= new ToolBarButton.ClickEventHandler(ToggleClickEventHandler);
                 // AppSettings returns null for a missing key, and the comparison is exact and
                 // case-sensitive. Only the literal "true" wires the stress analyzer button.
                 if (ConfigurationManager.AppSettings["FEAEnabled"] == "true")
