@@ -107,7 +107,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
             }
         }
 
+        private bool _isSending;
+
         private void OnSendButtonClick() {
+            if (_isSending)
+            {
+                return;
+            }
+            _isSending = true;
             try
             {
                 Logger.DebugAsync("CrashReport: Send button clicked Initializing to send the report  in CrashReport page", new Dictionary<string, object>
@@ -136,6 +143,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
             }
             catch (Exception e)
             {
+                _isSending = false;
                 Logger.ErrorAsync("Error while send button click", e, null);
                 WPFMessageBox.Show(DataAccess.Helper.LocalizedTexts.LocalizedText.ZalleVo, DataAccess.Helper.LocalizedTexts.LocalizedText.LoadingError, WPFMessageBoxButtons.OK, WPFMessageBoxImage.Alert);
             }
@@ -197,6 +205,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         {
             try
             {
+                _isSending = false;
                 var result = e.Result;
                 ProcessingVisibility = Visibility.Collapsed;
                 // The outcome is read from ErrorMessage, which the worker sets, because e.Result
