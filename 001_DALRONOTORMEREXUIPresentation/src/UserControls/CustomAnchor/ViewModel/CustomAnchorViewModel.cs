@@ -1838,7 +1838,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CustomAnchor.ViewModel
             }
         }
         /// <summary>
-        /// Target of the silent saves after the first. Nothing in this class assigns it.
+        /// Target of the silent saves after the first. The first save assigns it.
         /// </summary>
         public string CustomAnchorFilepath { get; set; }
 
@@ -2410,8 +2410,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CustomAnchor.ViewModel
                     _rectangularSlabBusinessObject.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors.KcCracked = KCracked;
                     _rectangularSlabBusinessObject.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors.KcUncracked = K;
                     _rectangularSlabBusinessObject.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors.Phi = Phi;
-                    _rectangularSlabBusinessObject.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors.nExpCr = Npcr;
-                    _rectangularSlabBusinessObject.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors.nExpUncr = Npuncr;
+                    _rectangularSlabBusinessObject.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors.nExpCr = NormalizationExponentCr;
+                    _rectangularSlabBusinessObject.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors.nExpUncr = NormalizationExponentUncr;
                     _rectangularSlabBusinessObject.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors.A_TempShort1 = ShortTermTemp;
                     _rectangularSlabBusinessObject.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors.A_TempLong1 = LongTermTemp;
                     _rectangularSlabBusinessObject.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors.ShortTermLF1 = ShortTermLoadFactor;
@@ -2456,10 +2456,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CustomAnchor.ViewModel
                         _rectangularSlabBusinessObject.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForCastInPlaceAnchors.AseV = AseV;
                         _rectangularSlabBusinessObject.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForCastInPlaceAnchors.Abrg = Abrg;
                         // Convert.ToInt32 rounds half to even. For example, 2.5 gives 2 and 3.5
-                        // gives 4, so half-step exponents lose precision.
-                        _rectangularSlabBusinessObject.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForCastInPlaceAnchors.NpUncr = Convert.ToInt32(NormalizationExponentUncr);
-                        _rectangularSlabBusinessObject.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForCastInPlaceAnchors.NpEq = Convert.ToInt32(NormalizationExponent);
-                        _rectangularSlabBusinessObject.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForCastInPlaceAnchors.NpCr = Convert.ToInt32(NormalizationExponentCr);
+                        // gives 4, so half-step values lose precision.
+                        _rectangularSlabBusinessObject.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForCastInPlaceAnchors.NpUncr = Convert.ToInt32(Npuncr);
+                        _rectangularSlabBusinessObject.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForCastInPlaceAnchors.NpEq = Convert.ToInt32(Npeq);
+                        _rectangularSlabBusinessObject.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForCastInPlaceAnchors.NpCr = Convert.ToInt32(Npcr);
                         _rectangularSlabBusinessObject.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForCastInPlaceAnchors.Vsa = Vsa;
                         _rectangularSlabBusinessObject.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForCastInPlaceAnchors.VsaEq = VsaEq;
                         _rectangularSlabBusinessObject.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForCastInPlaceAnchors.FutaN = FutaN;
@@ -2628,8 +2628,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CustomAnchor.ViewModel
                 // gives "<CAAppSettingsFolderPath>\Slab1.ddac".
                 sfd.FileName = Path.Combine(new string[] { Path.Combine(Globals.Default.CAAppSettingsFolderPath, SerializedContent.Instance.DesignName + ".ddac") });
                 // Only the first save shows the dialog. Once IsCustomAnchorSavedFile is true,
-                // later saves write silently to CustomAnchorFilepath, which this class never
-                // assigns itself.
+                // later saves write silently to CustomAnchorFilepath, which the first save
+                // assigns.
                 if (IsCustomAnchorSavedFile == false)
                 {
                     // A cancelled dialog returns false, so the Yes branch of the cancel prompt
@@ -2640,6 +2640,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CustomAnchor.ViewModel
                     CustomAnchorFileName = Path.GetFileNameWithoutExtension(sfd.FileName);
                     _rectangularSlabBusinessObject.CustomAnchorFileName = CustomAnchorFileName;
                     repository.Save(_rectangularSlabBusinessObject, sfd.FileName);
+                    CustomAnchorFilepath = sfd.FileName;
 
                     if (((DevExpress.Xpf.Docking.LayoutGroup)Form.DocumentConatainer).Items.Where(x => x.Name == "CustomAnchor").ToList().Count > 0)
                     {
