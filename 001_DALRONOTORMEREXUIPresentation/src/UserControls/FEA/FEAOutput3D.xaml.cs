@@ -606,7 +606,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.FEA
                     anchorPointslist = Globals.Default.PlateAndAnchorData.holeData.listAnchorPoints;
 
                     System.Drawing.Font font = new System.Drawing.Font("Tahoma", 8, System.Drawing.FontStyle.Bold);
-                    if (btn_FEAAnchorNumbering.IsChecked.Value)
+                    if (anchorPointslist != null)
                     {
                         for (int j = 0; j < anchorPointslist.Count; j++)
                         {
@@ -624,6 +624,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.FEA
                             leaderAndText.FillColor = System.Drawing.Color.FromArgb(150, 0, 0, 0);
                             leaderAndText.Selectable = false;
                             leaderAndText.AutoHide = false;
+                            leaderAndText.Visible = btn_FEAAnchorNumbering.IsChecked.Value;
                             Design_FEA.ActiveViewport.Labels.Add(leaderAndText);
                         }
                     }
@@ -631,7 +632,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.FEA
                     // The marker is added only when the maximum-stress vertex was found among
                     // VertexList. It shows the rounded maximum stress even in yield mode, where
                     // MaxStressPoint holds the scale maximum instead.
-                    if (btn_MaxStressIndicator.IsChecked.Value && maxStressPointXYZ != null)
+                    if (maxStressPointXYZ != null)
                     {
                         LeaderAndText leaderAndText1 = null;
                         _fEALayoutViewModel.MaxStressPoint = MaxStressPoint;
@@ -641,6 +642,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.FEA
                         leaderAndText1.FillColor = System.Drawing.Color.FromArgb(150, 0, 0, 0);
                         leaderAndText1.Selectable = false;
                         leaderAndText1.AutoHide = false;
+                        leaderAndText1.Visible = btn_MaxStressIndicator.IsChecked.Value;
                         Design_FEA.ActiveViewport.Labels.Add(leaderAndText1);
                     }
                     Design_FEA.ActiveViewport.Labels.Regen();
