@@ -537,12 +537,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.FEA.ViewModel
 
                         }
 
-                        if (FEAResolverResult != null && FEAResolverResult.LoadCaseResultList != null && FEAResolverResult.LoadCaseResultList.Count > 0)
+                        if (FEAResolverResult != null && FEAResolverResult.LoadCaseResultList != null && FEAResolverResult.LoadCaseResultList.Count > 0
+                            && FEAResolverResult.LoadCaseResultList[0].StressList != null && FEAResolverResult.LoadCaseResultList[0].StressList.Count > 0)
                         {
 
                             // Only the first load case is used for the maximum; its StressList
-                            // must be non-empty here, since Max throws on an empty sequence and
-                            // this branch does not check it.
+                            // is checked above to be non-empty, since Max throws on an empty
+                            // sequence.
                             Maxstress = UnitConversions.ConvertFEAOutputPressures(FEAResolverResult.LoadCaseResultList[0].StressList.Max(o => o.VonMisesStress));
 
                             // Metric results are rounded to whole units and other units to two
