@@ -417,21 +417,21 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
         }
 
         /// <summary>
-        /// This handler steps rotationValue, the same field the fixture rotation uses, and logs
-        /// anchorRotationValue. The anchor angle therefore follows the shared counter.
+        /// This handler steps anchorRotationValue, kept apart from the fixture rotation counter,
+        /// and logs it. The anchor angle therefore follows its own counter.
         /// </summary>
         private void OnAnchorRotation90Command()
         {
             try
             {
                 Logger.DebugAsync($"Rotation value updated for property: {anchorRotationValue}", new Dictionary<string, object> { { "PropertyType", anchorRotationValue.ToString() } });
-                double value = 90;
-                rotationValue = rotationValue + value;
+                int value = 90;
+                anchorRotationValue = anchorRotationValue + value;
 
-                if (rotationValue > 360)
-                    rotationValue = 90;
+                if (anchorRotationValue > 360)
+                    anchorRotationValue = 90;
 
-                AnchorRotation = rotationValue;
+                AnchorRotation = anchorRotationValue;
                 OnSourceUpdate(MasonryProperties.AnchorRotationvalue);
 
             }
