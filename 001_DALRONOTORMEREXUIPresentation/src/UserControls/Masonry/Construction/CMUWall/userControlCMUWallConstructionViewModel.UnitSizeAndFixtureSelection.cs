@@ -132,11 +132,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                 }
                 if (isLangChange && _fixtureLocation != null && _fixtureLocation.Count > 0)
                 {
-                    // This picks the first item matching the previous Value, Value 1 or Value 2,
-                    // in list order. The item with Value 1 can win over the previous choice if it
-                    // comes first. This line expects _previousSelectedFixtureLocation to be set
-                    // already.
-                    SelectedFixtureLocation = _fixtureLocation.Where(a => a.Value == _previousSelectedFixtureLocation.Value || a.Value == 1 || a.Value == 2).Select(a => a).FirstOrDefault();
+                    // This picks the item matching the last selected Value. If none matches, the
+                    // first item with Value 1 or Value 2, in list order, is chosen.
+                    SelectedFixtureLocation = _fixtureLocation.FirstOrDefault(a => a.Value == _previousSelectedFixtureLocation?.Value) ?? _fixtureLocation.Where(a => a.Value == 1 || a.Value == 2).Select(a => a).FirstOrDefault();
                 }
                 RaisePropertyChanged("FixtureLocations");
             }
@@ -171,6 +169,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                     // location set until the fixture type changes.
                     valChanged = true;                                     
                     _selectedFixtureLocation = value;
+                    if (value != null)
+                    {
+                        _previousSelectedFixtureLocation = value;
+                    }
                 }
                 RaisePropertyChanged("SelectedFixtureLocation");
                 RaisePropertyChanged("HelpMasonryGroutingWithDependency");
@@ -187,9 +189,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                 // then comes back on afterwards. This keeps the intermediate states from
                 // rebuilding the model.
                 Globals.Default.Is3DModelTriggered = false;
-                // This reads the property, not the value, so setting a null location throws here
-                // after the business object has been updated.
-                if (SelectedFixtureLocation.Value == 3)
+                // This reads the property, not the value; a null location takes the other branch.
+                if (SelectedFixtureLocation?.Value == 3)
                 {
                     ObservableCollection<MasonryStructure> masonryStructOutside = new ObservableCollection<MasonryStructure>();
                     // Location 3 forces the masonry structure with Value 3 and locks the structure
@@ -208,7 +209,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                 else
                 {
                     IsMasonryStructureEnabled = true;
-                    if (SelectedFixtureLocation.Value == 2)
+                    if (SelectedFixtureLocation?.Value == 2)
                     {
                         // Location 2 turns on both Y edges and grouting. It makes the X edge
                         // toggles editable but clears them, and locks the Y edges and grouting.
@@ -347,7 +348,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                 }
                 if (isLangChange && _fixtureType != null && _fixtureType.Count > 0)
                 {
-                    SelectedFixtureType = _fixtureType.Where(a => a.Value == _previousSelectedFixtureType.Value).Select(a => a).FirstOrDefault();
+                    SelectedFixtureType = _fixtureType.Where(a => a.Value == (_selectedFixtureType ?? _previousSelectedFixtureType)?.Value).Select(a => a).FirstOrDefault();
                 }
                 RaisePropertyChanged("FixtureTypes");
             }
