@@ -444,7 +444,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                 }
                 // On a language change the list is rebuilt, so the selection is matched again by
                 // Value. If no item matches, FirstOrDefault sets the selection to null.
-                if (isLangChange && _fixtureOrientation != null && _fixtureOrientation.Count > 0)
+                if (isLangChange && _fixtureOrientation != null && _fixtureOrientation.Count > 0 && _selectedFixtureOrientation != null)
                 {
                     // This assignment goes through the SelectedLedgerOrientation setter, which
                     // also updates the business object.
