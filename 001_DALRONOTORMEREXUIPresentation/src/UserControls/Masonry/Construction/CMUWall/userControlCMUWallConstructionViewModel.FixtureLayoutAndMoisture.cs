@@ -421,7 +421,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             // ✅ Case 3: Only number (like "3")
             if (int.TryParse(input, out int singleVal))
             {
-                MasonryAnchorCount1 = 3;
+                MasonryAnchorCount1 = singleVal;
                 MasonryAnchorCount2 = 1;
             }
 
