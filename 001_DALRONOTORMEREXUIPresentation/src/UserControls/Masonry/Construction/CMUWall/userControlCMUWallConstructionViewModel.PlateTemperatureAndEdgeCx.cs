@@ -159,7 +159,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
 
                                 _PropertyErrors[nameof(SelectedPlateShape)] = SelectedFixtureType?.Value != (int)FixtureTypeOptions.Column ? result.Result.ErrorMessages : null;
                                 ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(SelectedPlateShape)));
-                                new BusinessObjects.Messages.ErrorMessage.RandomErrorMessage(result.Result.Key, result.Result.Value);
+                                Shared.Utilities.SendWarningsAndErrorMessages(new BusinessObjects.Messages.ErrorMessage.RandomErrorMessage(result.Result.Key, result.Result.Value));
                             }
                         }
                     }
