@@ -335,9 +335,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Loads.CMUWall.Vie
 
                         isLangChange = false;
 
-                        // After a reload the combination with Value 4 is always selected, whatever
-                        // was chosen before.
-                        LoadCombinationSelected = LoadCombinations.Where(x => x.Value == 4).FirstOrDefault();
+                        // After a reload the combination chosen before stays selected and is sent
+                        // to the 3D view again.
+                        LoadCombinationSelected = LoadCombinationSelected;
                     }
                 }
             }
