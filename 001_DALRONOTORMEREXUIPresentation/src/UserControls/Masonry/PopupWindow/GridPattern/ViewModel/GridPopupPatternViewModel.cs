@@ -40,8 +40,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.GridP
 
         /// <summary>
         /// Order matters: InitializeCommands sets toggle states and colors first, then the explicit
-        /// assignments here override them, and finally the CountRows and CountColumns setters
-        /// override the toggle flags again based on the grid size.
+        /// assignments here override them, then the CountRows and CountColumns setters
+        /// override the toggle flags again based on the grid size, and finally the loaded
+        /// options are applied when the grid allows them.
         /// </summary>
         public GridPopupPatternViewModel(IApplicationLogger logger) : base(logger)
         {
@@ -70,6 +71,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.GridP
             {
                 CountRows = MasonryCMUWall.Instance._CMUWallBusinessObject.nNumOfRows;
                 CountColumns = MasonryCMUWall.Instance._CMUWallBusinessObject.nNumOfCols;
+            }
+            if (IsExcludeCornersEnable)
+            {
+                if (IsExcludeCorners) OnExcludeCornersOnClick(); else OnExcludeCornersOffClick();
+            }
+            if (IsShellPatternEnable)
+            {
+                if (IsShellPattern) OnShellPatternOnClick(); else OnShellPatternOffClick();
             }
             // Unit 1 uses a default spacing of 4 and unit-specific limits elsewhere; any other
             // unit defaults to 100. Both spacings must be zero for the defaults to apply; if only
@@ -117,25 +126,21 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.GridP
                     _countRows = value;
                 }
                 // Exclude corners and shell pattern are only enabled when both counts are at least
-                // 3; for example 3 by 2 disables them. Each time this runs, the On and Off flags
-                // are reset to a fixed state, so a user choice is lost whenever the count is set.
+                // 3; for example 3 by 2 disables them and turns both options off. While enabled,
+                // the current On and Off flags are kept and the button colors follow them.
                 if (value >= 3 && _countColumns >= 3)
                 {
                     IsExcludeCornersEnable = true;
-                    IsExcludeCornersEnableOn = false;
-                    IsExcludeCornersEnableOff = true;
+                    if (IsExcludeCornersEnableOn) OnExcludeCornersOffClick(); else OnExcludeCornersOnClick();
                     IsShellPatternEnable = true;
-                    IsShellPatternEnableON = false;
-                    IsShellPatternEnableOff = true;
+                    if (IsShellPatternEnableON) OnShellPatternOffClick(); else OnShellPatternOnClick();
                 }
                 else
                 {
                     IsExcludeCornersEnable = false;
-                    IsExcludeCornersEnableOn = true;
-                    IsExcludeCornersEnableOff = false;
+                    OnExcludeCornersOffClick();
                     IsShellPatternEnable = false;
-                    IsShellPatternEnableON = true;
-                    IsShellPatternEnableOff = false;
+                    OnShellPatternOffClick();
                 }
                 RaisePropertyChanged("CountRows");
             }
@@ -159,20 +164,16 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.GridP
                 if (value >= 3 && _countRows >= 3)
                 {
                     IsExcludeCornersEnable = true;
-                    IsExcludeCornersEnableOn = false;
-                    IsExcludeCornersEnableOff = true;
+                    if (IsExcludeCornersEnableOn) OnExcludeCornersOffClick(); else OnExcludeCornersOnClick();
                     IsShellPatternEnable = true;
-                    IsShellPatternEnableON = false;
-                    IsShellPatternEnableOff = true;
+                    if (IsShellPatternEnableON) OnShellPatternOffClick(); else OnShellPatternOnClick();
                 }
                 else
                 {
                     IsExcludeCornersEnable = false;
-                    IsExcludeCornersEnableOn = true;
-                    IsExcludeCornersEnableOff = false;
+                    OnExcludeCornersOffClick();
                     IsShellPatternEnable = false;
-                    IsShellPatternEnableON = true;
-                    IsShellPatternEnableOff = false;
+                    OnShellPatternOffClick();
                 }
                 RaisePropertyChanged("CountColumns");
             }
