@@ -163,6 +163,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
             catch (Exception ex)
             {
                 StatusMessage = "Calculations failed. Please try again.";
+                IsCalculateButtonEnable = true;
                 // The exception is logged with its full details, while the user sees only a
                 // generic message.
                 Logger.ErrorAsync("Error in OnCalculateClick() method from LoadWizard", ex);
