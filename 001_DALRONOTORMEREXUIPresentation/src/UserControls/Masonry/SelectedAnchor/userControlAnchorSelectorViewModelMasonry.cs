@@ -1138,7 +1138,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
                                         SelectedAnchorSize = AnchorSizes.FirstOrDefault(x => x.AnchorFamilyID == ActiveAnchor.AnchorFamilyId && x.AnchorGroupId == ActiveAnchor.AnchorGroupId && x.AnchorTypeID == ActiveAnchor.AnchorTypeId && x.ConnectionStyleID == ActiveAnchor.ConnectionStyleId && x.AnchorDiameterInsert == ActiveAnchor.Diameter && x.AnchorDiameter == ActiveAnchor.Diameter && x.AnchorDisplaySize == previousSelectedAnchorSize);
                                     }
 
-                                    if (SelectedAnchorSize == null)
+                                    if (string.IsNullOrEmpty(previousSelectedAnchorSize) || SelectedAnchorSize == null)
                                     {
                                         SelectedAnchorSize = AnchorSizes.FirstOrDefault(x => x.AnchorFamilyID == ActiveAnchor.AnchorFamilyId && x.AnchorGroupId == ActiveAnchor.AnchorGroupId && x.AnchorTypeID == ActiveAnchor.AnchorTypeId && x.ConnectionStyleID == ActiveAnchor.ConnectionStyleId && x.AnchorDiameterInsert == ActiveAnchor.Diameter && x.AnchorDiameter == ActiveAnchor.Diameter);
                                     }
@@ -1149,7 +1149,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
                                     {
                                         SelectedAnchorSize = AnchorSizes.FirstOrDefault(x => x.AnchorFamilyID == ActiveAnchor.AnchorFamilyId && x.AnchorGroupId == ActiveAnchor.AnchorGroupId && x.AnchorTypeID == ActiveAnchor.AnchorTypeId && x.ConnectionStyleID == ActiveAnchor.ConnectionStyleId && x.AnchorDiameterInsert == ActiveAnchor.Diameter && x.AnchorDisplaySize == previousSelectedAnchorSize);
                                     }
-                                    if (SelectedAnchorSize == null)
+                                    if (string.IsNullOrEmpty(previousSelectedAnchorSize) || SelectedAnchorSize == null)
                                     {
                                         SelectedAnchorSize = AnchorSizes.FirstOrDefault(x => x.AnchorFamilyID == ActiveAnchor.AnchorFamilyId && x.AnchorGroupId == ActiveAnchor.AnchorGroupId && x.AnchorTypeID == ActiveAnchor.AnchorTypeId && x.ConnectionStyleID == ActiveAnchor.ConnectionStyleId && x.AnchorDiameterInsert == ActiveAnchor.Diameter);
                                     }
@@ -1171,7 +1171,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
                                         SelectedAnchorSize = AnchorSizes.FirstOrDefault(x => x.AnchorFamilyID == ActiveAnchor.AnchorFamilyId && x.AnchorGroupId == ActiveAnchor.AnchorGroupId && x.AnchorTypeID == ActiveAnchor.AnchorTypeId && x.ConnectionStyleID == ActiveAnchor.ConnectionStyleId && x.AnchorDisplaySize == previousSelectedAnchorSize);
                                     }
                                 }
-                                if (SelectedAnchorSize == null)
+                                if (string.IsNullOrEmpty(previousSelectedAnchorSize) || SelectedAnchorSize == null)
                                 {
                                     SelectedAnchorSize = AnchorSizes.FirstOrDefault(x => x.AnchorFamilyID == ActiveAnchor.AnchorFamilyId && x.AnchorGroupId == ActiveAnchor.AnchorGroupId && x.AnchorTypeID == ActiveAnchor.AnchorTypeId && x.ConnectionStyleID == ActiveAnchor.ConnectionStyleId && x.AnchorDisplaySize == ActiveAnchor.AnchorDisplaySize);
                                 }
@@ -1185,6 +1185,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
                                 // check below also covers a remembered size that is missing from
                                 // the new list.
                                 SelectedAnchorSize = !string.IsNullOrEmpty(previousSelectedAnchorSize) ? (AnchorSizes.FirstOrDefault(x => x.AnchorDisplaySize == previousSelectedAnchorSize)) : AnchorSizes.FirstOrDefault();
+                            }
+                            else
+                            {
+                                SelectedAnchorSize = AnchorSizes.FirstOrDefault(x => x.AnchorDisplaySize == ActiveAnchor.AnchorDisplaySize);
                             }
 
                             if (SelectedAnchorSize == null)
