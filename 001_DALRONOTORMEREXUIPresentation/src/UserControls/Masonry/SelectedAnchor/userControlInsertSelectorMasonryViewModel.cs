@@ -151,16 +151,22 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
                 // size selection stay as they are.
                 if (isLangChange)
                 {
-                    if (IsCastInPlaceBolt(_selectedAnchorFamily))
+                    try
                     {
-                        LoadInsertFamilyTypesForCastInPlaceBolt(_selectedAnchorFamily);
+                        if (IsCastInPlaceBolt(_selectedAnchorFamily))
+                        {
+                            LoadInsertFamilyTypesForCastInPlaceBolt(_selectedAnchorFamily);
+                        }
+                        else
+                        {
+                            LoadInsertFamilyTypes(_selectedAnchorSize);
+                        }
+                        LoadInsertMaterialTypes();
                     }
-                    else
+                    finally
                     {
-                        LoadInsertFamilyTypes(_selectedAnchorSize);
+                        isLangChange = false;
                     }
-                    LoadInsertMaterialTypes();
-                    isLangChange = false;
                 }
             }
         }
@@ -1010,7 +1016,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.SelectedAnchor
                     Logger.DebugAsync("Loading Insert Material Types for MasonryCMUWall");
                     // The CalcAll flag is raised before the grade list is loaded under the preset.
                     Globals.Default.IsCalcallSetActive = true;
-                    InsertMaterialTypes = InsertMaterialType.LoadAllInsertMaterialTypeForCBP(SelectedInsertSize.InsertFamilyId, SelectedInsertSize.OriginalDiameter, _selectedAnchorSize, MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedMethod.Value, MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchorMaterial == null ? 0 : MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchorMaterial.SpecificationID);
+                    InsertMaterialTypes = InsertMaterialType.LoadAllInsertMaterialTypeForCBP(SelectedInsertSize.InsertFamilyId, SelectedInsertSize.OriginalDiameter, _selectedAnchorSize, MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedMethod?.Value ?? 1, MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchorMaterial == null ? 0 : MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchorMaterial.SpecificationID);
                 }
                 else
                 {
