@@ -178,6 +178,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                                         // The other structures use the anchor X unchanged.
                                         start = new Point3D(lstAnchorPoint2.ElementAt(i).X + X_YPlus, -(lstAnchorPoint2.ElementAt(i).Y + BPThickness), lstAnchorPoint2.ElementAt(i).Z);
                                         end = new Point3D(lstAnchorPoint2.ElementAt(i + 1).X + X_YPlus, -(lstAnchorPoint2.ElementAt(i + 1).Y + BPThickness), lstAnchorPoint2.ElementAt(i + 1).Z);
+                                        length = length + X_YPlus;
                                     }
                                     else if (_valuesTo3D.SelectedMasonryStructure.Value == (int)Constants.MasonryStructure.Hollow_Block)
                                     {
@@ -222,6 +223,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                                         // thickness.
                                         start = new Point3D(lstAnchorPoint2.ElementAt(i).X + X_YPlus, lstAnchorPoint2.ElementAt(i).Y + (BlockW / 2), wallRef != null ? wallRef.BoxMax.Z + BPThickness : 0.2 * ScaleFactor);
                                         end = new Point3D(lstAnchorPoint2.ElementAt(i + 1).X + X_YPlus, lstAnchorPoint2.ElementAt(i + 1).Y + (BlockW / 2), wallRef != null ? wallRef.BoxMax.Z + BPThickness : 0.2 * ScaleFactor);
+                                        length = length + X_YPlus;
                                     }
                                     else if (_valuesTo3D.SelectedMasonryStructure.Value == (int)Constants.MasonryStructure.Hollow_Block)
                                     {
