@@ -53,7 +53,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                         tempPoint3DList.Add(lstInAncPts[i]);
                         // Z is set to the negative plate thickness. For example, with a thickness
                         // of 0.5, each point gets Z = -0.5.
-                        tempPoint3DList[i].Z = -BPThickness;
+                        tempPoint3DList[tempPoint3DList.Count - 1].Z = -BPThickness;
                     }
                 }
             }
