@@ -62,9 +62,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                 // ScaleFactor), and the other types take larger ones from eccentricity, wall box
                 // or block width.
                 var extraSpace = ((_valuesTo3D.SelectedFixtureType.Value == 3) ? ((ProfileEccentricity.Z) + (3 * ScaleFactor)) : ProfileEccentricity.Z + (8.5 * ScaleFactor));
-                // This reads wallRef.BoxMax without a null check, unlike the point calculations
-                // further down that fall back when wallRef is null.
-                var extraSpaceX = (_valuesTo3D.SelectedFixtureType.Value == 3 ? (XMaxDistance + (12 * ScaleFactor)) : wallRef.BoxMax.X + (3 * ScaleFactor));
+                // When wallRef is null this falls back to XMaxDistance, like the point
+                // calculations further down that also fall back when wallRef is null.
+                var extraSpaceX = (_valuesTo3D.SelectedFixtureType.Value == 3 ? (XMaxDistance + (12 * ScaleFactor)) : (wallRef != null ? wallRef.BoxMax.X : XMaxDistance) + (3 * ScaleFactor));
                 var extraSpaceY = (_valuesTo3D.SelectedFixtureType.Value == 3 ? (YMaxDistance + (10 * ScaleFactor)) : ProfileEccentricity.Y + BlockW + (11 * ScaleFactor));
                 Point3D pt3d = new Point3D(0, 0, 0);
 
