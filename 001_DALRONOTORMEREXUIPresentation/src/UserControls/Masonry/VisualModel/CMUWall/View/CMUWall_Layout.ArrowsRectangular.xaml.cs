@@ -262,7 +262,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                     // The Y and Z arrows sit past the wall face at X, set back by the fixture
                     // thickness plus the profile thickness, or by a correction factor for anchor
                     // bolts. With no wall entity, X is the midpoint of the BMX distances.
-                    profileEccentricityX = Vector3D.AxisX == axis ? (this.wallRef.BoxMax.X) + 10 * ScaleFactor : this.wallRef != null ? _valuesTo3D.SelectedFixtureType.Value == (int)FixtureType.AnchorBolt ? (this.wallRef.BoxMax.X) + DimensionCorrectionFactor : (this.wallRef.BoxMax.X) + _valuesTo3D.FixtureThickness + ProfileThickness : this.BMXMaxDistance / 2 + this.BMXMinDistance / 2;
+                    profileEccentricityX = Vector3D.AxisX == axis ? (this.wallRef != null ? this.wallRef.BoxMax.X : this.BMXMaxDistance / 2 + this.BMXMinDistance / 2) + 10 * ScaleFactor : this.wallRef != null ? _valuesTo3D.SelectedFixtureType.Value == (int)FixtureType.AnchorBolt ? (this.wallRef.BoxMax.X) + DimensionCorrectionFactor : (this.wallRef.BoxMax.X) + _valuesTo3D.FixtureThickness + ProfileThickness : this.BMXMaxDistance / 2 + this.BMXMinDistance / 2;
                 }
 
                 // The old arrow and label for this axis are removed first, so a redraw replaces
