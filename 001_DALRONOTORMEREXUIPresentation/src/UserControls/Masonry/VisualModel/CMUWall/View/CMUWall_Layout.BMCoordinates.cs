@@ -273,9 +273,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                 }
                 else
                 {
-                    // Unlike the other sides, the Y- extent starts from EdgeYLevy at every
-                    // location, not from the entered edge.
-                    YMinus = EdgeYLevy;
+                    // At location 2 the Y- extent starts from EdgeYLevy instead of the entered Y-
+                    // edge.
+                    YMinus = _valuesTo3D.SelectedFixtureLocation.Value == 2 ? EdgeYLevy : EdgeCyMinusValue;
 
                     if (IsEdgeCyMinusInfinity && NoBP)
                     {
