@@ -296,7 +296,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                             if (CustomBPPoints.Count > 0)
                             {
                                 ExecAxisForceMoment = true;
-                                string selectedLayout = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedLayoutPattern.Name.ToLower().Trim();
+                                string selectedLayout = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedPlateShape.EngName.ToLower().Trim();
                                 TriggerValueChangeFromGeometryToControls(Constants.Const_CustomPlate, true);
                                 if (selectedLayout == "rectangle")
                                 {
