@@ -38,14 +38,16 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 			try
 			{
 				// The old dimension entities are removed before new ones are built, so calling
-				// this repeatedly does not stack duplicate dimensions. BPHeightDim is removed here
-				// only when one of the other two dims exists.
-				if(BPHorizontalDim != null || BPVerticalDim != null)
+				// this repeatedly does not stack duplicate dimensions.
+				if(BPHorizontalDim != null || BPVerticalDim != null || BPHeightDim != null)
 				{
 					RemoveEntityFromViewport(BPHorizontalDim);
 					RemoveEntityFromViewport(BPVerticalDim);
 					RemoveEntityFromViewport(BPHeightDim);
 				}
+				RemoveLabelFromViewport(Constants.Const_BPHorizontalDim);
+				RemoveLabelFromViewport(Constants.Const_BPVerticalDim);
+				RemoveLabelFromViewport(Constants.Const_BpHeightDim);
 				Point3D tempPoint = new Point3D();
 				Point3D tempPoint2 = new Point3D();
 				Point3D tempPoint3 = new Point3D();
@@ -559,9 +561,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 					}
 					BPHeightDim.TextOverride = string.Empty;
 					// The label shows BPThicknessDisplayValue rather than the measured length and
-					// takes its colour from BPHorizontalDim. This throws when that dimension was
-					// never created; the general handler catches it.
-					TextOnly verticalDimlabel = new TextOnly(verticalTextPoint, BPThicknessDisplayValue.ToString(), new Font("Tahoma", 8.6f, System.Drawing.FontStyle.Bold), BPHorizontalDim.Color);
+					// takes its colour from BPHorizontalDim, or from BPHeightDim when that dimension
+					// was never created.
+					TextOnly verticalDimlabel = new TextOnly(verticalTextPoint, BPThicknessDisplayValue.ToString(), new Font("Tahoma", 8.6f, System.Drawing.FontStyle.Bold), (BPHorizontalDim ?? BPHeightDim).Color);
 					verticalDimlabel.Uid = Constants.Const_BpHeightDim;
 					verticalDimlabel.Selectable = true;
 					verticalDimlabel.Alignment = ContentAlignment.MiddleCenter;
