@@ -426,7 +426,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
         /// <summary>
         /// A core outline rounded only on its left corners and square on its right edge, so it can
         /// sit flush against an open block end. The origin is at the top-left and the outline runs
-        /// A, B, C, D, E, F back to A.
+        /// A, F, E, D, C, B back to A, the way the arcs turn.
         /// </summary>
         private Region CreateRightHalfCoreGroutSafe(double outerW, double outerH, double R)
         {
@@ -442,12 +442,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 
             CompositeCurve boundary = new CompositeCurve(new ICurve[]
             {
-        new Line(A, B),                                      // top
-        new Arc(Ptr, R, 3 * Math.PI / 2, Math.PI),           // TL corner
-        new Line(C, D),                                      // left
-        new Arc(Ptr2, R, Math.PI, Math.PI / 2),              // BL corner
-        new Line(E, F),                                      // bottom
-        new Line(F, A)                                       // right
+        new Line(A, F),                                      // right
+        new Line(F, E),                                      // bottom
+        new Arc(Ptr2, R, Math.PI / 2, Math.PI),              // BL corner
+        new Line(D, C),                                      // left
+        new Arc(Ptr, R, Math.PI, 3 * Math.PI / 2),           // TL corner
+        new Line(B, A)                                       // top
             });
 
             return new Region(boundary);
