@@ -82,9 +82,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                                     // With corners excluded, anchors are grouped into columns by X
                                     // rounded to 3 decimals. For example, 10.0004 and 10.0001 both
                                     // round to 10.000 and share a column. The lowest-X column is
-                                    // then sorted by Z. The list is non-empty here, so a first
+                                    // then sorted by Y. The list is non-empty here, so a first
                                     // group always exists.
-                                    var newPoint123 = CustomAnchorPointsList.GroupBy(a => Math.Round(a.X, 3)).OrderBy(g => g.Key).FirstOrDefault()?.OrderBy(a => a.Z).ToList();
+                                    var newPoint123 = CustomAnchorPointsList.GroupBy(a => Math.Round(a.X, 3)).OrderBy(g => g.Key).FirstOrDefault()?.OrderBy(a => a.Y).ToList();
                                     // Min X and min Y both come from the bottom anchor of that
                                     // first column, so they are the same point.
                                     AnchorMinXPoint = newPoint123.First();
