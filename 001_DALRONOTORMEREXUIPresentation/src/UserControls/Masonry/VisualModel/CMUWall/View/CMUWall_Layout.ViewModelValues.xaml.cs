@@ -125,13 +125,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
             }
             else
             {
-                // A finite -X edge writes Globals.Default.IsEdgeCxMinusInfinity, while the
-                // infinite branch writes IsFixtureEdgeCxMinusInfinity, so each global flag is only
-                // ever set to one value here.
+                // A finite -X edge also clears Globals.Default.IsFixtureEdgeCxMinusInfinity, the
+                // flag the infinite branch sets.
                 EdgeCxMinusValue = _valuesTo3D.FixtureEdgeXM;
                 IsActiveLeft = true;
                 IsEdgeCxMinusInfinity = false;
                 Globals.Default.IsEdgeCxMinusInfinity = IsEdgeCxMinusInfinity;
+                Globals.Default.IsFixtureEdgeCxMinusInfinity = IsEdgeCxMinusInfinity;
             }
             if (_valuesTo3D.FixtureEdgeXP == double.PositiveInfinity)
             {
@@ -142,13 +142,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
             }
             else
             {
-                // A finite +X edge writes Globals.Default.IsEdgeCxPlusInfinity, while the infinite
-                // branch writes IsFixtureEdgeCxPlusInfinity; each global flag is only ever set to
-                // one value here.
+                // A finite +X edge also clears Globals.Default.IsFixtureEdgeCxPlusInfinity, the
+                // flag the infinite branch sets.
                 EdgeCxPlusValue = _valuesTo3D.FixtureEdgeXP;
                 IsActiveRight = true;
                 IsEdgeCxPlusInfinity = false;
                 Globals.Default.IsEdgeCxPlusInfinity = IsEdgeCxPlusInfinity;
+                Globals.Default.IsFixtureEdgeCxPlusInfinity = IsEdgeCxPlusInfinity;
             }
 
             if (_valuesTo3D.FixtureEdgeYP == double.PositiveInfinity)
@@ -161,12 +161,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
             else
             {
 
-                // A finite +Y edge writes Globals.Default.IsEdgeCyPlusInfinity, a different flag
-                // from the infinite branch's IsFixtureEdgeCyPlusInfinity.
+                // A finite +Y edge also clears Globals.Default.IsFixtureEdgeCyPlusInfinity, the
+                // flag the infinite branch sets.
                 EdgeCyPlusValue = _valuesTo3D.FixtureEdgeYP;
                 IsActiveBack = true;
                 IsEdgeCyPlusInfinity = false;
                 Globals.Default.IsEdgeCyPlusInfinity = IsEdgeCyPlusInfinity;
+                Globals.Default.IsFixtureEdgeCyPlusInfinity = IsEdgeCyPlusInfinity;
             }
 
             if (_valuesTo3D.FixtureEdgeYM == double.PositiveInfinity)
@@ -577,10 +578,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                         }
                         else
                         {
-                            // Slots not along X get both flags false, yet the 2D slot direction
-                            // below is still written as AlongY.
+                            // Slots not along X are marked along Y, matching the 2D slot
+                            // direction written below.
                             TempAnchorPointsList[i].m_bIsSlottAlongX = false;
-                            TempAnchorPointsList[i].m_bIsSlottAlongY = false;
+                            TempAnchorPointsList[i].m_bIsSlottAlongY = true;
                         }
                     }
                 }
