@@ -842,9 +842,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                     else
                     {
                         // For an unknown arrow type, the raw LineTypeName is passed as the
-                        // geometry name. SelectedText is read inside the task, but it is set to
-                        // null just after the task is started, so the task may see null.
+                        // geometry name. The name and the entered text are read here, before the
+                        // task starts, because SelectedText is set to null just after it.
                         ExecAxisForceMoment = true;
+                        string arrowGeometryName = SelectedText.LineTypeName;
+                        string arrowValueText = DimValue.Text;
                         Application.Current.Dispatcher.Invoke(DispatcherPriority.Normal, new Action(() =>
                         {
                             GraphicalObjectRenderer(TempAnchorPointsList);
@@ -856,7 +858,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                         {
                             try
                             {
-                                TriggerValueChangeFromGeometryToControls(SelectedText.LineTypeName, Convert.ToDouble(DimValue.Text), false);
+                                TriggerValueChangeFromGeometryToControls(arrowGeometryName, Convert.ToDouble(arrowValueText), false);
                             }
                             catch (Exception ex)
                             {
