@@ -313,7 +313,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                     {
                         // Profile type 15 also resets the computed origin and eccentricity, so
                         // that no offset from the last profile remains.
-                        if (ObjOutputValues.CMUWall_LayoutProfileType.Value == 15)
+                        if (ObjOutputValues.CMUWall_LayoutProfileType?.Value == 15)
                         {
                             CalculatedOrigin.X = 0;
                             CalculatedOrigin.Y = 0;
