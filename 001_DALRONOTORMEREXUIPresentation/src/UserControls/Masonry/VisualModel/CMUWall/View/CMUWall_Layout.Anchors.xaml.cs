@@ -88,7 +88,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                                 MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 65)))
                     {
                         anchorRadiusOrDiameter = WidthAcrossCorners;
-                        anchorFamilyId = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID;
+                        anchorFamilyId = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor?.AnchorFamilyID ?? 0;
                     }
                 }
                 //CHECK IF WOOD OR METAL ATTACHMENT IS FOUND HERE
@@ -105,7 +105,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                     //CHECK IF ANCHOR IS OVERLAPPING WITH ATTACHMENTS IF ATTACHMENTS ARE PRESENT:
                     bool isAnchorOverlappingAttachment = hasAttachments && IsAnchorOverlappingAttachment(AnchorPointLst[i], anchorRadiusOrDiameter, anchorFamilyId);
 
-                    var minAnchorJointDistance = CommonValidations.GetMinimumAnchorToHeadJointDistance(MasonryCMUWall.Instance._CMUWallBusinessObject?.SelectedAnchor.AnchorGroupId ?? 0, MasonryCMUWall.Instance._CMUWallBusinessObject?.SelectedAnchorSize?.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors?.EdgeMinGRHJ);
+                    var minAnchorJointDistance = CommonValidations.GetMinimumAnchorToHeadJointDistance(MasonryCMUWall.Instance._CMUWallBusinessObject?.SelectedAnchor?.AnchorGroupId ?? 0, MasonryCMUWall.Instance._CMUWallBusinessObject?.SelectedAnchorSize?.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors?.EdgeMinGRHJ);
 
                     // The head-joint distance is checked only for block units with embedded or
                     // slotted fixtures, and only when joint coordinates exist. Any reported
@@ -164,8 +164,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                         case (int)AnchorPlacementType.TopOfPage:
 
                             var zCoor = _valuesTo3D.SelectedFixtureType.Value == (int)FixtureType.CastInPlace ?
-                                        (wallRef.BoxMax.Z + NutHeight + WasherThickness + BasePlateTop) :
-                                        (wallRef.BoxMax.Z + NutHeight + WasherThickness + BPThickness + BasePlateTop);
+                                        ((wallRef != null ? wallRef.BoxMax.Z : wallHeight) + NutHeight + WasherThickness + BasePlateTop) :
+                                        ((wallRef != null ? wallRef.BoxMax.Z : wallHeight) + NutHeight + WasherThickness + BPThickness + BasePlateTop);
                             switch (_valuesTo3D.SelectedMasonryStructure.Value)
                             {
                                 case (int)ConstructionSeries.SingleWythe:
@@ -449,7 +449,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                          OrientedFlagPoleFamilyId == (int)AnchorFamilyID.WeldingOnNutOrientedFlange ||
                          OrientedFlagPoleFamilyId == (int)AnchorFamilyID.BraterioRedHeadOrientedFlange))
                     {
-                        if (MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID != 60)
+                        if (AnchorFamilyId != 60)
                         {
                             if (anchorNut != null)
                                 ViewportLayout_CMUWall.Entities.Add(anchorNut);
