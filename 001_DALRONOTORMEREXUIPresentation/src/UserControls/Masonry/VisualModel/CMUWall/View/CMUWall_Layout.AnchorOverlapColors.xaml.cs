@@ -63,13 +63,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                 if (WasherOD > 0 && BusinessLogic.BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor?.AnchorFamilyID != 60)
                 {
                     anchorRadius = WasherOD;
-                    anchorFamliyCodeFor45BentNut = BusinessLogic.BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID;
+                    anchorFamliyCodeFor45BentNut = BusinessLogic.BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor?.AnchorFamilyID ?? 0;
 
                 }
                 else if (WidthAcrossCorners > 0 && NutHeight > 0)
                 {
                     anchorRadius = WidthAcrossCorners;
-                    anchorFamliyCodeFor45BentNut = BusinessLogic.BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID;
+                    anchorFamliyCodeFor45BentNut = BusinessLogic.BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor?.AnchorFamilyID ?? 0;
                 }
 
             }
@@ -163,7 +163,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 
                 // Determine Edge Distance For Validating 'Distance to Head Joint'
                 double EdgeCmin = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations.CommonValidations.GetMinimumAnchorToHeadJointDistance(
-                    BusinessLogic.BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance._CMUWallBusinessObject?.SelectedAnchor.AnchorGroupId ?? 0,
+                    BusinessLogic.BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance._CMUWallBusinessObject?.SelectedAnchor?.AnchorGroupId ?? 0,
                     BusinessLogic.BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance._CMUWallBusinessObject?.SelectedAnchorSize?.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors?.EdgeMinGRHJ);
 
                 // The head-joint distance is checked only when the masonry unit form is 1 and
