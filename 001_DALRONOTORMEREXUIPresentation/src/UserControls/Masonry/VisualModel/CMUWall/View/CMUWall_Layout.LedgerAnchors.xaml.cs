@@ -39,7 +39,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
             List<CompositeCurve> poly = new List<CompositeCurve>();
             List<ICurve> curve1 = new List<ICurve>();
             List<AnchorPoint> anchorPoints = new List<AnchorPoint>();
-            int nutFamilyId = (int)MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor?.AnchorFamilyID;
+            int nutFamilyId = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor?.AnchorFamilyID ?? 0;
             try
             {
                 var anchorFamilyId = BusinessLogic.BusinessLogic.Common.WarningsandRemarksforReport.GetNutFamilyId(MasonryCMUWall.Instance._CMUWallBusinessObject);
@@ -86,7 +86,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                         else if (WidthAcrossCorners > 0 && NutHeight > 0 && WasherThickness == 0 || (MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor != null && (MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 60 || MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 65)))
                         {
                             WidthAcrossCorners = WidthAcrossCorners;
-                            int overallLength = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID;
+                            int overallLength = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor?.AnchorFamilyID ?? 0;
                         }
                     }
                     Point3D anchorPoint = new Point3D(AnchorPointLst[i].X, AnchorPointLst[i].Y, AnchorPointLst[i].Z);
@@ -323,7 +323,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                     // countersunk head, matching where they were built.
                     if (anchorFamilyId != 7 && anchorFamilyId != 8 && anchorFamilyId != 9)
                     {
-                        if (MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID != 60 && washerMesh != null)
+                        if (nutFamilyId != 60 && washerMesh != null)
                         {
                             entities.Add(washerMesh);
                         }
@@ -333,7 +333,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                         }
                     }
 
-                    entities.Add(anchorMesh);
+                    if (anchorMesh != null)
+                        entities.Add(anchorMesh);
                     if (anchorFamilyId == 7 || anchorFamilyId == 8) // 7 -> Heavy Hex Dome Heads, 8 -> Pan Heads
                     {
                         // Dome parts are added only when both the cap circle and at least one
@@ -354,6 +355,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                     labelNew.AutoHide = true;
                     ViewportLayout_CMUWall.ActiveViewport.Labels.Add(labelNew);
                     ViewportLayout_CMUWall.Entities.AddRange(entities);
+                    entities.Clear();
                     // The locals are cleared at the end of each pass. The next anchor never reuses
                     // the previous anchor's meshes.
                     anchorMesh = null;
