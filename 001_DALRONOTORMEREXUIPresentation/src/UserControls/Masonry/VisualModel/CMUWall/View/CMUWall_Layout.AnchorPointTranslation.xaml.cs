@@ -244,13 +244,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                                                     _valuesTo3D.SelectedFixtureLocation.Value, _valuesTo3D.SelectedMasonryStructure.Value);
                         RotateMatrixPoints(_valuesTo3D.AnchorRotation, true);
                     }
-                    else if (SelectedPatternTypeName == Constants.Const_twobyones0Matrix || SelectedPatternTypeName == Constants.Const_twobyones1Matrix || (IsCustomStandardAnchorLayout && MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedLayoutPattern.OriginalLayoutPattern == Constants.Const_twobyones0Matrix || MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedLayoutPattern.OriginalLayoutPattern == Constants.Const_twobyones1Matrix))
+                    else if (SelectedPatternTypeName == Constants.Const_twobyones0Matrix || SelectedPatternTypeName == Constants.Const_twobyones1Matrix || (IsCustomStandardAnchorLayout && (MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedLayoutPattern.OriginalLayoutPattern == Constants.Const_twobyones0Matrix || MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedLayoutPattern.OriginalLayoutPattern == Constants.Const_twobyones1Matrix)))
                     {
                         GenerateAnchorMatrixPoints(2, 1, _valuesTo3D.nXSpacing != 0 && !IsCustomStandardAnchorLayout ? _valuesTo3D.nXSpacing : AnchorXSpacing, _valuesTo3D.nYSpacing != 0 && !IsCustomStandardAnchorLayout ? _valuesTo3D.nYSpacing : AnchorYSpacing, dYTranslateDistance, threeDMapXYZ,
                                                      _valuesTo3D.SelectedFixtureLocation.Value, _valuesTo3D.SelectedMasonryStructure.Value);
                         RotateMatrixPoints(_valuesTo3D.AnchorRotation, true);
                     }
-                    else if (SelectedPatternTypeName == Constants.Const_twobytwos0Matrix || SelectedPatternTypeName == Constants.Const_twobytwos2Matrix || (IsCustomStandardAnchorLayout && MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedLayoutPattern.OriginalLayoutPattern == Constants.Const_twobytwos0Matrix || MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedLayoutPattern.OriginalLayoutPattern == Constants.Const_twobytwos2Matrix))
+                    else if (SelectedPatternTypeName == Constants.Const_twobytwos0Matrix || SelectedPatternTypeName == Constants.Const_twobytwos2Matrix || (IsCustomStandardAnchorLayout && (MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedLayoutPattern.OriginalLayoutPattern == Constants.Const_twobytwos0Matrix || MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedLayoutPattern.OriginalLayoutPattern == Constants.Const_twobytwos2Matrix)))
                     {
                         GenerateAnchorMatrixPoints(2, 2, _valuesTo3D.nXSpacing != 0 && !IsCustomStandardAnchorLayout ? _valuesTo3D.nXSpacing : AnchorXSpacing, _valuesTo3D.nYSpacing != 0 && !IsCustomStandardAnchorLayout ? _valuesTo3D.nYSpacing : AnchorYSpacing, dYTranslateDistance, threeDMapXYZ,
                                                      _valuesTo3D.SelectedFixtureLocation.Value, _valuesTo3D.SelectedMasonryStructure.Value);
