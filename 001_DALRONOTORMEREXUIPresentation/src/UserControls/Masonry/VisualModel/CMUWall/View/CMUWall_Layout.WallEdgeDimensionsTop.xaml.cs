@@ -128,7 +128,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                 // wall top and forces a negative X.
                 if (_valuesTo3D.SelectedFixtureType.Value == 1)
                 {
-                    ex1Point = new Point3D(-this.AnchorXMinDistance, AnchorYMaxDistance + (BlockW / 2), wallRef.BoxMax.Z + (0.1 * ScaleFactor));
+                    ex1Point = new Point3D(-this.AnchorXMinDistance, AnchorYMinDistance + (BlockW / 2), wallRef.BoxMax.Z + (0.1 * ScaleFactor));
                     ex2Point = new Point3D((wallRef != null && wallRef is not null) ? ((Point2D)wallRef.BoxMin).X : -(referenceXPoint2 - (0.5 * ScaleFactor)), 0, wallRef.BoxMax.Z + (0.1 * ScaleFactor));
                     dimLinePositionPoint = new Point3D((wallRef != null && wallRef is not null) ? ((Point2D)wallRef.BoxMin).X - (3 * ScaleFactor) : -(referenceXPoint2 + (2 * ScaleFactor)), (((Point2D)ex1Point).Y + ((Point2D)ex2Point).Y) / 2, wallRef.BoxMax.Z + (0.1 * ScaleFactor));
                 }
