@@ -155,11 +155,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 
             // RIGHT
             double maxMaxX = anchors.Max(a => a.X);
-            // Every anchor kept here shares the same X, so ordering by X leaves them in list
-            // order. First and Last are therefore the first and last matches in the anchor list.
+            // Every anchor kept here shares the same X, so ordering by Y makes First the lowest
+            // and Last the highest anchor in the column.
             var bestLedR = anchors
                 .Where(a => a.X == maxMaxX)
-                .OrderBy(a => a.X)
+                .OrderBy(a => a.Y)
                 .ToList();
             var ledMin = bestLedR.First();
             var ledMax = bestLedR.Last();
@@ -214,11 +214,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 
             // RIGHT (ZX)
             double maxMaxX = anchors.Max(a => a.X);
-            // As in the XY mode, all selected anchors share maxMaxX, so First and Last follow list
-            // order.
+            // All selected anchors share maxMaxX, so ordering by Z makes First the lowest and Last
+            // the highest anchor in the column.
             var bestLedR = anchors
                 .Where(a => a.X == maxMaxX)
-                .OrderBy(a => a.X)
+                .OrderBy(a => a.Z)
                 .ToList();
 
             var ledMin = bestLedR.First();
@@ -245,13 +245,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
             // ------------------------ MODE 3 : YZ plane ------------------------
             else if (fixtureLocation == 3)
             {
-            // Lowest Z row again, ordered by X. In this mode the dimensions run along Y, so only
+            // Lowest Z row again, ordered by Y. In this mode the dimensions run along Y, so only
             // the Y of naMin and naMax sets the measured lengths.
             var bestByZ = anchors
                 .GroupBy(a => Math.Round(a.Z, 3))
                 .OrderByDescending(g => g.Key)
                 .Last()
-                .OrderBy(a => a.X)
+                .OrderBy(a => a.Y)
                 .ToList();
 
             var naMin = bestByZ.First();
