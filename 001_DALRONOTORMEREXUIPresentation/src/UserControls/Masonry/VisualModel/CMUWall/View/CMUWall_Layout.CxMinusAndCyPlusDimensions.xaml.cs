@@ -338,9 +338,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 
                     ViewportLayout_CMUWall.Entities.Add(CyPlusEdgeDim);
                     (CyPlusEdgeDim as devDept.Eyeshot.Entities.Dimension).TextOverride = String.Empty;
-                    // The value is parsed back to a double before rounding to 4 decimals, e.g.
+                    // The value is rounded to 4 decimals for display, e.g.
                     // 2.123456 becomes "2.1235".
-                    var value2 = EdgeCyPlusValue.ToString();
+                    var value2 = Math.Round(EdgeCyPlusValue, 4).ToString();
                     if (IsEdgeCyPlusInfinity)
                         value2 = Constants.Const_Infinity_Symbol;
 
@@ -351,7 +351,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                         point3D1 = new Point3D(CyPlusEdgeDim.DimLinePosition.X - DimensionCorrectionFactor2, 0, (ZCoordinate + wallRef.BoxMax.Z) / 2);
 
 
-                    var textLabel2 = new TextOnly(point3D1, Math.Round(Convert.ToDouble((value2)), 4).ToString(), new System.Drawing.Font("Tahoma", 8.6f, System.Drawing.FontStyle.Bold), CyPlusEdgeDim.Color);
+                    var textLabel2 = new TextOnly(point3D1, value2, new System.Drawing.Font("Tahoma", 8.6f, System.Drawing.FontStyle.Bold), CyPlusEdgeDim.Color);
                     textLabel2.Uid = Constants.Const_EdgeCYPlus;
                     textLabel2.Selectable = !(_valuesTo3D.SelectedFixtureType.Value == 3);
                     textLabel2.Alignment = ContentAlignment.MiddleCenter;
