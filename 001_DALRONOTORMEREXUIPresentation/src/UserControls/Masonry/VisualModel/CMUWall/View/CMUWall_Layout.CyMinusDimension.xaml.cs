@@ -33,11 +33,11 @@ public partial class CMUWall_Layout : UserControl
             // exactly one CY- dimension in the viewport.
             if (CyMinusEdgeDim != null)
                 RemoveEntityFromViewport(CyMinusEdgeDim);
-            if (BMMinXPoint != null)
+            if (BMMinXPoint != null && wallRef != null)
             {
 
-                // By default the dimension line sits at half the wall height. Without a wall
-                // reference it falls back to (wallHeight + 8) / 2.
+                // By default the dimension line sits at half the wall height. The dimension is
+                // built only once the wall reference exists.
                 double DimLineHeight = wallRef != null ? wallRef.BoxMax.Z / 2 : (wallHeight + 8) / 2;
                 devDept.Geometry.Plane Dimplane = devDept.Geometry.Plane.YX;
 
