@@ -271,7 +271,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                             // When the line is past both the wall edge and BPXMaxDistance by the
                             // correction factor, it is pulled back by one factor so it stays close
                             // to the part.
-                            if ((DimlineP.X) >= (wallRef.BoxMax.X + DimensionCorrectionFactor2) && (DimlineP.X) >= (BPXMaxDistance + DimensionCorrectionFactor2))
+                            if ((wallRef == null || (DimlineP.X) >= (wallRef.BoxMax.X + DimensionCorrectionFactor2)) && (DimlineP.X) >= (BPXMaxDistance + DimensionCorrectionFactor2))
                             {
                                 DimlineP.X -= DimensionCorrectionFactor2;
                             }
