@@ -439,6 +439,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                 ViewportLayout_CMUWall.ActiveViewport.ToolBar.Buttons[(int)ButtonsList.HomeView].Click -= HomeViewClickEventHandler;
                 ViewportLayout_CMUWall.ActiveViewport.ToolBar.Buttons[(int)ButtonsList.Pan].Click -= PanViewClickEventHandler;
                 ViewportLayout_CMUWall.ActiveViewport.ToolBar.Buttons[(int)ButtonsList.ZoomFit].Click -= ZoomFitViewClickEventHandler;
+                ViewportLayout_CMUWall.ActiveViewport.ToolBar.Buttons[(int)ButtonsList.FrontEdgeView].Click -= FrontEdgeViewClickEventHandler;
+                ViewportLayout_CMUWall.ActiveViewport.ToolBar.Buttons[(int)ButtonsList.LeftEdgeView].Click -= LeftEdgeViewClickEventHandler;
+                ViewportLayout_CMUWall.ActiveViewport.ToolBar.Buttons[(int)ButtonsList.RightEdgeView].Click -= RightEdgeViewClickEventHandler;
+                ViewportLayout_CMUWall.ActiveViewport.ToolBar.Buttons[(int)ButtonsList.TopEdgeView].Click -= TopEdgeViewClickEventHandler;
+                ViewportLayout_CMUWall.ActiveViewport.ToolBar.Buttons[(int)ButtonsList.ToggleMasonryVisibility].Click -= ShowHideCMUClickEventHandler;
+                ViewportLayout_CMUWall.ActiveViewport.ToolBar.Buttons[(int)ButtonsList.ToggleGroutingVisibility].Click -= ShowHideGroutingClickEventHandler;
+                ViewportLayout_CMUWall.ActiveViewport.ToolBar.Buttons[(int)ButtonsList.ToggleJointsVisibility].Click -= ShowHideJointsClickEventHandler;
+                ViewportLayout_CMUWall.ActiveViewport.ToolBar.Buttons[(int)ButtonsList.ToggleCameraType].Click -= ToggleClickEventHandler;
 
                 //Add the event handlers
                 ViewportLayout_CMUWall.ActiveViewport.ToolBar.Buttons[(int)ButtonsList.HomeView].Click += HomeViewClickEventHandler;
