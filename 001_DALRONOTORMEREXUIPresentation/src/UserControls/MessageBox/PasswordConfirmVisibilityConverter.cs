@@ -16,8 +16,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.MessageBox
     {
         object IMultiValueConverter.Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
         {
-            // The second value must be a boxed bool; null or another type throws here.
-            return values[0] != null && (bool)values[1] == true ? Visibility.Visible : Visibility.Hidden;
+            // The second value counts only when it is a boxed true; null or another type gives Hidden.
+            return values[0] != null && values[1] is bool b && b ? Visibility.Visible : Visibility.Hidden;
         }
 
         object[] IMultiValueConverter.ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
