@@ -389,8 +389,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
                         lps_str_Horizontal.Visible = false;
                         viewportLayout_PIR.Invalidate();
                     }
-                    // The viewport is cleared only in Se2DImage. Each message adds these
-                    // dimensions and labels again on top of what is already there.
+                    // The viewport is cleared only in Se2DImage. Dimensions and labels already
+                    // in the viewport are not added again.
                     entities = new Entity[]
                     {
                     lps_sb_CIP_Horizontal,
@@ -406,8 +406,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
                     lps_str_Horizontal
                     };
 
-                    viewportLayout_PIR.ActiveViewport.Labels.Add(PIReinforcement_Diameter);
-                    viewportLayout_PIR.ActiveViewport.Labels.Add(CIPReinforcement_Diameter);
+                    if (!viewportLayout_PIR.ActiveViewport.Labels.Contains(PIReinforcement_Diameter)) viewportLayout_PIR.ActiveViewport.Labels.Add(PIReinforcement_Diameter);
+                    if (!viewportLayout_PIR.ActiveViewport.Labels.Contains(CIPReinforcement_Diameter)) viewportLayout_PIR.ActiveViewport.Labels.Add(CIPReinforcement_Diameter);
                 }
                 else if (_designpersistes == DesignPresets.StarterBars)
                 {
@@ -427,7 +427,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
                     ssb_ld_Vertical
                     };
 
-                    viewportLayout_PIR.ActiveViewport.Labels.Add(ssb_PIReinforcement_Diameter);
+                    if (!viewportLayout_PIR.ActiveViewport.Labels.Contains(ssb_PIReinforcement_Diameter)) viewportLayout_PIR.ActiveViewport.Labels.Add(ssb_PIReinforcement_Diameter);
                 }
                 else if (_designpersistes == DesignPresets.SpecialStructuralWall)
                 {
@@ -446,7 +446,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
                     ssw_ld_Vertical
                     };
 
-                    viewportLayout_PIR.ActiveViewport.Labels.Add(ssw_PIRReinforcement_Diameter);
+                    if (!viewportLayout_PIR.ActiveViewport.Labels.Contains(ssw_PIRReinforcement_Diameter)) viewportLayout_PIR.ActiveViewport.Labels.Add(ssw_PIRReinforcement_Diameter);
                 }
                 else if (_designpersistes == DesignPresets.ShearDowels)
                 {
@@ -466,7 +466,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
                     ssd_edge_Horizontal,
                     ssd_ld_Horizontal
                     };
-                    viewportLayout_PIR.ActiveViewport.Labels.Add(ssd_PIReinforcement_Diameter);
+                    if (!viewportLayout_PIR.ActiveViewport.Labels.Contains(ssd_PIReinforcement_Diameter)) viewportLayout_PIR.ActiveViewport.Labels.Add(ssd_PIReinforcement_Diameter);
 
                 }
                 else if (_designpersistes == DesignPresets.SpecialMomentFrame)
@@ -483,9 +483,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
                     spm_cb_PI_Horizontal,
                     spm_ld_Horizontal
                     };
-                    viewportLayout_PIR.ActiveViewport.Labels.Add(spm_PIRReinforcement_Diameter);
+                    if (!viewportLayout_PIR.ActiveViewport.Labels.Contains(spm_PIRReinforcement_Diameter)) viewportLayout_PIR.ActiveViewport.Labels.Add(spm_PIRReinforcement_Diameter);
                 }
-                viewportLayout_PIR.Entities.AddRange(entities);
+                viewportLayout_PIR.Entities.AddRange(entities.Distinct().Where(en => !viewportLayout_PIR.Entities.Contains(en)).ToArray());
+                // Regen shows the new text of the dimensions and labels already in the viewport.
+                viewportLayout_PIR.Entities.Regen();
+                viewportLayout_PIR.ActiveViewport.Labels.Regen();
                 viewportLayout_PIR.Invalidate();
                 // The token is unregistered before registering again, so repeated layout messages
                 // leave a single result handler.
@@ -555,8 +558,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
                     lps_cb_PI_AnchorPlate_Vertical,
                     lps_sb_PI_CIP_AnchorPlate_Vertical
                     };
-                    viewportLayout_PIR.ActiveViewport.Labels.Add(PIReinforcement_Diameter);
-                    viewportLayout_PIR.ActiveViewport.Labels.Add(CIPReinforcement_Diameter);
+                    if (!viewportLayout_PIR.ActiveViewport.Labels.Contains(PIReinforcement_Diameter)) viewportLayout_PIR.ActiveViewport.Labels.Add(PIReinforcement_Diameter);
+                    if (!viewportLayout_PIR.ActiveViewport.Labels.Contains(CIPReinforcement_Diameter)) viewportLayout_PIR.ActiveViewport.Labels.Add(CIPReinforcement_Diameter);
                 }
                 else if (_designpersistes == DesignPresets.StarterBars)
                 {
@@ -575,7 +578,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
                     ssb_c1_Vertical,
                     ssb_cb_PI_Vertical
                     };
-                    viewportLayout_PIR.ActiveViewport.Labels.Add(ssb_PIReinforcement_Diameter);
+                    if (!viewportLayout_PIR.ActiveViewport.Labels.Contains(ssb_PIReinforcement_Diameter)) viewportLayout_PIR.ActiveViewport.Labels.Add(ssb_PIReinforcement_Diameter);
                 }
                 else if (_designpersistes == DesignPresets.SpecialStructuralWall)
                 {
@@ -596,7 +599,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
                     ssw_h_Vertical,
                     ssw_c1_Vertical
                     };
-                    viewportLayout_PIR.ActiveViewport.Labels.Add(ssw_PIRReinforcement_Diameter);
+                    if (!viewportLayout_PIR.ActiveViewport.Labels.Contains(ssw_PIRReinforcement_Diameter)) viewportLayout_PIR.ActiveViewport.Labels.Add(ssw_PIRReinforcement_Diameter);
                 }
                 else if (_designpersistes == DesignPresets.ShearDowels)
                 {
@@ -617,7 +620,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
                     ssb_sb_PI_Y_Vertical,
                     ssd_edge_Horizontal
                    };
-                    viewportLayout_PIR.ActiveViewport.Labels.Add(ssd_PIReinforcement_Diameter);
+                    if (!viewportLayout_PIR.ActiveViewport.Labels.Contains(ssd_PIReinforcement_Diameter)) viewportLayout_PIR.ActiveViewport.Labels.Add(ssd_PIReinforcement_Diameter);
                 }
                 else if (_designpersistes == DesignPresets.SpecialMomentFrame)
                 {
@@ -636,11 +639,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
                     spm_sb_PI_Vertical,
                     spm_cb_PI_Horizontal
                     };
-                    viewportLayout_PIR.ActiveViewport.Labels.Add(spm_PIRReinforcement_Diameter);
+                    if (!viewportLayout_PIR.ActiveViewport.Labels.Contains(spm_PIRReinforcement_Diameter)) viewportLayout_PIR.ActiveViewport.Labels.Add(spm_PIRReinforcement_Diameter);
                 }
-                viewportLayout_PIR.Entities.AddRange(entities);
-                // The dimensions and labels are added back after their text is updated, and the
-                // view is then refitted to them.
+                viewportLayout_PIR.Entities.AddRange(entities.Distinct().Where(en => !viewportLayout_PIR.Entities.Contains(en)).ToArray());
+                // Regen shows the new text of the dimensions and labels already in the viewport.
+                viewportLayout_PIR.Entities.Regen();
+                viewportLayout_PIR.ActiveViewport.Labels.Regen();
+                // The view is refitted to the updated dimensions and labels.
                 viewportLayout_PIR.Invalidate();
                 LayoutZoomFit(120);
             }
@@ -845,7 +850,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
                 var textPos1 = new Point3D(65, 108, 0);
                 Font f1 = UtilityEx.GetFont(this.FontFamily, this.FontStyle, this.FontWeight, this.FontSize, 1f);
                 // Labels go into the viewport's label list, not the entity list. Each diagram
-                // method creates new ones, which the message handlers add again.
+                // method creates new ones; the message handlers add them only when missing.
                 CIPReinforcement_Diameter = new devDept.Eyeshot.Control.Labels.LeaderAndText(textPos1, "0", f1, System.Drawing.Color.Black, 0, 0);
 
                 // anchor plate
