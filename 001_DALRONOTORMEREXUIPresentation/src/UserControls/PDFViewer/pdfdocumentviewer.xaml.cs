@@ -22,12 +22,17 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.PDFViewer
         }
 
         /// <summary>
-        /// This overload skips the toolbar change, so the action removed above stays available. The
-        /// argument is ignored.
+        /// This overload removes the toolbar action above only when isSaveDisabled is true; otherwise
+        /// that action stays available.
         /// </summary>
         public PDFDocumentViewer(bool isSaveDisabled)
         {
             InitializeComponent();
+            if (isSaveDisabled)
+            {
+                var _ = pdfViewer.CommandProvider.Actions;
+                pdfViewer.CommandProvider.Actions.RemoveAt(3);
+            }
         }
 
         private void pdfViewer_DocumentLoaded(object sender, RoutedEventArgs e)
