@@ -77,7 +77,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 {
                     competitorResultObject.CompetitorDiameter = competitorCalculationResult.CMUWallBusinessObject.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors.NominalDiameter;
                 }
-                else if (competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorGroupId == 3 && (MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 20 || MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 36 || MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 37 || MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 38 || MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 72))
+                else if (competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorGroupId == 3 && (competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 20 || competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 36 || competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 37 || competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 38 || competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 72))
                 {
                     competitorResultObject.CompetitorDiameter = competitorCalculationResult.CMUWallBusinessObject.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForCastInPlaceBolt.NominalDiameter;
                 }
@@ -92,7 +92,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 {
                     competitorResultObject.CompetitorDiameter = competitorCalculationResult.CMUWallBusinessObject.SelectedAnchorSize.AnchorDiameter;
                 }
-                else if (competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorGroupId == 3 && MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID != 20 && MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID != 36 && MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID != 37 && MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID != 38 && MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID != 72)
+                else if (competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorGroupId == 3 && competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID != 20 && competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID != 36 && competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID != 37 && competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID != 38 && competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID != 72)
                 {
                     competitorResultObject.CompetitorDiameter = competitorCalculationResult.CMUWallBusinessObject.SelectedAnchorSize.AnchorDiameter;
                 }
