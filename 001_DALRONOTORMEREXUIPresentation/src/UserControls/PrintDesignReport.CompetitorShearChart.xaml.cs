@@ -32,7 +32,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 Series series1 = new Series();
                 // Both series use the same object but different members, so the chart shows our
                 // anchor and the competitor's anchor as two bars side by side.
-                series1.DataSource = CompetitorObject;
+                series1.DataSource = new List<CompetitorResultObject> { CompetitorObject };
                 series1.ArgumentDataMember = "AnchorName";
                 series1.LabelsVisibility = DevExpress.Utils.DefaultBoolean.False;
                 // Each series binds a single object, so it draws one bar whose argument is the
@@ -48,7 +48,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 Allseries.Add(series1);
 
                 Series series2 = new Series();
-                series2.DataSource = CompetitorObject;
+                series2.DataSource = new List<CompetitorResultObject> { CompetitorObject };
                 series2.ArgumentDataMember = "CompetitorAnchorName";
                 series2.LabelsVisibility = DevExpress.Utils.DefaultBoolean.False;
                 series2.ValueDataMembersSerializable = "CompetitorShearCapacity";
