@@ -75,7 +75,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 									});
 								}
 
-								competitorObject = AssignValuestoCompetitorObject(competitorCalculationResult);
+								competitorObject = competitorCalculationResult != null ? AssignValuestoCompetitorObject(competitorCalculationResult) : competitorObject;
 
 								double tensionUtil = 0;
 								double shearUtil = 0;
@@ -150,7 +150,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 									});
 								}
 
-								competitorObject = AssignValuestoCompetitorObject(competitorCalculationResult);
+								competitorObject = competitorCalculationResult != null ? AssignValuestoCompetitorObject(competitorCalculationResult) : competitorObject;
 
 								double tensionUtil = 0;
 								double shearUtil = 0;
@@ -205,7 +205,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 									}
 								}
 							}
-							Common.WarningsandRemarksforReport.WarningsandRemarksforCBP(competitorCalculationResult.RectangularSlabBusinessObject);
+							if (competitorCalculationResult != null)
+							{
+								Common.WarningsandRemarksforReport.WarningsandRemarksforCBP(competitorCalculationResult.RectangularSlabBusinessObject);
+							}
 						}
 						catch (Exception ex)
 						{
@@ -430,8 +433,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 					}
 
 					// The main report uses the same page selection rules as the competitor's
-					// detailed report. The variable pages is overwritten here, or appended to when
-					// only custom boxes are checked.
+					// detailed report. The variable pages is cleared and then rebuilt here.
+					pages = string.Empty;
 					if (ShortSummaryRadio.IsChecked.GetValueOrDefault())
 					{
 						pages = Globals.Default.SelectedDesignMethod.Value == 3 || Globals.Default.SelectedDesignMethod.Value == 38 ? "1-5" : "1-4";
@@ -510,7 +513,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 								{
 									reports.Add(designReportPath);
 
-									if (IncludeCompetitorReport)
+									if (IncludeCompetitorReport && competitorCalculationResult != null)
 									{
 										reports.Add(competitReportPath);
 										logger.DebugAsync("Competitor report is ready to Print");
