@@ -91,9 +91,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     ChkProjectdataandSummary.IsChecked = ChkGeometryandLoadinformation.IsChecked = ChkDetailedResults.IsChecked = ChkFEAAnalysis.IsChecked = true;
                     ChkProjectdataandSummary.IsEnabled = ChkGeometryandLoadinformation.IsEnabled = ChkDetailedResults.IsEnabled = false;
                     ChkFEAAnalysis.IsEnabled = false;
-                    // This test names Rectangular_Masonry_Wall, while the FEA checks in this
-                    // constructor name CMUWall; the two preset lists are not the same.
-                    if (Globals.Default.SelectedDesignPreset == DesignPresets.Rectangular_Concrete_Slab || Globals.Default.SelectedDesignPreset == DesignPresets.Rectangular_Masonry_Wall)
+                    // This test names the same presets as the FEA checks in this constructor:
+                    // the slab and CMUWall.
+                    if (Globals.Default.SelectedDesignPreset == DesignPresets.Rectangular_Concrete_Slab || Globals.Default.SelectedDesignPreset == DesignPresets.CMUWall)
                     {
 #pragma warning disable CS4014 // Because this call is not awaited, execution of the current method continues before the call is completed
                         logger.InfoAsync("Verified selected design preset is Rectangular-slab:");
