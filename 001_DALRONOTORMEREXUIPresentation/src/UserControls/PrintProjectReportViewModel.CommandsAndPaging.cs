@@ -131,7 +131,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         private void OnNextPageButtonClick()
         {
             Logger.DebugAsync("PrintProjectVM next page button clicked");
-            // No upper bound is applied here; the page is refreshed with whatever start results.
+            // Stays on the current page when it is already the last one.
+            if (start + itemCount >= totalItems)
+                return;
             start += itemCount;
             RefreshProjectListPage();
         }
@@ -142,9 +144,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         private void OnPreviousButtonClick()
         {
             Logger.DebugAsync("PrintProjectVM previous button clicked");
-            // No lower bound is applied here; start can go negative when this runs on the first
-            // page.
-            start = start - itemCount;
+            // Start is kept at zero or above when this runs on the first page.
+            start = Math.Max(0, start - itemCount);
             RefreshProjectListPage();
         }
 
