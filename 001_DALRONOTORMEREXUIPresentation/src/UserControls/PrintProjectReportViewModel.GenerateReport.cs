@@ -300,7 +300,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 								}
 
 								//compressing image data - selected anchor image
-								if (starterBarBusinessObj.SelectedAnchor.Image != null)
+								if (starterBarBusinessObj.SelectedAnchor != null && starterBarBusinessObj.SelectedAnchor.Image != null)
 								{
 									using (var ms = new MemoryStream(starterBarBusinessObj.SelectedAnchor.Image))
 									{
@@ -442,7 +442,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 								}
 
 								//compressing image data - selected anchor image
-								if (lapSpliceBusinessObject.SelectedAnchor.Image != null)
+								if (lapSpliceBusinessObject.SelectedAnchor != null && lapSpliceBusinessObject.SelectedAnchor.Image != null)
 								{
 									using (var ms = new MemoryStream(lapSpliceBusinessObject.SelectedAnchor.Image))
 									{
@@ -482,11 +482,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 								var isHavingErrorwarning = shearDowelsObj.PirResultMessage.HasErrorsAndWarnings;
 								var listErroWarning = shearDowelsObj.PirResultMessage.ErrorsAndWarnings;
 
-								// Only the flag is restored after this calculation. The error list
-								// keeps whatever the recalculation set.
+								// The saved flag and error list are restored after this
+								// calculation, so the report shows the saved messages.
 								ShearDowels.Instance.CalculateShearDowels();
 
 								shearDowelsObj.PirResultMessage.HasErrorsAndWarnings = isHavingErrorwarning;
+								shearDowelsObj.PirResultMessage.ErrorsAndWarnings = listErroWarning;
 
 								shearDowelsObj.PirResultMessage.DesignName = shearDowelsObj.DesignName;
 								shearDowelsObj.PirResultMessage.DesignDate = shearDowelsObj.DesignDate;
@@ -581,7 +582,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 								}
 
 								//compressing image data - selected anchor image
-								if (shearDowelsObj.SelectedAnchor.Image != null)
+								if (shearDowelsObj.SelectedAnchor != null && shearDowelsObj.SelectedAnchor.Image != null)
 								{
 									using (var ms = new MemoryStream(shearDowelsObj.SelectedAnchor.Image))
 									{
@@ -715,7 +716,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 								}
 
 								//compressing image data - selected anchor image
-								if (specialMomentFrameObj.SelectedAnchor.Image != null)
+								if (specialMomentFrameObj.SelectedAnchor != null && specialMomentFrameObj.SelectedAnchor.Image != null)
 								{
 									using (var ms = new MemoryStream(specialMomentFrameObj.SelectedAnchor.Image))
 									{
@@ -851,7 +852,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 								}
 
 								//Compressing image data - selected anchor image
-								if (specialStructuralWallObj.SelectedAnchor.Image != null)
+								if (specialStructuralWallObj.SelectedAnchor != null && specialStructuralWallObj.SelectedAnchor.Image != null)
 								{
 									using (var ms = new MemoryStream(specialStructuralWallObj.SelectedAnchor.Image))
 									{
@@ -1194,7 +1195,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 								}
 
 								//compressing image data - selected anchor image
-								if (soffitOfDeckMemberBusinessObject.SelectedAnchor.Image != null)
+								if (soffitOfDeckMemberBusinessObject.SelectedAnchor != null && soffitOfDeckMemberBusinessObject.SelectedAnchor.Image != null)
 								{
 									using (var ms = new MemoryStream(soffitOfDeckMemberBusinessObject.SelectedAnchor.Image))
 									{
@@ -1503,7 +1504,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 								}
 
 								//compressing image data - selected anchor image
-								if (baseMountedBusinessObject.SelectedAnchor.Image != null)
+								if (baseMountedBusinessObject.SelectedAnchor != null && baseMountedBusinessObject.SelectedAnchor.Image != null)
 								{
 									using (var ms = new MemoryStream(baseMountedBusinessObject.SelectedAnchor.Image))
 									{
@@ -1730,6 +1731,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 
 			//re-assigning Globals values as before invoking save project function
 			Globals.Default.CurrentDesignUnit = currentDesignUnit;
+			Globals.Default.ToCurrentDesignUnit = currentDesignUnit;
 			Globals.Default.BasePlateMesh = meshBase;
 
 			Globals.Default.IsEdgeCxPlusInfinity = isCxPlusInfinityEdge;
