@@ -47,11 +47,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                         // coordinates also end up at minus the plate thickness.
                         p[p.Count - 1].Z = -obj.BasePlateThickness;
                     }
-                double radius = obj.PlateAndAnchorData.Radius;
+                double radius = obj.PlateAndAnchorData != null ? obj.PlateAndAnchorData.Radius : 0;
                 Mesh BasePlate = null;
                 // A positive radius means a round plate and overrides the outline; the cylinder is
                 // moved down so it spans from minus the thickness to zero.
-                if (obj.PlateAndAnchorData.Radius > 0)
+                if (radius > 0)
                 {
                     BasePlate = Mesh.CreateCylinder(obj.PlateAndAnchorData.Radius, obj.BasePlateThickness, 40, Mesh.natureType.Smooth);
                     BasePlate.Translate(0, 0, -obj.BasePlateThickness);
