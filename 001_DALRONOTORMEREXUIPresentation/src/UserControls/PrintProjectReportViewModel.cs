@@ -295,7 +295,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     { "RequestTimeoutEror", LocalizedText.RequestTimeoutEror },
                     { "ValidateGridSizeMessageFor2DEditor", LocalizedText.ValidateGridSizeMessageFor2DEditor },
                     { "ShortTermLimitErrorMessage", LocalizedText.ShortTermLimitErrorMessage },
-                    { "LongTermLimitErrorMessage", LocalizedText.MasonryFixtureThicknessErrorMessage },
+                    { "LongTermLimitErrorMessage", LocalizedText.LongTermLimitErrorMessage },
                     { "PoissonsRatioErrorMessage", LocalizedText.PoissonsRatioErrorMessage },
                     { "EModulusErrorMessage", LocalizedText.EModulusErrorMessage },
                     { "BPThicknessErrorMessage", LocalizedText.BPThicknessErrorMessage },
