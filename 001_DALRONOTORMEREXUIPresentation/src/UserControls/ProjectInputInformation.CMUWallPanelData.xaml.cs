@@ -130,8 +130,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                         SafelySetProperty(() => dataContextInstallationCMUWall.nXSpacing = MasonryCMUWall.Instance._CMUWallBusinessObjectCopy.nXSpacing, "PopulateCMUWalldata");
                         SafelySetProperty(() => dataContextInstallationCMUWall.IsShellPattern = MasonryCMUWall.Instance._CMUWallBusinessObjectCopy.IsShellPattern, "PopulateCMUWalldata");
                         SafelySetProperty(() => dataContextInstallationCMUWall.IsExcludeCorners = MasonryCMUWall.Instance._CMUWallBusinessObjectCopy.IsExcludeCorners, "PopulateCMUWalldata");
-                        SafelySetProperty(() => dataContextInstallationCMUWall.IsMasonryCracking = MasonryCMUWall.Instance._CMUWallBusinessObject.IsMasonryCracking, "PopulateCMUWalldata");
-                        SafelySetProperty(() => dataContextInstallationCMUWall.IsMasonryGrouting = MasonryCMUWall.Instance._CMUWallBusinessObject.IsMasonryGrouting, "PopulateCMUWalldata");
+                        SafelySetProperty(() => dataContextInstallationCMUWall.IsMasonryCracking = MasonryCMUWall.Instance._CMUWallBusinessObjectCopy.IsMasonryCracking, "PopulateCMUWalldata");
+                        SafelySetProperty(() => dataContextInstallationCMUWall.IsMasonryGrouting = MasonryCMUWall.Instance._CMUWallBusinessObjectCopy.IsMasonryGrouting, "PopulateCMUWalldata");
                         if (dataContextInstallationCMUWall == null)
                         {
                             return;
