@@ -159,7 +159,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     dataContextActionsCMUWall!.LoadStateSelected = FindFirstOrDefault(dataContextActionsCMUWall.LoadStateOptions, t => t.Value == MasonryCMUWall.Instance._CMUWallBusinessObjectCopy.SelectedLoadState?.Value);
                 }, nameof(PopulateCMUWallLoadSection));
             }
-            if (MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedSeismicConditionN != null)
+            if (MasonryCMUWall.Instance._CMUWallBusinessObjectCopy.SelectedSeismicConditionN != null)
             {
                 SafelySetProperty(() =>
                 {
