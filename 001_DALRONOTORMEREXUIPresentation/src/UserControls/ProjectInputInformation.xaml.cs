@@ -531,9 +531,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                             RectangularSlab_BusinessLogic.Instance.CalculateRectangularSlab();
 
                             break;
-                        // Base mounted equipment has its own try/catch that swallows every
-                        // exception, so a failure here leaves the panels partly loaded. No message
-                        // is shown, and the day count below still runs.
+                        // Base mounted equipment has its own try/catch that passes every
+                        // exception on to the outer catch, which shows and logs it. The day count
+                        // below does not run after a failure.
                         case DesignPresets.BaseMountedEquipment:
                             try
                             {
@@ -677,6 +677,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                             }
                             catch (Exception)
                             {
+                                throw;
                             }
                             break;
                         // CMU loads all of its panels and data through
