@@ -704,10 +704,8 @@ public partial class ReportSummary : UserControl
 
             if (listLapSpliceReport != null && listLapSpliceReport.Count() > 0)
             {
-                // Closes the first tab whose caption is the localized report text, which may
-                // belong to another report type. If none matches, FirstOrDefault returns null and
-                // the outer catch shows the error dialog.
-                window.DocumentConatainer.Items.FirstOrDefault(p => p.TabCaption.ToString() == LocalizedText.Report).Closed = true;
+                // Closes the earlier lap-splice tab found above by its name.
+                listLapSpliceReport[0].Closed = true;
             }
 
             DocumentPanel document = new DocumentPanel();
