@@ -42,8 +42,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 
 		/// <summary>
 		/// Saves the current design to filepath, adds it to the recent-files list and queues a
-		/// design-usage record for analytics. Returns false only when the path check fails or an
-		/// exception is thrown before the analytics work is queued. The analytics step runs later
+		/// design-usage record for analytics. Returns false when the path check or the file write
+		/// fails, or an exception is thrown before the analytics work is queued. The analytics step runs later
 		/// on the dispatcher, so a true result does not mean the record was sent or stored.
 		/// </summary>
 		public Boolean FileSaveCore(string filepath, bool isSaveAs = false, bool isLangChange = false)
@@ -76,8 +76,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 					return false;
 				}
 
-				// The view model writes the file. A false result shows the no-permission message,
-				// but analytics is still queued below.
+				// The view model writes the file. A false result shows the no-permission message
+				// and ends the save before analytics is queued.
 				if (_viewModel.FileSave(filepath, isSaveAs, _IsFileNamed, Globals.Default.SaveTriggerType))
 				{
 					// On an ordinary save the path goes into the recent list as a "Project" entry,
@@ -89,16 +89,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 						TORMEREXMenuBarFilePath(new TORMEREXMenuBarFilePath() { FilePath = filepath });
 						Globals.Default.FilePathName = filepath;
 					}
-					else
-					{
-						UserControls.MessageBox.WPFMessageBox.Show(LocalizedText.ZalleVo,
-							LocalizedText.FileSaveErrorMessage, UserControls.MessageBox.WPFMessageBoxButtons.OK, UserControls.MessageBox.WPFMessageBoxImage.Alert);
-					}
 				}
 				else
 				{
 					UserControls.MessageBox.WPFMessageBox.Show(LocalizedText.ZalleVo,
 						LocalizedText.FileSaveNoPermissionErrorMessage, UserControls.MessageBox.WPFMessageBoxButtons.OK, UserControls.MessageBox.WPFMessageBoxImage.Alert);
+					return false;
 				}
 
 				// The analytics work is queued on the UI dispatcher at Normal priority, so it runs
