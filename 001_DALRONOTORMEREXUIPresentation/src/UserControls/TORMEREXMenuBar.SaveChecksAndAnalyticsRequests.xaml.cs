@@ -148,6 +148,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
             {
                 return true;
             }
+            catch (UnauthorizedAccessException)
+            {
+                return false;
+            }
         }
 
         /// <summary>
