@@ -215,11 +215,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 var thisWindow = Application.Current.Windows[0] as MainWindow;
                 var windowsForCustomAnchor = ((LayoutGroup)thisWindow.DocumentConatainer).Items.Where(x => x.Name == "CustomAnchor").ToList();
                 // When a CustomAnchor panel already exists it is only activated, and the given
-                // object and file are not loaded into it; the lookup here uses the tab caption,
-                // while the panel is created with the file name as caption.
+                // object and file are not loaded into it; the panel is found by its Name, since
+                // its caption is the file name.
                 if (windowsForCustomAnchor.Count > 0)
                 {
-                    ((LayoutGroup)thisWindow.DocumentConatainer).Items.FirstOrDefault(p => p.TabCaption.ToString() == "CustomAnchor").IsActive = true;
+                    windowsForCustomAnchor[0].IsActive = true;
                 }
                 else
                 {
