@@ -572,9 +572,9 @@ public partial class TORMEREXMenuBar
             Globals.Default.ErrorList3D = null;
             Globals.Default.IsNewOrSavedDesignLoad = true;
 
-            // The dirty check runs before the open dialog appears. Cancelling the save prompt
-            // aborts the open, and answering Yes or No continues to the dialog.
-            if (DirtyDataValidation(out _)) return false;
+            // The dirty check runs before the open dialog appears. Cancelling the save prompt,
+            // or a Yes whose save does not complete, aborts the open; otherwise it continues to the dialog.
+            if (DirtyDataValidation(out bool isFileSaved) || !isFileSaved) return false;
 
             Microsoft.Win32.OpenFileDialog openFileDlg = new Microsoft.Win32.OpenFileDialog();
             openFileDlg.InitialDirectory = Path.Combine(Globals.Default.AppSettingsFolderPath, "TORMEREX");
