@@ -458,8 +458,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 {
                     // A stored state matches either the English name or the state code,
                     // case-insensitively. A profile holding "CA" still selects the state whose
-                    // code is "CA". A null ProfileInfo.State throws here.
-                    var stateIndex = States.FirstOrDefault(t => t.EngName.Trim().ToUpper() == ProfileInfo.State.Trim().ToUpper() || t.StateCode.Trim().ToUpper() == ProfileInfo.State.Trim().ToUpper());
+                    // code is "CA". A null ProfileInfo.State matches no state.
+                    var stateIndex = States.FirstOrDefault(t => t.EngName.Trim().ToUpper() == ProfileInfo.State?.Trim().ToUpper() || t.StateCode.Trim().ToUpper() == ProfileInfo.State?.Trim().ToUpper());
                     if (stateIndex != null)
                     {
                         IndexState = States.IndexOf(stateIndex);
@@ -1248,6 +1248,17 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                                     Logger.ErrorAsync("UpdateUserInfo - failed due to No Internet Connection");
                                 }
                             }
+                            else
+                            {
+                                if (isLangChange)
+                                {
+                                    ErrorMessage = LocalizationMessages.LoadSelectedLocalizedErrorMessages(cult, "ProfileUpdate");
+                                }
+                                else
+                                {
+                                    ErrorMessage = LocalizedText.ProfileUpdate;
+                                }
+                            }
                         }
                         else if (res.StatusCode == System.Net.HttpStatusCode.BadRequest)
                         {
@@ -1461,7 +1472,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 }
 
                 // The buttons are restored on the worker thread. If an exception reaches the catch
-                // below, they stay hidden.
+                // below, it restores them.
                 if (_cancelBtnVisibility != true)
                 {
                     _cancelBtnVisibility = true;
@@ -1480,9 +1491,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
             }
             catch (Exception ex)
             {
-                // Exceptions are only logged, so the user gets no error text. The busy indicator
+                // Exceptions are logged and shown as the generic update error. The busy indicator
                 // is still cleared by OnSaveProfileCompleted, which always runs.
                 applicationLogger.ErrorAsync("Error while updating user profile: ErrorMessage: " + ex.Message + " Stack Trace: " + ex.StackTrace, ex);
+                ErrorMessage = LocalizedText.ProfileUpdate;
+                CancelBtnVisibility = true;
+                DeleteBtnVisibility = true;
+                SaveBtnVisibilityFlag = true;
             }
         }
 
