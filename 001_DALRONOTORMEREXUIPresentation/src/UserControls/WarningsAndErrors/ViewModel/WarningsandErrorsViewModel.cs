@@ -622,6 +622,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.WarningsAndErrors.ViewMod
                                 break;
                         }
                         #endregion
+                        warnings.Value = errors;
                         _errorsAndWarnings.Add(new Warnings { Number = ++number, Value = errors, Key = warnings.Key });
                         #endregion
                     }
@@ -648,9 +649,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.WarningsAndErrors.ViewMod
                         {
                             _randomerrormessages.Value = convertParamsToLocalizedKeys(_randomerrormessages.Key);
                         }
-                        // This branch reads Count without a null check, unlike the branch below.
-                        // Zero or more than four parameters leave the text unformatted.
-                        switch (_randomerrormessages.Errorparamters.Count)
+                        // A missing parameter list, zero or more than four parameters leave the
+                        // text unformatted.
+                        switch (_randomerrormessages.Errorparamters?.Count)
                         {
                             case 1:
 
