@@ -476,7 +476,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2DModelling.Base_Plate_L
                                 this.Invalidate();
                                 ShowError(LocalizedText.InsertCordinates);
                                 // Remove the bottom and add and move one
-                                m_listFinalPoints.RemoveAt(m_listFinalPoints.Count - 2);
+                                AddFinalNode(GetNodeFromFinalList(0), true);
                                 //Remove temporary region
                                 RemoveEntity(region);
                                 this.Invalidate();
@@ -736,7 +736,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2DModelling.Base_Plate_L
                     // The profile is placed at the plate centroid plus the user offsets, then
                     // rotated about the plate centroid by dBeamOffsetAngle degrees.
                     beamRegion.Translate(ptPlateCentroid.X + dBeamXOffset, ptPlateCentroid.Y + dBeamYOffset, 0.06 * ScaleFactor);
-                    beamRegion.Rotate(((Math.PI / 180) * dBeamOffsetAngle), devDept.Geometry.Vector3D.AxisZ, ptPlateCentroidEx);
+                    beamRegion.Rotate(((Math.PI / 180) * dBeamOffsetAngle), devDept.Geometry.Vector3D.AxisZ, ptPlateCentroid);
                 }
 
                 GetCentroidOfBeamProfile();
@@ -2434,9 +2434,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2DModelling.Base_Plate_L
                 else
                 {
                     ShowError(LocalizedText.InsertCordinates);
-                    // Undoes the tentative insert made while validating. The entry before the
-                    // closing copy is the new node.
-                    m_listFinalPoints.RemoveAt(m_listFinalPoints.Count - 2);
+                    // Validation has already undone the tentative insert and dropped the closing
+                    // copy, so only the closing copy of node 1 is restored here.
+                    AddFinalNode(GetNodeFromFinalList(0), true);
                     return false;
                 }
             }
