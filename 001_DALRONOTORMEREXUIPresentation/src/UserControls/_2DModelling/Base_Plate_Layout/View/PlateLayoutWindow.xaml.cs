@@ -485,12 +485,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2DModelling.Base_Plate_L
             try
             {
                 NodeDataGrid.ItemsSource = m_listNodeData;
-                // The grid's PreviewKeyDown gets both the cell key filter and the shortcut
-                // handler. The filter is attached first, so it runs first.
+                // Shortcuts come from the control's own PreviewKeyDown, which tunnels before the
+                // grid's, so the grid gets only the cell key filter.
                 NodeDataGrid.CellEditEnding += NodeDataGrid_RowEdit;
                 NodeDataGrid.PreviewKeyDown += NodeDataGrid_KeyDown;
                 NodeDataGrid.BeginningEdit += NodeDataGrid_BeginEdit;
-                NodeDataGrid.PreviewKeyDown += OnKeyPress;
                 MakeNumbcolReadOnly();
 
             }
@@ -1561,6 +1560,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2DModelling.Base_Plate_L
                 AddHeaderCell(table, "Y");
                 foreach (NodeData nodeData in m_listNodeData)
                 {
+                    if (nodeData == null || string.IsNullOrEmpty(nodeData.No) || string.IsNullOrEmpty(nodeData.X) || string.IsNullOrEmpty(nodeData.Y) || nodeData.X == LocalizedText.AddNode || nodeData.Y == LocalizedText.AddNode)
+                    {
+                        continue;
+                    }
                     // One row is written per collection item, in grid order, with the No., X and Y
                     // strings.
                     table.AddCell(nodeData.No.ToString());
@@ -2100,10 +2103,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2DModelling.Base_Plate_L
                 //set values modified in plate layout back to globals
                 plate_Viewport.GetPlateData(ref Globals.Default.PlateAndAnchorData);
 
-                // The window hosting this control is closed before the hole layout dialog opens
-                // modally over the main window.
+                // A separate window hosting this control is closed before the hole layout dialog
+                // opens modally over the main window.
                 var window = Window.GetWindow(this);
-                if (window != null)
+                if (window != null && window != System.Windows.Application.Current.MainWindow)
                 {
                     window.Close();
                 }
