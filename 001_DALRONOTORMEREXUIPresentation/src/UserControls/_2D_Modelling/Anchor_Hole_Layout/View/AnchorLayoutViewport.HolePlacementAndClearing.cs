@@ -66,10 +66,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
 				double dIN = (this.nAnchorHoleSize - this.nAnchorHoleInerDia);
 				// From here inputPoint no longer refers to the caller's point. It holds the centre
 				// of that cut circle, offset half the doubled hole size, that is one hole size,
-				// along X. The preview plate check further down tests this shifted point, not the
-				// original origin.
+				// along the slot axis, X or Y. The preview plate check further down tests this
+				// shifted point, not the original origin.
 				inputPoint = null;
-				inputPoint = new AnchorPoint(visibleSlottedHoleOrigin.X + (AnchorHoleDia / 2), visibleSlottedHoleOrigin.Y, 0, false, false);
+				inputPoint = bAddSlottedAnchorAlongX
+					? new AnchorPoint(visibleSlottedHoleOrigin.X + (AnchorHoleDia / 2), visibleSlottedHoleOrigin.Y, 0, false, false)
+					: new AnchorPoint(visibleSlottedHoleOrigin.X, visibleSlottedHoleOrigin.Y + (AnchorHoleDia / 2), 0, false, false);
 				var regCenter = new Circle(inputPoint, dIN);
 				regIntersection = new Region(new List<ICurve> { regCenter });
 				// Only the first region returned by the difference is kept. If the subtraction
