@@ -118,17 +118,20 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
                 // The entered size is halved with integer division, so the stored value is a
                 // half-size measured from the centre; an odd entry such as 301 becomes 150. A
                 // non-numeric string throws FormatException, which the general catch below logs.
+                int nPrevAnchorPlateSize = m_nAnchorPlateSize;
                 m_nAnchorPlateSize = (int.Parse(strNewDim)) / 2;
                 // The anchor plate must stay at least 10 units smaller than the base plate
-                // half-size; otherwise the change is rejected and nothing is redrawn, although
-                // m_nAnchorPlateSize has already been overwritten.
+                // half-size; otherwise the change is rejected, nothing is redrawn and the
+                // previous m_nAnchorPlateSize is put back.
                 if (m_nBasePlateSize - m_nAnchorPlateSize < 10)
                 {
+                    m_nAnchorPlateSize = nPrevAnchorPlateSize;
                     ShowError(LocalizedText.EditAnchorPlate);
                     return;
                 }
                 if (!IsValidAnchorPlateSize())
                 {
+                    m_nAnchorPlateSize = nPrevAnchorPlateSize;
                     ShowError(LocalizedText.HoleAnchorPlate);
                     return;
                 }
@@ -388,6 +391,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
                 {
                     if (bShow)
                     {
+                        m_listAnchorDimsAlongX.ForEach(d => RemoveEntity(d));
+                        m_listAnchorDimsAlongY.ForEach(d => RemoveEntity(d));
                         m_listAnchorDimsAlongX.Clear();
                         m_listAnchorDimsAlongY.Clear();
 
@@ -399,10 +404,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
                             ptLocn = new AnchorPoint(m_nBasePlateSize + m_nDimLineOffsete, m_nBasePlateSize + m_nDimLineOffsete, 0.0);
 
                             ptFirstAnchor = listFirstRowPoints[nCount];
-                            // The pre-increment means each pass consumes two first-row points, so
-                            // a dimension spans points 0-1, then 2-3, and so on; with five points
-                            // the fifth is never dimensioned (pairs 0-1 and 2-3 only).
-                            ptLastAnchor = listFirstRowPoints[++nCount];
+                            // Each pass spans a point and its neighbour, so a dimension covers
+                            // points 0-1, then 1-2, and so on across every column gap.
+                            ptLastAnchor = listFirstRowPoints[nCount + 1];
 
                             tempDimHorizontal = new MatrixDimHorizontal(plane, ptFirstAnchor, ptLastAnchor, ptLocn, nDimTextSize);
                             // Placed 25 units inside the anchor plate half-size so the dimension
@@ -440,9 +444,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
                             //Evaluate the anchor last column point to show as vertical dimensions on view port
                             ptLocn = new AnchorPoint(m_nBasePlateSize + m_nDimLineOffsete, m_nBasePlateSize + m_nDimLineOffsete, 0.0);
                             ptFirstAnchor = listLastColPoints[nCount];
-                            // As with the first-row loop, points are paired without overlap, so an
-                            // odd count leaves the last column point without a vertical dimension.
-                            ptLastAnchor = listLastColPoints[++nCount];
+                            // As with the first-row loop, each point is paired with its neighbour,
+                            // so every row gap gets a vertical dimension.
+                            ptLastAnchor = listLastColPoints[nCount + 1];
 
                             MatrixDimVertical tempDimVertical = new MatrixDimVertical(plane, ptFirstAnchor, ptLastAnchor, ptLocn, nDimTextSize);
                             tempDimVertical.ExtLine1 = new AnchorPoint(ptLastAnchor.X, ptLastAnchor.Y, 0.1);
