@@ -417,8 +417,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
                 bool bAnchorOutsidePlate = false;
 
                 // The live list is overwritten with copies of the pre-move points. If validation
-                // fails further down, the method returns false with the list already in this
-                // restored state, and the layout is not redrawn.
+                // fails further down, the method puts back the points it held on entry, returns
+                // false, and the layout is not redrawn.
+                List<AnchorPoint> listAnchorPointsOnEntry = new List<AnchorPoint>(m_listAnchorPoints);
                 m_listAnchorPoints.Clear();
 
                 foreach (AnchorPoint point in m_listAnchorPointsBeforeTranslation)
@@ -439,6 +440,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
                     {                                              
                         // One invalid anchor rejects the whole move, and no other anchor in the
                         // group is shifted.
+                        m_listAnchorPoints.Clear();
+                        m_listAnchorPoints.AddRange(listAnchorPointsOnEntry);
                         return false;
                     }
                     if (m_AnchorPlate == null)
@@ -571,6 +574,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
             try
             {
                               
+                // Remove the displayed lines before they are dropped from the list
+                if (!bShowLines && m_listAnchorLines != null)
+                {
+                    for (int i = 0; i < m_listAnchorLines.Count; i++)
+                        RemoveEntity(m_listAnchorLines[i]);
+                }
+
                 // Clear old erstwhile dimension lines
                 m_listAnchorLines?.Clear();
 
