@@ -352,6 +352,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
                             dRightX += nXSpacing;
                         }
                         anchor = new AnchorPoint(dRightX, dTopY, 0);
+                        int nCountBefore = listAnchors.Count;
                         if (bIsRectangularPattern & bIsRectangularNoCornerPattern)
                         {
                             if (((i != 0 || k != 0) && (i != 0 || k != nNumOfCols - 1) && (i != nNumOfRows - 1 || k != 0) && (i != nNumOfRows - 1 || k != nNumOfCols - 1)) && ((k <= 0) || (k >= nNumOfCols - 1 || i <= 0 || i >= nNumOfRows - 1)))
@@ -428,21 +429,25 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
                                 return false;
                             }
                         }
-                        if (k == 0)
+                        if (listAnchors.Count > nCountBefore)
                         {
-                            listFirstRowPoints.Add(anchor);
-                        }
-                        if (k == nNumOfCols - 1)
-                        {
-                            listLastRowPoints.Add(anchor);
-                        }
-                        if (i == 0)
-                        {
-                            listFirstColPoints.Add(anchor);
-                        }
-                        if (i == nNumOfRows - 1)
-                        {
-                            listLastColPoints.Add(anchor);
+                            anchor = listAnchors[listAnchors.Count - 1];
+                            if (k == 0)
+                            {
+                                listFirstRowPoints.Add(anchor);
+                            }
+                            if (k == nNumOfCols - 1)
+                            {
+                                listLastRowPoints.Add(anchor);
+                            }
+                            if (i == 0)
+                            {
+                                listFirstColPoints.Add(anchor);
+                            }
+                            if (i == nNumOfRows - 1)
+                            {
+                                listLastColPoints.Add(anchor);
+                            }
                         }
                     }
                     // X is reset to the left edge before the next row.
