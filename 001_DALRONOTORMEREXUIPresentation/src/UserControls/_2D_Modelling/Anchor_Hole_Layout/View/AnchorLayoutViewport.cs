@@ -48,8 +48,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
                 // data is not reloaded into the same instance.
                 if (m_bWndInitialized)
                         return;
-                // The grid step takes nGridpointsDist as it stands at this point; the saved grid
-                // size is read into nGridpointsDist further down.
+                // The grid step starts from the default nGridpointsDist; a saved grid size read
+                // further down replaces it.
                 this.ActiveViewport.Grid.Step = nGridpointsDist;
 
                 if (Globals.Default.PlateAndAnchorData.holeData != null)
@@ -63,6 +63,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
                         nGridpointsDist = BaseMounted.Instance._baseMountedBusinessObject.PlateAndAnchorData.holeData.bGridSize;
                     else
                         nGridpointsDist = RectangularSlab.Instance._rectangularSlabBusinessObject.PlateAndAnchorData.holeData.bGridSize;
+                    this.ActiveViewport.Grid.Step = nGridpointsDist;
 
 
                     if (Globals.Default.PlateAndAnchorData.holeData.listAnchorPoints != null)
