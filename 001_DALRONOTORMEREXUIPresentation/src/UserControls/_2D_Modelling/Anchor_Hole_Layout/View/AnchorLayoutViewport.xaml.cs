@@ -227,8 +227,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
                     m_nAnchorPlateSize = Convert.ToInt32(10 * ScaleFactor); // 10mm along X and Y directions
                     m_nBasePlateSize = Convert.ToInt32(10 * ScaleFactor);
                     m_nDimLineOffsete = Convert.ToInt32(2 * ScaleFactor); // 2mm offset along X and Y axes to avoid overlapping issues of XY to original x,y offsets dims
-                    nDimTextSize = Convert.ToInt32(0.7 * ScaleFactor);
-                    nDimArrowHeadSize = Convert.ToInt32(0.5 * ScaleFactor);
+                    nDimTextSize = 0.7 * ScaleFactor;
+                    nDimArrowHeadSize = 0.5 * ScaleFactor;
                     nHoleBordersize = 3;
                     nNodeTextSize = 0.3 * ScaleFactor;
                 }
