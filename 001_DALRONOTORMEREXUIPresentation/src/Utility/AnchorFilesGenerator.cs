@@ -536,7 +536,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
         }
 
         /// <summary>
-        /// Builds the SODM cache for one base material. The query inputs come from Globals.Default,
+        /// Builds the SODM cache for one base material. The design method comes from Globals.Default,
         /// so callers must set that state before calling this method.
         /// </summary>
         public static bool GenerateSODMAnchors(int baseMaterial, Cultures language)
@@ -554,11 +554,9 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                 // content is not reflected in the name.
                 string filePath = Path.Combine(Path.GetTempPath(), "AnchorsData_Temp", "SODMAnchors_" + baseMaterial.ToString() + '_' + language.ToString() + ".xml");
 
-                // The repository query reads the base material, design method and culture from
-                // Globals.Default, not from the baseMaterial and language arguments. Those
-                // arguments only shape the file name, so the file content follows whatever the
-                // global state holds when this runs.
-                var mechanicalAnchorsSource = _anchorRepository.GetMechanicalAnchorsForSODM(Shared.AnchorTypes.Mechanical, Globals.Default.BaseMaterialId, Globals.Default.SelectedDesignMethod.Value, Globals.Default.CurrentCulture);
+                // The repository query takes the base material and culture from the baseMaterial
+                // and language arguments, and the design method from Globals.Default.
+                var mechanicalAnchorsSource = _anchorRepository.GetMechanicalAnchorsForSODM(Shared.AnchorTypes.Mechanical, baseMaterial, Globals.Default.SelectedDesignMethod.Value, language);
 
                 if (mechanicalAnchorsSource != null)
                 {
@@ -589,11 +587,11 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                             AnchorStatusName = item.AnchorStatusName
                         }));
                 }
-                // This query is also driven by Globals.Default.BaseMaterialId and CurrentCulture
-                // rather than the arguments, and it passes AnchorTypes.Mechanical as the anchor
+                // This query is also driven by the baseMaterial and language arguments, and it
+                // passes AnchorTypes.Mechanical as the anchor
                 // type. Any change to the type passed here changes which rows land in the
                 // cast-in-place part of the SODM file.
-                var castInPlaceAnchorsSource = _anchorRepository.GetCastInPlaceAnchorsForSODM(Shared.AnchorTypes.Mechanical, Globals.Default.BaseMaterialId, Globals.Default.CurrentCulture);
+                var castInPlaceAnchorsSource = _anchorRepository.GetCastInPlaceAnchorsForSODM(Shared.AnchorTypes.Mechanical, baseMaterial, language);
 
                 if (castInPlaceAnchorsSource != null)
                 {
