@@ -76,7 +76,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
             {
                 var text = (string)e.DataObject.GetData(typeof(string));
 
-                if (!this.IsValidInput(this.GetText(text)))
+                if (!this.IsValidInput(this.GetText(text), this.AssociatedObject.Uid))
                 {
                     System.Media.SystemSounds.Beep.Play();
                     e.CancelCommand();
@@ -176,7 +176,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
 
 
         /// <summary>
-        /// buttonType is empty for paste and key paths, so in Centroid mode those skip every range
+        /// buttonType is empty for key paths, so in Centroid mode those skip every range
         /// check and return true.
         /// </summary>
         private bool IsValidInput(string input, string buttonType = "")
@@ -215,7 +215,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                 }
                                 if (!string.IsNullOrEmpty(posInput))
                                 {
-                                    if (Convert.ToDouble(posInput) >= ((BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.EquipmentLength / 2)))
+                                    if (!double.TryParse(posInput, out double value) || value >= ((BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.EquipmentLength / 2)))
                                     {
                                         System.Media.SystemSounds.Beep.Play();
                                         return false;
@@ -233,7 +233,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                 }
                                 if (input.Trim().Length >= 1)
                                 {
-                                    if (Convert.ToDouble(input.Trim()) >= ((BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.EquipmentLength / 2)))
+                                    if (!double.TryParse(input.Trim(), out double value) || value >= ((BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.EquipmentLength / 2)))
                                     {
                                         System.Media.SystemSounds.Beep.Play();
                                         return false;
@@ -255,7 +255,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                 }
                                 if (!string.IsNullOrEmpty(posInput))
                                 {
-                                    if (Convert.ToDouble(posInput) >= ((BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.EquipmentDiameter / 2)))
+                                    if (!double.TryParse(posInput, out double value) || value >= ((BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.EquipmentDiameter / 2)))
                                     {
                                         System.Media.SystemSounds.Beep.Play();
                                         return false;
@@ -273,7 +273,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                 }
                                 if (input.Trim().Length >= 1)
                                 {
-                                    if (Convert.ToDouble(input) >= ((BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.EquipmentDiameter / 2)))
+                                    if (!double.TryParse(input, out double value) || value >= ((BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.EquipmentDiameter / 2)))
                                     {
                                         System.Media.SystemSounds.Beep.Play();
                                         return false;
@@ -299,7 +299,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                 }
                                 if (!string.IsNullOrEmpty(posInput))
                                 {
-                                    if (Convert.ToDouble(posInput) >= ((BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.EquipmentWidth / 2)))
+                                    if (!double.TryParse(posInput, out double value) || value >= ((BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.EquipmentWidth / 2)))
                                     {
                                         System.Media.SystemSounds.Beep.Play();
                                         return false;
@@ -317,7 +317,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                 }
                                 if (input.Trim().Length >= 1)
                                 {
-                                    if (Convert.ToDouble(input) >= ((BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.EquipmentWidth / 2)))
+                                    if (!double.TryParse(input, out double value) || value >= ((BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.EquipmentWidth / 2)))
                                     {
                                         System.Media.SystemSounds.Beep.Play();
                                         return false;
@@ -339,7 +339,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                 }
                                 if (!string.IsNullOrEmpty(posInput))
                                 {
-                                    if (Convert.ToDouble(posInput) >= ((BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.EquipmentDiameter / 2)))
+                                    if (!double.TryParse(posInput, out double value) || value >= ((BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.EquipmentDiameter / 2)))
                                     {
                                         System.Media.SystemSounds.Beep.Play();
                                         return false;
@@ -357,7 +357,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                 }
                                 if (input.Trim().Length >= 1)
                                 {
-                                    if (Convert.ToDouble(input) >= ((BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.EquipmentDiameter / 2)))
+                                    if (!double.TryParse(input, out double value) || value >= ((BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.EquipmentDiameter / 2)))
                                     {
                                         System.Media.SystemSounds.Beep.Play();
                                         return false;
@@ -382,7 +382,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                             // The height offset must be non-negative and strictly below the full
                             // height, not half of it. With height 30, 29.9 passes and 30 is
                             // rejected.
-                            if (input.Contains("-") || (input.Trim().Length >= 1 && Convert.ToDouble(input.Trim()) >= ((BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.EquipmentHeight))))
+                            if (input.Contains("-") || (input.Trim().Length >= 1 && (!double.TryParse(input.Trim(), out double value) || value >= ((BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.EquipmentHeight)))))
                             {
                                 System.Media.SystemSounds.Beep.Play();
                                 return false;
@@ -391,12 +391,11 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                     }
                     return true;
                 #endregion
-                // A minus sign is refused unless JustPositivDecimalInput is true, which is the
-                // reverse of what the property name suggests.
+                // A minus sign is refused when JustPositivDecimalInput is true.
                 case CentroidButtonEditTextBoxInputMode.NegativeInput:
                     if (input.Contains("-"))
                     {
-                        if (!this.JustPositivDecimalInput)
+                        if (this.JustPositivDecimalInput)
                         {
                             return false;
                         }
