@@ -117,6 +117,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                     m_circPatternData.nRadius = 0;
                     m_circPatternData.dEccentricityInX = 0;
                     m_circPatternData.dEccentricityInY = 0;
+                    m_stAnchorData.dEccentrictyX = PopupWindow.dEccentrictyX;
+                    m_stAnchorData.dEccentrictyY = PopupWindow.dEccentrictyY;
                     UpdateOffsetDataGrid(m_stAnchorData.dEccentrictyX, m_stAnchorData.dEccentrictyY);
                 }
                 // This log entry is written even when no pattern was generated, in which case it
