@@ -69,14 +69,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                     {
                         if (!string.IsNullOrEmpty(_shortTerm))
                         {
-                            // Only the stored value is trimmed here; when the field is still empty
-                            // the incoming text is kept as given, so the first value assigned
-                            // keeps any trailing degree sign or F.
+                            // The incoming text is trimmed of any trailing degree sign or F
+                            // before it is stored, also for the first value assigned.
                             value = value.TrimEnd('°', 'F');                            
                             _shortTerm = value;
                         }
                         else
                         {
+                            value = value?.TrimEnd('°', 'F');
                             _shortTerm = value;                            
                         }
                         // Mark as changed when the value is updated
@@ -147,10 +147,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                         {
                             var insert = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedInsertSize.InsertSizeAdditionalPropertiesForAdhesiveAnchors[0];
                             var response = CommonValidations.ValidateShortTerm(value, insert, "ShortTermLimitErrorMessage").Result;
-                            // This result replaces the basic temperature errors stored under the
-                            // same key a few lines above, so only the limit check stays visible
-                            // for this property.
-                            _PropertyErrors["ShortTerm"] = response.ErrorMessages;
+                            // This result is stored only when the basic temperature check stored
+                            // under the same key a few lines above found no errors.
+                            _PropertyErrors["ShortTerm"] = responseTemperature.Result.ErrorMessages?.Count > 0 ? responseTemperature.Result.ErrorMessages : response.ErrorMessages;
                             ErrorsChanged(this, new DataErrorsChangedEventArgs("ShortTerm"));
                             Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(response.Key, response.Errorparamters, response.Value));
 
@@ -160,7 +159,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                             // Without an adhesive insert the limit check still runs, with a null
                             // insert.
                             var response = CommonValidations.ValidateShortTerm(value,null, "ShortTermLimitErrorMessage").Result;
-                            _PropertyErrors["ShortTerm"] = response.ErrorMessages;
+                            _PropertyErrors["ShortTerm"] = responseTemperature.Result.ErrorMessages?.Count > 0 ? responseTemperature.Result.ErrorMessages : response.ErrorMessages;
                             ErrorsChanged(this, new DataErrorsChangedEventArgs("ShortTerm"));
                             Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(response.Key, response.Errorparamters, response.Value));
                         }
@@ -324,9 +323,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                         {
                             var insert = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedInsertSize.InsertSizeAdditionalPropertiesForAdhesiveAnchors[0];
                             var response = CommonValidations.ValidateLongTerm(value, insert, "LongTermLimitErrorMessage").Result;
-                            // This replaces the basic temperature errors stored under the same key
-                            // above.
-                            _PropertyErrors["LongTerm"] = response.ErrorMessages;
+                            // This is stored only when the basic temperature check stored under
+                            // the same key above found no errors.
+                            _PropertyErrors["LongTerm"] = responseTemperature.Result.ErrorMessages?.Count > 0 ? responseTemperature.Result.ErrorMessages : response.ErrorMessages;
                             ErrorsChanged(this, new DataErrorsChangedEventArgs("LongTerm"));
                             Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(response.Key, response.Errorparamters, response.Value));
 
@@ -334,7 +333,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                         else
                         {
                             var response = CommonValidations.ValidateLongTerm(value, null, "LongTermLimitErrorMessage").Result;
-                            _PropertyErrors["LongTerm"] = response.ErrorMessages;
+                            _PropertyErrors["LongTerm"] = responseTemperature.Result.ErrorMessages?.Count > 0 ? responseTemperature.Result.ErrorMessages : response.ErrorMessages;
                             ErrorsChanged(this, new DataErrorsChangedEventArgs("LongTerm"));
                             Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(response.Key, response.Errorparamters, response.Value));
                         }
@@ -477,7 +476,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
             }
 
             // Parse the value safely
-            if (double.TryParse(value, out double parsedValue))
+            if (double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out double parsedValue))
             {
                 EccentricityY = parsedValue;
             }
