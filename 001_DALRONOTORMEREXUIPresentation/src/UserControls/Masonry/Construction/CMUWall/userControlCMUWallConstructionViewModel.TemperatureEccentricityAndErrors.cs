@@ -257,8 +257,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                     {
                         if(!string.IsNullOrEmpty(_longTerm))
                         {
-                            // As with ShortTerm, text is trimmed only when a previous long-term
-                            // value exists.
+                            // As with ShortTerm, text is trimmed before it is stored, also for
+                            // the first value assigned.
                             value = value.TrimEnd('°', 'F');
                             _longTerm = value;
                             MasonryCMUWall.Instance._CMUWallBusinessObject.IsLongTermValueChanged = true;
@@ -271,6 +271,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                             // is set instead of the long-term one.
                             if (Globals.Default.IsSavedDesignLoad)
                                 MasonryCMUWall.Instance._CMUWallBusinessObject.IsShortTermValueChanged = true;
+                            value = value?.TrimEnd('°', 'F');
                             _longTerm = value;
                         }
                     }
