@@ -1824,8 +1824,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Installation.Rectangu
                         _PropertyErrors["ShortTerm"] = result.Result.ErrorMessages;
                         Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(result.Result.Key,
                             result.Result.Errorparamters, result.Result.Value));
-                        // The limit check overwrites the errors from the general temperature check
-                        // above. The entry keeps only the limit-check messages.
+                        // The limit check is stored only when the general temperature check above
+                        // found no errors.
                         if (RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchor?.AnchorGroupId == 2 && RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedInsertSize != null)
                         {
                             // Only the first entry of the adhesive-anchor property list is used as
@@ -1833,7 +1833,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Installation.Rectangu
                             // anchor and insert size are selected.
                             InsertSizeAdditionalPropertiesForAdhesiveAnchors installationLimits = RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedInsertSize.InsertSizeAdditionalPropertiesForAdhesiveAnchors[0];
                             var Res = CommonValidations.ValidateShortTerm(value, installationLimits, "ShortTermLimitErrorMessage");
-                            _PropertyErrors["ShortTerm"] = Res.Result.ErrorMessages;
+                            _PropertyErrors["ShortTerm"] = result.Result.ErrorMessages?.Count > 0 ? result.Result.ErrorMessages : Res.Result.ErrorMessages;
                             ErrorsChanged?.Invoke(this, new DataErrorsChangedEventArgs("ShortTerm"));
                             Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(Res.Result.Key,
                             Res.Result.Errorparamters, Res.Result.Value));
@@ -1841,7 +1841,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Installation.Rectangu
                         else
                         {
                             var Res = CommonValidations.ValidateShortTerm(value, null, "ShortTermLimitErrorMessage");
-                            _PropertyErrors["ShortTerm"] = Res.Result.ErrorMessages;
+                            _PropertyErrors["ShortTerm"] = result.Result.ErrorMessages?.Count > 0 ? result.Result.ErrorMessages : Res.Result.ErrorMessages;
                             ErrorsChanged?.Invoke(this, new DataErrorsChangedEventArgs("ShortTerm"));
                             Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(Res.Result.Key,
                             Res.Result.Errorparamters, Res.Result.Value));
@@ -1907,7 +1907,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Installation.Rectangu
                         {
                             InsertSizeAdditionalPropertiesForAdhesiveAnchors installationLimits = RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedInsertSize.InsertSizeAdditionalPropertiesForAdhesiveAnchors[0];
                             var Res = CommonValidations.ValidateLongTerm(value, installationLimits, "LongTermLimitErrorMessage");
-                            _PropertyErrors["LongTerm"] = Res.Result.ErrorMessages;
+                            _PropertyErrors["LongTerm"] = result.Result.ErrorMessages?.Count > 0 ? result.Result.ErrorMessages : Res.Result.ErrorMessages;
                             ErrorsChanged?.Invoke(this, new DataErrorsChangedEventArgs("LongTerm"));
                             Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(Res.Result.Key,
                             Res.Result.Errorparamters, Res.Result.Value));
@@ -1915,7 +1915,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Installation.Rectangu
                         else
                         {
                             var Res = CommonValidations.ValidateLongTerm(value, null, "LongTermLimitErrorMessage");
-                            _PropertyErrors["LongTerm"] = Res.Result.ErrorMessages;
+                            _PropertyErrors["LongTerm"] = result.Result.ErrorMessages?.Count > 0 ? result.Result.ErrorMessages : Res.Result.ErrorMessages;
                             ErrorsChanged?.Invoke(this, new DataErrorsChangedEventArgs("LongTerm"));
                             Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(Res.Result.Key,
                             Res.Result.Errorparamters, Res.Result.Value));
