@@ -1779,8 +1779,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 ErrorsChanged(this, new DataErrorsChangedEventArgs("ShortTerm"));
                 _PropertyErrors["ShortTerm"] = errorMessage.Result.ErrorMessages;
                 Shared.Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(errorMessage.Result.Key, errorMessage.Result.Errorparamters, errorMessage.Result.Value));
-                // The limit check replaces the error list from the general temperature check
-                // above, so only its messages remain under "ShortTerm". Limits come from the first
+                // The limit check is stored only when the general temperature check above found
+                // no errors under "ShortTerm". Limits come from the first
                 // adhesive property entry of the selected insert size, but only when the anchor
                 // group is 2 and an insert size is chosen; otherwise the check runs without
                 // limits.
@@ -1788,14 +1788,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 {
                     var insertSize = BaseMounted.Instance._baseMountedBusinessObject.SelectedInsertSize.InsertSizeAdditionalPropertiesForAdhesiveAnchors[0];
                     errorMessage = CommonValidations.ValidateShortTerm(value, insertSize, "ShortTermLimitErrorMessage");
-                    _PropertyErrors["ShortTerm"] = errorMessage.Result.ErrorMessages;
+                    _PropertyErrors["ShortTerm"] = _PropertyErrors["ShortTerm"]?.Count > 0 ? _PropertyErrors["ShortTerm"] : errorMessage.Result.ErrorMessages;
                     ErrorsChanged(this, new DataErrorsChangedEventArgs("ShortTerm"));
                     Shared.Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(errorMessage.Result.Key, errorMessage.Result.Errorparamters, errorMessage.Result.Value));
                 }
                 else
                 {
                     errorMessage = CommonValidations.ValidateShortTerm(value, null, "ShortTermLimitErrorMessage");
-                    _PropertyErrors["ShortTerm"] = errorMessage.Result.ErrorMessages;
+                    _PropertyErrors["ShortTerm"] = _PropertyErrors["ShortTerm"]?.Count > 0 ? _PropertyErrors["ShortTerm"] : errorMessage.Result.ErrorMessages;
                     ErrorsChanged(this, new DataErrorsChangedEventArgs("ShortTerm"));
                     Shared.Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(errorMessage.Result.Key, errorMessage.Result.Errorparamters, errorMessage.Result.Value));
                 }
@@ -1840,13 +1840,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 ErrorsChanged(this, new DataErrorsChangedEventArgs("LongTerm"));
                 _PropertyErrors["LongTerm"] = errorMessage.Result.ErrorMessages;
                 Shared.Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(errorMessage.Result.Key, errorMessage.Result.Errorparamters, errorMessage.Result.Value));
-                // The limit check result overwrites the general temperature errors for "LongTerm".
+                // The limit check result is stored only when the general temperature check found
+                // no errors for "LongTerm".
                 // Insert limits apply only to anchor group 2 with an insert size chosen.
                 if (BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor?.AnchorGroupId == 2 && BaseMounted.Instance._baseMountedBusinessObject.SelectedInsertSize != null)
                 {
                     var insertSize = BaseMounted.Instance._baseMountedBusinessObject.SelectedInsertSize.InsertSizeAdditionalPropertiesForAdhesiveAnchors[0];
                     errorMessage = CommonValidations.ValidateLongTerm(value, insertSize, "LongTermLimitErrorMessage");
-                    _PropertyErrors["LongTerm"] = errorMessage.Result.ErrorMessages;
+                    _PropertyErrors["LongTerm"] = _PropertyErrors["LongTerm"]?.Count > 0 ? _PropertyErrors["LongTerm"] : errorMessage.Result.ErrorMessages;
                     ErrorsChanged(this, new DataErrorsChangedEventArgs("LongTerm"));
                     Shared.Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(errorMessage.Result.Key, errorMessage.Result.Errorparamters, errorMessage.Result.Value));
 
@@ -1854,7 +1855,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 else
                 {
                     errorMessage = CommonValidations.ValidateLongTerm(value, null, "LongTermLimitErrorMessage");
-                    _PropertyErrors["LongTerm"] = errorMessage.Result.ErrorMessages;
+                    _PropertyErrors["LongTerm"] = _PropertyErrors["LongTerm"]?.Count > 0 ? _PropertyErrors["LongTerm"] : errorMessage.Result.ErrorMessages;
                     ErrorsChanged(this, new DataErrorsChangedEventArgs("LongTerm"));
                     Shared.Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(errorMessage.Result.Key, errorMessage.Result.Errorparamters, errorMessage.Result.Value));
                 }
