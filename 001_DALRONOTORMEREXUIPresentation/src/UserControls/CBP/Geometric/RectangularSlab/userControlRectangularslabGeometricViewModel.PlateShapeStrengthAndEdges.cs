@@ -276,12 +276,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.Rectangular
                             }
 
                             // Here the anchor count is validated against the new shape. Its result
-                            // fills the shape's error list, but the message is not sent to the
-                            // warnings panel.
+                            // fills the shape's error list and is sent to the warnings panel.
                             Task<BusinessObjects.Messages.ErrorMessage.RandomErrorMessage> noPlateAnchorCount = RectangularSlabValidations.ValidateNoPlateAnchorCount(value, Count);
                             _PropertyErrors[nameof(SelectedPlateShape)] = noPlateAnchorCount.Result.ErrorMessages;                          
                            ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(SelectedPlateShape)));
-                            BusinessObjects.Messages.ErrorMessage.RandomErrorMessage warningMessage = new BusinessObjects.Messages.ErrorMessage.RandomErrorMessage(noPlateAnchorCount.Result.Key, noPlateAnchorCount.Result.Value);
+                            Utilities.SendWarningsAndErrorMessages(new BusinessObjects.Messages.ErrorMessage.RandomErrorMessage(noPlateAnchorCount.Result.Key, noPlateAnchorCount.Result.Value));
                           }
                         }
                     }                  
