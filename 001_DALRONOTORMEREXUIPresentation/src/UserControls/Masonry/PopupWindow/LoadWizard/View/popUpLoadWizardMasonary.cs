@@ -1225,11 +1225,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                     bool isKeyNumber = (e.Key >= Key.D0 && e.Key <= Key.D9 && Keyboard.Modifiers != ModifierKeys.Shift)
                         || (e.Key >= Key.NumPad0 && e.Key <= Key.NumPad9);
 
-                    bool isKeyDecimalPoint = keyAsString == "Decimal" || keyAsString == "OemPeriod";
+                    bool isKeyDecimalPoint = keyAsString == "Decimal" || keyAsString == (CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator == "," ? "OemComma" : "OemPeriod");
                     bool isKeyMinus = keyAsString == "OemMinus" || keyAsString == "Subtract";
 
-                    // Setting Handled drops the key before the cell sees it, so only digits, a
-                    // period and a minus sign can be typed.
+                    // Setting Handled drops the key before the cell sees it, so only digits, the
+                    // culture's decimal separator and a minus sign can be typed.
                     if (!isKeyNumber && !isKeyDecimalPoint && !isKeyMinus && !isCtrlKey)
                     {
                         e.Handled = true;
@@ -1291,7 +1291,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                     bool isKeyNumber = (e.Key >= Key.D0 && e.Key <= Key.D9 && Keyboard.Modifiers != ModifierKeys.Shift)
                         || (e.Key >= Key.NumPad0 && e.Key <= Key.NumPad9);
 
-                    bool isKeyDecimalPoint = keyAsString == "Decimal" || keyAsString == "OemPeriod";
+                    bool isKeyDecimalPoint = keyAsString == "Decimal" || keyAsString == (CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator == "," ? "OemComma" : "OemPeriod");
                     bool isKeyMinus = keyAsString == "OemMinus" || keyAsString == "Subtract";
 
                     if (!isKeyNumber && !isKeyDecimalPoint && !isKeyMinus && !isCtrlKey)
@@ -1342,7 +1342,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadW
                     bool isKeyNumber = (e.Key >= Key.D0 && e.Key <= Key.D9 && Keyboard.Modifiers != ModifierKeys.Shift)
                         || (e.Key >= Key.NumPad0 && e.Key <= Key.NumPad9);
 
-                    bool isKeyDecimalPoint = keyAsString == "Decimal" || keyAsString == "OemPeriod";
+                    bool isKeyDecimalPoint = keyAsString == "Decimal" || keyAsString == (CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator == "," ? "OemComma" : "OemPeriod");
                     bool isKeyMinus = keyAsString == "OemMinus" || keyAsString == "Subtract";
 
                     if (!isKeyNumber && !isKeyDecimalPoint && !isKeyMinus && !isCtrlKey)
