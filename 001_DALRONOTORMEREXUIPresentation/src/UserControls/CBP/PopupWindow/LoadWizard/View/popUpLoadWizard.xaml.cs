@@ -983,6 +983,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
             {
                 // Determine the character corresponding to the key pressed
                 char? keyChar = null;
+                char decimalSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
                 // Key.D0 to Key.D9 and Key.NumPad0 to Key.NumPad9 are contiguous ranges, so the
                 // offset from 0 gives the digit. Adding 48 turns it into a character code, for
                 // example Key.D7 gives 48 + 7, which is '7'.
@@ -994,10 +995,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
                 {
                     keyChar = (char)(48 + (e.Key - Key.NumPad0)); // Convert to numeric char (0-9)
                 }
-                else if (e.Key == Key.Decimal || e.Key == Key.OemPeriod)
+                else if (e.Key == Key.Decimal || e.Key == (decimalSeparator == ',' ? Key.OemComma : Key.OemPeriod))
                 {
-                    // Only '.' is accepted as the separator, whatever the current culture.
-                    keyChar = '.'; // Decimal point
+                    // The current culture's separator is accepted, as the culture-bound binding reads it.
+                    keyChar = decimalSeparator; // Decimal point
                 }
                 else if (e.Key == Key.OemMinus || e.Key == Key.Subtract)
                 {
@@ -1026,7 +1027,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
                 string textToValidate = textAfter.TrimStart('-');
 
                 // Count digits before the decimal point
-                int digitsBeforeDecimal = textToValidate.TakeWhile(c => c != '.').Count(char.IsDigit);
+                int digitsBeforeDecimal = textToValidate.TakeWhile(c => c != decimalSeparator).Count(char.IsDigit);
 
                 // Determine max digits before decimal based on the selected design unit
                 int maxDigitsBeforeDecimal;
@@ -1049,8 +1050,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.LoadWizar
                 }
 
                 // Check if there's a decimal and validate digits after the decimal point
-                int decimalIndex = textAfter.IndexOf('.');
-                // At most two digits may follow the first '.'. A second '.' is not rejected here.
+                int decimalIndex = textAfter.IndexOf(decimalSeparator);
+                // At most two digits may follow the first separator. A second one is not rejected here.
                 if (decimalIndex >= 0 && textAfter.Substring(decimalIndex + 1).Count(char.IsDigit) > 2)
                 {
                     e.Handled = true;
