@@ -230,9 +230,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.GridP
                 // 2) Final redraw
                 Messenger.Default.Send(eActive2DModule.MasonryAnchorLayout);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                applicationLogger.ErrorAsync("Error in function GetParameters()", null, null);
+                applicationLogger.ErrorAsync("Error in function GetParameters()", ex, null);
+                throw;
             }
         }
 
