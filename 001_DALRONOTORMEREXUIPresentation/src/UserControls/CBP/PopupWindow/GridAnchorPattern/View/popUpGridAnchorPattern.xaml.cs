@@ -109,8 +109,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.GridAncho
             }
         }
         /// <summary>
-        /// GetParameters logs its own exceptions, so bGenearetPattern is set to true even if
-        /// reading the values fails part way through.
+        /// GetParameters logs and rethrows its exceptions, so bGenearetPattern is set to true and
+        /// the popup closes only when reading the values succeeds.
         /// </summary>
         private void buttonGenerate_Click(object sender, RoutedEventArgs e)
         {
@@ -165,9 +165,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.PopupWindow.GridAncho
                 Globals.Default.PlateAndAnchorData.holeData.dEccentricInY = dEccentrictyY;
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                applicationLogger.ErrorAsync("Error in function GetParameters()", null);
+                applicationLogger.ErrorAsync("Error in function GetParameters()", ex);
+                throw;
             }
 
         }
