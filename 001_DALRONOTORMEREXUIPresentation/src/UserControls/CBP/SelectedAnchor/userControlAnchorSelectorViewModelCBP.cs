@@ -1065,7 +1065,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor
                                         });
                                     }
 
-                                    if (SelectedAnchorSize is null)
+                                    if (string.IsNullOrEmpty(previousSelectedAnchorSize) || SelectedAnchorSize is null)
                                     {
                                         SelectedAnchorSize = AnchorSizes.FirstOrDefault(x =>
                                         {
@@ -1105,7 +1105,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor
                                         });
                                     }
 
-                                    if (SelectedAnchorSize is null)
+                                    if (string.IsNullOrEmpty(previousSelectedAnchorSize) || SelectedAnchorSize is null)
                                     {
                                         SelectedAnchorSize = AnchorSizes.FirstOrDefault(x =>
                                         {
@@ -1151,7 +1151,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor
                                     }
                                 }
 
-                                if (SelectedAnchorSize is null)
+                                if (string.IsNullOrEmpty(previousSelectedAnchorSize) || SelectedAnchorSize is null)
                                 {
                                     SelectedAnchorSize = AnchorSizes.FirstOrDefault(x =>
                                         x.AnchorFamilyID == ActiveAnchor.AnchorFamilyId &&
@@ -1166,12 +1166,16 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor
                         {
                             // On the ordinary path the remembered display size is tried, then the
                             // first size in the list. From the tree with an adhesive anchor, the
-                            // selection is left as it is unless it is null.
+                            // tree's display size is tried, then the first size in the list.
                             if(!_isSetActiveFromAnchorTree)
                             {
                                 SelectedAnchorSize = !string.IsNullOrEmpty(previousSelectedAnchorSize) ?
                                   AnchorSizes.FirstOrDefault(x => x.AnchorDisplaySize == previousSelectedAnchorSize) : 
                                   AnchorSizes.FirstOrDefault();
+                            }
+                            else
+                            {
+                                SelectedAnchorSize = AnchorSizes.FirstOrDefault(x => x.AnchorDisplaySize == ActiveAnchor.AnchorDisplaySize);
                             }
                             if (SelectedAnchorSize is null)
                                 SelectedAnchorSize = AnchorSizes.FirstOrDefault();
