@@ -822,7 +822,7 @@ public class userControlAnchorSelectorViewModelBME : LoggingViewModelBase, INoti
                                     );
                                 }
                                 
-                                SelectedAnchorSize ??= AnchorSizes.FirstOrDefault(
+                                if (string.IsNullOrEmpty(previousSelectedAnchorSize) || SelectedAnchorSize == null) SelectedAnchorSize = AnchorSizes.FirstOrDefault(
                                     x => x.AnchorFamilyID == ActiveAnchor.AnchorFamilyId &&
                                          x.AnchorGroupId == ActiveAnchor.AnchorGroupId &&
                                          x.AnchorTypeID == ActiveAnchor.AnchorTypeId &&
@@ -847,7 +847,7 @@ public class userControlAnchorSelectorViewModelBME : LoggingViewModelBase, INoti
                                     );
                                 }
                                 
-                                SelectedAnchorSize ??= AnchorSizes.FirstOrDefault(
+                                if (string.IsNullOrEmpty(previousSelectedAnchorSize) || SelectedAnchorSize == null) SelectedAnchorSize = AnchorSizes.FirstOrDefault(
                                     x => x.AnchorFamilyID == ActiveAnchor.AnchorFamilyId &&
                                          x.AnchorGroupId == ActiveAnchor.AnchorGroupId &&
                                          x.AnchorTypeID == ActiveAnchor.AnchorTypeId &&
@@ -887,7 +887,7 @@ public class userControlAnchorSelectorViewModelBME : LoggingViewModelBase, INoti
                             // Fallback when no size was captured or the captured one did not
                             // match: the tree's own display size. This can still be null if the
                             // tree size is not in the list.
-                            SelectedAnchorSize ??= AnchorSizes.FirstOrDefault(
+                            if (string.IsNullOrEmpty(previousSelectedAnchorSize) || SelectedAnchorSize == null) SelectedAnchorSize = AnchorSizes.FirstOrDefault(
                                 x => x.AnchorFamilyID == ActiveAnchor.AnchorFamilyId &&
                                      x.AnchorGroupId == ActiveAnchor.AnchorGroupId &&
                                      x.AnchorTypeID == ActiveAnchor.AnchorTypeId &&
