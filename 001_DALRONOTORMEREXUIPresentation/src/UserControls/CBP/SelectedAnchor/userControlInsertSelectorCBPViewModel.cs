@@ -187,14 +187,20 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor
                         // by anchor size, so the same branch that first filled the list has to
                         // refill it. Materials are reloaded here directly because the size setter
                         // does not cascade while the flag is set.
-                        if (IsCastInPlaceBolt(_selectedAnchorFamily))
-                            LoadInsertFamilyTypesForCastInPlaceBolt(_selectedAnchorFamily);
-                        else
-                            LoadInsertFamilyTypes(_selectedAnchorSize);
-                        LoadInsertMaterialTypes();
-                        // Reset straight after the reload. Otherwise later user selections would
-                        // be treated as language reloads and would never load sizes or materials.
-                        isLangChange = false;
+                        try
+                        {
+                            if (IsCastInPlaceBolt(_selectedAnchorFamily))
+                                LoadInsertFamilyTypesForCastInPlaceBolt(_selectedAnchorFamily);
+                            else
+                                LoadInsertFamilyTypes(_selectedAnchorSize);
+                            LoadInsertMaterialTypes();
+                        }
+                        finally
+                        {
+                            // Reset straight after the reload. Otherwise later user selections would
+                            // be treated as language reloads and would never load sizes or materials.
+                            isLangChange = false;
+                        }
                     }
                 }
             }
