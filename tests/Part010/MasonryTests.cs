@@ -164,6 +164,25 @@ namespace Tormerex.Tests.Part010
             Assert.Equal(new[] { 43.89, 14.40 }, new[] { r.Tension.ControllingUtilizationData.Utilization, r.Shear.ControllingUtilizationData.Utilization }.Select(u => Math.Round(u * 100, 2)));
         }
 
+        [Fact]
+        public void ASizePickedInTheAnchorTreeReplacesTheSizeTheMasonryAnchorSelectorHeld()
+        {
+            ProgramFixture.OpenTemplate("DefaultValuesforMasonryCMUWall");
+            var selector = ProgramFixture.MasonryAnchorSelector();
+            selector.SelectedMechanicalAnchor = selector.Anchors.Single(a => a.AnchorFamilyID == 102);
+            selector.SelectedAnchorSize = selector.AnchorSizes.Single(s => s.AnchorDisplaySize == "1/2");
+            var material = selector.SelectedAnchorMaterial;
+
+            // The tree's PBM-S3 3/8 in.: the selector reloads the screw's sizes and takes the tree's one.
+            Messenger.Default.Send(new DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorTree.AnchorSize
+            {
+                AnchorFamilyId = 102, AnchorGroupId = 1, AnchorTypeId = 2, ConnectionStyleId = 1,
+                MaterialID = material.MaterialID, MaterialGrade = material.MaterialGrade, AnchorDisplaySize = "3/8",
+            }, "SelectedAnchorSizeFromAnchorTree");
+
+            Assert.Equal("3/8", MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchorSize.AnchorDisplaySize);
+        }
+
         /// <summary>
         /// The masonry test's wall of the unit's template under N = tension and V 500 lb (in kN in metric), PBM-E500 1/2 in. picked as the
         /// masonry anchor and insert selectors pick it (the threaded rod's grade, the dry face-shell row), 24 in. (609.6 mm) from every
