@@ -85,7 +85,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                                                MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 65)))
                                     {
                                         anchorDiameterForOverlap = WidthAcrossCorners;
-                                        anchorFamilyId = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID;
+                                        anchorFamilyId = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor?.AnchorFamilyID ?? 0;
                                     }
                                 }
 
