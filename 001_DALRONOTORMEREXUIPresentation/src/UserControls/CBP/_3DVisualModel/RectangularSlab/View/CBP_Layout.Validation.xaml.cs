@@ -89,13 +89,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                                     {
                                         // Hex-head bolts, and nuts with no washer, use the width
                                         // across the corners, which is the widest extent of the
-                                        // hex nut. The first clause of the condition can hold
-                                        // while SelectedAnchor is null. SelectedAnchor is
-                                        // dereferenced on the next line, so that case throws a
-                                        // NullReferenceException, which is caught and logged, and
-                                        // no alert is raised.
+                                        // hex nut. With no anchor selected the family stays 0.
                                         anchorDiameter = WidthAcrossCorners;
-                                        anchorType = RectangularSlabLogic.Instance._rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyID;
+                                        anchorType = RectangularSlabLogic.Instance._rectangularSlabBusinessObject.SelectedAnchor?.AnchorFamilyID ?? 0;
                                     }
 
                                 }
