@@ -418,7 +418,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 chart.BeginInit();
                 Series series1 = new Series();
 
-                series1.DataSource = CompetitorObject;
+                series1.DataSource = new List<DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.CompetitorResultObject> { CompetitorObject };
                 series1.ArgumentDataMember = "AnchorName";
                 series1.LabelsVisibility = DevExpress.Utils.DefaultBoolean.False;
                 // Each series takes its value from a single property, so each series shows one
@@ -434,7 +434,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 series.Add(series1);
 
                 Series series2 = new Series();
-                series2.DataSource = CompetitorObject;
+                series2.DataSource = new List<DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.CompetitorResultObject> { CompetitorObject };
                 series2.ArgumentDataMember = "CompetitorAnchorName";
                 series2.LabelsVisibility = DevExpress.Utils.DefaultBoolean.False;
                 series2.ValueDataMembersSerializable = "CompetitorTensionCapacity";
