@@ -128,10 +128,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                 for (int i = 0; i < lstCompetitorObject.Count; i++)
                 {
                     DevExpress.XtraCharts.Series series2 = new DevExpress.XtraCharts.Series();
-                    // A single object is used as the data source here, not a list. The member
+                    // A one-item list is the data source, so the series binds one point. The member
                     // names below must match property names on AnchorCompareResultObject, because
                     // they are resolved by reflection when the chart binds.
-                    series2.DataSource = lstCompetitorObject[i];
+                    series2.DataSource = new List<DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.AnchorCompareResultObject> { lstCompetitorObject[i] };
                     series2.ArgumentDataMember = "AnchorNameWithBrand";
                     series2.LabelsVisibility = DevExpress.Utils.DefaultBoolean.False;
                     series2.ValueDataMembersSerializable = "TensionCapacity";
@@ -192,7 +192,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                 for (int i = 0; i < lstCompetitorObject.Count; i++)
                 {
                     DevExpress.XtraCharts.Series series2 = new DevExpress.XtraCharts.Series();
-                    series2.DataSource = lstCompetitorObject[i];
+                    series2.DataSource = new List<DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.AnchorCompareResultObject> { lstCompetitorObject[i] };
                     series2.ArgumentDataMember = "AnchorNameWithBrand";
                     series2.LabelsVisibility = DevExpress.Utils.DefaultBoolean.False;
                     series2.ValueDataMembersSerializable = "ShearCapacity";
