@@ -252,9 +252,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                 for (int i = 0; i < lstCompetitorObject.Count; i++)
                 {
                     Series series1 = new Series();
-                    // The data source is one object rather than a list, so each series produces
-                    // exactly one point.
-                    series1.DataSource = lstCompetitorObject[i];
+                    // The data source is a one-item list, so each series produces exactly one
+                    // point.
+                    series1.DataSource = new List<AnchorCompareResultObject> { lstCompetitorObject[i] };
                     series1.ArgumentDataMember = "AnchorNameWithBrand";
                     series1.LabelsVisibility = DevExpress.Utils.DefaultBoolean.False;
                     series1.ValueDataMembersSerializable = "TensionCapacity";
@@ -303,7 +303,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                 for (int i = 0; i < lstCompetitorObject.Count; i++)
                 {
                     Series series1 = new Series();
-                    series1.DataSource = lstCompetitorObject[i];
+                    series1.DataSource = new List<AnchorCompareResultObject> { lstCompetitorObject[i] };
                     series1.ArgumentDataMember = "AnchorNameWithBrand";
                     series1.LabelsVisibility = DevExpress.Utils.DefaultBoolean.False;
                     series1.ValueDataMembersSerializable = "ShearCapacity";
