@@ -360,8 +360,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                         xtraReport.Watermark.ShowBehind = true;
                         xtraReport.Watermark.PageRange = "1-12";
                     }
-                    // The page selection is rebuilt for the main report and overwrites the value
+                    // The page selection is rebuilt for the main report and clears the value
                     // used for the competitor pages.
+                    pages = string.Empty;
                     if (ShortSummaryRadio.IsChecked.GetValueOrDefault())
                     {
                         pages = Globals.Default.SelectedDesignMethod.Value == (int)Method.ACI
@@ -445,7 +446,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                         System.Configuration.ConfigurationManager.AppSettings["FEAEnabled"] == "true" && BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.IsFEAStatusValid)
                             {
                                 pdfStreams.Add(fullPathDerivation);
-                                if (IncludeCompetitorReport)
+                                if (IncludeCompetitorReport && competitorCalculationResult != null)
                                 {
                                     pdfStreams.Add(fullPathCompetitor);
                                     logger.DebugAsync("Competitor report is ready to Print");
