@@ -814,7 +814,7 @@ public partial class ReportSummary : UserControl
 
             if (listShearDowelsReport != null && listShearDowelsReport.Count() > 0)
             {
-                window.DocumentConatainer.Items.FirstOrDefault(p => p.TabCaption.ToString() == LocalizedText.Report).Closed = true;
+                listShearDowelsReport[0].Closed = true;
             }
 
             DocumentPanel document = new DocumentPanel();
@@ -916,7 +916,7 @@ public partial class ReportSummary : UserControl
 
             if (listSpecialStructuralWallReport != null && listSpecialStructuralWallReport.Count() > 0)
             {
-                window.DocumentConatainer.Items.FirstOrDefault(p => p.TabCaption.ToString() == LocalizedText.Report).Closed = true;
+                listSpecialStructuralWallReport[0].Closed = true;
             }
 
             DocumentPanel document = new DocumentPanel();
@@ -1017,7 +1017,7 @@ public partial class ReportSummary : UserControl
 
             if (listSpecialMomentFrameReport != null && listSpecialMomentFrameReport.Count() > 0)
             {
-                window.DocumentConatainer.Items.FirstOrDefault(p => p.TabCaption.ToString() == LocalizedText.Report).Closed = true;
+                listSpecialMomentFrameReport[0].Closed = true;
             }
 
             DocumentPanel document = new DocumentPanel();
@@ -1118,7 +1118,7 @@ public partial class ReportSummary : UserControl
 
             if (listStarterBarsReport != null && listStarterBarsReport.Count() > 0)
             {
-                window.DocumentConatainer.Items.FirstOrDefault(p => p.TabCaption.ToString() == LocalizedText.Report).Closed = true;
+                listStarterBarsReport[0].Closed = true;
             }
 
             DocumentPanel document = new DocumentPanel();
@@ -1254,7 +1254,7 @@ public partial class ReportSummary : UserControl
 
                     if (listRectangularSlabReport != null && listRectangularSlabReport.Count > 0)
                     {
-                        window.DocumentConatainer.Items.FirstOrDefault(p => p.TabCaption.ToString() == LocalizedText.Report).Closed = true;
+                        listRectangularSlabReport[0].Closed = true;
                     }
 
                     DocumentPanel document = new DocumentPanel();
@@ -1364,7 +1364,7 @@ public partial class ReportSummary : UserControl
 
             if (listSoffitOfDeckMemberReport != null && listSoffitOfDeckMemberReport.Count > 0)
             {
-                window.DocumentConatainer.Items.FirstOrDefault(p => p.TabCaption.ToString() == LocalizedText.Report).Closed = true;
+                listSoffitOfDeckMemberReport[0].Closed = true;
             }
 
             DocumentPanel document = new DocumentPanel();
@@ -1474,7 +1474,7 @@ public partial class ReportSummary : UserControl
 
             if (listTopOfDeckMemberReport != null && listTopOfDeckMemberReport.Count > 0)
             {
-                window.DocumentConatainer.Items.FirstOrDefault(p => p.TabCaption.ToString() == LocalizedText.Report).Closed = true;
+                listTopOfDeckMemberReport[0].Closed = true;
             }
             DocumentPanel document = new DocumentPanel();
             document.Caption = LocalizedText.Report;
@@ -1575,7 +1575,7 @@ public partial class ReportSummary : UserControl
 
             if (listBaseMountedReport != null && listBaseMountedReport.Count > 0)
             {
-                window.DocumentConatainer.Items.FirstOrDefault(p => p.TabCaption.ToString() == LocalizedText.Report).Closed = true;
+                listBaseMountedReport[0].Closed = true;
             }
 
             DocumentPanel document = new DocumentPanel();
@@ -1699,7 +1699,7 @@ public partial class ReportSummary : UserControl
 
                     if (listCMUWallReport != null && listCMUWallReport.Count > 0)
                     {
-                        window.DocumentConatainer.Items.FirstOrDefault(p => p.TabCaption.ToString() == LocalizedText.Report).Closed = true;
+                        listCMUWallReport[0].Closed = true;
                     }
 
                     DocumentPanel document = new DocumentPanel();
