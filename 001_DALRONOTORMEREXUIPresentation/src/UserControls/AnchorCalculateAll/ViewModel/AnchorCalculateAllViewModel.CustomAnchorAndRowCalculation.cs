@@ -65,10 +65,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
 
                 if (customAnchorTabItem != null && customAnchorTabItem.Count > 0)
                 {
-                    // The existing panel is looked up by tab caption "CustomAnchor", while the
-                    // check above matches on Name. A panel created below has a localized caption,
-                    // so this lookup can return null, and then no panel is activated.
-                    BaseLayoutItem blayoutitem = ((LayoutGroup)Form.DocumentConatainer).Items.Where(p => p.TabCaption.ToString() == "CustomAnchor").FirstOrDefault();
+                    // The existing panel is taken by Name, since its caption is localized or a
+                    // file name.
+                    BaseLayoutItem blayoutitem = customAnchorTabItem[0];
                     if (blayoutitem != null)
                     {
                         blayoutitem.IsActive = true;
