@@ -178,9 +178,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     (s, e) =>
                     {
                         bool isOk;
-                        // The recent file opens only when the dirty-data check returns false.
-                        // Unlike FileNew, isOk is not checked here.
-                        if (DirtyDataValidation(out isOk)) return;
+                        // The recent file opens only when the dirty-data check returns false
+                        // and any save it started completed.
+                        if (DirtyDataValidation(out isOk) || !isOk) return;
                         FileOpenCore(e.FileContent);
                     };
                 // The user details are copied from application resources once, so later changes to
