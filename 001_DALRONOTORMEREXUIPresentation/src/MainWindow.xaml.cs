@@ -1247,7 +1247,12 @@ namespace DALRONO.TORMEREX.UIPresentation
                                         _IsFileNamed = true;
                                         Globals.Default.IsApplicationStart = false;
                                     }
-                                    objTORMEREXMenubar.FileSaveOnexit(_IsFileLoaded, _IsFileNamed, Filepath);
+                                    // A save that does not complete keeps the window open.
+                                    if (!objTORMEREXMenubar.FileSaveOnexit(_IsFileLoaded, _IsFileNamed, Filepath))
+                                    {
+                                        e.Cancel = true;
+                                        break;
+                                    }
                                     // Shutdown is called from inside the Closing handler, after
                                     // the save on exit has returned.
                                     Application.Current.Shutdown();
