@@ -1,9 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
+using DALRONO.TORMEREX.BusinessLogic.Messages;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.DataAccess.Helper;
+using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
+using DALRONO.TORMEREX.Shared.Utility;
+using DALRONO.TORMEREX.UIPresentation.UserControls.WarningsAndErrors.ViewModel;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
@@ -62,6 +68,35 @@ namespace Tormerex.Tests.Part001Screens
             finally
             {
                 LocalizedTexts.GlobalPropertyChanged -= handler;
+            }
+        }
+
+        [Fact]
+        public void AWidgetWarningTranslatedOnALanguageSwitchKeepsItsValuesOnTheNextBuild()
+        {
+            Part010.ProgramFixture.Start();
+            var list = new WarningsandErrorsViewModel(ServiceLocator.GetRequiredService<IApplicationLogger>());
+            try
+            {
+                Messenger.Default.Send(new WarningsAndErrorsMessage
+                {
+                    WarningsAndErrors = new List<string> { "Value should be less than 5" },
+                    WarningsAndErrorsKeys = new List<string> { "CGzInputLimitErrorMessage" },
+                    WarningsAndErrorsParametersList = new Dictionary<string, List<string>> { ["CGzInputLimitErrorMessage"] = new List<string> { "5" } }
+                });
+                list.OnLanguageReload(true);
+                Messenger.Default.Send(new ErrorMessages { ErrorMessageType = ErrorMessageType.CBPCalculation });
+
+                Assert.Equal("Value should be less than 5", list.ErrorsAndWarnings.Single().Value);
+            }
+            finally
+            {
+                // The list's registrations are the program's statics: a later test's messages must not reach it.
+                Messenger.Default.Unregister("OnWarningsAndErrorsReceivedAlex");
+                Messenger.Default.Unregister("OnErrorMessagesReceivedRobin");
+                Messenger.Default.Unregister("OnRandomErrorMessagesReceived", MessengerRegistrationContext.Default);
+                Messenger.Default.Unregister("OnCBPRectangularSlabResultMessageReceived", "CBPCalculationCompleted");
+                Messenger.Default.Unregister("ChangeLanguageErrorandwarningsRegister", "OnLanguageChange");
             }
         }
     }
