@@ -211,7 +211,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 
             SafelySetProperty(() =>
             {
-                dataContextActionsCMUWall.IsTrilinear = MasonryCMUWall.Instance._CMUWallBusinessObject.IsTrilinearInteraction;
+                dataContextActionsCMUWall.IsTrilinear = MasonryCMUWall.Instance._CMUWallBusinessObjectCopy.IsTrilinearInteraction;
             }, nameof(PopulateCMUWallLoadSection));
 
             SafelySetProperty(() =>
