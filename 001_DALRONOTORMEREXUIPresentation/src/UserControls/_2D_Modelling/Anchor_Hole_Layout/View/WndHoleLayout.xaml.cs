@@ -631,9 +631,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
                         // new hole there. Lower indexes edit an existing hole.
                         if (nRowIndex >= m_iHoleCount)
                         {
-                            // The add-row only becomes a hole once both coordinates have moved off
-                            // the placeholder text.
-                            if (m_strCurrXVal != LocalizedText.AddHole && m_strCurrYVal != LocalizedText.AddHole)
+                            // The add-row only becomes a hole once both coordinates have been
+                            // entered and have moved off the placeholder text.
+                            if (m_strCurrXVal != string.Empty && m_strCurrYVal != string.Empty && m_strCurrXVal != LocalizedText.AddHole && m_strCurrYVal != LocalizedText.AddHole)
                             {
                                 AddHole();
                                 // The edit flag is cleared after the add so that a later ResetCell
@@ -2092,17 +2092,17 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
                         string strEditVal = string.Empty;
                         TextBox textBox = e.EditingElement as TextBox;
                         strEditVal = textBox.Text;
-                        // If the text is not a number, the previous text is put back and nothing
-                        // is shifted. This reuses the coordinate strings from the hole grid.
+                        // If the text is not a number, the stored offset is put back and nothing
+                        // is shifted.
                         if (!Double.TryParse(strEditVal, out dValue))
                         {
                             if (nCellIndex == 0)
                             {
-                                textBox.Text = m_strCurrXVal;
+                                textBox.Text = listOffsetVal[0].xOffset.ToString();
                             }
                             if (nCellIndex == 1)
                             {
-                                textBox.Text = m_strCurrYVal;
+                                textBox.Text = listOffsetVal[0].yOffset.ToString();
                             }
                             return;
                         }
