@@ -773,9 +773,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2DModelling.Base_Plate_L
                         //Either add a new node or modify a newly drawn node
                         if (nRowIndex >= m_iNodeCount)
                         {
-                            // Neither value may still be the placeholder that the add row shows
-                            // before the user types into it.
-                            if (m_strCurrXVal != LocalizedText.AddNode && m_strCurrYVal != LocalizedText.AddNode)
+                            // Both values must be entered, and neither may still be the
+                            // placeholder that the add row shows before the user types into it.
+                            if (m_strCurrXVal != string.Empty && m_strCurrYVal != string.Empty && m_strCurrXVal != LocalizedText.AddNode && m_strCurrYVal != LocalizedText.AddNode)
                             {
                                 AddNode();
                                 m_bNodeDataInGridEdited = false;
