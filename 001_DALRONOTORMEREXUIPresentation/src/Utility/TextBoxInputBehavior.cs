@@ -233,9 +233,8 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
 
                     return true;
                 case TextBoxInputMode.NegativeInput:
-                    // Despite the name, text with a minus is rejected unless
-                    // JustPositivDecimalInput is true.
-                    if (input.Contains("-") && !JustPositivDecimalInput)
+                    // Text with a minus is rejected when JustPositivDecimalInput is true.
+                    if (input.Contains("-") && JustPositivDecimalInput)
                     {
                         return false;
                     }
