@@ -567,10 +567,9 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                     return true;
                 }
                 return false;
-			// Despite the name, text with a minus is rejected unless JustPositivDecimalInput is
-			// true.
+			// Text with a minus is rejected when JustPositivDecimalInput is true.
 			case ProfileTextBoxInputMode.NegativeInput:
-				if (input.Contains("-") && !JustPositivDecimalInput)
+				if (input.Contains("-") && JustPositivDecimalInput)
 				{
 					return false;
 				}
