@@ -844,11 +844,11 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                         return true;
                     }
 
-                // This mode rejects text with a minus only while JustPositivDecimalInput is false,
+                // This mode rejects text with a minus only while JustPositivDecimalInput is true,
                 // and accepts everything else without checking the number.
                 case CentroidTextBoxInputMode.NegativeInput:
                     {
-                        if (input.Contains("-") && !JustPositivDecimalInput)
+                        if (input.Contains("-") && JustPositivDecimalInput)
                         {
                             return false;
                         }
