@@ -136,8 +136,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                     for (int i = 0; i < lstAnchorPoint2.Count - 1; i++)
                     {
                         Plane plane = Plane.XY;
-                        double X_YPlus = wallRef.BoxMin.X;
-                        double Y_YPlus = wallRef.BoxSize.Y;
+                        double X_YPlus = wallRef?.BoxMin.X ?? 0;
+                        double Y_YPlus = wallRef?.BoxSize.Y ?? 0;
                         Point3D start = new Point3D(0, 0, 0);
                         Point3D end = new Point3D(0, 0, 0);
                         // Default placement one ScaleFactor past the wall's Y size. Each location
