@@ -156,6 +156,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                                 IsActiveLeft = true;
                                 IsEdgeCxMinusInfinity = false;
                                 Globals.Default.IsEdgeCxMinusInfinity = IsEdgeCxMinusInfinity;
+                                Globals.Default.IsFixtureEdgeCxMinusInfinity = IsEdgeCxMinusInfinity;
                             }
                             if (_valuesTo3D.FixtureEdgeXP == double.PositiveInfinity)
                             {
@@ -170,6 +171,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                                 IsActiveRight = true;
                                 IsEdgeCxPlusInfinity = false;
                                 Globals.Default.IsEdgeCxPlusInfinity = IsEdgeCxPlusInfinity;
+                                Globals.Default.IsFixtureEdgeCxPlusInfinity = IsEdgeCxPlusInfinity;
                             }
                         }
                         // AnchorState not 0 means the anchors were moved to a custom plate's
@@ -400,6 +402,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                         IsActiveLeft = true;
                         IsEdgeCxMinusInfinity = false;
                         Globals.Default.IsEdgeCxMinusInfinity = IsEdgeCxMinusInfinity;
+                        Globals.Default.IsFixtureEdgeCxMinusInfinity = IsEdgeCxMinusInfinity;
                     }
                     if (_valuesTo3D.FixtureEdgeXP == double.PositiveInfinity)
                     {
@@ -414,6 +417,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                         IsActiveRight = true;
                         IsEdgeCxPlusInfinity = false;
                         Globals.Default.IsEdgeCxPlusInfinity = IsEdgeCxPlusInfinity;
+                        Globals.Default.IsFixtureEdgeCxPlusInfinity = IsEdgeCxPlusInfinity;
                     }
                     TranslatePoints(SelectedAnchorPatternName);
                     GraphicalObjectRenderer(TempAnchorPointsList);
@@ -989,6 +993,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                             IsActiveLeft = true;
                             IsEdgeCxMinusInfinity = false;
                             Globals.Default.IsEdgeCxMinusInfinity = IsEdgeCxMinusInfinity;
+                            Globals.Default.IsFixtureEdgeCxMinusInfinity = IsEdgeCxMinusInfinity;
                         }
 
                         if (_valuesTo3D.FixtureEdgeXP == double.PositiveInfinity)
@@ -1004,6 +1009,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                             IsActiveRight = true;
                             IsEdgeCxPlusInfinity = false;
                             Globals.Default.IsEdgeCxPlusInfinity = IsEdgeCxPlusInfinity;
+                            Globals.Default.IsFixtureEdgeCxPlusInfinity = IsEdgeCxPlusInfinity;
                         }
                         TranslatePoints(SelectedAnchorPatternName);
 
