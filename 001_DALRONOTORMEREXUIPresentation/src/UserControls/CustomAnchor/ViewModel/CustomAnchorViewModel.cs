@@ -239,13 +239,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CustomAnchor.ViewModel
                 // is written to "CustomAnchor\X_CustomAnchor.ddac", so two custom anchors of one
                 // family share a file.
                 repository.Save(_rectangularSlabBusinessObject, "CustomAnchor\\" + _rectangularSlabBusinessObject.SelectedAnchor.AnchorFamilyName + "_CustomAnchor" + ".ddac");
-                // The tab is found by Name here but by TabCaption on the next line. The caption is
-                // then overwritten with the file name, so the caption lookup can match at most
-                // once per tab.
+                // The tab is found by Name, since its caption is overwritten with the file name.
                 if (((DevExpress.Xpf.Docking.LayoutGroup)Form.DocumentConatainer).Items.Where(x => x.Name == "CustomAnchor").ToList().Count > 0)
                 {
 
-                    DevExpress.Xpf.Docking.BaseLayoutItem lg = ((DevExpress.Xpf.Docking.LayoutGroup)Form.DocumentConatainer).Items.FirstOrDefault(p => (p.TabCaption.ToString() == "CustomAnchor"));
+                    DevExpress.Xpf.Docking.BaseLayoutItem lg = ((DevExpress.Xpf.Docking.LayoutGroup)Form.DocumentConatainer).Items.FirstOrDefault(p => p.Name == "CustomAnchor");
                     lg.IsActive = true;
                     lg.Caption = _rectangularSlabBusinessObject.CustomAnchorFileName;
                 }
@@ -2645,7 +2643,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CustomAnchor.ViewModel
                     if (((DevExpress.Xpf.Docking.LayoutGroup)Form.DocumentConatainer).Items.Where(x => x.Name == "CustomAnchor").ToList().Count > 0)
                     {
 
-                        DevExpress.Xpf.Docking.BaseLayoutItem lg = ((DevExpress.Xpf.Docking.LayoutGroup)Form.DocumentConatainer).Items.FirstOrDefault(p => (p.TabCaption.ToString() == "CustomAnchor"));
+                        DevExpress.Xpf.Docking.BaseLayoutItem lg = ((DevExpress.Xpf.Docking.LayoutGroup)Form.DocumentConatainer).Items.FirstOrDefault(p => p.Name == "CustomAnchor");
                         lg.IsActive = true;
                         lg.Caption = CustomAnchorFileName;
                     }
