@@ -88,7 +88,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                                 MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 65)))
                     {
                         anchorRadiusOrDiameter = WidthAcrossCorners;
-                        anchorFamilyId = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor?.AnchorFamilyID ?? 0;
+                        anchorFamilyId = AnchorFamilyId;
                     }
                 }
                 //CHECK IF WOOD OR METAL ATTACHMENT IS FOUND HERE

@@ -86,7 +86,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                         else if (WidthAcrossCorners > 0 && NutHeight > 0 && WasherThickness == 0 || (MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor != null && (MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 60 || MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 65)))
                         {
                             WidthAcrossCorners = WidthAcrossCorners;
-                            int overallLength = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor?.AnchorFamilyID ?? 0;
+                            int overallLength = nutFamilyId;
                         }
                     }
                     Point3D anchorPoint = new Point3D(AnchorPointLst[i].X, AnchorPointLst[i].Y, AnchorPointLst[i].Z);
