@@ -574,8 +574,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
             try
             {
                               
-                // Remove the displayed lines before they are dropped from the list
-                if (!bShowLines && m_listAnchorLines != null)
+                // Remove the displayed lines before they are dropped from the list, also when they are
+                // shown again, so no second set stacks up
+                if (m_listAnchorLines != null)
                 {
                     for (int i = 0; i < m_listAnchorLines.Count; i++)
                         RemoveEntity(m_listAnchorLines[i]);
