@@ -352,7 +352,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
             var p15 = new Point3D(Width, 0, 0);
             var p16 = new Point3D(Width, Depth, 0);
             var p17 = new Point3D(0, Depth, 0);
-            var p18 = new Point3D(Width, 0, 0);
+            var p18 = new Point3D(0, 0, 0);
             var compositeCurve2 = new CompositeCurve(new ICurve[]
                {
                     new Line(p14,p15),
@@ -395,7 +395,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
             var inner2 = new Point3D(smaller_width, 0, 0);
             var inner3 = new Point3D(smaller_width, smaller_depth, 0);
             var inner4 = new Point3D(0, smaller_depth, 0);
-            var inner5 = new Point3D(smaller_width, 0, 0);
+            var inner5 = new Point3D(0, 0, 0);
             var innerOutline = new CompositeCurve(new ICurve[]
                {
                     new Line(inner1, inner2),
@@ -482,7 +482,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
             var p15 = new Point3D(Width, 0, 0);
             var p16 = new Point3D(Width, Depth, 0);
             var p17 = new Point3D(0, Depth, 0);
-            var p18 = new Point3D(Width, 0, 0);
+            var p18 = new Point3D(0, 0, 0);
             var compositeCurve2 = new CompositeCurve(new ICurve[]
                {
                     new Line(p14,p15),
@@ -715,7 +715,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
             // Shifting by half of each leg centres the mesh's bounding box on the origin.
             profile1Mesh.Translate(-(Width / 2), -(Depth / 2), 0);
             NewShape.ProfileMesh = profile1Mesh;
-            NewShape.ProfileCompositeCurve.Translate(Width / 2, -(Depth / 2), 0);
+            NewShape.ProfileCompositeCurve.Translate(-(Width / 2), -(Depth / 2), 0);
             return (NewShape);
         }
 
