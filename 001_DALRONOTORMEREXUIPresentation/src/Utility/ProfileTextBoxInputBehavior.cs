@@ -128,7 +128,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
 
 			// Return has been handled above already, but it also passes this test; keyCode treats
 			// every key except Back as a forward delete.
-			if (e.Key == Key.Back || e.Key == Key.Delete || e.Key == Key.Return || e.Key == Key.Tab)
+			if (e.Key == Key.Back || e.Key == Key.Delete || e.Key == Key.Return)
 			{
 				var txtBox = AssociatedObject as TextBox;
 				if (txtBox == null) return;
@@ -207,11 +207,9 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
 			{
 				if (inputsubstring != 0)
 				{
-					var c = KCode == 8 ? temptxt[inputsubstring - 1] : temptxt[inputsubstring];
-					// Replace removes every copy of that character, not only the one next to the
-					// caret; with "1.5" and the caret after "5", Back checks "1.".
-					output = temptxt.Replace(c, ' ');
-					output = output.Replace(" ", string.Empty);
+					var c = KCode == 8 ? inputsubstring - 1 : inputsubstring;
+					// Only the one character next to the caret is removed.
+					output = temptxt.Remove(c, 1);
 				}
 				else
 				{
@@ -357,9 +355,8 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
 
                         if (!string.IsNullOrEmpty(input))
                         {
-                            // A negative X is measured against minX only when it also holds a ".";
-                            // other negatives take the maxX branch after their minus is dropped.
-                            if (input.Contains("-") && input.Contains("."))
+                            // A negative X is measured against minX.
+                            if (input.Contains("-"))
                             {
                                 var input1 = input.Replace('-', ' ').Trim();
 
@@ -388,7 +385,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                             }
                             else
                             {
-                                // A bare "-" passes here without a range check.
+                                // A bare "-" is handled by the branch above.
                                 if (input != " " && input != "-")
                                 {
                                     if (input.Length == 1)
@@ -398,8 +395,8 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                             return true;
                                         }
                                     }
-                                    // The minus is dropped before the compare, so a value is
-                                    // tested only against maxX by size.
+                                    // Only text without a minus reaches here; it is tested
+                                    // against maxX.
                                     string input1 = input.Replace('-', ' ').Trim();
                                     if (input1.Trim().Length >= 1)
                                     {
