@@ -30,6 +30,7 @@ public partial class SelectedAnchorDetails : INotifyPropertyChanged
             _applicationLogger = ServiceLocator.GetRequiredService<IApplicationLogger>();
         try
         {
+            selectedItem = null;
             var unitsValue = Globals.Default.CurrentDesignUnit;
             // A pending unit change takes precedence. When ToCurrentDesignUnit differs from both
             // TempCurrentDesignUnit and CurrentDesignUnit, the match uses the target unit instead
@@ -213,7 +214,7 @@ public partial class SelectedAnchorDetails : INotifyPropertyChanged
                 {
                     // The group 3 branch is reached only when SelectedAnchorSize is null, because
                     // the branch above handles every non-null size. Within it, only the listed
-                    // family ids are matched; any other family leaves selectedItem as it was.
+                    // family ids are matched; any other family leaves selectedItem null.
                     if (obj.SelectedAnchor.AnchorFamilyID == 20 || obj.SelectedAnchor.AnchorFamilyID == 36 || obj.SelectedAnchor.AnchorFamilyID == 37 || obj.SelectedAnchor.AnchorFamilyID == 38 || obj.SelectedAnchor.AnchorFamilyID == 72)
                     {
                         if (unitsValue == 1)
@@ -244,9 +245,8 @@ public partial class SelectedAnchorDetails : INotifyPropertyChanged
             // still returns selectedItem.
             _applicationLogger.ErrorAsync("Error while run GetSelectedItemDetailsSODM()", ex);
         }
-        // selectedItem is a field and is never cleared in this method. When no branch assigns it,
-        // or when an exception is caught, the caller gets the value left by the previous call, not
-        // null.
+        // selectedItem is a field and is cleared at the start of each call. When no branch assigns it,
+        // or when an exception is caught, the caller gets null.
         return selectedItem;
 
     }
