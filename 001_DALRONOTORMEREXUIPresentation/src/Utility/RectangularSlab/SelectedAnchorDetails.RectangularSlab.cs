@@ -20,8 +20,8 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
     {
         /// <summary>
         /// Returns this.selectedItem: the first catalogue entry that matches the current selection.
-        /// If no branch matches, or an exception is caught, the value left by an earlier call is
-        /// returned unchanged, so a stale match can outlive the selection that produced it.
+        /// If no branch matches, or an exception is caught, null is returned, so a match from an
+        /// earlier call never outlives the selection that produced it.
         /// </summary>
         public AnchorSize GetSelectedItemDetails(RectangularSlabBusinessObject obj)
         {
@@ -37,6 +37,8 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
                 _applicationLogger = ServiceLocator.GetRequiredService<IApplicationLogger>();
             }
 
+
+            this.selectedItem = null;
 
             try
             {
@@ -104,8 +106,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
                 }
 
 
-                // Searching stops here when AnchorGroups is empty, so selectedItem keeps its
-                // previous value.
+                // Searching stops here when AnchorGroups is empty, so selectedItem stays null.
                 if (AnchorGroups.Count > 0)
                 {
                     // This flattens group, type, connection style, material and size into a single
