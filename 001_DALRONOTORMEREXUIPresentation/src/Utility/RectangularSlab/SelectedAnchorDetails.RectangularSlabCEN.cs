@@ -152,13 +152,12 @@ public AnchorSize GetSelectedItemDetailsForCEN(RectangularSlabBusinessObject obj
                         if (methodId == 1)
                         {
                             // When methodId is 1, the anchor material grade is also part of the
-                            // match. The other path at line 140 leaves the grade out and may
-                            // return the first grade listed for that size.
+                            // match. The other path at line 140 matches on the grade as well.
                             selectedItem = AnchorGroups.SelectMany(x => x.AnchorType).SelectMany(x => x.AnchorConnectionstyles).SelectMany(x => x.AnchorMaterials).SelectMany(x => x.AnchorSizes).Where(x => (x.AnchorGroupId == obj.SelectedAnchor.AnchorGroupId && x.AnchorFamilyId == obj.SelectedAnchor.AnchorFamilyID && x.Embedement == obj.SelectedHnom.Value && x.ConnectionStyleId == obj.SelectedAnchorSize.ConnectionStyleID && x.AnchorDisplaySize == obj.SelectedAnchorSize.AnchorDisplaySize && x.MaterialGrade == obj.SelectedAnchorMaterial.MaterialGrade)).FirstOrDefault();
                         }
                         else
                         {
-                            selectedItem = customAnchorDetailsData.FirstOrDefault(x => (x.AnchorGroupId == obj.SelectedAnchor.AnchorGroupId && x.AnchorFamilyId == obj.SelectedAnchor.AnchorFamilyID && x.Embedement == obj.SelectedHnom.Value && x.ConnectionStyleId == obj.SelectedAnchorSize.ConnectionStyleID && x.AnchorDisplaySize == obj.SelectedAnchorSize.AnchorDisplaySize));
+                            selectedItem = customAnchorDetailsData.FirstOrDefault(x => (x.AnchorGroupId == obj.SelectedAnchor.AnchorGroupId && x.AnchorFamilyId == obj.SelectedAnchor.AnchorFamilyID && x.Embedement == obj.SelectedHnom.Value && x.ConnectionStyleId == obj.SelectedAnchorSize.ConnectionStyleID && x.AnchorDisplaySize == obj.SelectedAnchorSize.AnchorDisplaySize && x.MaterialGrade == obj.SelectedAnchorMaterial.MaterialGrade));
                         }
                     }
                     else if (obj.SelectedAnchorSize != null)
