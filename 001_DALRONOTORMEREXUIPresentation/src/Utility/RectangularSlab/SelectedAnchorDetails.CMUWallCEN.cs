@@ -247,8 +247,9 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
             }
             catch (Exception ex)
             {
-                // The logger call is not awaited. After a failure the method still returns
-                // whatever selectedItem holds, which may be a result from an earlier call.
+                // The logger call is not awaited. After a failure the selection is cleared, so
+                // no result from an earlier call is returned.
+                selectedItem = null;
                 _applicationLogger.ErrorAsync("Error while run GetSelectedItemDetailsCEN()", ex);
             }
             // selectedItem is a field and is overwritten only inside a matching branch. If no
