@@ -175,7 +175,8 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
                                                                                    x.AnchorFamilyId == obj.SelectedAnchor.AnchorFamilyID &&
                                                                                    x.Embedement == obj.SelectedHnom.Value &&
                                                                                    x.ConnectionStyleId == obj.SelectedAnchorSize.ConnectionStyleID &&
-                                                                                   x.AnchorDisplaySize == obj.SelectedAnchorSize.AnchorDisplaySize);
+                                                                                   x.AnchorDisplaySize == obj.SelectedAnchorSize.AnchorDisplaySize &&
+                                                                                   x.MaterialGrade == obj.SelectedAnchorMaterial?.MaterialGrade);
                         }
                     }
                     else if (obj.SelectedAnchorSize != null)
@@ -245,8 +246,9 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
             catch (Exception e)
             {
                 // The log call is not awaited, and any failure, including a null selection on obj,
-                // is swallowed here. The caller then receives whatever selectedItem already held.
+                // is swallowed here. The caller then receives null.
                 _applicationLogger.ErrorAsync($"Error while run GetSelectedItemDetailsBME()", e);
+                selectedItem = null;
             }
 
             return selectedItem;
