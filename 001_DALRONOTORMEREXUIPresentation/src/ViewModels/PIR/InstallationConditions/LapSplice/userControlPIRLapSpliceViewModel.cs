@@ -1201,17 +1201,17 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
                 {
                     _rciAsReq = value;
                     RaisePropertyChanged("RCIAsReq");
-                    // The check, and the error key, use the RPI values rather than the RCI ones.
-                    // No validation in the shown code looks at RCIAsReq or RCIAsProv.
-                    _PropertyErrors1["RPIAsProv"] = PIRValidations.ValidateReqnProv(RPIAsReq, RPIAsProv);
-                    foreach (KeyValuePair<string, List<string>> p in _PropertyErrors1["RPIAsProv"])
+                    // The result is filed under RCIAsProv, so an error on the cast-in pair shows
+                    // on the provided field whichever of the two values changed.
+                    _PropertyErrors1["RCIAsProv"] = PIRValidations.ValidateReqnProv(RCIAsReq, RCIAsProv);
+                    foreach (KeyValuePair<string, List<string>> p in _PropertyErrors1["RCIAsProv"])
                     {
                         if (p.Key == "Values")
                         {
-                            _PropertyErrors["RPIAsProv"] = p.Value;
+                            _PropertyErrors["RCIAsProv"] = p.Value;
                         }
                     }
-                    ErrorsChanged(this, new DataErrorsChangedEventArgs("RPIAsProv"));
+                    ErrorsChanged(this, new DataErrorsChangedEventArgs("RCIAsProv"));
                     LapSplice.Instance._lapspliceBusinessObject.RCIAsReq = value;
                 }
                 catch (System.Exception ex)
@@ -1243,15 +1243,15 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
 
                     _rciAsProv = value;
                     RaisePropertyChanged("RCIAsProv");
-                    _PropertyErrors1["RPIAsProv"] = PIRValidations.ValidateReqnProv(RPIAsReq, RPIAsProv);
-                    foreach (KeyValuePair<string, List<string>> p in _PropertyErrors1["RPIAsProv"])
+                    _PropertyErrors1["RCIAsProv"] = PIRValidations.ValidateReqnProv(RCIAsReq, RCIAsProv);
+                    foreach (KeyValuePair<string, List<string>> p in _PropertyErrors1["RCIAsProv"])
                     {
                         if (p.Key == "Values")
                         {
-                            _PropertyErrors["RPIAsProv"] = p.Value;
+                            _PropertyErrors["RCIAsProv"] = p.Value;
                         }
                     }
-                    ErrorsChanged(this, new DataErrorsChangedEventArgs("RPIAsProv"));
+                    ErrorsChanged(this, new DataErrorsChangedEventArgs("RCIAsProv"));
                     LapSplice.Instance._lapspliceBusinessObject.RCIAsProv = value;
                 }
                 catch (System.Exception ex)
