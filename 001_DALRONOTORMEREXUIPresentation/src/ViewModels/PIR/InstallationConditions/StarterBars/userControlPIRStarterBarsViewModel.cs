@@ -758,9 +758,11 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
                 _selectedDrillBitType = value;
                 RaisePropertyChanged("SelectedDrillBitType");
                 StarterBar.Instance._starterBarBusinessObject.SelectedDrillBitType = value;
-                // A null selection throws here after the business object has already been updated;
-                // this setter has no catch.
-                ValidateDrillType(value.Value);
+                // A null selection is stored on the business object but is not validated.
+                if (value != null)
+                {
+                    ValidateDrillType(value.Value);
+                }
             }
         }
 
