@@ -228,8 +228,8 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
                 {
                     if (SpecialMomentFrame.Instance._specialMomentFrameBusinessObject.SelectedInsertSize != null)
                     {
-                        // CCMin is passed for both limits. The check uses the current Spacing, but
-                        // a change to Spacing does not check this value again.
+                        // CCMin is passed for both limits. The check uses the current Spacing, and
+                        // a change to Spacing checks this value again.
                         _PropertyErrors1["EdgeDistance"] = PIRValidations.ValidateEdgeDistance(Spacing, value, SpecialMomentFrame.Instance._specialMomentFrameBusinessObject.SelectedInsertSize.CCMin, SpecialMomentFrame.Instance._specialMomentFrameBusinessObject.SelectedInsertSize.CCMin, SpecialMomentFrame.Instance._specialMomentFrameBusinessObject.SelectedInsertSize.NominalDiameter);
                         foreach (var item in _PropertyErrors1["EdgeDistance"])
                         {
@@ -281,6 +281,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
                         }
                         ErrorsChanged(this, new DataErrorsChangedEventArgs("Spacing"));
                         SpecialMomentFrame.Instance._specialMomentFrameBusinessObject.Spacing = value;
+                        EdgeDistance = _edgeDistance;
                     }
                 }
                 catch (Exception ex)
@@ -318,9 +319,9 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
                         applicationLogger.ErrorAsync("Error in HasErrors()", ex, null); throw;
                     }
                 }
-                // Empty but non-null lists count here, unlike in ErrorsPresent, so the returned
-                // value and the broadcast state can disagree.
-                return PropertyErrorsPresent();
+                // Only non-empty lists count, as in ErrorsPresent, so the returned value and the
+                // broadcast state agree.
+                return errorsPresent;
             }
         }
 
