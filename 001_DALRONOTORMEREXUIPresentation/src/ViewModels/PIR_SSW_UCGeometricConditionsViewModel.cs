@@ -368,9 +368,8 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
                     }
                 }
 
-                // The return value differs from st. It is true when any key has a non-null list,
-                // including an empty list left behind after errors were cleared.
-                return PropertyErrorsPresent();
+                // The return value matches st. It is true only when some key has a non-empty list.
+                return st;
             }
         }
 
