@@ -408,10 +408,9 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
                         applicationLogger.ErrorAsync("Error in HasErrors()", ex, null); throw;
                     }
                 }
-                // The returned value uses a different test from the broadcast: any non-null list
-                // counts, even an empty one. After a value is corrected, the result can stay true
-                // while nothing is broadcast.
-                return PropertyErrorsPresent();
+                // The returned value uses the same test as the broadcast: only a list holding at
+                // least one message counts.
+                return errorsPresent;
             }
         }
 
