@@ -43,8 +43,8 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.SelectedAnchor
         }
         private int _selectedIndexInsertMaterial;
         /// <summary>
-        /// Holds the size match found while restoring; it is kept across calls, so a null search
-        /// result is overwritten, not the previous match.
+        /// Holds the size match found while restoring; it is cleared before each search, so an
+        /// earlier match is never reused.
         /// </summary>
         public InsertSize dummyIS { get; set; }
         #endregion
@@ -278,10 +278,11 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.SelectedAnchor
                         // Loading new sizes before matching ensures the previous size is looked up
                         // in the list for the new material.
                         InsertSizes = InsertSize.LoadAllInsertSize(_selectedInsertMaterial);
+                        dummyIS = null;
                         if (!string.IsNullOrEmpty(previousSelectedInsertSize))
                         {
                             // Matches on display diameter, ignoring case; with no previous size,
-                            // dummyIS keeps its earlier value.
+                            // dummyIS stays null.
                             dummyIS = InsertSizes.FirstOrDefault(x => x.DisplayNominalDiameter.ToLower() == previousSelectedInsertSize.ToLower());
                         }
                         if (dummyIS == null)
