@@ -221,11 +221,12 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.SelectedAnchor
                         // The size list depends on the material, so it is reloaded before the
                         // earlier size is looked up in it.
                         InsertSizes = InsertSize.LoadAllInsertSize(_selectedInsertMaterial);
+                        dummyIS = null;
 
                         if (!string.IsNullOrEmpty(previousSelectedInsertSize))
                         {
                             // Compared case-insensitively on the display diameter; with no earlier
-                            // size, dummyIS keeps whatever the last lookup left in it.
+                            // size, dummyIS stays null.
                             dummyIS = InsertSizes.FirstOrDefault(x => x.DisplayNominalDiameter.ToLower() == previousSelectedInsertSize.ToLower());
                         }
                         // Without a match the first size is taken; an empty size list gives null,
