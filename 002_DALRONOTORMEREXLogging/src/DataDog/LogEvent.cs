@@ -89,10 +89,11 @@ namespace DALRONO.TORMEREX.Logging.DataDog
                     return "error";
                 case LogLevel.Info:
                     return "info";
+                case LogLevel.Critical:
+                    return "critical";
                 case LogLevel.Trace:
                 default:
-                    // Critical, None and any value outside the enum fall through to "trace", so a
-                    // critical error is sent with the lowest status.
+                    // None and any value outside the enum fall through to "trace".
                     return "trace";
             }
         }
