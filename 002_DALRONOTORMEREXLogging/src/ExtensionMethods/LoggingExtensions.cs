@@ -91,7 +91,7 @@ namespace DALRONO.TORMEREX.Logging.ExtensionMethods
             // A scope is opened only when a new correlation id is requested; otherwise the
             // caller's scope is used.
             IDisposable scope = createNewCorrelationId ?
-                await logger.BeginScopeAsync(operation) :
+                await logger.BeginScopeAsync(operation, true) :
                 null;
 
             try
