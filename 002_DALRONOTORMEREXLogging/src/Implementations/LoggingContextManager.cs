@@ -213,9 +213,9 @@ namespace DALRONO.TORMEREX.Logging.Implementations
             return new CompositeDisposable(disposables);
         }
         
-        public async Task<IDisposable> PushPropertyAsync(string key, object value)
+        public Task<IDisposable> PushPropertyAsync(string key, object value)
         {
-            await _semaphore.WaitAsync();
+            _semaphore.Wait();
             try
             {
                 // Cria uma propriedade "com escopo limitado" que é removida quando o objeto IDisposable é liberado
@@ -230,7 +230,7 @@ namespace DALRONO.TORMEREX.Logging.Implementations
                 var scopeDisposable = NLog.ScopeContext.PushProperty(key, value);
 
                 // Retorna um disposable que restaura o estado original
-                return new ScopedPropertyDisposer(key, hadValue, originalValue, _globalProperties, scopeDisposable);
+                return Task.FromResult<IDisposable>(new ScopedPropertyDisposer(key, hadValue, originalValue, _globalProperties, scopeDisposable));
             }
             finally
             {
@@ -351,11 +351,11 @@ namespace DALRONO.TORMEREX.Logging.Implementations
                 if (_disposed)
                     return;
 
-                // Disposers run in the order they were added, not in reverse. If the same key
+                // Disposers run in reverse of the order they were added. If the same key
                 // appears in more than one, the last one run decides the restored value.
-                foreach (var disposable in _disposables)
+                for (int i = _disposables.Count - 1; i >= 0; i--)
                 {
-                    disposable.Dispose();
+                    _disposables[i].Dispose();
                 }
 
                 _disposed = true;
