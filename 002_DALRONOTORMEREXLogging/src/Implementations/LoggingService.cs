@@ -34,6 +34,7 @@ namespace DALRONO.TORMEREX.Logging.Implementations
         private readonly string _userName;
         private INetworkStatusService? networkStatusService = null;
         private bool _isDisposed = false;
+        private readonly List<(NLog.Config.LoggingRule Rule, NLog.Targets.Target Target)> _offlineDetachedTargets = new List<(NLog.Config.LoggingRule Rule, NLog.Targets.Target Target)>();
 
         /// <summary>
         /// Initializes a new instance of the LoggingService class
@@ -400,9 +401,13 @@ namespace DALRONO.TORMEREX.Logging.Implementations
                             {
                                 if (ruleTarget.Name == target.Name)
                                 {
-                                    // When enabled, every rule that writes to a matched target is
-                                    // marked Final. Later rules then do not process those events.
-                                    rule.Final = enabled; // Stop processing other targets
+                                    // When enabled, a matched target is detached from every rule
+                                    // that writes to it. The rule's other targets keep logging.
+                                    if (enabled)
+                                    {
+                                        rule.Targets.Remove(ruleTarget);
+                                        _offlineDetachedTargets.Add((rule, ruleTarget));
+                                    }
                                     // The break exits only the inner target loop. The outer loop
                                     // still visits every remaining rule.
                                     break;
@@ -410,6 +415,15 @@ namespace DALRONO.TORMEREX.Logging.Implementations
                             }
                         }
                     }
+                }
+
+                if (!enabled)
+                {
+                    foreach (var (detachedRule, detachedTarget) in _offlineDetachedTargets)
+                    {
+                        detachedRule.Targets.Add(detachedTarget);
+                    }
+                    _offlineDetachedTargets.Clear();
                 }
 
                 LogManager.ReconfigExistingLoggers();
@@ -676,9 +690,10 @@ namespace DALRONO.TORMEREX.Logging.Implementations
                 }
 
                 // Log shutdown event
-                InfoAsync(
-                    $"Application shutting down: {_applicationName}",
-                    combinedProperties);
+                var shutdownMessage = $"Application shutting down: {_applicationName}";
+                var shutdownEvent = CreateEnrichedLogEvent(_logLevelMap[LogLevel.Info], shutdownMessage, MergeProperties(combinedProperties));
+                _logger.Log(shutdownEvent);
+                _ = DatadogInsert(shutdownMessage, LogLevel.Info, shutdownEvent);
 
                 // Ensure logs are flushed
                 NLog.LogManager.Flush();
@@ -773,10 +788,10 @@ namespace DALRONO.TORMEREX.Logging.Implementations
                         var wpfInfo = DictionaryPool<string, object>.Get();
                         try
                         {
-                            wpfInfo["MainWindow"] = application.MainWindow?.GetType().FullName;
+                            wpfInfo["MainWindow"] = application.Dispatcher.CheckAccess() ? application.MainWindow?.GetType().FullName : null;
                             wpfInfo["StartupUri"] = application.StartupUri?.ToString();
-                            // Only the dispatcher thread's id is read. Reading MainWindow or
-                            // StartupUri here runs on whichever thread is creating the report.
+                            // Only the dispatcher thread's id is read. MainWindow is read only on
+                            // the dispatcher thread; StartupUri on whichever thread creates the report.
                             wpfInfo["DispatcherThreadId"] = application.Dispatcher.Thread.ManagedThreadId;
                             crashReport["WPF"] = new Dictionary<string, object>(wpfInfo);
                         }
