@@ -24,7 +24,8 @@ namespace DALRONO.TORMEREX.Logging.Implementations
             _originalValue = originalValue;
             _globalProperties = globalProperties;
             // A null value is pushed as an empty string.
-            _scopeDisposable = ScopeContext.PushProperty(key, originalValue ?? string.Empty);
+            var pushedValue = globalProperties != null && globalProperties.TryGetValue(key, out var currentValue) ? currentValue : originalValue;
+            _scopeDisposable = ScopeContext.PushProperty(key, pushedValue ?? string.Empty);
         }
 
         /// <summary>
