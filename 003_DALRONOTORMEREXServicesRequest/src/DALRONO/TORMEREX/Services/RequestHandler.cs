@@ -544,13 +544,13 @@ namespace DALRONO.TORMEREX.Services
         }
 
         /// <summary>
-        /// The email is appended to the query as given, without URL encoding.
+        /// The email is URL encoded and appended to the query.
         /// </summary>
         public IRestResponse CheckUserInfoByEmail(string email)
         {
             try
             {
-                var request = new RestRequest($"api/users/GetUserByEmail?email=" + email, Method.GET);
+                var request = new RestRequest($"api/users/GetUserByEmail?email=" + Uri.EscapeDataString(email ?? string.Empty), Method.GET);
                 return client.Execute(request);
             }
             catch (Exception ex)
