@@ -127,13 +127,13 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
                 int cols = 2 * n;
                 for (int row = 0; row < n; row++)
                 {
-                    // A near-zero pivot is swapped with a later row, but only rows below; if none
-                    // qualifies the column is skipped and elimination goes on.
-                    if (Math.Abs(iM[row, row]) < 0.00001)
+                    // A zero pivot is swapped with a later row, but only rows below; if none
+                    // qualifies the matrix is singular and null is returned.
+                    if (iM[row, row] == 0)
                     {
                         for (int checkrow = row + 1; checkrow < n; checkrow++)
                         {
-                            if (Math.Abs(iM[checkrow, row]) > 0.00001)
+                            if (iM[checkrow, row] != 0)
                             {
                                 for (int c = 0; c < cols; c++)
                                 {
@@ -146,9 +146,13 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
 
                         }
 
+                        if (iM[row, row] == 0)
+                        {
+                            return null;
+                        }
                     }
 
-                    if (Math.Abs(iM[row, row]) > 0.00001)
+                    if (iM[row, row] != 0)
                     {
 
 
@@ -178,8 +182,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
                     }
                 }
 
-                // Only the last diagonal is checked, so a skipped earlier column can still return
-                // a matrix that is not the inverse.
+                // A zero pivot in any column has already returned null above.
                 if (iM[n - 1, n - 1] == 0)
                 {
                     return null;
