@@ -38,10 +38,10 @@ namespace DALRONO.TORMEREX.Data.Models.Conditions.Attachements
         {
             Boundry = new ProfileBoundry();
             Boundry.Outline = Shapes.DrawCircular(Diameter);
-            // Inner loop passed to DrawCircular with Diameter minus a single Thickness. If
+            // Inner loop passed to DrawCircular with Diameter minus twice the Thickness. If
             // DrawCircular takes a diameter, for example 100 with thickness 5, the inner value
-            // passed is 95.
-            Boundry.Inline = Shapes.DrawCircular(Diameter - Thickness);
+            // passed is 90.
+            Boundry.Inline = Shapes.DrawCircular(Diameter - 2 * Thickness);
         }
     }
 }
