@@ -99,10 +99,6 @@ namespace DALRONO.TORMEREX.Data.Models.Conditions.Attachements
 			y = coord[10].Y;
 			coord.Add(new PointXY(x, y));
 
-			x = coord[10].X * -1;
-			y = coord[10].Y;
-			coord.Add(new PointXY(x, y));
-
 			x = coord[9].X * -1;
 			y = coord[9].Y;
 			coord.Add(new PointXY(x, y));
@@ -129,6 +125,10 @@ namespace DALRONO.TORMEREX.Data.Models.Conditions.Attachements
 
 			x = coord[3].X * -1;
 			y = coord[3].Y;
+			coord.Add(new PointXY(x, y));
+
+			x = coord[2].X * -1;
+			y = coord[2].Y;
 			coord.Add(new PointXY(x, y));
 
 			// Repeating the first point closes the ring before the order is reversed.
