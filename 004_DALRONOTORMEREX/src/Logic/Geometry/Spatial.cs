@@ -105,8 +105,8 @@ namespace DALRONO.TORMEREX.Logic.Geometry
                 return dict;
             }
 
-            // Each point pushes its ID onto every later point within groupSpacing, and a later
-            // match overwrites any ID that point already had.
+            // Each point pushes its ID onto every later point within groupSpacing. If that point
+            // already had an ID, every point sharing the old ID is moved to the new one.
             for (int i = 0; i < points.Count - 1; i++)
             {
                 if (dict[points[i]] == 0)
@@ -118,7 +118,16 @@ namespace DALRONO.TORMEREX.Logic.Geometry
                 {
                     if (ComputeDistance(points[i], points[j]) <= groupSpacing)
                     {
-                        dict[points[j]] = dict[points[i]];
+                        int oldId = dict[points[j]];
+                        int newId = dict[points[i]];
+                        if (oldId != 0 && oldId != newId)
+                        {
+                            foreach (var q in points.Where(r => dict[r] == oldId).ToList())
+                            {
+                                dict[q] = newId;
+                            }
+                        }
+                        dict[points[j]] = newId;
                     }
                 }
             }
