@@ -181,15 +181,14 @@ namespace DALRONO.TORMEREX.Logic.Solvers.Forces.Axial
             // repeat its first point at the end. Counter-clockwise order gives a positive area.
             // For example, a 10 × 10 square given as (0,0), (10,0), (10,10), (0,10), (0,0) gives
             // 100.
-            for (int i = 0; i < Design.FixtureCoordinates.Count - 1; i++)
+            for (int i = 0; i < temporary.BCoordinates.Count - 1; i++)
             {
-                double xi = Design.FixtureCoordinates[i].X.Inches;
-                double yi = Design.FixtureCoordinates[i].Y.Inches;
-                double xj = Design.FixtureCoordinates[i + 1].X.Inches;
-                double yj = Design.FixtureCoordinates[i + 1].Y.Inches;
+                double xi = temporary.BCoordinates[i].X;
+                double yi = temporary.BCoordinates[i].Y;
+                double xj = temporary.BCoordinates[i + 1].X;
+                double yj = temporary.BCoordinates[i + 1].Y;
 
-                // This reads the raw model coordinates, including any filtered sentinel points,
-                // not BCoordinates.
+                // This reads BCoordinates, so filtered sentinel points are left out.
                 temporary.BArea += 0.5 * (xi * yj - yi * xj);
             }
 
@@ -505,9 +504,10 @@ namespace DALRONO.TORMEREX.Logic.Solvers.Forces.Axial
                     // go negative, the plate would bear somewhere, so IsResolving ends the loop.
                     if (Math.Min(EndLength_New, EndStress_New) < 0)
                     {
-                        // This writes Result, not temporary, so IsResolved stays true. The later
-                        // cases do not rerun.
-                        Result.IsResolved = false;
+                        // The tension-only state is dropped, so the later cases run.
+                        temporary.IsResolved = false;
+                        temporary.Nz.Clear();
+                        temporary.Force_N = 0;
                         IsResolving = true;
                     }
                 }
@@ -558,15 +558,14 @@ namespace DALRONO.TORMEREX.Logic.Solvers.Forces.Axial
                         MinimumLength = Math.Min(Try_Stress, Try_Length);
 
                         // Any overshoot into negative values is undone in halving amounts, up to
-                        // 100 times. Here the update components are applied to different variables
-                        // than in the Newton step above.
+                        // 100 times, using the same variables as the Newton step above.
                         for (int j = 1; MinimumLength < 0; j++)
                         {
                             if (j >= 100) break;
 
-                            Try_Length += OnlyTensionMultiplication[0, 0] / (Math.Pow(2, j - 1)) - OnlyTensionMultiplication[0, 0] / (Math.Pow(2, j));
-                            Theta += OnlyTensionMultiplication[1, 0] / (Math.Pow(2, j - 1)) - OnlyTensionMultiplication[1, 0] / (Math.Pow(2, j));
-                            Try_Stress += OnlyTensionMultiplication[2, 0] / (Math.Pow(2, j - 1)) - OnlyTensionMultiplication[2, 0] / (Math.Pow(2, j));
+                            Theta += OnlyTensionMultiplication[0, 0] / (Math.Pow(2, j - 1)) - OnlyTensionMultiplication[0, 0] / (Math.Pow(2, j));
+                            Try_Stress += OnlyTensionMultiplication[1, 0] / (Math.Pow(2, j - 1)) - OnlyTensionMultiplication[1, 0] / (Math.Pow(2, j));
+                            Try_Length += OnlyTensionMultiplication[2, 0] / (Math.Pow(2, j - 1)) - OnlyTensionMultiplication[2, 0] / (Math.Pow(2, j));
                             MinimumLength = Math.Min(Try_Stress, Try_Length);
                         }
                     }
@@ -996,8 +995,9 @@ namespace DALRONO.TORMEREX.Logic.Solvers.Forces.Axial
 
             // Nzz is positive and BArea comes from the shoelace sum, so the stress sign depends on
             // the outline's winding. For example, 1000 lbf over 100 in² gives -10 psi, and Force_C
-            // is 1000.
-            double CompressionStress = -temporary.Nzz / temporary.BArea;
+            // is 1000. Without a plate (every fixture point filtered) BArea is 0 and no bearing
+            // stress is given.
+            double CompressionStress = temporary.BArea != 0 ? -temporary.Nzz / temporary.BArea : 0;
 
             temporary.ConcreteStrain = CompressionStress / temporary.E_Concrete * 1000.0;
 
