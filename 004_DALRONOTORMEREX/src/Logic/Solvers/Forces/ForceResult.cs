@@ -32,7 +32,7 @@ namespace DALRONO.TORMEREX.Logic.Solvers.Forces
 
         public string DisplayHTML(TDesignUnits units)
         {
-            if (Axial == null || Shear == null)
+            if (Axial == null || Shear == null || condition == null || condition.Axial == null || condition.Shear == null)
             {
                 return "";
             }
@@ -70,7 +70,7 @@ namespace DALRONO.TORMEREX.Logic.Solvers.Forces
         {
             if (condition == null || condition.Axial == null || condition.Shear == null)
             {
-                // Empty results are stored instead of null, so the display goes on to the table.
+                // Empty results are stored instead of null.
                 Axial = new ResultForcesAxial();
                 Shear = new ResultForcesShear();
                 return;
