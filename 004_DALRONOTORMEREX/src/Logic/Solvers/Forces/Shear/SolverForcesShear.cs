@@ -75,9 +75,9 @@ namespace DALRONO.TORMEREX.Logic.Solvers.Forces.Shear
                     vyx = Condition.Fy / Result.CountVy;
                     if (Result.Iz.InchesToTheFourth != 0)
                     {
-                        // Torsional shear is Mzn*|d|/Iz. For Mzn = 100 lbf·in, |dy| = 2 in and Iz
+                        // Torsional shear is Mzn*|d|/Iz. For Mzn = 100 lbf·in, |dx| = 2 in and Iz
                         // = 8 in^4 this gives 25 lbf. The sign is set below from the position.
-                        vyy = Force.FromPoundsForce(Mzn.PoundForceInches * (UnitMath.Abs(dy[i])).Inches / Result.Iz.InchesToTheFourth);
+                        vyy = Force.FromPoundsForce(Mzn.PoundForceInches * (UnitMath.Abs(dx[i])).Inches / Result.Iz.InchesToTheFourth);
                     }
                     else
                     {
@@ -90,7 +90,7 @@ namespace DALRONO.TORMEREX.Logic.Solvers.Forces.Shear
                     vxx = Condition.Fx / Result.CountVx;
                     if (Result.Iz.InchesToTheFourth != 0)
                     {
-                        vxy = Force.FromPoundsForce(Mzn.PoundForceInches * UnitMath.Abs(dx[i]).Inches / Result.Iz.InchesToTheFourth);
+                        vxy = Force.FromPoundsForce(Mzn.PoundForceInches * UnitMath.Abs(dy[i]).Inches / Result.Iz.InchesToTheFourth);
                     }
                     else
                     {
