@@ -76,7 +76,7 @@ public class Equation33224 : TEquation
     protected override void Evaluate(UnitSystem unitSystem)
     {
         // The force-like product of strength and area; only its fourth root is taken, in
-        // kilonewtons or pounds-force per branch.
+        // newtons or pounds-force per branch.
         var fa = Fprimem.Value * Asev.Value;
 
         if (unitSystem == UnitSystem.Metric)
@@ -85,7 +85,7 @@ public class Equation33224 : TEquation
             // inlined.
             C0.Value = 5360;
 
-            Vmc.Value = Force.FromKilonewtons(C0.Value * Math.Pow(fa.Kilonewtons, .25));
+            Vmc.Value = Force.FromNewtons(C0.Value * Math.Pow(fa.Newtons, .25));
         }
         else
         {
