@@ -191,11 +191,11 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024
         {
             var fy = Condition.Loading.Resultant.Fy;
             var mx = Condition.Loading.Resultant.Mx;
-            var fixtureCoordinates = Condition.Fixture.Vertices.Outline;
+            var fixtureCoordinates = Condition.Fixture.Vertices.Outline.ToList();
             // Fixture outlines with fewer than five vertices get their first vertex appended so
             // the force solver sees a closed loop, e.g. a four-corner plate becomes five points.
-            // Longer outlines are only reversed in order. Both changes act on the outline list
-            // itself.
+            // Longer outlines are only reversed in order. Both changes act on a copy of the
+            // outline list.
             if (fixtureCoordinates.Count < 5)
             {
                 // The appended point is the outline's existing first vertex, so the closing edge
