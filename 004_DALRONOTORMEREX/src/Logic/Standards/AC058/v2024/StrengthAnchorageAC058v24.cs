@@ -287,9 +287,9 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024
                 {
                     // The first row, in table order, whose short-term and long-term temperatures
                     // both reach the service temperatures is used, so the rows must be ordered
-                    // from least to most tolerant. First() throws InvalidOperationException when
-                    // no row qualifies; the null-conditional does not prevent it.
-                    var strengthByTemp = adhesive.Performance.Taus.Where(d => d.Key.ShortTerm >= Condition.Environmental.Temps.ShortTerm && d.Key.LongTerm >= Condition.Environmental.Temps.LongTerm)?.First();
+                    // from least to most tolerant. When no row qualifies, no value results and
+                    // the empty defaults below are used.
+                    var strengthByTemp = adhesive.Performance.Taus.Where(d => d.Key.ShortTerm >= Condition.Environmental.Temps.ShortTerm && d.Key.LongTerm >= Condition.Environmental.Temps.LongTerm).Select(d => new[] { d }).FirstOrDefault()?.First();
 
                     var temp = new Data.Models.Tables.Performance.ServiceTemp();
                     var bonds = new Dictionary<StrengthLevel, Data.Models.Tables.Performance.StrengthBond>();
@@ -337,8 +337,8 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024
                 else
                 {
                     // The same first-qualifying-row rule applies to the ungrouted strength table.
-                    // First() throws when no row covers both service temperatures.
-                    var strengthByTemp = adhesive.Performance.Strengths.Where(d => d.Key.ShortTerm >= Condition.Environmental.Temps.ShortTerm && d.Key.LongTerm >= Condition.Environmental.Temps.LongTerm)?.First();
+                    // No value results when no row covers both service temperatures.
+                    var strengthByTemp = adhesive.Performance.Strengths.Where(d => d.Key.ShortTerm >= Condition.Environmental.Temps.ShortTerm && d.Key.LongTerm >= Condition.Environmental.Temps.LongTerm).Select(d => new[] { d }).FirstOrDefault()?.First();
 
                     var temp = new Data.Models.Tables.Performance.ServiceTemp();
                     var strengths = new Dictionary<StrengthLevel, Data.Models.Tables.Performance.StrengthAnchor>();
@@ -440,7 +440,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024
 
                 if (substrateMasonry.Grouted)
                 {
-                    var strengthByTemp = adhesive.Performance.Taus.Where(d => d.Key.ShortTerm >= Condition.Environmental.Temps.ShortTerm && d.Key.LongTerm >= Condition.Environmental.Temps.LongTerm)?.First();
+                    var strengthByTemp = adhesive.Performance.Taus.Where(d => d.Key.ShortTerm >= Condition.Environmental.Temps.ShortTerm && d.Key.LongTerm >= Condition.Environmental.Temps.LongTerm).Select(d => new[] { d }).FirstOrDefault()?.First();
 
                     var temp = new Data.Models.Tables.Performance.ServiceTemp();
                     var bonds = new Dictionary<StrengthLevel, Data.Models.Tables.Performance.StrengthBond>();
@@ -510,7 +510,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024
                 }
                 else
                 {
-                    var strengthByTemp = adhesive.Performance.Strengths.Where(d => d.Key.ShortTerm >= Condition.Environmental.Temps.ShortTerm && d.Key.LongTerm >= Condition.Environmental.Temps.LongTerm)?.First();
+                    var strengthByTemp = adhesive.Performance.Strengths.Where(d => d.Key.ShortTerm >= Condition.Environmental.Temps.ShortTerm && d.Key.LongTerm >= Condition.Environmental.Temps.LongTerm).Select(d => new[] { d }).FirstOrDefault()?.First();
 
                     var temp = new Data.Models.Tables.Performance.ServiceTemp();
                     var strengths = new Dictionary<StrengthLevel, Data.Models.Tables.Performance.StrengthAnchor>();
@@ -557,9 +557,9 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024
 
             foreach (var mode in failureModes)
             {
-                // An infinite utilization is reset to 0, so that failure mode never governs the
-                // combined check or the interaction.
-                if (mode.Value?.UtilizationData?.Utilization == double.PositiveInfinity || mode.Value?.UtilizationData?.Utilization == double.NegativeInfinity)
+                // A negative infinite utilization is reset to 0; a positive infinite one is kept,
+                // so that failure mode governs the combined check and the interaction.
+                if (mode.Value?.UtilizationData?.Utilization == double.NegativeInfinity)
                 {
                     mode.Value.UtilizationData.Utilization = 0;
                 }
