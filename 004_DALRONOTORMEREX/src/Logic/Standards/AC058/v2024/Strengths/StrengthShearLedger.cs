@@ -36,7 +36,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Strengths
                 return;
 
             //Demands
-            var vx = this.Condition.AnchorShearPoints.Item2;
+            var vx = this.Condition.AnchorShearPoints.Item1;
             // A negative shear is flipped to its magnitude, so the inequality always compares
             // positive forces.
             if (vx < Force.Zero)
@@ -50,8 +50,8 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Strengths
                 Value = vx
             };
 
-            // Both directions read AnchorShearPoints.Item2, so VuaX and VuaY always receive the
-            // same magnitude.
+            // VuaX reads AnchorShearPoints.Item1 and VuaY reads AnchorShearPoints.Item2, so each
+            // direction receives its own magnitude.
             var vy = this.Condition.AnchorShearPoints.Item2;
             if (vy < Force.Zero)
                 vy *= -1d; //safety
