@@ -77,11 +77,11 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Strengths
                 }
             }
 
-            // Bond always runs as a single group that holds every anchor force point, zero-force
-            // anchors included.
+            // Bond always runs as a single group that holds every anchor with a tensile force
+            // above zero.
             List<Dictionary<PointXY, Force>> anchorGroups = new()
             {
-                Condition.AnchorForcePoints
+                Condition.AnchorForcePoints.Where(f => f.Value > Force.Zero).ToDictionary(a => a.Key, a => a.Value)
             };
             var candidates = new List<StrengthTensionBondGroup>();
             var count = 0;
@@ -123,7 +123,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Strengths
             StrengthBond tauTable;
             if (Condition.IsSeismic || Condition.IsServiceLoadCracked)
             {
-                if (Condition.Taus.TryGetValue(StrengthLevel.CR, out tauTable))
+                if (Condition.Taus.TryGetValue(StrengthLevel.CR, out tauTable) && Condition.Taus.ContainsKey(StrengthLevel.UC))
                 {
                     // The shared variable is changed here, so the value and the returned reference
                     // follow what that accessor hands out.
@@ -132,9 +132,9 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Strengths
                     return (newtau, tauTable);
                 }
                 Statements.Add(new Message { Statement = "Anchor Not Suitable for Cracked Condition." });
-                // This returns an empty variable, not null, so the null check in Evaluate does not
-                // catch a missing cracked strength.
-                return (new Variable<Pressure>(), tauTable);
+                // This returns a null tau, so the null check in Evaluate catches a missing cracked
+                // strength.
+                return (null, tauTable);
             }
 
             if (Condition.Taus.TryGetValue(StrengthLevel.UC, out tauTable))
@@ -144,9 +144,9 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Strengths
                 return (newtau, tauTable);
             }
 
-            // With no uncracked strength, an empty tau and a stand-alone table with unit factors
-            // are returned, so moisture scaling finds its factor.
-            return (new(), new StrengthBond
+            // With no uncracked strength, a null tau and a stand-alone table with unit factors
+            // are returned, so the check ends before moisture scaling.
+            return (null, new StrengthBond
             {
                 AlphaFactors = new Dictionary<AlphaFactor, Double>
                 {
