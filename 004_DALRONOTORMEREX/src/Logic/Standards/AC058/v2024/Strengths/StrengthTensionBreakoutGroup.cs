@@ -55,7 +55,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Strengths
 				LambdaA = AC5824CH03.GetLightweightMaterialFactor(),
 			};
 
-			if (this.Condition is null)
+			if (this.Condition is null || this.Condition.AnchorForcePoints is null || !this.Condition.AnchorForcePoints.Any())
 			{
 				return;
 			}
