@@ -51,7 +51,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Strengths
 			this.Result = new ResultTensionPullout();
 
 			// Anchor types not listed here leave an empty result with no remark.
-			switch (this.Condition.Type)
+			switch (this.Condition?.Type)
 			{
 				case ClassifyAnchorType.PI_Adhesive:
 					this.EvaluateAdhesive();
@@ -214,6 +214,10 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Strengths
 
 				this.Result.Info = s128.Info;
 			}
+
+			this.Result.Info.IsReported = true;
+			this.Result.Equations = this.DisplayEquations;
+			this.Result.References = this.DisplayReferences;
 		}
 
 		#endregion
