@@ -72,7 +72,7 @@ internal static class ACI31819CH01
     internal static Remark RemarkOn133 => new()
     {
         Statement = string.Empty,
-        Reference = "ACI 318-19 1.3.2",
+        Reference = "ACI 318-19 1.3.3",
     };
     
     internal static Remark RemarkOn141 => new()
