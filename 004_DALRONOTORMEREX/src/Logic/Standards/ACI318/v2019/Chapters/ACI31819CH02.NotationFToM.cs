@@ -441,25 +441,24 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters
 			Value = Length.Zero,
 		};
 		/// <summary>
-		/// The HTML notation here renders with subscript e, the same as le. Only the plain Notation
-		/// tells this symbol apart from le in text output.
+		/// The HTML notation here renders with subscript ext, so it is distinct from le in both
+		/// text and HTML output.
 		/// </summary>
 		public static Variable<Length> ACI_lext => new Variable<Length>
 		{
 			Notation = "lext",
-			NotationHTML = "<em>l<sub>e</sub></em>",
+			NotationHTML = "<em>l<sub>ext</sub></em>",
 			Defintion = $"..TODO.., {LengthUnit.Inch }",
 			Value = Length.Zero,
 		};
 		/// <summary>
-		/// The HTML notation here also renders with subscript e. Lookups or displays keyed on
-		/// NotationHTML cannot tell le, lext and ln apart, so use Notation where they must be
-		/// distinct.
+		/// The HTML notation here renders with subscript n. Lookups or displays keyed on
+		/// NotationHTML can tell le, lext and ln apart, as can those keyed on Notation.
 		/// </summary>
 		public static Variable<Length> ACI_ln => new Variable<Length>
 		{
 			Notation = "ln",
-			NotationHTML = "<em>l<sub>e</sub></em>",
+			NotationHTML = "<em>l<sub>n</sub></em>",
 			Defintion = $"..TODO.., {LengthUnit.Inch }",
 			Value = Length.Zero,
 		};
