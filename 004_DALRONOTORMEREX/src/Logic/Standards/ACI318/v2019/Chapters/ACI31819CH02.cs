@@ -757,7 +757,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters
                 return new Variable<Area>()
                 {
                     Notation = "Av",
-                    NotationHTML = "<em>A<sub>Xv</sub></em>",
+                    NotationHTML = "<em>A<sub>v</sub></em>",
                     Defintion = $"ACI318.DefineACI_Av, {AreaUnit.SquareInch}",
                     Reference = "ACI 318-19 2.2",
                     Value = Area.Zero
