@@ -432,7 +432,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Chapters
             {
                 return new Variable<Force>
                 {
-                    Notation = "Vpara",
+                    Notation = "Vperp",
                     NotationHTML = @"<em>V<sub>perp</sub></em>",
                     Defintion = $"..TODO.., {UnitsNet.Units.ForceUnit.PoundForce}",
                     Reference = $"ACI 318-19 2.2",
