@@ -65,11 +65,11 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
             else
             {
                 var ratio = Ca2.Value / Ca1.Value;
-                // Ratios below 1 fall back to 1.0 here rather than being reduced; e.g. ca2 = 2 ∙
+                // Ratios below 1 are taken as 1, giving 0.5; e.g. ca2 = 2 ∙
                 // ca1 gives (1 + 2)/4 = 0.75.
                 Factor = ratio is >= 1 and <= 3
                     ? (1 + ratio) / 4
-                    : 1;
+                    : 0.5;
             }
         }
     }
