@@ -82,8 +82,13 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
 
         protected override void Evaluate(UnitSystem unitSystem)
         {
-            // ANco is not checked for zero here, unlike the single-anchor equation; for example,
+            // ANco is checked for zero here, as in the single-anchor equation; for example,
             // ANc = 288 and ANco = 144 in², all ψ = 1.0 and Nb = 10,000 lbf give 20,000 lbf.
+            if (Anco.Value.SquareMeters == 0)
+            {
+                Ncbg.Value = Force.Zero;
+                return;
+            }
             Ncbg.Value = (Anc.Value / Anco.Value) * PsiEcn.Value * PsiEdn.Value * PsiCn.Value * PsiCpn.Value * Nb.Value;
         }
         #endregion
