@@ -77,10 +77,9 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
 			EquationA = new Equation1707221A(Ca1, LambdaA, Fpc, Da, Le);
 			EquationB = new Equation1707221B(Ca1, LambdaA, Fpc);
 
-			// Vb is replaced by the smaller child's own variable rather than copied. After this,
-			// it is the same object as EquationA.Vb or EquationB.Vb. When the two are equal, the B
-			// term is chosen.
-			Vb = EquationA.Vb.Value < EquationB.Vb.Value ? EquationA.Vb : EquationB.Vb;
+			// Vb takes the value of the smaller child and keeps its own object. When the two are
+			// equal, the B term is chosen.
+			Vb.Value = EquationA.Vb.Value < EquationB.Vb.Value ? EquationA.Vb.Value : EquationB.Vb.Value;
 		}
 		protected override string Formula(string[] s)
 		{
