@@ -104,7 +104,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
 			{
 				C0.Value = 0.6;
 
-				// All values are converted to mm, MPa and kN so that the 0.6 constant applies. The
+				// All values are converted to mm and MPa, giving N, so that the 0.6 constant applies. The
 				// unit system passed in picks the coefficient, not the display units.
 				double
 					c0 = C0.Value,
@@ -122,7 +122,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
 
 				// Math.Abs keeps Pow from returning NaN when ca1 is negative. A negative le/da
 				// would still give NaN from the 0.2 power.
-				Vb.Value = Force.FromKilonewtons(c0 * Math.Pow(le / da, E0.Value) * Math.Sqrt(da) * LambdaA.Value * Math.Sqrt(fpc) * Math.Pow(Math.Abs(la), E1.Value));
+				Vb.Value = Force.FromNewtons(c0 * Math.Pow(le / da, E0.Value) * Math.Sqrt(da) * LambdaA.Value * Math.Sqrt(fpc) * Math.Pow(Math.Abs(la), E1.Value));
 
 				return;
 			}
