@@ -29,7 +29,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
 			Vb.NotationHTML = "<em>V<sub>b,b</sub></em>";
 			Vb.Value = Force.Zero;
 
-			// The customary default. Evaluate switches it to 1.0 for Metric, and Formula prints
+			// The customary default. Evaluate switches it to 3.7 for Metric, and Formula prints
 			// whichever value the last evaluation left.
 			C0 = 9.0;
 
@@ -88,15 +88,15 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
 		{
 			if (unitSystem == UnitSystem.Metric)
 			{
-				C0 = 1.0;
+				C0 = 3.7;
 
 				double
 					fpc = Fpc.Value.Megapascals,
 					ca = Caone.Value.Millimeters;
 
-				// Uses MPa and mm to give kN. With f'c 25 MPa, ca1 150 mm and λa 1: 5 ∙ 1837 ≈
-				// 9,190 kN.
-				Vb.Value = Force.FromKilonewtons(C0 * LambdaA.Value * Math.Sqrt(fpc) * Math.Pow(Math.Abs(ca), E0.Value));
+				// Uses MPa and mm to give N. With f'c 25 MPa, ca1 150 mm and λa 1: 3.7 ∙ 5 ∙ 1837 ≈
+				// 33,990 N.
+				Vb.Value = Force.FromNewtons(C0 * LambdaA.Value * Math.Sqrt(fpc) * Math.Pow(Math.Abs(ca), E0.Value));
 
 				return;
 			}
