@@ -83,19 +83,19 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
         protected override void Evaluate(UnitSystem unitSystem)
         {
 
-            // The metric branch takes mm, MPa and gives kN with coefficient 0.6; the customary
+            // The metric branch takes mm, MPa and gives N with coefficient 0.66; the customary
             // branch takes in, psi and gives lbf with coefficient 8. C0 is switched alongside so
             // the displayed formula matches the branch used.
             if (unitSystem == UnitSystem.Metric)
             {
-                C0 = 0.6;
+                C0 = 0.66;
                 double le = Le.Value.Millimeters, 
                     da = Da.Value.Millimeters, 
                     fpc = Fpc.Value.Megapascals, 
                     ca1 = Caone.Value.Millimeters;
-                // Example (metric): le/da = 4, da = 16, λa = 1, f'c = 25, ca1 = 100 gives 0.6 ∙
-                // 4^0.2 ∙ 4 ∙ 1 ∙ 5 ∙ 1000 ≈ 15,830, read as kN.
-                Vb.Value = Force.FromKilonewtons(0.60 * 
+                // Example (metric): le/da = 4, da = 16, λa = 1, f'c = 25, ca1 = 100 gives 0.66 ∙
+                // 4^0.2 ∙ 4 ∙ 1 ∙ 5 ∙ 1000 ≈ 17,420, read as N.
+                Vb.Value = Force.FromNewtons(0.66 * 
                     Math.Pow(le/ da, E0.Value) * Math.Sqrt(da) * LambdaA.Value * Math.Sqrt(fpc) * Math.Pow( ca1, E1.Value));
             }
             else
@@ -111,7 +111,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
         protected override string Formula(string[] s)
         {
             // The da value is placed twice, once in the ratio and once under the square root.
-            return string.Format("{0} = {1:F1} ∙ ({2} ∕ {3}){4} ∙ √({5}) ∙ {6} ∙ √({7}) ∙ ({8}){9}",
+            return string.Format("{0} = {1:0.0#} ∙ ({2} ∕ {3}){4} ∙ √({5}) ∙ {6} ∙ √({7}) ∙ ({8}){9}",
                 s[0], C0, s[1], s[2], s[3], s[2], s[4], s[5], s[6], s[7]);
         }
     } // end of Class File
