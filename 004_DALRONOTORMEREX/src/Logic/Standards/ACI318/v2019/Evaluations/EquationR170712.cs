@@ -74,10 +74,10 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
             if (unitSystem == UnitSystem.Metric)
             {
                 double da = Da.Value.Millimeters;
-                // The diameter and 1/nt must share a length unit: mm with threads per mm in
-                // metric, and inches with threads per inch otherwise. Nt itself is not converted.
+                // The diameter and 1/nt must share a length unit: Nt is in threads per inch,
+                // so the thread term is converted to mm in metric. Nt itself is not converted.
                 AseV.Value = 
-                    Area.FromSquareMillimeters(Math.PI / 4.0 * (Math.Pow(da - C1 / Nt.Value, 2.0)));
+                    Area.FromSquareMillimeters(Math.PI / 4.0 * (Math.Pow(da - Length.FromInches(C1 / Nt.Value).Millimeters, 2.0)));
             }
             else
             {
