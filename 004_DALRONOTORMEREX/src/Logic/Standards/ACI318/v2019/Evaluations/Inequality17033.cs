@@ -66,9 +66,8 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
                     Type = ValidationType.SOFT
                 };
             }
-            // Reached on every path, so Satisfied ends true even after a failing branch has set it
-            // to false.
-            Satisfied = true;
+            // Reached on every path, so Satisfied reflects whether the embedment lies within both bounds.
+            Satisfied = Hef.Value >= HefLower && Hef.Value <= HefUpper;
             Symbol = "≤";
         }
 
