@@ -40,6 +40,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
         }
         protected override void Compare()
         {
+            Satisfied = true;
             if (Hef.Value < HefMin)
             {
                 Satisfied = false;
