@@ -59,15 +59,15 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
                 return $"{s[0]} {Symbol} Limit A ∴ {s[3]} = {s[1]}";
             if (State == 2)//Next Limit Exceeded
                 return $"{s[0]} {Symbol} Limit B ∴ {s[3]} = {s[2]}";
-            return $"{s[3]} {Symbol} {s[1]}";
+            return $"{s[3]} {Symbol} {s[0]}";
 
         }
 
         protected override void Compare()
         {
-            // Limit A is tested first, so an input above both limits reports Limit A even when
-            // Limit B is lower.
-            if (FutaInput.Value > FutaLimitA.Value)//First Limit Exceeded
+            // Limit A is used only when it is not above Limit B, so an input above both limits
+            // reports the lower limit.
+            if (FutaInput.Value > FutaLimitA.Value && FutaLimitA.Value <= FutaLimitB.Value)//First Limit Exceeded
             {
                 State = 1;
                 Symbol = ">";
