@@ -92,8 +92,8 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
             }
             else
             {
-                // When no limit applies, the governing Futa is shown against Limit A.
-                return $"{s[3]} {Symbol} {s[1]}";
+                // When no limit applies, the governing Futa is shown with the input value.
+                return $"{s[3]} {Symbol} {s[0]}";
             }
         }
 
@@ -104,7 +104,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
         protected override void Compare()
         {
             // Exceeds Limit A
-            if (FutaInput.Value > FutaLimitA)
+            if (FutaInput.Value > FutaLimitA && FutaLimitA <= FutaLimitB)
             {
                 State = 1;
                 Symbol = ">";
