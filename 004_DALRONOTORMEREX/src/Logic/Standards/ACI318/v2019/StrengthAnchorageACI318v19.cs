@@ -435,7 +435,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019
                         AnchorForcePoints = shears,
                         AnchorType = inputAnchor.Type,
                         InsertType = Condition.Insert.Type,
-                        Insert = inputAnchor.Performance.Inserts[Condition.Insert][LoadAxis.Axial],
+                        Insert = inputAnchor.Performance.Inserts[Condition.Insert][LoadAxis.Shear],
                         HasGroutPad = Condition.Fixture.Standoff is StandoffGrouted
                     },
                     Breakout = new ConditionShearBreakout
