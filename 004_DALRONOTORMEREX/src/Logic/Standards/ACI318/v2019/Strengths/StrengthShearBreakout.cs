@@ -74,9 +74,11 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
             }
 
             // Picks the edge with the highest utilization; its result, evaluations and statements
-            // become this check's own. First() throws if no edge collected any points, for example
-            // when every anchor carries zero shear in both directions.
-            var strengthEdge = Strengths.OrderByDescending(r => r.Result.Info.Utilization).First();
+            // become this check's own. If no edge collected any points, for example when every
+            // anchor carries zero shear in both directions, Result stays as the empty one.
+            var strengthEdge = Strengths.OrderByDescending(r => r.Result.Info.Utilization).FirstOrDefault();
+            if (strengthEdge == null)
+                return;
 
             Result = strengthEdge.Result;
             Evaluations = strengthEdge.Evaluations;
