@@ -28,6 +28,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
         {
             // Reset
             Result = new ResultShearBreakout();
+            Cases.Clear();
 
             // Confirm Conditions exist
             if (Condition == null) { return; }
