@@ -69,7 +69,12 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
 
 
 
-            // If neither anchor nor insert is defined the list is empty and First() throws.
+            // If neither anchor nor insert is defined the list is empty and the attributes are reported as undefined.
+            if (list.Count < 1)
+            {
+                Statements.Add(new Message { Statement = "Undefined Component Attributes" });
+                return;
+            }
             var evaluated = list.OrderByDescending(s => s.Result.Info.Utilization).First();
             Result = evaluated.Result;
             // Replacing these collections moves the chosen element's messages and equations onto
