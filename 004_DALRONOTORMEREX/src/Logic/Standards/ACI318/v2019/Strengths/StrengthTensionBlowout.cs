@@ -38,9 +38,9 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
 
                 condition.AnchorForcePoints = anchors;
                 condition.Edge = (Edge)edge;
-                // Odd enum values map to axis 2 and even ones to axis 1, which relies on the order
-                // of the Edge values.
-                condition.Perpendicular = (Axis)(edge % 2 > 0 ? 2 : 1);
+                // Odd enum values (XP, XM) map to axis 1 (X) and even ones to axis 2 (Y), which
+                // relies on the order of the Edge values.
+                condition.Perpendicular = (Axis)(edge % 2 > 0 ? 1 : 2);
 
 
                 // Results is never cleared, so evaluating again adds another set of edges.

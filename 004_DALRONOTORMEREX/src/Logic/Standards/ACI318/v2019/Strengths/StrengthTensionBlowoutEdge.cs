@@ -64,6 +64,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths {
                 this.Results.Add(new StrengthTensionBlowoutEdgeGroup() {
                     Title = "",
                     Reference = "",
+                    Result = new ResultTensionBlowout() { CaOne = this.Result.CaOne },
                     Condition = conditionAnchorGroup
                 });
             }
@@ -141,13 +142,14 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths {
 
         protected override void Evaluate()
         {
+            var caOneGroup = Result?.CaOne;
             Result = new ResultTensionBlowout();
+            Result.CaOne = caOneGroup;
 
             if (Condition == null)
                 return;
 
-            // Result.CaOne is read below but never set in this method, so it must already be on
-            // Result when Evaluate runs.
+            // Result.CaOne is carried over from the Result that was set before Evaluate runs.
             Result.LambdaA = ACI31819CH17.ComputeLambdaABreakout(Condition.Lambda, Condition.AnchorType);
 
             Equation170641 equation170641 = ACI31819CH17.Tensile.Blowout.ComputeNominalBlowoutStrengthSingle(Result.CaOne, Condition.Abrg, Result.LambdaA, Condition.Fpc);
@@ -166,9 +168,9 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths {
                 Result.Nua = ACI31819CH02.ACI_Nuag;
                 Result.Nua.Value = anchorNua;
 
-                // The axis picked here is the reverse of the one used to order anchors in
+                // The axis picked here is the same as the one used to order anchors in
                 // GroupAnchors; the width is the spread of these coordinates.
-                List<Length> edgePositions = Condition.Perpendicular == Axis.X
+                List<Length> edgePositions = Condition.Perpendicular == Axis.Y
                     ? Condition.AnchorForcePoints.Select(anch => anch.Key.X).ToList()
                     : Condition.AnchorForcePoints.Select(anch => anch.Key.Y).ToList();
 
@@ -203,14 +205,14 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths {
                     : anchSpanToEdgePerpendicular;
 
                 // The perpendicular-edge factor is applied only when ca2 < 3 ca1; otherwise Nsb is
-                // not assigned in this branch.
+                // the unmodified Nsbi.
                 if (Result.CaTwo.Value < 3 * Result.CaOne.Value) {
                     Equation1706411 equation1706411 = ACI31819CH17.Tensile.Blowout.ComputeModificationFactorPerpendicularEdge(Result.CaOne, Result.CaTwo);
                     this.Evaluations.Add(equation1706411);
 
                     Result.Nsbi.Value *= equation1706411.Factor;
-                    Result.Nsb = Result.Nsbi;
                 }
+                Result.Nsb = Result.Nsbi;
             }
 
             /**
