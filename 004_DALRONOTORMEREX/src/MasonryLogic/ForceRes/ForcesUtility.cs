@@ -429,7 +429,7 @@ namespace DALRONO.TORMEREX.MasonryLogic.ForceRes
             // slope is set to zero instead of dividing by near zero.
             if (Abs(deltX) > 0.001)
             {
-                Ac = deltZ / deltX;
+                Ac = deltZ * deltX / (deltX * deltX + deltY * deltY);
             }
             else
             {
@@ -439,7 +439,7 @@ namespace DALRONO.TORMEREX.MasonryLogic.ForceRes
             double Bc;
             if (Abs(deltY) > 0.001)
             {
-                Bc = deltZ / deltY;
+                Bc = deltZ * deltY / (deltX * deltX + deltY * deltY);
             }
             else
             {
