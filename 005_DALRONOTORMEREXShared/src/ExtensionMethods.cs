@@ -61,9 +61,9 @@ namespace DALRONO.TORMEREX.Shared
                         // this, converting to imperial only for TORMEREX and LTA40FrpRecommendations.
                         if (Globals.Default.ToCurrentDesignUnit == 2)
                         {
-                            // This branch reads SelectedDesignMethod.Value without the null check
-                            // used in the other branch, so a null method throws here.
-                            if (Globals.Default.SelectedDesignMethod.Value != (int)DesignMethod.TORMEREX &&
+                            // As in the other branch, a null SelectedDesignMethod is handled like
+                            // TORMEREX; here that is the raw-copy path below.
+                            if (Globals.Default.SelectedDesignMethod != null && Globals.Default.SelectedDesignMethod.Value != (int)DesignMethod.TORMEREX &&
                                 Globals.Default.SelectedDesignMethod.Value != (int)DesignMethod.LTA40FrpRecommendations)
                             {
                                 foreach (var pro in properties)
@@ -285,6 +285,10 @@ namespace DALRONO.TORMEREX.Shared
                                                             // Imperial doubles are kept to two decimals, e.g.
                                                             // 100 mm gives 3.937 in, stored as 3.94.
                                                             pro.SetValue(objT, Math.Round(Convert.ToDouble(val), 2), null);
+                                                        }
+                                                        else if (pro.Name == "Embedment" && GetPropertyType(pro) == "String")
+                                                        {
+                                                            pro.SetValue(objT, Math.Round(val, 2).ToString("R"));
                                                         }
                                                         else
                                                         {
