@@ -683,7 +683,7 @@ namespace DALRONO.TORMEREX.Shared
                         }
                     }
                 }
-                // A column with no usable pivot is skipped, leaving it un-normalised.
+                // A column with no usable pivot means the matrix is singular.
                 if (Math.Abs(tMatrix[i, i]) > 0.00001)
                 {
                     for (int j = 0; j < cols; j++)
@@ -704,8 +704,10 @@ namespace DALRONO.TORMEREX.Shared
                         }
                     }
                 }
+                else
+                    return null;
             }
-            // Returns null only when this last diagonal entry is exactly zero.
+            // Also returns null when this last diagonal entry is exactly zero.
             if (tMatrix[n - 1, n - 1] == 0)
                 return null; double[,] retMatrix = new double[n, n];
             for (int i = 0; i < n; i++)
@@ -820,10 +822,10 @@ namespace DALRONO.TORMEREX.Shared
                                                     // Convert.ToInt32.
                                                     if (propFrom.Name == "DeckSize")
                                                         propTo.SetValue(objTo, Convert.ToDouble(metricValue));
+                                                    else if (propFrom.Name == "Embedment" && GetPropertyType(propTo) == "String")
+                                                        propTo.SetValue(objTo, metricValue.ToString("R"));
                                                     else if (GetPropertyType(propFrom) == "Double")
                                                         propTo.SetValue(objTo, Convert.ToDouble(metricValue));
-                                                    else if (propFrom.Name == "Embedment" && GetPropertyType(propFrom) == "String")
-                                                        propTo.SetValue(objTo, metricValue.ToString("R"));
                                                     else
                                                         propTo.SetValue(objTo, Convert.ToInt32(metricValue));
                                                 }
@@ -1786,10 +1788,12 @@ namespace DALRONO.TORMEREX.Shared
                         foreach (var item in ProfileOffsetEntity)
                         {
                             intersectionPoints = BasePlateOffsetEntity.Select(x => x.IntersectWith(item));
+                            if (intersectionPoints.Any(p => p != null && p.Length > 0))
+                                break;
                         }
 
 
-                        if (intersectionPoints != null && intersectionPoints.FirstOrDefault().Count() > 0)
+                        if (intersectionPoints != null && intersectionPoints.Any(p => p != null && p.Length > 0))
                         {
                             isProfileOnPlate = false;
                         }
@@ -1931,7 +1935,7 @@ namespace DALRONO.TORMEREX.Shared
             bool isValid = true;
             for (int i = 0; i < BPPoints.Count() - 1; i++)
             {
-                for (int j = 1; j < BPPoints.Count() - 2; j++)
+                for (int j = 1; j < BPPoints.Count() - 1; j++)
                 {
                     if (j == i)
                     {
