@@ -56,7 +56,7 @@ namespace DALRONO.TORMEREX.Shared.Utility
                 toUnitValue = gmus.GetLengthMeasuringUnit(QuantityName(quantityType) + Globals.Default.ToCurrentDesignUnit.ToString());
                 conValue = Math.Round(UnitsNet.UnitConverter.ConvertByName(Convert.ToDouble(value), QuantityName(quantityType), fromUnitValue, toUnitValue), 2);
             }
-            else if (Globals.Default.CurrentDesignUnit == Globals.Default.ToCurrentDesignUnit)
+            else
             {
                 conValue = value;
             }
