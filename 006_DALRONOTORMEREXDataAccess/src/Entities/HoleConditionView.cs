@@ -4,13 +4,14 @@ using System.ComponentModel.DataAnnotations.Schema;
 namespace DALRONO.TORMEREX.DataAccess.Entities
 {
     /// <summary>
-    /// The key is Value alone, but a condition linked to several specifications yields one row
-    /// each, and those collapse into a single instance.
+    /// The key is Value with SpecificationID, since a condition linked to several specifications
+    /// yields one row each.
     /// </summary>
     [Table("vw_HoleConditions_AllCultures")]
     public class HoleConditionView
     {
         [Key]
+        [Column(Order = 0)]
         public int Value { get; set; }
         public string English { get; set; }
         public string French { get; set; }
@@ -20,6 +21,8 @@ namespace DALRONO.TORMEREX.DataAccess.Entities
         /// Non-nullable, so a condition without an image throws on load.
         /// </summary>
         public int ImageID { get; set; }
+        [Key]
+        [Column(Order = 1)]
         public int SpecificationID { get; set; }
     }
 }
