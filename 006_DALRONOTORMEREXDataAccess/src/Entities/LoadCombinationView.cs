@@ -11,8 +11,8 @@ namespace DALRONO.TORMEREX.DataAccess.Entities
     public class LoadCombinationView
     {
         /// <summary>
-        /// The key is Value alone. If the view lists one combination under several specifications,
-        /// those rows collapse onto one entity within a context.
+        /// The key is Value together with SpecificationID, so a combination listed under several
+        /// specifications keeps one entity per row within a context.
         /// </summary>
         [Key]
         [Column(Order = 0)]
@@ -28,6 +28,8 @@ namespace DALRONO.TORMEREX.DataAccess.Entities
         /// view must give a value for every row.
         /// </summary>
         public int DisplayOrder { get; set; }
+        [Key]
+        [Column(Order = 1)]
         public int SpecificationID { get; set; }
     }
 }
