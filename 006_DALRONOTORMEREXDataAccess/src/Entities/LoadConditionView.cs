@@ -10,8 +10,8 @@ namespace DALRONO.TORMEREX.DataAccess.Entities
     public class LoadConditionView
     {
         /// <summary>
-        /// The key is Value alone. Rows repeating one condition under different specifications
-        /// share one tracked entity.
+        /// The key is Value with SpecificationID. Rows repeating one condition under different
+        /// specifications map to separate entities.
         /// </summary>
         [Key]
         [Column(Order = 0)]
@@ -22,6 +22,8 @@ namespace DALRONO.TORMEREX.DataAccess.Entities
         public string German { get; set; }
         public string Spanish { get; set; }
 
+        [Key]
+        [Column(Order = 1)]
         public int SpecificationID { get; set; }
         public int DisplayOrder { get; set; }
     }
