@@ -40,8 +40,9 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
             }
             // HDR=YES takes the first row as column names; IMEX=1 reads mixed-type columns as text
             // rather than dropping the values that do not match.
-            OleDbConnection conn = new OleDbConnection(@"Provider=Microsoft.ACE.OLEDB.12.0; data source='" + excelFilePath
-                + @"';Extended Properties=""Excel 12.0;HDR=YES;IMEX=1"" ");
+            using (OleDbConnection conn = new OleDbConnection(@"Provider=Microsoft.ACE.OLEDB.12.0; data source='" + excelFilePath
+                + @"';Extended Properties=""Excel 12.0;HDR=YES;IMEX=1"" "))
+            {
             conn.Open();
             //Get All Sheets Name
             DataTable sheets = conn.GetOleDbSchemaTable(OleDbSchemaGuid.Tables, new object[] { null, null, null, "TABLE" });
@@ -50,6 +51,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 DataTable dt = MakeDataTableFromSheetName(excelFilePath, sheets.Rows[i]["TABLE_NAME"].ToString());
                 dt.TableName = sheets.Rows[i]["TABLE_NAME"].ToString().Trim('$'); ;
                 TestData.Tables.Add(dt);
+            }
             }
             Globals.Default.TestData = TestData;
             return TestData;
