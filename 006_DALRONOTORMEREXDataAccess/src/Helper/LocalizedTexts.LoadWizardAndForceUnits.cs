@@ -99,11 +99,16 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
         {
             get
             {
-                return new1;
+                if (string.IsNullOrWhiteSpace(new1))
+                {
+                    return NewMenuItem.ToUpper();
+                }
+                else
+                    return new1;
             }
             set
             {
-                new1 = NewMenuItem.ToUpper();
+                new1 = value;
                 RaisePropertyChanged("New");
             }
         }
@@ -1275,7 +1280,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                         unitsCBP = value;
                     }
 
-                    RaisePropertyChanged("UnitlbImpInBrace");
+                    RaisePropertyChanged("UnitsCBP");
                 }
                 else
                 {
@@ -1283,7 +1288,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     {
                         unitsCBP = value;
                     }
-                    RaisePropertyChanged("UnitlbMetricInBrace");
+                    RaisePropertyChanged("UnitsCBP");
                 }
             }
         }
