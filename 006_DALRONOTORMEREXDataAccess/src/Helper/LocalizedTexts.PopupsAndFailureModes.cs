@@ -1552,7 +1552,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 		set
 		{
 			nedSign = value;
-			RaisePropertyChanged("mrks0Sign");
+			RaisePropertyChanged("Mrks0Sign");
 		}
 	}
 
@@ -1569,7 +1569,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 		set
 		{
 			nedSign = value;
-			RaisePropertyChanged("mrksSign");
+			RaisePropertyChanged("MrksSign");
 		}
 	}
 
@@ -1673,7 +1673,7 @@ public partial class LocalizedTexts : INotifyPropertyChanged
 		set
 		{
 			nrk0SpSign = value;
-			RaisePropertyChanged("nrk0SpSign");
+			RaisePropertyChanged("NRK0SpSign");
 		}
 	}
 
