@@ -83,7 +83,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
             set
             {
                 laSign = value;
-                RaisePropertyChanged("laSign");
+                RaisePropertyChanged("LaSign");
             }
         }
         public string[] A3Sign { 
@@ -98,7 +98,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
             set
             {
                 a3Sign = value;
-                RaisePropertyChanged("a3Sign");
+                RaisePropertyChanged("A3Sign");
             }
         }
         public string[] E1Sign { 
@@ -113,7 +113,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
             set
             {
                 a3Sign = value;
-                RaisePropertyChanged("e1Sign");
+                RaisePropertyChanged("E1Sign");
             }
         }
         /// <summary>
@@ -455,7 +455,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
             set
             {
                 nExpSign = value;
-                RaisePropertyChanged("nExpSign");
+                RaisePropertyChanged("NExpSign");
             }
         }
         /// <summary>
@@ -567,7 +567,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
             set
             {
                 φnpnSign = value;
-                RaisePropertyChanged("φNpnSign");
+                RaisePropertyChanged("ΦNpnSign");
             }
         }
         public string[] NpSign { 
@@ -628,7 +628,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
             set
             {
                 naSign = value;
-                RaisePropertyChanged("naSign");
+                RaisePropertyChanged("NaSign");
             }
         }
         public string[] NagSign { 
@@ -821,7 +821,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
             set
             {
                 φvcbgSign = value;
-                RaisePropertyChanged("φVcbgSign");
+                RaisePropertyChanged("ΦVcbgSign");
             }
         }
         /// <summary>
