@@ -172,9 +172,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 {
                     helpAttachmentPosition = value;
                 }
-                // The event carries a name other than this property's own name, so a binding to
-                // HelpAttachmentPosition gets no change notice from this setter.
-                RaisePropertyChanged("HelpAttachmentXPosition");
+                RaisePropertyChanged(nameof(HelpAttachmentPosition));
             }
         }
         public string HelpAttachmentYPosition
@@ -1087,9 +1085,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 {
                     hef = value;
                 }
-                // The event name is the lowercase field name rather than nameof(Hef), so only
-                // listeners on that exact string are notified.
-                RaisePropertyChanged("hef");
+                RaisePropertyChanged(nameof(Hef));
             }
         }
 
@@ -1413,10 +1409,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 {
                     addmoveAnchor = value;
                 }
-                // Like the other layout-validation texts below, this raises the event with a
-                // hand-written string; a listener sees exactly this name, which can differ in case
-                // from the property.
-                RaisePropertyChanged("addmoveAnchor");
+                RaisePropertyChanged("AddmoveAnchor");
             }
         }
 
@@ -1436,9 +1429,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 {
                     baseplateSize = value;
                 }
-                // The event name is the lowercase field name, so a binding to BaseplateSize does
-                // not see it.
-                RaisePropertyChanged("baseplateSize");
+                RaisePropertyChanged("BaseplateSize");
             }
         }
 
@@ -1478,7 +1469,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 {
                     addanchorHole = value;
                 }
-                RaisePropertyChanged("addanchorHole");
+                RaisePropertyChanged("AddanchorHole");
             }
         }
         public string AddanotherHole
@@ -1499,7 +1490,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 {
                     addanotherHole = value;
                 }
-                RaisePropertyChanged("addanotherHole");
+                RaisePropertyChanged("AddanotherHole");
             }
         }
         public string OverlappingAnchors
@@ -1518,7 +1509,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 {
                     overlappingAnchors = value;
                 }
-                RaisePropertyChanged("overlappingAnchors");
+                RaisePropertyChanged("OverlappingAnchors");
             }
         }
         public string EditAnchorPlate
@@ -1537,7 +1528,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 {
                     editAnchorPlate = value;
                 }
-                RaisePropertyChanged("editAnchorPlate");
+                RaisePropertyChanged("EditAnchorPlate");
             }
         }
 
@@ -1557,7 +1548,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 {
                     holeAnchorPlate = value;
                 }
-                RaisePropertyChanged("holeAnchorPlate");
+                RaisePropertyChanged("HoleAnchorPlate");
             }
         }
         public string ConcreteAddAnchor
@@ -1576,7 +1567,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 {
                     concreteAddAnchor = value;
                 }
-                RaisePropertyChanged("concreteAddAnchor");
+                RaisePropertyChanged("ConcreteAddAnchor");
             }
         }
 
@@ -1598,7 +1589,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 {
                     insertCordinates = value;
                 }
-                RaisePropertyChanged("insertCordinates");
+                RaisePropertyChanged("InsertCordinates");
             }
         }
         public string BeamProfile
@@ -1641,7 +1632,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 {
                     addAnotherNode = value;
                 }
-                RaisePropertyChanged("addAnotherNode");
+                RaisePropertyChanged("AddAnotherNode");
             }
         }
 
@@ -1707,7 +1698,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 {
                     addAnchorOverlapping = value;
                 }
-                RaisePropertyChanged("addAnchorOverlapping");
+                RaisePropertyChanged("AddAnchorOverlapping");
             }
         }
 
