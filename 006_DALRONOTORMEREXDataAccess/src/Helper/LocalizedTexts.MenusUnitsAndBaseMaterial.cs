@@ -40,7 +40,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     return homeMenuItem;
                 else
                     return "HOME";
-            } set { homeMenuItem = value;RaisePropertyChanged("HOME"); } }
+            } set { homeMenuItem = value;RaisePropertyChanged("HomeMenuItem"); } }
 
         public string NewMenuItem { get {
 
@@ -49,7 +49,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 else
                     return "New";
 
-            } set {  newMenuItem = value; RaisePropertyChanged("New"); } }
+            } set {  newMenuItem = value; RaisePropertyChanged("NewMenuItem"); } }
 
         public string OpenMenuItem { get {
 
@@ -57,7 +57,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     return openMenuItem;
                 else
                     return "Open";
-            } set {  openMenuItem = value; RaisePropertyChanged("Open"); } }
+            } set {  openMenuItem = value; RaisePropertyChanged("OpenMenuItem"); } }
 
         public string SaveMenuItem { get {
 
@@ -65,7 +65,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     return saveMenuItem;
                 else
                     return "Save";
-            } set {  saveMenuItem = value; RaisePropertyChanged("Save"); } }
+            } set {  saveMenuItem = value; RaisePropertyChanged("SaveMenuItem"); } }
 
         public string SaveAsMenuItem { get {
 
@@ -73,7 +73,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     return saveAsMenuItem;
                 else
                     return "Save As";
-            } set {  saveAsMenuItem = value; RaisePropertyChanged("Save As"); } }
+            } set {  saveAsMenuItem = value; RaisePropertyChanged("SaveAsMenuItem"); } }
 
         public string RecProjMenuItem { get {
 
@@ -81,7 +81,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     return recProjMenuItem;
                 else
                     return "Recent Projects";
-            } set {  recProjMenuItem = value; RaisePropertyChanged("Recent Projects"); } }
+            } set {  recProjMenuItem = value; RaisePropertyChanged("RecProjMenuItem"); } }
 
         public string ExitMenuItem { get {
 
@@ -90,7 +90,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 else
                     return "Exit";
 
-            } set {  exitMenuItem = value; RaisePropertyChanged("Exit"); } }
+            } set {  exitMenuItem = value; RaisePropertyChanged("ExitMenuItem"); } }
 
         public string ToolsMenuItem { get {
 
@@ -98,7 +98,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     return toolsMenuItem;
                 else
                     return "TOOLS";
-            } set {  toolsMenuItem = value; RaisePropertyChanged("TOOLS"); } }
+            } set {  toolsMenuItem = value; RaisePropertyChanged("ToolsMenuItem"); } }
 
         public string DrawSpecMenuItem {
             get {
@@ -107,7 +107,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 else
                     return "Drawing Specification";
             }
-            set {  drawSpecMenuItem = value; RaisePropertyChanged("drawSpecMenuItem"); }
+            set {  drawSpecMenuItem = value; RaisePropertyChanged("DrawSpecMenuItem"); }
         }
 
         public string GeneralNotesMenuItem { get {
@@ -116,7 +116,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     return generalNotesMenuItem;
                 else
                     return "General Notes";
-            } set { generalNotesMenuItem = value; RaisePropertyChanged("General Notes"); } }
+            } set { generalNotesMenuItem = value; RaisePropertyChanged("GeneralNotesMenuItem"); } }
 
         /// <summary>
         /// This setter raises no PropertyChanged, so screens already bound to this label keep the
@@ -158,7 +158,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 else
                     return "Custom Anchor";
             }
-            set { customAnchorMenuItem = value; RaisePropertyChanged("Custom Anchor"); }
+            set { customAnchorMenuItem = value; RaisePropertyChanged("CustomAnchorMenuItem"); }
         }
 
         public string ExportMenuItem { get {
@@ -168,7 +168,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 else
                     return "Export";
 
-            } set {  exportMenuItem = value; RaisePropertyChanged("Export"); } }
+            } set {  exportMenuItem = value; RaisePropertyChanged("ExportMenuItem"); } }
 
         public string ReportMenuItem { get {
 
@@ -176,7 +176,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     return reportMenuItem;
                 else
                     return "REPORT";
-            } set { reportMenuItem = value; RaisePropertyChanged("REPORT"); } }
+            } set { reportMenuItem = value; RaisePropertyChanged("ReportMenuItem"); } }
 
         public string ImportMenuItem { get {
 
@@ -184,7 +184,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     return importMenuItem;
                 else
                     return "Import";
-            } set {  importMenuItem = value; RaisePropertyChanged("Import"); } }
+            } set {  importMenuItem = value; RaisePropertyChanged("ImportMenuItem"); } }
 
         public string PrintMenuItem { get {
 
@@ -192,7 +192,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     return printMenuItem;
                 else
                     return "PRINT";
-            } set { printMenuItem = value; RaisePropertyChanged("PRINT"); } }
+            } set { printMenuItem = value; RaisePropertyChanged("PrintMenuItem"); } }
 
         public string PrintDesignMenuItem { get {
 
@@ -200,7 +200,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     return printDesignMenuItem;
                 else
                     return "Print Design";
-            } set { printDesignMenuItem = value; RaisePropertyChanged("Print Design"); } }
+            } set { printDesignMenuItem = value; RaisePropertyChanged("PrintDesignMenuItem"); } }
 
         public string PrintProjectMenuItem { get {
 
@@ -208,7 +208,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     return printProjectMenuItem; 
                 else
                     return "Print Project";
-            } set { printProjectMenuItem = value; RaisePropertyChanged("Print Project"); } }
+            } set { printProjectMenuItem = value; RaisePropertyChanged("PrintProjectMenuItem"); } }
 
         public string TORMEREXHelpMenuItem { get {
 
@@ -216,7 +216,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     return tormeRexHelpMenuItem;
                 else
                     return "TORMEREX Help";
-            } set { tormeRexHelpMenuItem = value; RaisePropertyChanged("TORMEREX Help"); } }
+            } set { tormeRexHelpMenuItem = value; RaisePropertyChanged("TORMEREXHelpMenuItem"); } }
 
         public string AboutTORMEREXMenuItem { get {
 
@@ -224,7 +224,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     return aboutTORMEREXMenuItem;
                 else
                     return "About TORMEREX";
-            } set { aboutTORMEREXMenuItem = value; RaisePropertyChanged("About TORMEREX"); } }
+            } set { aboutTORMEREXMenuItem = value; RaisePropertyChanged("AboutTORMEREXMenuItem"); } }
 
         public string ActivationMenuItem { get {
 
@@ -232,7 +232,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     return activationTORMEREXMenuItem;
                 else
                     return "Activation";
-            } set { activationTORMEREXMenuItem = value; RaisePropertyChanged("Activation"); } }
+            } set { activationTORMEREXMenuItem = value; RaisePropertyChanged("ActivationMenuItem"); } }
 
         public string CheckUpdatesMenuItem { get {
 
@@ -240,7 +240,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     return checkUpdatesMenuItem;
                 else
                     return "Check for Updates";
-            } set {checkUpdatesMenuItem = value; RaisePropertyChanged("Check for Updates"); } }
+            } set {checkUpdatesMenuItem = value; RaisePropertyChanged("CheckUpdatesMenuItem"); } }
 
         public string PreferencesMenuItem { get {
 
@@ -248,7 +248,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     return preferencesMenuItem;
                 else
                     return "Preferences";
-            } set {  preferencesMenuItem = value; RaisePropertyChanged("Preferences"); } }
+            } set {  preferencesMenuItem = value; RaisePropertyChanged("PreferencesMenuItem"); } }
 
         public string HelpMenuItem { get {
 
@@ -257,7 +257,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 else
                     return "HELP";
 
-            } set {  helpMenuItem = value; RaisePropertyChanged("HELP"); } }
+            } set {  helpMenuItem = value; RaisePropertyChanged("HelpMenuItem"); } }
 
         public string CultureMenuItem { get {
 
@@ -266,7 +266,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 else
                     return "Language";
             
-            } set {  cultureMenuItem = value; RaisePropertyChanged("Language"); } }
+            } set {  cultureMenuItem = value; RaisePropertyChanged("CultureMenuItem"); } }
 
         public string SendCrashMenuItem { get {
 
@@ -282,7 +282,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     return englishCultureMenuItem;
                 else
                     return "English";
-            } set { englishCultureMenuItem = value; RaisePropertyChanged("English"); } }
+            } set { englishCultureMenuItem = value; RaisePropertyChanged("EnglishCultureMenuItem"); } }
 
 
         public string ChineseCultureMenuItem
@@ -295,7 +295,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 else
                     return "Chinese";
             }
-            set { chineseCultureMenuItem = value; RaisePropertyChanged("Chinese"); }
+            set { chineseCultureMenuItem = value; RaisePropertyChanged("ChineseCultureMenuItem"); }
         }
 
         /// <summary>
@@ -312,7 +312,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
 
 
             }
-            set { updateAvailMenuItem = value; RaisePropertyChanged("UPDATE AVAILABLE"); }
+            set { updateAvailMenuItem = value; RaisePropertyChanged("UpdateAvailMenuItem"); }
         }
 
         public string ReleaseNotesMenuItem
