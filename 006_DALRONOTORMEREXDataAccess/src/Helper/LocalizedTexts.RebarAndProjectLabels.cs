@@ -1321,7 +1321,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
             get
             {
                 if (string.IsNullOrWhiteSpace(unitPSIMetricInBrace))
-                    return "(KN/mm²)";
+                    return "(N/mm²)";
                 else
                     return unitPSIMetricInBrace;
             }
