@@ -24,7 +24,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                                      BM.ID AS BaseMaterialID
                                     ,CASE WHEN {0} IS NULL THEN {1} ELSE {2} END AS BaseMaterialName
                                      FROM BaseMaterial BM
-                                     LEFT JOIN Translation TL ON TL.ID = BM.ID
+                                     LEFT JOIN Translation TL ON TL.LookupID = BM.ID
                                      LEFT JOIN TranslationLookup TLL ON TLL.ID = TL.TranslationLookupID
                                      WHERE TLL.ColumnName = 'BaseMaterialName'", localColumnName, englishColumnName, localColumnName);
             return getLocalizedQuery;
@@ -249,9 +249,9 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
             {
                 List<string> columnNames = GetColumnNames(tableName);
 
-                // Dictionary.Add throws ArgumentException if the same table name comes twice, for
-                // example when a query joins one table under two aliases.
-                mappings.Add(tableName, columnNames);
+                // A table name that comes twice, for example when a query joins one table under
+                // two aliases, keeps a single entry.
+                mappings[tableName] = columnNames;
             }
 
             return mappings;
