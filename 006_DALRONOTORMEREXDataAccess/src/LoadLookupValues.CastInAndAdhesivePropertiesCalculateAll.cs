@@ -28,9 +28,9 @@ namespace DALRONO.TORMEREX.DataAccess
             if (anchorGroupId == 3 &&
                     (anchorFamilyID == 20 || anchorFamilyID == 36 || anchorFamilyID == 37 || anchorFamilyID == 38))
             {
-                // Insert-based cast-in-place query. Coating is LEFT joined, but its specification
-                // and organization are INNER joined. Because of that, an insert whose coating has
-                // no specification row does not appear. DISTINCT collapses the repeats produced by
+                // Insert-based cast-in-place query. Coating, its specification and organization
+                // are LEFT joined, so an insert with no coating, or whose coating has no
+                // specification row, still appears. DISTINCT collapses the repeats produced by
                 // the approval, design-type and brand link tables. Only active brands and active
                 // families are returned, and the group is fixed to 3 in the SQL as well as in the
                 // branch test. Placeholders map as {0} family, {1} brand, {2} display size, {4}
@@ -107,8 +107,8 @@ namespace DALRONO.TORMEREX.DataAccess
 	                        INNER JOIN InsertGeometry IG ON IG.ID = I.InsertGeometryID
 	                        INNER JOIN InsertFamily InsF ON InsF.ID = IG.InsertFamilyID
 	                        LEFT JOIN Coating C ON C.ID = I.CoatingID
-	                        INNER JOIN Specification CotSp ON CotSp.ID = C.SpecificationID
-	                        INNER JOIN Organization OrgCotSp On OrgCotSp.ID = CotSp.OrganizationID
+	                        LEFT JOIN Specification CotSp ON CotSp.ID = C.SpecificationID
+	                        LEFT JOIN Organization OrgCotSp On OrgCotSp.ID = CotSp.OrganizationID
 	                        INNER JOIN MaterialSteel MS ON Ms.ID = I.MaterialSteelID
 	                        INNER JOIN Material M ON M.ID = MS.MaterialID
 	                        INNER JOIN MaterialClass MC ON Mc.ID = M.MaterialClassID
