@@ -360,15 +360,15 @@ namespace DALRONO.TORMEREX.DataAccess
 		{
 			ChangeDecimalSeperatorToPeriod();
 
-			// Ins.ID is matched against IG.InsertFamilyID rather than IG.ID, so the materials
-			// returned depend on insert IDs happening to equal family IDs.
+			// Inserts are joined through their geometry, so the materials returned are those of
+			// the inserts whose geometry belongs to the family.
 			return
 				ExecuteQueryForDataSet(string.Format(@"SELECT DISTINCT
 									MType.MaterialTypeName as InsertMaterialName
 									,MType.ID AS InsertMaterialID
 									FROM InsertFamily InsF
 									INNER JOIN InsertGeometry IG ON IG.InsertFamilyID = InsF.ID
-									INNER JOIN [Insert] Ins ON Ins.ID = IG.InsertFamilyID
+									INNER JOIN [Insert] Ins ON Ins.InsertGeometryID = IG.ID
 									INNER JOIN MaterialSteel Mat ON Mat.ID = Ins.MaterialSteelID
 									INNER JOIN MaterialType MType ON MType.ID = Mat.MaterialtypeID 
 									WHERE
