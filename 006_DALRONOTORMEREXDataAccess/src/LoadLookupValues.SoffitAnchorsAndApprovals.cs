@@ -134,7 +134,7 @@ namespace DALRONO.TORMEREX.DataAccess
                                             Inner join Organization OMs ON OMs.ID = MSS.OrganizationID
                                             Inner Join DrillBit DB ON DB.ID = ACIM.DrillBitID
                                             INNER JOIN ACIMechanicalEmbedment ACIME ON ACIME.ACIMechanicalID = ACIM.ID
-                                            INNER JOIN [ACIMechanicalDeck] ACIMD ON ACIMD.ID = ACIME.ACIMechanicalID
+                                            INNER JOIN [ACIMechanicalDeck] ACIMD ON ACIMD.ACIMechanicalEmbedmentID = ACIME.ID
                                             Where 
                                             AF.AnchorGroupId = 1
                                             AND AB.ID=1
@@ -297,7 +297,7 @@ namespace DALRONO.TORMEREX.DataAccess
                     }
                     else
                     {
-                        conditionForApprovalIds = string.Format(" (Appr.ID = {0} AND Appr.ID = {1}) ", approvalIdOne, approvalIdTwo);
+                        conditionForApprovalIds = string.Format(" (A.ID IN (SELECT AnchorID FROM AnchorApprovalLink WHERE ApprovalID = {0}) AND A.ID IN (SELECT AnchorID FROM AnchorApprovalLink WHERE ApprovalID = {1})) ", approvalIdOne, approvalIdTwo);
                     }
 
                 }
