@@ -345,7 +345,7 @@ namespace DALRONO.TORMEREX.DataAccess
         {
             CultureInfo currentCulture = (CultureInfo)System.Globalization.CultureInfo.CurrentCulture.Clone();
             currentCulture.NumberFormat.NumberDecimalSeparator = ".";
-            currentCulture.NumberFormat.NumberGroupSeparator = ".";
+            currentCulture.NumberFormat.NumberGroupSeparator = ",";
             Thread.CurrentThread.CurrentCulture = currentCulture;
             Thread.CurrentThread.CurrentUICulture = currentCulture;
         }
