@@ -185,13 +185,11 @@ namespace DALRONO.TORMEREX.DataAccess
             ChangeDecimalSeperatorToPeriod();
             String strQuery = string.Empty;
             // Unit 2 reads the Celsius columns and unit 1 reads the Fahrenheit columns. Each
-            // branch aliases its columns to ShortTermName, ShortTermValue and LongTermValue so
-            // callers see one shape. The Celsius branch names its long-term display column
-            // LongTermFDisplay, while the Fahrenheit branch names it LongTermName, so that
-            // column's name depends on the unit.
+            // branch aliases its columns to ShortTermName, ShortTermValue, LongTermName and
+            // LongTermValue so callers see one shape.
             if(Shared.Globals.Default.CurrentDesignUnit == 2)
             {
-                strQuery = @"SELECT ID, Range as Name,ShortTermCelDisplay as ShortTermName,ShortTermCelValue as ShortTermValue,LongTermCelDisplay as LongTermFDisplay
+                strQuery = @"SELECT ID, Range as Name,ShortTermCelDisplay as ShortTermName,ShortTermCelValue as ShortTermValue,LongTermCelDisplay as LongTermName
 									,LongTermCelValue as LongTermValue FROM  TemperatureRange WHERE IsEnabled = 1";
             }
             else if(Shared.Globals.Default.CurrentDesignUnit == 1)
