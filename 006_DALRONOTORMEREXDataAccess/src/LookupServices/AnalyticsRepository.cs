@@ -59,7 +59,15 @@ namespace DALRONO.TORMEREX.DataAccess.LookupServices
                 };
 
                 _context.GetDesignAnalyticsDataViews.Add(designAnalyticsDataView);
-                _context.SaveChanges();
+                try
+                {
+                    _context.SaveChanges();
+                }
+                catch
+                {
+                    _context.Entry(designAnalyticsDataView).State = EntityState.Detached;
+                    throw;
+                }
 
             }
             catch (Exception ex)
@@ -295,7 +303,7 @@ namespace DALRONO.TORMEREX.DataAccess.LookupServices
             var newJson = Newtonsoft.Json.Linq.JObject.Parse(newJsonString);
             // Email takes precedence over PrimaryEmail. When neither is present or both are empty,
             // the method returns without saving anything.
-            var newEmail = newJson["Email"]?.ToString() ?? newJson["PrimaryEmail"]?.ToString();
+            var newEmail = GetEmail(newJson);
 
             if (string.IsNullOrEmpty(newEmail)) return;
 
@@ -305,7 +313,7 @@ namespace DALRONO.TORMEREX.DataAccess.LookupServices
             foreach (var existing in jsonData)
             {
                 var existingJson = Newtonsoft.Json.Linq.JObject.Parse(existing.JsonDataString);
-                var existingEmail = existingJson["Email"]?.ToString() ?? existingJson["PrimaryEmail"]?.ToString();
+                var existingEmail = GetEmail(existingJson);
 
                 if (existingEmail == newEmail)
                 {
@@ -406,6 +414,12 @@ namespace DALRONO.TORMEREX.DataAccess.LookupServices
                 jsonData.ModifiedBy = modifiedBy;
                 _context.SaveChanges();
             }
+        }
+
+        private static string GetEmail(JObject json)
+        {
+            var email = json["Email"]?.ToString();
+            return string.IsNullOrEmpty(email) ? json["PrimaryEmail"]?.ToString() : email;
         }
     }
 }
