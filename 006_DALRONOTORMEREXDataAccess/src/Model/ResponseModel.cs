@@ -8,7 +8,7 @@ namespace DALRONO.TORMEREX.DataAccess.Model
     /// Bindable holder for lookup values shown in the UI; each setter raises PropertyChanged,
     /// including when the value did not change.
     /// </summary>
-    public class ResponseModel
+    public class ResponseModel : INotifyPropertyChanged
     {
         #region RawData
         private string _name;
@@ -19,8 +19,8 @@ namespace DALRONO.TORMEREX.DataAccess.Model
         private int _selecteddesigntype;
 
         /// <summary>
-        /// The event is declared here but the class does not list INotifyPropertyChanged, so
-        /// binding code only sees changes if it subscribes to this event directly.
+        /// The event implements INotifyPropertyChanged, so binding code picks up changes
+        /// through the interface.
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;
 
