@@ -85,7 +85,7 @@ namespace DALRONO.TORMEREX.DataAccess.Repository
         {
             // The email argument is not used in the filter, so this returns the same row as
             // GetJsonData for the given type.
-            return _context.JsonDatas.AsNoTracking().Where(x => string.Equals(x.Type, type, StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
+            return _context.JsonDatas.AsNoTracking().Where(x => x.Type.ToLower() == type.ToLower()).FirstOrDefault();
         }
 
         /// <summary>
