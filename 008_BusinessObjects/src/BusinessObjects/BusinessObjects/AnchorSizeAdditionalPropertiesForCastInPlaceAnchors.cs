@@ -106,8 +106,8 @@ namespace BusinessObjects.BusinessObjects
         [Quantity(QuantityAttribute.QuantityType.Force, -1)]
         public double Nsa { get; set; }
         /// <summary>
-        /// nExp, nExpUc, nExpCr and nExpEq are separate values; the copy constructor carries only
-        /// nExp, so the other three come back as zero on a copy.
+        /// nExp, nExpUc, nExpCr and nExpEq are separate values; the copy constructor carries all
+        /// four.
         /// </summary>
         public double nExpUc { get; set; }
         public double nExp { get; set; }
@@ -654,6 +654,7 @@ namespace BusinessObjects.BusinessObjects
             this.InsertGeometryID = source.InsertGeometryID;
             this.InstallationTorque = source.InstallationTorque;
             this.InteractionExponet = source.InteractionExponet;
+            this.IsAnchorActive = source.IsAnchorActive;
             this.IsAnchorCrackApproved = source.IsAnchorCrackApproved;
             this.IsBrittle = source.IsBrittle;
             this.IsClampingRequired = source.IsClampingRequired;
@@ -672,9 +673,11 @@ namespace BusinessObjects.BusinessObjects
             this.MaterialType = source.MaterialType;
             this.MaterialUltimate = source.MaterialUltimate;
             this.MaterialYield = source.MaterialYield;
-            // Only nExp is copied; nExpUc, nExpCr and nExpEq keep their default zero in the new
-            // instance.
+            // nExp, nExpUc, nExpCr and nExpEq are all copied to the new instance.
             this.nExp = source.nExp;
+            this.nExpUc = source.nExpUc;
+            this.nExpCr = source.nExpCr;
+            this.nExpEq = source.nExpEq;
             this.NominalDiameter = source.NominalDiameter;
             this.NpCr = source.NpCr;
             this.NpEq = source.NpEq;
