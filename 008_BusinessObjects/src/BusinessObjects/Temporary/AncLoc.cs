@@ -37,9 +37,10 @@ namespace BusinessObjects.Temporary
             set { if (value != _slottedY) { _slottedY = value; } RaisePropertyChanged("SlottedY"); }
         }
         /// <summary>
-        /// Unlike the other serializable classes, this event is not marked NonSerialized, so binary
-        /// serialization also tries to serialize its subscribers.
+        /// Like the other serializable classes, this event is marked NonSerialized, so binary
+        /// serialization skips its subscribers.
         /// </summary>
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
         private void RaisePropertyChanged(string propertyName)
         {
