@@ -190,7 +190,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.Base
                     return CalculateResultantForcesForWind(design, force, angleIncrement);
                 });
 
-                await Task.WhenAll(new Task<Task<bool>>[] { taskSeismic, taskWind });
+                await Task.WhenAll(new Task<bool>[] { taskSeismic.Unwrap(), taskWind.Unwrap() });
 
                 if (resultants != null && resultants.Count > 0)
                     return MoreEnumerable.MaxBy(resultants.Where(x => x != null), x => x.Item3.Interaction.Interact).LastOrDefault();
