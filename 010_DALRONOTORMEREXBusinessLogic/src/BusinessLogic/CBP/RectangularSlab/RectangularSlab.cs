@@ -438,7 +438,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab
                     design = ObjectCopier.Clone(setup.design);
                     force = ObjectCopier.Clone(setup.force);
                 }
-                else if (design.Anchor.Classification.AnchorGroupId == (int)AnchorGroup.CastIn) //CastInAnchors
+                else if (baseObject.SelectedAnchor.AnchorGroupId == (int)AnchorGroup.CastIn) //CastInAnchors
                 {
                     return calculatedResult;
                 }
