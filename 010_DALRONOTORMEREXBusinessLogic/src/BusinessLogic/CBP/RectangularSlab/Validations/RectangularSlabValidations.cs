@@ -635,7 +635,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.Valid
                         ErrorMsg.ErrorMessages = null;
                         return ErrorMsg;
                     }
-                    else if ((Convert.ToDouble(value) > maxDistance) && (value != Double.PositiveInfinity.ToString()))
+                    else if ((edgeCxMinus > maxDistance) && (value != Double.PositiveInfinity.ToString()))
                     {
                         ErrorMsg.Value = LocalizedText.EdgeCxMinusMaxLimitErrorMessage;
                         ErrorMsg.ErrorMessages.Add(ErrorMsg.Value);
@@ -691,7 +691,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.Valid
                         ErrorMsg.ErrorMessages = null;
                         return ErrorMsg;
                     }
-                    else if ((Convert.ToDouble(value) > maxDistance) && (value != Double.PositiveInfinity.ToString()))
+                    else if ((edgeCxPlus > maxDistance) && (value != Double.PositiveInfinity.ToString()))
                     {
                         ErrorMsg.Value = LocalizedText.EdgeCxPlusMaxLimitErrorMessage;
                         ErrorMsg.ErrorMessages.Add(ErrorMsg.Value);
@@ -745,7 +745,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.Valid
                         ErrorMsg.ErrorMessages = null;
                         return ErrorMsg;
                     }
-                    else if ((Convert.ToDouble(value) > maxDistance) && (value != Double.PositiveInfinity.ToString()))
+                    else if ((edgeCyMinus > maxDistance) && (value != Double.PositiveInfinity.ToString()))
                     {
                         ErrorMsg.ErrorMessages = new List<string>();
                         ErrorMsg.Value = LocalizedText.EdgeCyMinusMaxLimitErrorMessage;
@@ -953,7 +953,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.Valid
                         ErrorMsg.ErrorMessages = null;
                         return ErrorMsg;
                     }
-                    else if ((Convert.ToDouble(value) > maxDistance) && (value != Double.PositiveInfinity.ToString()))
+                    else if ((edgeCyPlus > maxDistance) && (value != Double.PositiveInfinity.ToString()))
                     {
                         ErrorMsg.ErrorMessages = new List<string>();
                         ErrorMsg.Value = LocalizedText.EdgeCyPlusMaxLimitErrorMessage;
