@@ -664,7 +664,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                     anchorData.IsValidAnchor = LocalizedText.Invalid;
                     obj.IsDesignValid = false;
                 }
-                else if (obj.Errors != null && obj.Errors.Count > 0 && obj.CanContinueCalculations)
+                else if (obj.Errors != null && obj.Errors.Count > 0)
                 {
                     anchorData.Image = _invalidImage;
                     anchorData.IsValidAnchor = LocalizedText.Invalid;
