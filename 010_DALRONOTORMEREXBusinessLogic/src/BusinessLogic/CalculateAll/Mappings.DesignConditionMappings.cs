@@ -36,11 +36,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
 
             // A SelectedFixtureLocation value of 2 maps to id 8, any other value or a null
             // selection maps to id 7, per the inline note on inside and outside.
-            var fixtureLocationId = (MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedFixtureLocation?.Value == 2) ? 8 : 7; //static id, hardcoded for calculations, 7 is outside, 8 is inside
-            // Read from the shared instance, not from obj, so a caller passing its own obj still
-            // gets the shared instance's moisture level; a null SelectedBoreholeMoistureLevel
-            // throws here, outside the try block.
-            var HoleConditionID = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedBoreholeMoistureLevel.Value;
+            var fixtureLocationId = (obj.SelectedFixtureLocation?.Value == 2) ? 8 : 7; //static id, hardcoded for calculations, 7 is outside, 8 is inside
+            // Read from obj, so a caller passing its own obj gets its own moisture level; a null
+            // SelectedBoreholeMoistureLevel throws here, outside the try block.
+            var HoleConditionID = obj.SelectedBoreholeMoistureLevel.Value;
 
             ObservableCollection<GetAdditionalPropertiesForMasonryAdhesiveAnchorsForCalculationsView> modelAdhes = new ObservableCollection<GetAdditionalPropertiesForMasonryAdhesiveAnchorsForCalculationsView>();
             // The calculation rows hold inches, as the lookups' stored values (the insert selector looks its rows up
@@ -105,11 +104,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                 if (data.Count > 0)
                 {
                     modelAdhes = Utilities.ToObservableCollectionFromList<GetAdditionalPropertiesForMasonryAdhesiveAnchorsForCalculationsView, GetAdditionalPropertiesForMasonryAdhesiveAnchorsForCalculationsView>(data);
-                    // In the unit mode with value 2, rows whose diameter matches the target must
-                    // also match the target embedment; rows of another diameter are kept only when
-                    // their HefMin equals the target embedment. Rows of the target diameter at
-                    // other embedments are dropped, so the later row pick sees only the requested
-                    // embedment for that size.
+                    // In the unit mode with value 2, rows of the target diameter are kept (the
+                    // lookup already holds the embedment in their HefMin-HefMax range); rows of
+                    // another diameter are kept only when their HefMin equals the target embedment.
+                    // The rows hold inches, so a metric design's mm diameter drops them all here.
                     if (Globals.Default.ToCurrentDesignUnit == 2)
                         modelAdhes = modelAdhes.Where(x => (x.NominalDiameter == (anchorData !=
                         null ? anchorData.Diameter : obj.SelectedInsertSize.NominalDiameter) &&
