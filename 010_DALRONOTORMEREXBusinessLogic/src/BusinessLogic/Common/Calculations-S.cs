@@ -155,10 +155,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                     {
                         Con_Edge_X[j, i] = Math.Abs(anchorForce.Con_Edge_Array[i] - PointLocation);
 
-                        // Caone_Edge[i] starts at 0.0 and distances are non-negative, so this Min
-                        // always stays 0. Then only anchors whose Con_Edge_X equals 0, loaded or
-                        // not, are flagged below.
-                        Caone_Edge[i] = Math.Min(Caone_Edge[i], Con_Edge_X[j, i]);
+                        // The first loading anchor sets Caone_Edge[i], and later loading anchors
+                        // keep the smallest distance. Anchors at that distance are flagged below.
+                        Caone_Edge[i] = bTemp ? Math.Min(Caone_Edge[i], Con_Edge_X[j, i]) : Con_Edge_X[j, i];
 
                         bTemp = true;
                     }
@@ -174,8 +173,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                 for (j = 0; j < anchorForce.AnchorLocations.Count; j++)
                 {
                     // The comparison is exact floating-point equality, so only anchors whose
-                    // distance is exactly the minimum are flagged. That includes unloaded anchors
-                    // whose entry was left at 0.
+                    // distance is exactly the minimum are flagged. When the minimum is 0, that
+                    // includes unloaded anchors whose entry was left at 0.
                     if (Con_Edge_X[j, i] == Caone_Edge[i])
                     {
                         Flag[j, i] = true;
@@ -196,6 +195,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                 Avc[i] = Math.Min(Avc[i], anchorForce.AnchorLocations.Count * Avco[i]);
                 k = 0;
                 Vu[i] = 0.0;
+                Sum_Vcx = 0.0;
+                Sum_Vcy = 0.0;
                 for (k = 0; k < anchorForce.AnchorLocations.Count; k++)
                 {
                             
@@ -203,9 +204,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                         // Vx/Vy sums.
                         if (i == 2 || i == 4)
                         {
-                            // Sum_Vcx and Sum_Vcy are never reset between edges, so Vu for a later
-                            // edge includes the anchor shears already summed for every earlier
-                            // active edge.
+                            // Sum_Vcx and Sum_Vcy are reset for each edge, so Vu for an edge
+                            // includes only the anchor shears summed for that edge.
                             Sum_Vcx = Sum_Vcx + Math.Abs(anchorForce.AnchorLocations[k].Vy);
                             Sum_Vcy = Sum_Vcy + Math.Abs(anchorForce.AnchorLocations[k].Vx); //New sum Vc per Axis
                         }
