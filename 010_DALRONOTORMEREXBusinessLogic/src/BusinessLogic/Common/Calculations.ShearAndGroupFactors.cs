@@ -97,7 +97,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                             // its edges are tested.
                             v_Edge_P_Id[I] = 0;
                             Edge_D[I] = 0;
-                            if (E_ID == 2 || E_ID == 4)
+                            if (E_ID == 1 || E_ID == 3)
                             {
                                 // An edge closer than 1.5·Caone to the anchor counts as a
                                 // neighbouring edge. The distance is recorded in Edge_D only when
@@ -151,7 +151,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                             // alongside the side edges.
                             if (anchorForce.BaseMaterialThickness < 1.5 * Caone[I, E_ID])
                             {
-                                Edge_Id[I, 5] = 1;
+                                Edge_Id[I, 0] = 1;
                                 v_Edge_P_Id[I] = v_Edge_P_Id[I] + 1;
                             }
 
@@ -171,11 +171,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                 {
                     if (v_Edge_P_Id[I] >= 1 && Case_List[I, E_ID])
                     {
-                        Editon[0] = Edge_Id[I, 0] + Editon[1];
-                        Editon[1] = Edge_Id[I, 1] + Editon[2];
-                        Editon[2] = Edge_Id[I, 2] + Editon[3];
-                        Editon[3] = Edge_Id[I, 3] + Editon[4];
-                        Editon[4] = Edge_Id[I, 4] + Editon[5];
+                        Editon[0] = Edge_Id[I, 0] + Editon[0];
+                        Editon[1] = Edge_Id[I, 1] + Editon[1];
+                        Editon[2] = Edge_Id[I, 2] + Editon[2];
+                        Editon[3] = Edge_Id[I, 3] + Editon[3];
+                        Editon[4] = Edge_Id[I, 4] + Editon[4];
 
                     }
                     I = I + 1;
@@ -899,6 +899,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                         }
                         I = I + 1;
                     }
+                    Spacing_Max = Math.Max(Spacing_Min, Spacing_Temp);
                 }
                 //'==============Check "If" ============================================
                 if (Ind_3 >= 3)
