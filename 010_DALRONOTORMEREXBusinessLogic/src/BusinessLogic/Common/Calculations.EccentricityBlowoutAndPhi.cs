@@ -279,10 +279,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                 if (Within_Edge_Index[id1] == true)
                 {
                     groupTest = false;
-                    // The bound id1-1 skips the pair where id2 equals id1-1, so an anchor grouped
-                    // only with the anchor just before it is still treated as the start of a new
-                    // group.
-                    for (id2 = 0; id2 < id1 - 1; id2++)
+                    // An anchor grouped with any earlier anchor, including the one just before it,
+                    // is not treated as the start of a new group.
+                    for (id2 = 0; id2 < id1; id2++)
                     {
                         if (Within_Group_Index[id1, id2] == 1)
                         {
@@ -420,8 +419,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
         private double Calc_Group_Spacing_Min_Edge(List<bool> Within_Edge_Index, int[,] Within_Group_Index, int Edge_ID, AnchorForce anchorForce)
         {
             double num3 = 0, minimum = 0, maximum = 0, group_Spacing_Min_Edge = 0;
-            // The result is overwritten on each pass, so only the span from the last anchor is
-            // returned. An anchor outside the edge gives -999999-999999.
+            // The widest span among the groups of anchors within the edge is returned; anchors
+            // outside the edge are skipped.
             for (int id = 0; id < anchorForce.AnchorLocations.Count; id++)
             {
                 minimum = 999999;
@@ -446,8 +445,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                             }
                         }
                     }
+                    group_Spacing_Min_Edge = System.Math.Max(group_Spacing_Min_Edge, maximum - minimum);
                 }
-                group_Spacing_Min_Edge = maximum - minimum;
             }
             return group_Spacing_Min_Edge;
         }
@@ -495,11 +494,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                 }
             }
 
-            // This single pass spreads membership to anchors linked through another anchor. It
-            // goes forward only, so longer chains may not close fully.
+            // This single pass spreads membership to anchors linked through another anchor,
+            // checking every anchor linked to each row.
             for (id1 = 0; id1 < anchorForce.AnchorLocations.Count; id1++)
             {
-                for (id2 = id1; id2 < anchorForce.AnchorLocations.Count; id2++)
+                for (id2 = 0; id2 < anchorForce.AnchorLocations.Count; id2++)
                 {
                     if (withinGroupIndex[id1, id2] == 1)
                     {
