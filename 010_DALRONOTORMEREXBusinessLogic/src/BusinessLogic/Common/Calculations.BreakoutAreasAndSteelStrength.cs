@@ -732,6 +732,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                 double N_F_Capacity = 0.0;
                 double N_F_Ase = 0.0;
                 double N_F_Fya = 0.0;
+                double N_F_Futa = 0.0;
 
                 bool Ac_N_Switch = false;
                 bool N_Ductile = anchorForce.SelectedAnchor.IsDuctile;
@@ -761,6 +762,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 
                     N_Ase = anchorForce.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors.AseN;
                     N_Futa = anchorForce.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors.FutaN;
+                    N_Threads = (int)anchorForce.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors.ThreadsPerInch;
                     N_Diameter = anchorForce.SelectedAnchorSize.AnchorDiameter;
 
                     Ac_N_Switch = true;
@@ -794,6 +796,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                         N_Nsa = anchorForce.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForCastInPlaceAnchors.Nsa;
                         N_Ase = anchorForce.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForCastInPlaceAnchors.AseN;
                         N_Futa = anchorForce.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForCastInPlaceAnchors.FutaN;
+                        N_Threads = (int)anchorForce.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForCastInPlaceAnchors.ThreadsPerInch;
                         N_Diameter = anchorForce.SelectedAnchorSize.AnchorDiameter;
                         Ac_N_Switch = true;
                     }
@@ -891,6 +894,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                         N_F_Capacity = Ac_V_Capacity;
                         N_F_Ase = V_Ase;
                         N_F_Fya = V_Fya;
+                        N_F_Futa = V_Futa;
                     }
                     else if (Ac_N_Capacity < Ac_V_Capacity)
                     {
@@ -899,6 +903,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                         N_F_Capacity = Ac_N_Capacity;
                         N_F_Ase = N_Ase;
                         N_F_Fya = N_Fya;
+                        N_F_Futa = N_Futa;
                     }
                 }
                 else if (Ac_N_Switch)
@@ -908,6 +913,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                     N_F_Capacity = Ac_N_Capacity;
                     N_F_Ase = N_Ase;
                     N_F_Fya = N_Fya;
+                    N_F_Futa = N_Futa;
                 }
                 else if (Ac_V_Switch)
                 {
@@ -916,6 +922,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                     N_F_Capacity = Ac_V_Capacity;
                     N_F_Ase = V_Ase;
                     N_F_Fya = V_Fya;
+                    N_F_Futa = V_Futa;
                 }
 
                 // The demand/capacity ratio divides by the governing capacity. If neither switch
@@ -927,7 +934,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                 anchorForce.Capacity_Steel_N = N_F_Capacity;
                 anchorForce.F_AseN = N_F_Ase;
                 anchorForce.F_FyaN = N_F_Fya;
-                anchorForce.F_FutaN = N_F_Fya;
+                anchorForce.F_FutaN = N_F_Futa;
             }
             catch (Exception)
             {
