@@ -724,14 +724,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common {
       double Building_Width = anchorForce.Building_Width;
       double Building_Length = anchorForce.Building_Length;
 
-      // Area_Roof is divided by 144 again before it is compared with 10% of the building plan
+      // Area_Roof is compared with 10% of the building plan
       // area. Below that share the value is 1.5, and above it the value falls linearly toward 1.0
       // at the full building area.
-      if (Area_Roof / 144 < 0.1 * Building_Width * Building_Length)
+      if (Area_Roof < 0.1 * Building_Width * Building_Length)
       {
         return 1.5;
       }
-      return (((Area_Roof / 144 - (0.1 * Building_Width * Building_Length))
+      return (((Area_Roof - (0.1 * Building_Width * Building_Length))
           / ((Building_Width * Building_Length) - (0.1 * Building_Width * Building_Length))) * -0.5 + 1.5);
     }
 
@@ -741,11 +741,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common {
       double Height = anchorForce.BuildingRoof;
       // Below 10% of the building face area the value is 1.9, and above it the value falls
       // linearly toward 1.0 at the full face area.
-      if (Area_Face / 144 < 0.1 * Building_Width * Height)
+      if (Area_Face < 0.1 * Building_Width * Height)
       {
         return 1.9;
       }
-      return (((Area_Face / 144 - (0.1 * Building_Width * Height))
+      return (((Area_Face - (0.1 * Building_Width * Height))
           / ((Building_Width * Height) - (0.1 * Building_Width * Height))) * (1 - 1.9) + 1.9);
     }
 
