@@ -62,7 +62,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                         } 
                         anchorForce.OUTPUT=new Output()
                         {
-                            MaxConcreteCompressionStrain = anchorForce.Concrete_Stress / anchorForce.Econc + 1000,
+                            MaxConcreteCompressionStrain = (anchorForce.Concrete_Stress / anchorForce.Econc) * 1000,
                             MaxConcreteCompressionStress = anchorForce.Concrete_Stress,
                             ResultingTensionForce = 0,
                             ResultingCompressionForce = -anchorForce.Loading_Pn
