@@ -229,11 +229,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                         if (anchorForce.Mxx != 0 || anchorForce.Myy != 0)
                         {
                             Mnew = Calc_Theta(anchorForce.Mxx, anchorForce.Myy);
-                            // This rotates by anchorForce.Theta, not by Mnew. In this branch Theta
-                            // has not been set by this method, so it holds whatever value came in
-                            // on the object.
-                            anchorForce.A_Coordinates_R = Rotate_Coords_New(anchorForce.AnchorLocations, anchorForce.Theta);
-                            anchorForce.B_Coordinates_R = Rotate_Coords_New(anchorForce.BasePlatePoints, anchorForce.Theta);
+                            // This rotates by Mnew, the angle just computed from Mxx and Myy.
+                            anchorForce.A_Coordinates_R = Rotate_Coords_New(anchorForce.AnchorLocations, Mnew);
+                            anchorForce.B_Coordinates_R = Rotate_Coords_New(anchorForce.BasePlatePoints, Mnew);
                             anchorForce.Y_Max = anchorForce.B_Coordinates_R.Max(T => T.PointY);
                             anchorForce.Y_Min = anchorForce.B_Coordinates_R.Min(T => T.PointY);
                             anchorForce.Y_Length = anchorForce.Y_Max - anchorForce.Y_Min;
@@ -244,9 +242,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                             {
                                 Theta_Calc = Calc_Theta(anchorForce.Mxx, anchorForce.Myy);
                                 // The tests here are strict, so an angle lying exactly on a
-                                // quarter turn leaves Theta_New at 0. Unlike the other branches,
-                                // Theta_Calc is not shifted by 2π first, so negative angles also
-                                // fall through to 0.
+                                // quarter turn leaves Theta_New at 0. As in the other branches,
+                                // a negative Theta_Calc is shifted by 2π first.
+                                if (Theta_Calc < 0)
+                                {
+                                    Theta_Calc = Theta_Calc + (2 * Math.PI);
+                                }
                                 if (Theta_Calc > 0 && Theta_Calc < Math.PI / 2.0)
                                 {
                                     Theta_New = 0;
