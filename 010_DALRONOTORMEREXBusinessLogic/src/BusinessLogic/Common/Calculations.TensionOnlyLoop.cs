@@ -382,11 +382,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                     else
                     {
                         //Vary Dx
-                        double vdf1dx1 = Math.Abs(T_Max * vDel);
-                        double vdf1dx2 = Math.Abs(T_Min * vDel);
+                        double vdf1dx1 = T_Max == 0 ? vDel : Math.Abs(T_Max * vDel);
+                        double vdf1dx2 = T_Min == 0 ? vDel : Math.Abs(T_Min * vDel);
                         // Each step is 0.0001 of the variable's magnitude, e.g. T_Max = 50 gives
-                        // 0.005. A variable at zero gets a zero step, which makes that row of K
-                        // divide by zero.
+                        // 0.005. A variable at zero gets an absolute step of vDel instead, so
+                        // that row of K stays finite.
                         double vdf1dx3 = Math.Abs(Theta * vDel);
                         // With theta at zero the relative step would be zero, so a fixed 0.001
                         // step is used for the angle.
