@@ -94,7 +94,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                     var ANCHOR_xmin = (from pt in Rotated_Anchors select pt.PointY).Min();
                     var BASE_xmax = (from pt in A_BasePointGlob select pt.PointY).Max();
                     var BASE_xmin = (from pt in A_BasePointGlob select pt.PointY).Min();
-                    if (ANCHOR_xmax == 0 && ANCHOR_xmin == 0) { MEAN_Tension = 0; }
+                    if (ANCHOR_xmax == ANCHOR_xmin) { MEAN_Tension = 0; }
                     else
                     {
                         // This is the tension gradient per unit of Y between the outermost
@@ -164,11 +164,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                     // P tracks the smaller tension after the Newton step; the halving loop below
                     // runs while it is negative, for at most 100 attempts.
                     P = T_Max < T_Min ? T_Max : T_Min;
-                    for (I = 0; P < 0 && I < 100; I++)
+                    for (I = 1; P < 0 && I <= 100; I++)
                     {
-                        T_Min = T_Min + (B[0][0] / Math.Pow(2, (I - 1))) - (B[0][0] / Math.Pow(2, I));
-                        theta = theta + (B[1][0] / Math.Pow(2, (I - 1))) - (B[1][0] / Math.Pow(2, I));
-                        T_Max = T_Max + (B[2][0] / Math.Pow(2, (I - 1))) - (B[2][0] / Math.Pow(2, I));
+                        T_Min = T_Min + (B[2][0] / Math.Pow(2, (I - 1))) - (B[2][0] / Math.Pow(2, I));
+                        theta = theta + (B[0][0] / Math.Pow(2, (I - 1))) - (B[0][0] / Math.Pow(2, I));
+                        T_Max = T_Max + (B[1][0] / Math.Pow(2, (I - 1))) - (B[1][0] / Math.Pow(2, I));
                         P = T_Max < T_Min ? T_Max : T_Min;
                     }
                 }
@@ -320,8 +320,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 
         /// <summary>
         /// Like Loop_03, but when a rotation yields no solution it restarts with the rotation
-        /// raised by 0.001 per attempt. The scan of the second unknown is bounded by the rotated
-        /// plate's Y extent rather than by a given length.
+        /// raised by 0.001 per attempt, up to a quarter turn. The scan of the second unknown is
+        /// bounded by the rotated plate's Y extent rather than by a given length.
         /// </summary>
         bool Loop_04(AnchorForce anchorForce, double Theta_Start)
         {
@@ -347,7 +347,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
             Count = 0;
             sign = false;
             New_Theta = true;
-            while (!sign)
+            while (!sign && Count * 0.001 < Math.PI / 2.0)
             {
                 if (New_Theta)
                 {
@@ -386,7 +386,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                 // 2% of B_Strength.
                 ADL = ADV;
                 Diverged = false;
-                while (!sign && !Diverged && !New_Theta)
+                while (!sign && !Diverged && !New_Theta && ADL < anchorForce.B_Strength)
                 {
                     ADL = ADL + (0.02 * anchorForce.B_Strength);
                     T = 0;
@@ -486,8 +486,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 
         /// <summary>
         /// Same Newton scheme as Loop_03, but every starting guess restarts from Theta_Start, and
-        /// the stress scan has no upper bound. Iterations stop when the stress falls to 0.01 or
-        /// below.
+        /// the stress scan stops at 10 times B_Strength, as in Loop_03. Iterations stop when the
+        /// stress falls to 0.01 or below.
         /// </summary>
         bool Loop_05(AnchorForce anchorForce, double Theta_Start, double Length_Max)
         {
@@ -511,7 +511,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
             a = 0;
             X = 0.1;
             sign = false;
-            while (sign == false)
+            while (sign == false && a < anchorForce.B_Strength * 10)
             {
                 a = a + (0.02 * anchorForce.B_Strength);
                 T = 0;
