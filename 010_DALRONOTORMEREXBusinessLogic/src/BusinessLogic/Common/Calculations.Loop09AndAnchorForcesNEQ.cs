@@ -336,12 +336,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                 {
                     Cc = 0;
                 }
-                T_Area = T_Area + 0 * (X21 - X11) * Y1 * Cx + 0 * (X21 - X11) * (Y2 - Y1) * Cx + 0 * (X21 - X11) * (Y2 - Y1) * (Cc - Cx);
-                T_Mu = T_Mu + 0 * (X21 - X11) * Y1 * Cx * 2 / 3 * Y1 + 0 * (X21 - X11) * (Y2 - Y1) * Cx * 1 / 3 * (Y2 + 2 * Y1) + 0 * (X21 - X11) * (Y2 - Y1) * (Cc - Cx) * 1 / 2 * (Y2 + Y1);
-                T_Nu = T_Nu + 0 * (X21 - X11) * Y1 * Cx * 1 / 2 * (X21 + X11) + 0 * (X21 - X11) * (Y2 - Y1) * Cx * 1 / 3 * (2 * X21 + X11) + 0 * (X21 - X11) * (Y2 - Y1) * (Cc - Cx) * 1 / 4 * (3 * X21 + X11);
+                T_Area = T_Area + 0.5 * (X21 - X11) * Y1 * Cx + 0.5 * (X21 - X11) * (Y2 - Y1) * Cx + (1.0 / 6) * (X21 - X11) * (Y2 - Y1) * (Cc - Cx);
+                T_Mu = T_Mu + 0.5 * (X21 - X11) * Y1 * Cx * 2 / 3 * Y1 + 0.5 * (X21 - X11) * (Y2 - Y1) * Cx * 1 / 3 * (Y2 + 2 * Y1) + (1.0 / 6) * (X21 - X11) * (Y2 - Y1) * (Cc - Cx) * 1 / 2 * (Y2 + Y1);
+                T_Nu = T_Nu + 0.5 * (X21 - X11) * Y1 * Cx * 1 / 2 * (X21 + X11) + 0.5 * (X21 - X11) * (Y2 - Y1) * Cx * 1 / 3 * (2 * X21 + X11) + (1.0 / 6) * (X21 - X11) * (Y2 - Y1) * (Cc - Cx) * 1 / 4 * (3 * X21 + X11);
 
             }
-            arrSumPoints = Compression_Sums(anchorForce, RotatedPoints, Y_Length, Stress);
+            arrSumPoints = Compression_Sums(anchorForce, RotatedPoints_2, Y_Length, Stress);
             arrSumPoints[0] = T_Area;
             arrSumPoints[1] = T_Mu;
             arrSumPoints[2] = T_Nu;
