@@ -363,7 +363,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 
 
 
-                    if (distxsqd_x[i] < center_X)
+                    if (distxsqd_x[i] < 0)
 
                         abs_x.Add(distxsqd_x[i] * -1);
 
@@ -373,7 +373,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 
 
 
-                    if (distxsqd_y[i] < center_Y)
+                    if (distxsqd_y[i] < 0)
 
                         abs_y.Add(distxsqd_y[i] * -1);
 
@@ -825,9 +825,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 
                     double BasePlate_T_Max;
                     double BasePlate_T_Min;
-                    // If all anchor Y values are zero, the gradient is taken as zero and the edge
+                    // If all anchor Y values are equal, the gradient is taken as zero and the edge
                     // tensions equal T_Min and T_Max.
-                    if (sum_tensions_n_temp0 == 0 && sum_tensions_n_temp1 == 0)
+                    if (temp4 == 0)
                         BasePlate_T_Max = 0;
                     else
                         BasePlate_T_Max = (T_Max - T_Min) / temp4;
