@@ -653,6 +653,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                 bool[,] evaldistance;
                 evaldistance = new bool[anchorForce.AnchorLocations.Count, 4];
 
+                bool[,] countedForEdge;
+                countedForEdge = new bool[anchorForce.AnchorLocations.Count, 4];
+
                 double DA = 0;
 
                 // The diameter follows the same anchor group and family split as the steel shear
@@ -747,6 +750,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                             {
                                 Distance[j, (int)i] = Math.Abs((double)anchorForce.Con_Edge_Array[(int)i] - EdgeValue);
                                 Caone_Min[i] = Math.Min(Caone_Min[i], Distance[j, (int)i]);
+                                countedForEdge[j, i] = true;
                                 bAnchorFound = true;
                             }
                         }
@@ -764,7 +768,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                             {
                                 // Anchors within 0.125 of the nearest edge distance are treated as
                                 // lying in the critical row.
-                                if (Distance[j, (int)i] <= Caone_Min[i] + 0.125)
+                                if (countedForEdge[j, i] && Distance[j, (int)i] <= Caone_Min[i] + 0.125)
                                 {
                                     mcDistance[j, i] = true;
                                 }
