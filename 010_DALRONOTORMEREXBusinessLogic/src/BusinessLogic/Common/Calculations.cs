@@ -32,8 +32,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
         /// <returns></returns>
         public AnchorForce Calculate(AnchorForce anchorForce)
         {
-            // Any exception is logged and swallowed, and the object is returned in whatever state
-            // it reached, so callers cannot tell a failed calculation from a finished one.
+            // Any exception is logged and the object is marked invalid before it is returned, so
+            // callers can tell a failed calculation from a finished one.
             try
             {
                 #region Calculate Anchor Spacing and Edge Spacing
@@ -90,6 +90,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
             catch (Exception exception)
             {
                 Log.WriteLog("Error" + exception, LogType.EXCEPTION);
+                if (anchorForce != null)
+                {
+                    anchorForce.CanContinueCalculations = false;
+                    anchorForce.DesignInvalid = true;
+                }
             }
             return anchorForce;
         }
@@ -188,9 +193,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                 }
                 if (anchorForce.AnchorLocations.Count == 1 && anchorForce.SelectedDesignPreset != DesignPresets.BavarianPresetWithoutPreApprovedSolutions && anchorForce.SelectedDesignPreset != DesignPresets.BavarianPresetSpecialCommitteePresets)
                 {
-                    // X is rounded to 0 decimals but Y to 6, so a single anchor matches the X
-                    // eccentricity only at whole units while Y has to match almost exactly.
-                    if (Math.Round(anchorForce.AnchorLocations[0].PointX, 0) != anchorForce.Prof_e_X && anchorForce.Nuy != 0)
+                    // X and Y are both rounded to 6 decimals, so a single anchor has to match
+                    // each eccentricity almost exactly.
+                    if (Math.Round(anchorForce.AnchorLocations[0].PointX, 6) != anchorForce.Prof_e_X && anchorForce.Nuy != 0)
                     {
                         anchorForce.CanContinueCalculations = false;
                         anchorForce.Errors.Add(LocalizedText.AppliedShearLoadEccentricityXAxisErrorMessage);
@@ -203,7 +208,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                 }
                 if (anchorForce.AnchorLocations.Count > 1)
                 {
-                    if (anchorForce.SelectedPlateShape.Value == (int)PlateShape.Round)
+                    if (anchorForce.SelectedPlateShape != null && anchorForce.SelectedPlateShape.Value == (int)PlateShape.Round)
                     {
                         anchorForce.CanContinueCalculations = false;
                     }
@@ -362,6 +367,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
             catch (Exception exc)
             {
                 Log.WriteLog("Error in DoPreCalculationChecks() : " + exc.Message, LogType.EXCEPTION);
+                anchorForce.CanContinueCalculations = false;
             }
         }
 
