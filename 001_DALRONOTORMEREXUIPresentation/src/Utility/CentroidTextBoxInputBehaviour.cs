@@ -472,11 +472,9 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                 if (!string.IsNullOrEmpty(input) && input.Contains("-"))
                                 {
                                     string withoutMinusText = input.Replace('-', ' ').Trim();
-                                    // Here the test is "Length >= 1", so any text containing "."
-                                    // or "," returns true before the range check. For example,
-                                    // "5000.5" is accepted while "5000" is compared against the
-                                    // bound.
-                                    if (withoutMinusText.Length >= 1)
+                                    // A lone separator left after the minus is accepted as a
+                                    // partial entry before the range check.
+                                    if (withoutMinusText.Length == 1)
                                     {
                                         if (withoutMinusText.Contains('.') || withoutMinusText.Contains(','))
                                             return true;
@@ -494,10 +492,9 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                 }
                                 else if (!string.IsNullOrEmpty(input) && input != " ")
                                 {
-                                    // As above, any text with a decimal separator returns here and
-                                    // skips the bound comparison. Only whole-number text reaches
-                                    // the check.
-                                    if (input.Length >= 1)
+                                    // As above, a lone "." or "," is accepted as the start of a
+                                    // number.
+                                    if (input.Length == 1)
                                     {
                                         if (input.Contains('.') || input.Contains(','))
                                             return true;
@@ -519,7 +516,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                 if (!string.IsNullOrEmpty(input) && input.Contains("-"))
                                 {
                                     string withoutMinusText = input.Replace('-', ' ').Trim();
-                                    if (withoutMinusText.Length >= 1)
+                                    if (withoutMinusText.Length == 1)
                                     {
                                         if (withoutMinusText.Contains('.') || withoutMinusText.Contains(','))
                                             return true;
@@ -537,7 +534,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                 }
                                 else if (!string.IsNullOrEmpty(input) && input != " ")
                                 {
-                                    if (input.Length >= 1)
+                                    if (input.Length == 1)
                                     {
                                         if (input.Contains('.') || input.Contains(','))
                                             return true;
@@ -573,7 +570,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                 if (!string.IsNullOrEmpty(input) && input.Contains("-"))
                                 {
                                     string withoutMinusText = input.Replace('-', ' ').Trim();
-                                    if (withoutMinusText.Length >= 1)
+                                    if (withoutMinusText.Length == 1)
                                     {
                                         if (withoutMinusText.Contains('.') || withoutMinusText.Contains(','))
                                             return true;
@@ -591,7 +588,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                 }
                                 else if (!string.IsNullOrEmpty(input) && input != " ")
                                 {
-                                    if (input.Length >= 1)
+                                    if (input.Length == 1)
                                     {
                                         if (input.Contains('.') || input.Contains(','))
                                             return true;
@@ -613,7 +610,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                 if (!string.IsNullOrEmpty(input) && input.Contains("-"))
                                 {
                                     string withoutMinusText = input.Replace('-', ' ').Trim();
-                                    if (withoutMinusText.Length >= 1)
+                                    if (withoutMinusText.Length == 1)
                                     {
                                         if (withoutMinusText.Contains('.') || withoutMinusText.Contains(','))
                                             return true;
@@ -631,7 +628,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                 }
                                 else if (!string.IsNullOrEmpty(input) && input != " ")
                                 {
-                                    if (input.Length >= 1)
+                                    if (input.Length == 1)
                                     {
                                         if (input.Contains('.') || input.Contains(','))
                                             return true;
@@ -667,7 +664,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                 if (!string.IsNullOrEmpty(input) && input.Contains("-"))
                                 {
                                     string withoutMinusText = input.Replace('-', ' ').Trim();
-                                    if (withoutMinusText.Length >= 1)
+                                    if (withoutMinusText.Length == 1)
                                     {
                                         if (withoutMinusText.Contains('.') || withoutMinusText.Contains(','))
                                             return true;
@@ -685,7 +682,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                 }
                                 else if (!string.IsNullOrEmpty(input) && input != " ")
                                 {
-                                    if (input.Length >= 1)
+                                    if (input.Length == 1)
                                     {
                                         if (input.Contains('.') || input.Contains(','))
                                             return true;
@@ -707,7 +704,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                 if (!string.IsNullOrEmpty(input) && input.Contains("-"))
                                 {
                                     string withoutMinusText = input.Replace('-', ' ').Trim();
-                                    if (withoutMinusText.Length >= 1)
+                                    if (withoutMinusText.Length == 1)
                                     {
                                         if (withoutMinusText.Contains('.') || withoutMinusText.Contains(','))
                                             return true;
@@ -725,7 +722,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                 }
                                 else if (!string.IsNullOrEmpty(input) && input != " ")
                                 {
-                                    if (input.Length >= 1)
+                                    if (input.Length == 1)
                                     {
                                         if (input.Contains('.') || input.Contains(','))
                                             return true;
@@ -761,7 +758,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                 if (!string.IsNullOrEmpty(input) && input.Contains("-"))
                                 {
                                     string withoutMinusText = input.Replace('-', ' ').Trim();
-                                    if (withoutMinusText.Length >= 1)
+                                    if (withoutMinusText.Length == 1)
                                     {
                                         if (withoutMinusText.Contains('.') || withoutMinusText.Contains(','))
                                             return true;
@@ -779,7 +776,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                 }
                                 else if (!string.IsNullOrEmpty(input) && input != " ")
                                 {
-                                    if (input.Length >= 1)
+                                    if (input.Length == 1)
                                     {
                                         if (input.Contains('.') || input.Contains(','))
                                             return true;
@@ -801,7 +798,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                 if (!string.IsNullOrEmpty(input) && input.Contains("-"))
                                 {
                                     string withoutMinusText = input.Replace('-', ' ').Trim();
-                                    if (withoutMinusText.Length >= 1)
+                                    if (withoutMinusText.Length == 1)
                                     {
                                         if (withoutMinusText.Contains('.') || withoutMinusText.Contains(','))
                                             return true;
@@ -819,7 +816,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                 }
                                 else if (!string.IsNullOrEmpty(input) && input != " ")
                                 {
-                                    if (input.Length >= 1)
+                                    if (input.Length == 1)
                                     {
                                         if (input.Contains('.') || input.Contains(','))
                                             return true;
