@@ -21,8 +21,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
     {
         /// <summary>
         /// Finds the catalog anchor size matching the selections in obj and stores it in
-        /// selectedItem. That field is returned as is, so a call with no match can return the
-        /// result of an earlier call.
+        /// selectedItem. That field is cleared first, so a call with no match returns null.
         /// </summary>
         public AnchorSize GetSelectedItemDetailsBME(BaseMountedBusinessObject obj)
         {
@@ -42,7 +41,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
 
             try
             {
-
+                selectedItem = null;
                 var unit = Globals.Default.CurrentDesignUnit;
 
                 // The target unit wins only while a unit switch is pending, that is, when it
@@ -92,8 +91,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
                     AnchorGroups = data.GetAnchorGroupsData();
                 }
 
-                // With an empty tree no branch runs, and the previous selectedItem is returned
-                // unchanged rather than null.
+                // With an empty tree no branch runs, and null is returned.
                 if (AnchorGroups.Count > 0)
                 {
                     // These are only the sizes of the selected anchor group, flattened out of
@@ -248,7 +246,6 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
                 // The log call is not awaited, and any failure, including a null selection on obj,
                 // is swallowed here. The caller then receives null.
                 _applicationLogger.ErrorAsync($"Error while run GetSelectedItemDetailsBME()", e);
-                selectedItem = null;
             }
 
             return selectedItem;
