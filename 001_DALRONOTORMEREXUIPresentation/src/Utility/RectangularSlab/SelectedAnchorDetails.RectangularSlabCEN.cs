@@ -34,8 +34,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
         
 /// <summary>
 /// Finds the catalogue entry for the slab's current anchor selection and stores it in selectedItem,
-/// which is also returned. When nothing matches, or the lookup throws, the previous selectedItem is
-/// returned unchanged, so callers may get a stale entry rather than null.
+/// which is also returned. When nothing matches, or the lookup throws, null is returned.
 /// </summary>
 public AnchorSize GetSelectedItemDetailsForCEN(RectangularSlabBusinessObject obj)
         {
@@ -52,6 +51,7 @@ public AnchorSize GetSelectedItemDetailsForCEN(RectangularSlabBusinessObject obj
             }
             try
             {
+                selectedItem = null;
                 var methodId = Globals.Default.CurrentDesignUnit;
 
                 // A pending design-unit change wins over the current one only when it differs from
@@ -183,7 +183,7 @@ public AnchorSize GetSelectedItemDetailsForCEN(RectangularSlabBusinessObject obj
                     else if (obj.SelectedAnchor.AnchorGroupId == 3)
                     {
                         // Group 3 is looked up only for these family ids. Any other group 3 family
-                        // leaves selectedItem unchanged.
+                        // leaves selectedItem null.
                         if(obj.SelectedAnchor.AnchorFamilyID == 20 || obj.SelectedAnchor.AnchorFamilyID == 36 || obj.SelectedAnchor.AnchorFamilyID == 37 || obj.SelectedAnchor.AnchorFamilyID == 38 || obj.SelectedAnchor.AnchorFamilyID == 72)
                         {
                             if(methodId == 1)
@@ -201,7 +201,7 @@ public AnchorSize GetSelectedItemDetailsForCEN(RectangularSlabBusinessObject obj
             catch (Exception ex)
             {
                 // ErrorAsync is called without being awaited, so logging does not delay the
-                // return. The method then falls through and returns the current selectedItem.
+                // return. The method then falls through and returns null.
                 _applicationLogger.ErrorAsync("Error while run GetSelectedItemDetailsCEN()", ex, null);
             }
             return selectedItem;
