@@ -32,6 +32,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
 
             try
             {
+                this.selectedItem = null;
                 ObservableCollection<AnchorSize> sizes = new ObservableCollection<AnchorSize>();
                 // The target unit wins only while a unit change is pending (target differs from
                 // the temporary unit) and has not yet been applied (target differs from the
@@ -92,8 +93,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
                     }
                 }
 
-                // A null AnchorGroups throws here, and the catch below returns the previous
-                // selection.
+                // A null AnchorGroups throws here, and the catch below returns null.
                 if (AnchorGroups.Count > 0)
                 {
                     // This narrows the sizes to the selected group and is reused by the non-metric
@@ -147,10 +147,10 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
             catch (Exception ex)
             {
                 // Errors are logged and swallowed; the log call is not awaited, and the method
-                // still returns the last selection.
+                // returns null.
                 _applicationLogger.ErrorAsync("Error while run GetSelectedItemDetails()", ex);
             }
-            // May be null when nothing has ever matched.
+            // Null when nothing matched.
             return this.selectedItem;
         }
 
