@@ -598,8 +598,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
                     if (isLangChange == true)
                     {
                         // With no previous selection the fallback looks up the string Value "1".
-                        // If nothing matches, the selection becomes null and the
-                        // SelectedDrillBitType setter then throws, which the catch below logs.
+                        // If nothing matches, the selection becomes null.
                         SelectedDrillBitType = _drillBitTypes.Where(a => a.Value == (SelectedDrillBitType == null ? "1" : SelectedDrillBitType.Value)).Select(a => a).FirstOrDefault();
 
                     }
@@ -628,8 +627,11 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
                 _selectedDrillBitType = value;
                 RaisePropertyChanged(nameof(SelectedDrillBitType));
                 BusinessLogic.BusinessLogic.PIR.ShearDowels.ShearDowels.Instance._shearDowelsBusinessObject.SelectedDrillBitType = value;
-                // A null value throws here. The other selection setters accept null.
-                ValidateDrillType(value.Value);
+                // A null selection is stored on the business object but is not validated.
+                if (value != null)
+                {
+                    ValidateDrillType(value.Value);
+                }
             }
         }
         public ObservableCollection<HoleCondition> HoleConditions
