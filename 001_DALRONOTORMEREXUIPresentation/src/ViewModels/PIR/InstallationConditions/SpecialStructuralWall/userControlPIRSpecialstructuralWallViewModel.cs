@@ -652,8 +652,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
 
 
         /// <summary>
-        /// Stores the selection before validating it. value must be non-null, because value.Value
-        /// is read directly.
+        /// Stores the selection before validating it. A null selection is not validated.
         /// </summary>
         public DrillBitType SelectedDrillBitType
         {
@@ -663,7 +662,10 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.
                 _selectedDrillBitType = value;
                 RaisePropertyChanged("SelectedDrillBitType");
                 SpecialStructuralWall.Instance._specialStructuralWallBusinessObject.SelectedDrillBitType = value;
-                ValidateDrillType(value.Value);
+                if (value != null)
+                {
+                    ValidateDrillType(value.Value);
+                }
             }
         }
 
