@@ -285,8 +285,8 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
                 {
                     if (ShearDowels.Instance._shearDowelsBusinessObject.SelectedInsertSize != null)
                     {
-                        // Edge distance is checked together with the current SpacingX, but a
-                        // change to SpacingX does not check edge distance again.
+                        // Edge distance is checked together with the current SpacingX, and a
+                        // change to SpacingX checks edge distance again.
                         _PropertyErrors1["EdgeDistance"] = PIRValidations.ValidateEdgeDistance(SpacingX, value, ShearDowels.Instance._shearDowelsBusinessObject.SelectedInsertSize.CCMin, ShearDowels.Instance._shearDowelsBusinessObject.SelectedInsertSize.CCMin, ShearDowels.Instance._shearDowelsBusinessObject.SelectedInsertSize.NominalDiameter);
                         foreach (var item in _PropertyErrors1["EdgeDistance"])
                         {
@@ -334,6 +334,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
                         }
                         ErrorsChanged(this, new DataErrorsChangedEventArgs("SpacingX"));
                         ShearDowels.Instance._shearDowelsBusinessObject.SpacingX = value;
+                        EdgeDistance = _edgeDistance;
                     }
                 }
                 catch (Exception ex)
