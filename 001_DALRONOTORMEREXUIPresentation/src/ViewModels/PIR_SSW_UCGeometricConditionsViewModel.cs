@@ -202,8 +202,8 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
                     if (SpecialStructuralWall.Instance._specialStructuralWallBusinessObject.SelectedInsertSize != null)
                     {
                         // Spacing is checked against the insert's CCMin and drill hole size. The
-                        // edge distance check reads PIBSpacingYE, so changing the spacing does not
-                        // re-run that check.
+                        // edge distance check reads PIBSpacingYE, so changing the spacing re-runs
+                        // that check below.
                         _PropertyErrors1["PIBSpacingYE"] = ValidateSpacing(value, SpecialStructuralWall.Instance._specialStructuralWallBusinessObject.SelectedInsertSize.CCMin,SpecialStructuralWall.Instance._specialStructuralWallBusinessObject.SelectedInsertSize.DrillHoleSize);
                         foreach (KeyValuePair<string, List<string>> error in _PropertyErrors1["PIBSpacingYE"])
                         {
@@ -216,6 +216,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
                         // As with edge distance, the business object is updated only when an
                         // insert size is selected.
                         SpecialStructuralWall.Instance._specialStructuralWallBusinessObject.PIBSpacingYE = value;
+                        PIBEdgeDistanceYE = _pibEdgeDistanceYE;
                     }
                 }
                 catch (Exception ex)
