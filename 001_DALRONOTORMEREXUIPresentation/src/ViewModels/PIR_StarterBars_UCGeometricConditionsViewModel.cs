@@ -166,6 +166,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
                 RaisePropertyChanged("Spacing");
                 var insert = StarterBar.Instance._starterBarBusinessObject.SelectedInsertSize;
                 Validate("Spacing", () => insert == null ? null : PIRValidations.ValidateSpacing(value, insert.CCMin, insert.DrillHoleSize));
+                Validate("EdgeDistance", () => insert == null ? null : PIRValidations.ValidateEdgeDistance(value, _edgeDistance, insert.CCMin, insert.CCMin, insert.NominalDiameter));
                 StarterBar.Instance._starterBarBusinessObject.PI_Spacing = value;
             }
         }
