@@ -336,7 +336,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
                     {
 
                         // The edge distance is validated against the current PIBSpacing. A later
-                        // change to the spacing does not revalidate this property.
+                        // change to the spacing revalidates this property.
                         _PropertyErrors1["PIBEdgeDistance"] = PIRValidations.ValidateEdgeDistance(PIBSpacing, value, LapSplice.Instance._lapspliceBusinessObject.SelectedPIRInsertSize.CCMin, LapSplice.Instance._lapspliceBusinessObject.SelectedCIPInsertSize.CCMin, LapSplice.Instance._lapspliceBusinessObject.SelectedPIRInsertSize.NominalDiameter);
                         foreach (var item in _PropertyErrors1["PIBEdgeDistance"])
                         {
@@ -385,6 +385,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
                         }
                         this.ErrorsChanged(this, new DataErrorsChangedEventArgs("PIBSpacing"));
                         LapSplice.Instance._lapspliceBusinessObject.PIBSpacing = value;
+                        PIBEdgeDistance = _pibEdgeDistance;
                     }
                 }
                 catch (Exception ex)
@@ -498,6 +499,7 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
                         }
                         this.ErrorsChanged(this, new DataErrorsChangedEventArgs("CIPBSpacing"));
                         LapSplice.Instance._lapspliceBusinessObject.CIPBSpacing = value;
+                        CIPBEdgeDistance = _cipbEdgeDistance;
                     }
                 }
                 catch (Exception ex)
@@ -539,10 +541,8 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
                         throw;
                     }
                 }
-                // The return value can differ from the flag reported above. A property that has an
-                // empty, non-null list counts here, so once any property has been validated, this
-                // returns true even without messages.
-                return PropertyErrorsPresent();
+                // Only non-empty lists count, as in the flag reported above.
+                return isNotifyAppLevel;
             }
         }
 
