@@ -8,6 +8,7 @@ using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted;
 using DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.BaseMounted.PopupWindow.LoadWizard;
+using DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.LapSplice;
 using DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.InstallationConditions.StarterBars;
 using Tormerex.Tests.Part010;
 using Xunit;
@@ -70,6 +71,22 @@ namespace Tormerex.Tests.Part001Screens
             {
                 Globals.Default.CurrentCulture = Cultures.English;
             }
+        }
+
+        /// <summary>
+        /// On the lap splice screen a cast-in required area above the provided one is flagged on the
+        /// cast-in provided field.
+        /// </summary>
+        [Fact]
+        public void ACastInRequiredAreaAboveTheProvidedAreaIsFlaggedOnTheLapSpliceScreen()
+        {
+            ProgramFixture.OpenTemplate("SampleDataLapSplice");
+            var screen = new userControlPIRLapSpliceViewModel(ServiceLocator.GetRequiredService<IApplicationLogger>());
+
+            screen.RCIAsProv = 1.0;
+            screen.RCIAsReq = 2.0;
+
+            Assert.Single(screen.GetErrors("RCIAsProv").Cast<string>());
         }
     }
 }
