@@ -258,12 +258,12 @@ namespace DALRONO.TORMEREX.Logging.Implementations
             _globalProperties.TryRemove(key, out _);
         }
         
-        public async Task<IDisposable> PushPropertiesAsync(IDictionary<string, object> properties)
+        public Task<IDisposable> PushPropertiesAsync(IDictionary<string, object> properties)
         {
             if (properties == null || properties.Count == 0)
-                return new DisposableAction(() => { });
+                return Task.FromResult<IDisposable>(new DisposableAction(() => { }));
 
-            await _semaphore.WaitAsync();
+            _semaphore.Wait();
             try
             {
                 var disposables = new List<IDisposable>();
@@ -283,7 +283,7 @@ namespace DALRONO.TORMEREX.Logging.Implementations
                     disposables.Add(new ScopedPropertyDisposer(kvp.Key, hadValue, originalValue, _globalProperties, scopeDisposable));
                 }
 
-                return new CompositeDisposable(disposables);
+                return Task.FromResult<IDisposable>(new CompositeDisposable(disposables));
             }
             finally
             {
