@@ -594,7 +594,7 @@ namespace DALRONO.TORMEREX.Services
         {
             try
             {
-                var request = new RestRequest($"api/users/GetUserByEmail?email=" + userEmail, Method.GET);
+                var request = new RestRequest($"api/users/GetUserByEmail?email=" + Uri.EscapeDataString(userEmail ?? string.Empty), Method.GET);
 
                 return client.Execute(request);
             }
@@ -612,13 +612,13 @@ namespace DALRONO.TORMEREX.Services
             }
         }
         /// <summary>
-        /// All three values are concatenated into the query string as given.
+        /// The email is URL encoded; the two names are concatenated into the query string as given.
         /// </summary>
         public IRestResponse UpdateUserIDPRegisterStatus(string userEmail, string firstName, string lastName)
         {
             try
             {
-                var request = new RestRequest($"api/users/UpdateIDPStatus?email=" + userEmail + "&firstName=" + firstName + "&lastName=" + lastName, Method.PUT);
+                var request = new RestRequest($"api/users/UpdateIDPStatus?email=" + Uri.EscapeDataString(userEmail ?? string.Empty) + "&firstName=" + firstName + "&lastName=" + lastName, Method.PUT);
                 return client.Execute(request);
             }
             catch (Exception ex)
@@ -694,7 +694,7 @@ namespace DALRONO.TORMEREX.Services
         {
             try
             {
-                var request = new RestRequest($"api/accounts/" + userId + "?email=" + email, Method.DELETE);
+                var request = new RestRequest($"api/accounts/" + userId + "?email=" + Uri.EscapeDataString(email ?? string.Empty), Method.DELETE);
                 request.AddHeader("Content-Type", "application/json");
                 request.AddHeader("Accept", "application/json");
                 request.AddHeader("Authorization", "Bearer " + GetToken());
