@@ -180,13 +180,13 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
                 // Apply Gauss-Jordon elimination
                 for (var i = 0; i < n1; i++)
                 {
-                    // Pivots smaller than 1e-5 count as zero, and the first later row with a
-                    // usable value in this column is swapped in.
-                    if (Math.Abs(mat[i, i]) < .00001)
+                    // A zero pivot is swapped with the first later row with a nonzero value in
+                    // this column; if none has one the matrix is singular and null is returned.
+                    if (mat[i, i] == 0)
                     {
                         for (int j = i + 1; j < n1; j++)
                         {
-                            if (Math.Abs(mat[j, i]) > .00001)
+                            if (mat[j, i] != 0)
                             {
                                 for (var k = 0; k < n2; k++) // interchange the row i & j
                                 {
@@ -198,9 +198,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
                                 break; // break out from the loop whose row pivot (i.e. mat[i,i] is independent)
                             }
                         } // j
+
+                        if (mat[i, i] == 0)
+                        {
+                            return null;
+                        }
                     }
 
-                    if (Math.Abs(mat[i, i]) > .00001)
+                    if (mat[i, i] != 0)
                     {
                         for (var j = 0; j < n2; j++)
                         {
