@@ -481,7 +481,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
             // nearly zero.
             if (Math.Abs(xDelta) > 0.001)
             {
-                slopeX1 = zDelta / xDelta;
+                slopeX1 = zDelta * xDelta / (xDelta * xDelta + yDelta * yDelta);
             }
             else
             {
@@ -490,7 +490,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
 
             if (Math.Abs(yDelta) > 0.001)
             {
-                slopeY1 = zDelta / yDelta;
+                slopeY1 = zDelta * yDelta / (xDelta * xDelta + yDelta * yDelta);
             }
             else
             {
