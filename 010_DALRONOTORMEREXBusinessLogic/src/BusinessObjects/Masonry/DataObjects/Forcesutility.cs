@@ -400,12 +400,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
             // A gradient is set to 0 when its delta is below 0.001. At Theta = 0, DeltaX is 0, and
             // the Y gradient is Scompressio / BearLength.
             if (Math.Abs(DeltaX) > 0.001)
-                StressXGradient = DeltaZ / DeltaX;
+                StressXGradient = DeltaZ * DeltaX / (DeltaX * DeltaX + DeltaY * DeltaY);
             else
                 StressXGradient = 0;
             double StressYGradient;
             if (Math.Abs(DeltaY) > 0.001)
-                StressYGradient = DeltaZ / DeltaY;
+                StressYGradient = DeltaZ * DeltaY / (DeltaX * DeltaX + DeltaY * DeltaY);
             else
                 StressYGradient = 0;
             //Compute Center
