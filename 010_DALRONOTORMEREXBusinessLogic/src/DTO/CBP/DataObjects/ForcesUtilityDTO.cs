@@ -458,7 +458,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
             // huge one.
             if (Math.Abs(slopeX) > 0.001)
             {
-                CoeffA = slopeZ / slopeX;
+                CoeffA = slopeZ * slopeX / (slopeX * slopeX + slopeY * slopeY);
             }
             else
             {
@@ -468,7 +468,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
             double CoeffB;
             if (Math.Abs(slopeY) > 0.001)
             {
-                CoeffB = slopeZ / slopeY;
+                CoeffB = slopeZ * slopeY / (slopeX * slopeX + slopeY * slopeY);
             }
             else
             {
