@@ -512,7 +512,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
 			// by a near-zero value.
 			if (Math.Abs(difX) > .001)
 			{
-				m1 = difZ / difX;  // (point_bottom_R.Z - Point_Top_R.Z) / Dif_X
+				m1 = difZ * difX / (difX * difX + difY * difY);
 			}
 			else
 			{
@@ -521,7 +521,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
 
 			if (Math.Abs(difY) > .001)
 			{
-				m2 = difZ / difY; 
+				m2 = difZ * difY / (difX * difX + difY * difY);
 			}
 			else
 			{
