@@ -1,8 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
 using DALRONO.TORMEREX.Data.Models;
+using DALRONO.TORMEREX.Data.Models.Conditions.Fixtures;
 using DALRONO.TORMEREX.Data.Models.Tables.Performance;
 using DALRONO.TORMEREX.Logic.Geometry;
+using DALRONO.TORMEREX.Logic.Solvers.Forces.Shear;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.Conditions;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019;
 using UnitsNet;
@@ -206,6 +208,20 @@ namespace Tormerex.Tests.Part004
             Assert.Equal(0.1303, single.Result.Info.Utilization, 4);
             Assert.Equal(14622.4, group.Result.Vcp.Value.PoundsForce, 1);
             Assert.Equal(0.1954, group.Result.Info.Utilization, 4);
+        }
+
+        [Fact]
+        public void TorqueOnTwoAnchorsGivesShearAcrossTheirArm()
+        {
+            // Torsional shear as the force solver gives it: anchors at (1, 10) and (5, 10) in,
+            // centroid (3, 10), J = 2² + 2² = 8 in²; Mz = 100 lb∙in gives 100 ∙ 2 / 8 = 25 lb on each
+            // anchor, perpendicular to its arm (along Y), none along X.
+            var holes = new List<FixtureHole> { new() { P1 = P(1, 10), P2 = P(1, 10) }, new() { P1 = P(5, 10), P2 = P(5, 10) } };
+            var shear = new SolverForcesShear { Condition = new ModelForcesShear { FixtureHoles = holes, Mz = Torque.FromPoundForceInches(100) } }.Result;
+            var (_, vx, vy) = shear.ShearPoints[holes[1].P1];
+            Assert.Equal(25, vy.PoundsForce, 6);
+            Assert.Equal(0, vx.PoundsForce, 6);
+            Assert.Equal(-25, shear.ShearPoints[holes[0].P1].Item3.PoundsForce, 6);
         }
     }
 }
