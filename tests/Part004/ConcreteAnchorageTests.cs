@@ -4,6 +4,7 @@ using DALRONO.TORMEREX.Data.Models;
 using DALRONO.TORMEREX.Data.Models.Conditions.Fixtures;
 using DALRONO.TORMEREX.Data.Models.Tables.Performance;
 using DALRONO.TORMEREX.Logic.Geometry;
+using DALRONO.TORMEREX.Logic.Solvers.Forces.Axial;
 using DALRONO.TORMEREX.Logic.Solvers.Forces.Shear;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.Conditions;
 using DALRONO.TORMEREX.Logic.Standards.ACI318.v2019;
@@ -222,6 +223,24 @@ namespace Tormerex.Tests.Part004
             Assert.Equal(25, vy.PoundsForce, 6);
             Assert.Equal(0, vx.PoundsForce, 6);
             Assert.Equal(-25, shear.ShearPoints[holes[0].P1].Item3.PoundsForce, 6);
+        }
+
+        [Fact]
+        public void UpliftWithMomentBearsOnThePlateEdge()
+        {
+            // 10 in × 10 in plate, anchors at (0, ±2) in, Fz = 1000 lb uplift, Mx = 1500 lb∙in.
+            // Anchors alone would take 500 ± 1500 ∙ 2 / 8 = 125 / 875 lb, but that line runs
+            // below zero before the plate edge (125 − 187.5 ∙ 3 < 0), so the plate bears there:
+            // some compression C, and the anchors carry 1000 + C in total.
+            var axial = new SolverForcesAxial { Condition = new ModelForcesAxial
+            {
+                AnchorCoordinates = new List<PointXY> { P(0, -2), P(0, 2) }, FixtureCoordinates = new List<PointXY> { P(-5, -5), P(5, -5), P(5, 5), P(-5, 5), P(-5, -5) },
+                Fz = Lb(1000), Mx = Torque.FromPoundForceInches(1500), StrengthConcrete = Fc, ElasticModulusConcrete = Pressure.FromPoundsForcePerSquareInch(3600000),
+                ElasticModulusSteel = Pressure.FromGigapascals(200), AnchorCrossSectionalArea = Area.FromSquareInches(0.196), AnchorDiameter = Length.FromInches(0.5),
+            } }.Result;
+            Assert.True(axial.IsResolved);
+            Assert.True(axial.ResultingCompressionForce.PoundsForce > 1);
+            Assert.Equal(1000, (axial.ResultingTensionForce - axial.ResultingCompressionForce).PoundsForce, 0);
         }
     }
 }
