@@ -164,10 +164,10 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024
         private ConditionForces SetupConditionModelForces()
         {
 
-            List<Geometry.PointXY> fixtureCoordinates = Condition.Fixture.Vertices.Outline;
+            List<Geometry.PointXY> fixtureCoordinates = Condition.Fixture.Vertices.Outline.ToList();
 
-            // The list is the fixture's own outline, not a copy, so appending or reversing here
-            // changes Condition.Fixture.Vertices.Outline itself. An outline of fewer than 5 points
+            // The list is a copy of the fixture's outline, so appending or reversing here leaves
+            // Condition.Fixture.Vertices.Outline as it was. An outline of fewer than 5 points
             // gets its first vertex appended to close it; a 4-corner plate becomes 5 points ending
             // where it started. Longer outlines are only reversed, which flips their winding
             // order.
