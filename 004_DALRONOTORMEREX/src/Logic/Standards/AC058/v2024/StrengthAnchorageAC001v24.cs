@@ -116,11 +116,9 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024
 
                 foreach (var fm in Result.Tension.Failuremodes)
                 {
-                    // Infinite utilization comes from a zero demand divided through. It is reset
-                    // to 0 so that the pass/fail check and the worst-case sort are not dominated
-                    // by an anchor that carries no load.
-                    if (fm.Value.UtilizationData?.Utilization == double.PositiveInfinity ||
-                        fm.Value.UtilizationData?.Utilization == double.NegativeInfinity)
+                    // A negative infinite utilization (never set) is reset to 0; a positive
+                    // infinite one (certain failure) is kept, so the pass/fail check fails.
+                    if (fm.Value.UtilizationData?.Utilization == double.NegativeInfinity)
                     {
                         fm.Value.UtilizationData.Utilization = 0;  //Set to 0 if no force on anchor, not a concern
                     }
@@ -138,8 +136,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024
 
                 foreach (var fm in Result.Shear.Failuremodes)
                 {
-                    if (fm.Value.UtilizationData?.Utilization == double.PositiveInfinity ||
-                        fm.Value.UtilizationData?.Utilization == double.NegativeInfinity)
+                    if (fm.Value.UtilizationData?.Utilization == double.NegativeInfinity)
                     {
                         fm.Value.UtilizationData.Utilization = 0;  //Set to 0 if no force on anchor, not a concern
                     }
