@@ -53,9 +53,9 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths {
             Result.LambdaA = ACI31819CH17.ComputeLambdaABond(Condition.Lambda);
             Result.Phi = ACI31819CH17.DesignStrength.SelectReductionFactorConcreteN(Condition.HasSplittingReinforcement, ClassifyAnchorGroup.PostIn, Condition.AnchorSensitivity);
 
-            // A single group of all anchors; the list and loop leave room for more groups.
+            // A single group of all anchors in tension; the list and loop leave room for more groups.
             List<Dictionary<PointXY, Force>> groups = [];
-            groups.Add(Condition.AnchorForcePoints);
+            groups.Add(Condition.AnchorForcePoints.Where(f => f.Value > Force.Zero).ToDictionary(p => p.Key, p => p.Value));
 
             List<StrengthTensionBondGroup> results = [];
 
@@ -111,7 +111,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths {
             Variable<Pressure> tauCrSeis = ACI31819CH02.ACI_taucr;
 
             if (Condition.IsSeismic) {
-                if (Condition.Taus.TryGetValue(StrengthLevel.EQ, out var tauEQ)) {
+                if (Condition.Taus.TryGetValue(StrengthLevel.EQ, out var tauEQ) && Condition.Taus.ContainsKey(StrengthLevel.UC)) {
                     tauCrSeis.Value = tauEQ.Normalize(Condition.Fpc);
                     return tauCrSeis;
                 }
@@ -122,7 +122,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths {
             }
 
             if (Condition.IsServiceLoadCracked) {
-                if (Condition.Taus.TryGetValue(StrengthLevel.CR, out var tauCr)) {
+                if (Condition.Taus.TryGetValue(StrengthLevel.CR, out var tauCr) && Condition.Taus.ContainsKey(StrengthLevel.UC)) {
                     tauCrSeis.Value = tauCr.Normalize(Condition.Fpc);
                     return tauCrSeis;
                 }
@@ -132,10 +132,12 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths {
                 return new Variable<Pressure>();
             }
 
+            // With no uncracked value an empty variable is returned, as in the paths above.
+            if (!Condition.Taus.TryGetValue(StrengthLevel.UC, out var tauUc))
+                return new Variable<Pressure>();
+
             Variable<Pressure> tauUnCr = ACI31819CH02.ACI_tauuncr;
-            // The indexer throws if no uncracked value is provided, unlike the TryGetValue paths
-            // above.
-            tauUnCr.Value = Condition.Taus[StrengthLevel.UC].Normalize(Condition.Fpc);
+            tauUnCr.Value = tauUc.Normalize(Condition.Fpc);
 
             return tauUnCr;
         }
