@@ -60,11 +60,11 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
 
 		/// <summary>
 		/// 17.7.2.2.2: for a welded attachment Vb is the lesser of Eq. 17.7.2.2.2 and
-		/// Eq. 17.7.2.2.1b; as in Equation1707221, Vb becomes the smaller child's variable.
+		/// Eq. 17.7.2.2.1b; as in Equation1707221, Vb takes the smaller child's value.
 		/// </summary>
 		protected override void Evaluate(UnitSystem unitSystem)
 		{
-			Vb = EquationC.Vb.Value < EquationB.Vb.Value ? EquationC.Vb : EquationB.Vb;
+			Vb.Value = EquationC.Vb.Value < EquationB.Vb.Value ? EquationC.Vb.Value : EquationB.Vb.Value;
 		}
 
 		protected override string Formula(string[] s)
