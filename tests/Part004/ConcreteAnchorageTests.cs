@@ -157,6 +157,16 @@ namespace Tormerex.Tests.Part004
         }
 
         [Fact]
+        public void TensionBlowout_PerpendicularEdgeCloserThanCa1()
+        {
+            // 17.6.4.1.1: Nsb × (1 + ca2/ca1)/4 with 1.0 ≤ ca2/ca1 ≤ 3.0; ca1 = 4 in, ca2 = 2 in
+            // takes the ratio as 1.0, so the factor is 0.5.
+            var e = ACI31819CH17.Tensile.Blowout.ComputeModificationFactorPerpendicularEdge(
+                new() { Value = Length.FromInches(4) }, new() { Value = Length.FromInches(2) });
+            Assert.Equal(0.5, e.Factor, 4);
+        }
+
+        [Fact]
         public void ShearSteel_SingleStud()
         {
             // Eq. 17.7.1.2a (cast-in headed stud): Vsa = Ase,V ∙ futa = 12740 lb; ductile φ = 0.65;

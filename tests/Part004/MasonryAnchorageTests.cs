@@ -113,5 +113,17 @@ namespace Tormerex.Tests.Part004
             Assert.Equal(FailureModeType.N_Pullout, s.Result.Tension.ControllingFailuremode);
             Assert.True(s.Result.IsSatisfied);
         }
+
+        [Fact]
+        public void HollowCmu_ServiceTemperatureAboveRating_PulloutCheckFails()
+        {
+            // 250/200 °F exceeds the only rated row (180/110 °F): the run completes and, with no
+            // rated strength, the pullout check 800 lb ≤ φ ∙ 0 fails.
+            var condition = Wall(grouted: false, P(16, 24));
+            condition.Environmental.Temps = new ServiceTemp { ShortTerm = Temperature.FromDegreesFahrenheit(250), LongTerm = Temperature.FromDegreesFahrenheit(200) };
+            var s = Run(condition);
+            Assert.True(s.Result.IsComplete);
+            Assert.False(s.Result.Utlizations[FailureModeType.N_Pullout].IsValid);
+        }
     }
 }
