@@ -16,6 +16,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
         protected override void Evaluate()
         {
             Result = new ResultShearBreakout();
+            Strengths.Clear();
             if (Condition == null)
                 return;
             if (Condition.AnchorShearPoints.Count == 0)
