@@ -28,6 +28,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths {
         protected override void Evaluate()
         {
             Result = new ResultTensionBlowout();
+            Results.Clear();
 
             if (Condition == null)
                 return;
