@@ -23,6 +23,7 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
         protected override void Evaluate()
         {
             Result = new ResultTensionBlowout();
+            Results.Clear();
             if (Condition is null)
                 return;
 
@@ -43,7 +44,6 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
                 condition.Perpendicular = (Axis)(edge % 2 > 0 ? 1 : 2);
 
 
-                // Results is never cleared, so evaluating again adds another set of edges.
                 Results.Add(new StrengthTensionBlowoutEdge { Title = String.Format("Edge: {0}", edge), Reference = "", Condition = condition });
             }
 
