@@ -104,6 +104,15 @@ namespace Tormerex.Tests.Part004
         }
 
         [Fact]
+        public void TensionBreakout_NoTensionDemand()
+        {
+            // Pure shear: the anchor carries no tension, so no cluster forms and no breakout
+            // strength is reported, rather than the evaluation throwing.
+            var s = ACI31819CH17.Tensile.Breakout.ComputeStrength(Breakout(Single(0)));
+            Assert.False(s.Result.Info.IsReported);
+        }
+
+        [Fact]
         public void TensionPullout_HeadedStud()
         {
             // Eq. 17.6.3.2.2a: Np = 8 Abrg f'c = 8 ∙ 0.5 ∙ 4000 = 16000 lb; ψc,P = 1.0 cracked
@@ -199,6 +208,17 @@ namespace Tormerex.Tests.Part004
             Assert.Equal(3561.3, s.Result.Vcb.Value.PoundsForce, 1);
             Assert.Equal(2000, s.Result.Vua.Value.PoundsForce, 6);
             Assert.Equal(0.8023, s.Result.Info.Utilization, 4);
+        }
+
+        [Fact]
+        public void ShearBreakout_NoShearDemand()
+        {
+            // Pure tension: the anchor carries no shear toward any edge, so no edge is checked
+            // and nothing is reported, rather than the evaluation throwing.
+            var c = ShearBreakout();
+            c.AnchorShearPoints.Add(P(3, 10), (Force.Zero, Force.Zero));
+            var s = ACI31819CH17.Shear.Breakout.ComputeStrength(c);
+            Assert.False(s.Result.Info.IsReported);
         }
 
         [Fact]
