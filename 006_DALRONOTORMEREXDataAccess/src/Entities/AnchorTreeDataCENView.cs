@@ -4,12 +4,12 @@ using System.ComponentModel.DataAnnotations;
 namespace DALRONO.TORMEREX.DataAccess.Entities;
 
 /// <summary>
-/// The key is nullable, so rows with a null AnchorFamilyId cannot be told apart by the context.
+/// The key is SpecificationID, which no row leaves null: EF6 returns a row whose key is null as a
+/// null element. Rows sharing the key stay separate because GetAnchorTreeDataCEN reads with AsNoTracking.
 /// </summary>
 [Table("vw_GetAnchorTreeData_CEN_All")]
 public class AnchorTreeDataCENView
 {
-    [Key]
     public int? AnchorFamilyId { get; set; }
     public int? AnchorGroupId { get; set; }
     public string? AnchorGroup { get; set; }
@@ -40,6 +40,7 @@ public class AnchorTreeDataCENView
     /// <summary>
     /// Non-nullable, so every row of the view must carry a specification.
     /// </summary>
+    [Key]
     public int SpecificationID { get; set; }
     public int? DrillingMethodID { get; set; }
 }
