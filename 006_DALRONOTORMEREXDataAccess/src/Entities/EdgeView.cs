@@ -11,9 +11,11 @@ namespace DALRONO.TORMEREX.DataAccess.Entities
     public class EdgeView
     {
         /// <summary>
-        /// Value is the EF key, so two rows with the same Value would be tracked as one entity.
+        /// Value with SpecificationID is the EF key, so an edge listed under several specifications
+        /// is tracked as one entity per row.
         /// </summary>
         [Key]
+        [Column(Order = 0)]
         public int Value { get; set; }
         public string English { get; set; }
         public string French { get; set; }
@@ -22,6 +24,8 @@ namespace DALRONO.TORMEREX.DataAccess.Entities
         /// <summary>
         /// Lets callers filter the edge options down to one specification.
         /// </summary>
+        [Key]
+        [Column(Order = 1)]
         public int SpecificationID { get; set; }
     }
 }
