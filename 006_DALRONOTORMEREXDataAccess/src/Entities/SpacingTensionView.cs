@@ -10,6 +10,7 @@ namespace DALRONO.TORMEREX.DataAccess.Entities
 	public class SpacingTensionView
 	{
 		[Key]
+		[Column(Order = 0)]
 		public int Value { get; set; }
 
 		public string English { get; set; }
@@ -17,6 +18,8 @@ namespace DALRONO.TORMEREX.DataAccess.Entities
 		public string Spanish { get; set; }
 		public string German { get; set; }
 
+		[Key]
+		[Column(Order = 1)]
 		public int SpecificationId { get; set; }
 	}
 }
