@@ -175,7 +175,16 @@ namespace DALRONO.TORMEREX.DataAccess.Repository
                 _context.GetDesignAnalyticsDataViews.Add(designData);
 
                 // Save changes 
-                int rowsAffected = _context.SaveChanges();
+                int rowsAffected;
+                try
+                {
+                    rowsAffected = _context.SaveChanges();
+                }
+                catch
+                {
+                    _context.Entry(designData).State = EntityState.Detached;
+                    throw;
+                }
                 _logger?.InfoAsync($"Inserted into DesignAnalyticsData table. Rows affected: {rowsAffected}");
             }
             catch (Exception ex)
