@@ -1991,13 +1991,10 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
             }
             set
             {
-                // The change notification uses the name "hnomLabel", which is not this property's
-                // name "HnomLabel". A binding that matches names exactly is only updated when it
-                // listens for "hnomLabel" or for all properties.
                 hnomLabel = value;
                 // The value is stored even if it is null or whitespace, and a whitespace value
                 // reads back as "h/nom".
-                RaisePropertyChanged("hnomLabel");
+                RaisePropertyChanged("HnomLabel");
             }
         }
 
@@ -2017,7 +2014,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
             set
             {
                 hefLabel = value;
-                RaisePropertyChanged("hefLabel");
+                RaisePropertyChanged("HefLabel");
             }
         }
     }
