@@ -126,7 +126,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 }
                 // The string passed here is the one listeners receive; keep it in step with
                 // whatever the views bind to.
-                RaisePropertyChanged("NHeader");
+                RaisePropertyChanged("Nheader");
             }
         }
         public string Vheader
@@ -144,7 +144,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 {
                     vHeader = value;
                 }
-                RaisePropertyChanged("VHeader");
+                RaisePropertyChanged("Vheader");
             }
         }
         public string Iheader
@@ -162,7 +162,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 {
                     iHeader = value;
                 }
-                RaisePropertyChanged("IHeader");
+                RaisePropertyChanged("Iheader");
             }
         }
         public string EmbedmentHeader
@@ -202,8 +202,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 {
                     hnom = value;
                 }
-                // The raised name is the lower-case symbol, not the property name.
-                RaisePropertyChanged("hnom");
+                RaisePropertyChanged("Hnom");
             }
         }
         
