@@ -423,12 +423,10 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     return "Fy";
                 }
             }
-            // Raises the notice under the name "Fy", so listeners keyed on that name refresh here;
-            // listeners keyed on "FyLinear" get no notice.
             set
             {
                 if (value != fyLinear) { fyLinear = value; }
-                RaisePropertyChanged("Fy");
+                RaisePropertyChanged("FyLinear");
             }
         }
 
@@ -449,12 +447,10 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     return "CONSIDERATIONS";
                 }
             }
-            // The notice name is the upper-case "CONSIDERATIONS", not the property name; a binding
-            // on Considerations is not refreshed by this notice.
             set
             {
                 if (value != considerations) { considerations = value; }
-                RaisePropertyChanged("CONSIDERATIONS");
+                RaisePropertyChanged("Considerations");
             }
         }
 
@@ -1129,11 +1125,10 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     return "Structure";
                 }
             }
-            // The notice is raised under "Structure" rather than "MasonryStructure".
             set
             {
                 if (value != masonryStructure) { masonryStructure = value; }
-                RaisePropertyChanged("Structure");
+                RaisePropertyChanged("MasonryStructure");
             }
         }
         public string MasonryUnitForm
@@ -1225,12 +1220,10 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     return "Grouting";
                 }
             }
-            // The notice uses the lower-case field name "masonryGrouting". Property name matching
-            // is case-sensitive, so bindings on MasonryGrouting are not refreshed by it.
             set
             {
                 masonryGrouting = value;
-                RaisePropertyChanged("masonryGrouting");
+                RaisePropertyChanged("MasonryGrouting");
             }
         }
 
@@ -1868,12 +1861,10 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     return "Tension Proofs";
                 }
             }
-            // The notice uses the lower-case "tensionProof", which does not match the property
-            // name TensionProof.
             set
             {
                 if (value != tensionProof) { tensionProof = value; }
-                RaisePropertyChanged("tensionProof");
+                RaisePropertyChanged("TensionProof");
             }
         }
         public string ShearProof
@@ -1889,12 +1880,10 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                     return "Shear Proofs";
                 }
             }
-            // The notice uses the lower-case "shearProof", which does not match the property name
-            // ShearProof.
             set
             {
                 if (value != shearProof) { shearProof = value; }
-                RaisePropertyChanged("shearProof");
+                RaisePropertyChanged("ShearProof");
             }
         }
         public string Temperature
