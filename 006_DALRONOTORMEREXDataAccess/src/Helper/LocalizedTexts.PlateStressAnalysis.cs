@@ -1413,9 +1413,7 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 {
                     ke = value;
                 }
-                // The notification uses the name "ke", while the property is named Ke. A listener
-                // that matches on the property name must use this lowercase form.
-                RaisePropertyChanged("ke");
+                RaisePropertyChanged("Ke");
             }
         }
 
