@@ -52,7 +52,7 @@ namespace DALRONO.TORMEREX.DataAccess
 									INNER JOIN Material M ON M.ID = ACIML.MaterialID
 									INNER JOIN MaterialClass MC ON Mc.ID = M.MaterialClassID
 									INNER JOIN ACIMechanicalEmbedment ACIME ON ACIME.ACIMechanicalID = ACIML.ID
-									INNER JOIN [ACIMechanicalDeck] ACIMD ON ACIMD.ID = ACIME.ACIMechanicalID
+									INNER JOIN [ACIMechanicalDeck] ACIMD ON ACIMD.ACIMechanicalEmbedmentID = ACIME.ID
 								WHERE 
 									AF.AnchorGroupId = 1
 									AND AF.ID = {0}
