@@ -48,7 +48,7 @@ namespace DALRONO.TORMEREX.DataAccess
 									Inner join Organization OMs ON OMs.ID = MSS.OrganizationID
 									Inner Join DrillBit DB ON DB.ID = ACIM.DrillBitID
 									INNER JOIN ACIMechanicalEmbedment ACIME ON ACIME.ACIMechanicalID = ACIM.ID
-									INNER JOIN [ACIMechanicalDeck] ACIMD ON ACIMD.ID = ACIME.ACIMechanicalID
+									INNER JOIN [ACIMechanicalDeck] ACIMD ON ACIMD.ACIMechanicalEmbedmentID = ACIME.ID
 									Where AF.ID = {0}
 											AND AF.AnchorGroupId = 1
 											AND A.AnchorDisplaySize = '{1}'
@@ -84,7 +84,7 @@ namespace DALRONO.TORMEREX.DataAccess
 									Inner join Organization OMs ON OMs.ID = MSS.OrganizationID
 									Inner Join DrillBit DB ON DB.ID = ACIM.DrillBitID
 									INNER JOIN ACIMechanicalEmbedment ACIME ON ACIME.ACIMechanicalID = ACIM.ID
-									INNER JOIN [ACIMechanicalDeck] ACIMD ON ACIMD.ID = ACIME.ACIMechanicalID
+									INNER JOIN [ACIMechanicalDeck] ACIMD ON ACIMD.ACIMechanicalEmbedmentID = ACIME.ID
 									Where AF.ID = {0}
 											AND AF.AnchorGroupId = {1}
 											AND A.AnchorDisplaySize = '{2}'
