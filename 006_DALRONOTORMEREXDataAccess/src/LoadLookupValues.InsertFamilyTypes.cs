@@ -292,9 +292,8 @@ namespace DALRONO.TORMEREX.DataAccess
 			if (anchorGroupId == 3 && (anchorFamilyID == 20 || anchorFamilyID == 36 || anchorFamilyID == 37 || anchorFamilyID == 38))
 			{
 				// Besides the insert link, the anchor must carry an approval, design type, brand
-				// and connection style, because those joins are INNER. The coating is a LEFT join,
-				// but the INNER join on its specification that follows still drops inserts without
-				// a coating.
+				// and connection style, because those joins are INNER. The coating, its
+				// specification and organization are LEFT joins, so inserts without a coating stay.
 				return ExecuteQueryForDataSet(string.Format(@"
 									SELECT DISTINCT
 										InsF.ID AS InsertFamilyId
@@ -322,8 +321,8 @@ namespace DALRONO.TORMEREX.DataAccess
 	                                INNER JOIN InsertGeometry IG ON IG.ID = I.InsertGeometryID
 	                                INNER JOIN InsertFamily InsF ON InsF.ID = IG.InsertFamilyID
 	                                LEFT JOIN Coating C ON C.ID = I.CoatingID
-	                                INNER JOIN Specification CotSp ON CotSp.ID = C.SpecificationID
-	                                INNER JOIN Organization OrgCotSp On OrgCotSp.ID = CotSp.OrganizationID
+	                                LEFT JOIN Specification CotSp ON CotSp.ID = C.SpecificationID
+	                                LEFT JOIN Organization OrgCotSp On OrgCotSp.ID = CotSp.OrganizationID
 	                                INNER JOIN MaterialSteel MS ON Ms.ID = I.MaterialSteelID
 	                                INNER JOIN Material M ON M.ID = MS.MaterialID
 	                                INNER JOIN MaterialClass MC ON Mc.ID = M.MaterialClassID
