@@ -76,8 +76,8 @@ namespace DALRONO.TORMEREX.DataAccess
 	                                                    INNER JOIN InsertGeometry IG ON IG.ID = I.InsertGeometryID
 	                                                    INNER JOIN InsertFamily InsF ON InsF.ID = IG.InsertFamilyID
 	                                                    LEFT JOIN Coating C ON C.ID = I.CoatingID
-	                                                    INNER JOIN Specification CotSp ON CotSp.ID = C.SpecificationID
-	                                                    INNER JOIN Organization OrgCotSp On OrgCotSp.ID = CotSp.OrganizationID
+	                                                    LEFT JOIN Specification CotSp ON CotSp.ID = C.SpecificationID
+	                                                    LEFT JOIN Organization OrgCotSp On OrgCotSp.ID = CotSp.OrganizationID
 	                                                    INNER JOIN MaterialSteel MS ON Ms.ID = I.MaterialSteelID
 	                                                    INNER JOIN Material M ON M.ID = MS.MaterialID
 	                                                    INNER JOIN MaterialClass MC ON Mc.ID = M.MaterialClassID
@@ -109,8 +109,7 @@ namespace DALRONO.TORMEREX.DataAccess
 				case AnchorTypes.Unknown:
 				default :
 					// Same joins and filters as the ACI case. Every INNER JOIN means a family only
-					// appears if it has at least one approval, brand, drill bit and insert with a
-					// coating specification.
+					// appears if it has at least one approval, brand, drill bit and insert.
 					anchorDataSet = ExecuteQueryForDataSet(@"SELECT  DISTINCT
                                      AF.ID AS AnchorFamilyID
                                     ,AF.AnchorFamilyName
@@ -149,8 +148,8 @@ namespace DALRONO.TORMEREX.DataAccess
 	                                    INNER JOIN InsertGeometry IG ON IG.ID = I.InsertGeometryID
 	                                    INNER JOIN InsertFamily InsF ON InsF.ID = IG.InsertFamilyID
 	                                    LEFT JOIN Coating C ON C.ID = I.CoatingID
-	                                    INNER JOIN Specification CotSp ON CotSp.ID = C.SpecificationID
-	                                    INNER JOIN Organization OrgCotSp On OrgCotSp.ID = CotSp.OrganizationID
+	                                    LEFT JOIN Specification CotSp ON CotSp.ID = C.SpecificationID
+	                                    LEFT JOIN Organization OrgCotSp On OrgCotSp.ID = CotSp.OrganizationID
 	                                    INNER JOIN MaterialSteel MS ON Ms.ID = I.MaterialSteelID
 	                                    INNER JOIN Material M ON M.ID = MS.MaterialID
 	                                    INNER JOIN MaterialClass MC ON Mc.ID = M.MaterialClassID
