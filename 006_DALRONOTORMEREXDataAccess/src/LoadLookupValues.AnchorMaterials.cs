@@ -287,8 +287,8 @@ namespace DALRONO.TORMEREX.DataAccess
 	                                    INNER JOIN InsertGeometry IG ON IG.ID = I.InsertGeometryID
 	                                    INNER JOIN InsertFamily InsF ON InsF.ID = IG.InsertFamilyID
 	                                    LEFT JOIN Coating C ON C.ID = I.CoatingID
-	                                    INNER JOIN Specification CotSp ON CotSp.ID = C.SpecificationID
-	                                    INNER JOIN Organization OrgCotSp On OrgCotSp.ID = CotSp.OrganizationID
+	                                    LEFT JOIN Specification CotSp ON CotSp.ID = C.SpecificationID
+	                                    LEFT JOIN Organization OrgCotSp On OrgCotSp.ID = CotSp.OrganizationID
 	                                    INNER JOIN MaterialSteel MS ON Ms.ID = I.MaterialSteelID
 	                                    INNER JOIN Material M ON M.ID = MS.MaterialID
 	                                    INNER JOIN MaterialClass MC ON Mc.ID = M.MaterialClassID
@@ -346,8 +346,8 @@ namespace DALRONO.TORMEREX.DataAccess
 	                                    INNER JOIN InsertGeometry IG ON IG.ID = I.InsertGeometryID
 	                                    INNER JOIN InsertFamily InsF ON InsF.ID = IG.InsertFamilyID
 	                                    LEFT JOIN Coating C ON C.ID = I.CoatingID
-	                                    INNER JOIN Specification CotSp ON CotSp.ID = C.SpecificationID
-	                                    INNER JOIN Organization OrgCotSp On OrgCotSp.ID = CotSp.OrganizationID
+	                                    LEFT JOIN Specification CotSp ON CotSp.ID = C.SpecificationID
+	                                    LEFT JOIN Organization OrgCotSp On OrgCotSp.ID = CotSp.OrganizationID
 	                                    INNER JOIN MaterialSteel MS ON Ms.ID = I.MaterialSteelID
 	                                    INNER JOIN Material M ON M.ID = MS.MaterialID
 	                                    INNER JOIN MaterialClass MC ON Mc.ID = M.MaterialClassID
