@@ -118,8 +118,8 @@ namespace DALRONO.TORMEREX.DataAccess
                     break;
                 // Adhesive families come from group 2 through ACIChemical. Here the drill bit,
                 // base material, bond and insert chain are all INNER JOINs, so an anchor missing
-                // any of them is left out. Coating is LEFT JOINed, but the INNER JOIN to its
-                // Specification then needs a coating to be present. The base material is joined
+                // any of them is left out. Coating, its Specification and Organization are LEFT
+                // JOINed, so a coating is not needed. The base material is joined
                 // but not filtered on, so baseMaterialID has no effect in this branch.
                 case AnchorTypes.Adhesive:
                     // The SQ subquery keeps, for each AnchorID and DesignTypeID pair, only the
@@ -182,8 +182,8 @@ namespace DALRONO.TORMEREX.DataAccess
                     INNER JOIN InsertGeometry IG ON IG.ID = I.InsertGeometryID
                     INNER JOIN InsertFamily InsF ON InsF.ID = IG.InsertFamilyID
                     LEFT JOIN Coating C ON C.ID = I.CoatingID
-                    INNER JOIN Specification CotSp ON CotSp.ID = C.SpecificationID
-                    INNER JOIN Organization OrgCotSp On OrgCotSp.ID = CotSp.OrganizationID
+                    LEFT JOIN Specification CotSp ON CotSp.ID = C.SpecificationID
+                    LEFT JOIN Organization OrgCotSp On OrgCotSp.ID = CotSp.OrganizationID
                     INNER JOIN MaterialSteel MS ON Ms.ID = I.MaterialSteelID
                     INNER JOIN Material M ON M.ID = MS.MaterialID
                     INNER JOIN MaterialClass MC ON Mc.ID = M.MaterialClassID
@@ -324,8 +324,8 @@ namespace DALRONO.TORMEREX.DataAccess
                     INNER JOIN InsertGeometry IG ON IG.ID = I.InsertGeometryID
                     INNER JOIN InsertFamily InsF ON InsF.ID = IG.InsertFamilyID
                     LEFT JOIN Coating C ON C.ID = I.CoatingID
-                    INNER JOIN Specification CotSp ON CotSp.ID = C.SpecificationID
-                    INNER JOIN Organization OrgCotSp On OrgCotSp.ID = CotSp.OrganizationID
+                    LEFT JOIN Specification CotSp ON CotSp.ID = C.SpecificationID
+                    LEFT JOIN Organization OrgCotSp On OrgCotSp.ID = CotSp.OrganizationID
                     INNER JOIN MaterialSteel MS ON Ms.ID = I.MaterialSteelID
                     INNER JOIN Material M ON M.ID = MS.MaterialID
                     INNER JOIN MaterialClass MC ON Mc.ID = M.MaterialClassID
@@ -532,8 +532,8 @@ namespace DALRONO.TORMEREX.DataAccess
                     INNER JOIN InsertGeometry IG ON IG.ID = I.InsertGeometryID
                     INNER JOIN InsertFamily InsF ON InsF.ID = IG.InsertFamilyID
                     LEFT JOIN Coating C ON C.ID = I.CoatingID
-                    INNER JOIN Specification CotSp ON CotSp.ID = C.SpecificationID
-                    INNER JOIN Organization OrgCotSp On OrgCotSp.ID = CotSp.OrganizationID
+                    LEFT JOIN Specification CotSp ON CotSp.ID = C.SpecificationID
+                    LEFT JOIN Organization OrgCotSp On OrgCotSp.ID = CotSp.OrganizationID
                     INNER JOIN MaterialSteel MS ON Ms.ID = I.MaterialSteelID
                     INNER JOIN Material M ON M.ID = MS.MaterialID
                     INNER JOIN MaterialClass MC ON Mc.ID = M.MaterialClassID
@@ -599,8 +599,8 @@ namespace DALRONO.TORMEREX.DataAccess
                     INNER JOIN InsertGeometry IG ON IG.ID = I.InsertGeometryID
                     INNER JOIN InsertFamily InsF ON InsF.ID = IG.InsertFamilyID
                     LEFT JOIN Coating C ON C.ID = I.CoatingID
-                    INNER JOIN Specification CotSp ON CotSp.ID = C.SpecificationID
-                    INNER JOIN Organization OrgCotSp On OrgCotSp.ID = CotSp.OrganizationID
+                    LEFT JOIN Specification CotSp ON CotSp.ID = C.SpecificationID
+                    LEFT JOIN Organization OrgCotSp On OrgCotSp.ID = CotSp.OrganizationID
                     INNER JOIN MaterialSteel MS ON Ms.ID = I.MaterialSteelID
                     INNER JOIN Material M ON M.ID = MS.MaterialID
                     INNER JOIN MaterialClass MC ON Mc.ID = M.MaterialClassID
