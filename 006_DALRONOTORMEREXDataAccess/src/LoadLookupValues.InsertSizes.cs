@@ -342,9 +342,9 @@ namespace DALRONO.TORMEREX.DataAccess
                     case 37:
                     case 38:
                         {
-                            // Inner joins on coating specification, steel, material and
-                            // organization drop any insert with no such rows. The Coating LEFT
-                            // JOIN therefore keeps no extra rows. Unlike the other cast-in-place
+                            // Inner joins on steel, material and organization drop any insert
+                            // with no such rows; coating and its specification are LEFT joins,
+                            // so an insert without a coating stays. Unlike the other cast-in-place
                             // queries, this one filters by insert family and not by display size.
                             sqlStatementsForVolume = string.Format(@"
 									SELECT DISTINCT
@@ -375,8 +375,8 @@ namespace DALRONO.TORMEREX.DataAccess
 	                                    INNER JOIN InsertGeometry IG ON IG.ID = I.InsertGeometryID
 	                                    INNER JOIN InsertFamily InsF ON InsF.ID = IG.InsertFamilyID
 	                                    LEFT JOIN Coating C ON C.ID = I.CoatingID
-	                                    INNER JOIN Specification CotSp ON CotSp.ID = C.SpecificationID
-	                                    INNER JOIN Organization OrgCotSp On OrgCotSp.ID = CotSp.OrganizationID
+	                                    LEFT JOIN Specification CotSp ON CotSp.ID = C.SpecificationID
+	                                    LEFT JOIN Organization OrgCotSp On OrgCotSp.ID = CotSp.OrganizationID
 	                                    INNER JOIN MaterialSteel MS ON Ms.ID = I.MaterialSteelID
 	                                    INNER JOIN Material M ON M.ID = MS.MaterialID
 	                                    INNER JOIN MaterialClass MC ON Mc.ID = M.MaterialClassID
