@@ -82,5 +82,19 @@ namespace Tormerex.Tests.Part006
             Assert.True(repository.DeleteFromDesignAnalytics("file-1"));
             Assert.Empty(repository.GetDesignAnalyticsData());
         }
+
+        [Fact]
+        public void JsonStillSavesAfterAnAnalyticsRowWithoutProfileIdFails()
+        {
+            JsonDataDBHelper.InitializeJsonDB();
+            var repository = ServiceLocator.GetRequiredService<IJsonDataRepository>();
+
+            // Saving a design with no signed-in profile passes a null user id, which the table refuses.
+            repository.InsertIntoDesignAnalyticsTable(null, "file-1", "Slab A", "03/14/2024 09:05:00 +00:00", "03/14/2024 09:05:00 +00:00", new byte[] { 1 }, "fa-1", 0, "TORMEREX", false, 1, "English");
+            repository.AddOrUpdateJson("{\"DesignName\":\"Slab A\"}", "Slab A");
+
+            Assert.Equal("{\"DesignName\":\"Slab A\"}", repository.GetJsonData("Slab A").JsonDataString);
+            Assert.Empty(repository.GetDesignAnalyticsData());
+        }
     }
 }
