@@ -137,7 +137,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall.Validatio
                         errorMessage.Value = string.Format(LocalizedText.EdgeCxMinusCminErrorMessage, number, LocalizedText.ShortInchMeasurement, A_Cmin, LocalizedText.ShortInchMeasurement);
                         errorMessage.ErrorMessages.Add(errorMessage.Value);
                     }
-                    else if ((value == Constants.Const_Infinity_Symbol || !(Convert.ToDouble(value) > A_Cmax) || value == double.PositiveInfinity.ToString()))
+                    else if ((value == Constants.Const_Infinity_Symbol || !(number > A_Cmax) || value == double.PositiveInfinity.ToString()))
                     {
                         // A null ErrorMessages marks the edge value as valid.
                         errorMessage.ErrorMessages = null;
@@ -189,7 +189,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall.Validatio
                         errorMessage.Value = string.Format(LocalizedText.EdgeCxPlusCminErrorMessage, number, LocalizedText.ShortInchMeasurement, A_Cmin, LocalizedText.ShortInchMeasurement);
                         errorMessage.ErrorMessages.Add(errorMessage.Value);
                     }
-                    else if ((value == Constants.Const_Infinity_Symbol || !(Convert.ToDouble(value) > A_Cmax) || value == double.PositiveInfinity.ToString()))
+                    else if ((value == Constants.Const_Infinity_Symbol || !(number > A_Cmax) || value == double.PositiveInfinity.ToString()))
                     {
                         errorMessage.ErrorMessages = null;
                     }
@@ -236,7 +236,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall.Validatio
                         errorMessage.Value = string.Format(LocalizedText.EdgeCyMinusCminErrorMessage, number, LocalizedText.ShortInchMeasurement, A_Cmin, LocalizedText.ShortInchMeasurement);
                         errorMessage.ErrorMessages.Add(errorMessage.Value);
                     }
-                    else if ((value == Constants.Const_Infinity_Symbol || !(Convert.ToDouble(value) > A_Cmax) || value == double.PositiveInfinity.ToString()))
+                    else if ((value == Constants.Const_Infinity_Symbol || !(number > A_Cmax) || value == double.PositiveInfinity.ToString()))
                     {
                         errorMessage.ErrorMessages = null;
                     }
@@ -285,7 +285,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Masonry.CMUWall.Validatio
                         errorMessage.Value = string.Format(LocalizedText.EdgeCyPlusCminErrorMessage, number, LocalizedText.ShortInchMeasurement, A_Cmin, LocalizedText.ShortInchMeasurement);
                         errorMessage.ErrorMessages.Add(errorMessage.Value);
                     }
-                    else if ((value == Constants.Const_Infinity_Symbol || !(Convert.ToDouble(value) > A_Cmax) || value == double.PositiveInfinity.ToString()))
+                    else if ((value == Constants.Const_Infinity_Symbol || !(number > A_Cmax) || value == double.PositiveInfinity.ToString()))
                     {
                         errorMessage.ErrorMessages = null;
                     }
