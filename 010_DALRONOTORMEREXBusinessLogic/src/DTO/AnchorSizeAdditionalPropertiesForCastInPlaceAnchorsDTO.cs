@@ -143,6 +143,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             // InteractionExponet is copied together with IsInteractionSP, so the copy keeps the
             // same pairing of flag and exponent.
             this.InteractionExponet = source.InteractionExponet;
+            this.IsAnchorActive = source.IsAnchorActive;
             this.IsAnchorCrackApproved = source.IsAnchorCrackApproved;
             this.IsBrittle = source.IsBrittle;
             this.IsClampingRequired = source.IsClampingRequired;
@@ -161,9 +162,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             this.MaterialType = source.MaterialType;
             this.MaterialUltimate = source.MaterialUltimate;
             this.MaterialYield = source.MaterialYield;
-            // Only nExp is copied among the exponent properties listed here. nExpUc, nExpCr and
-            // nExpEq in the copy stay at their default of zero.
+            // nExp, nExpUc, nExpCr and nExpEq are all copied to the new instance.
             this.nExp = source.nExp;
+            this.nExpUc = source.nExpUc;
+            this.nExpCr = source.nExpCr;
+            this.nExpEq = source.nExpEq;
             this.NominalDiameter = source.NominalDiameter;
             this.NpCr = source.NpCr;
             this.NpEq = source.NpEq;
@@ -249,8 +252,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
         /// </value>
         public bool IsAnchorActive
         {
-            // IsAnchorActive is not among the values assigned in the copy constructor, so a copy
-            // starts with false.
             get;
             set;
         }
