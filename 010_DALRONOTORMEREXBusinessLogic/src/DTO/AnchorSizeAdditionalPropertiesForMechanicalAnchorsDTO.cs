@@ -127,6 +127,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             InsertGeometryID = source.InsertGeometryID;
             InstallationTorque = source.InstallationTorque;
             InteractionExponet = source.InteractionExponet;
+            IsAnchorActive = source.IsAnchorActive;
             IsAnchorCrackApproved = source.IsAnchorCrackApproved;
             IsBrittle = source.IsBrittle;
             IsClampingRequired = source.IsClampingRequired;
