@@ -244,6 +244,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
             InsertGeometryID = source.InsertGeometryID;
             InstallationTorque = source.InstallationTorque;
             InteractionExponet = source.InteractionExponet;
+            IsAnchorActive = source.IsAnchorActive;
             IsAnchorCrackApproved = source.IsAnchorCrackApproved;
             IsBrittle = source.IsBrittle;
             IsClampingRequired = source.IsClampingRequired;
