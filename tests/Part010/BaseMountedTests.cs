@@ -51,6 +51,26 @@ namespace Tormerex.Tests.Part010
         }
 
         [Fact]
+        public void TheRooftopUpliftCoefficientFallsWithTheRoofAreaInSquareFeet()
+        {
+            ProgramFixture.OpenTemplate("DefaultValuesforBaseMounted", 1, 2, "ACI 318-14");
+            var module = BaseMounted.Instance;
+            var b = module._baseMountedBusinessObject;
+            b.BMELoadWizard.EQ_Wind_Loading = true;
+            b.Is_EQ_Location_Rooftop = true;
+            b.MeanRoofHeight = 20;
+            b.BuildingWidth = b.BuildingLength = 10;
+            Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
+            b.CanCalculate = b.IsDataPopulationComplete = true;
+
+            module.CalculateBaseMounted();
+
+            // ASCE 7 29.4.1: the 60 x 36 in. unit covers Ar = 15 ft2, above 0.1 B L = 10 ft2 of the
+            // 10 x 10 ft roof, so GCr = 1.5 - 0.5 (15 - 10) / (100 - 10) = 1.4722, not the 1.5 cap.
+            Assert.Equal(1.5 - 0.5 * (15 - 10) / 90.0, b.BMELoadWizard.GCr_N, 6);
+        }
+
+        [Fact]
         public void WithNeitherWindNorSeismicOnTheEquipmentHasNoLoadsAndNoResult()
         {
             ProgramFixture.OpenTemplate("DefaultValuesforBaseMounted", 1, 2, "ACI 318-14");

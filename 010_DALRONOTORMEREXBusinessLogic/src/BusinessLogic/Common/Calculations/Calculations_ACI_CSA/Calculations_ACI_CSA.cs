@@ -617,13 +617,13 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
         /// <returns>The calculated GCrN value.</returns>
         public static double CalcGCrN(double area_Roof, double building_Width, double building_Length)
         {
-            if (area_Roof / Constants.BME_Winds_Const3() >= 0.1 * building_Width * building_Length)
+            if (area_Roof >= 0.1 * building_Width * building_Length)
             {
                 // The roof coefficient falls linearly from 1.5 when the area reaches 10% of the
                 // building plan area to 1.0 at the full plan area, and keeps falling beyond that.
-                // With a plan area of 100 and area_Roof / Const3 = 55, it is (45/90) × (−0.5) +
+                // With a plan area of 100 and area_Roof = 55, it is (45/90) × (−0.5) +
                 // 1.5 = 1.25.
-                return (((area_Roof / Constants.BME_Winds_Const3()) - (0.1 * building_Width * building_Length)) / ((building_Width * building_Length) - (0.1 * building_Width * building_Length))) * (-0.5) + 1.5;
+                return ((area_Roof - (0.1 * building_Width * building_Length)) / ((building_Width * building_Length) - (0.1 * building_Width * building_Length))) * (-0.5) + 1.5;
             }
             else
             {
@@ -640,12 +640,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
         /// <returns>The calculated value of GCrV.</returns>
         public static double CalcGCrV(double area_Face, double building_Width, double building_Roof_Height)
         {
-            if (area_Face / Constants.BME_Winds_Const3() >= 0.1 * building_Width * building_Roof_Height)
+            if (area_Face >= 0.1 * building_Width * building_Roof_Height)
             {
                 // The same linear rule runs from 1.9 down to 1.0 against the building's width ×
                 // roof height. With an elevation area of 100 and 55 measured, it is 0.5 × (−0.9) +
                 // 1.9 = 1.45.
-                return (((area_Face / Constants.BME_Winds_Const3()) - (0.1 * building_Width * building_Roof_Height)) / ((building_Width * building_Roof_Height) - (0.1 * building_Width * building_Roof_Height))) * (-0.9) + 1.9;
+                return ((area_Face - (0.1 * building_Width * building_Roof_Height)) / ((building_Width * building_Roof_Height) - (0.1 * building_Width * building_Roof_Height))) * (-0.9) + 1.9;
             }
             else
             {
