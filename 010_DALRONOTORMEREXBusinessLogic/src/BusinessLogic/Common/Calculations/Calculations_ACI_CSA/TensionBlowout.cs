@@ -458,11 +458,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 }
             }
 
-            // This single pass joins each row with the rows it links to at or above its own index,
-            // so anchors chained through a shared neighbour end up in one group.
+            // This single pass joins each row with every row it links to, so anchors chained
+            // through a shared neighbour end up in one group.
             for (int ii = 0; ii < design.Anchor.Coordinates.Count; ii++)
             {
-                for (int jj = ii; jj < design.Anchor.Coordinates.Count; jj++)
+                for (int jj = 0; jj < design.Anchor.Coordinates.Count; jj++)
                 {
                     if (Within_Group_Index[ii, jj] == 1)
                     {
@@ -502,10 +502,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 if (WithinEdgeIndex[AnchorID])
                 {
                     flag = false;
-                    // An anchor leads a group only if no lower-indexed anchor is linked to it. The
-                    // loop stops before AnchorID - 1, so the immediately preceding anchor is not
-                    // checked.
-                    for (int i = 0; i < AnchorID - 1; i++)
+                    // An anchor leads a group only if no lower-indexed anchor, including the one
+                    // just before it, is linked to it.
+                    for (int i = 0; i < AnchorID; i++)
                     {
                         if (WithinGroupIndex[AnchorID, i] == 1)
                         {
