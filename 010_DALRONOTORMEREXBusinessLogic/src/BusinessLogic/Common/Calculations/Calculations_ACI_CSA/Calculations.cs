@@ -559,9 +559,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
 
                 if ((design.Anchor.Coordinates.Count == 1) && (design.Details.PresetId != 6) && design.Details.PresetId != 8)
                 {
-                    // With a single anchor the load may be eccentric in X or in Y, not both; X is
-                    // rounded to whole units and Y to six decimals before being compared.
-                    if (Math.Round(design.Anchor.Coordinates[0].X, 0) != design.Attachment.LocationX) //It forces the user to select between X plane eccentricity or y plane eccentricity , not both
+                    // With a single anchor the load may be eccentric in X or in Y, not both; X and
+                    // Y are rounded to six decimals before being compared.
+                    if (Math.Round(design.Anchor.Coordinates[0].X, 6) != design.Attachment.LocationX) //It forces the user to select between X plane eccentricity or y plane eccentricity , not both
                     {
                         if (design.Actions.ForceY != 0)
                         {
