@@ -564,7 +564,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 // and the seismic preset are exempt.
                 if (design.Anchor.Coordinates.Count == 1 && design.Details.PresetId != 6 && design.Details.PresetId != (int)Codes.PRESETS.SEISMIC)
                 {
-                    if (Math.Round(design.Anchor.Coordinates[0].X, 0) != design.Attachment.LocationX && design.Actions.ForceY != 0)
+                    if (Math.Round(design.Anchor.Coordinates[0].X, 6) != design.Attachment.LocationX && design.Actions.ForceY != 0)
                     {
                         design.CanContinueCalculations = false;
                         design.Errors.Add(LocalizedText.AppliedShearLoadEccentricityXAxisErrorMessage);
