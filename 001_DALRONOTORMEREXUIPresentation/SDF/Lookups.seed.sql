@@ -2699,7 +2699,7 @@ INSERT INTO [vw_GetLocalizedLabels] (LabelName, LabelLocalName_English, LabelLoc
 ('UnitPSIImp', 'psi', NULL, NULL, NULL),
 ('UnitPSIMetric', 'N/mm²', NULL, NULL, NULL),
 ('UnitPSIImpInBrace', '(psi)', NULL, NULL, NULL),
-('UnitPSIMetricInBrace', '(KN/mm²)', NULL, NULL, NULL),
+('UnitPSIMetricInBrace', '(N/mm²)', NULL, NULL, NULL),
 ('IntermediateCalculationValues', 'Intermediate Calculation Values', NULL, NULL, NULL),
 ('LDYield', 'ℓd,yield=', NULL, NULL, NULL),
 ('LDNYield', 'ℓd,no yield =', NULL, NULL, NULL),
