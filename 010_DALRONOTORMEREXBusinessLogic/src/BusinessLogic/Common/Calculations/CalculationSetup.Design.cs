@@ -206,7 +206,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             // That outline is the layout's; the window's corners, in their order, closed.
             if (temporary != null) design.Fixture.Coordinates = temporary.BasePlatePoints.Append(temporary.BasePlatePoints[0]).Select(p => new PointXY(p.PointX, p.PointY)).ToList();
             CalculateSpacingsAndEdges(design);
-            ComputeTauFinal(design);
+            if (insert?.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors != null) ComputeTauFinal(design);
             // EN 1992-4 / AS 5216 adhesive anchors: the bond strength of the load state and
             // concrete state (TauS) and the displacement ratios, as calculate-all maps them.
             if (design.Details.IsCEN_AS() && design.Anchor.Classification.AnchorGroupId != 1 && insert?.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors != null)

@@ -7,7 +7,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
     {
         private void ComputeTauFinal(Design design)
         {
-            // Any failure is only logged, leaving attributes partly set from earlier steps.
+            // Any failure is logged and rethrown, so the design does not proceed with stale values.
             try
             {
                 // CALCULATION OF FINAL ALLOWABLE STRENGTH
@@ -112,6 +112,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             catch (Exception ex)
             {
                 applicationLogger.ErrorAsync($"Error Occoured in {nameof(ComputeTauFinal)}() in {nameof(CalculationSetup)}: ", ex);
+                throw;
             }
         }
     }
