@@ -85,7 +85,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
                 D.Anchor.Attributes.StrengthUltimateN = properties.FutaN;
                 // Explicit casts here and on AlphaSeismicV convert the catalogue value to double.
                 // If the source is a nullable holding null, the cast throws, and the catch below
-                // logs it and abandons the rest of the mapping.
+                // logs it and rethrows it to the caller.
                 D.Anchor.Attributes.EmbedmentEffective = (double)properties.EmbedmentEffective;
                 D.Anchor.Attributes.StrengthYieldV = properties.FyaV;
                 // Tensile yield strength is always zeroed for mechanical anchors. Only the shear
@@ -131,6 +131,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             catch (Exception ex)
             {
                 applicationLogger.ErrorAsync("Error Occoured in MapMechanicalProperties() in CalculationSetup: ", ex, null);
+                throw;
             }
         }
 
@@ -222,6 +223,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             catch (Exception ex)
             {
                 applicationLogger.ErrorAsync("Error Occoured in MapAdhesiveProperties() in CalculationSetup: ", ex, null);
+                throw;
             }
 
         }
