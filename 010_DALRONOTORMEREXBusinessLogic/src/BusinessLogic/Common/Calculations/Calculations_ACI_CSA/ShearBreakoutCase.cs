@@ -366,7 +366,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 basicStrength = Math.Round(Math.Min(basicStrengthA, basicStrengthB), 3);
 
                 StrengthBasicEquation = basicStrengthA > basicStrengthB ? ShearConcreteBreakoutStrengthEquation.Eq2 : ShearConcreteBreakoutStrengthEquation.Eq1;
-                if (Globals.Default.ToCurrentDesignUnit == 2)
+                int CurrentDesignUnit = Globals.Default.CurrentDesignUnit;
+                if (Globals.Default.ToCurrentDesignUnit != Globals.Default.TempCurrentDesignUnit)
+                    CurrentDesignUnit = Globals.Default.ToCurrentDesignUnit;
+                if (CurrentDesignUnit == 2)
                     basicStrength /= 1000;
 
             }
