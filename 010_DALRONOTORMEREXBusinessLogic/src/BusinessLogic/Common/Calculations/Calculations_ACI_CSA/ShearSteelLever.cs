@@ -119,10 +119,13 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
 
                 VRKSor[i] = (design.Fixture.Restraint * MRKSor[i]) / ArmLength;
                 DCRor[i] = force.V[i] / VRKSor[i];
-                DCRmax = Math.Max(DCRmax, DCRor[i]);
+                if (!double.IsInfinity(DCRor[i]))
+                {
+                    DCRmax = Math.Max(DCRmax, DCRor[i]);
+                }
 
-                // A zero VRKS makes the ratio infinite. DCRmax is then reset to 0 so later anchors
-                // can still govern.
+                // A zero VRKS makes the ratio infinite. Such a ratio is kept out of DCRmax so the
+                // other anchors can still govern.
                 if (double.IsInfinity(DCRmax))
                 {
                     DCRmax = 0;
