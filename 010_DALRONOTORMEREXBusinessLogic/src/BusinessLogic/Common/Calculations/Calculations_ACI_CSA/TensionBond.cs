@@ -174,10 +174,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 DCR = Demand / Capacity;
                 if (design.Actions.SustainedN > 0)
                 {
-                    // Max() throws InvalidOperationException when no force is positive, so a
-                    // sustained share with no tension fails here. That exception still passes
-                    // through Validate.
-                    bondSustainedResult.Demand = force.Nz.Where(T => T > 0).Max() * design.Actions.SustainedN;
+                    // When no force is positive the largest tension is taken as 0, so the
+                    // sustained demand is 0.
+                    bondSustainedResult.Demand = force.Nz.Where(T => T > 0).DefaultIfEmpty().Max() * design.Actions.SustainedN;
                     bondSustainedResult.Capacity = 0.55 * StrengthBasic * PhiBond * PhiSeismic;
                     bondSustainedResult.DCR = bondSustainedResult.Demand / bondSustainedResult.Capacity;
                     if (bondSustainedResult.DCR > 1)
