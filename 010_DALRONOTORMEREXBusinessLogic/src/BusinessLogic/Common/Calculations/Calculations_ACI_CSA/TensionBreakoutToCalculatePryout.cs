@@ -107,10 +107,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 PsiECN = GeneralRequirements.ComputePsiECN(design, force, EffectiveEmbedmentPrime, true, false);
 
                 // A NaN from the eccentricity helper is replaced by 1 so the reported factor stays
-                // usable. The value passed to psiECB is not guarded this way.
+                // usable. psiECB, which holds the same value, is replaced in the same way.
                 if (double.IsNaN(PsiECN))
                 {
                     PsiECN = 1;
+                    psiECB = 1.0;
                 }
 
                 PsiEDN = GeneralRequirements.ComputePsiEd(design, 1.5 * EffectiveEmbedmentPrime);
