@@ -190,12 +190,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                     steelSteelStrengthNominal_hsbc = Common.Calc_Nominal_Steel(nominalSteelStrength_hsbc, effectiveArea_hsbc, yieldStrength_hsbc, ultimateStrength_hsbc, diameter_hsbc, threadsperinch);
 
                     // The ductility flag is set from IsBrittle only while the bolt phi is
-                    // computed, then cleared, so later readers always see false no matter what it
-                    // was before.
+                    // computed, then restored, so later readers see the value it had before.
+                    var previousIsDuctileAnchor = design.Anchor.Classification.IsDuctileAnchor;
                     design.Anchor.Classification.IsDuctileAnchor = (design.Anchor.Attributes.IsBrittle == true) ? false : true;
 
                     phi_Steel_hsbc = GeneralRequirements.ComputePhiSteel(design, Load.TEN, out AcceptabilityRationing);
-                    design.Anchor.Classification.IsDuctileAnchor = false;
+                    design.Anchor.Classification.IsDuctileAnchor = previousIsDuctileAnchor;
                     phi_Steel_FinalValue_hsbc = steelSteelStrengthNominal_hsbc * phi_Steel_hsbc;
 
 
