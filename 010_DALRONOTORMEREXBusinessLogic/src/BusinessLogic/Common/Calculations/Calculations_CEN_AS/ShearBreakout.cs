@@ -281,7 +281,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                     {
                         if (critical_active_edge < 0)
                         {
-                            return;
+                            continue;
                         }
                         result.Avco = avco[critical_active_edge];
                         result.Avc = avc[critical_active_edge];
