@@ -158,10 +158,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
 
                         //v0RK_s
                         var AseV = design.Anchor.Attributes.EffectiveSteelArea;
-                        // The ultimate strength is scaled by 1000 here, but yield is passed
-                        // unscaled. The mechanical-anchor branch below scales both.
+                        // The ultimate and yield strengths are both scaled by 1000 here, as in
+                        // the mechanical-anchor branch below.
                         var futa = design.Anchor.Attributes.MaterialUltimate / 1000;
-                        var fya = design.Anchor.Attributes.MaterialYield;
+                        var fya = design.Anchor.Attributes.MaterialYield / 1000;
 
                         VarK7BONew = GeneralRequirements.CENSelectK7(bbrittle);
                         VarStrengthNominalBONew = GeneralRequirements.CENComputeV0RKSteel(GeneralRequirements.CENSelectK6(futa), AseV, futa, 1);
