@@ -104,7 +104,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                             if (failures.Take(3).Where(x => x > 0 && x != 0).Any() != true)
                                 NRK_C_2A = 0;
                             else
-                                NRK_C_2A = 0.7 * failures.Take(3).Where(x => x > 0 && x != 0).Min() / (GammaInst * tension.Breakout.Demand);
+                                NRK_C_2A = 0.7 * failures.Take(3).Where(x => x > 0 && x != 0).Min() / GammaInst;
                             if (NRK_S <= NRK_C_2A)
                                 SteelFails = true;
                             else
