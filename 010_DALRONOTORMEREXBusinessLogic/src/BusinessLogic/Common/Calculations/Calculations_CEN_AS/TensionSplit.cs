@@ -163,8 +163,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
             }
             catch (Exception ex)
             {
-                // The error is logged and not rethrown, so result can be left only partly filled.
+                // The error is logged and rethrown, so a partly filled result is never returned.
                 applicationLogger.ErrorAsync("Error Occoured in Calculate() in TensionSplit: ", ex);
+                throw;
             }
         }
 
