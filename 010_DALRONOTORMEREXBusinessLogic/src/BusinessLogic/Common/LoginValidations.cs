@@ -110,9 +110,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
             return Task.Factory.StartNew(() =>
             {
                 List<string> errors = new List<string>();
-                // Regex.IsMatch throws ArgumentNullException on null, so the caller must pass a
-                // string.
-                bool ismatch = Regex.IsMatch(phone, @"^[0-9]{10,12}$");
+                // A null phone fails the check, which reports nothing while validate is false.
+                bool ismatch = phone != null && Regex.IsMatch(phone, @"^[0-9]{10,12}$");
                 if (!ismatch )
                 {
                     if(validate == true)
@@ -136,8 +135,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                 // A dot-free domain fails; after the @ it needs letters, digits, underscores or
                 // dashes, then one or more dot-separated parts.
                 string pattern = @"^([\w\.\-]+)@([\w\-]+)((\.(\w){1,})+)$";
-                // Null email throws here, even with validate false.
-                bool IsValid = Regex.IsMatch(email, pattern);
+                // A null email fails the check and is reported only when validate is true.
+                bool IsValid = email != null && Regex.IsMatch(email, pattern);
 
                 if (!IsValid)
                 {
@@ -166,13 +165,13 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
             return Task.Factory.StartNew(() =>
             {
                 List<string> errors = new List<string>();
-                // A blank value with validate false falls through to the pattern check, which
-                // throws on null.
+                // A blank value with validate false falls through to the pattern check; a null
+                // value fails it and is reported only when validate is true.
                 if(string.IsNullOrWhiteSpace(value) && validate != false)
                 {
                     errors.Add(LocalizedText.ValidateZip);
                 }
-                else if (!Regex.IsMatch(value, @"^[A-Za-z0-9][A-Za-z0-9\s\-]{2,9}$") || value.Length < 4)
+                else if (value == null || !Regex.IsMatch(value, @"^[A-Za-z0-9][A-Za-z0-9\s\-]{2,9}$") || value.Length < 4)
                 {
                     if (validate)
                     {
