@@ -21,7 +21,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
         /// family. Every value stays 0 when the slab object is null, when the anchor group matches
         /// none of the three branches, or when an exception is caught.
         /// </summary>
-        public static (double nutheight, double widthwithcorners, double diameterwasher, double thicknesswasher, double nominaldiameter) GetNutFamilyAndDiameter(RectangularSlabBusinessObject rectangularSlabBusinessObject)
+        public static (double nutheight, double diameterwasher, double thicknesswasher, double widthwithcorners, double nominaldiameter) GetNutFamilyAndDiameter(RectangularSlabBusinessObject rectangularSlabBusinessObject)
         {
             double nutheight = 0.0;
             double widthaccorners = 0.0;
@@ -169,7 +169,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
             }
             // Tuple elements are positional, so this order (nut height, washer diameter, washer
             // thickness, width across corners, nominal diameter) is what callers deconstructing by
-            // position receive, whatever the element names in the signature say.
+            // position receive; the element names in the signature follow the same order.
             return (nutheight, diameterwasher, thicknesswasher, widthaccorners, nominaldiameter);
         }
 
