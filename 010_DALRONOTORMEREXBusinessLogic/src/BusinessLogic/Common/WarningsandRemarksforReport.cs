@@ -241,9 +241,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                 {
                     // This is an insert at index 1, not an append, so the FEA remark lands second
                     // in the report, right after whichever note was added first. If the list is
-                    // empty at this point, Insert(1) throws, the catch logs it, and
-                    // WarningsandRemarksforReport is not assigned.
-                    warningsforReports.Insert(1, new WarningsforReport { Value = LocalizedText.FEAReportRemark });
+                    // empty at this point, the remark becomes its only entry.
+                    warningsforReports.Insert(Math.Min(1, warningsforReports.Count), new WarningsforReport { Value = LocalizedText.FEAReportRemark });
                 }
                 // The list is assigned only when every check succeeds. If any step throws, the
                 // catch logs the error and the object keeps whatever list it held before this
