@@ -335,7 +335,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
             {
                 bool isTempDifferenceInvalid = false;
                 // In imperial mode the two temperatures must differ by exactly 20 in either order.
-                // In metric mode, short minus long must equal exactly 6.7.
+                // In metric mode, short minus long must equal 6.7 within rounding error.
                 if (Shared.Globals.Default.ToCurrentDesignUnit == 1)
                 {
                     if (Math.Abs(ShortTerm - LongTerm) != 20)
@@ -343,7 +343,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
                         isTempDifferenceInvalid = true;
                     }
                 }
-                else if (ShortTerm - LongTerm != 6.7)
+                else if (Math.Abs(ShortTerm - LongTerm - 6.7) > 1e-6)
                 {
                     isTempDifferenceInvalid = true;
                 }
@@ -2297,23 +2297,23 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
                     }
                     if (cMUWallBusinessObject.PlateAndAnchorData?.holeData.listAnchorPoints.Count == 1 && cMUWallBusinessObject.SelectedDesignPreset == DesignPresets.MasonryCMUWall && cMUWallBusinessObject.SelectedFixtureType.Value == (int)FixtureTypes.Plate)
                     {
-                        // The X position is rounded to whole units and Y to six decimals before
+                        // The X and Y positions are rounded to six decimals before
                         // comparison with the typed location. With a single anchor, shear must
                         // pass through the anchor's position.
-                        double anchorPointsX = Math.Round(cMUWallBusinessObject.PlateAndAnchorData.holeData.listAnchorPoints[0].X, 0);
+                        double anchorPointsX = Math.Round(cMUWallBusinessObject.PlateAndAnchorData.holeData.listAnchorPoints[0].X, 6);
                         double anchorPointsY = Math.Round(cMUWallBusinessObject.PlateAndAnchorData.holeData.listAnchorPoints[0].Y, 6);
                         switch (cMUWallBusinessObject.SelectedFixtureLocation.Value)
                         {
                             case (int)FixtureLocation.Right:
-                                anchorPointsX = Math.Round(cMUWallBusinessObject.PlateAndAnchorData.holeData.listAnchorPoints[0].X, 0);
+                                anchorPointsX = Math.Round(cMUWallBusinessObject.PlateAndAnchorData.holeData.listAnchorPoints[0].X, 6);
                                 anchorPointsY = Math.Round(cMUWallBusinessObject.PlateAndAnchorData.holeData.listAnchorPoints[0].Z, 6);
                                 break;
                             case (int)FixtureLocation.Top:
-                                anchorPointsX = Math.Round(cMUWallBusinessObject.PlateAndAnchorData.holeData.listAnchorPoints[0].X, 0);
+                                anchorPointsX = Math.Round(cMUWallBusinessObject.PlateAndAnchorData.holeData.listAnchorPoints[0].X, 6);
                                 anchorPointsY = Math.Round(cMUWallBusinessObject.PlateAndAnchorData.holeData.listAnchorPoints[0].Y, 6);
                                 break;
                             case (int)FixtureLocation.Left:
-                                anchorPointsX = Math.Round(cMUWallBusinessObject.PlateAndAnchorData.holeData.listAnchorPoints[0].Y, 0);
+                                anchorPointsX = Math.Round(cMUWallBusinessObject.PlateAndAnchorData.holeData.listAnchorPoints[0].Y, 6);
                                 anchorPointsY = Math.Round(cMUWallBusinessObject.PlateAndAnchorData.holeData.listAnchorPoints[0].Z, 6);
                                 break;
                         }
