@@ -650,8 +650,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
                         parameterlist = new List<string>();
                     }
                 }
-                // Unit system 2 uses the small thresholds; every other unit system uses 2500.
-                // InsertPro1 has a higher minimum than the other presets.
+                // Unit system 2 uses the small thresholds; every other unit system uses 2500, or
+                // 3000 for InsertPro1. InsertPro1 has a higher minimum than the other presets.
                 if (Globals.ToCurrentDesignUnit == 2)
                 {
                     double minStrength = Globals.SelectedDesignPreset == DesignPresets.InsertPro1 ? 20.68 : 17.24;
@@ -669,7 +669,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
                 }
                 else
                 {
-                    double minStrength = 2500;
+                    double minStrength = Globals.SelectedDesignPreset == DesignPresets.InsertPro1 ? 3000 : 2500;
                     if (design.Member.Strength < minStrength)
                     {
                         design.IsDesignValid = false;
@@ -761,9 +761,13 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
             }
             catch (Exception e)
             {
-                // Any exception is only logged. The design then keeps the errors added before the
+                // Any exception is logged and marks the design invalid. The design then keeps the errors added before the
                 // failing step, and IsNoAnchorForce may keep its value from an earlier run.
                 Logging.Log.WriteLog("Error in DoValidationAndErrorChecks()", Logging.LogType.Fatal, e);
+                if (design != null)
+                {
+                    design.IsDesignValid = false;
+                }
             }
         }
 
