@@ -384,18 +384,19 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.LapSplice
                     }
                     else
                     {
-                        // For this drill and anchor combination the end cover is cleared on the
-                        // business object itself, so it stays zero for later calculations too.
+                        // For this drill and anchor combination the end cover is left out of this
+                        // result only; the entered value on the business object is kept.
+                        var endCover = _lapspliceBusinessObject.BMEndCover;
                         if (_lapspliceBusinessObject.SelectedDrillBitType.Value == "3")
                         {
                             if (_lapspliceBusinessObject.SelectedAnchor.AnchorFamilyID == 22 || _lapspliceBusinessObject.SelectedAnchor.AnchorFamilyID == 24)
                             {
-                                _lapspliceBusinessObject.BMEndCover = 0;
+                                endCover = 0;
                             }
                         }
 
                         pirResultMessage.Ld = string.Format(Constants.DecimalFormat, calculatedDevelopmentLength.ToString("N1"));
-                        pirResultMessage.Ldrill = string.Format(Constants.DecimalFormat, (calculatedDevelopmentLength + _lapspliceBusinessObject.BMEndCover).ToString("N1"));
+                        pirResultMessage.Ldrill = string.Format(Constants.DecimalFormat, (calculatedDevelopmentLength + endCover).ToString("N1"));
                     }
                 }
                 catch (Exception ex)
