@@ -271,11 +271,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.StarterBar
                 pirResultMessage.LoadDirectionName = _starterBarBusinessObject.SelectedDesignClass1.Name;
                 pirResultMessage.PIRC1 = _starterBarBusinessObject.PI_Edge_Distance;
                 pirResultMessage.PIRSb = _starterBarBusinessObject.PI_Spacing;
-                // C1, tempTb, Sb, rebarCoating and rebarSpacing are never set after being
-                // initialised to 0, so these fields always go out as 0. This also overwrites the
-                // Ktr value set earlier.
+                // C1, Sb, rebarCoating and rebarSpacing are never set after being
+                // initialised to 0, so these fields always go out as 0.
                 pirResultMessage.PIRCb = C1;
-                pirResultMessage.Ktr = tempTb;
+                pirResultMessage.Ktr = _starterBarBusinessObject.Transverse_K_Factor;
                 pirResultMessage.PIRVarC = Sb;
                 pirResultMessage.LdMin = string.Format(Shared.Constants.DecimalFormat, Shared.Constants.LdMinValue()).ToString();
                 pirResultMessage.LstMin = string.Format(Shared.Constants.DecimalFormat, Shared.Constants.LdMinValue()).ToString();
