@@ -89,10 +89,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorTree
             MaterialGrade = source.MaterialGrade;
             MaterialID = source.MaterialID;
             MaterialSteelID = source.MaterialSteelID;
-            // These read through the public getter, which appends " %" to the stored value.
-            OutputValue1 = source.OutputValue1;
-            OutputValue2 = source.OutputValue2;
-            OutputValue3 = source.OutputValue3;
+            // These read the stored values directly, without the " %" the public getter appends.
+            OutputValue1 = source._outputValue1;
+            OutputValue2 = source._outputValue2;
+            OutputValue3 = source._outputValue3;
         }
 
         #region Properties
@@ -229,8 +229,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorTree
             }
         }
         /// <summary>
-        /// Raises notification under the name "Embedement", so bindings to that name are told to
-        /// refresh when this property is set.
+        /// Raises notification under the name "Embedment", so bindings to this property are told to
+        /// refresh when it is set.
         /// </summary>
         [DALRONO.TORMEREX.Shared.CustomAttributes.Quantity(DALRONO.TORMEREX.Shared.CustomAttributes.QuantityAttribute.QuantityType.Length, -1)]
         public double Embedment
@@ -242,7 +242,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorTree
                 {
                     _embedment = value;
                 }
-                RaisePropertyChanged("Embedement");
+                RaisePropertyChanged("Embedment");
             }
         }
 
