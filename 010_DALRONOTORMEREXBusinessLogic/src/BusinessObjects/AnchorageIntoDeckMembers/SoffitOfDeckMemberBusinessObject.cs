@@ -2571,7 +2571,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.AnchorageIntoDeckMember
             if (value != "∞ in" && value != "∞ mm")
             {
                 result = string.IsNullOrEmpty(value)
-                                   ? 0 : Convert.ToDouble(Regex.Replace(value, "[^0-9.]", string.Empty).TrimStart('.'));
+                                   ? 0 : Convert.ToDouble(Regex.Replace(value, "[^0-9.]", string.Empty).TrimStart('.'), CultureInfo.InvariantCulture);
             }
             else
             {
