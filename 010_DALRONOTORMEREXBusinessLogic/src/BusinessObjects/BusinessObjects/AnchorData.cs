@@ -287,8 +287,9 @@ namespace BusinessObjects.BusinessObjects
                 // For example, "3.5" is shown as "3,5" under a culture whose decimal separator is
                 // ",".
                 NumberFormatInfo numberFormat = CultureInfo.CurrentCulture.NumberFormat;
-                // If the backing field is null, Contains throws here, so Embedment must be
-                // assigned before anything reads it.
+                // A null backing field is returned as it is, before any Contains call.
+                if (_embedment == null)
+                    return _embedment;
                 if (_embedment.Contains(".") && numberFormat.NumberDecimalSeparator != ".")
                 {
                     return _embedment.Replace(".", numberFormat.NumberDecimalSeparator);
@@ -617,6 +618,7 @@ namespace BusinessObjects.BusinessObjects
                 PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
 
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
 
         private string _anchorGroup;
