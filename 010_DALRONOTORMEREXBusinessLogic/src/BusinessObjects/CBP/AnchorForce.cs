@@ -2156,7 +2156,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP {
         }
         public double K9 { get; set; }
         /// <summary>
-        /// Whole number under English units, 2 decimals otherwise. For example, 0.75 becomes 1
+        /// 3 decimals under English units, 2 decimals otherwise. For example, 0.375 stays 0.375
         /// under English units.
         /// </summary>
         public double Diameter_V_Breakout {
@@ -2164,7 +2164,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP {
             set {
                 if (value != diameter_V_Breakout) {
                     if (Shared.Globals.Default.CurrentDesignUnit == (int)DesignUnit.English) {
-                        diameter_V_Breakout = Round(value);
+                        diameter_V_Breakout = Round(value, 3);
                     }
                     else {
                         diameter_V_Breakout = Round(value, 2);
