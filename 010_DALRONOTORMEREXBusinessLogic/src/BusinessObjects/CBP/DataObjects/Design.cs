@@ -43,8 +43,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
         }
 
         /// <summary>
-        /// Deep-copies each section. Throws when source is null, and also when source's Errors,
-        /// Errorskeys, ErrorsParametersList or ErrorsAndWarnings is null.
+        /// Deep-copies each section. Throws when source is null, and also when source's Errors
+        /// is null.
         /// </summary>
         public Design(Design source)
         {
@@ -66,14 +66,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
             this.PresentationProperties = new PresentationProperties(source.PresentationProperties);
             this.CanContinueCalculations = source.CanContinueCalculations;
             this.Errors = new List<string>(source.Errors);
-            this.Errorskeys = new List<string>(source.Errorskeys);
+            this.Errorskeys = source.Errorskeys != null ? new List<string>(source.Errorskeys) : null;
             // The dictionary is new but its List values are the same instances as in the source,
             // so editing one of those lists changes both designs.
-            this.ErrorsParametersList = new Dictionary<string, List<string>>(source.ErrorsParametersList);
+            this.ErrorsParametersList = source.ErrorsParametersList != null ? new Dictionary<string, List<string>>(source.ErrorsParametersList) : null;
             this.IsDesignValid = source.IsDesignValid;
             // The collection is new but holds the same Warnings objects as the source.
             this.ErrorsAndWarnings = new ObservableCollection<Warnings>();
-            foreach (var item in source.ErrorsAndWarnings)
+            foreach (var item in source.ErrorsAndWarnings ?? new ObservableCollection<Warnings>())
             {
                 this.ErrorsAndWarnings.Add(item);
             }
@@ -153,7 +153,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
 
         /// <summary>
         /// Errors starts empty, but Errorskeys and ErrorsParametersList start null, and the copy
-        /// constructor throws on either being null.
+        /// constructor keeps either as null.
         /// </summary>
         public List<string> Errors { get; set; } = new List<string>();
 
