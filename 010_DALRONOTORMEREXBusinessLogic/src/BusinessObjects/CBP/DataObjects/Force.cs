@@ -293,12 +293,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
                 Centroid_C = source.Centroid_C != null ? new PointXY(source.Centroid_C) : null;
                 Centroid_T = source.Centroid_T != null ? new PointXY(source.Centroid_T) : null;
                 ConcreteStrain = source.ConcreteStrain;
-                ConcreteStress = source.ConcreteStress;
+                concreteStress = source.concreteStress;
                 Distance_Z = source.Distance_Z;
                 Econc = source.Econc;
                 FEAResolverResult = source.FEAResolverResult != null ? new FEAOutputModel(source.FEAResolverResult) : null;
-                Force_C = source.Force_C;
-                Force_N = source.Force_N;
+                force_C = source.force_C;
+                force_N = source.force_N;
                 IsFEAForceResolved = source.IsFEAForceResolved;
                 IsForceResolved = source.IsForceResolved;
                 IsNonZero = source.IsNonZero;
@@ -1686,7 +1686,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
                     temporary.Nz.Add(0);
                     Nz.Add(0);
                 }
-                double stress = -temporary.Nzz / temporary.BArea;
+                double stress = temporary.Nzz / temporary.BArea;
                 temporary.ConcreteStrain = stress / temporary.E_Concrete * 1000;
                 ConcreteStrain = temporary.ConcreteStrain;
                 temporary.ConcreteStress = stress;
@@ -2040,9 +2040,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
                 List<PointXY> rotatedPlate = ForcesUtility.RotateCoordinates(temporary.BCoordinates, Theta);
                 Dictionary<string, PointXY> plateLimits = ForcesUtility.ComputeLimits(rotatedPlate, false);
                 double depth = plateLimits["Max"].Y - plateLimits["Min"].Y;
-                double offset = 0;
-                // If Length exceeds the plate depth, offset stays zero, but the shift below still
-                // uses Length.
+                double offset = Length - plateLimits["Max"].Y;
+                // The offset matches the shift below, whether or not Length exceeds the plate
+                // depth.
                 if (Length <= depth)
                 {
                     offset = Length - plateLimits["Max"].Y;
