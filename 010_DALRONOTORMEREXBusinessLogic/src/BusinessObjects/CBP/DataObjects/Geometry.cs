@@ -286,6 +286,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
 
                 // Four records are added per anchor, in the order XP, XM, YP, YM. A new object is
                 // created before each one so the records don't share state.
+                EdgeSpacings_DesignAnalytics = new EdgeSpacing_DesignAnalytics();
                 EdgeSpacings_DesignAnalytics.SpacingDistance = RMract;
                 EdgeSpacings_DesignAnalytics.FromAnchor = Coordinates.IndexOf(point) + 1;
                 EdgeSpacings_DesignAnalytics.ToAnchor = EdgeEnum.XP;
@@ -536,7 +537,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
             List<PointXY> distinctList = new List<PointXY>();
             foreach (PointXY item in BCoordinates)
             {
-                distinctList.FirstOrDefault(x => Math.Round(x.X, 6) == Math.Round(item.X, 6) && Math.Round(x.Y, 6) == Math.Round(item.Y, 6));
+                bool exists = distinctList.Any(x => Math.Round(x.X, 6) == Math.Round(item.X, 6) && Math.Round(x.Y, 6) == Math.Round(item.Y, 6));
 
                 // Coordinates are rounded to 6 decimals and then cast to float, so precision below
                 // float resolution is lost.
@@ -545,7 +546,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
                     X = (float)Math.Round(item.X, 6),
                     Y = (float)Math.Round(item.Y, 6),
                 };
-                distinctList.Add(newItem);
+                if (!exists)
+                {
+                    distinctList.Add(newItem);
+                }
             }
             return distinctList;
         }
