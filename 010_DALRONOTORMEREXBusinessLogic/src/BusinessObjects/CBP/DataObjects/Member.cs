@@ -19,8 +19,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
 
         /// <summary>
         /// Builds new boundary, coordinate, edge and flag collections. PointXY items in Coordinates
-        /// are shared with the source, not cloned. Throws if the source's Boundrys, Coordinates,
-        /// ActiveEdges or EdgeArray is null.
+        /// are shared with the source, not cloned. Throws if the source's Boundrys, Coordinates
+        /// or ActiveEdges is null; a null EdgeArray stays null in the copy.
         /// </summary>
         public Member(Member source)
         {
@@ -38,7 +38,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
             this.Reinforcement = source.Reinforcement != null ? new Reinforcement(source.Reinforcement) : null;
             this.Coordinates = new List<PointXY>(source.Coordinates);
             this.ActiveEdges = new List<bool>(source.ActiveEdges);
-            this.EdgeArray = new List<double>(source.EdgeArray);
+            this.EdgeArray = source.EdgeArray != null ? new List<double>(source.EdgeArray) : null;
             this.ActiveEdges = new List<bool>(source.ActiveEdges);
             this.AnchorTo = source.AnchorTo;
             this.TypeId = source.TypeId;
@@ -124,8 +124,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
         public int HoleLocationId { get; set; }
 
         /// <summary>
-        /// EdgeArray has no initializer, so it is null on a new Member, and copying such a Member
-        /// throws.
+        /// EdgeArray has no initializer, so it is null on a new Member, and it stays null when
+        /// such a Member is copied.
         /// </summary>
         public List<double> EdgeArray { get; set; }
 
