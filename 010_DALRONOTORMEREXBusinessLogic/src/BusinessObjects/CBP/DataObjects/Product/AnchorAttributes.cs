@@ -26,7 +26,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.Product
         /// <summary>
         /// Copy constructor. SelectedAnchorSize is rebuilt through its own copy constructor, so a
         /// null source size is not guarded here. NormalizationExponetCR, NormalizationExponetEQ and
-        /// TauEQ are not copied and stay 0.
+        /// TauEQ are copied like the other values.
         /// </summary>
         public AnchorAttributes(AnchorAttributes source)
         {
@@ -90,6 +90,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects.Product
             MinSpacingF = source.MinSpacingF;
             MinThickness = source.MinThickness;
             NormalizationExponetUC = source.NormalizationExponetUC;
+            NormalizationExponetCR = source.NormalizationExponetCR;
+            NormalizationExponetEQ = source.NormalizationExponetEQ;
+            TauEQ = source.TauEQ;
             NutHeight = source.NutHeight;
             PhiBond = source.PhiBond;
             PsiCN = source.PsiCN;
