@@ -19,8 +19,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP
             set
             {
                 if (value != _name)
-                    _name = value;
-                RaisePropertyChanged(value, ref _name);
+                    RaisePropertyChanged(value, ref _name);
             }
         }
 
@@ -34,8 +33,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP
             set
             {
                 if (value != _value)
-                    _value = value;
-                RaisePropertyChanged(value, ref _value);
+                    RaisePropertyChanged(value, ref _value);
             }
         }
 
@@ -49,8 +47,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP
             set
             {
                 if (value != _materialgrade)
-                    _materialgrade = value;
-                RaisePropertyChanged(value, ref _materialgrade);
+                    RaisePropertyChanged(value, ref _materialgrade);
             }
         }
 
