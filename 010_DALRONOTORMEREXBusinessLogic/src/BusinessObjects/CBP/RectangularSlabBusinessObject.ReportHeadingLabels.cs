@@ -360,7 +360,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP
         public string ComponentAmplificationFactor => LocalizedText.ComponentAmplificationFactor;
         public string NormalizedComponentHeight => LocalizedText.NormalizedComponentHeight;
         public string OverstrengthFactorReports => LocalizedText.OverstrengthFactorReports;
-        public string HorizontalSeismicDesignForce => LocalizedText.OverstrengthFactorReports;
+        public string HorizontalSeismicDesignForce => LocalizedText.HorizontalSeismicDesignForce;
         
         public string HorizontalSeismicDesignAcceleration => LocalizedText.HorizontalSeismicDesignAcceleration;
         public string VerticalSeismicDesignForce => LocalizedText.VerticalSeismicDesignForce;
