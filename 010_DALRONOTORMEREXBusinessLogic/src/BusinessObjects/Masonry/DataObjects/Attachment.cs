@@ -91,9 +91,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
     /// <param name="Rads"></param>
     public void Rotate(double Rads)
         {
-        // The angle passed on is the stored Rotation plus Rads, not Rads alone; Rotation itself is
+        // The angle passed on is Rads alone; Rotation itself is
         // not changed here.
-        Coordinates = Points.Rotate(Coordinates, Rotation + Rads);
+        Coordinates = Points.Rotate(Coordinates, Rads);
         }
         /// <summary>
         /// Translate all point coordinates by Eccx and Eccy
