@@ -39,8 +39,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
         }
 
         /// <summary>
-        /// Copies Errors, Errorskeys, ErrorsParametersList and ErrorsAndWarnings without a null
-        /// check, so any of them being null in the source throws.
+        /// Copies Errors without a null check, so it being null in the source throws; Errorskeys,
+        /// ErrorsParametersList and ErrorsAndWarnings are copied only when the source has them.
         /// </summary>
         public Design(Design source)
         {
@@ -61,15 +61,15 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
 
             CanContinueCalculations = source.CanContinueCalculations;
             Errors = new List<string>(source.Errors); // Deep copy of Errors list
-            Errorskeys = new List<string>(source.Errorskeys); // Deep copy of Errorskeys list
+            Errorskeys = source.Errorskeys != null ? new List<string>(source.Errorskeys) : null; // Deep copy of Errorskeys list
             // Only the dictionary is new; each List<string> value is still shared with the source.
-            ErrorsParametersList = new Dictionary<string, List<string>>(source.ErrorsParametersList);
+            ErrorsParametersList = source.ErrorsParametersList != null ? new Dictionary<string, List<string>>(source.ErrorsParametersList) : null;
             IsDesignValid = source.IsDesignValid;
 
             ErrorsAndWarnings = new ObservableCollection<Warnings>();
             // The Warnings items themselves are shared with the source; only the collection is
             // new.
-            foreach (var warning in source.ErrorsAndWarnings)
+            foreach (var warning in source.ErrorsAndWarnings ?? new ObservableCollection<Warnings>())
             {
                 this.ErrorsAndWarnings.Add(warning);
             }
