@@ -101,11 +101,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
         public List<bool> SlottingY { get; set; } = new List<bool>();
 
         /// <summary>
-        /// Reads straight from Centroid, so it throws while Centroid is null; the setter does
+        /// Reads straight from Centroid, giving 0 while Centroid is null; the setter does
         /// nothing so that serializers can still assign the value.
         /// </summary>
-        public double EccentricityX { get => Centroid.X; set { } }
-        public double EccentricityY { get => Centroid.Y; set { } }
+        public double EccentricityX { get => Centroid?.X ?? 0; set { } }
+        public double EccentricityY { get => Centroid?.Y ?? 0; set { } }
 
         /// <summary>
         /// Apply to round plates only that have Multiple Anchor in cluster
