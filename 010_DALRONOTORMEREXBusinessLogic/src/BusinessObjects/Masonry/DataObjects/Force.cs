@@ -157,8 +157,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
 
         /// <summary>
         /// Deep copy: reference members are cloned through their copy constructors. The
-        /// unit-converting getters are copied through their setters, so in non-IS mode the copy
-        /// holds the converted value.
+        /// unit-converting properties are copied through their backing fields, so the copy
+        /// holds the raw value.
         /// </summary>
         public Force(Force source)
         {
@@ -177,12 +177,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
             this.Centroid_C = source.Centroid_C != null ? new PointXY(source.Centroid_C) : null;
             this.Centroid_T = source.Centroid_T != null ? new PointXY(source.Centroid_T) : null;
             this.ConcreteStrain = source.ConcreteStrain;
-            this.ConcreteStress = source.ConcreteStress;
+            this.concreteStress = source.concreteStress;
             this.Distance_Z = source.Distance_Z;
             this.Econc = source.Econc;
             this.FEAResolverResult = source.FEAResolverResult != null ? new FEAOutputModel(source.FEAResolverResult) : null;
-            this.Force_C = source.Force_C;
-            this.Force_N = source.Force_N;
+            this.force_C = source.force_C;
+            this.force_N = source.force_N;
             this.IsFEAForceResolved = source.IsFEAForceResolved;
             this.IsForceResolved = source.IsForceResolved;
             this.IsNonZero = source.IsNonZero;
@@ -1003,11 +1003,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
                     double StressAtFixtureMin = SX_Max - b2 * (FP_Min - Y["Min"].Y);
                     // If the linear stress profile, extended out to the fixture edges, turns
                     // compressive anywhere, this tension-only solution is not accepted. Done ends
-                    // the loop. The flag written here is this.IsResolved, while ResolveN checks
-                    // temporary.IsResolved.
+                    // the loop. The flag written here is temporary.IsResolved, which ResolveN
+                    // checks.
                     if (Math.Min(StressAtFixtureMin, StressAtFixtureMax) < 0)
                     {
-                        IsResolved = false;
+                        temporary.IsResolved = false;
                         Done = true;
                     }
 
@@ -1048,16 +1048,16 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
                         Stress = Math.Min(SX_Max, SX_Min);
                         int m = 1;
 
-                        // Step halving on a negative stress. These lines pair XS[0,0] with SX_Min,
-                        // XS[1,0] with TH and XS[2,0] with SX_Max, whereas the Newton step above
-                        // subtracts XS[0,0] from TH, XS[1,0] from SX_Max and XS[2,0] from SX_Min.
+                        // Step halving on a negative stress. These lines pair XS[0,0] with TH,
+                        // XS[1,0] with SX_Max and XS[2,0] with SX_Min, as the Newton step above
+                        // does.
                         while (Stress < 0)
                         {
                             if (m >= 100) { break; }
 
-                            SX_Min = SX_Min + XS[0,0] / Math.Pow(2, m - 1) - XS[0,0] / Math.Pow(2, m);
-                            TH = TH + XS[1,0] / Math.Pow(2, m - 1) - XS[1,0] / Math.Pow(2, m);
-                            SX_Max = SX_Max + XS[2,0] / Math.Pow(2, m - 1) - XS[2,0] / Math.Pow(2, m);
+                            TH = TH + XS[0,0] / Math.Pow(2, m - 1) - XS[0,0] / Math.Pow(2, m);
+                            SX_Max = SX_Max + XS[1,0] / Math.Pow(2, m - 1) - XS[1,0] / Math.Pow(2, m);
+                            SX_Min = SX_Min + XS[2,0] / Math.Pow(2, m - 1) - XS[2,0] / Math.Pow(2, m);
                             Stress = Math.Min(SX_Max, SX_Min);
 
                             m += 1;
@@ -1764,7 +1764,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
 
                             PointXYZ A_Q = A0_S.OrderByDescending(P => P.Z).First();
 
-                            (temporary.CoeffA, temporary.CoeffB, temporary.CoeffC) = ForcesUtility.ComputeNeutralAxis(temporary.BCoordinates, Rotation,Length,ModularRatio,A_Q);
+                            (temporary.CoeffA, temporary.CoeffB, temporary.CoeffC) = ForcesUtility.ComputeNeutralAxis(temporary.BCoordinates, Rotation,Length,temporary.ModularRatio,A_Q);
                             ABC = (temporary.CoeffA, temporary.CoeffB, temporary.CoeffC);
 
 
