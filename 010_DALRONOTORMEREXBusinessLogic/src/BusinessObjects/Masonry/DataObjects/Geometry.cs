@@ -267,7 +267,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
 
 
             // The first record is made before the loop. Each anchor's four records are created
-            // fresh, starting with the one reused for XP, so no record is shared between anchors.
+            // fresh, starting with the one for XP, so no record is shared between anchors.
             EdgeSpacing_DesignAnalytics edgeSpacing_DesignAnalytics = new EdgeSpacing_DesignAnalytics();
             List<EdgeSpacing_DesignAnalytics> edgeSpacings_DesignAnalytics = new List<EdgeSpacing_DesignAnalytics>();
 
@@ -306,6 +306,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
 
                 AnchorMemberEdgeDistances.Add(anchorMemberEdgeDistance);
 
+                edgeSpacing_DesignAnalytics = new EdgeSpacing_DesignAnalytics();
                 edgeSpacing_DesignAnalytics.SpacingDistance = cxp;
                 edgeSpacing_DesignAnalytics.FromAnchor = Coordinates.IndexOf(pt) + 1;
                 edgeSpacing_DesignAnalytics.ToAnchor = EdgeEnum.XP;
