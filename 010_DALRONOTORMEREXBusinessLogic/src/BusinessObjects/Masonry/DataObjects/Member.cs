@@ -33,8 +33,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
             // Only the list is new; the PointXY instances are shared with the source.
             this.Coordinates = new List<PointXY>(source.Coordinates);
             ActiveEdges = new List<bool>(source.ActiveEdges);
-            // Throws if the source EdgeArray is null, even though EdgeArray is allowed to be null.
-            EdgeArray = new List<double>(source.EdgeArray);
+            // EdgeArray is allowed to be null, so a null source stays null in the copy.
+            EdgeArray = source.EdgeArray != null ? new List<double>(source.EdgeArray) : null;
             ActiveEdges = new List<bool>(source.ActiveEdges);
             AnchorTo = source.AnchorTo;
             TypeId = source.TypeId;
