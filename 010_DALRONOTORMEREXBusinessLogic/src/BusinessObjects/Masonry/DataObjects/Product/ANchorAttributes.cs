@@ -90,6 +90,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects.Pro
             this.MinSpacingF = source.MinSpacingF;
             this.MinThickness = source.MinThickness;
             this.NormalizationExponetUC = source.NormalizationExponetUC;
+            this.NormalizationExponetCR = source.NormalizationExponetCR;
+            this.NormalizationExponetEQ = source.NormalizationExponetEQ;
             this.NutHeight = source.NutHeight;
             this.PhiBond = source.PhiBond;
             this.PsiCN = source.PsiCN;
@@ -118,6 +120,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects.Pro
             this.TauLimit = source.TauLimit;
             this.TauUC = source.TauUC;
             this.TauCR = source.TauCR;
+            this.TauEQ = source.TauEQ;
             this.TauS = source.TauS;
             this.ThreadsPerInch = source.ThreadsPerInch;
             this.WasherOD = source.WasherOD;
