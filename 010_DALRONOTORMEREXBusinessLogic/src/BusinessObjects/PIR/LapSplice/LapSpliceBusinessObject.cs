@@ -813,11 +813,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.PIR.LapSplice
                     // braces in the interpolated string produce a literal "{0.5}", rendered as a
                     // square-root exponent.
                     return LdLabel +
-                           $" =  [ (3/40) . ( {FyLabel} / ( λ .({Fc2Label})^{{0.5}} ) ) . ( ( {ΨtLabel}.{ΨeLabel}.{ΨsLabel} ) / ( ( {CbLabel}Ktr ) / {DbLabel} ) ) ]. db";
+                           $" =  [ (3/40) . ( {FyLabel} / ( λ .({Fc2Label})^{{0.5}} ) ) . ( ( {ΨtLabel}.{ΨeLabel}.{ΨsLabel} ) / ( ( {CbLabel} + {KtrLabel} ) / {DbLabel} ) ) ]. db";
                 }
 
                 return LdLabel +
-                       $" =  [ ({FyLabel} / ( (1.1) . λ .({Fc2Label})^{{0.5}} ) ) . ( ( {ΨtLabel}.{ΨeLabel}.{ΨsLabel} ) / ( ( {CbLabel}Ktr ) / {DbLabel} ) ) ]. db";
+                       $" =  [ ({FyLabel} / ( (1.1) . λ .({Fc2Label})^{{0.5}} ) ) . ( ( {ΨtLabel}.{ΨeLabel}.{ΨsLabel} ) / ( ( {CbLabel} + {KtrLabel} ) / {DbLabel} ) ) ]. db";
             }
         }
 
