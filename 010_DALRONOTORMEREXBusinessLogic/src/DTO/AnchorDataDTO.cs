@@ -275,9 +275,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
         {
             get
             {
-                // The getter dereferences the backing field directly, so it throws a
-                // NullReferenceException while Embedment has never been set or has been set to
+                // The getter returns null while Embedment has never been set or has been set to
                 // null.
+                if (this._embedment == null)
+                    return null;
                 NumberFormatInfo currentNumberFormatInfo = CultureInfo.CurrentCulture.NumberFormat;
 
                 // If the embedment is with a "."; if the local decimal separator is not ".", then replace it with the local decimal separator. The same apply to the other decimal separators "," and "`".
