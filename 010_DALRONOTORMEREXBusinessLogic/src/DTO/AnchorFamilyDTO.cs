@@ -130,9 +130,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
 
         public bool IsBending
         {
-            // The getter assigns true before returning it, so this property always reads true and
-            // any value set through it is overwritten on the next read.
-            get { return _isBending = true; }
+            // The getter returns the stored value, which defaults to true.
+            get { return _isBending; }
             set
             {
                 _isBending = value;
