@@ -109,6 +109,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             FactorK7 = source.FactorK7;
             FutaN = source.FutaN;
             FutaV = source.FutaV;
+            FyaN = source.FyaN;
             FyaV = source.FyaV;
             GammaInstMcCr = source.GammaInstMcCr;
             GammaInstMcUncr = source.GammaInstMcUncr;
@@ -1076,8 +1077,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
         }
 
         /// <summary>
-        /// This has a backing field and raises notification. It is not assigned in the copy
-        /// constructor, so a copy holds zero here.
+        /// This has a backing field and raises notification. It is assigned in the copy
+        /// constructor, so a copy holds the source's value here.
         /// </summary>
         public double FyaN
         {
