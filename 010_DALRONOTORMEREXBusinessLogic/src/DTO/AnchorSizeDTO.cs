@@ -503,6 +503,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
 
             AnchorDiameter = source.AnchorDiameter;
+            AnchorBrandId = source.AnchorBrandId;
+            AnchorBrand = source.AnchorBrand;
+            MaterialID = source.MaterialID;
             AnchorDiameterFixture = source.AnchorDiameterFixture ?? 0;
             AnchorDiameterInsert = source.AnchorDiameterInsert ?? 0;
             AnchorDisplaySize = source.AnchorDisplaySize;
