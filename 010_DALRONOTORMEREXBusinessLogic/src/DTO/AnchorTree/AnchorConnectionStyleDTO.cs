@@ -140,11 +140,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.AnchorTree
             get { return _isSelected; }
             set
             {
+                bool changed = value != _isSelected;
                 _isSelected = value;
                 this.RaisePropertyChanged("IsSelected");
-                // Every set flips IsGroupExpanded, even when IsSelected is set to the value it
-                // already has. Setting true twice expands and then collapses.
-                IsGroupExpanded = !IsGroupExpanded;
+                // IsGroupExpanded follows IsSelected only when IsSelected actually changes.
+                if (changed)
+                {
+                    IsGroupExpanded = value;
+                }
             }
         }
         /// <summary>
