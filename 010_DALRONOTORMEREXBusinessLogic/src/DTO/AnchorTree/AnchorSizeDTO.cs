@@ -83,13 +83,13 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.AnchorTree
             MaterialGrade = source.MaterialGrade;
             MaterialID = source.MaterialID;
             MaterialSteelID = source.MaterialSteelID;
-            // The value is read through the getter, which appends " %", so the copy stores text
-            // that already carries the suffix.
-            OutputValue1 = source.OutputValue1;
-            OutputValue2 = source.OutputValue2;
+            // The stored text is read from the fields, so the copy does not take the " %" that
+            // the getter appends.
+            OutputValue1 = source._outputValue1;
+            OutputValue2 = source._outputValue2;
             // Only these properties are copied. The auto-properties, such as names, approval date,
             // sort diameter and nut and washer data, are left at their defaults.
-            OutputValue3 = source.OutputValue3;
+            OutputValue3 = source._outputValue3;
         }
         #region Public Properties
         public int ConnectionStyleId
