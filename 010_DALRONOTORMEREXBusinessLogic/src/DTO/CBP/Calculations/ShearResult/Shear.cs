@@ -466,8 +466,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.Calculations.ShearResult
             SteelLever = new SteelLeverDTO();
         }
         /// <summary>
-        /// Matching is on the property type name against the list, with the same empty-collection
-        /// and duplicate-key behavior as TensionDTO.DCR.
+        /// Matching is on the property name against the list, with the same empty-collection
+        /// behavior as TensionDTO.DCR.
         /// </summary>
         public double DCR
         {
@@ -478,10 +478,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.Calculations.ShearResult
                 PropertyInfo[] properties = GetType().GetProperties();
                 foreach (var prop in properties)
                 {
-                    if (_dcrProperties.Exists(a => a == prop.PropertyType.Name))
+                    if (_dcrProperties.Exists(a => a == prop.Name))
                     {
                         var obj = GetType().GetProperty(prop.Name).GetValue(this);
-                        _dcrList.Add(prop.PropertyType.Name, Convert.ToDouble(obj.GetType().GetProperty("DCR").GetValue(obj)));
+                        _dcrList.Add(prop.Name, Convert.ToDouble(obj.GetType().GetProperty("DCR").GetValue(obj)));
                     }
                 }
                 return _dcrList.Values.Max();
@@ -518,10 +518,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.Calculations.ShearResult
                 PropertyInfo[] properties = GetType().GetProperties();
                 foreach (var prop in properties)
                 {
-                    if (_dcrProperties.Exists(a => a == prop.PropertyType.Name))
+                    if (_dcrProperties.Exists(a => a == prop.Name))
                     {
                         var obj = GetType().GetProperty(prop.Name).GetValue(this);
-                        _dcrList.Add(prop.PropertyType.Name, Convert.ToDouble(obj.GetType().GetProperty("DCR").GetValue(obj)));
+                        _dcrList.Add(prop.Name, Convert.ToDouble(obj.GetType().GetProperty("DCR").GetValue(obj)));
                     }
                 }
 
@@ -576,10 +576,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.Calculations.ShearResult
             PropertyInfo[] properties = GetType().GetProperties();
             foreach (var prop in properties)
             {
-                if (_dcrProperties.Exists(a => a == prop.PropertyType.Name))
+                if (_dcrProperties.Exists(a => a == prop.Name))
                 {
                     var obj = GetType().GetProperty(prop.Name).GetValue(this);
-                    obj.GetType().GetProperty("DCR").SetValue(obj, 0);
+                    obj.GetType().GetProperty("DCR").SetValue(obj, 0d);
                 }
             }
         }
