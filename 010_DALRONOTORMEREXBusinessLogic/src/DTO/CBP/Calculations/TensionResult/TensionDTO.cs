@@ -27,10 +27,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.Calculations.TensionResult
         }
 
         /// <summary>
-        /// Returns the largest DCR among the listed modes. A property is picked when its type name,
-        /// not its property name, equals a list entry. If nothing matches, Max on the empty
-        /// collection throws. Two properties of the same type would make Dictionary.Add throw on
-        /// the duplicate key.
+        /// Returns the largest DCR among the listed modes. A property is picked when its property
+        /// name equals a list entry. If nothing matches, Max on the empty
+        /// collection throws. Entries are keyed by property name, so each mode appears once.
         /// </summary>
         public double DCR
         {
@@ -41,10 +40,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.Calculations.TensionResult
                 PropertyInfo[] properties = GetType().GetProperties();
                 foreach (var prop in properties)
                 {
-                    if (_dcrProperties.Exists(a => a == prop.PropertyType.Name))
+                    if (_dcrProperties.Exists(a => a == prop.Name))
                     {
                         var obj = GetType().GetProperty(prop.Name).GetValue(this);
-                        _dcrList.Add(prop.PropertyType.Name, Convert.ToDouble(obj.GetType().GetProperty("DCR").GetValue(obj)));
+                        _dcrList.Add(prop.Name, Convert.ToDouble(obj.GetType().GetProperty("DCR").GetValue(obj)));
                     }
                 }
                 return _dcrList.Values.Max();
@@ -83,10 +82,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.Calculations.TensionResult
                 PropertyInfo[] properties = GetType().GetProperties();
                 foreach (var prop in properties)
                 {
-                    if (_dcrProperties.Exists(a => a == prop.PropertyType.Name))
+                    if (_dcrProperties.Exists(a => a == prop.Name))
                     {
                         var obj = GetType().GetProperty(prop.Name).GetValue(this);
-                        _dcrList.Add(prop.PropertyType.Name, Convert.ToDouble(obj.GetType().GetProperty("DCR").GetValue(obj)));
+                        _dcrList.Add(prop.Name, Convert.ToDouble(obj.GetType().GetProperty("DCR").GetValue(obj)));
                     }
                 }
                 // On a tie the later entry wins, because the test is strictly greater. For
@@ -173,10 +172,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.Calculations.TensionResult
             PropertyInfo[] properties = GetType().GetProperties();
             foreach (var prop in properties)
             {
-                if (_dcrProperties.Exists(a => a == prop.PropertyType.Name))
+                if (_dcrProperties.Exists(a => a == prop.Name))
                 {
                     var obj = GetType().GetProperty(prop.Name).GetValue(this);
-                    obj.GetType().GetProperty("DCR").SetValue(obj,0);
+                    var dcrProp = obj.GetType().GetProperty("DCR");
+                    dcrProp.SetValue(obj, Convert.ChangeType(0, dcrProp.PropertyType));
                 }
             }
         }
