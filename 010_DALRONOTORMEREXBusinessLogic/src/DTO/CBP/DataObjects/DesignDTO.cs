@@ -55,17 +55,17 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
             this.ErrorMessage = new ErrorMessagesDTO(source.ErrorMessage);
             this.PresentationProperties = new PresentationPropertiesDTO(source.PresentationProperties);
             this.CanContinueCalculations = source.CanContinueCalculations;
-            // Errors, Errorskeys and ErrorsParametersList must be non-null on the source, or these
-            // list copies throw.
+            // Errors must be non-null on the source, or this list copy throws; a null Errorskeys or
+            // ErrorsParametersList stays null in the copy.
             this.Errors = new List<string>(source.Errors);
-            this.Errorskeys = new List<string>(source.Errorskeys);
+            this.Errorskeys = source.Errorskeys != null ? new List<string>(source.Errorskeys) : null;
             // Only the dictionary is new; its List<string> values are shared with the source.
-            this.ErrorsParametersList = new Dictionary<string, List<string>>(source.ErrorsParametersList);
+            this.ErrorsParametersList = source.ErrorsParametersList != null ? new Dictionary<string, List<string>>(source.ErrorsParametersList) : null;
             this.IsDesignValid = source.IsDesignValid;
             this.ErrorsAndWarnings = new ObservableCollection<WarningsDTO>();
             // A new collection is built, but the WarningsDTO items are the same instances as in
             // the source.
-            foreach (var wd in source.ErrorsAndWarnings)
+            foreach (var wd in source.ErrorsAndWarnings ?? new ObservableCollection<WarningsDTO>())
             {
                 this.ErrorsAndWarnings.Add(wd);
             }
