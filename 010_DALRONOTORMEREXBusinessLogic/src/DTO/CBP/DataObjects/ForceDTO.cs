@@ -84,12 +84,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
             Centroid_C = source.Centroid_C != null ? new PointXY(source.Centroid_C) : null;
             Centroid_T = source.Centroid_T != null ? new PointXY(source.Centroid_T) : null;
             ConcreteStrain = source.ConcreteStrain;
-            ConcreteStress = source.ConcreteStress;
+            concreteStress = source.concreteStress;
             Distance_Z = source.Distance_Z;
             Econc = source.Econc;
             FEAResolverResult = source.FEAResolverResult != null ? new FEAOutputModelDTO(source.FEAResolverResult) : null;
-            Force_C = source.Force_C;
-            Force_N = source.Force_N;
+            force_C = source.force_C;
+            force_N = source.force_N;
             IsFEAForceResolved = source.IsFEAForceResolved;
             IsForceResolved = source.IsForceResolved;
             IsNonZero = source.IsNonZero;
@@ -757,13 +757,13 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
                 A_Inertia_R = ForcesUtilityDTO.ComputeInertias(A_Coordinates_R, CA_R);
                 Moments_R = ForcesUtilityDTO.RotateMoments(Mxx, Myy, Theta);
 
-                // Max_T and Min_T are the linear stress-distribution values P/n − M·y/I at the two
-                // extreme rotated Y positions. Example: Nzz −100, 4 anchors, (M)/I 0.1 and Max_Y
-                // 50 give Max_T = 25 − 5 = 20.
+                // Max_T and Min_T are the linear stress-distribution values P/n + M·y/I at the
+                // lowest and the highest rotated Y, where the interpolation below places them.
+                // Example: Nzz −100, 4 anchors, (M)/I −0.1 and Min_Y −50 give Max_T = 25 + 5 = 30.
                 double Max_T = -Nzz / Design.Anchor.Coordinates.Count
-                             - (Moments_R.X + Nzz * CX.Y) / A_Inertia_R.X * Max_Y;
+                             + (Moments_R.X + Nzz * CX.Y) / A_Inertia_R.X * Min_Y;
                 double Min_T = -Nzz / Design.Anchor.Coordinates.Count
-                             - (Moments_R.X + Nzz * CX.Y) / A_Inertia_R.X * Min_Y;
+                             + (Moments_R.X + Nzz * CX.Y) / A_Inertia_R.X * Max_Y;
 
                 double Sum_T = 0;
                 double Sum_T1 = 0;
@@ -785,7 +785,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
                     else
                     {
                         // Linear interpolation between the extremes. An anchor at Min_Y gets
-                        // Min_T, and one at Max_Y gets Max_T.
+                        // Max_T, and one at Max_Y gets Min_T, as in Case 1.
                         Nz_R[i] = (A_Coordinates_R[i].Y - Min_Y) / (Max_Y - Min_Y)
                                  * (Min_T - Max_T) + Max_T;
                     }
@@ -886,7 +886,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
                         }
                         else
                         {
-                            // This interpolation runs in the opposite direction to ResolveNEQ: an
+                            // This interpolation runs in the same direction as ResolveNEQ: an
                             // anchor at Max Y gets Min_T, and one at Min Y gets Max_T.
                             Nz = (Limits["Max"].Y - A.Y) / (Limits["Max"].Y - Limits["Min"].Y)
                                     * (Max_T - Min_T) + Min_T;
@@ -1092,9 +1092,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
                     double Xmax = Max_T - U1 * (B_Min - Limits["Min"].Y);
                     if (Math.Min(Xmax, Xmin) < 0)
                     {
-                        // This clears the outer IsResolved, not temporary.IsResolved. The loop
-                        // still ends through isBreak.
-                        IsResolved = false;
+                        // The solution is rejected and the anchor forces it appended are removed.
+                        // The loop ends through isBreak.
+                        temporary.IsResolved = false;
+                        temporary.Nz.RemoveRange(temporary.Nz.Count - A_Coordinates.Count, A_Coordinates.Count);
+                        this.Nz.RemoveRange(this.Nz.Count - A_Coordinates.Count, A_Coordinates.Count);
                         isBreak = true;
                     }
                 }
@@ -1142,12 +1144,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
                                 break;
                             }
 
-                            // The corrections are added back with pairings (Min_T from row 0,
-                            // Theta from row 1, Max_T from row 2) that differ from the Newton
+                            // The corrections are added back with the same pairings as the Newton
                             // update above (Theta from row 0, Max_T from row 1, Min_T from row 2).
-                            Min_T += (Solution[0, 0] / Math.Pow(2, LoopCounter - 1)) - (Solution[0, 0] / Math.Pow(2, LoopCounter));
-                            Theta += (Solution[1, 0] / Math.Pow(2, LoopCounter - 1)) - (Solution[1, 0] / Math.Pow(2, LoopCounter));
-                            Max_T += (Solution[2, 0] / Math.Pow(2, LoopCounter - 1)) - (Solution[2, 0] / Math.Pow(2, LoopCounter));
+                            Theta += (Solution[0, 0] / Math.Pow(2, LoopCounter - 1)) - (Solution[0, 0] / Math.Pow(2, LoopCounter));
+                            Max_T += (Solution[1, 0] / Math.Pow(2, LoopCounter - 1)) - (Solution[1, 0] / Math.Pow(2, LoopCounter));
+                            Min_T += (Solution[2, 0] / Math.Pow(2, LoopCounter - 1)) - (Solution[2, 0] / Math.Pow(2, LoopCounter));
 
                             TT = Math.Min(Max_T, Min_T);
                             LoopCounter++;
