@@ -93,9 +93,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
             AnchorSpacingsD = source.AnchorSpacingsD.Select(a => new List<double>(a)).ToList();
             AnchorSpacingsX = source.AnchorSpacingsX.Select(a => new List<double>(a)).ToList();
             AnchorSpacingsY = source.AnchorSpacingsY.Select(a => new List<double>(a)).ToList();
-            ASpacingsX = source.ASpacingsX.Select(a => new List<double>(a)).ToList();
-            ASpacingsY = source.ASpacingsY.Select(a => new List<double>(a)).ToList();
-            ASpacingsD = source.ASpacingsD.Select(a => new List<double>(a)).ToList();
+            ASpacingsX = source.ASpacingsX?.Select(a => new List<double>(a)).ToList();
+            ASpacingsY = source.ASpacingsY?.Select(a => new List<double>(a)).ToList();
+            ASpacingsD = source.ASpacingsD?.Select(a => new List<double>(a)).ToList();
             ScaleFactor = source.ScaleFactor;
             if (source.AnchorSpacingsMax != null)
             {
@@ -534,10 +534,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
             foreach (PointXY item in BCoordinates)
             {
                 // Coordinates are compared after rounding to six decimals.
-                var match = distinctPoints.FirstOrDefault(x => Math.Round(x.X, 6) == Math.Round(item.X, 6) && Math.Round(x.Y, 6) == Math.Round(item.Y, 6));
-                // Every input point is added, stored as float, so precision beyond float is lost.
+                var match = distinctPoints.Any(x => Math.Round(x.X, 6) == Math.Round(item.X, 6) && Math.Round(x.Y, 6) == Math.Round(item.Y, 6));
+                // Each new point is added, stored as float, so precision beyond float is lost.
                 PointXY np = new PointXY() { X = (float)Math.Round(item.X, 6), Y = (float)Math.Round(item.Y, 6) };
-                distinctPoints.Add(np);
+                if (!match)
+                    distinctPoints.Add(np);
             }
             return distinctPoints;
         }
