@@ -61,8 +61,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
 
             // Copy basic properties
 
-            this.EdgeArray = new List<double>(source.EdgeArray);
-            // EdgeArray and ActiveEdges must be non-null on the source, or these copies throw.
+            this.EdgeArray = source.EdgeArray != null ? new List<double>(source.EdgeArray) : null;
+            // ActiveEdges must be non-null on the source, or this copy throws.
             this.ActiveEdges = new List<bool>(source.ActiveEdges);
             this.AnchorTo = source.AnchorTo;
             this.TypeId = source.TypeId;
