@@ -221,6 +221,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects.Product
             this.MinSpacingF = source.MinSpacingF;
             this.MinThickness = source.MinThickness;
             this.NormalizationExponetUC = source.NormalizationExponetUC;
+            this.NormalizationExponetCR = source.NormalizationExponetCR;
+            this.NormalizationExponetEQ = source.NormalizationExponetEQ;
             this.NutHeight = source.NutHeight;
             this.PhiBond = source.PhiBond;
             this.PsiCN = source.PsiCN;
@@ -247,6 +249,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects.Product
             this.TauLimit = source.TauLimit;
             this.TauUC = source.TauUC;
             this.TauCR = source.TauCR;
+            this.TauEQ = source.TauEQ;
             this.TauS = source.TauS;
             this.ThreadsPerInch = source.ThreadsPerInch;
             this.WasherOD = source.WasherOD;
