@@ -2,6 +2,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using devDept.Geometry;
 
@@ -56,15 +57,15 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Converters
                 // Handle case where Location is a string like "X,Y,Z"
                 string locationString = reader.Value.ToString();
                 // Splits on commas, so the number parts must not use a comma as the decimal mark.
-                // double.TryParse uses the current culture.
+                // double.TryParse uses the invariant culture, so the decimal mark is a period.
                 string[] parts = locationString.Split(',');
 
                 // The string must have exactly three parts that all parse. "1,2" or "1,2,a"
                 // throws, while "1,2,3" gives (1, 2, 3) with both slot flags false.
                 if (parts.Length == 3 &&
-                    double.TryParse(parts[0], out double x) &&
-                    double.TryParse(parts[1], out double y) &&
-                    double.TryParse(parts[2], out double z))
+                    double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out double x) &&
+                    double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out double y) &&
+                    double.TryParse(parts[2], NumberStyles.Float, CultureInfo.InvariantCulture, out double z))
                 {
                     // Return an AnchorPointDTO instance for a string format
                     return new AnchorPointDTO(x, y, z, false, false);
@@ -86,9 +87,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Converters
                     // Unlike the single-string case, an item that does not parse is skipped
                     // without an error. ["0,85,0", "bad"] gives one point.
                     if (parts.Length == 3 &&
-                        double.TryParse(parts[0], out double x) &&
-                        double.TryParse(parts[1], out double y) &&
-                        double.TryParse(parts[2], out double z))
+                        double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out double x) &&
+                        double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out double y) &&
+                        double.TryParse(parts[2], NumberStyles.Float, CultureInfo.InvariantCulture, out double z))
                     {
                         // Points read from an array always have both slot flags left false.
                         locations.Add(new AnchorPointDTO { X = x, Y = y, Z = z });
