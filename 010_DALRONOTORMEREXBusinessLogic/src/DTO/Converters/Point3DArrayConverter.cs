@@ -2,6 +2,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using devDept.Geometry;
 
 namespace DALRONO.TORMEREX.BusinessLogic.DTO.Converters
@@ -34,9 +35,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Converters
                         // Every item must be a valid "X,Y,Z" string. One bad item fails the whole
                         // array instead of being skipped.
                         if (coordinates.Length == 3 &&
-                            double.TryParse(coordinates[0], out double x) &&
-                            double.TryParse(coordinates[1], out double y) &&
-                            double.TryParse(coordinates[2], out double z))
+                            double.TryParse(coordinates[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double x) &&
+                            double.TryParse(coordinates[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double y) &&
+                            double.TryParse(coordinates[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double z))
                         {
                             points.Add(new Point3D(x, y, z));
                         }
