@@ -189,12 +189,13 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
             set
             {
-                // The field is assigned before the helper runs, so the helper then finds the value
-                // equal and returns; this property, and the ID properties below built the same
-                // way, never raise PropertyChanged.
+                // The field is assigned before the helper runs, so the change is announced here and
+                // the helper then finds the value equal and returns; the ID properties below are
+                // built the same way.
                 if (value != _materialSteelOrganizationID)
                 {
                     _materialSteelOrganizationID = value;
+                    OnPropertyChanged(nameof(MaterialSteelOrganizationID));
                 }
                 RaisePropertyChanged(value, ref _materialSteelOrganizationID);
             }
@@ -211,6 +212,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
                 if (value != _materialSteelSpecificationID)
                 {
                     _materialSteelSpecificationID = value;
+                    OnPropertyChanged(nameof(MaterialSteelSpecificationID));
                 }
                 RaisePropertyChanged(value, ref _materialSteelSpecificationID);
             }
@@ -227,6 +229,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
                 if (value != _coatingID)
                 {
                     _coatingID = value;
+                    OnPropertyChanged(nameof(CoatingID));
                 }
                 RaisePropertyChanged(value, ref _coatingID);
             }
@@ -244,6 +247,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
                 if (value != _materialSteelID)
                 {
                     _materialSteelID = value;
+                    OnPropertyChanged(nameof(MaterialSteelID));
                 }
                 RaisePropertyChanged(value, ref _materialSteelID);
             }
@@ -268,12 +272,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
             set
             {
-                // After the assignment the helper sees equal references and returns, so Image
-                // never raises PropertyChanged.
+                // The helper compares and stores the array before the assignment, so Image
+                // raises PropertyChanged on a change.
                 if (_image != value)
                 {
-                    _image = value;
                     RaisePropertyChanged(value, ref _image);
+                    _image = value;
                 }
             }
         }
@@ -286,10 +290,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
             set
             {
-                // Same as above: ImageId never raises PropertyChanged because the field is set
-                // before the helper compares.
-                _imageId = value;
+                // Same as above: the helper compares before the field is set, so ImageId raises
+                // PropertyChanged on a change.
                 RaisePropertyChanged(value, ref _imageId);
+                _imageId = value;
             }
         }
         // Data Access access
