@@ -191,11 +191,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             get => _anchorID;
             set
             {
-                // The field is assigned before RaisePropertyChanged runs, so that call then sees
-                // equal values and never raises PropertyChanged for AnchorID.
+                // A changed value is stored and notified inside the check, so the later call sees
+                // equal values and does nothing.
                 if (value != _anchorID)
                 {
-                    _anchorID = value;
+                    RaisePropertyChanged(value, ref _anchorID);
                 }
 
                 RaisePropertyChanged(value, ref _anchorID);
@@ -231,11 +231,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             get => _insertSizeAdditionalPropertiesForAdhesiveAnchors;
             set
             {
-                // Same pattern as AnchorID: the field is updated first, so replacing the whole
-                // collection raises no PropertyChanged and a bound view keeps the old collection.
+                // Same pattern as AnchorID: a new collection is stored and notified inside the
+                // check, so a bound view is told of the replacement.
                 if (value != _insertSizeAdditionalPropertiesForAdhesiveAnchors)
                 {
-                    _insertSizeAdditionalPropertiesForAdhesiveAnchors = value;
+                    RaisePropertyChanged(value, ref _insertSizeAdditionalPropertiesForAdhesiveAnchors);
                 }
 
                 RaisePropertyChanged(value, ref _insertSizeAdditionalPropertiesForAdhesiveAnchors);
@@ -254,7 +254,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             {
                 if (value != _selectedInsertSizeAdditionalPropertiesForAdhesiveAnchors)
                 {
-                    _selectedInsertSizeAdditionalPropertiesForAdhesiveAnchors = value;
+                    RaisePropertyChanged(value, ref _selectedInsertSizeAdditionalPropertiesForAdhesiveAnchors);
                 }
 
                 // Selecting a non-null adhesive entry copies its AnchorID onto this size;
@@ -262,8 +262,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
                 if (_selectedInsertSizeAdditionalPropertiesForAdhesiveAnchors != null)
                     AnchorID = _selectedInsertSizeAdditionalPropertiesForAdhesiveAnchors.AnchorID;
 
-                // The field was already set above, so this call compares equal values and raises
-                // no notification for the selection itself.
+                // The selection was already stored and notified above, so this call compares
+                // equal values and does nothing.
                 RaisePropertyChanged(value, ref _selectedInsertSizeAdditionalPropertiesForAdhesiveAnchors);
             }
         }
@@ -277,9 +277,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             get => _insertSizeAdditionalPropertiesForCastInPlaceBolts;
             set
             {
-                // Direct assignment first means the following RaisePropertyChanged never fires; a
-                // view bound to this property is not told of a new collection.
-                _insertSizeAdditionalPropertiesForCastInPlaceBolts = value;
+                // A new collection is stored and notified here; the following call then sees
+                // equal values and does nothing.
+                RaisePropertyChanged(value, ref _insertSizeAdditionalPropertiesForCastInPlaceBolts);
 
                 RaisePropertyChanged(value, ref _insertSizeAdditionalPropertiesForCastInPlaceBolts);
             }
@@ -294,9 +294,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             get => _selectedInsertSizeAdditionalPropertiesForCastInPlaceBolt;
             set
             {
-                // As above, the selection is stored without notification, and unlike the adhesive
+                // As above, the selection is stored and notified here, and unlike the adhesive
                 // selection no AnchorID or nut and washer values are copied from it.
-                _selectedInsertSizeAdditionalPropertiesForCastInPlaceBolt = value;
+                RaisePropertyChanged(value, ref _selectedInsertSizeAdditionalPropertiesForCastInPlaceBolt);
 
                 RaisePropertyChanged(value, ref _selectedInsertSizeAdditionalPropertiesForCastInPlaceBolt);
             }
@@ -310,11 +310,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             get => _nutGeometryID;
             set
             {
-                // Pre-assigning the field makes the RaisePropertyChanged call below a no-op, so
-                // nut and washer changes set through these setters are never announced.
+                // A changed value is stored and notified inside the check, so the call below is a
+                // no-op; nut and washer changes set through these setters are announced.
                 if (value != _nutGeometryID)
                 {
-                    _nutGeometryID = value;
+                    RaisePropertyChanged(value, ref _nutGeometryID);
                 }
                 RaisePropertyChanged(value, ref _nutGeometryID);
             }
@@ -330,7 +330,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             {
                 if (value != _nutFamilyID)
                 {
-                    _nutFamilyID = value;
+                    RaisePropertyChanged(value, ref _nutFamilyID);
                 }
                 RaisePropertyChanged(value, ref _nutFamilyID);
             }
@@ -346,7 +346,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             {
                 if (value != _widthAcrossFlats)
                 {
-                    _widthAcrossFlats = value;
+                    RaisePropertyChanged(value, ref _widthAcrossFlats);
                 }
                 RaisePropertyChanged(value, ref _widthAcrossFlats);
             }
@@ -362,7 +362,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             {
                 if (value != _widthAcrossCorners)
                 {
-                    _widthAcrossCorners = value;
+                    RaisePropertyChanged(value, ref _widthAcrossCorners);
                 }
                 RaisePropertyChanged(value, ref _widthAcrossCorners);
             }
@@ -378,7 +378,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             {
                 if (value != _nutHeight)
                 {
-                    _nutHeight = value;
+                    RaisePropertyChanged(value, ref _nutHeight);
                 }
                 RaisePropertyChanged(value, ref _nutHeight);
             }
@@ -394,7 +394,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             {
                 if (value != _washerGeometryID)
                 {
-                    _washerGeometryID = value;
+                    RaisePropertyChanged(value, ref _washerGeometryID);
                 }
                 RaisePropertyChanged(value, ref _washerGeometryID);
             }
@@ -409,7 +409,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             {
                 if (value != _washerFamilyID)
                 {
-                    _washerFamilyID = value;
+                    RaisePropertyChanged(value, ref _washerFamilyID);
                 }
                 RaisePropertyChanged(value, ref _washerFamilyID);
             }
@@ -424,7 +424,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             {
                 if (value != _washerOD)
                 {
-                    _washerOD = value;
+                    RaisePropertyChanged(value, ref _washerOD);
                 }
                 RaisePropertyChanged(value, ref _washerOD);
             }
@@ -439,7 +439,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             {
                 if (value != _washerThickness)
                 {
-                    _washerThickness = value;
+                    RaisePropertyChanged(value, ref _washerThickness);
                 }
                 RaisePropertyChanged(value, ref _washerThickness);
             }
