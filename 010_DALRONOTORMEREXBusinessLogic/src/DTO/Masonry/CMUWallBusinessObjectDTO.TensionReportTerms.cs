@@ -376,9 +376,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry
         {
             get
             {
-                // Only method 4 enters this branch. Method 57 uses the text from the else branch
-                // below.
-                if (Shared.Globals.Default.SelectedDesignMethod.Value == 4)
+                // Methods 4 and 57 enter this branch. Every other method uses the text from the
+                // else branch below.
+                if (Shared.Globals.Default.SelectedDesignMethod.Value == 4 || Shared.Globals.Default.SelectedDesignMethod.Value == 57)
                 {
                     if (Shared.Globals.Default.ToCurrentDesignUnit == 1)
                     {
