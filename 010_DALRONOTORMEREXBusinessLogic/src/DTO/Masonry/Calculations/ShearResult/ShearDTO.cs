@@ -20,7 +20,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.Calculations.ShearResult
             SteelLever = new SteelLeverDTO();
         }
         /// <summary>
-        /// Highest utilisation of the four shear modes, matched by property type name. Each type
+        /// Highest utilisation of the four shear modes, matched by property name. Each type
         /// needs a double "DCR" property, and Max throws if none match.
         /// </summary>
         public double DCR
@@ -33,7 +33,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.Calculations.ShearResult
                 var props = this.GetType().GetProperties();
                 foreach (var prop in props)
                 {
-                    if (tusiNames.Exists(a=>a == prop.PropertyType.Name))
+                    if (tusiNames.Exists(a=>a == prop.Name))
                     {
                         var propVal = this.GetType().GetProperty(prop.Name).GetValue(this);
                         DCRs.Add(prop.PropertyType.Name, (double)propVal.GetType().GetProperty("DCR").GetValue(propVal));
@@ -85,14 +85,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.Calculations.ShearResult
                 var props = this.GetType().GetProperties();
                 foreach (var prop in props)
                 {
-                    if (tusiNames.Exists(a=>a== prop.PropertyType.Name))
+                    if (tusiNames.Exists(a=>a== prop.Name))
                     {
                         var propVal = this.GetType().GetProperty(prop.Name).GetValue(this);
-                        DCRs.Add(prop.PropertyType.Name, (double)propVal.GetType().GetProperty("DCR").GetValue(propVal));
+                        DCRs.Add(prop.Name, (double)propVal.GetType().GetProperty("DCR").GetValue(propVal));
                     }
                 }
 
-                // Ties go to the later entry in reflection order. The type name must parse as a
+                // Ties go to the later entry in reflection order. The property name must parse as a
                 // ShearTooltip member.
                 var highestDcr = DCRs.Aggregate((x, y) => x.Value > y.Value ? x : y);
 
@@ -143,10 +143,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.Calculations.ShearResult
             var props = this.GetType().GetProperties();
             foreach (var prop in props)
             {
-                if (tusiNames.Exists(a => a == prop.PropertyType.Name))
+                if (tusiNames.Exists(a => a == prop.Name))
                 {
                     var propVal = this.GetType().GetProperty(prop.Name).GetValue(this);
-                    propVal.GetType().GetProperty("DCR").SetValue(propVal, 0);
+                    propVal.GetType().GetProperty("DCR").SetValue(propVal, 0.0);
                 }
             }
         }
