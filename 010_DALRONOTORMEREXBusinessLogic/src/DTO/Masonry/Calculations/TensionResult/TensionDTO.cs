@@ -28,8 +28,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.Calculations.TensionResult
 
         /// <summary>
         /// Highest utilisation across the listed tension modes, whatever the design preset.
-        /// Properties are matched by their type name, not their property name, so renaming a DTO
-        /// class silently drops it from this list.
+        /// Properties are matched by their property name, so renaming a property silently drops it
+        /// from this list.
         /// </summary>
         public double DCR
         {
@@ -41,13 +41,13 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.Calculations.TensionResult
                 var props = this.GetType().GetProperties();
                 foreach (var prop in props)
                 {
-                    // A type name that appears on two properties would make Dictionary.Add throw.
-                    if (tusiNames.Exists(a => a == prop.PropertyType.Name))
+                    // Property names are unique, so Dictionary.Add never meets a duplicate key.
+                    if (tusiNames.Exists(a => a == prop.Name))
                     {
                         // Each matched type must expose a double property named "DCR", or the cast
                         // or the GetProperty call fails at runtime.
                         var propVal = this.GetType().GetProperty(prop.Name).GetValue(this);
-                        DCRs.Add(prop.PropertyType.Name, (double)propVal.GetType().GetProperty("DCR").GetValue(propVal));
+                        DCRs.Add(prop.Name, (double)propVal.GetType().GetProperty("DCR").GetValue(propVal));
                     }
                 }
                 // Max throws if no property matched.
@@ -95,10 +95,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.Calculations.TensionResult
                 var props = this.GetType().GetProperties();
                 foreach (var prop in props)
                 {
-                    if (tusiNames.Exists(a => a == prop.PropertyType.Name))
+                    if (tusiNames.Exists(a => a == prop.Name))
                     {
                         var propVal = this.GetType().GetProperty(prop.Name).GetValue(this);
-                        DCRs.Add(prop.PropertyType.Name, (double)propVal.GetType().GetProperty("DCR").GetValue(propVal));
+                        DCRs.Add(prop.Name, (double)propVal.GetType().GetProperty("DCR").GetValue(propVal));
                     }
                 }
 
@@ -107,7 +107,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.Calculations.TensionResult
                 // dictionary is empty.
                 var highestDcr = DCRs.Aggregate((x, y) => x.Value > y.Value ? x : y);
 
-                // Each listed type name must also be a member name of TensionTooltip, or
+                // Each listed property name must also be a member name of TensionTooltip, or
                 // Enum.Parse throws.
                 var tensionActiveTooltip = (TensionTooltip)Enum.Parse(typeof(TensionTooltip), highestDcr.Key.ToString());
 
@@ -180,7 +180,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.Calculations.TensionResult
             var props = this.GetType().GetProperties();
             foreach (var prop in props)
             {
-                if (tusiNames.Exists(a => a == prop.PropertyType.Name))
+                if (tusiNames.Exists(a => a == prop.Name))
                 {
                     var propVal = this.GetType().GetProperty(prop.Name).GetValue(this);
                     propVal.GetType().GetProperty("DCR").SetValue(propVal, 0);
