@@ -60,17 +60,17 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
             this.PresentationProperties = new PresentationPropertiesDTO(source.PresentationProperties);
             this.CanContinueCalculations = source.CanContinueCalculations;
             // Errorskeys and ErrorsParametersList have no initializer in the parameterless
-            // constructor, so copying a design built that way throws ArgumentNullException here.
+            // constructor, so they are copied only when the source has them.
             this.Errors = new List<string>(source.Errors);
-            this.Errorskeys = new List<string>(source.Errorskeys);
+            this.Errorskeys = source.Errorskeys == null ? null : new List<string>(source.Errorskeys);
             // Copies the dictionary but shares its inner lists with the source.
-            this.ErrorsParametersList = new Dictionary<string, List<string>>(source.ErrorsParametersList);
+            this.ErrorsParametersList = source.ErrorsParametersList == null ? null : new Dictionary<string, List<string>>(source.ErrorsParametersList);
             this.IsDesignValid = source.IsDesignValid;
 
             // Builds a new collection so adding or removing items does not touch the source's
             // list; the WarningsDTO items themselves are shared.
             this.ErrorsAndWarnings = new ObservableCollection<WarningsDTO>();
-            foreach (var x in source.ErrorsAndWarnings)
+            foreach (var x in source.ErrorsAndWarnings ?? new ObservableCollection<WarningsDTO>())
             {
                 this.ErrorsAndWarnings.Add(x);
             }
