@@ -115,12 +115,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
 
         public PointXYDTO Centroid { get; set; }
         /// <summary>
-        /// The setter discards its value; both eccentricities always follow Centroid, and read a
-        /// null Centroid as a NullReferenceException.
+        /// The setter discards its value; both eccentricities always follow Centroid, and read as
+        /// zero while Centroid is null.
         /// </summary>
-        public double EccentricityX { get => this.Centroid.X; set { } }
+        public double EccentricityX { get => this.Centroid?.X ?? 0; set { } }
 
-        public double EccentricityY { get => this.Centroid.Y; set { } }
+        public double EccentricityY { get => this.Centroid?.Y ?? 0; set { } }
 
         public double Radius { get; set; }
         public string OriginalShape { get; set; }
