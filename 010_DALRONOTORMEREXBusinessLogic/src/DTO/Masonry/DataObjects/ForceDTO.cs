@@ -279,12 +279,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
             Centroid_C = source.Centroid_C != null ? new PointXY(source.Centroid_C) : null;
             Centroid_T = source.Centroid_T != null ? new PointXY(source.Centroid_T) : null;
             ConcreteStrain = source.ConcreteStrain;
-            ConcreteStress = source.ConcreteStress;
+            concreteStress = source.concreteStress;
             Distance_Z = source.Distance_Z;
             Econc = source.Econc;
             FEAResolverResult = source.FEAResolverResult != null ? new FEAOutputModelDTO(source.FEAResolverResult) : null;
-            Force_C = source.Force_C;
-            Force_N = source.Force_N;
+            force_C = source.force_C;
+            force_N = source.force_N;
             IsFEAForceResolved = source.IsFEAForceResolved;
             IsForceResolved = source.IsForceResolved;
             IsNonZero = source.IsNonZero;
@@ -949,7 +949,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
 
                     if (TensileForcev < 0)
                     {
-                        this.IsResolved = false;
+                        temporary.IsResolved = false;
+                        temporary.Nz.RemoveRange(temporary.Nz.Count - A_Coordinates_1.Count, A_Coordinates_1.Count);
+                        Nz.RemoveRange(Nz.Count - A_Coordinates_1.Count, A_Coordinates_1.Count);
                         hasToSkip = true;
                     }
                 }
@@ -989,9 +991,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
                             if (exitCount >= 100)
                                 break;
 
-                            Min_T = Min_T + (xKR[0, 0] / Math.Pow(2, exitCount - 1)) - (xKR[0, 0] / Math.Pow(2, exitCount));
-                            Theta = Theta + (xKR[1, 0] / Math.Pow(2, exitCount - 1)) - (xKR[1, 0] / Math.Pow(2, exitCount));
-                            Max_T = Max_T + (xKR[2, 0] / Math.Pow(2, exitCount - 1)) - (xKR[2, 0] / Math.Pow(2, exitCount));
+                            Min_T = Min_T + (xKR[2, 0] / Math.Pow(2, exitCount - 1)) - (xKR[2, 0] / Math.Pow(2, exitCount));
+                            Theta = Theta + (xKR[0, 0] / Math.Pow(2, exitCount - 1)) - (xKR[0, 0] / Math.Pow(2, exitCount));
+                            Max_T = Max_T + (xKR[1, 0] / Math.Pow(2, exitCount - 1)) - (xKR[1, 0] / Math.Pow(2, exitCount));
                             Length = Math.Min(Max_T, Min_T);
                             exitCount++;
                         }
@@ -1185,6 +1187,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
                             int j = 0;
                             while (!temporary.IsResolved && Stress_C2 > 0 && j < 20 && Length_C2 > 0 && !cancellationToken.IsCancellationRequested)
                             {
+                                j++;
                                 double[] Solution = SumForces(Theta2, Stress_C2, Length_C2, temporary);
                                 if (Math.Abs(Solution[0]) <= temporary.Tolerance && Math.Abs(Solution[1]) <= temporary.Tolerance && Math.Abs(Solution[2]) <= temporary.Tolerance)
                                 {
@@ -1599,7 +1602,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
                             PointXYZ MSnp = snp.OrderByDescending(P => P.Z).First();
 
                             (temporary.CoeffA, temporary.CoeffB, temporary.CoeffC) = ForcesUtilityDTO.ComputeNeutralAxis(
-                                temporary.BCoordinates, Theta, LengthK, ModularRatio, MSnp);
+                                temporary.BCoordinates, Theta, LengthK, temporary.ModularRatio, MSnp);
                             ABC = (temporary.CoeffA, temporary.CoeffB, temporary.CoeffC);
                         }
                         else
