@@ -16,17 +16,17 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
                 throw new ArgumentNullException("source");
             }
             // The copy constructor makes deep copies of the lists and arrays, so the copy can be
-            // changed without touching the source. The nested spacing lists on the source must not
-            // be null, or Select throws.
+            // changed without touching the source. The AnchorSpacings lists on the source must not
+            // be null, or Select throws; null ASpacings lists stay null in the copy.
             AnchorSpacings_DesignAnalytics = source.AnchorSpacings_DesignAnalytics != null ? source.AnchorSpacings_DesignAnalytics.Select(a => new AnchorSpacing_DesignAnalyticsDTO(a)).ToList()
                 : new List<AnchorSpacing_DesignAnalyticsDTO>();
             EdgeSpacings_DesignAnalytics = source.EdgeSpacings_DesignAnalytics != null ? source.EdgeSpacings_DesignAnalytics.Select(e => new EdgeSpacing_DesignAnalyticsDTO(e)).ToList() : new List<EdgeSpacing_DesignAnalyticsDTO>();
             AnchorSpacingsD = source.AnchorSpacingsD.Select(a => new List<double>(a)).ToList();
             AnchorSpacingsX = source.AnchorSpacingsX.Select(a => new List<double>(a)).ToList();
             AnchorSpacingsY = source.AnchorSpacingsY.Select(a => new List<double>(a)).ToList();
-            ASpacingsX = source.ASpacingsX.Select(a => new List<double>(a)).ToList();
-            ASpacingsY = source.ASpacingsY.Select(a => new List<double>(a)).ToList();
-            ASpacingsD = source.ASpacingsD.Select(a => new List<double>(a)).ToList();
+            ASpacingsX = source.ASpacingsX?.Select(a => new List<double>(a)).ToList();
+            ASpacingsY = source.ASpacingsY?.Select(a => new List<double>(a)).ToList();
+            ASpacingsD = source.ASpacingsD?.Select(a => new List<double>(a)).ToList();
             ScaleFactor = source.ScaleFactor;
             if (source.AnchorSpacingsMax != null)
             {
@@ -133,6 +133,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
             int fromindex;
             int toindex;
             List<AnchorSpacing_DesignAnalyticsDTO> designAnalytics = new List<AnchorSpacing_DesignAnalyticsDTO>();
+            AnchorSpacingsD = new List<List<double>>();
+            AnchorSpacingsX = new List<List<double>>();
+            AnchorSpacingsY = new List<List<double>>();
 
             foreach (var fromAnchor in Coordinates)
             {
@@ -181,8 +184,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
                     // times n entries, and that includes each anchor paired with itself.
                     AnchorSpacings_DesignAnalytics = designAnalytics;
                 }
-                // Rows are appended to the existing lists without clearing them, so calling this
-                // method again stacks a second n-by-n block under the first.
+                // Rows are appended to lists that are reset at the start of this method, so each
+                // call holds only the current n-by-n block.
                 AnchorSpacingsD.Add(spacingsD);
                 AnchorSpacingsX.Add(spacingsX);
                 AnchorSpacingsY.Add(spacingsY);
@@ -293,8 +296,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
                 AnchorMemberEdgeDistances.Add(minDistances);
 
                 // Each anchor adds four report rows, always in the order XP, XM, YP, YM, and each
-                // row is a new object. The XP row reuses the object created before the loop or by
-                // the previous pass.
+                // row is a new object.
+                edgeAnalytics = new EdgeSpacing_DesignAnalyticsDTO();
                 edgeAnalytics.SpacingDistance = cminxm;
                 edgeAnalytics.FromAnchor = Coordinates.IndexOf(item) + 1;
                 edgeAnalytics.ToAnchor = EdgeEnum.XP;
