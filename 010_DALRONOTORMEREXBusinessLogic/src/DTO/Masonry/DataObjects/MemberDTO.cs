@@ -65,9 +65,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
             // Copies the list only; the PointXYDTO items are shared with the source.
             this.Coordinates = new List<PointXYDTO>(source.Coordinates);
             this.ActiveEdges = new List<bool>(source.ActiveEdges);
-            // Throws ArgumentNullException when the source's EdgeArray was never set, since it has
-            // no initializer.
-            this.EdgeArray = new List<Double>(source.EdgeArray);
+            // EdgeArray has no initializer, so a source whose EdgeArray was never set yields a null
+            // EdgeArray in the copy.
+            this.EdgeArray = source.EdgeArray == null ? null : new List<Double>(source.EdgeArray);
             this.ActiveEdges = new List<bool>(source.ActiveEdges);
             this.AnchorTo = source.AnchorTo;
             this.TypeId = source.TypeId;
