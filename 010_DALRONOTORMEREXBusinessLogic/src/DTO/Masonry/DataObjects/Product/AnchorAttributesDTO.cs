@@ -86,6 +86,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects.Product
 			MinSpacingF = source.MinSpacingF;
 			MinThickness = source.MinThickness;
 			NormalizationExponetUC = source.NormalizationExponetUC;
+			NormalizationExponetCR = source.NormalizationExponetCR;
+			NormalizationExponetEQ = source.NormalizationExponetEQ;
 			NutHeight = source.NutHeight;
 			PhiBond = source.PhiBond;
 			PsiCN = source.PsiCN;
@@ -114,6 +116,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects.Product
 			TauLimit = source.TauLimit;
             TauUC = source.TauUC;
             TauCR = source.TauCR;
+			TauEQ = source.TauEQ;
 			TauS = source.TauS;
 			ThreadsPerInch = source.ThreadsPerInch;
 			WasherOD = source.WasherOD;
