@@ -82,10 +82,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.PIR.LapSplice
 
         private double _strengthMinimun;
         /// <summary>
-        /// Strength limits are tagged as Length for unit conversion, not as Pressure like
-        /// MaterialYield in InsertMaterialDTO.
+        /// Strength limits are tagged as Pressure for unit conversion, like MaterialYield in
+        /// InsertMaterialDTO.
         /// </summary>
-        [Quantity(QuantityAttribute.QuantityType.Length)]
+        [Quantity(QuantityAttribute.QuantityType.Pressure)]
         public double StrengthMinimun
         {
             get { return this._strengthMinimun; }
@@ -100,7 +100,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.PIR.LapSplice
         }
 
         private double _strengthMaximum;
-        [Quantity(QuantityAttribute.QuantityType.Length)]
+        [Quantity(QuantityAttribute.QuantityType.Pressure)]
         public double StrengthMaximum
         {
             get { return this._strengthMaximum; }
