@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using devDept.Geometry;
@@ -37,16 +38,16 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             {
                 // Handle a string format (e.g., "-808.78,338.65,297.18")
                 string coordinates = reader.Value.ToString();
-                // double.TryParse uses the current culture here, so "1,5" style decimals are not
+                // double.TryParse uses the invariant culture here, so "1,5" style decimals are not
                 // supported. A comma is always read as the coordinate separator.
                 string[] parts = coordinates.Split(',');
 
                 // Exactly three numeric parts are required. For example, "1,2" or "1,2,a" throws
                 // instead of defaulting to 0.
                 if (parts.Length == 3 &&
-                    double.TryParse(parts[0], out double x) &&
-                    double.TryParse(parts[1], out double y) &&
-                    double.TryParse(parts[2], out double z))
+                    double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out double x) &&
+                    double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out double y) &&
+                    double.TryParse(parts[2], NumberStyles.Float, CultureInfo.InvariantCulture, out double z))
                 {
                     return new Point3D(x, y, z);
                 }
@@ -70,9 +71,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
                     {
                         string[] parts = coord.ToString().Split(',');
                         if (parts.Length == 3 &&
-                            double.TryParse(parts[0], out double x) &&
-                            double.TryParse(parts[1], out double y) &&
-                            double.TryParse(parts[2], out double z))
+                            double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out double x) &&
+                            double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out double y) &&
+                            double.TryParse(parts[2], NumberStyles.Float, CultureInfo.InvariantCulture, out double z))
                         {
                             points.Add(new Point3D(x, y, z));
                         }
