@@ -1585,7 +1585,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Messages
                 }
                 else
                 {
-                    return LdcLabel + " = max[ ( (0.24 . " + FyLabel + "." + ΨrLabel + ") / (λ.( " + Fc2Label + " )^{0.5}) ) ." + DbLabel + "; 0.0003 . " + ΨrLabel + "." + FyLabel + "." + DbLabel + "]";
+                    return LdcLabel + " = max[ ( (0.24 . " + FyLabel + "." + ΨrLabel + ") / (λ.( " + Fc2Label + " )^{0.5}) ) ." + DbLabel + "; 0.043 . " + ΨrLabel + "." + FyLabel + "." + DbLabel + "]";
                 }
             }
         }
