@@ -7,7 +7,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
 	/// <summary>
 	/// The anchors gallery
 	/// </summary>
-	public class AnchorsGallery
+	public class AnchorsGallery : INotifyPropertyChanged
 	{
 		#region Private Fields
 
