@@ -24,7 +24,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
         private string _anchorGroupName;
         private bool _isDuctile;
         /// <summary>
-        /// Initial value has no effect, since the IsBending getter always resets it to true.
+        /// Initial value of IsBending until it is set.
         /// </summary>
         private bool _isBending = true;
         private byte[] _image;
@@ -169,9 +169,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
 
         public bool IsBending
         {
-            // This is an assignment, not a comparison: reading always stores and returns true,
-            // discarding any value set.
-            get => _isBending = true;
+            // Reading returns the value last set.
+            get => _isBending;
             set
             {
                 _isBending = value;
