@@ -521,6 +521,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
             this.WasherThickness = source.WasherThickness;
             this.WidthAcrossCorners = source.WidthAcrossCorners;
             this.WidthAcrossFlats = source.WidthAcrossFlats;
+            this.AnchorBrandId = source.AnchorBrandId;
+            this.AnchorBrand = source.AnchorBrand;
+            this.MaterialID = source.MaterialID;
+            this.ImageLinkId = source.ImageLinkId;
+            this.ACIChemicalID = source.ACIChemicalID;
+            this.InsertID = source.InsertID;
         }
         #region Property changed
         [field: NonSerialized]
