@@ -224,6 +224,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
             EmbedmentEffective = source.EmbedmentEffective;
             EmbedmentNominal = source.EmbedmentNominal;
             FactorK7 = source.FactorK7;
+            FyaN = source.FyaN;
             FutaN = source.FutaN;
             FutaV = source.FutaV;
             FyaV = source.FyaV;
