@@ -78,23 +78,21 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
             get => _productMaterial;
             set
             {
-                // The field is stored before the split, so if a short value throws below, the
-                // property keeps the new value but the three derived texts keep their old ones.
+                // The field is stored before the split, and the three derived texts follow from
+                // the new value.
                 RaisePropertyChanged(value, ref _productMaterial);
 
                 if (!string.IsNullOrWhiteSpace(value))
                 {
-                    // Splits on single spaces and reads tokens 0 to 2, so the value must hold at
-                    // least three space-separated words. With fewer, indexing throws. In the
-                    // loaders that exception lands in the catch, which logs it and returns the
-                    // items built so far. Example: "A B C D" gives a header of "A B C D", a
-                    // description of "B C" and a report text of "A B".
+                    // Splits on single spaces and reads tokens 0 to 2. When the tokens a text needs
+                    // are missing, that text takes the whole value instead. Example: "A B C D"
+                    // gives a header of "A B C D", a description of "B C" and a report text of "A B".
                     var productMaterailSplitTexts = value.Split(' ');
                     // The header takes the whole value unchanged, while the description and report
                     // text each keep only two tokens.
                     ProductMaterialHeader = value;
-                    ProductMaterialDescription = productMaterailSplitTexts[1] + ' ' + productMaterailSplitTexts[2];
-                    ProductMaterialforReport = productMaterailSplitTexts[0] + ' ' + productMaterailSplitTexts[1];
+                    ProductMaterialDescription = productMaterailSplitTexts.Length > 2 ? productMaterailSplitTexts[1] + ' ' + productMaterailSplitTexts[2] : value;
+                    ProductMaterialforReport = productMaterailSplitTexts.Length > 1 ? productMaterailSplitTexts[0] + ' ' + productMaterailSplitTexts[1] : value;
                 }
             }
         }
