@@ -105,9 +105,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models.CBP
             {
                 if (value != _anchorID)
                 {
-                    _anchorID = value;
+                    RaisePropertyChanged(value, ref _anchorID);
                 }
-                RaisePropertyChanged(value, ref _anchorID);
             }
         }
         [Quantity(QuantityAttribute.QuantityType.MaterialMaximumFactoredStrength, -1)]
