@@ -52,7 +52,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                                   {
                                       Value = item.Value,
                                       Name = item.GetLocalizedName(Globals.Default.CurrentCulture),
-                                      EngName = EngName,
+                                      EngName = item.English,
                                   }));
                 }
             }
