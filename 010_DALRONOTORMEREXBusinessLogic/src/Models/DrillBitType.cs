@@ -136,7 +136,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                     {
                         Value = item.Value,
                         Name = item.GetLocalizedName(Globals.Default.CurrentCulture),
-                        ImageID = item.ImageID.Value,
+                        ImageID = item.ImageID.GetValueOrDefault(),
                         Image = (item.ImageID > 0) ? CommonDBHelper.LoadImageOnImageId(item.ImageID.Value) : null
                     }));
             }
