@@ -5,10 +5,10 @@ using DALRONO.TORMEREX.Shared;
 namespace DALRONO.TORMEREX.BusinessLogic.Models
 {
     /// <summary>
-    /// Holds pass flags and tooltip texts for the edge and spacing checks; it does not implement
-    /// INotifyPropertyChanged, so bindings only see its events if they subscribe directly.
+    /// Holds pass flags and tooltip texts for the edge and spacing checks; it implements
+    /// INotifyPropertyChanged, so bindings see its events.
     /// </summary>
-    public class EdgeSpacingValidationModel
+    public class EdgeSpacingValidationModel : INotifyPropertyChanged
     {
         public EdgeSpacingValidationModel()
         {
