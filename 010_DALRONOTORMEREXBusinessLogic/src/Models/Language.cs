@@ -88,14 +88,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
         #endregion
         #region Private Methods    
         /// <summary>
-        /// The empty default delegate avoids a null check, but it is not serialized; after
-        /// deserialization the field is null, and RaisePropertyChanged would then throw.
+        /// The empty default delegate is not serialized; after deserialization the field
+        /// is null, so RaisePropertyChanged checks for null before invoking.
         /// </summary>
         [field: NonSerialized]
         public event PropertyChangedEventHandler? PropertyChanged = delegate { };
         private void RaisePropertyChanged(string propertyName)
         {
-            PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
         #endregion
 
