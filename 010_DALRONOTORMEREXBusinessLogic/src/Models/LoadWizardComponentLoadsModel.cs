@@ -80,9 +80,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
         {
             get
             {
-                // The converted result is written back into the field. After one read under a unit
-                // change, the field holds the value in the target unit.
-                _d = UpdateDValueBasedOnTypeAndUnits(_d);
+                // Under a unit change the stored components are converted into the target unit
+                // once and written back, so later reads return the same value.
+                ConvertStoredValuesOnce();
                 return _d;
             }
 
@@ -111,7 +111,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
         {
             get
             {
-                _f = UpdateDValueBasedOnTypeAndUnits(_f);
+                ConvertStoredValuesOnce();
                 return _f;
             }
 
@@ -137,7 +137,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
         {
             get
             {
-                _t = UpdateDValueBasedOnTypeAndUnits(_t);
+                ConvertStoredValuesOnce();
                 return _t;
             }
 
@@ -163,7 +163,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
         {
             get
             {
-                _l = UpdateDValueBasedOnTypeAndUnits(_l);
+                ConvertStoredValuesOnce();
                 return _l;
             }
 
@@ -189,7 +189,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
         {
             get
             {
-                _h = UpdateDValueBasedOnTypeAndUnits(_h);
+                ConvertStoredValuesOnce();
                 return _h;
             }
 
@@ -214,7 +214,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
         {
             get
             {
-                _lr = UpdateDValueBasedOnTypeAndUnits(_lr);
+                ConvertStoredValuesOnce();
                 return _lr;
             }
 
@@ -240,7 +240,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
         {
             get
             {
-                _s = UpdateDValueBasedOnTypeAndUnits(_s);
+                ConvertStoredValuesOnce();
                 return _s;
             }
 
@@ -266,7 +266,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
         {
             get
             {
-                _r = UpdateDValueBasedOnTypeAndUnits(_r);
+                ConvertStoredValuesOnce();
                 return _r;
             }
 
@@ -292,7 +292,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
         {
             get
             {
-                _w = UpdateDValueBasedOnTypeAndUnits(_w);
+                ConvertStoredValuesOnce();
                 return _w;
             }
 
@@ -318,7 +318,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
         {
             get
             {
-                _e = UpdateDValueBasedOnTypeAndUnits(_e);
+                ConvertStoredValuesOnce();
                 return _e;
             }
 
@@ -344,7 +344,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
         {
             get
             {
-                _lXC = UpdateDValueBasedOnTypeAndUnits(_lXC);
+                ConvertStoredValuesOnce();
                 return _lXC;
             }
 
@@ -370,7 +370,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
         {
             get
             {
-                _c = UpdateDValueBasedOnTypeAndUnits(_c);
+                ConvertStoredValuesOnce();
                 return _c;
             }
 
@@ -396,7 +396,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
         {
             get
             {
-                _c7 = UpdateDValueBasedOnTypeAndUnits(_c7);
+                ConvertStoredValuesOnce();
                 return _c7;
             }
 
@@ -428,6 +428,39 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                 PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
         #endregion
+        /// <summary>
+        /// Design unit the stored components were last converted into; 0 before any conversion.
+        /// </summary>
+        int _convertedToUnit;
+
+        /// <summary>
+        /// Converts every stored component into the target design unit and writes it back, at most
+        /// once per target unit, so a component read several times is not converted again.
+        /// </summary>
+        private void ConvertStoredValuesOnce()
+        {
+            int toUnit = Globals.Default.ToCurrentDesignUnit;
+            if (_convertedToUnit == toUnit || string.IsNullOrEmpty(Type) || Globals.Default.TempCurrentDesignUnit == toUnit
+                || Globals.Default.IsFromLoadWizard || !Globals.Default.IsLoadWizardLoaded)
+            {
+                return;
+            }
+            _d = UpdateDValueBasedOnTypeAndUnits(_d);
+            _f = UpdateDValueBasedOnTypeAndUnits(_f);
+            _t = UpdateDValueBasedOnTypeAndUnits(_t);
+            _l = UpdateDValueBasedOnTypeAndUnits(_l);
+            _h = UpdateDValueBasedOnTypeAndUnits(_h);
+            _lr = UpdateDValueBasedOnTypeAndUnits(_lr);
+            _s = UpdateDValueBasedOnTypeAndUnits(_s);
+            _r = UpdateDValueBasedOnTypeAndUnits(_r);
+            _w = UpdateDValueBasedOnTypeAndUnits(_w);
+            _e = UpdateDValueBasedOnTypeAndUnits(_e);
+            _lXC = UpdateDValueBasedOnTypeAndUnits(_lXC);
+            _c = UpdateDValueBasedOnTypeAndUnits(_c);
+            _c7 = UpdateDValueBasedOnTypeAndUnits(_c7);
+            _convertedToUnit = toUnit;
+        }
+
         /// <summary>
         /// Returns the value unchanged when Type is empty, when the source and target design units
         /// match, or when the wizard tab is current. It also returns it unchanged when the wizard
