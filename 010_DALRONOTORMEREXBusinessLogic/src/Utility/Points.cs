@@ -160,6 +160,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
                 {
                     Console.WriteLine("Unable to parse '{0}'", txtLine);
                 }
+                catch (IndexOutOfRangeException)
+                {
+                    Console.WriteLine("Unable to parse '{0}'", txtLine);
+                }
             }
 
             return arResults;
@@ -185,9 +189,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
         /// <returns>List of Points on the Circle how Circumference passes throug those Nodes.</returns>
         public static List<PointF> Get(int NodeCount, double SideLength)
         {
-            // Radius of a regular polygon from its side length is s / (2 sin(π/n)). This uses cos,
-            // so for a square with side 1 it gives 1/(2·0.707) ≈ 0.707.
-            double rRadius = SideLength / (2 * Math.Cos(Math.PI / NodeCount));
+            // Radius of a regular polygon from its side length is s / (2 sin(π/n)).
+            // For a square with side 1 it gives 1/(2·0.707) ≈ 0.707.
+            double rRadius = SideLength / (2 * Math.Sin(Math.PI / NodeCount));
             return Generate(NodeCount, rRadius);
         }
 
