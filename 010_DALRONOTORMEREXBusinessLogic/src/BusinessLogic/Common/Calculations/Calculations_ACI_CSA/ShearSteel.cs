@@ -164,11 +164,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                     I_Nominal_Steel_V *= SAMPFactorForI;
                 }
 
-                // Sets the ductility flag only for the phi lookup, then resets it to false. Any
-                // later reader of IsDuctileAnchor sees false, not the anchor's real ductility.
+                // Sets the ductility flag only for the phi lookup, then restores it, so later
+                // readers of IsDuctileAnchor see the value it had before.
+                var previousIsDuctileAnchor = design.Anchor.Classification.IsDuctileAnchor;
                 design.Anchor.Classification.IsDuctileAnchor = design.Anchor.Attributes.IsBrittle ? false : true;
                 I_PHI_Steel_V = GeneralRequirements.ComputePhiSteel(design, Load.SHR, out b);
-                design.Anchor.Classification.IsDuctileAnchor = false;
+                design.Anchor.Classification.IsDuctileAnchor = previousIsDuctileAnchor;
 
                 I_Capacity_Steel_V = I_Nominal_Steel_V * I_PHI_Steel_V;
 
