@@ -83,6 +83,21 @@ namespace Tormerex.Tests.Part010
         }
 
         [Fact]
+        public void AShearLoadThroughTheOnlyAnchorOfAPlateAtAFractionalPositionIsNotEccentric()
+        {
+            var wall = ProgramFixture.CalculateWall("DefaultValuesforMasonryCMUWall", 100, -100);
+            var b = wall._CMUWallBusinessObject;
+            b.SelectedFixtureType = new DALRONO.TORMEREX.BusinessLogic.Models.FixtureType { Value = (int)DALRONO.TORMEREX.BusinessLogic.FixtureTypes.Plate };
+            // The plate's one anchor at X = 2.5 in., the shear Fy applied at that same X.
+            b.PlateAndAnchorData.holeData.listAnchorPoints[0].X = 2.5;
+            b.LocationX = 2.5;
+
+            CommonValidations.DoMasonryPreCalculationChecks(b);
+
+            Assert.DoesNotContain("AppliedShearLoadEccentricityXAxisErrorMessage", b.Errorskeys);
+        }
+
+        [Fact]
         public void AWedgeAnchorAloneInGroutedCrackedMasonryIsCheckedAsAnExpansionAnchorAndPulloutGoverns()
         {
             // The masonry test's wall under Fz 1200 lb and Fy -300 lb, its anchor then the CMU wall's 1/2 in. wedge
