@@ -53,6 +53,19 @@ namespace Tormerex.Tests.Part010
             Assert.Contains("PIRStarterBarPostValidateThicknessErrorMessage1", warnings.WarningsAndErrorsKeys);
             Assert.True(result.HasErrorsAndWarnings);
         }
+        [Fact]
+        public void StarterBarsReportTheTransverseReinforcementIndexTheyWereDesignedWith()
+        {
+            ProgramFixture.OpenTemplate("SampleDataStarterBar");
+            PIRResultMessage result = null;
+            Messenger.Default.Register<PIRResultMessage>(new object(), m => result = m);
+            StarterBar.Instance._starterBarBusinessObject.Transverse_K_Factor = 1;
+
+            StarterBar.Instance.CalculateStarterBars();
+
+            Assert.Equal(1, result.Ktr);
+        }
+
             /// <summary>ACI 318 25.4.2.4 in inch-pound units: ld = 3/40 fy/(lambda sqrt f'c) psi_t psi_e psi_s / ((cb + Ktr)/db) db, at least 12 in.</summary>
         private static double Ld(double db, double fy, double spacing, double edge, double ktr, double psiT, double psiE, double psiS, double areaRatio, double lambda, double fc)
         {
