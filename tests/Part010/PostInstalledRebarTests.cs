@@ -66,6 +66,28 @@ namespace Tormerex.Tests.Part010
             Assert.Equal(1, result.Ktr);
         }
 
+        [Fact]
+        public void ALapSpliceKeepsItsEndCoverAfterACalculationThatLeavesItOut()
+        {
+            ProgramFixture.OpenTemplate("SampleDataLapSplice");
+            PIRResultMessage result = null;
+            Messenger.Default.Register<PIRResultMessage>(new object(), m => result = m);
+            var b = LapSplice.Instance._lapspliceBusinessObject;
+            var drill = b.SelectedDrillBitType;
+            int family = b.SelectedAnchor.AnchorFamilyID;
+            b.BMEndCover = 2;
+            // Drill bit type 3 with anchor family 22 leaves the end cover out of that result only.
+            b.SelectedDrillBitType = new DALRONO.TORMEREX.BusinessLogic.Models.DrillBitType { Value = "3", Name = drill.Name };
+            b.SelectedAnchor.AnchorFamilyID = 22;
+            LapSplice.Instance.CalculateLapSplice();
+
+            b.SelectedDrillBitType = drill;
+            b.SelectedAnchor.AnchorFamilyID = family;
+            LapSplice.Instance.CalculateLapSplice();
+
+            Assert.Equal(double.Parse(result.Ld) + 2, double.Parse(result.Ldrill), 1);
+        }
+
             /// <summary>ACI 318 25.4.2.4 in inch-pound units: ld = 3/40 fy/(lambda sqrt f'c) psi_t psi_e psi_s / ((cb + Ktr)/db) db, at least 12 in.</summary>
         private static double Ld(double db, double fy, double spacing, double edge, double ktr, double psiT, double psiE, double psiS, double areaRatio, double lambda, double fc)
         {
