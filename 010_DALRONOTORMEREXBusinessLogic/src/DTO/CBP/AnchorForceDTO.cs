@@ -2490,7 +2490,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP
         public double K9 { get; set; }
         double diameter_V_Breakout;
         /// <summary>
-        /// Rounded to whole units under US units and to 2 decimals otherwise.
+        /// Rounded to 3 decimals under US units and to 2 decimals otherwise.
         /// </summary>
         public double Diameter_V_Breakout
         {
@@ -2504,7 +2504,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP
                 {
                     if (Globals.Default.CurrentDesignUnit == (int)DesignUnitsEnum.US)
                     {
-                        diameter_V_Breakout = Math.Round(value, 0);
+                        diameter_V_Breakout = Math.Round(value, 3);
                     }
                     else
                     {
