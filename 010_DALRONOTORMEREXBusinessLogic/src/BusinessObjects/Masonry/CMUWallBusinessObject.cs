@@ -4841,10 +4841,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry
 
         public string OverstrengthFactorReports => LocalizedText.OverstrengthFactorReports;
 
-        /// <summary>
-        /// This label reuses the overstrength factor text.
-        /// </summary>
-        public string HorizontalSeismicDesignForce => LocalizedText.OverstrengthFactorReports;
+        public string HorizontalSeismicDesignForce => LocalizedText.HorizontalSeismicDesignForce;
 
         public string HorizontalSeismicDesignAcceleration => LocalizedText.HorizontalSeismicDesignAcceleration;
 
