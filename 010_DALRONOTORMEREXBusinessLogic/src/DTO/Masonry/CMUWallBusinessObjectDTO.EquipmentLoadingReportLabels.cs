@@ -27,11 +27,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry
         public string ComponentAmplificationFactor { get { return LocalizedText.ComponentAmplificationFactor; } }
         public string NormalizedComponentHeight { get { return LocalizedText.NormalizedComponentHeight; } }
         public string OverstrengthFactorReports { get { return LocalizedText.OverstrengthFactorReports; } }
-        /// <summary>
-        /// This returns the OverstrengthFactorReports text, the same as OverstrengthFactorReports
-        /// above, not a text of its own.
-        /// </summary>
-        public string HorizontalSeismicDesignForce { get { return LocalizedText.OverstrengthFactorReports; } }
+        public string HorizontalSeismicDesignForce { get { return LocalizedText.HorizontalSeismicDesignForce; } }
         public string HorizontalSeismicDesignAcceleration { get { return LocalizedText.HorizontalSeismicDesignAcceleration; } }
         public string VerticalSeismicDesignForce { get { return LocalizedText.VerticalSeismicDesignForce; } }
         public string VerticalSeismicDesignAcceleration { get { return LocalizedText.VerticalSeismicDesignAcceleration; } }
