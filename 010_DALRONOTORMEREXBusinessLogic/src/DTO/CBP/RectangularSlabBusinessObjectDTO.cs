@@ -3416,7 +3416,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP
         {
             get
             {
-                return LocalizedText.OverstrengthFactorReports;
+                return LocalizedText.HorizontalSeismicDesignForce;
             }
         }
 
