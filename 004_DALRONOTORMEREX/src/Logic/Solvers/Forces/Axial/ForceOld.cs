@@ -1401,14 +1401,9 @@ namespace DALRONO.TORMEREX.Logic.Solvers.Forces.Axial
             List<PointXY> BCoordinates_Rotated = ForcesUtility.RotateCoordinates(temporary.BCoordinates, Theta);
             Dictionary<string, PointXY> BCoordinates_Rotated_Limits = ForcesUtility.ComputeLimits(BCoordinates_Rotated);
             double ConcreteHeight = BCoordinates_Rotated_Limits["Max"].Y - BCoordinates_Rotated_Limits["Min"].Y;
-            double ConcreteOffset = 0;
-
-            // When Length is past the plate depth, the whole plate is in compression. The Nzz
-            // lever offset then stays zero rather than moving the reference past the edge.
-            if (Length <= ConcreteHeight)
-            {
-                ConcreteOffset = Length - BCoordinates_Rotated_Limits["Max"].Y;
-            }
+            // The Nzz lever offset matches the plate shift below, whether or not Length is past
+            // the plate depth.
+            double ConcreteOffset = Length - BCoordinates_Rotated_Limits["Max"].Y;
 
             List<PointXY> BCoordinates_Limited = new List<PointXY>();
             foreach (PointXY Point in BCoordinates_Rotated)
