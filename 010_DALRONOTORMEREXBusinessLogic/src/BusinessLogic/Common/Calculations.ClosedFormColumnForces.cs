@@ -248,16 +248,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 
             Total_Height = C_Max - A_Min;
             BasePlateHeight = C_Max - C_Min;
-            // When the compression depth exceeds the plate height, the axial load is taken to act
-            // at the neutral axis, giving no offset moment.
-            if (Y_Length > BasePlateHeight)
-            {
-                Load_Offset = 0;
-            }
-            else
-            {
-                Load_Offset = Y_Length - C_Max;
-            }
+            // The axial load's offset matches the plate shift below, whether or not the
+            // compression depth exceeds the plate height.
+            Load_Offset = Y_Length - C_Max;
 
             Offset = Total_Height - Y_Length;
 
