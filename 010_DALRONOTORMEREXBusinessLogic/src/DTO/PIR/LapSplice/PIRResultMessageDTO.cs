@@ -1333,12 +1333,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.PIR.LapSplice {
         public string PIR_LapSlice_Report_Tension_EquationText1 {
             get {
                 if (Globals.Default.ToCurrentDesignUnit == (int)UnitType.Imperial) {
-                    // CbLabel is joined directly to "Ktr" with no operator between them, so the
-                    // printed text reads "C~{b}Ktr".
-                    return LdLabel + " =  [ (3/40) . ( " + FyLabel + " / ( λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + "Ktr ) / " + DbLabel + " ) ) ]. db";
+                    return LdLabel + " =  [ (3/40) . ( " + FyLabel + " / ( λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + " + " + KtrLabel + " ) / " + DbLabel + " ) ) ]. db";
 
                 }
-                return LdLabel + " =  [ (" + FyLabel + " / ( (1.1) . λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + "Ktr ) / " + DbLabel + " ) ) ]. db";
+                return LdLabel + " =  [ (" + FyLabel + " / ( (1.1) . λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + " + " + KtrLabel + " ) / " + DbLabel + " ) ) ]. db";
             }
         }
 
@@ -1360,9 +1358,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.PIR.LapSplice {
         public string PIR_LapSlice_Report_Tension_EquationText2 {
             get {
                 if (Globals.Default.ToCurrentDesignUnit == (int)UnitType.Imperial) {
-                    return LdLabel + " =  [ (3/40) . ( " + FyLabel + " / ( λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + "Ktr ) / " + DbLabel + " ) ) ]. db";
+                    return LdLabel + " =  [ (3/40) . ( " + FyLabel + " / ( λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + " + " + KtrLabel + " ) / " + DbLabel + " ) ) ]. db";
                 }
-                return LdLabel + " =  [ (" + FyLabel + " / ( (1.1) . λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + "Ktr ) / " + DbLabel + " ) ) ]. db";
+                return LdLabel + " =  [ (" + FyLabel + " / ( (1.1) . λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + " + " + KtrLabel + " ) / " + DbLabel + " ) ) ]. db";
             }
         }
 
@@ -1382,9 +1380,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.PIR.LapSplice {
         public string PIR_SSW_Report_EquationText2 {
             get {
                 if (Globals.Default.ToCurrentDesignUnit == (int)UnitType.Imperial) {
-                    return LdLabel + " =  [ (3/40) . ( " + FyLabel + " / ( λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + "Ktr ) / " + DbLabel + " ) ) ]. db";
+                    return LdLabel + " =  [ (3/40) . ( " + FyLabel + " / ( λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + " + " + KtrLabel + " ) / " + DbLabel + " ) ) ]. db";
                 }
-                return LdLabel + " =  [ (" + FyLabel + " / ( (1.1) . λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + "Ktr ) / " + DbLabel + " ) ) ]. db";
+                return LdLabel + " =  [ (" + FyLabel + " / ( (1.1) . λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + " + " + KtrLabel + " ) / " + DbLabel + " ) ) ]. db";
             }
         }
 
@@ -1598,9 +1596,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.PIR.LapSplice {
         public string PIR_SD_Report_EquationText1 {
             get {
                 if (Globals.Default.ToCurrentDesignUnit == (int)UnitType.Imperial) {
-                    return LdLabel + " =  [ (3/40) . ( " + FyLabel + " / ( λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + "Ktr ) / " + DbLabel + " ) ) ]. db";
+                    return LdLabel + " =  [ (3/40) . ( " + FyLabel + " / ( λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + " + " + KtrLabel + " ) / " + DbLabel + " ) ) ]. db";
                 }
-                return LdLabel + " =  [ (" + FyLabel + " / ( (1.1) . λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + "Ktr ) / " + DbLabel + " ) ) ]. db";
+                return LdLabel + " =  [ (" + FyLabel + " / ( (1.1) . λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + " + " + KtrLabel + " ) / " + DbLabel + " ) ) ]. db";
             }
         }
 
@@ -1811,10 +1809,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.PIR.LapSplice {
         public string PIR_SB_Tension_EquationText1 {
             get {
                 if (Globals.Default.ToCurrentDesignUnit == (int)UnitType.Imperial) {
-                    return LdLabel + " =  [ (3/40) . ( " + FyLabel + " / ( λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + "Ktr ) / " + DbLabel + " ) ) ]. db";
+                    return LdLabel + " =  [ (3/40) . ( " + FyLabel + " / ( λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + " + " + KtrLabel + " ) / " + DbLabel + " ) ) ]. db";
 
                 }
-                return LdLabel + " =  [ (" + FyLabel + " / ( (1.1) . λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + "Ktr ) / " + DbLabel + " ) ) ]. db";
+                return LdLabel + " =  [ (" + FyLabel + " / ( (1.1) . λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + " + " + KtrLabel + " ) / " + DbLabel + " ) ) ]. db";
             }
         }
 
