@@ -1735,9 +1735,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.PIR.LapSplice {
                     return LdcLabel + " = max[ ( (" + FyLabel + "." + ΨrLabel + ") / (50.λ.( " + Fc2Label + " )^{0.5}) ) ." + DbLabel + "; 0.0003 . " + ΨrLabel + "." + FyLabel + "." + DbLabel + "]";
 
                 }
-                // Unlike the post-installed metric text, this cast-in metric text keeps Ψr and the
-                // 0.0003 term.
-                return LdcLabel + " = max[ ( (0.24 . " + FyLabel + "." + ΨrLabel + ") / (λ.( " + Fc2Label + " )^{0.5}) ) ." + DbLabel + "; 0.0003 . " + ΨrLabel + "." + FyLabel + "." + DbLabel + "]";
+                // Unlike the post-installed metric text, this cast-in metric text keeps Ψr.
+                return LdcLabel + " = max[ ( (0.24 . " + FyLabel + "." + ΨrLabel + ") / (λ.( " + Fc2Label + " )^{0.5}) ) ." + DbLabel + "; 0.043 . " + ΨrLabel + "." + FyLabel + "." + DbLabel + "]";
             }
         }
         
