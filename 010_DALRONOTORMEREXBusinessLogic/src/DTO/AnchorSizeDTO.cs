@@ -205,8 +205,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
         }
         /// <summary>
-        /// ImageLinkId, ACIChemicalID and InsertID are not carried over by the copy constructor, so
-        /// a copy keeps them at 0.
+        /// ImageLinkId, ACIChemicalID and InsertID are carried over by the copy constructor.
         /// </summary>
         public int ImageLinkId { get; set; }
         public int ACIChemicalID { get; set; }
@@ -506,6 +505,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             AnchorBrandId = source.AnchorBrandId;
             AnchorBrand = source.AnchorBrand;
             MaterialID = source.MaterialID;
+            ImageLinkId = source.ImageLinkId;
+            ACIChemicalID = source.ACIChemicalID;
+            InsertID = source.InsertID;
             AnchorDiameterFixture = source.AnchorDiameterFixture ?? 0;
             AnchorDiameterInsert = source.AnchorDiameterInsert ?? 0;
             AnchorDisplaySize = source.AnchorDisplaySize;
