@@ -9,9 +9,11 @@ using DALRONO.TORMEREX.BusinessLogic.Models.CBP.LoadWizard;
 using DALRONO.TORMEREX.Core;
 using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
+using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.PopupWindow.LoadWizard.ViewModel;
 using Tormerex.Tests.Part010;
 using Xunit;
+using static BusinessObjects.QuantityAttribute;
 
 namespace Tormerex.Tests.Part001Screens
 {
@@ -141,6 +143,37 @@ namespace Tormerex.Tests.Part001Screens
 
             // 1.2 x 10 + 1.5 x 100 = 162.
             Assert.Equal(162, custom.Nuz, 6);
+        }
+
+        [Fact]
+        public void AfterASwitchToMetricAComponentLoadIsConvertedOnceAndTheCombinationsUseIt()
+        {
+            var wizard = OpenWizard(7);
+            var nuz = wizard.LoadWizardComponentLoads.Single(c => c.Type == "Nuz");
+            nuz.D = 10;
+            var custom = wizard.CustomLoadWizardLoadCombinations.Single();
+            custom.LoadDefinition = "D,1|";
+            var (fromWizard, loaded) = (Globals.Default.IsFromLoadWizard, Globals.Default.IsLoadWizardLoaded);
+            try
+            {
+                // The design summary's switch from imperial to metric, the wizard not being edited.
+                (Globals.Default.TempCurrentDesignUnit, Globals.Default.ToCurrentDesignUnit) = (1, 2);
+                (Globals.Default.IsLoadWizardLoaded, Globals.Default.IsFromLoadWizard) = (true, false);
+                double metric = Convert.ToDouble(new DynamicUnitsConversions().Conversion_Loadwizard("10", QuantityType.Force));
+
+                // The grid reads the load more than once: 10 lbf in the metric unit each time.
+                Assert.Equal(metric, nuz.D, 6);
+                Assert.Equal(metric, nuz.D, 6);
+                // Update, as its button: the combination D,1 takes the converted load.
+                Globals.Default.IsFromLoadWizard = true;
+                wizard.CalculateCustomCombinations();
+                Assert.Equal(metric, custom.Nuz, 6);
+            }
+            finally
+            {
+                (Globals.Default.IsFromLoadWizard, Globals.Default.IsLoadWizardLoaded) = (fromWizard, loaded);
+                Globals.Default.TempCurrentDesignUnit = Globals.Default.ToCurrentDesignUnit = Globals.Default.CurrentDesignUnit = 1;
+            }
         }
 
         [Fact]
