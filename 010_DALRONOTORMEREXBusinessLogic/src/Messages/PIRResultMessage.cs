@@ -1198,11 +1198,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.Messages
                     // The "~{...}" markers in the label texts are subscripts for the report
                     // renderer, and "^{0.5}" is a square root. Imperial uses the 3/40 coefficient.
                     // Metric divides by 1.1 instead.
-                    return LdLabel + " =  [ (3/40) . ( " + FyLabel + " / ( λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + "Ktr ) / " + DbLabel + " ) ) ]. db";
+                    return LdLabel + " =  [ (3/40) . ( " + FyLabel + " / ( λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + " + " + KtrLabel + " ) / " + DbLabel + " ) ) ]. db";
                 }
                 else
                 {
-                    return LdLabel + " =  [ (" + FyLabel + " / ( (1.1) . λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + "Ktr ) / " + DbLabel + " ) ) ]. db";
+                    return LdLabel + " =  [ (" + FyLabel + " / ( (1.1) . λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + " + " + KtrLabel + " ) / " + DbLabel + " ) ) ]. db";
                 }
             }
         }
@@ -1232,11 +1232,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.Messages
             {
                 if (Shared.Globals.Default.ToCurrentDesignUnit == DesignUnit.Imperial)
                 {
-                    return LdLabel + " =  [ (3/40) . ( " + FyLabel + " / ( λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + "Ktr ) / " + DbLabel + " ) ) ]. db";
+                    return LdLabel + " =  [ (3/40) . ( " + FyLabel + " / ( λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + " + " + KtrLabel + " ) / " + DbLabel + " ) ) ]. db";
                 }
                 else
                 {
-                    return LdLabel + " =  [ (" + FyLabel + " / ( (1.1) . λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + "Ktr ) / " + DbLabel + " ) ) ]. db";
+                    return LdLabel + " =  [ (" + FyLabel + " / ( (1.1) . λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + " + " + KtrLabel + " ) / " + DbLabel + " ) ) ]. db";
                 }
             }
         }
@@ -1262,11 +1262,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.Messages
             {
                 if (Shared.Globals.Default.ToCurrentDesignUnit == DesignUnit.Imperial)
                 {
-                    return LdLabel + " =  [ (3/40) . ( " + FyLabel + " / ( λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + "Ktr ) / " + DbLabel + " ) ) ]. db";
+                    return LdLabel + " =  [ (3/40) . ( " + FyLabel + " / ( λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + " + " + KtrLabel + " ) / " + DbLabel + " ) ) ]. db";
                 }
                 else
                 {
-                    return LdLabel + " =  [ (" + FyLabel + " / ( (1.1) . λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + "Ktr ) / " + DbLabel + " ) ) ]. db";
+                    return LdLabel + " =  [ (" + FyLabel + " / ( (1.1) . λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + " + " + KtrLabel + " ) / " + DbLabel + " ) ) ]. db";
                 }
             }
         }
@@ -1551,11 +1551,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.Messages
             {
                 if (Shared.Globals.Default.ToCurrentDesignUnit == DesignUnit.Imperial)
                 {
-                    return LdLabel + " =  [ (3/40) . ( " + FyLabel + " / ( λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + "Ktr ) / " + DbLabel + " ) ) ]. db";
+                    return LdLabel + " =  [ (3/40) . ( " + FyLabel + " / ( λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + " + " + KtrLabel + " ) / " + DbLabel + " ) ) ]. db";
                 }
                 else
                 {
-                    return LdLabel + " =  [ (" + FyLabel + " / ( (1.1) . λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + "Ktr ) / " + DbLabel + " ) ) ]. db";
+                    return LdLabel + " =  [ (" + FyLabel + " / ( (1.1) . λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + " + " + KtrLabel + " ) / " + DbLabel + " ) ) ]. db";
                 }
             }
         }
@@ -1858,11 +1858,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.Messages
             {
                 if (Shared.Globals.Default.ToCurrentDesignUnit == DesignUnit.Imperial)
                 {
-                    return LdLabel + " =  [ (3/40) . ( " + FyLabel + " / ( λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + "Ktr ) / " + DbLabel + " ) ) ]. db";
+                    return LdLabel + " =  [ (3/40) . ( " + FyLabel + " / ( λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + " + " + KtrLabel + " ) / " + DbLabel + " ) ) ]. db";
                 }
                 else
                 {
-                    return LdLabel + " =  [ (" + FyLabel + " / ( (1.1) . λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + "Ktr ) / " + DbLabel + " ) ) ]. db";
+                    return LdLabel + " =  [ (" + FyLabel + " / ( (1.1) . λ .(" + Fc2Label + ")^{0.5} ) ) . ( ( " + ΨtLabel + "." + ΨeLabel + "." + ΨsLabel + " ) / ( ( " + CbLabel + " + " + KtrLabel + " ) / " + DbLabel + " ) ) ]. db";
                 }
             }
         }
