@@ -238,8 +238,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.AnchorTree
                 {
                     this._embedment = value;
                 }
-                // The notification raised here uses the name "Embedement".
-                this.RaisePropertyChanged("Embedement");
+                this.RaisePropertyChanged("Embedment");
             }
         }
 
