@@ -51,14 +51,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
                 RaisePropertyChanged(value, ref _productMaterial);
                 if (!string.IsNullOrWhiteSpace(value))
                 {
-                    // The name must hold at least three space-separated words, or words[2] throws
-                    // IndexOutOfRangeException. Example: "A B C D" gives description "B C" and
-                    // report label "A B"; extra words appear only in the header.
+                    // When the words a text needs are missing, that text takes the whole name.
+                    // Example: "A B C D" gives description "B C" and report label "A B"; extra
+                    // words appear only in the header.
                     var words = value.Split(' ');
                     // The header is the full name unchanged.
                     ProductMaterialHeader = value;
-                    ProductMaterialDescription = words[1] + ' ' + words[2];
-                    ProductMaterialforReport = words[0] + ' ' + words[1];
+                    ProductMaterialDescription = words.Length > 2 ? words[1] + ' ' + words[2] : value;
+                    ProductMaterialforReport = words.Length > 1 ? words[0] + ' ' + words[1] : value;
                 }
             }
         }
