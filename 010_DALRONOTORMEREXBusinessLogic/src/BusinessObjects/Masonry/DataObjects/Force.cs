@@ -1881,10 +1881,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
             List<PointXY> C_SUM_R = ForcesUtility.RotateCoordinates(temporary.BCoordinates, Theta);
             Dictionary<string, PointXY> limits = ForcesUtility.ComputeLimits(C_SUM_R, false);
             double MaxBF = limits["Max"].Y - limits["Min"].Y;                                       // BC MAX 
-            double Offset = 0;
+            double Offset = Length - limits["Max"].Y;
 
-            // The offset is only applied while the compressed length stays within the plate
-            // extent. Beyond that the whole plate is in bearing and Offset stays 0.
+            // The offset matches the shift below, whether or not Length exceeds the plate
+            // extent.
             if (Length <= MaxBF) { Offset = Length - limits["Max"].Y; }// BC MAX
             List<PointXY> OUTERLOOP = new List<PointXY>();  
             foreach (PointXY PT in C_SUM_R)
