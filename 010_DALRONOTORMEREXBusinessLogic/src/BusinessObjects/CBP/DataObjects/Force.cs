@@ -929,10 +929,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
                     A_Inertia_R = ForcesUtility.ComputeInertias(A_Coordinates_R, R_Centroid);
 
                     Moments_R = ForcesUtility.RotateMoments(Mxx, Myy, L_Theta);
-                    // Elastic edge tensions: the average axial share minus the bending term, with
-                    // the moment taken about the rotated centroid, at the top and bottom fibres.
-                    double L_Smax = -Nzz / Design.Anchor.Coordinates.Count - ((Moments_R.X + Nzz * L_Centroid.Y) / A_Inertia_R.X * L_MaxY);
-                    double L_Smin = -Nzz / Design.Anchor.Coordinates.Count - ((Moments_R.X + Nzz * L_Centroid.Y) / A_Inertia_R.X * L_MinY);
+                    // Elastic edge tensions: the average axial share plus the bending term, with
+                    // the moment taken about the rotated centroid, at the bottom and top fibres,
+                    // where the interpolation below places them.
+                    double L_Smax = -Nzz / Design.Anchor.Coordinates.Count + ((Moments_R.X + Nzz * L_Centroid.Y) / A_Inertia_R.X * L_MinY);
+                    double L_Smin = -Nzz / Design.Anchor.Coordinates.Count + ((Moments_R.X + Nzz * L_Centroid.Y) / A_Inertia_R.X * L_MaxY);
 
                     double sum = 0;
                     double positivesum = 0;
