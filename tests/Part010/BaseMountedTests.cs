@@ -51,6 +51,36 @@ namespace Tormerex.Tests.Part010
         }
 
         [Fact]
+        public void OnAnAsymmetricAnchorGroupTheElasticAnchorForcesStillBalanceTheLoads()
+        {
+            ProgramFixture.OpenTemplate("DefaultValuesforBaseMounted", 1, 2, "ACI 318-14");
+            var module = BaseMounted.Instance;
+            var b = module._baseMountedBusinessObject;
+            b.BMELoadWizard.Active_Seismic = true;
+            b.BMELoadWizard.Angle_Increment = 60;
+            b.SelectedStandoffType = new DALRONO.TORMEREX.BusinessLogic.Models.StandoffType { Value = 3, Name = "Standoff without grout" };
+            // Three anchors on a triangle about the origin: every 60 degree step bends the group
+            // about an axis where the anchors lie at -1, -1 and 2 (not symmetric).
+            double r3 = Math.Sqrt(3);
+            b.PlateAndAnchorData.holeData.listAnchorPoints = new() { new AnchorPoint(-1, -r3), new AnchorPoint(-1, r3), new AnchorPoint(2, 0) };
+            Globals.Default.PlateAndAnchorData = b.PlateAndAnchorData;
+            b.CanCalculate = b.IsDataPopulationComplete = true;
+
+            module.CalculateBaseMounted();
+
+            // Statics: the anchor forces add up to Fz, sum Nz y = Mx and sum Nz x = -My. At 0 degrees
+            // (My = Fp 24 = 28224 lb in., Iy = 1 + 1 + 4) the anchors at x = -1 take
+            // -1016 / 3 + 28224 / 6 = 4365.3 lb each, not 9069.3.
+            var a = b.design.Actions;
+            var c = b.design.Anchor.Coordinates;
+            Assert.Equal(0, a.CriticalAngle);
+            Assert.Equal(a.ForceZ, b.force.Nz.Sum(), 3);
+            Assert.Equal(a.MomentX, b.force.Nz.Zip(c, (n, p) => n * p.Y).Sum(), 3);
+            Assert.Equal(-a.MomentY, b.force.Nz.Zip(c, (n, p) => n * p.X).Sum(), 3);
+            Assert.Equal(-1016 / 3.0 + 1176 * 24 / 6.0, b.force.Nz.Max(), 3);
+        }
+
+        [Fact]
         public void TheRooftopUpliftCoefficientFallsWithTheRoofAreaInSquareFeet()
         {
             ProgramFixture.OpenTemplate("DefaultValuesforBaseMounted", 1, 2, "ACI 318-14");
