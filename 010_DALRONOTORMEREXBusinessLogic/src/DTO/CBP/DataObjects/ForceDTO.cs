@@ -1409,6 +1409,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
 
                             while (!temporary.IsResolved && Stress_C > 0 && LoopCounter < 20 && Length_C > 0 && !cancellationToken.IsCancellationRequested && !nextStress)
                             {
+                                LoopCounter++;
                                 double[] Forces = SumForces(Theta, Stress_C, Length_C, temporary);
 
                                 if (Math.Abs(Forces[0]) <= temporary.Tolerance && 
@@ -1920,9 +1921,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
                                 T_Points.Add(new PointXYZ(Length.FromInches(temporary.ACoordinates[i].X).Millimeters, Length.FromInches(temporary.ACoordinates[i].Y).Millimeters, (Force.FromPoundsForce(temporary.Nz[i]).Newtons / Area.FromSquareInches(temporary.AreaSteelN).SquareMillimeters) / temporary.ModularRatio));
                             }
                             PointXYZ N = T_Points.OrderByDescending(P => P.Z).First();
-                            // This uses the class field ModularRatio, which SetConstants never
-                            // assigns, instead of temporary.ModularRatio as the other cases do.
-                            var Neutral_Axis = ForcesUtilityDTO.ComputeNeutralAxis(temporary.BCoordinates, Theta_T, Length_T, ModularRatio, N);
+                            var Neutral_Axis = ForcesUtilityDTO.ComputeNeutralAxis(temporary.BCoordinates, Theta_T, Length_T, temporary.ModularRatio, N);
                             temporary.CoeffA = Neutral_Axis.A;
                             temporary.CoeffB = Neutral_Axis.B;
                             temporary.CoeffC = Neutral_Axis.C;
