@@ -183,14 +183,17 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
 
         /// <summary>
         /// Builds full N by N matrices, one row per anchor, in input order. Anchor numbers are
-        /// 1-based list positions. Rows are appended to AnchorSpacingsD, AnchorSpacingsX and
-        /// AnchorSpacingsY without clearing them first, so one call fills them for one layout.
+        /// 1-based list positions. AnchorSpacingsD, AnchorSpacingsX and AnchorSpacingsY are reset
+        /// first, so each call holds only the current layout.
         /// </summary>
         public void ComputeSpacings(List<PointXY> Coordinates)
         {
             double value;
             int slno, lpoint;
             List<AnchorSpacing_DesignAnalyticsDTO> _anchorSpacings_DesignAnalytics = new List<AnchorSpacing_DesignAnalyticsDTO>();
+            AnchorSpacingsD = new List<List<double>>();
+            AnchorSpacingsX = new List<List<double>>();
+            AnchorSpacingsY = new List<List<double>>();
             foreach (PointXY fromPoint in Coordinates)
             {
                 // IndexOf returns the first equal point. If two anchors have equal coordinates,
@@ -312,8 +315,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
                 double tempMin = edist.Min(E => E.Value);
                 AMEdgeDistanceMin = Math.Min(tempMin, AMEdgeDistanceMin);
                 AnchorMemberEdgeDistances.Add(edist);
-                // Four rows per anchor, in the order XP, XM, YP, YM. A new object is created after
-                // each Add so the rows do not share one instance.
+                // Four rows per anchor, in the order XP, XM, YP, YM. A new object is created for
+                // each row so the rows do not share one instance.
+                ed = new EdgeSpacing_DesignAnalyticsDTO();
                 ed.SpacingDistance = XaP1;
                 ed.FromAnchor = Coordinates.IndexOf(coor) + 1;
                 ed.ToAnchor = EdgeEnum.XP;
