@@ -189,14 +189,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
             set
             {
-                // The field is assigned before the helper runs, so the change is announced here and
-                // the helper then finds the value equal and returns; the ID properties below are
+                // The helper stores a changed value and announces it; the ID properties below are
                 // built the same way.
-                if (value != _materialSteelOrganizationID)
-                {
-                    _materialSteelOrganizationID = value;
-                    OnPropertyChanged(nameof(MaterialSteelOrganizationID));
-                }
                 RaisePropertyChanged(value, ref _materialSteelOrganizationID);
             }
         }
@@ -209,11 +203,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
             set
             {
-                if (value != _materialSteelSpecificationID)
-                {
-                    _materialSteelSpecificationID = value;
-                    OnPropertyChanged(nameof(MaterialSteelSpecificationID));
-                }
                 RaisePropertyChanged(value, ref _materialSteelSpecificationID);
             }
         }
@@ -226,11 +215,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
             set
             {
-                if (value != _coatingID)
-                {
-                    _coatingID = value;
-                    OnPropertyChanged(nameof(CoatingID));
-                }
                 RaisePropertyChanged(value, ref _coatingID);
             }
         }
@@ -244,11 +228,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
             set
             {
-                if (value != _materialSteelID)
-                {
-                    _materialSteelID = value;
-                    OnPropertyChanged(nameof(MaterialSteelID));
-                }
                 RaisePropertyChanged(value, ref _materialSteelID);
             }
         }
@@ -272,13 +251,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
             set
             {
-                // The helper compares and stores the array before the assignment, so Image
-                // raises PropertyChanged on a change.
-                if (_image != value)
-                {
-                    RaisePropertyChanged(value, ref _image);
-                    _image = value;
-                }
+                // The helper compares and stores the array, so Image raises PropertyChanged on a
+                // change.
+                RaisePropertyChanged(value, ref _image);
             }
         }
         private int _imageId;
@@ -290,10 +265,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             }
             set
             {
-                // Same as above: the helper compares before the field is set, so ImageId raises
-                // PropertyChanged on a change.
+                // Same as above: ImageId raises PropertyChanged on a change.
                 RaisePropertyChanged(value, ref _imageId);
-                _imageId = value;
             }
         }
         // Data Access access

@@ -191,13 +191,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             get => _anchorID;
             set
             {
-                // A changed value is stored and notified inside the check, so the later call sees
-                // equal values and does nothing.
-                if (value != _anchorID)
-                {
-                    RaisePropertyChanged(value, ref _anchorID);
-                }
-
+                // The helper stores a changed value and notifies it.
                 RaisePropertyChanged(value, ref _anchorID);
             }
         }
@@ -231,13 +225,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             get => _insertSizeAdditionalPropertiesForAdhesiveAnchors;
             set
             {
-                // Same pattern as AnchorID: a new collection is stored and notified inside the
-                // check, so a bound view is told of the replacement.
-                if (value != _insertSizeAdditionalPropertiesForAdhesiveAnchors)
-                {
-                    RaisePropertyChanged(value, ref _insertSizeAdditionalPropertiesForAdhesiveAnchors);
-                }
-
+                // Same as AnchorID: a new collection is stored and notified, so a bound view is
+                // told of the replacement.
                 RaisePropertyChanged(value, ref _insertSizeAdditionalPropertiesForAdhesiveAnchors);
             }
         }
@@ -252,19 +241,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             get => _selectedInsertSizeAdditionalPropertiesForAdhesiveAnchors;
             set
             {
-                if (value != _selectedInsertSizeAdditionalPropertiesForAdhesiveAnchors)
-                {
-                    RaisePropertyChanged(value, ref _selectedInsertSizeAdditionalPropertiesForAdhesiveAnchors);
-                }
+                RaisePropertyChanged(value, ref _selectedInsertSizeAdditionalPropertiesForAdhesiveAnchors);
 
                 // Selecting a non-null adhesive entry copies its AnchorID onto this size;
                 // selecting null leaves AnchorID at its previous value.
                 if (_selectedInsertSizeAdditionalPropertiesForAdhesiveAnchors != null)
                     AnchorID = _selectedInsertSizeAdditionalPropertiesForAdhesiveAnchors.AnchorID;
-
-                // The selection was already stored and notified above, so this call compares
-                // equal values and does nothing.
-                RaisePropertyChanged(value, ref _selectedInsertSizeAdditionalPropertiesForAdhesiveAnchors);
             }
         }
 
@@ -277,10 +259,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             get => _insertSizeAdditionalPropertiesForCastInPlaceBolts;
             set
             {
-                // A new collection is stored and notified here; the following call then sees
-                // equal values and does nothing.
-                RaisePropertyChanged(value, ref _insertSizeAdditionalPropertiesForCastInPlaceBolts);
-
+                // A new collection is stored and notified here.
                 RaisePropertyChanged(value, ref _insertSizeAdditionalPropertiesForCastInPlaceBolts);
             }
         }
@@ -297,8 +276,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
                 // As above, the selection is stored and notified here, and unlike the adhesive
                 // selection no AnchorID or nut and washer values are copied from it.
                 RaisePropertyChanged(value, ref _selectedInsertSizeAdditionalPropertiesForCastInPlaceBolt);
-
-                RaisePropertyChanged(value, ref _selectedInsertSizeAdditionalPropertiesForCastInPlaceBolt);
             }
         }
 
@@ -310,12 +287,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             get => _nutGeometryID;
             set
             {
-                // A changed value is stored and notified inside the check, so the call below is a
-                // no-op; nut and washer changes set through these setters are announced.
-                if (value != _nutGeometryID)
-                {
-                    RaisePropertyChanged(value, ref _nutGeometryID);
-                }
+                // A changed value is stored and notified, so nut and washer changes set through
+                // these setters are announced.
                 RaisePropertyChanged(value, ref _nutGeometryID);
             }
         }
@@ -328,10 +301,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             get => _nutFamilyID;
             set
             {
-                if (value != _nutFamilyID)
-                {
-                    RaisePropertyChanged(value, ref _nutFamilyID);
-                }
                 RaisePropertyChanged(value, ref _nutFamilyID);
             }
         }
@@ -344,10 +313,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             get => _widthAcrossFlats;
             set
             {
-                if (value != _widthAcrossFlats)
-                {
-                    RaisePropertyChanged(value, ref _widthAcrossFlats);
-                }
                 RaisePropertyChanged(value, ref _widthAcrossFlats);
             }
         }
@@ -360,10 +325,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             get => _widthAcrossCorners;
             set
             {
-                if (value != _widthAcrossCorners)
-                {
-                    RaisePropertyChanged(value, ref _widthAcrossCorners);
-                }
                 RaisePropertyChanged(value, ref _widthAcrossCorners);
             }
         }
@@ -376,10 +337,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             get => _nutHeight;
             set
             {
-                if (value != _nutHeight)
-                {
-                    RaisePropertyChanged(value, ref _nutHeight);
-                }
                 RaisePropertyChanged(value, ref _nutHeight);
             }
         }
@@ -392,10 +349,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             get => _washerGeometryID;
             set
             {
-                if (value != _washerGeometryID)
-                {
-                    RaisePropertyChanged(value, ref _washerGeometryID);
-                }
                 RaisePropertyChanged(value, ref _washerGeometryID);
             }
         }
@@ -407,10 +360,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             get => _washerFamilyID;
             set
             {
-                if (value != _washerFamilyID)
-                {
-                    RaisePropertyChanged(value, ref _washerFamilyID);
-                }
                 RaisePropertyChanged(value, ref _washerFamilyID);
             }
         }
@@ -422,10 +371,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             get => _washerOD;
             set
             {
-                if (value != _washerOD)
-                {
-                    RaisePropertyChanged(value, ref _washerOD);
-                }
                 RaisePropertyChanged(value, ref _washerOD);
             }
         }
@@ -437,10 +382,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
             get => _washerThickness;
             set
             {
-                if (value != _washerThickness)
-                {
-                    RaisePropertyChanged(value, ref _washerThickness);
-                }
                 RaisePropertyChanged(value, ref _washerThickness);
             }
         }

@@ -175,8 +175,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.Calculations.TensionResult
                 if (_dcrProperties.Exists(a => a == prop.Name))
                 {
                     var obj = GetType().GetProperty(prop.Name).GetValue(this);
-                    var dcrProp = obj.GetType().GetProperty("DCR");
-                    dcrProp.SetValue(obj, Convert.ChangeType(0, dcrProp.PropertyType));
+                    obj.GetType().GetProperty("DCR").SetValue(obj, 0d);
                 }
             }
         }
