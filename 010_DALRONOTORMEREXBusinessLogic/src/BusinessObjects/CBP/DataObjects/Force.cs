@@ -2040,14 +2040,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
             {
                 List<PointXY> rotatedPlate = ForcesUtility.RotateCoordinates(temporary.BCoordinates, Theta);
                 Dictionary<string, PointXY> plateLimits = ForcesUtility.ComputeLimits(rotatedPlate, false);
-                double depth = plateLimits["Max"].Y - plateLimits["Min"].Y;
-                double offset = Length - plateLimits["Max"].Y;
                 // The offset matches the shift below, whether or not Length exceeds the plate
                 // depth.
-                if (Length <= depth)
-                {
-                    offset = Length - plateLimits["Max"].Y;
-                }
+                double offset = Length - plateLimits["Max"].Y;
 
                 List<PointXY> shiftedPlate = new List<PointXY>();
                 foreach (PointXY point in rotatedPlate)

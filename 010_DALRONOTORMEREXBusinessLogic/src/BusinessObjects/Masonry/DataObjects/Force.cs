@@ -1880,12 +1880,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
             //Calculate Rotated Geometry of the BasePlate Pattern and Max/Min Stress Profile for Rotation and Translation
             List<PointXY> C_SUM_R = ForcesUtility.RotateCoordinates(temporary.BCoordinates, Theta);
             Dictionary<string, PointXY> limits = ForcesUtility.ComputeLimits(C_SUM_R, false);
-            double MaxBF = limits["Max"].Y - limits["Min"].Y;                                       // BC MAX 
-            double Offset = Length - limits["Max"].Y;
-
             // The offset matches the shift below, whether or not Length exceeds the plate
             // extent.
-            if (Length <= MaxBF) { Offset = Length - limits["Max"].Y; }// BC MAX
+            double Offset = Length - limits["Max"].Y;
             List<PointXY> OUTERLOOP = new List<PointXY>();  
             foreach (PointXY PT in C_SUM_R)
             {

@@ -1400,7 +1400,6 @@ namespace DALRONO.TORMEREX.Logic.Solvers.Forces.Axial
         {
             List<PointXY> BCoordinates_Rotated = ForcesUtility.RotateCoordinates(temporary.BCoordinates, Theta);
             Dictionary<string, PointXY> BCoordinates_Rotated_Limits = ForcesUtility.ComputeLimits(BCoordinates_Rotated);
-            double ConcreteHeight = BCoordinates_Rotated_Limits["Max"].Y - BCoordinates_Rotated_Limits["Min"].Y;
             // The Nzz lever offset matches the plate shift below, whether or not Length is past
             // the plate depth.
             double ConcreteOffset = Length - BCoordinates_Rotated_Limits["Max"].Y;
