@@ -119,16 +119,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
 
                 VRKSor[i] = (design.Fixture.Restraint * MRKSor[i]) / ArmLength;
                 DCRor[i] = force.V[i] / VRKSor[i];
+                // A zero VRKS makes the ratio infinite. Such a ratio is kept out of DCRmax so the
+                // other anchors can still govern.
                 if (!double.IsInfinity(DCRor[i]))
                 {
                     DCRmax = Math.Max(DCRmax, DCRor[i]);
-                }
-
-                // A zero VRKS makes the ratio infinite. Such a ratio is kept out of DCRmax so the
-                // other anchors can still govern.
-                if (double.IsInfinity(DCRmax))
-                {
-                    DCRmax = 0;
                 }
 
                 // Ties go to the later anchor. Stagger stays 0 if no anchor has a positive ratio.
