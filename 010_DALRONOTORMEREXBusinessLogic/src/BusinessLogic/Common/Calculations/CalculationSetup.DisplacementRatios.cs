@@ -16,16 +16,16 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             {
                 if (design.Actions.SelectedWorkingLifeValue == 1)
                 {
-                    tauS = CEN_Select_Tau(design.Actions.SeismicCategoryId, design.Member.StateId.ToString(), (dynamic)props); ;
+                    tauS = CEN_Select_Tau(design.Actions.SeismicCategoryId, design.Member.StateId.ToString(), props); ;
                 }
                 else
                 {
-                    tauS = CEN_Select_Tau_100Year(design.Actions.SeismicCategoryId, design.Member.StateId.ToString(), (dynamic)props); ;
+                    tauS = CEN_Select_Tau_100Year(design.Actions.SeismicCategoryId, design.Member.StateId.ToString(), props); ;
                 }
             }
             else
             {
-                tauS = CEN_Select_Tau(design.Actions.SeismicCategoryId, design.Member.StateId.ToString(), (dynamic)props); ;
+                tauS = CEN_Select_Tau(design.Actions.SeismicCategoryId, design.Member.StateId.ToString(), props); ;
             }
             // Stored on the anchor so the chosen factor travels with it, and the shear check
             // overwrites it with the same value.
@@ -57,16 +57,16 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
             {
                 if (design.Actions.SelectedWorkingLifeValue == 1)
                 {
-                    tauS = CEN_Select_Tau(design.Actions.SeismicCategoryId, design.Member.StateId.ToString(), (dynamic)props); ;
+                    tauS = CEN_Select_Tau(design.Actions.SeismicCategoryId, design.Member.StateId.ToString(), props); ;
                 }
                 else
                 {
-                    tauS = CEN_Select_Tau_100Year(design.Actions.SeismicCategoryId, design.Member.StateId.ToString(), (dynamic)props); ;
+                    tauS = CEN_Select_Tau_100Year(design.Actions.SeismicCategoryId, design.Member.StateId.ToString(), props); ;
                 }
             }
             else
             {
-                tauS = CEN_Select_Tau(design.Actions.SeismicCategoryId, design.Member.StateId.ToString(), (dynamic)props); ;
+                tauS = CEN_Select_Tau(design.Actions.SeismicCategoryId, design.Member.StateId.ToString(), props); ;
             }
 
             design.Anchor.Attributes.TauS = tauS;
