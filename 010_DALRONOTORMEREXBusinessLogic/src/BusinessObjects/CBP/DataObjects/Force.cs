@@ -171,9 +171,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
                         return concreteStress;
                     }
                     return UnitConverter.ConvertByName(concreteStress,
-                    ((QuantityType)QuantityType.Pressure).ToString(),
-                    ((PressureUnit)PressureUnit.PoundForcePerSquareInch).ToString(),
-                    ((PressureUnit)PressureUnit.NewtonPerSquareMillimeter).ToString());
+                    QuantityType.Pressure.ToString(),
+                    PressureUnit.PoundForcePerSquareInch.ToString(),
+                    PressureUnit.NewtonPerSquareMillimeter.ToString());
                 }
                 set
                 {
@@ -193,9 +193,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
                         return force_N;
                     }
                     return UnitConverter.ConvertByName(force_N,
-                    ((QuantityType)QuantityType.Force).ToString(),
-                    ((ForceUnit)ForceUnit.PoundForce).ToString(),
-                    ((ForceUnit)ForceUnit.Kilonewton).ToString());
+                    QuantityType.Force.ToString(),
+                    ForceUnit.PoundForce.ToString(),
+                    ForceUnit.Kilonewton.ToString());
                 }
                 set
                 {
@@ -215,9 +215,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
                         return force_C;
                     }
                     return UnitConverter.ConvertByName(force_C,
-                    ((QuantityType)QuantityType.Force).ToString(),
-                    ((ForceUnit)ForceUnit.PoundForce).ToString(),
-                    ((ForceUnit)ForceUnit.Kilonewton).ToString());
+                    QuantityType.Force.ToString(),
+                    ForceUnit.PoundForce.ToString(),
+                    ForceUnit.Kilonewton.ToString());
                 }
                 set
                 {
@@ -680,9 +680,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
                 else
                 {
                     return UnitConverter.ConvertByName(value,
-                    ((QuantityType) QuantityType.Force).ToString(),
-                    ((ForceUnit) ForceUnit.PoundForce).ToString(),
-                    ((ForceUnit) ForceUnit.Kilonewton).ToString());
+                    QuantityType.Force.ToString(),
+                    ForceUnit.PoundForce.ToString(),
+                    ForceUnit.Kilonewton.ToString());
                 }
             }
 
@@ -697,16 +697,16 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
                 if (Design.Details.UnitId == 2)
                 {
                     return UnitConverter.ConvertByName(value,
-                    ((QuantityType)QuantityType.Pressure).ToString(),
-                    ((PressureUnit)PressureUnit.KilonewtonPerSquareMeter).ToString(),
-                    ((PressureUnit)PressureUnit.Megapascal).ToString());
+                    QuantityType.Pressure.ToString(),
+                    PressureUnit.KilonewtonPerSquareMeter.ToString(),
+                    PressureUnit.Megapascal.ToString());
                 }
                 else
                 {
                     return UnitConverter.ConvertByName(value,
-                    ((QuantityType)QuantityType.Pressure).ToString(),
-                    ((PressureUnit)PressureUnit.KilonewtonPerSquareMeter).ToString(),
-                    ((PressureUnit)PressureUnit.PoundForcePerSquareInch).ToString());
+                    QuantityType.Pressure.ToString(),
+                    PressureUnit.KilonewtonPerSquareMeter.ToString(),
+                    PressureUnit.PoundForcePerSquareInch.ToString());
                 }
 
             }
@@ -725,9 +725,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
                 else
                 {
                     return UnitConverter.ConvertByName(value,
-                    ((QuantityType)QuantityType.Length).ToString(),
-                    ((LengthUnit)LengthUnit.Millimeter).ToString(),
-                    ((LengthUnit)LengthUnit.Inch).ToString());
+                    QuantityType.Length.ToString(),
+                    LengthUnit.Millimeter.ToString(),
+                    LengthUnit.Inch.ToString());
                 }
 
             }
@@ -749,9 +749,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
                     // Rounding to whole pounds removes conversion noise, but small metric loads
                     // lose precision.
                     return Math.Round(UnitConverter.ConvertByName(value,
-                    ((QuantityType)QuantityType.Force).ToString(),
-                    ((ForceUnit)ForceUnit.Kilonewton).ToString(),
-                    ((ForceUnit)ForceUnit.PoundForce).ToString()));
+                    QuantityType.Force.ToString(),
+                    ForceUnit.Kilonewton.ToString(),
+                    ForceUnit.PoundForce.ToString()));
                 }
             }
 
@@ -769,9 +769,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
                 else
                 {
                     return Math.Round(UnitConverter.ConvertByName(value,
-                    ((QuantityType)QuantityType.Torque).ToString(),
-                    ((TorqueUnit)TorqueUnit.KilonewtonMeter).ToString(),
-                    ((TorqueUnit)TorqueUnit.PoundForceInch).ToString()));
+                    QuantityType.Torque.ToString(),
+                    TorqueUnit.KilonewtonMeter.ToString(),
+                    TorqueUnit.PoundForceInch.ToString()));
                 }
 
             }
@@ -792,9 +792,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
                 else
                 {
                    return  UnitConverter.ConvertByName(value,
-                    ((QuantityType)QuantityType.Force).ToString(),
-                    ((ForceUnit)ForceUnit.PoundForce).ToString(),
-                    ((ForceUnit)ForceUnit.Kilonewton).ToString());
+                    QuantityType.Force.ToString(),
+                    ForceUnit.PoundForce.ToString(),
+                    ForceUnit.Kilonewton.ToString());
                 }
 
             }
@@ -809,16 +809,16 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
                 if (Globals.Default.ToCurrentDesignUnit == 2)
                 {
                     return UnitConverter.ConvertByName(value,
-                    ((QuantityType)QuantityType.Pressure).ToString(),
-                    ((PressureUnit)PressureUnit.KilonewtonPerSquareMeter).ToString(),
-                    ((PressureUnit)PressureUnit.Megapascal).ToString());
+                    QuantityType.Pressure.ToString(),
+                    PressureUnit.KilonewtonPerSquareMeter.ToString(),
+                    PressureUnit.Megapascal.ToString());
                 }
                 else
                 {
                    return UnitConverter.ConvertByName(value,
-                    ((QuantityType)QuantityType.Pressure).ToString(),
-                    ((PressureUnit)PressureUnit.KilonewtonPerSquareMeter).ToString(),
-                    ((PressureUnit)PressureUnit.PoundForcePerSquareInch).ToString());
+                    QuantityType.Pressure.ToString(),
+                    PressureUnit.KilonewtonPerSquareMeter.ToString(),
+                    PressureUnit.PoundForcePerSquareInch.ToString());
                 }
 
             }
@@ -837,9 +837,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
                 else
                 {
                    return UnitConverter.ConvertByName(value,
-                    ((QuantityType)QuantityType.Length).ToString(),
-                    ((LengthUnit)LengthUnit.Millimeter).ToString(),
-                    ((LengthUnit)LengthUnit.Inch).ToString());
+                    QuantityType.Length.ToString(),
+                    LengthUnit.Millimeter.ToString(),
+                    LengthUnit.Inch.ToString());
                 }
 
             }
@@ -859,9 +859,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
                 else
                 {
                     return Math.Round(UnitConverter.ConvertByName(value,
-                    ((QuantityType)QuantityType.Force).ToString(),
-                    ((ForceUnit)ForceUnit.Kilonewton).ToString(),
-                    ((ForceUnit)ForceUnit.PoundForce).ToString()));
+                    QuantityType.Force.ToString(),
+                    ForceUnit.Kilonewton.ToString(),
+                    ForceUnit.PoundForce.ToString()));
                 }
             }
 
@@ -879,9 +879,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
                 else
                 {
                     return Math.Round(UnitConverter.ConvertByName(value,
-                    ((QuantityType)QuantityType.Torque).ToString(),
-                    ((TorqueUnit)TorqueUnit.KilonewtonMeter).ToString(),
-                    ((TorqueUnit)TorqueUnit.PoundForceInch).ToString()));
+                    QuantityType.Torque.ToString(),
+                    TorqueUnit.KilonewtonMeter.ToString(),
+                    TorqueUnit.PoundForceInch.ToString()));
                 }
 
             }
