@@ -211,7 +211,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Decompress(ms, outStream);
-											starterBarBusinessObj.PirResultMessage.VisualImage = ((MemoryStream)outStream).ToArray();
+											starterBarBusinessObj.PirResultMessage.VisualImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -226,7 +226,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Decompress(ms, outStream);
-											starterBarBusinessObj.PirResultMessage.AnchorImage = ((MemoryStream)outStream).ToArray();
+											starterBarBusinessObj.PirResultMessage.AnchorImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -241,7 +241,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Decompress(ms, outStream);
-											starterBarBusinessObj.PirResultMessage.InsertImage = ((MemoryStream)outStream).ToArray();
+											starterBarBusinessObj.PirResultMessage.InsertImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -291,7 +291,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Compress(ms, outStream);
-											starterBarBusinessObj.VisualImage = ((MemoryStream)outStream).ToArray();
+											starterBarBusinessObj.VisualImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -307,7 +307,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Compress(ms, outStream);
-											starterBarBusinessObj.SelectedAnchorImage = ((MemoryStream)outStream).ToArray();
+											starterBarBusinessObj.SelectedAnchorImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -366,7 +366,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Decompress(ms, outStream);
-											lapSpliceBusinessObject.PirResultMessage.VisualImage = ((MemoryStream)outStream).ToArray();
+											lapSpliceBusinessObject.PirResultMessage.VisualImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -381,7 +381,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Decompress(ms, outStream);
-											lapSpliceBusinessObject.PirResultMessage.AnchorImage = ((MemoryStream)outStream).ToArray();
+											lapSpliceBusinessObject.PirResultMessage.AnchorImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -395,7 +395,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Decompress(ms, outStream);
-											lapSpliceBusinessObject.PirResultMessage.InsertImage = ((MemoryStream)outStream).ToArray();
+											lapSpliceBusinessObject.PirResultMessage.InsertImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -434,7 +434,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Compress(ms, outStream);
-											lapSpliceBusinessObject.VisualImage = ((MemoryStream)outStream).ToArray();
+											lapSpliceBusinessObject.VisualImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -449,7 +449,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Compress(ms, outStream);
-											lapSpliceBusinessObject.SelectedAnchorImage = ((MemoryStream)outStream).ToArray();
+											lapSpliceBusinessObject.SelectedAnchorImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -504,7 +504,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Decompress(ms, outStream);
-											shearDowelsObj.PirResultMessage.VisualImage = ((MemoryStream)outStream).ToArray();
+											shearDowelsObj.PirResultMessage.VisualImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -519,7 +519,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Decompress(ms, outStream);
-											shearDowelsObj.PirResultMessage.AnchorImage = ((MemoryStream)outStream).ToArray();
+											shearDowelsObj.PirResultMessage.AnchorImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -533,7 +533,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Decompress(ms, outStream);
-											shearDowelsObj.PirResultMessage.InsertImage = ((MemoryStream)outStream).ToArray();
+											shearDowelsObj.PirResultMessage.InsertImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -574,7 +574,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Compress(ms, outStream);
-											shearDowelsObj.VisualImage = ((MemoryStream)outStream).ToArray();
+											shearDowelsObj.VisualImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -589,7 +589,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										var outStream = new MemoryStream();
 										{
 											SevenZip.Helper.Compress(ms, outStream);
-											shearDowelsObj.SelectedAnchorImage = ((MemoryStream)outStream).ToArray();
+											shearDowelsObj.SelectedAnchorImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 									}
@@ -642,7 +642,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Decompress(ms, outStream);
-											specialMomentFrameObj.PirResultMessage.VisualImage = ((MemoryStream)outStream).ToArray();
+											specialMomentFrameObj.PirResultMessage.VisualImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -656,7 +656,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Decompress(ms, outStream);
-											specialMomentFrameObj.PirResultMessage.AnchorImage = ((MemoryStream)outStream).ToArray();
+											specialMomentFrameObj.PirResultMessage.AnchorImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -669,7 +669,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Decompress(ms, outStream);
-											specialMomentFrameObj.PirResultMessage.InsertImage = ((MemoryStream)outStream).ToArray();
+											specialMomentFrameObj.PirResultMessage.InsertImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -708,7 +708,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Compress(ms, outStream);
-											specialMomentFrameObj.VisualImage = ((MemoryStream)outStream).ToArray();
+											specialMomentFrameObj.VisualImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -723,7 +723,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Compress(ms, outStream);
-											specialMomentFrameObj.SelectedAnchorImage = ((MemoryStream)outStream).ToArray();
+											specialMomentFrameObj.SelectedAnchorImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -775,7 +775,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Decompress(ms, outStream);
-											specialStructuralWallObj.PirResultMessage.VisualImage = ((MemoryStream)outStream).ToArray();
+											specialStructuralWallObj.PirResultMessage.VisualImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -790,7 +790,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Decompress(ms, outStream);
-											specialStructuralWallObj.PirResultMessage.AnchorImage = ((MemoryStream)outStream).ToArray();
+											specialStructuralWallObj.PirResultMessage.AnchorImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -805,7 +805,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Decompress(ms, outStream);
-											specialStructuralWallObj.PirResultMessage.InsertImage = ((MemoryStream)outStream).ToArray();
+											specialStructuralWallObj.PirResultMessage.InsertImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -844,7 +844,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Compress(ms, outStream);
-											specialStructuralWallObj.VisualImage = ((MemoryStream)outStream).ToArray();
+											specialStructuralWallObj.VisualImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -859,7 +859,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Compress(ms, outStream);
-											specialStructuralWallObj.SelectedAnchorImage = ((MemoryStream)outStream).ToArray();
+											specialStructuralWallObj.SelectedAnchorImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -919,7 +919,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 											// For base-plate designs the image is decompressed in
 											// place on the object itself. It is compressed again
 											// after the report is rendered.
-											cbpSlabobj.VisualImage = ((MemoryStream)outStream).ToArray();
+											cbpSlabobj.VisualImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -949,7 +949,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 												using (var outStream = new MemoryStream())
 												{
 													SevenZip.Helper.Decompress(ms, outStream);
-													cbpSlabobj.VisualFEAImage = ((MemoryStream)outStream).ToArray();
+													cbpSlabobj.VisualFEAImage = outStream.ToArray();
 													outStream.SetLength(0);
 												}
 												ms.SetLength(0);
@@ -1016,7 +1016,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 											// The decompressed anchor image goes onto
 											// SelectedAnchor.Image, which is what the base-plate
 											// report reads.
-											cbpSlabobj.SelectedAnchor.Image = ((MemoryStream)outStream).ToArray();
+											cbpSlabobj.SelectedAnchor.Image = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -1062,7 +1062,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Compress(ms, outStream);
-											cbpSlabobj.VisualImage = ((MemoryStream)outStream).ToArray();
+											cbpSlabobj.VisualImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -1077,7 +1077,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Compress(ms, outStream);
-											cbpSlabobj.SelectedAnchorImage = ((MemoryStream)outStream).ToArray();
+											cbpSlabobj.SelectedAnchorImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -1125,7 +1125,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Decompress(ms, outStream);
-											soffitOfDeckMemberBusinessObject.VisualImage = ((MemoryStream)outStream).ToArray();
+											soffitOfDeckMemberBusinessObject.VisualImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -1148,7 +1148,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Decompress(ms, outStream);
-											soffitOfDeckMemberBusinessObject.SelectedAnchor.Image = ((MemoryStream)outStream).ToArray();
+											soffitOfDeckMemberBusinessObject.SelectedAnchor.Image = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -1187,7 +1187,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Compress(ms, outStream);
-											soffitOfDeckMemberBusinessObject.VisualImage = ((MemoryStream)outStream).ToArray();
+											soffitOfDeckMemberBusinessObject.VisualImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -1202,7 +1202,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Compress(ms, outStream);
-											soffitOfDeckMemberBusinessObject.SelectedAnchorImage = ((MemoryStream)outStream).ToArray();
+											soffitOfDeckMemberBusinessObject.SelectedAnchorImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -1249,7 +1249,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Decompress(ms, outStream);
-											cbpSlab.VisualImage = ((MemoryStream)outStream).ToArray();
+											cbpSlab.VisualImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -1270,7 +1270,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 												using (var outStream = new MemoryStream())
 												{
 													SevenZip.Helper.Decompress(ms, outStream);
-													cbpSlab.VisualFEAImage = ((MemoryStream)outStream).ToArray();
+													cbpSlab.VisualFEAImage = outStream.ToArray();
 													outStream.SetLength(0);
 												}
 												ms.SetLength(0);
@@ -1326,7 +1326,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Decompress(ms, outStream);
-											cbpSlab.SelectedAnchor.Image = ((MemoryStream)outStream).ToArray();
+											cbpSlab.SelectedAnchor.Image = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -1368,7 +1368,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Compress(ms, outStream);
-											cbpSlab.VisualImage = ((MemoryStream)outStream).ToArray();
+											cbpSlab.VisualImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -1383,7 +1383,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Compress(ms, outStream);
-											cbpSlab.SelectedAnchorImage = ((MemoryStream)outStream).ToArray();
+											cbpSlab.SelectedAnchorImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -1431,7 +1431,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Decompress(ms, outStream);
-											baseMountedBusinessObject.VisualImage = ((MemoryStream)outStream).ToArray();
+											baseMountedBusinessObject.VisualImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -1454,7 +1454,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Decompress(ms, outStream);
-											baseMountedBusinessObject.SelectedAnchor.Image = ((MemoryStream)outStream).ToArray();
+											baseMountedBusinessObject.SelectedAnchor.Image = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -1496,7 +1496,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Compress(ms, outStream);
-											baseMountedBusinessObject.VisualImage = ((MemoryStream)outStream).ToArray();
+											baseMountedBusinessObject.VisualImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
@@ -1511,7 +1511,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 										using (var outStream = new MemoryStream())
 										{
 											SevenZip.Helper.Compress(ms, outStream);
-											baseMountedBusinessObject.SelectedAnchorImage = ((MemoryStream)outStream).ToArray();
+											baseMountedBusinessObject.SelectedAnchorImage = outStream.ToArray();
 											outStream.SetLength(0);
 										}
 										ms.SetLength(0);
