@@ -847,21 +847,21 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2DModelling.Base_Plate_L
                 {
                     if (this.dBeamXOffset != dTranslateValue)
                     {
-                        this.dBeamXOffset = (double)dTranslateValue;
+                        this.dBeamXOffset = dTranslateValue;
                     }
                 }
                 else if (etransDir == eBeamProfTranlsateDir.Y_Dir)
                 {
                     if (this.dBeamYOffset != dTranslateValue)
                     {
-                        this.dBeamYOffset = (double)dTranslateValue;
+                        this.dBeamYOffset = dTranslateValue;
                     }
                 }
                 else
                 {
                     if (this.dBeamOffsetAngle != dTranslateValue)
                     {
-                        this.dBeamOffsetAngle = (double)dTranslateValue;
+                        this.dBeamOffsetAngle = dTranslateValue;
                     }
                 }
                 Show2DLayout();
