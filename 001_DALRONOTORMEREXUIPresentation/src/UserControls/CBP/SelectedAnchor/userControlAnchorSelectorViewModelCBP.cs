@@ -128,7 +128,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor
                     {
                         foreach (var bolt in RGGbolt)
                         {
-                            ((dynamic)RightAnchorGallery.FirstOrDefault(t => t.Key == anchorFamily.Key).Anchor).Add(bolt);
+                            RightAnchorGallery.FirstOrDefault(t => t.Key == anchorFamily.Key).Anchor.Add(bolt);
                         }
                     }
                 }
