@@ -97,7 +97,7 @@ namespace DALRONO.TORMEREX.DataAccess.LookupServices
                     // drilling method, unit and design method do not filter.
                     return _context.LoadInsertSizeAdditionalPropertiesForMasonryAdhesiveAnchorsView.AsNoTracking()
                             .Where(x => x.AnchorFamilyID == anchorFamilyId && x.AnchorGroupId == anchorGroupId
-                            && x.HoleConditionID == selectedHoleConditionId && x.HoleLocationID == (int)holeLocationId && x.NominalDiameter == nominalDiameter
+                            && x.HoleConditionID == selectedHoleConditionId && x.HoleLocationID == holeLocationId && x.NominalDiameter == nominalDiameter
                             && x.InsertFamilyID == insertFamilyId && x.OrganizationID == materialSteelOrganizationID && x.SpecificationID == materialSteelSpecificationID
                             && (x.CoatingID == coatingID || true) && x.MaterialSteelID == materialSteelID).ToList().Cast<T>().ToList();
                 }
