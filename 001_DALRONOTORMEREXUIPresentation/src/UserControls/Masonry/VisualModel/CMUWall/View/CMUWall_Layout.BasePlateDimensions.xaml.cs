@@ -157,7 +157,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 						// The default Y shift centres the dimension on the block width, so for a
 						// BlockW of 8 the shift is 4. The edge-distance branches below replace
 						// this when the plate has been moved or the edges differ.
-						double horizontalEdgeCyMinus = (double)BlockW / 2;
+						double horizontalEdgeCyMinus = BlockW / 2;
 						double additionalXSpacing = 0;
 						double tempAdditionalXSpacing = 0;
 
@@ -263,7 +263,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 						}
 						else
 						{
-							BPHorizontalDim.Translate(additionalXSpacing, -(double)BPThickness, 0);
+							BPHorizontalDim.Translate(additionalXSpacing, -BPThickness, 0);
 						}
 						ViewportLayout_CMUWall.Entities.Add(BPHorizontalDim);
 
@@ -309,7 +309,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 						}
 						else
 						{
-							BPVerticalDim.Translate(additionalXSpacing, -(double)BPThickness, 0);
+							BPVerticalDim.Translate(additionalXSpacing, -BPThickness, 0);
 						}
 						ViewportLayout_CMUWall.Entities.Add(BPVerticalDim);
 						Point3D verticalTextPoint = new Point3D(BPVerticalDim.DimLinePosition.X + (1 * ScaleFactor), (BPVerticalDim.ExtLine1.Y + BPVerticalDim.ExtLine2.Y) / 2, zValueforVerticalDim);
@@ -497,7 +497,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 					}
 					if(_valuesTo3D.SelectedFixtureLocation.Value == (int)Constants.FixtureLoaction.CenterInBlock || _valuesTo3D.SelectedFixtureLocation.Value == (int)Constants.FixtureLoaction.Top)
 					{
-						BPHeightDim.Translate(translateValue, -(double)BPThickness, 0);
+						BPHeightDim.Translate(translateValue, -BPThickness, 0);
 					}
 					if(_valuesTo3D.SelectedFixtureLocation.Value == (int)Constants.FixtureLoaction.Side)
 					{
@@ -519,7 +519,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 					if(_valuesTo3D.SelectedFixtureLocation.Value == (int)Constants.FixtureLoaction.CenterInBlock)
 					{
 						double anchorSpacing = GetAnchorSpacing();
-						double horizontalEdgeCyMinus = (double)BlockW / 2;
+						double horizontalEdgeCyMinus = BlockW / 2;
 						if(_valuesTo3D.SelectedFixtureLocation.Value == (int)Constants.FixtureLoaction.CenterInBlock)
 						{
 							if(IsBasePlateMove || !Isedgecyplus && EdgeCyPlusValue != EdgeCyMinusValue || Isedgecyplus)
