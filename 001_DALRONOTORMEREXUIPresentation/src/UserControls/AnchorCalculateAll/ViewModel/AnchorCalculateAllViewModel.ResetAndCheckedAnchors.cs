@@ -359,7 +359,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                     // find the previous row next time. Value is read without a null check here.
                     if (selectedItem == null)
                     {
-                        previousEmbedement = (double)obj.SelectedHnom.Value;
+                        previousEmbedement = obj.SelectedHnom.Value;
                     }
 
                     // This is called even when selectedItem is null.
@@ -446,7 +446,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
 
                     if (selectedItem == null)
                     {
-                        previousEmbedement = (double)obj.SelectedHnom.Value;
+                        previousEmbedement = obj.SelectedHnom.Value;
                     }
 
                     CellValueChanged(selectedItem);
