@@ -176,7 +176,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 double nutHeight = NutHeight;
                 double widthAcrossCorners = WidthAcrossCorners;
                 bool UseRectSection = false;
-                int DesignMethod = (int)Shared.Globals.Default.SelectedDesignMethod.Value;
+                int DesignMethod = Shared.Globals.Default.SelectedDesignMethod.Value;
                 if (BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor?.AnchorFamilyID == 42) //42 - Screw Anchor
                 {
                     UseRectSection = true;
@@ -264,7 +264,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
             try
             {
                 bool UseRectSection = false;
-                int DesignMethod = (int)Shared.Globals.Default.SelectedDesignMethod.Value;
+                int DesignMethod = Shared.Globals.Default.SelectedDesignMethod.Value;
                 if (BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchor.AnchorFamilyID == 42) //42 - Screw Anchor
                 {
                     UseRectSection = true;
