@@ -27,8 +27,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP
         /// These are public fields, not properties, so serializers and bindings that only see
         /// properties skip them. Tolerance defaults to 0.1 and EPS to 0.0001.
         /// </summary>
-        public double Tolerance = (double).100000000;
-        public double EPS = (double).000100000;
+        public double Tolerance = .100000000;
+        public double EPS = .000100000;
         /// <summary>
         /// Starts as an empty list. The coordinate and slotting lists below start null until they
         /// are assigned.

@@ -865,7 +865,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                         }
                         else if (design.Anchor.Classification.AnchorGroupId == (int)Codes.ANCHOR_GROUPS.CHEMICAL)
                         {
-                            if (design.Anchor.Classification.AnchorFamilyId == 49 || (int)design.Anchor.Classification.AnchorFamilyId == (int)Codes.ANCHOR_FAMILY.Chem_Insert_71)
+                            if (design.Anchor.Classification.AnchorFamilyId == 49 || design.Anchor.Classification.AnchorFamilyId == (int)Codes.ANCHOR_FAMILY.Chem_Insert_71)
                             {
                                 if (design.Member.StateId == (int)Codes.CONCRETE_STATES.CRACKED)
                                 {
