@@ -114,11 +114,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
             {
                 // On failure the count reached so far is still returned, which may be partial for
                 // a custom layout.
-                applicationLogger.ErrorAsync("Eyeshot : CBP - Error in function GetAnchorCountFromPatternName() : ", (Exception)ex, (IDictionary<string, object>)null);
+                applicationLogger.ErrorAsync("Eyeshot : CBP - Error in function GetAnchorCountFromPatternName() : ", (Exception)ex, null);
             }
             catch (System.Exception ex)
             {
-                applicationLogger.ErrorAsync("CBP - Error in function GetAnchorCountFromPatternName(): ", ex, (IDictionary<string, object>)null);
+                applicationLogger.ErrorAsync("CBP - Error in function GetAnchorCountFromPatternName(): ", ex, null);
             }
             return AnchorPatternsNumber;
         }

@@ -67,7 +67,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                 Plane plane = Plane.ZX;
                 // When SelectedPlateShape is null, sk falls back to 0. sk is only read by the
                 // custom-plate branch, where the value 4 makes its dimensions selectable.
-                int sk = (int)(DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedPlateShape?.Value ?? 0);
+                int sk = DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedPlateShape?.Value ?? 0;
                 // The thickness dimension further down reuses p1, p2, p3 and plane. Each shape
                 // branch below sets them to its own anchor corner, and any branch that skips them
                 // leaves them at the origin and Plane.ZX.
