@@ -364,7 +364,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                                 // Tells the loads combination view that the layout changed, using
                                 // the current fixture type.
                                 if (SelectedFixtureType != null)
-                                    Messenger.Default.Send(new ComboSelectionChangedMessage((int)SelectedFixtureType.Value), "LoadsCombination");
+                                    Messenger.Default.Send(new ComboSelectionChangedMessage(SelectedFixtureType.Value), "LoadsCombination");
                             }
                         }
                     }
@@ -606,7 +606,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                         // form or uses value 1. A loaded design uses the business object's form.
                         SelectedMasonryUnitForm = !Globals.Default.IsNewDesign ?
                         MasonryUnitForms.FirstOrDefault(t => t.Value == MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedMasonryUnitForm?.Value) :
-                        MasonryUnitForms.FirstOrDefault(t => t.Value == (_previousSelectedMasonryUnitForm != null ? (int)_previousSelectedMasonryUnitForm.Value : 1));
+                        MasonryUnitForms.FirstOrDefault(t => t.Value == (_previousSelectedMasonryUnitForm != null ? _previousSelectedMasonryUnitForm.Value : 1));
                         IsMasonryUnitFormEnabled = true;
                     }
                 }
