@@ -39,7 +39,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                     RaisePropertyChanged(nameof(SelectedPlateShape));
                     if (Globals.Default.SelectedDesignPreset == DesignPresets.CmuWall)
                     {
-                        MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedPlateShape = (PlateShape)value;
+                        MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedPlateShape = value;
                     }
 
                     // value.Value is read here before the null-conditional check further down, so
@@ -55,7 +55,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                         // reset, so that the intermediate states do not trigger it. It is switched
                         // back on before the attachment type changes.
                         MasonryCMUWall.Instance._CMUWallBusinessObject.CanCalculate = false;
-                        CMUWall_Layout.Instance._valuesTo3D.SelectedPlateShape = (PlateShape)value;
+                        CMUWall_Layout.Instance._valuesTo3D.SelectedPlateShape = value;
 
                         if (value?.Value == (int)PlateShapeOptions.NoPlate)
                         {
