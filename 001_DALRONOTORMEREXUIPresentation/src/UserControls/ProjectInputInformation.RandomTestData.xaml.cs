@@ -110,7 +110,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                             // needs at least 2. A short prefix like this can match more than one
                             // entry, in which case the first one in the list is taken.
                             ucILapSlice.SelectedHoleCondition = ucILapSlice.HoleConditions.FirstOrDefault(h => h.Name.Contains(installationDT.Rows[7][selectedIndex].ToString().Substring(0, 2)));
-                            ucILapSlice.AdhesiveTemp = (int)Convert.ToInt32(installationDT.Rows[8][selectedIndex]);
+                            ucILapSlice.AdhesiveTemp = Convert.ToInt32(installationDT.Rows[8][selectedIndex]);
                             ucILapSlice.RPIRebarCoating = Convert.ToBoolean(installationDT.Rows[9][selectedIndex].ToString().ToLower());
                             // The location factor is picked by exact double equality with the cell
                             // value. The cell is converted again for each candidate. A value that
@@ -127,10 +127,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                             // the order written, so any setter that reacts to earlier values sees
                             // the transverse inputs first.
                             ucILapSlice.CalculateTraverseReinforcement = Convert.ToBoolean(installationDT.Rows[19][selectedIndex].ToString().ToLower());
-                            // The cast to int is redundant after Convert.ToInt32. Values outside
-                            // the Int32 range throw OverflowException.
-                            ucILapSlice.Atr = (int)Convert.ToInt32(installationDT.Rows[20][selectedIndex]);
-                            ucILapSlice.Str = (int)Convert.ToInt32(installationDT.Rows[21][selectedIndex]);
+                            // Values outside the Int32 range throw OverflowException.
+                            ucILapSlice.Atr = Convert.ToInt32(installationDT.Rows[20][selectedIndex]);
+                            ucILapSlice.Str = Convert.ToInt32(installationDT.Rows[21][selectedIndex]);
                             ucILapSlice.Ntr = Convert.ToInt32(installationDT.Rows[22][selectedIndex]);
                             ucILapSlice.RCIRebarCoating = Convert.ToBoolean(installationDT.Rows[14][selectedIndex].ToString().ToLower());
                             ucILapSlice.SelectedRCILocationFactor = ucILapSlice.RCILocationFactors.FirstOrDefault(t => t.Value == Convert.ToDouble(installationDT.Rows[15][selectedIndex]));
@@ -190,7 +189,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                             ucISD.MaterialTemperature = Convert.ToDouble(installationDT.Rows[3][selectedIndex]);
                             ucISD.SelectedDrillBitType = ucISD.DrillBitTypes.FirstOrDefault(d => d.Name.Contains(installationDT.Rows[6][selectedIndex].ToString().Substring(0, 4)));
                             ucISD.SelectedHoleCondition = ucISD.HoleConditions.FirstOrDefault(h => h.Name.Contains(installationDT.Rows[7][selectedIndex].ToString().Substring(0, 2)));
-                            ucISD.AdhesiveTemp = (int)Convert.ToInt32(installationDT.Rows[8][selectedIndex]);
+                            ucISD.AdhesiveTemp = Convert.ToInt32(installationDT.Rows[8][selectedIndex]);
                             ucISD.RPIRebarCoating = Convert.ToBoolean(installationDT.Rows[9][selectedIndex].ToString().ToLower());
                             // This case stores the matched factor in LocationFactor and reads only
                             // rows 0 to 4 and 6 to 13. The tie-reinforcement row 5 is not used.
@@ -234,7 +233,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                             ucISMF.MaterialTemperature = Convert.ToDouble(installationDT.Rows[3][selectedIndex]);
                             ucISMF.SelectedDrillBitType = ucISMF.DrillBitTypes.FirstOrDefault(d => d.Name.Contains(installationDT.Rows[6][selectedIndex].ToString().Substring(0, 4)));
                             ucISMF.SelectedHoleCondition = ucISMF.HoleConditions.FirstOrDefault(h => h.Name.Contains(installationDT.Rows[7][selectedIndex].ToString().Substring(0, 2)));
-                            ucISMF.AdhesiveTemp = (int)Convert.ToInt32(installationDT.Rows[8][selectedIndex]);
+                            ucISMF.AdhesiveTemp = Convert.ToInt32(installationDT.Rows[8][selectedIndex]);
                             ucISMF.RPIRebarCoating = Convert.ToBoolean(installationDT.Rows[9][selectedIndex].ToString().ToLower());
                             // Installation rows 11 and above are not read for this case. Only the
                             // first location factor is set.
@@ -275,7 +274,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                             ucISSW.MaterialTemperature = Convert.ToDouble(installationDT.Rows[3][selectedIndex]);
                             ucISSW.SelectedDrillBitType = ucISSW.DrillBitTypes.FirstOrDefault(d => d.Name.Contains(installationDT.Rows[6][selectedIndex].ToString().Substring(0, 4)));
                             ucISSW.SelectedHoleCondition = ucISSW.HoleConditions.FirstOrDefault(h => h.Name.Contains(installationDT.Rows[7][selectedIndex].ToString().Substring(0, 2)));
-                            ucISSW.AdhesiveTemp = (int)Convert.ToInt32(installationDT.Rows[8][selectedIndex]);
+                            ucISSW.AdhesiveTemp = Convert.ToInt32(installationDT.Rows[8][selectedIndex]);
                             // This case writes to the YE-suffixed properties and list. Rows 9 and
                             // 10 must match entries in RPILocationFactorsYE, not the other lists.
                             ucISSW.RPIRebarCoatingYE = Convert.ToBoolean(installationDT.Rows[9][selectedIndex].ToString().ToLower());
