@@ -38,12 +38,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                 // Eyeshot failures get their own prefix in the log; logging is not awaited, and
                 // the error is not rethrown to the caller.
                 applicationLogger.ErrorAsync("Eyeshot : CMUWall - Error in function RemoveProfileEntity(): ",
-                     ex, (IDictionary<string, object>)null);
+                     ex, null);
             }
             catch (Exception ex)
             {
                 applicationLogger.ErrorAsync("CMUWall - Error in function RemoveProfileEntity(): ",
-                    ex, (IDictionary<string, object>)null);
+                    ex, null);
             }
         }
 
