@@ -263,7 +263,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 // translated list keeps the user's choice. With no previous selection it falls
                 // back to DynamicLoad. If nothing matches, FirstOrDefault yields null and the
                 // SelectedLoadState setter ignores it.
-                SelectedLoadState = _loadStates?.FirstOrDefault(a => a.Value == (SelectedLoadState != null ? (int)SelectedLoadState.Value : (int)BaseMountedTypes.DynamicLoad));
+                SelectedLoadState = _loadStates?.FirstOrDefault(a => a.Value == (SelectedLoadState != null ? SelectedLoadState.Value : (int)BaseMountedTypes.DynamicLoad));
                 RaisePropertyChanged("LoadStates");
             }
         }
