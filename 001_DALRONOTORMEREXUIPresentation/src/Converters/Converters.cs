@@ -239,7 +239,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Converters
                 if (value is double)
                 {
                     double value2 = (double)value;
-                    // The cast above is replaced here. The number always comes from theValue. For
+                    // When the units differ, the cast above is replaced by a number from theValue. For
                     // example, 10 ft to m gives 3.048, and 1 mph to m/s gives 0.44704.
                     if (fromUnitValue != toUnitValue)
                         value2 = UnitsNet.UnitConverter.ConvertByName(System.Convert.ToDouble(theValue), quantityType.ToString(), fromUnitValue, toUnitValue);
