@@ -392,7 +392,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                 addtData = additionalPropertiesForCIPAnchors.Where(t => t.EmbedmentNominal == SelectedHnom && t.Hmin > baseMaterialThickness).OrderBy(X => X.Hmin).FirstOrDefault();
                             }
 
-                            // The last choice is any record with the fallback nominal. Record [0]
+                            // The last choice is any record with the first record's nominal. Record [0]
                             // always qualifies, so addtData is not null after this step.
                             if(addtData == null)
                             {
