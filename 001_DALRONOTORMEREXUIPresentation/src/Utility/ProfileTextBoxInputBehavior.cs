@@ -207,9 +207,9 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
 			{
 				if (inputsubstring != 0)
 				{
-					var c = KCode == 8 ? inputsubstring - 1 : inputsubstring;
+					var removeIndex = KCode == 8 ? inputsubstring - 1 : inputsubstring;
 					// Only the one character next to the caret is removed.
-					output = temptxt.Remove(c, 1);
+					output = temptxt.Remove(removeIndex, 1);
 				}
 				else
 				{
