@@ -52,14 +52,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                 // Every check is called, not chained with &&, so each one sends or clears its own
                 // message on every run, whichever fail first.
                 bool Profile_Is_colose_To_BP_Validation = ValidateProfileCloseToBP();
-                bool Veritices_Min_Distance = ValidateVeriticesMinDistance();
+                bool Vertices_Min_Distance = ValidateVeriticesMinDistance();
                 bool Base_Plate_Dimension_Distance_Validation = ValidateBasePlateDimensionDistance();
                 bool Valid_Tention_ForceTo_Calulate_FEA = ValidTentionForceToCalulateFEA();
                 bool Check_Profile_Avaialble = CheckProfileAvaialble();
                 bool Check_BasePlate_Available = CheckBasePlateAvailable();
                 bool Validate_StandOffType_For_FEA = ValidateStandOffTypeForFEA();
 
-                if (Profile_Is_colose_To_BP_Validation && Base_Plate_Dimension_Distance_Validation && Valid_Tention_ForceTo_Calulate_FEA && Check_Profile_Avaialble && Check_BasePlate_Available && Validate_StandOffType_For_FEA && Veritices_Min_Distance)
+                if (Profile_Is_colose_To_BP_Validation && Base_Plate_Dimension_Distance_Validation && Valid_Tention_ForceTo_Calulate_FEA && Check_Profile_Avaialble && Check_BasePlate_Available && Validate_StandOffType_For_FEA && Vertices_Min_Distance)
                 {
                     is_FEA_available = true;
                 }
