@@ -105,10 +105,6 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
                 RaisePropertyChanged("CompareHeader");
             }
         }
-        /// <summary>
-        /// The name raised by this setter differs in case from the property name. Bindings that
-        /// compare names exactly will see a different property.
-        /// </summary>
         public string Nheader
         {
             get
