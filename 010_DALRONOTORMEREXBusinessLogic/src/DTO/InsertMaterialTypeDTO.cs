@@ -277,8 +277,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO
 
         /// <summary>
         /// Stores the value and notifies with the caller's property name only when Object.Equals
-        /// reports a change; setters that assign the field themselves beforehand get no
-        /// notification.
+        /// reports a change.
         /// </summary>
         private void RaisePropertyChanged<T>(T value, ref T field, [CallerMemberName] string propertyName = "")
         {
