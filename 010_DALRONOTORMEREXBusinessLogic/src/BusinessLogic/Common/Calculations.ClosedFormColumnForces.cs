@@ -218,9 +218,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
         {
             ObservableCollection<AnchorLocation> NA_Anchors_Rotated = new ObservableCollection<AnchorLocation>();
             ObservableCollection<BasePlatePoint> NA_BaseP_Rotated = new ObservableCollection<BasePlatePoint>();           
-            double C_Max = 0; double C_Min = 0;
+            double C_Max = 0;
             double A_Max = 0; double A_Min = 0;
-            double BasePlateHeight = 0; double Offset = 0;
+            double Offset = 0;
             double Total_Height = 0; double Load_Offset = 0;
             double Total_M_Set_1 = 0; double Total_M_Set_2 = 0;
             double Cap_X1 = 0; double Cap_X2 = 0; double Cap_Y1 = 0;
@@ -242,12 +242,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
             // Clamping with 0 means the origin always counts as part of the extent. A plate lying
             // wholly above or below y = 0 is measured as though it reached the origin.
             C_Max = Math.Max(NA_BaseP_Rotated.Max(T => T.PointY),val2: 0);
-            C_Min = Math.Min(NA_BaseP_Rotated.Min(T => T.PointY),val2: 0);
             A_Max = Math.Max(NA_Anchors_Rotated.Max(T => T.PointY), val2: 0);
             A_Min = Math.Min(NA_Anchors_Rotated.Min(T => T.PointY), val2: 0);
 
             Total_Height = C_Max - A_Min;
-            BasePlateHeight = C_Max - C_Min;
             // The axial load's offset matches the plate shift below, whether or not the
             // compression depth exceeds the plate height.
             Load_Offset = Y_Length - C_Max;

@@ -277,7 +277,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
             double MaxY, MinH, Cx, Cc;
             double T_Area = 0, T_Mu = 0, T_Nu = 0, Y1, X11;
             double X21, Y2;
-            ObservableCollection<BasePlatePoint> RotatedPoints = new ObservableCollection<BasePlatePoint>();
             ObservableCollection<BasePlatePoint> RotatedPoints_2 = new ObservableCollection<BasePlatePoint>();
             RotatedAnchorPoints = Rotate_Coords_New(anchorForce.AnchorLocations, Theta);
             RotatedPoints_2 = Rotate_Coords_New(anchorForce.BasePlatePoints, Theta);

@@ -98,7 +98,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.StarterBar
                 double Cb = 0;
                 double C1 = 0;
                 double Sb = 0;
-                double tempTb = 0;
                 double rebarCoating = 0;
                 double rebarSpacing = 0;
 
