@@ -434,11 +434,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
         {
             var CoordinatesRotated = ForcesUtilityDTO.RotateCoordinates(Coordinates, Theta);
             double BearingLinest = Length.FromInches(BearingLength).Millimeters;
-            double BearingLinestTemp = Length.FromInches(CoordinatesRotated.Select(p => p.Y).Max()).Millimeters;
-            double stressTenis = Pressure.FromPoundsForcePerSquareInch(-Sc).Megapascals;
+            double Ymax = Length.FromInches(CoordinatesRotated.Select(p => p.Y).Max()).Millimeters;
+            double bearingStress = Pressure.FromPoundsForcePerSquareInch(-Sc).Megapascals;
 
-            PointXYZ stressPoint = new PointXYZ(valx: 0, valy: BearingLinestTemp, valz: stressTenis);
-            PointXYZ bearing2Point = new PointXYZ(valx: 0, valy: BearingLinestTemp - BearingLinest, valz: 0);
+            PointXYZ stressPoint = new PointXYZ(valx: 0, valy: Ymax, valz: bearingStress);
+            PointXYZ bearing2Point = new PointXYZ(valx: 0, valy: Ymax - BearingLinest, valz: 0);
 
             // Rotate points based on the theta angle
             double ThetaBack = -Theta;
@@ -475,8 +475,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
                 CoeffB = 0;
             }
 
-            // C is chosen so the plane reproduces stressTenis at the first point.
-            double CoeffC = stressTenis - (CoeffA * point1_x + CoeffB * point1_y);
+            // C is chosen so the plane reproduces bearingStress at the first point.
+            double CoeffC = bearingStress - (CoeffA * point1_x + CoeffB * point1_y);
             return (CoeffA, CoeffB, CoeffC);
         }
     }

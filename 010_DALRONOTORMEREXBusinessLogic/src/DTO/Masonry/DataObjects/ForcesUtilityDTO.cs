@@ -480,9 +480,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
 			Length FibersSurface_R1 = Length.FromInches(Coordinates_R.Select(p => p.Y).Max());  // Use inches since autocad
 			double FibersSurface_R = FibersSurface_R1.Millimeters;       // Convert to mm
 
-            double RebarStress = Pressure.FromPoundsForcePerSquareInch(-Sc).Megapascals;
+            double bearingStress = Pressure.FromPoundsForcePerSquareInch(-Sc).Megapascals;
             
-			PointXYZ PointTop = new PointXYZ(0, FibersSurface_R, RebarStress);
+			PointXYZ PointTop = new PointXYZ(0, FibersSurface_R, bearingStress);
 			PointXYZ PointBottom = new PointXYZ(0, FibersSurface_R - bearingLen_MM, 0);
 
 			//' Rotate the Points
@@ -528,8 +528,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
 				m2 = 0;
 			}
 
-			// m3 makes the function equal RebarStress at the rotated top point.
-			double m3 = RebarStress - (m1 * pointTop1X + m2 * pointTop1Y);
+			// m3 makes the function equal bearingStress at the rotated top point.
+			double m3 = bearingStress - (m1 * pointTop1X + m2 * pointTop1Y);
 			return (m1, m2, m3);
 		}
 	}
