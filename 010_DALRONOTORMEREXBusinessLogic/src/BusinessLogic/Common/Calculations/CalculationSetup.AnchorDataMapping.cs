@@ -197,7 +197,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
                 // embedment; with a zero embedment this becomes infinity or NaN, and the critical
                 // edge calculated from it is stored unchanged.
                 double tempThicknessPer=D.Member.Thickness/ D.Anchor.Attributes.EmbedmentEffective;
-                double CramErorDiiscount;
+                double criticalEdge;
                 if (Globals.Default.ToCurrentDesignUnit == 1)
                 {
                     // Metric branch, used when ToCurrentDesignUnit is 1. The bond stress (the
@@ -205,20 +205,20 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations
                     // power, then multiplied by (3.1 - 0.7 * min(h/hef, 2.4)) and by hef. Example:
                     // hef = 100, thickness 200 (ratio 2.0), tau = 1160 gives 100 * 1 * (3.1 - 1.4)
                     // = 170.
-                    CramErorDiiscount = D.Anchor.Attributes.EmbedmentEffective *
+                    criticalEdge = D.Anchor.Attributes.EmbedmentEffective *
                         (Math.Pow(Math.Min( D.Anchor.Attributes.TauUC,D.Anchor.Attributes.TauLimit) / 1160, 0.4) * (3.1 - (0.7 * Math.Min(tempThicknessPer, 2.4))));
                 }
                 else {
                     // Other unit systems divide the bond stress by 8 instead of 1160. The
                     // thickness factor and its 2.4 cap are the same as in the metric branch.
                     // Because of the cap, the factor never falls below 3.1 - 1.68 = 1.42.
-                    CramErorDiiscount = D.Anchor.Attributes.EmbedmentEffective *
+                    criticalEdge = D.Anchor.Attributes.EmbedmentEffective *
                         (Math.Pow(Math.Min(D.Anchor.Attributes.TauUC, D.Anchor.Attributes.TauLimit) / 8, 0.4) * (3.1 - (0.7 * Math.Min(tempThicknessPer, 2.4))));
                 }
 
                 // Overwrites the catalogue Cac written earlier in this method, so the calculated
                 // value is the one that is kept.
-                D.Anchor.Attributes.CriticalEdge = (CramErorDiiscount);
+                D.Anchor.Attributes.CriticalEdge = (criticalEdge);
             }
             catch (Exception ex)
             {
