@@ -61,7 +61,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
 
                 //HSBC
                 var ComputeTensileforHSBC = false;
-                var AcceptabilityRationing = 0.0;
+                var rcsa = 0.0;
                 var nominalSteelStrength_hsbc = 0.0;
                 var effectiveArea_hsbc = 0.0;
                 var yieldStrength_hsbc = 0.0;
@@ -175,7 +175,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
 
                     // Both phi calls write the same out value, so when both paths run the bolt
                     // path's R factor is the one stored.
-                    phi_Steel_mech = GeneralRequirements.ComputePhiSteel(design, Load.TEN, out AcceptabilityRationing);
+                    phi_Steel_mech = GeneralRequirements.ComputePhiSteel(design, Load.TEN, out rcsa);
                     phi_Steel_FinalValue_mech = steelSteelStrengthNominal_mech * phi_Steel_mech;
                 }
 
@@ -194,7 +194,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                     var previousIsDuctileAnchor = design.Anchor.Classification.IsDuctileAnchor;
                     design.Anchor.Classification.IsDuctileAnchor = (design.Anchor.Attributes.IsBrittle == true) ? false : true;
 
-                    phi_Steel_hsbc = GeneralRequirements.ComputePhiSteel(design, Load.TEN, out AcceptabilityRationing);
+                    phi_Steel_hsbc = GeneralRequirements.ComputePhiSteel(design, Load.TEN, out rcsa);
                     design.Anchor.Classification.IsDuctileAnchor = previousIsDuctileAnchor;
                     phi_Steel_FinalValue_hsbc = steelSteelStrengthNominal_hsbc * phi_Steel_hsbc;
 
@@ -232,7 +232,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                     finalCapacity = phi_Steel_FinalValue_hsbc;
                 }
 
-                result.RCSA = AcceptabilityRationing;
+                result.RCSA = rcsa;
                 result.Demand = force.MaxN;
                 result.Capacity = finalCapacity;
                 // A zero capacity gives an infinite or NaN ratio; NaN fails the check below, so it
