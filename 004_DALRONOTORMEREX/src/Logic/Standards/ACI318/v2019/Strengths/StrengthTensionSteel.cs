@@ -61,13 +61,13 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
             }
             if (Condition.Insert != null && Condition.InsertType != ClassifyInsertType.None)
             {
-                var basinsE = new StrengthTensionSteelElement(Condition.Insert, Result.Nua)
+                var evaSteelI = new StrengthTensionSteelElement(Condition.Insert, Result.Nua)
                 {
                     Reference = "",
                     Title = "",
                 };
 
-                evalElements.Add(basinsE);
+                evalElements.Add(evaSteelI);
             }
 
 
