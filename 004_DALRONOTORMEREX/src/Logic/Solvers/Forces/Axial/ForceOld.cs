@@ -1437,9 +1437,9 @@ namespace DALRONO.TORMEREX.Logic.Solvers.Forces.Axial
             // force is 7 * 1000 * 0.2 * 2 = 2800 lbf.
             double Target_Stress = temporary.ModularRatio * Stress * temporary.AreaSteelN * ACoordinates_Offset / Length;
 
-            double Files_Narrow = 0;
-            double Files_Mxx = 0;
-            double Files_Myy = 0;
+            double Tension_N = 0;
+            double Tension_Mxx = 0;
+            double Tension_Myy = 0;
             foreach (PointXY Point in ACoordinates_Moved)
             {
                 double Result = 0;
@@ -1453,19 +1453,19 @@ namespace DALRONO.TORMEREX.Logic.Solvers.Forces.Axial
                     Result = Math.Min(Target_Stress / ACoordinates_Offset * Point.Y, 0.0);
 
                 }
-                Files_Narrow += Result;
+                Tension_N += Result;
 
-                Files_Mxx += Result * Point.Y;
-                Files_Myy += Result * Point.X;
+                Tension_Mxx += Result * Point.Y;
+                Tension_Myy += Result * Point.X;
             }
 
-            double Moment_N_XX = BCoordinatesSums["Mx"] + (Files_Mxx - temporary.Nzz * ConcreteOffset);
-            double Moment_N_YY = BCoordinatesSums["My"] - Files_Myy;
+            double Moment_N_XX = BCoordinatesSums["Mx"] + (Tension_Mxx - temporary.Nzz * ConcreteOffset);
+            double Moment_N_YY = BCoordinatesSums["My"] - Tension_Myy;
 
             PointXY RotatedMoments = ForcesUtility.RotateMoments(Moment_N_XX, Moment_N_YY, -Theta);
             // Tension is summed as negative values here. Subtracting both sums against Nzz gives
             // the net axial imbalance.
-            double Result_N = temporary.Nzz - (BCoordinatesSums["Pz"] + Files_Narrow);
+            double Result_N = temporary.Nzz - (BCoordinatesSums["Pz"] + Tension_N);
             double Result_MX = temporary.Mxx + RotatedMoments.X;
             double Result_MY = temporary.Myy + RotatedMoments.Y;
 
