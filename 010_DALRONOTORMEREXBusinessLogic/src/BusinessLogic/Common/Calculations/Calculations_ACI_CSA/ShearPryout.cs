@@ -58,11 +58,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
             // Sets StrengthNominal and StrengthBasic as a side effect, so it must run before the
             // result fields below read them.
             var NominalPryout = ComputeNominalPryout(Kcp, Torsion);
-            var Ambi = GeneralRequirements.ComputePhiConcreteV(design, Failuremode.V_Pryout);
-            var PhiConcrete = Ambi.Item2;
+            var rcsaAndPhi = GeneralRequirements.ComputePhiConcreteV(design, Failuremode.V_Pryout);
+            var PhiConcrete = rcsaAndPhi.Item2;
             // This local hides the RCSA constant, so the value reported is always the one from
             // ComputePhiConcreteV.
-            var RCSA = Ambi.Item1;
+            var RCSA = rcsaAndPhi.Item1;
             result.Kcp = Kcp;
             // For CSA the reported strengths are already factored by phi and RCSA; for ACI they
             // stay unfactored.
