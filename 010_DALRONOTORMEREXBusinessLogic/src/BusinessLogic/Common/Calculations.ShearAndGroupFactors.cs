@@ -1168,9 +1168,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                             //'==============Check "If" ============================================
                             if (anchorForce.A_Spacings_Max[J, I] < 3 * anchorForce.A_Heff)
                             {
-                                double Sideonething = anchorForce.A_Spacings_Max[J, I];
-                                double Sidetwothing = Stress_Distance[J];
-                                Stress_Distance[J] = Math.Max(Sideonething, Sidetwothing);
+                                double Spacing_Max = anchorForce.A_Spacings_Max[J, I];
+                                double Current_Distance = Stress_Distance[J];
+                                Stress_Distance[J] = Math.Max(Spacing_Max, Current_Distance);
                                 anchorForce.Group_Index[J, I] = 1;
                             }
                             else
