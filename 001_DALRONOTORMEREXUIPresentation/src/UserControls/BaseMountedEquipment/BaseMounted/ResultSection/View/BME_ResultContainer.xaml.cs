@@ -573,7 +573,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     // used for the bars. Example: DCR 1.00004 shows a bar of 100 but gives 100.004
                     // here, so the design is still treated as exceeding 100.
                     var tension = (obj.result.Tension.DCR * 200) / 2;
-                    var sheer = (obj.result.Shear.DCR * 200) / 2;
+                    var shear = (obj.result.Shear.DCR * 200) / 2;
                     var interaction = (obj.result.Interaction.Interact * 200) / 2;
                     // The design is reported invalid if any of these is true: a utilization above
                     // 100; all three demands at zero; calculation unable to continue; any edge or
@@ -582,10 +582,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     // previous value.
                     if (
                         tension > 100 ||
-                        sheer > 100 ||
+                        shear > 100 ||
                         interaction > 100 ||
-                        (tension == 0 && sheer == 0 && interaction == 0) ||
-                        (tension == 0 && sheer == 0 && interaction == 0) ||
+                        (tension == 0 && shear == 0 && interaction == 0) ||
+                        (tension == 0 && shear == 0 && interaction == 0) ||
                         (obj.design.CanContinueCalculations == false ||
                         SAMin == true ||
                         CA1 == true ||
