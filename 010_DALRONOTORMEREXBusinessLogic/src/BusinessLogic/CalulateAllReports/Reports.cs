@@ -368,9 +368,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalulateAllReports
 
 
                     // The crushing row comes from the ConcreteSide failure mode.
-                    var crashingCapacity = failuremodesData[FailureModeType.V_Crushing].UtilizationData.Capacity.Value.Value;
-                    var crashingDemand = failuremodesData[FailureModeType.V_Crushing].UtilizationData.Demand.Value.Value;
-                    var crashingUtilization = Math.Round(failuremodesData[FailureModeType.V_Crushing].UtilizationData.Utilization, 3);
+                    var crushingCapacity = failuremodesData[FailureModeType.V_Crushing].UtilizationData.Capacity.Value.Value;
+                    var crushingDemand = failuremodesData[FailureModeType.V_Crushing].UtilizationData.Demand.Value.Value;
+                    var crushingUtilization = Math.Round(failuremodesData[FailureModeType.V_Crushing].UtilizationData.Utilization, 3);
 
 
                     var steelGraphData = new GraphData()
@@ -380,17 +380,17 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalulateAllReports
                         Capacity = steelCapacity,
                         Utilization = steelUtilization
                     };
-                    var crashingData = new GraphData()
+                    var crushingData = new GraphData()
                     {
                         DesignProof = LocalizedText.Crushing,
-                        Demand = crashingDemand,
-                        Capacity = crashingCapacity,
-                        Utilization = crashingUtilization
+                        Demand = crushingDemand,
+                        Capacity = crushingCapacity,
+                        Utilization = crushingUtilization
                     };
                     // Steel and crushing come first in every masonry shear chart, followed by the
                     // grout-dependent rows.
                     listGraphData.Add(steelGraphData);
-                    listGraphData.Add(crashingData);
+                    listGraphData.Add(crushingData);
                     if (IsMasonryGrouting)
                     {
                         var breakOutCapacity = failuremodesData[FailureModeType.V_Breakout].UtilizationData.Capacity.Value.Value;
