@@ -183,8 +183,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
 
                         break;
                     case nameof(ShearDowelsBusinessObject):
-                        ShearDowelsBusinessObjectDTO shearDowerData = JsonConvert.DeserializeObject<ShearDowelsBusinessObjectDTO>(jsoncontent.ToString(), settings);
-                        objResult = AutoMapperConfiguration.Mapper.Map<T>(shearDowerData);
+                        ShearDowelsBusinessObjectDTO shearDowelsData = JsonConvert.DeserializeObject<ShearDowelsBusinessObjectDTO>(jsoncontent.ToString(), settings);
+                        objResult = AutoMapperConfiguration.Mapper.Map<T>(shearDowelsData);
 
                         break;
                     case nameof(SpecialMomentFrameBusinessObject):
