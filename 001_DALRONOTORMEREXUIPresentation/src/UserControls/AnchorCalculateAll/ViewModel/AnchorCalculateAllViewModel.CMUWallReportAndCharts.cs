@@ -349,14 +349,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                 // The number of cells in each block equals the number of compared anchors, except
                 // for the case handled below.
                 int iCount = lstCompetitorObject.Count;
-                bool isDivean = false;
+                bool noData = false;
                 if (iCount == 2)
                 {
                     // With exactly two anchors, each block is widened to three cells and the third
                     // cell is left blank, so the table matches the three-anchor layout. Each row
                     // then has 6 cells, and positions 2 and 5 are blank.
                     iCount = 3;
-                    isDivean = true;
+                    noData = true;
                 }
 
                 // This single padding instance is shared by all label cells.
@@ -384,7 +384,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             XRLabel xrlbl = new XRLabel();
                             // The blank filler column gets an empty label, so no index past the
                             // two list entries is read.
-                            if (i == 2 & isDivean)
+                            if (i == 2 & noData)
                             {
                                 xrlbl.Text = string.Empty;
                             }
@@ -407,7 +407,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             XRTableCell xrcell = new XRTableCell();
                             xrcell.Padding = pad0;
                             XRLabel xrlbl = new XRLabel();
-                            if (i == 2 & isDivean)
+                            if (i == 2 & noData)
                             {
                                 xrlbl.Text = string.Empty;
                             }
@@ -436,7 +436,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             XRLine xrLine = new XRLine();
                             // The filler column gets a line with zero padding, while real columns
                             // get a line with 8 bottom padding.
-                            if (i == 2 & isDivean)
+                            if (i == 2 & noData)
                             {
                                 xrLine.Padding = new PaddingInfo(0, 0, 0, 0);
                             }
@@ -455,7 +455,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             xrcell.HeightF = 2;
                             xrcell.CanGrow = false;
                             XRLine xrLine = new XRLine();
-                            if (i == 2 & isDivean)
+                            if (i == 2 & noData)
                             {
                                 xrLine.Padding = new PaddingInfo(0, 0, 0, 0);
                             }
@@ -477,7 +477,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             XRTableCell xrcell = new XRTableCell();
                             xrcell.Padding = pad0;
                             XRLabel xrlbl = new XRLabel();
-                            if (i == 2 & isDivean)
+                            if (i == 2 & noData)
                             {
                                 xrlbl.Text = string.Empty;
                             }
@@ -499,7 +499,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             XRTableCell xrcell = new XRTableCell();
                             xrcell.Padding = pad0;
                             XRLabel xrlbl = new XRLabel();
-                            if (i == 2 & isDivean)
+                            if (i == 2 & noData)
                             {
                                 xrlbl.Text = string.Empty;
                             }
