@@ -1913,14 +1913,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                 // The dash length scales with units. In inches the DottedLine pattern is 0.6 on
                 // and 0.6 off. At ScaleFactor 25.4 that becomes about 15.24 each. ScaleFactor is
                 // read here at construction time.
-                float avgUnitScaleFactorLarge = (float)(0.6 * ScaleFactor);
+                float dashSize = (float)(0.6 * ScaleFactor);
                 ViewportLayoutSODM.Materials.Add(materialFromImage);
                 ViewportLayoutSODM.Materials.Add(mtlPlateMaterial);
                 ViewportLayoutSODM.Materials.Add(mtlCeeProfileMaterial);
                 ViewportLayoutSODM.Materials.Add(mtlMeasurement);
                 ////--------------------------LINE TYPE---------------------------------
                 ViewportLayoutSODM.LineTypes.Clear();
-                ViewportLayoutSODM.LineTypes.Add("DottedLine", new float[] { avgUnitScaleFactorLarge, -avgUnitScaleFactorLarge, avgUnitScaleFactorLarge, -avgUnitScaleFactorLarge });
+                ViewportLayoutSODM.LineTypes.Add("DottedLine", new float[] { dashSize, -dashSize, dashSize, -dashSize });
             }
             catch (devDept.EyeshotException ex)
             {
