@@ -122,9 +122,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                 double totalDiameter = ScaleFactor * 0.12;
                 double totalLength = ScaleFactor * 2;
 
-                // Both the cone ratio and the head length grow with the shaft diameter, so the
+                // Both the head radius and the head length grow with the shaft diameter, so the
                 // arrow keeps its shape at any ScaleFactor.
-                double coneRatio = 2 * totalDiameter; 
+                double headRadius = 2 * totalDiameter; 
                 double headLength = 4 * totalDiameter;
 
                 // A half turn used to flip the arrow when the force is negative.
@@ -146,7 +146,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
 
                 // The arrow is built at the origin along the given axis, then each branch moves
                 // it; earlier arrows for the same axis are removed first so they do not pile up.
-                Mesh straightArrow = Mesh.CreateArrow(location, direction, totalDiameter, totalLength, coneRatio, headLength, numberOfEdges,
+                Mesh straightArrow = Mesh.CreateArrow(location, direction, totalDiameter, totalLength, headRadius, headLength, numberOfEdges,
                     Mesh.natureType.Plain, Mesh.edgeStyleType.Smooth);
 
                 #region Remove Force X
