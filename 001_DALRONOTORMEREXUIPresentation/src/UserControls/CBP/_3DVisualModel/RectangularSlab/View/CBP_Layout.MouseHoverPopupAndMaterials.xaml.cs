@@ -171,10 +171,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                                     { entLabel.Selectable = false; entLabel.Selected = false; ViewportLayout_CBP.Cursor = Cursors.Hand; ViewportLayout_CBP.ActiveViewport.Rotate.RotationMode = devDept.Eyeshot.rotationType.Turntable; ViewportLayout_CBP.ActiveViewport.Rotate.Enabled = true; }
                                 }
                             }
-                            var LableLst = ViewportLayout_CBP.ActiveViewport.Labels[labelIndex] as devDept.Eyeshot.Control.Labels.Label;
-                            if (LableLst != null && LableLst is devDept.Eyeshot.Control.Labels.TextOnly)
+                            var hoveredLabel = ViewportLayout_CBP.ActiveViewport.Labels[labelIndex] as devDept.Eyeshot.Control.Labels.Label;
+                            if (hoveredLabel != null && hoveredLabel is devDept.Eyeshot.Control.Labels.TextOnly)
                             {
-                                textOnlyLabel = (devDept.Eyeshot.Control.Labels.TextOnly)LableLst;
+                                textOnlyLabel = (devDept.Eyeshot.Control.Labels.TextOnly)hoveredLabel;
                                 // These are the text labels that open a value editor: concrete
                                 // edge distances, anchor-to-anchor spacings, heights, plate sizes
                                 // for each plate shape, and the stand-off.
