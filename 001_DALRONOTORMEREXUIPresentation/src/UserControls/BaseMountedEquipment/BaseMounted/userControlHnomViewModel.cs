@@ -890,10 +890,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
         }
         private double Calc_Hmins_CIP(InsertSizeAdditionalPropertiesForCastInPlaceBolt addProp)
         {
-            double ivalue_baseCoverThickness_inch = 0;
+            double hmin = 0;
             if (BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.Hef != 0)
-                ivalue_baseCoverThickness_inch = (SelectedHnom.Value) + BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.CoverBase;
-            return ivalue_baseCoverThickness_inch;
+                hmin = (SelectedHnom.Value) + BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.CoverBase;
+            return hmin;
         }
         private double Calc_Hmins_CIP()
         {

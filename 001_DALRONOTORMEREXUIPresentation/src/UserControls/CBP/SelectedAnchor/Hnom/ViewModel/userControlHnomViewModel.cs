@@ -872,10 +872,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor.Hnom.V
         }
         private double Calc_Hmins_CIP(InsertSizeAdditionalPropertiesForCastInPlaceBolt addProp)
         {
-            double ivalue_baseCoverThickness_inch = 0;
+            double hmin = 0;
             if (RectangularSlab.Instance._rectangularSlabBusinessObject.Hef != 0)
-                ivalue_baseCoverThickness_inch = (SelectedHnom.Value) + RectangularSlab.Instance._rectangularSlabBusinessObject.CoverBase;
-            return ivalue_baseCoverThickness_inch;
+                hmin = (SelectedHnom.Value) + RectangularSlab.Instance._rectangularSlabBusinessObject.CoverBase;
+            return hmin;
         }
         private double Calc_Hmins_CIP()
         {
