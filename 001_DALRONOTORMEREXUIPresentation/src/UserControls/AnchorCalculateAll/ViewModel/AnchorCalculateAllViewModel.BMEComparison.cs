@@ -59,7 +59,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                 {
                     try
                     {
-                        bool savedata = false;
+                        bool reuseExistingWarnings = false;
                         AnchorCompareResultObject compareAnchorObject = new AnchorCompareResultObject();
 
 
@@ -83,7 +83,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             if ((Calc_temp.design.ErrorsAndWarnings?.Count) != _baseMountedDataobject.design.ErrorsAndWarnings.Count &&
                             _baseMountedDataobject.SelectedAnchor.AnchorFamilyName == SelectedAnchorsLst[i].AnchorFamily && _baseMountedDataobject.SelectedAnchorSize.AnchorDisplaySize == SelectedAnchorsLst[i].AnchorDisplaySize && _baseMountedDataobject.SelectedAnchorMaterial.MaterialID == SelectedAnchorsLst[i].MaterialID && _baseMountedDataobject.SelectedHnom.Value == SelectedAnchorsLst[i].SelectedHnom)
                             {
-                                savedata = true;
+                                reuseExistingWarnings = true;
                                 // This reuses the live warning list object itself, not a copy. Any
                                 // warning later added to this design also lands in that list.
                                 Calc_temp.design.ErrorsAndWarnings = _baseMountedDataobject.design.ErrorsAndWarnings;
@@ -94,10 +94,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             // collection differs between the two paths.
                             selectedMechanicalAanchorForce = new ComputeAll().Calculate(SelectedAnchorsLst[i], Calc_temp.design, Calc_temp.force, out Results CompareFinalResult, out Force CompareFinalforce);
 
-                            // When savedata is true, validation, warning numbering and the extra
+                            // When reuseExistingWarnings is true, validation, warning numbering and the extra
                             // report checks further down are all skipped. The reused list is taken
                             // to be complete already.
-                            if (!savedata)
+                            if (!reuseExistingWarnings)
                             {
                                 CommonValidations.DoValidationAndErrorChecks(Calc_temp.design, Calc_temp.force, CompareFinalResult);
                                 // Duplicate error texts are removed before they are copied into
@@ -255,7 +255,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                 listBME.Add(_baseMountedDataobject);
                             });
 
-                            if (!savedata)
+                            if (!reuseExistingWarnings)
                             {
                                 // These checks run on the clone after it is already in listBME.
                                 // Warnings added here still reach the report, because the list
@@ -331,13 +331,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             if ((Calc_temp.design.ErrorsAndWarnings?.Count) != _baseMountedDataobject.design.ErrorsAndWarnings.Count &&
                             _baseMountedDataobject.SelectedAnchor.AnchorFamilyName == SelectedAnchorsLst[i].AnchorFamily && _baseMountedDataobject.SelectedAnchorSize.AnchorDisplaySize == SelectedAnchorsLst[i].AnchorDisplaySize && _baseMountedDataobject.SelectedAnchorMaterial.MaterialID == SelectedAnchorsLst[i].MaterialID && _baseMountedDataobject.SelectedHnom.Value == SelectedAnchorsLst[i].SelectedHnom)
                             {
-                                savedata = true;
+                                reuseExistingWarnings = true;
                                 Calc_temp.design.ErrorsAndWarnings = _baseMountedDataobject.design.ErrorsAndWarnings;
                             }
 
                             selectedAdhesiveAanchorForce = new ComputeAll().Calculate(SelectedAnchorsLst[i], Calc_temp.design, Calc_temp.force, out Results CompareFinalResult, out Force CompareFinalforce);
 
-                            if (!savedata)
+                            if (!reuseExistingWarnings)
                             {
                                 CommonValidations.DoValidationAndErrorChecks(Calc_temp.design, Calc_temp.force, CompareFinalResult);
                                 for (int k = 0; k < selectedAdhesiveAanchorForce.Errors.Count; k++)
@@ -446,7 +446,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                 listBME.Add(_baseMountedDataobject);
                             });
 
-                            if (!savedata)
+                            if (!reuseExistingWarnings)
                             {
 
                                 WarningsandRemarksforReport.ValidateErrorsAndWarningsForBMECompareReport(_baseMountedDataobject);
@@ -504,13 +504,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                             if ((Calc_temp.design.ErrorsAndWarnings?.Count) != _baseMountedDataobject.design.ErrorsAndWarnings.Count &&
                             _baseMountedDataobject.SelectedAnchor.AnchorFamilyName == SelectedAnchorsLst[i].AnchorFamily &&  _baseMountedDataobject.SelectedAnchorSize.AnchorDisplaySize == SelectedAnchorsLst[i].AnchorDisplaySize && _baseMountedDataobject.SelectedAnchorMaterial.MaterialID == SelectedAnchorsLst[i].MaterialID && _baseMountedDataobject.SelectedHnom.Value == SelectedAnchorsLst[i].SelectedHnom)
                             {
-                                savedata = true;
+                                reuseExistingWarnings = true;
                                 Calc_temp.design.ErrorsAndWarnings = _baseMountedDataobject.design.ErrorsAndWarnings;
                             }
 
                             selectedCIPAanchorForce = new ComputeAll().Calculate(SelectedAnchorsLst[i], Calc_temp.design, Calc_temp.force, out Results CompareFinalResult, out Force CompareFinalforce);
 
-                            if (!savedata)
+                            if (!reuseExistingWarnings)
                             {
                                 CommonValidations.DoValidationAndErrorChecks(Calc_temp.design, Calc_temp.force, CompareFinalResult);
                                 for (int k = 0; k < selectedCIPAanchorForce.Errors.Count; k++)
@@ -641,7 +641,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                 listBME.Add(_baseMountedDataobject);
                             });
 
-                            if (!savedata)
+                            if (!reuseExistingWarnings)
                             {
                                 WarningsandRemarksforReport.ValidateErrorsAndWarningsForBMECompareReport(_baseMountedDataobject);
                                 if (_baseMountedDataobject.design.Anchor.Classification.AnchorGroupId == (int)Constants.AnchorGroup.Adhesive && _baseMountedDataobject.design.Anchor.Attributes.ShortTermLimit != 0 &&

@@ -40,7 +40,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
             for (int i = 0; i < SelectedAnchorsLst.Count; i++)
             {
                 var compareAnchorObject = new AnchorCompareResultObject();
-                var okayClicked = false;
+                var reuseExistingWarnings = false;
                 try
                 {
                     if (SelectedAnchorsLst[i].AnchorGroupId == 1) // Mechanical Anchor
@@ -57,14 +57,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                         {
                             // An anchor counts as the already chosen one only when family name,
                             // display size, material id and nominal embedment all match.
-                            // okayClicked then skips the extra validation below, so that anchor's
+                            // reuseExistingWarnings then skips the extra validation below, so that anchor's
                             // warnings are not added a second time.
                             if (soffitOfDeckMemberBusinessObject.SelectedAnchor.AnchorFamilyName == SelectedAnchorsLst[i].AnchorFamily
                                                     && soffitOfDeckMemberBusinessObject.SelectedAnchorSize.AnchorDisplaySize == SelectedAnchorsLst[i].AnchorDisplaySize
                                                     && soffitOfDeckMemberBusinessObject.SelectedAnchorMaterial.MaterialID == SelectedAnchorsLst[i].MaterialID
                                                     && soffitOfDeckMemberBusinessObject.SelectedHnom.Value == SelectedAnchorsLst[i].SelectedHnom)
                             {
-                                okayClicked = true;
+                                reuseExistingWarnings = true;
                                 // Handing the stored list to calc.design means Calculate starts
                                 // from the warnings the user already saw for this design, not from
                                 // a fresh list.
@@ -76,7 +76,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                         // them, so they must be copied into the business object further down
                         // before the loop moves on.
                         selectedMechanicalAanchorForce = new ComputeAll().Calculate(SelectedAnchorsLst[i], calc.design, calc.force, out FinalResult, out Finalforce);
-                        if (!okayClicked)
+                        if (!reuseExistingWarnings)
                         {
                             // These checks run only for anchors that differ from the stored
                             // design, because only those lack a validated warning list.
@@ -192,7 +192,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                         // check, in the same order as the result rows.
                         listSODM.Add(soffitOfDeckMemberBusinessObject);
 
-                        if (!okayClicked)
+                        if (!reuseExistingWarnings)
                         {
                             WarningsandRemarksforReport.ValidateErrorsAndWarningsForSODMCompareReport(soffitOfDeckMemberBusinessObject);
                             // The thickness warning and the invalid-design warning are numbered
@@ -253,12 +253,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                                     && soffitOfDeckMemberBusinessObject.SelectedAnchorMaterial.MaterialID == SelectedAnchorsLst[i].MaterialID
                                                     && soffitOfDeckMemberBusinessObject.SelectedHnom.Value == SelectedAnchorsLst[i].SelectedHnom)
                             {
-                                okayClicked = true;
+                                reuseExistingWarnings = true;
                                 calc.design.ErrorsAndWarnings = soffitOfDeckMemberBusinessObject.design.ErrorsAndWarnings;
                             }
                         }
                         selectedCIPAanchorForce = computeAll.Calculate(SelectedAnchorsLst[i], calc.design, calc.force, out FinalResult, out Finalforce);
-                        if (!okayClicked)
+                        if (!reuseExistingWarnings)
                         {
                             //Additional Warnings
                             CommonValidations.DoValidationAndErrorChecks(calc.design, calc.force, FinalResult);
@@ -367,7 +367,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                         soffitOfDeckMemberBusinessObject.force = Finalforce??new Force();
                         listSODM.Add(soffitOfDeckMemberBusinessObject);
 
-                        if (!okayClicked)
+                        if (!reuseExistingWarnings)
                         {
                             WarningsandRemarksforReport.ValidateErrorsAndWarningsForSODMCompareReport(soffitOfDeckMemberBusinessObject);
                             if (soffitOfDeckMemberBusinessObject.design.Member.Thickness < soffitOfDeckMemberBusinessObject.design.Anchor.Attributes.MinThickness)
