@@ -391,10 +391,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                         value = numericValue.ToString();
                     }
 
-                    // Despite its name, this is true when the value is at most the unit size. On a
+                    // This is true when the value is at most the unit size. On a
                     // masonry unit, only values that fit within GetUnitSizeValue() are accepted.
                     // Larger values fall back to the previous text.
-                    bool exceedsColumnWidth = isNumeric && numericValue <= GetUnitSizeValue();
+                    bool isValueInMaximumLimit = isNumeric && numericValue <= GetUnitSizeValue();
                     bool onMasonryUnit = SelectedFixtureLocation?.Value == (int)FixtureLocationOptions.OnMasonryUnit;
 
                     if (isInfinity)
@@ -403,7 +403,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                     }
                     else if (onMasonryUnit)
                     {
-                        if (exceedsColumnWidth)
+                        if (isValueInMaximumLimit)
                         {
                             _fixtureEdgeXM = Math.Round(numericValue, 4).ToString();
                         }
@@ -625,7 +625,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                         value = numericValue.ToString();
                     }
 
-                    bool exceedsColumnWidth = isNumeric && numericValue <= GetUnitSizeValue();
+                    bool isValueInMaximumLimit = isNumeric && numericValue <= GetUnitSizeValue();
                     bool onMasonryUnit = SelectedFixtureLocation?.Value == (int)FixtureLocationOptions.OnMasonryUnit;
 
                     if (isInfinity)
@@ -634,7 +634,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.Construction.CMUW
                     }
                     else if (onMasonryUnit)
                     {
-                        if (exceedsColumnWidth)
+                        if (isValueInMaximumLimit)
                         {
                             _fixtureEdgeXP = Math.Round(numericValue, 4).ToString();
                         }
