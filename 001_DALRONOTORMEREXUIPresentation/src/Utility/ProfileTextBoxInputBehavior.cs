@@ -192,9 +192,9 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
 			if (tempTextBox1.Text.Length < tempSelectionStart + tempSelectionLength)
 				tempSelectionLength = tempTextBox1.Text.Length - tempSelectionStart;
 			var temptxt = tempTextBox1.Text.Remove(tempSelectionStart, tempSelectionLength);
-			var inputsubstring = tempTextBox1.CaretIndex;
-			if (temptxt.Length < inputsubstring)
-				inputsubstring = temptxt.Length;
+			var caretIndex = tempTextBox1.CaretIndex;
+			if (temptxt.Length < caretIndex)
+				caretIndex = temptxt.Length;
 
 			var output = string.Empty;
 
@@ -203,11 +203,11 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
 			{
 				output = "0";
 			}
-			else if (inputsubstring < temptxt.Length)
+			else if (caretIndex < temptxt.Length)
 			{
-				if (inputsubstring != 0)
+				if (caretIndex != 0)
 				{
-					var removeIndex = KCode == 8 ? inputsubstring - 1 : inputsubstring;
+					var removeIndex = KCode == 8 ? caretIndex - 1 : caretIndex;
 					// Only the one character next to the caret is removed.
 					output = temptxt.Remove(removeIndex, 1);
 				}
@@ -239,11 +239,11 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
             if (tempTextBox1.Text.Length < tempSelectionStart + tempSelectionLength)
                 tempSelectionLength = tempTextBox1.Text.Length - tempSelectionStart;
             var tempRemovetxt = tempTextBox1.Text.Remove(tempSelectionStart, tempSelectionLength);
-            var inputsubstring = tempTextBox1.CaretIndex;
-            if (tempRemovetxt.Length < inputsubstring)
-                inputsubstring = tempRemovetxt.Length;
+            var caretIndex = tempTextBox1.CaretIndex;
+            if (tempRemovetxt.Length < caretIndex)
+                caretIndex = tempRemovetxt.Length;
 
-			return tempRemovetxt.Insert(inputsubstring, input);
+			return tempRemovetxt.Insert(caretIndex, input);
 		}
 
 

@@ -138,11 +138,11 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
             if (tempTextBox1.Text.Length < tempSelectionStart + tempSelectionLength)
                 tempSelectionLength = tempTextBox1.Text.Length - tempSelectionStart;
             var tempRemovetxt = tempTextBox1.Text.Remove(tempSelectionStart, tempSelectionLength);
-            var inputsubstring = tempTextBox1.CaretIndex;
-            if (tempRemovetxt.Length < inputsubstring)
-                inputsubstring = tempRemovetxt.Length;
+            var caretIndex = tempTextBox1.CaretIndex;
+            if (tempRemovetxt.Length < caretIndex)
+                caretIndex = tempRemovetxt.Length;
 
-            return tempRemovetxt.Insert(inputsubstring, input);
+            return tempRemovetxt.Insert(caretIndex, input);
         }
         private bool IsValidInput(string input)
         {
