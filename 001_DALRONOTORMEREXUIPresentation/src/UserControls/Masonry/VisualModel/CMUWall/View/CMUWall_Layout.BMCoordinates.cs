@@ -352,32 +352,32 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                     {
                         // For the half pattern, X grows by 4 scaled units and Y by 2.5. With
                         // ScaleFactor 1 and the 16 margin, the corners are at (20, 18.5) and (-20,
-                        // -18.5). Xplus here holds a Y coordinate.
+                        // -18.5).
                         double xPlus1 = XPlus + 4 * ScaleFactor;
-                        double Xplus = 2.5 * ScaleFactor + YPlus;
-                        double XMinus1 = -Xplus;
+                        double yPlus = 2.5 * ScaleFactor + YPlus;
+                        double yMinus = -yPlus;
                         double XMinus2 = -(XMinus + 4 * ScaleFactor);
                         // There are five points and the last repeats the first, which closes the
                         // rectangle.
-                        TempBMPointsList.Add(new Shared.AnchorPoint(xPlus1, Xplus, 0, false, false));
-                        TempBMPointsList.Add(new Shared.AnchorPoint(xPlus1, XMinus1, 0, false, false));
-                        TempBMPointsList.Add(new Shared.AnchorPoint(XMinus2, XMinus1, 0, false, false));
-                        TempBMPointsList.Add(new Shared.AnchorPoint(XMinus2, Xplus, 0, false, false));
-                        TempBMPointsList.Add(new Shared.AnchorPoint(xPlus1, Xplus, 0, false, false));
+                        TempBMPointsList.Add(new Shared.AnchorPoint(xPlus1, yPlus, 0, false, false));
+                        TempBMPointsList.Add(new Shared.AnchorPoint(xPlus1, yMinus, 0, false, false));
+                        TempBMPointsList.Add(new Shared.AnchorPoint(XMinus2, yMinus, 0, false, false));
+                        TempBMPointsList.Add(new Shared.AnchorPoint(XMinus2, yPlus, 0, false, false));
+                        TempBMPointsList.Add(new Shared.AnchorPoint(xPlus1, yPlus, 0, false, false));
                     }
                     else if (layoutPatternName == ScaleFactorFull)
                     {
                         // The full pattern widens X by 8 scaled units. With ScaleFactor 1 this
                         // gives x = ±24, while y stays at ±18.5.
                         double xPlus1 = XPlus + 8 * ScaleFactor;
-                        double Xplus = 2.5 * ScaleFactor + YPlus;
-                        double XMinus1 = -Xplus;
+                        double yPlus = 2.5 * ScaleFactor + YPlus;
+                        double yMinus = -yPlus;
                         double XMinus2 = -(XMinus + 8 * ScaleFactor);
-                        TempBMPointsList.Add(new Shared.AnchorPoint(xPlus1, Xplus, 0, false, false));
-                        TempBMPointsList.Add(new Shared.AnchorPoint(xPlus1, XMinus1, 0, false, false));
-                        TempBMPointsList.Add(new Shared.AnchorPoint(XMinus2, XMinus1, 0, false, false));
-                        TempBMPointsList.Add(new Shared.AnchorPoint(XMinus2, Xplus, 0, false, false));
-                        TempBMPointsList.Add(new Shared.AnchorPoint(xPlus1, Xplus, 0, false, false));
+                        TempBMPointsList.Add(new Shared.AnchorPoint(xPlus1, yPlus, 0, false, false));
+                        TempBMPointsList.Add(new Shared.AnchorPoint(xPlus1, yMinus, 0, false, false));
+                        TempBMPointsList.Add(new Shared.AnchorPoint(XMinus2, yMinus, 0, false, false));
+                        TempBMPointsList.Add(new Shared.AnchorPoint(XMinus2, yPlus, 0, false, false));
+                        TempBMPointsList.Add(new Shared.AnchorPoint(xPlus1, yPlus, 0, false, false));
                     }
                     else
                     {
