@@ -36,7 +36,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
         private void OnDimensionValueEdit()
         {
             // The entry time is only used for the performance log line below.
-            DateTime prodisableTime = DateTime.Now;
+            DateTime start = DateTime.Now;
             // These global flags are set for the whole edit and reset after the try/catch. The
             // reset runs even when an exception is caught, so other handlers never see them stuck
             // at true.
@@ -44,7 +44,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
             // This is cleared on every entry so that only the anchor-spacing branch below can
             // report a spacing change for this edit.
             IsAnchorSpacingChanged = false;
-            applicationLogger.DebugAsync("############ Performance - Entry to OnDimensionValueEdit: " + prodisableTime.ToString("MM/dd/yyyy hh:mm:ss.fff tt") + " ############");
+            applicationLogger.DebugAsync("############ Performance - Entry to OnDimensionValueEdit: " + start.ToString("MM/dd/yyyy hh:mm:ss.fff tt") + " ############");
             try
             {
                 // This stays true while the models and controls are updated, and it is set back to
