@@ -72,8 +72,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                                     
                                     // A fresh instance goes into the group; the preloaded one has
                                     // just been detached and is not reused.
-                                    var newicDasDrawingView = new TView();
-                                    navBarGroup.Items.Add(newicDasDrawingView);
+                                    var newView = new TView();
+                                    navBarGroup.Items.Add(newView);
                                     onControlLoaded?.Invoke();
                                 }
                                 catch (Exception)
