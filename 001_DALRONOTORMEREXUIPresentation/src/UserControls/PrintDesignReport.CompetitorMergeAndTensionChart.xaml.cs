@@ -59,8 +59,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     // A missing mechanical-anchor property set, or an insert diameter of zero or
                     // less, falls back to AnchorDiameter. For example, an insert of 0.375 is used
                     // as is, while 0 takes the size's own AnchorDiameter.
-                    double axialAnchorClipSelectedId = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors?.AnchorDiameterInsert ?? 0d;
-                    competitorResultObject.Diameter = (axialAnchorClipSelectedId > 0) ? axialAnchorClipSelectedId : MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchorSize.AnchorDiameter;
+                    double insertDiameter = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors?.AnchorDiameterInsert ?? 0d;
+                    competitorResultObject.Diameter = (insertDiameter > 0) ? insertDiameter : MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchorSize.AnchorDiameter;
                 }
                 else if (MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorGroupId == 1 && MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchorSize.ConnectionStyleID != 2)
                 {
