@@ -893,13 +893,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 								case DesignPresets.MasonryCMUWall:
 									// Same offline pattern for the masonry CMU wall.
 									var designMasonryCMUWall = BusinessLogic.BusinessLogic.Masonry.CMUWall.MasonryCMUWall.Instance._CMUWallBusinessObject;
-									var lpsplobjEmail = designMasonryCMUWall.Email;
+									var cmuMail = designMasonryCMUWall.Email;
 									if (isSaveAs && Globals.Default.SaveTriggerType == 2)
 									{
 										designMasonryCMUWall.FileUniqueID = Guid.NewGuid().ToString();
 										designAnalyticsReq.DesignFileId = designMasonryCMUWall.FileUniqueID;
 									}
-									if (lpsplobjEmail.ToLower().Contains("examplevendor"))
+									if (cmuMail.ToLower().Contains("examplevendor"))
 									{
 										designAnalyticsReq.IsTesting = true;
 										designAnalyticsReq.IsRead = 2;
