@@ -460,14 +460,14 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         }
 
         /// <summary>
-        /// Despite the variable's name, true means a GUID came back and was stored in
+        /// True means a GUID came back and was stored in
         /// FileAnalyticsID. False covers beta, a non-GUID response and any exception. Save As
         /// inserts a new file record; a plain save updates the existing one using the analytics
         /// request.
         /// </summary>
         public bool AssignCBPRequest(RectangularSlabBusinessObject rectSlabObj, DesignAnalyticsRequest ObjDesignAnalyticsModel, bool isSaveAs)
         {
-            bool anyEXceptionOccured = true;
+            bool isAPIExecutedSuccess = true;
             try
             {
                 if (System.Configuration.ConfigurationManager.AppSettings["Environment"] != "Beta")
@@ -499,22 +499,22 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     else
                     {
                         _applicationLogger.WarningAsync("DesignID not generated for User : " + rectSlabObj.Email);
-                        anyEXceptionOccured = false;
+                        isAPIExecutedSuccess = false;
                     }
 
                 }
                 else
                 {
                     _applicationLogger.DebugAsync("DesignID not generated for beta version user" + rectSlabObj.Email);
-                    anyEXceptionOccured = false;
+                    isAPIExecutedSuccess = false;
                 }
             }
             catch (Exception ex)
             {
                 _applicationLogger.ErrorAsync("Error in Save-AssignCBPRequest:", ex);
-                anyEXceptionOccured = false;
+                isAPIExecutedSuccess = false;
             }
-            return anyEXceptionOccured;
+            return isAPIExecutedSuccess;
         }
 
         /// <summary>
@@ -523,7 +523,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         /// </summary>
         public bool AssignMasonryRequest(CMUWallBusinessObject cmuWallObj, DesignAnalyticsRequest ObjDesignAnalyticsModel, bool isSaveAs)
         {
-            bool anyEXceptionOccured = true;
+            bool isAPIExecutedSuccess = true;
             try
             {
                 if (System.Configuration.ConfigurationManager.AppSettings["Environment"] != "Beta")
@@ -552,21 +552,21 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     else
                     {
                         _applicationLogger.ErrorAsync("DesignID not generated for User : " + cmuWallObj.Email);
-                        anyEXceptionOccured = false;
+                        isAPIExecutedSuccess = false;
                     }
                 }
                 else
                 {
                     _applicationLogger.DebugAsync("DesignID not generated for beta version user" + cmuWallObj.Email);
-                    anyEXceptionOccured = false;
+                    isAPIExecutedSuccess = false;
                 }
             }
             catch (Exception ex)
             {
                 _applicationLogger.ErrorAsync("Error in Save-AssignMasonryRequest:", ex);
-                anyEXceptionOccured = false;
+                isAPIExecutedSuccess = false;
             }
-            return anyEXceptionOccured;
+            return isAPIExecutedSuccess;
         }
 
 
@@ -575,7 +575,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         /// </summary>
         public bool AssignSODMRequest(SoffitOfDeckMemberBusinessObject soffitData, DesignAnalyticsRequest ObjDesignAnalyticsModel, bool isSaveAs)
         {
-            bool anyEXceptionOccured = true;
+            bool isAPIExecutedSuccess = true;
             try
             {
                 if (System.Configuration.ConfigurationManager.AppSettings["Environment"] != "Beta")
@@ -604,21 +604,21 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     else
                     {
                         _applicationLogger.WarningAsync("DesignID not generated for User :" + soffitData.Email);
-                        anyEXceptionOccured = false;
+                        isAPIExecutedSuccess = false;
                     }
                 }
                 else
                 {
                     _applicationLogger.DebugAsync("DesignID not generated for beta version users" + soffitData.Email);
-                    anyEXceptionOccured = false;
+                    isAPIExecutedSuccess = false;
                 }
             }
             catch (Exception ex)
             {
                 _applicationLogger.ErrorAsync("Error", ex);
-                anyEXceptionOccured = false;
+                isAPIExecutedSuccess = false;
             }
-            return anyEXceptionOccured;
+            return isAPIExecutedSuccess;
         }
 
         /// <summary>
@@ -626,7 +626,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         /// </summary>
         public bool AssignBMERequest(BaseMountedBusinessObject baseMounted, DesignAnalyticsRequest ObjDesignAnalyticsModel, bool isSaveAs)
         {
-            bool anyEXceptionOccured = true;
+            bool isAPIExecutedSuccess = true;
             try
             {
                 if (System.Configuration.ConfigurationManager.AppSettings["Environment"] != "Beta")
@@ -655,22 +655,22 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     else
                     {
                         _applicationLogger.WarningAsync("DesignID not generated for User :" + baseMounted.Email);
-                        anyEXceptionOccured = false;
+                        isAPIExecutedSuccess = false;
                     }
 
                 }
                 else
                 {
                     _applicationLogger.DebugAsync("DesignID not generated for beta version users" + baseMounted.Email);
-                    anyEXceptionOccured = false;
+                    isAPIExecutedSuccess = false;
                 }
             }
             catch (Exception ex)
             {
                 _applicationLogger.ErrorAsync("Error in PrintDesign-AssignBMERequest:", ex);
-                anyEXceptionOccured = false;
+                isAPIExecutedSuccess = false;
             }
-            return anyEXceptionOccured;
+            return isAPIExecutedSuccess;
         }
 
         /// <summary>
@@ -678,7 +678,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         /// </summary>
         public bool AssignPIRSMFRequest(SpecialMomentFrameBusinessObject SMFData, DesignAnalyticsRequest ObjDesignAnalyticsModel, bool isSaveAs)
         {
-            bool anyEXceptionOccured = true;
+            bool isAPIExecutedSuccess = true;
             try
             {
                 if (System.Configuration.ConfigurationManager.AppSettings["Environment"] != "Beta")
@@ -707,22 +707,22 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     else
                     {
                         _applicationLogger.WarningAsync("DesignID not generated for User :" + SMFData.Email);
-                        anyEXceptionOccured = false;
+                        isAPIExecutedSuccess = false;
                     }
 
                 }
                 else
                 {
                     _applicationLogger.DebugAsync("DesignID not generated for beta version" + SMFData.Email);
-                    anyEXceptionOccured = false;
+                    isAPIExecutedSuccess = false;
                 }
             }
             catch (Exception ex)
             {
                 _applicationLogger.ErrorAsync("Error in PrintDesign-AssignPIRSMFRequest:", ex);
-                anyEXceptionOccured = false;
+                isAPIExecutedSuccess = false;
             }
-            return anyEXceptionOccured;
+            return isAPIExecutedSuccess;
         }
 
         /// <summary>
@@ -730,7 +730,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         /// </summary>
         public bool AssignPIRSSWRequest(SpecialStructuralWallBusinessObject SSWData, DesignAnalyticsRequest ObjDesignAnalyticsModel, bool isSaveAs)
         {
-            bool anyEXceptionOccured = true;
+            bool isAPIExecutedSuccess = true;
             try
             {
                 if (System.Configuration.ConfigurationManager.AppSettings["Environment"] != "Beta")
@@ -759,22 +759,22 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     else
                     {
                         _applicationLogger.WarningAsync("DesignID not generated for User : " + SSWData.Email);
-                        anyEXceptionOccured = false;
+                        isAPIExecutedSuccess = false;
                     }
 
                 }
                 else
                 {
                     _applicationLogger.DebugAsync("DesignID not generated for beta version users" + SSWData.Email);
-                    anyEXceptionOccured = false;
+                    isAPIExecutedSuccess = false;
                 }
             }
             catch (Exception ex)
             {
                 _applicationLogger.ErrorAsync("Error in PrintDesign-AssignPIRSSWRequest:", ex);
-                anyEXceptionOccured = false;
+                isAPIExecutedSuccess = false;
             }
-            return anyEXceptionOccured;
+            return isAPIExecutedSuccess;
         }
 
         /// <summary>
@@ -782,7 +782,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         /// </summary>
         public bool AssignPIRStaterBarsRequest(StarterBarBusinessObject SBData, DesignAnalyticsRequest ObjDesignAnalyticsModel, bool isSaveAs)
         {
-            bool anyEXceptionOccured = true;
+            bool isAPIExecutedSuccess = true;
             try
             {
                 if (System.Configuration.ConfigurationManager.AppSettings["Environment"] != "Beta")
@@ -811,21 +811,21 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     else
                     {
                         _applicationLogger.WarningAsync("DesignID not generated for User : " + SBData.Email);
-                        anyEXceptionOccured = false;
+                        isAPIExecutedSuccess = false;
                     }
                 }
                 else
                 {
                     _applicationLogger.DebugAsync("DesignID not generated for beta version users" + SBData.Email);
-                    anyEXceptionOccured = false;
+                    isAPIExecutedSuccess = false;
                 }
             }
             catch (Exception ex)
             {
                 _applicationLogger.ErrorAsync("Error in PrintDesign-AssignPIRStaterBarsRequest:", ex);
-                anyEXceptionOccured = false;
+                isAPIExecutedSuccess = false;
             }
-            return anyEXceptionOccured;
+            return isAPIExecutedSuccess;
         }
 
         /// <summary>
@@ -833,7 +833,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
         /// </summary>
         public bool AssignShearDowelsRequest(ShearDowelsBusinessObject shearDowels, DesignAnalyticsRequest ObjDesignAnalyticsModel, bool isSaveAs)
         {
-            bool anyEXceptionOccured = true;
+            bool isAPIExecutedSuccess = true;
             try
             {
                 if (System.Configuration.ConfigurationManager.AppSettings["Environment"] != "Beta")
@@ -862,22 +862,22 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     else
                     {
                         _applicationLogger.WarningAsync("DesignID not generated for User : " + shearDowels.Email);
-                        anyEXceptionOccured = false;
+                        isAPIExecutedSuccess = false;
                     }
 
                 }
                 else
                 {
                     _applicationLogger.DebugAsync("DesignID not generated for beta version" + shearDowels.Email);
-                    anyEXceptionOccured = false;
+                    isAPIExecutedSuccess = false;
                 }
             }
             catch (Exception ex)
             {
                 _applicationLogger.ErrorAsync("Error in PrintDesign-AssignShearDowelsRequest:", ex);
-                anyEXceptionOccured = false;
+                isAPIExecutedSuccess = false;
             }
-            return anyEXceptionOccured;
+            return isAPIExecutedSuccess;
         }
         #endregion
 
