@@ -33,7 +33,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
             double SeisTauULS = CEN_Select_Tau_Temp(Tshort, Tlong, T1Uncracked, T2Uncracked, T3Uncracked, T4Uncracked, props);
             double TauULS = CEN_Select_Tau_Temp(Tshort, Tlong, T1Cracked, T2Cracked, T3Cracked, T4Cracked, props);
             double TauSLS = CEN_Select_Tau_Temp(Tshort, Tlong, C1T1, C1T2, C1T3, C1T4, props);
-            double TauULSSEAOSLS = CEN_Select_Tau_Temp(Tshort, Tlong, C2T1, C2T2, C2T3, C2T4, props);
+            double TauSeisC2 = CEN_Select_Tau_Temp(Tshort, Tlong, C2T1, C2T2, C2T3, C2T4, props);
 
             // TauUC always receives the value built from the uncracked inputs, whatever L_State or
             // B_State is.
@@ -64,7 +64,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                     break;
                         
                 case 3:
-                    returnValue = TauULSSEAOSLS;
+                    returnValue = TauSeisC2;
                     design.Anchor.Attributes.NormalizationExponetUC = props.nExpCr;
                     break;
                 case 9:
@@ -72,7 +72,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                     design.Anchor.Attributes.NormalizationExponetUC = props.nExpCr;
                     break;
                 case 10:
-                    returnValue = TauULSSEAOSLS;
+                    returnValue = TauSeisC2;
                     design.Anchor.Attributes.NormalizationExponetUC = props.nExpCr;
                     break;
             }
