@@ -393,10 +393,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
             // If StressPoint lies on the axis line, CheckStress is zero and the scale factor
             // becomes infinite or NaN.
             double CheckStress = CoeffA * StressPoint.X + CoeffB * StressPoint.Y + CoeffC;
-            double Cseismic = StressPoint.Z / CheckStress;
-            CoeffA *= Cseismic;
-            CoeffB *= Cseismic;
-            CoeffC *= Cseismic;
+            double AdjustAmount = StressPoint.Z / CheckStress;
+            CoeffA *= AdjustAmount;
+            CoeffB *= AdjustAmount;
+            CoeffC *= AdjustAmount;
 
             return (CoeffA, CoeffB, CoeffC);
         }
