@@ -624,12 +624,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                     design.Actions.SeismicCategoryId == (int)SeismicCategoryEnumn.Structural_Seismic_Direct;
 
 
-                // AssumeUncrackedConcrete is what is treated as the tension zone here, and seismic
-                // loads are not allowed with it.
-                var isTensionZone = design.Member.StateId == (int)ConcreteStateEnumn.AssumeUncrackedConcrete;
+                // Seismic loads are not allowed with AssumeUncrackedConcrete.
+                var isUncrackedConcrete = design.Member.StateId == (int)ConcreteStateEnumn.AssumeUncrackedConcrete;
                 var isDemethod = Globals.Default.SelectedDesignMethod.Value == (int)DesignMethodsEnumns.DesignforTensionandShear_Melinla_C || Globals.Default.SelectedDesignMethod.Value == (int)DesignMethodsEnumns.DesignforTensionandShear_Melinla_A_B ? true : false;
 
-                if (isSeismicLoad && isTensionZone)
+                if (isSeismicLoad && isUncrackedConcrete)
                 {
                     design.CanContinueCalculations = false;
                     // For the two Melinla design methods the calculation is still blocked but no
