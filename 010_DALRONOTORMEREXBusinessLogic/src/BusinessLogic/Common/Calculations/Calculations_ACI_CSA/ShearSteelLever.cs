@@ -45,7 +45,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
         public void Calculate(double Capacity, double FAseV, double FutaV, double PhiSteel)
         {
             double PhiStagger, Elastic;
-            int Stagger = 0;
+            int GoverningAnchor = 0;
 
             double ArmLength = 0.0;
             double Demand = 0.0;
@@ -126,15 +126,15 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                     DCRmax = Math.Max(DCRmax, DCRor[i]);
                 }
 
-                // Ties go to the later anchor. Stagger stays 0 if no anchor has a positive ratio.
+                // Ties go to the later anchor. GoverningAnchor stays 0 if no anchor has a positive ratio.
                 if (DCRmax == DCRor[i])
                 {
-                    Stagger = i;
+                    GoverningAnchor = i;
                 }
             }
 
-            Demand = force.V[Stagger];
-            Cap = VRKSor[Stagger] * PhiStagger;
+            Demand = force.V[GoverningAnchor];
+            Cap = VRKSor[GoverningAnchor] * PhiStagger;
             DCR = Demand / Cap;
             // Infinite ratios are reported as 0, but NaN from 0 divided by 0 passes through.
             if (double.IsInfinity(DCR))
@@ -145,9 +145,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
             result.Elastic = Elastic;
             result.Restraint = design.Fixture.Restraint;
             result.ArmLength = ArmLength;
-            result.M0RKS = M0RKSor[Stagger];
-            result.MRKS = MRKSor[Stagger];
-            result.VRKS = VRKSor[Stagger];
+            result.M0RKS = M0RKSor[GoverningAnchor];
+            result.MRKS = MRKSor[GoverningAnchor];
+            result.VRKS = VRKSor[GoverningAnchor];
             result.PhiSteel = PhiStagger;
             result.Demand = Demand;
             result.Capacity = Cap;
