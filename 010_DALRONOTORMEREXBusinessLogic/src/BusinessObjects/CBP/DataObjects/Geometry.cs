@@ -271,7 +271,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
                 BEdgeDistance = Math.Min(BEdgeDistance, BMract);
                 LEdgeDistance = Math.Min(LEdgeDistance, LMract);
 
-                Dictionary<EdgeEnum, double> CfactorBarDistance = new Dictionary<EdgeEnum, double>
+                Dictionary<EdgeEnum, double> Edist = new Dictionary<EdgeEnum, double>
                 {
                     { EdgeEnum.YP, UMract },
                     { EdgeEnum.XP, RMract },
@@ -280,9 +280,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
                 };
                 // This is the smallest of the four edges for this anchor. AMEdgeDistanceMin is the
                 // smallest over all anchors.
-                double LocCminDisp = CfactorBarDistance.Min(E => E.Value);
+                double LocCminDisp = Edist.Min(E => E.Value);
                 AMEdgeDistanceMin = Math.Min(LocCminDisp, AMEdgeDistanceMin);
-                AnchorMemberEdgeDistances.Add(CfactorBarDistance);
+                AnchorMemberEdgeDistances.Add(Edist);
 
                 // Four records are added per anchor, in the order XP, XM, YP, YM. A new object is
                 // created before each one so the records don't share state.
@@ -352,18 +352,18 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
                 BEdgeDistance = Math.Min(BEdgeDistance, BMract);
                 LEdgeDistance = Math.Min(LEdgeDistance, LMract);
 
-                Dictionary<EdgeEnum, double> CfactorBarDistance = new Dictionary<EdgeEnum, double>
+                Dictionary<EdgeEnum, double> Edist = new Dictionary<EdgeEnum, double>
                 {
                     { EdgeEnum.YP, UMract },
                     { EdgeEnum.XP, RMract },
                     { EdgeEnum.YM, BMract },
                     { EdgeEnum.XM, LMract }
                 };
-                double LocCminDisp = CfactorBarDistance.Min(E => E.Value);
+                double LocCminDisp = Edist.Min(E => E.Value);
                 AMEdgeDistanceMin = Math.Min(LocCminDisp, AMEdgeDistanceMin);
 
                 // Add the edge distances dictionary to the List container
-                AnchorMemberEdgeDistances.Add(CfactorBarDistance);
+                AnchorMemberEdgeDistances.Add(Edist);
             }
         }
 
