@@ -1724,12 +1724,12 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
         {
             List<PointXY> B_Coordinates_T = ForcesUtilityDTO.RotateCoordinates(temporary.BCoordinates, Theta);
             Dictionary<string, PointXY> Limits = ForcesUtilityDTO.ComputeLimits(B_Coordinates_T, false);
-            double Stiffener = Limits["Max"].Y - Limits["Min"].Y;
-            double OffsetStiffener = 0;
+            double Max_C = Limits["Max"].Y - Limits["Min"].Y;
+            double Offset_C = 0;
             // The plate offset is applied only while the compressed depth fits within the plate
             // depth. Beyond that it stays 0.
-            if (Length <= Stiffener)
-                OffsetStiffener = Length - Limits["Max"].Y;
+            if (Length <= Max_C)
+                Offset_C = Length - Limits["Max"].Y;
             List<PointXY> B_Coordinates_1 = new List<PointXY>();
             foreach (PointXY B_Coordinate_T in B_Coordinates_T)
             {
@@ -1776,7 +1776,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
                 Mx = Mx + Max_RebarC * A_Coordinate_1.X;
                 My = My + Max_RebarC * A_Coordinate_1.Y;
             }
-            double Mx1 = Sums["Mx"] + (My - temporary.Nzz * OffsetStiffener);
+            double Mx1 = Sums["Mx"] + (My - temporary.Nzz * Offset_C);
             double My1 = Sums["My"] - Mx;
             PointXY Moments = ForcesUtilityDTO.RotateMoments(Mx1, My1, -Theta);
             double Nzz = temporary.Nzz - (Sums["Pz"] + SumC);
