@@ -113,19 +113,19 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                 {
                     applicationLogger = ServiceLocator.GetRequiredService<IApplicationLogger>();
                 }
-                var teest = _installationsRepository.GetDrillBitTypesForCBP(designPreset);
+                var drillBitTypes = _installationsRepository.GetDrillBitTypesForCBP(designPreset);
 
                 // A null or empty repository result gives an empty collection, never null. The
                 // null-conditional log call skips logging when no logger could be resolved.
-                if (teest == null
-                    || teest?.Count == 0)
+                if (drillBitTypes == null
+                    || drillBitTypes?.Count == 0)
                 {
                     applicationLogger?.InfoAsync($"No data returned from GetMethods().");
                     return new ObservableCollection<Method>();
                 }
 
                 var methodResult = new ObservableCollection<Method>(
-                teest.Select(item => new Method
+                drillBitTypes.Select(item => new Method
                 {
                     Value = item.Value,
                     Name = item.GetLocalizedName(Globals.Default.CurrentCulture),
@@ -282,15 +282,15 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                     _geometryRepository = ServiceLocator.GetRequiredService<IGeometryRepository>();
                 }
 
-                var teest = _geometryRepository.GetPatternTypes();
+                var patternTypes = _geometryRepository.GetPatternTypes();
 
-                if (teest == null || teest?.Count == 0)
+                if (patternTypes == null || patternTypes?.Count == 0)
                 {
                     applicationLogger?.InfoAsync($"No data returned from LoadPatternTypes.");
                     return new ObservableCollection<PatternType>();
                 }
                 return new ObservableCollection<PatternType>(
-                    teest.Select(item => new PatternType
+                    patternTypes.Select(item => new PatternType
                     {
                         Value = item.Value,
                         Name = item.GetLocalizedName(Globals.Default.CurrentCulture),
@@ -484,16 +484,16 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                     _geometryRepository = ServiceLocator.GetRequiredService<IGeometryRepository>();
                 }
 
-                var teest = _geometryRepository.GetPlateShapes();
+                var plateShapes = _geometryRepository.GetPlateShapes();
 
-                if (teest == null || teest?.Count == 0)
+                if (plateShapes == null || plateShapes?.Count == 0)
                 {
                     applicationLogger?.InfoAsync($"No data returned from LoadPlateShapes.");
                     return new ObservableCollection<PlateShape>();
                 }
 
                 return new ObservableCollection<PlateShape>(
-                    teest.Select(item => new PlateShape
+                    plateShapes.Select(item => new PlateShape
                     {
                         Value = item.Value,
                         Name = item.GetLocalizedName(Globals.Default.CurrentCulture),
@@ -520,16 +520,16 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
                 {
                     _geometryRepository = ServiceLocator.GetRequiredService<IGeometryRepository>();
                 }
-                var teest = _geometryRepository.GetPlateShapeForBME();
+                var plateShapes = _geometryRepository.GetPlateShapeForBME();
 
-                if (teest == null || teest?.Count == 0)
+                if (plateShapes == null || plateShapes?.Count == 0)
                 {
                     applicationLogger?.InfoAsync($"No data returned from LoadPlateShapesBME.");
                     return new ObservableCollection<PlateShape>();
                 }
 
                 return new ObservableCollection<PlateShape>(
-                    teest.Select(
+                    plateShapes.Select(
                         item => new PlateShape
                         {
                             Value = item.Value,
