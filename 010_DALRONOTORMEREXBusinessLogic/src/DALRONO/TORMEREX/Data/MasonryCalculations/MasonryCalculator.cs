@@ -1836,21 +1836,21 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
             if (obj.SelectedFixtureLocation.Value == 2)
             {
                 double highestCourse = obj.JointCoordinates.Max(p => p.MaxY);
-                List<double> availableHeights = obj.JointCoordinates
+                List<double> headJointXs = obj.JointCoordinates
                       .Where(p => p.MaxY == highestCourse)
                       .Select(p => p.LowX)
                       .Distinct()
                       .ToList();
 
                 double dp = PXEdgeDistance + axp;
-                List<double> plxp = availableHeights.Where(p => p > axp).ToList();
+                List<double> plxp = headJointXs.Where(p => p > axp).ToList();
                 // Example: anchors out to X 4, edge distance 10, and joints at 6 and 20 give
                 // min(6, 14) = 6.
                 EdgeXP = plxp.Count > 0 ? Math.Min(plxp.Min(), dp) : dp;
                 // On the negative side, the edge distance is subtracted and the largest joint
                 // below the anchors is taken.
                 double dm = -NXEdgeDistance + axm;
-                List<double> plxm = availableHeights.Where(p => p < axm).ToList();
+                List<double> plxm = headJointXs.Where(p => p < axm).ToList();
                 EdgeXM = plxm.Count > 0 ? Math.Max(plxm.Max(), dm) : dm;
             }
             else if (obj.SelectedFixtureLocation.Value == 1)
@@ -1858,13 +1858,13 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
                 // For location 1, one anchor course looks only at joints whose Y range straddles
                 // that course. With several courses, every joint is considered.
                 var yCoords = coordinates.Select(p => p.Y).Distinct();
-                bool NumberOfCourses = yCoords.Count() > 1;
+                bool MultipleCourses = yCoords.Count() > 1;
                 // With no coordinates, FirstOrDefault gives 0.
                 anchorCourseCoord = yCoords.FirstOrDefault();
-                List<double> availableHeights;
-                if (!NumberOfCourses)
+                List<double> headJointXs;
+                if (!MultipleCourses)
                 {
-                    availableHeights = obj.JointCoordinates
+                    headJointXs = obj.JointCoordinates
                         .Where(p => p.MinY < anchorCourseCoord && p.MaxY > anchorCourseCoord)
                             .Select(p => p.LowX)
                             .Distinct()
@@ -1872,17 +1872,17 @@ namespace DALRONO.TORMEREX.Data.MasonryCalculations
                 }
                 else
                 {
-                    availableHeights = obj.JointCoordinates
+                    headJointXs = obj.JointCoordinates
                             .Select(p => p.LowX)
                             .Distinct()
                             .ToList();
                 }
 
                 double dp = PXEdgeDistance + axp;
-                List<double> plxp = availableHeights.Where(p => p > axp).ToList();
+                List<double> plxp = headJointXs.Where(p => p > axp).ToList();
                 EdgeXP = plxp.Count > 0 ? Math.Min(plxp.Min(), dp) : dp;
                 double dm = -NXEdgeDistance + axm;
-                List<double> plxm = availableHeights.Where(p => p < axm).ToList();
+                List<double> plxm = headJointXs.Where(p => p < axm).ToList();
                 EdgeXM = plxm.Count > 0 ? Math.Max(plxm.Max(), dm) : dm;
             }
             else
