@@ -1244,8 +1244,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.Valid
 
                 // If the plate data chain is null, the comparison with 0 is false, so the moment
                 // is accepted.
-                bool IsAttachmentFigureAdded = Globals.Default.SelectedDesignPreset != DesignPresets.AISC_ASD_Wood ? Globals.Default.PlateAndAnchorData?.plateData?.listPlateCoordiantes?.Count == 0 : MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedFixtureType.Value == 1;
-                if ((value != 0) && (IsAttachmentFigureAdded))
+                bool IsAttachmentFigureMissing = Globals.Default.SelectedDesignPreset != DesignPresets.AISC_ASD_Wood ? Globals.Default.PlateAndAnchorData?.plateData?.listPlateCoordiantes?.Count == 0 : MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedFixtureType.Value == 1;
+                if ((value != 0) && (IsAttachmentFigureMissing))
                 {
                     ErrorMsg.ErrorMessages = new List<string>();
                     ErrorMsg.Value = LocalizedText.ValidateMomentXErrorMessage;
@@ -1272,8 +1272,8 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CBP.RectangularSlab.Valid
                 RandomErrorMessage ErrorMsg = new RandomErrorMessage();
                 ErrorMsg.Key = "ValidateMomentYErrorMessage";
 
-                bool IsAttachmentFigureAdded = Globals.Default.SelectedDesignPreset != DesignPresets.AISC_ASD_Wood ? Globals.Default.PlateAndAnchorData?.plateData?.listPlateCoordiantes?.Count == 0 : MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedFixtureType.Value == 1;
-                if ((value != 0) && (IsAttachmentFigureAdded))
+                bool IsAttachmentFigureMissing = Globals.Default.SelectedDesignPreset != DesignPresets.AISC_ASD_Wood ? Globals.Default.PlateAndAnchorData?.plateData?.listPlateCoordiantes?.Count == 0 : MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedFixtureType.Value == 1;
+                if ((value != 0) && (IsAttachmentFigureMissing))
                 {
                     ErrorMsg.ErrorMessages = new List<string>();
                     ErrorMsg.Value = LocalizedText.ValidateMomentYErrorMessage;
