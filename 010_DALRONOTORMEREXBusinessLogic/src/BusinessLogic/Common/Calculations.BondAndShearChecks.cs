@@ -566,11 +566,11 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 
             // The order of this list maps edge indices 0 to 3 onto X-, Y-, X+ and Y+.
             // Critical_Edge from the breakout case is used as an index into it.
-            List<string> FavorableDirection = new List<string>();
-            FavorableDirection.Add("X-");
-            FavorableDirection.Add("Y-");
-            FavorableDirection.Add("X+");
-            FavorableDirection.Add("Y+");
+            List<string> EdgeNames = new List<string>();
+            EdgeNames.Add("X-");
+            EdgeNames.Add("Y-");
+            EdgeNames.Add("X+");
+            EdgeNames.Add("Y+");
 
             // Welded studs use the second breakout case. All other anchors use the first. Either
             // way the result is read from DCR_V_Breakout_1.
@@ -583,7 +583,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                 anchorForce = V_Breakout_Case1(anchorForce);
             }
             anchorForce.DCR_V_Breakout_F = anchorForce.DCR_V_Breakout_1;
-            anchorForce.Critical_Edge_Name = FavorableDirection[anchorForce.DCR_V_Breakout_1.Critical_Edge];
+            anchorForce.Critical_Edge_Name = EdgeNames[anchorForce.DCR_V_Breakout_1.Critical_Edge];
 
 
             anchorForce.Critical_Case = "Case 1 or 3";
