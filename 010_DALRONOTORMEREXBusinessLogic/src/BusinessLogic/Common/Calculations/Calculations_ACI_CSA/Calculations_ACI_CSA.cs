@@ -679,10 +679,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
         public static double CalcForceCoefficientSQR(double iteration, double eQ_Height, double eQ_Length, double eQ_Width)
         {
             double a = 0;
-            double _vert_Desktop = 0;
+            double _gamma_Max = 0;
             double _horiz_Desktop = 0;
-            double _vert_Chimneys = 0;
-            double _horiz_Chimneys = 0;
+            double _gamma_Min = 0;
+            double _face_Angle = 0;
             double _angle = 0;
             double _calc_Angle = 0;
             double _calc_Total_Angle = 0;
@@ -692,38 +692,38 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
 
             if (a <= 1)
             {
-                _vert_Desktop = 1.3;
+                _gamma_Max = 1.3;
             }
             else if (a >= 25)
             {
-                _vert_Desktop = 2;
+                _gamma_Max = 2;
             }
             else if (a <= 7 && a > 1)
             {
                 // Linear between ratios 1 and 7, from 1.3 to 1.4, then from 1.4 to 2.0 up to ratio
                 // 25. The end values are held outside that range.
-                _vert_Desktop = (((a - 1) / 6) * 0.1) + 1.3;
+                _gamma_Max = (((a - 1) / 6) * 0.1) + 1.3;
             }
             else if (a <= 25 && a > 7)
             {
-                _vert_Desktop = (((a - 7) / 18) * 0.6) + 1.4;
+                _gamma_Max = (((a - 7) / 18) * 0.6) + 1.4;
             }
 
             if (a <= 1)
             {
-                _vert_Chimneys = 1;
+                _gamma_Min = 1;
             }
             else if (a >= 25)
             {
-                _vert_Chimneys = 1.5;
+                _gamma_Min = 1.5;
             }
             else if (a <= 7 && a > 1)
             {
-                _vert_Chimneys = (((a - 1) / 6) * 0.1) + 1;
+                _gamma_Min = (((a - 1) / 6) * 0.1) + 1;
             }
             else if (a <= 25 && a > 7)
             {
-                _vert_Chimneys = (((a - 7) / 18) * 0.4) + 1.1;
+                _gamma_Min = (((a - 7) / 18) * 0.4) + 1.1;
             }
 
             // The corner angle swaps length and width every 90°, because the face seen first
@@ -750,20 +750,20 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
             _calc_Angle = (iteration % 90);
             if (_calc_Angle > _angle)
             {
-                _horiz_Chimneys = 90 - _calc_Angle;
+                _face_Angle = 90 - _calc_Angle;
                 _calc_Total_Angle = (90 - _angle);
             }
             else
             {
-                _horiz_Chimneys = _calc_Angle;
+                _face_Angle = _calc_Angle;
                 _calc_Total_Angle = _angle;
             }
-            // Blends two curves by wind angle: at 0° it gives the _vert_Desktop value, at the
-            // corner angle _angle it gives _vert_Chimneys, and it falls back to _vert_Desktop at
+            // Blends two curves by wind angle: at 0° it gives the _gamma_Max value, at the
+            // corner angle _angle it gives _gamma_Min, and it falls back to _gamma_Max at
             // 90°. For example, L = 4, W = 2 and iteration 30 give _angle = atan(2/1) = 63.43°.
             // The fraction is 30/63.43 = 0.473, so with a = 4 the result is 1.35 + 0.473 × (1.05 −
             // 1.35) = 1.208.
-            return ((_horiz_Chimneys / _calc_Total_Angle) * (_vert_Chimneys - _vert_Desktop)) + _vert_Desktop;
+            return ((_face_Angle / _calc_Total_Angle) * (_gamma_Min - _gamma_Max)) + _gamma_Max;
         }
 
         /// <summary>
