@@ -257,10 +257,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
             List<EdgeSpacing_DesignAnalyticsDTO> designAnalytics = new List<EdgeSpacing_DesignAnalyticsDTO>();
 
 
-            double cxp = double.PositiveInfinity;
-            double cxm = double.PositiveInfinity;
-            double cym = double.PositiveInfinity;
-            double cyp = double.PositiveInfinity;
+            double cymin = double.PositiveInfinity;
+            double cxpmin = double.PositiveInfinity;
+            double cymmin = double.PositiveInfinity;
+            double cxmmin = double.PositiveInfinity;
             AMEdgeDistanceMin = double.PositiveInfinity;
 
 
@@ -268,14 +268,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
             {
                 // Each distance is rounded to 2 decimals before use. ConcreteLimits needs all four
                 // EdgeEnum keys, or the lookup throws.
-                double cminym = Math.Round(Math.Abs(ConcreteLimits[EdgeEnum.YP] - item.Y), 2);
-                double cminxp = Math.Round(Math.Abs(item.X - ConcreteLimits[EdgeEnum.XM]), 2);
-                double cminxm = Math.Round(Math.Abs(ConcreteLimits[EdgeEnum.XP] - item.X), 2);
-                double cminyp = Math.Round(Math.Abs(item.Y - ConcreteLimits[EdgeEnum.YM]), 2);
-                cxp = Math.Min(cxp, cminym);
-                cxm = Math.Min(cxm, cminxm);
-                cym = Math.Min(cym, cminyp);
-                cyp = Math.Min(cyp, cminxp);
+                double cy = Math.Round(Math.Abs(ConcreteLimits[EdgeEnum.YP] - item.Y), 2);
+                double cxm = Math.Round(Math.Abs(item.X - ConcreteLimits[EdgeEnum.XM]), 2);
+                double cxp = Math.Round(Math.Abs(ConcreteLimits[EdgeEnum.XP] - item.X), 2);
+                double cym = Math.Round(Math.Abs(item.Y - ConcreteLimits[EdgeEnum.YM]), 2);
+                cymin = Math.Min(cymin, cy);
+                cxpmin = Math.Min(cxpmin, cxp);
+                cymmin = Math.Min(cymmin, cym);
+                cxmmin = Math.Min(cxmmin, cxm);
 
                 // The value stored under YP is the gap between the YP limit and the anchor Y. XP
                 // takes the XP limit minus X, YM takes Y minus the YM limit, and XM takes X minus
@@ -283,10 +283,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
                 // 5, XP 8, YM 3 and XM 2.
                 Dictionary<EdgeEnum, double> minDistances = new Dictionary<EdgeEnum, double>
                 {
-                    { EdgeEnum.YP, cminym },
-                    { EdgeEnum.XP, cminxm },
-                    { EdgeEnum.YM, cminyp },
-                    { EdgeEnum.XM, cminxp }
+                    { EdgeEnum.YP, cy },
+                    { EdgeEnum.XP, cxp },
+                    { EdgeEnum.YM, cym },
+                    { EdgeEnum.XM, cxm }
                 };
                 var CminMem = minDistances.Min(E => E.Value);
                 // AMEdgeDistanceMin becomes the smallest of the four edge distances across all
@@ -298,7 +298,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
                 // Each anchor adds four report rows, always in the order XP, XM, YP, YM, and each
                 // row is a new object.
                 edgeAnalytics = new EdgeSpacing_DesignAnalyticsDTO();
-                edgeAnalytics.SpacingDistance = cminxm;
+                edgeAnalytics.SpacingDistance = cxp;
                 edgeAnalytics.FromAnchor = Coordinates.IndexOf(item) + 1;
                 edgeAnalytics.ToAnchor = EdgeEnum.XP;
 
@@ -309,7 +309,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
 
                 edgeAnalytics = new EdgeSpacing_DesignAnalyticsDTO();
 
-                edgeAnalytics.SpacingDistance = cminxp;
+                edgeAnalytics.SpacingDistance = cxm;
                 edgeAnalytics.FromAnchor = Coordinates.IndexOf(item) + 1;
                 edgeAnalytics.ToAnchor = EdgeEnum.XM;
 
@@ -318,7 +318,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
                     designAnalytics.Add(edgeAnalytics);
                 }
                 edgeAnalytics = new EdgeSpacing_DesignAnalyticsDTO();
-                edgeAnalytics.SpacingDistance = cminym;
+                edgeAnalytics.SpacingDistance = cy;
                 edgeAnalytics.FromAnchor = Coordinates.IndexOf(item) + 1;
                 edgeAnalytics.ToAnchor = EdgeEnum.YP;
 
@@ -327,7 +327,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
                     designAnalytics.Add(edgeAnalytics);
                 }
                 edgeAnalytics = new EdgeSpacing_DesignAnalyticsDTO();
-                edgeAnalytics.SpacingDistance = cminyp;
+                edgeAnalytics.SpacingDistance = cym;
                 edgeAnalytics.FromAnchor = Coordinates.IndexOf(item) + 1;
                 edgeAnalytics.ToAnchor = EdgeEnum.YM;
 
@@ -349,10 +349,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
         {
             AnchorMemberEdgeDistances = new List<Dictionary<EdgeEnum, double>>();
 
-            double cxp = double.PositiveInfinity;
-            double cxm = double.PositiveInfinity;
-            double cym = double.PositiveInfinity;
-            double cyp = double.PositiveInfinity;
+            double cymin = double.PositiveInfinity;
+            double cxpmin = double.PositiveInfinity;
+            double cymmin = double.PositiveInfinity;
+            double cxmmin = double.PositiveInfinity;
             AMEdgeDistanceMin = double.PositiveInfinity;
 
             foreach (var item in Coordinates)
@@ -360,23 +360,23 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
                 // ConcreteLimits is read by position, so it needs at least four entries. Unlike
                 // ComputeEdgeDistances, these distances are not rounded, and no report rows are
                 // produced.
-                double cminym = Math.Abs(ConcreteLimits[3] - item.Y);
-                double cminxp = Math.Abs(ConcreteLimits[2] - item.X);
-                double cminxm = Math.Abs(item.Y - ConcreteLimits[1]);
-                double cminyp = Math.Abs(item.X - ConcreteLimits[0]);
-                cxp = Math.Min(cxp, cminym);
-                cxm = Math.Min(cxm, cminxp);
-                cym = Math.Min(cym, cminxm);
-                cyp = Math.Min(cyp, cminyp);
+                double cy = Math.Abs(ConcreteLimits[3] - item.Y);
+                double cxp = Math.Abs(ConcreteLimits[2] - item.X);
+                double cym = Math.Abs(item.Y - ConcreteLimits[1]);
+                double cxm = Math.Abs(item.X - ConcreteLimits[0]);
+                cymin = Math.Min(cymin, cy);
+                cxpmin = Math.Min(cxpmin, cxp);
+                cymmin = Math.Min(cymmin, cym);
+                cxmmin = Math.Min(cxmmin, cxm);
 
                 // Entry [3] is paired with Y for YP, [2] with X for XP, [1] with Y for YM, and [0]
                 // with X for XM. The order of the limits list has to match this mapping.
                 Dictionary<EdgeEnum, double> minDistances = new Dictionary<EdgeEnum, double>
                 {
-                    { EdgeEnum.YP, cminym },
-                    { EdgeEnum.XP, cminxp },
-                    { EdgeEnum.YM, cminxm },
-                    { EdgeEnum.XM, cminyp }
+                    { EdgeEnum.YP, cy },
+                    { EdgeEnum.XP, cxp },
+                    { EdgeEnum.YM, cym },
+                    { EdgeEnum.XM, cxm }
                 };
                 var CminMem = minDistances.Min(E => E.Value);
 
