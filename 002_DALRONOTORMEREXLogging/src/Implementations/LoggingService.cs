@@ -1126,12 +1126,12 @@ namespace DALRONO.TORMEREX.Logging.Implementations
                 var companyNameFolder = GetConfigurationValue("AppSettings.CompanyLocalPathName", "Example Company");
                 // The Environment setting becomes a path segment. When it is empty, Path.Combine
                 // skips it, so the database lands directly under the company folder.
-                var isProduction = GetConfigurationValue("AppSettings.Environment", "");
+                var environment = GetConfigurationValue("AppSettings.Environment", "");
                 var sdfFolder = "SDF";
 
                 var logPath = Path.Combine(
                     Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
-                    companyNameFolder, isProduction ?? "", sdfFolder);
+                    companyNameFolder, environment ?? "", sdfFolder);
 
                 // This path is meant to match the one NLog.config builds. If the two differ, the
                 // schema is created for a database NLog never writes to.
