@@ -224,7 +224,7 @@ namespace DALRONO.TORMEREX.DataAccess.LookupServices
                 // and ModifiedBy is not carried over.
                 if (loadNewsImages?.Count > 0)
                 {
-                    var newsImagesDownloadDate = loadNewsImages.Select(v => new NewsData
+                    var newsData = loadNewsImages.Select(v => new NewsData
                     {
                         id = v.ID,
                         image = v.Image,
@@ -238,7 +238,7 @@ namespace DALRONO.TORMEREX.DataAccess.LookupServices
                         newsImageAdded = true
                     }).ToList();
 
-                    return newsImagesDownloadDate;
+                    return newsData;
                 }
                 else
                 {
