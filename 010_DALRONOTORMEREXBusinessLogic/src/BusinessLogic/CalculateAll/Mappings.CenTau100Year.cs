@@ -30,14 +30,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
             double C2T4 = props.TauSeisT4C2_100yr;
             // All four temperature selections run before the switch, whichever limit state is
             // requested.
-            double SeisTauULS = CEN_Select_Tau_Temp(Tshort, Tlong, T1Uncracked, T2Uncracked, T3Uncracked, T4Uncracked, props);
+            double TauUncracked = CEN_Select_Tau_Temp(Tshort, Tlong, T1Uncracked, T2Uncracked, T3Uncracked, T4Uncracked, props);
             double TauULS = CEN_Select_Tau_Temp(Tshort, Tlong, T1Cracked, T2Cracked, T3Cracked, T4Cracked, props);
-            double TauSLS = CEN_Select_Tau_Temp(Tshort, Tlong, C1T1, C1T2, C1T3, C1T4, props);
+            double TauSeisC1 = CEN_Select_Tau_Temp(Tshort, Tlong, C1T1, C1T2, C1T3, C1T4, props);
             double TauSeisC2 = CEN_Select_Tau_Temp(Tshort, Tlong, C2T1, C2T2, C2T3, C2T4, props);
 
             // TauUC always receives the value built from the uncracked inputs, whatever L_State or
             // B_State is.
-            design.Anchor.Attributes.TauUC = SeisTauULS;
+            design.Anchor.Attributes.TauUC = TauUncracked;
             // Any L_State other than 1, 2, 3, 9 or 10 leaves returnValue at 0 and keeps the
             // exponent already on the anchor, so the method returns 0.
             switch (L_State)
@@ -47,7 +47,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                     // included, uses the cracked values.
                     if (B_State == "2")
                     {
-                        returnValue = SeisTauULS;
+                        returnValue = TauUncracked;
                         design.Anchor.Attributes.NormalizationExponetUC = props.nExpUncr;
                     }
                     else
@@ -59,7 +59,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                     break;
                 
                 case 2:
-                    returnValue = TauSLS;
+                    returnValue = TauSeisC1;
                     design.Anchor.Attributes.NormalizationExponetUC = props.nExpCr;
                     break;
                         
@@ -68,7 +68,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                     design.Anchor.Attributes.NormalizationExponetUC = props.nExpCr;
                     break;
                 case 9:
-                    returnValue = TauSLS;
+                    returnValue = TauSeisC1;
                     design.Anchor.Attributes.NormalizationExponetUC = props.nExpCr;
                     break;
                 case 10:
