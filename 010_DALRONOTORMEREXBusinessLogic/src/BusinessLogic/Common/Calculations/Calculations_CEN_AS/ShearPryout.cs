@@ -323,10 +323,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 VarTauRK = design.Anchor.Attributes.TauS;
 
                 //CEN300
-                double VarSeismicEQ = GeneralRequirements.CENComputeEQ714(VarPSISUSNew, VarTauRK, design.Anchor.Attributes.DiameterNominal, VarEffectiveEmbedmentPrime);
+                double VarEQ714 = GeneralRequirements.CENComputeEQ714(VarPSISUSNew, VarTauRK, design.Anchor.Attributes.DiameterNominal, VarEffectiveEmbedmentPrime);
                 // The division by 1000 converts the EQ714 result into the force unit used for the
                 // other resistances.
-                double VarNRKO = VarSeismicEQ / 1000;
+                double VarNRKO = VarEQ714 / 1000;
 
                 //CEN285
                 double VarAreaREFN = GeneralRequirements.CENComputeAreaREF(VarScrNP);
