@@ -25,7 +25,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                     // Collapsed keeps the preloaded view out of sight while it still joins the
                     // visual tree and raises Loaded.
                     var loadingContainer = new ContentControl{ Visibility = Visibility.Collapsed};
-                    var viewModel = new TView();
+                    var preloadedView = new TView();
                     
                     if (_mainWindow.Content is FrameworkElement element)
                     {
@@ -47,9 +47,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                         }
 
                         parentPanel.Children.Add(loadingContainer);
-                        loadingContainer.Content = viewModel;
+                        loadingContainer.Content = preloadedView;
                         
-                        viewModel.Loaded += async (s, e) =>
+                        preloadedView.Loaded += async (s, e) =>
                         {
                             // Deferred at Loaded priority so the temporary container is torn down
                             // after the current layout and load pass completes.
