@@ -119,13 +119,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                 //Drawing Arrows
                 Point3D location = new Point3D(0, 0, 0);
                 Vector3D direction = axis;
-                double totalDiameter = ScaleFactor * 0.12;
+                double shaftRadius = ScaleFactor * 0.12;
                 double totalLength = ScaleFactor * 2;
 
-                // Both the head radius and the head length grow with the shaft diameter, so the
+                // Both the head radius and the head length grow with the shaft radius, so the
                 // arrow keeps its shape at any ScaleFactor.
-                double headRadius = 2 * totalDiameter; 
-                double headLength = 4 * totalDiameter;
+                double headRadius = 2 * shaftRadius; 
+                double headLength = 4 * shaftRadius;
 
                 // A half turn used to flip the arrow when the force is negative.
                 double RADIAN = devDept.Geometry.Utility.DegToRad(-180);
@@ -146,7 +146,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
 
                 // The arrow is built at the origin along the given axis, then each branch moves
                 // it; earlier arrows for the same axis are removed first so they do not pile up.
-                Mesh straightArrow = Mesh.CreateArrow(location, direction, totalDiameter, totalLength, headRadius, headLength, numberOfEdges,
+                Mesh straightArrow = Mesh.CreateArrow(location, direction, shaftRadius, totalLength, headRadius, headLength, numberOfEdges,
                     Mesh.natureType.Plain, Mesh.edgeStyleType.Smooth);
 
                 #region Remove Force X
