@@ -2083,10 +2083,10 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
 
                         // The insert nominal diameter takes priority over the mechanical anchor
                         // diameter, with 0 if neither is set.
-                        double DiameterMeters = cMUWallBusinessObject.SelectedInsertSize?.NominalDiameter ?? cMUWallBusinessObject.SelectedAnchorSize?.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors?.AnchorDiameter ?? 0;
+                        double anchorDiameter = cMUWallBusinessObject.SelectedInsertSize?.NominalDiameter ?? cMUWallBusinessObject.SelectedAnchorSize?.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors?.AnchorDiameter ?? 0;
                         for (int anchorCount = 0; anchorCount < anchorPointsList?.Count; anchorCount++)
                         {
-                            if (!IsAnchorInsideBasePlate(anchorPointsList[anchorCount], cMUWallBusinessObject.SelectedFixtureLocation.Value, Shared.Globals.Default.BasePlateMesh, DiameterMeters, Plane.XY, cMUWallBusinessObject.FixtureThickness, cMUWallBusinessObject.SelectedMasonryUnitSize.Width, cMUWallBusinessObject.SelectedFixtureType.Value))
+                            if (!IsAnchorInsideBasePlate(anchorPointsList[anchorCount], cMUWallBusinessObject.SelectedFixtureLocation.Value, Shared.Globals.Default.BasePlateMesh, anchorDiameter, Plane.XY, cMUWallBusinessObject.FixtureThickness, cMUWallBusinessObject.SelectedMasonryUnitSize.Width, cMUWallBusinessObject.SelectedFixtureType.Value))
                             {
                                 isFixtrueOK = false;
                                 break;
@@ -2108,7 +2108,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
                                 {
                                     if (Shared.Utilities.CheckAnchorsCloseToFixure(
                                             anchorPointsList[anchorCount],
-                                            DiameterMeters,
+                                            anchorDiameter,
                                             Plane.XY,
                                             conFactor,
                                             cMUWallBusinessObject.SelectedFixtureType.Value,
@@ -2143,15 +2143,15 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
 
                                 // Round both values to three decimals for display
                                 minEmbedmentLimit = Math.Round(minEmbedmentLimit, 3);
-                                DiameterMeters = Math.Round(1.2 * DiameterMeters, 3);
+                                anchorDiameter = Math.Round(1.2 * anchorDiameter, 3);
 
                                 cMUWallBusinessObject.Errorskeys.Add("AnchorTooCloseToFixtureEdgeErrorMessage");
                                 cMUWallBusinessObject.Errors.Add(string.Format(
                                     LocalizedText.AnchorTooCloseToFixtureEdgeErrorMessage,
-                                    minEmbedmentLimit, LocalizedText.ShortInchMeasurement, DiameterMeters, LocalizedText.ShortInchMeasurement));
+                                    minEmbedmentLimit, LocalizedText.ShortInchMeasurement, anchorDiameter, LocalizedText.ShortInchMeasurement));
                                 parametersList.Add(minEmbedmentLimit.ToString());
                                 parametersList.Add(LocalizedText.ShortInchMeasurement);
-                                parametersList.Add(DiameterMeters.ToString());
+                                parametersList.Add(anchorDiameter.ToString());
                                 parametersList.Add(LocalizedText.ShortInchMeasurement);
 
                                 cMUWallBusinessObject.ErrorsParametersList["AnchorTooCloseToFixtureEdgeErrorMessage"] = parametersList;
