@@ -1882,7 +1882,7 @@ namespace DALRONO.TORMEREX.UIPresentation
             Microsoft.Office.Interop.Excel.Application excelApplication = new Microsoft.Office.Interop.Excel.Application();
 
             // Create a MyDataTable
-            DataRow objCustomerRow;
+            DataRow objRGBRow;
             DataTable RGBtbl = new DataTable("MyDataTable");
             DataTable RGBDatatbl = new DataTable();
 
@@ -1905,12 +1905,12 @@ namespace DALRONO.TORMEREX.UIPresentation
                 //Populate data into MyDataTable (Read data from Excel)
                 for (int rowCount = 2; rowCount <= totalRows; rowCount++)
                 {
-                    objCustomerRow = RGBtbl.NewRow();
-                    objCustomerRow["RGB_ID"] = Convert.ToDouble(Convert.ToString(((Microsoft.Office.Interop.Excel.Range)excelRange.Cells[rowCount, 1]).Value2));
-                    objCustomerRow["R"] = Convert.ToDouble(Convert.ToString(((Microsoft.Office.Interop.Excel.Range)excelRange.Cells[rowCount, 2]).Value2));
-                    objCustomerRow["G"] = Convert.ToDouble(Convert.ToString(((Microsoft.Office.Interop.Excel.Range)excelRange.Cells[rowCount, 3]).Value2));
-                    objCustomerRow["B"] = Convert.ToDouble(Convert.ToString(((Microsoft.Office.Interop.Excel.Range)excelRange.Cells[rowCount, 4]).Value2));
-                    RGBtbl.Rows.Add(objCustomerRow);
+                    objRGBRow = RGBtbl.NewRow();
+                    objRGBRow["RGB_ID"] = Convert.ToDouble(Convert.ToString(((Microsoft.Office.Interop.Excel.Range)excelRange.Cells[rowCount, 1]).Value2));
+                    objRGBRow["R"] = Convert.ToDouble(Convert.ToString(((Microsoft.Office.Interop.Excel.Range)excelRange.Cells[rowCount, 2]).Value2));
+                    objRGBRow["G"] = Convert.ToDouble(Convert.ToString(((Microsoft.Office.Interop.Excel.Range)excelRange.Cells[rowCount, 3]).Value2));
+                    objRGBRow["B"] = Convert.ToDouble(Convert.ToString(((Microsoft.Office.Interop.Excel.Range)excelRange.Cells[rowCount, 4]).Value2));
+                    RGBtbl.Rows.Add(objRGBRow);
                 }
                 excelApplication.Quit();
                 Marshal.ReleaseComObject(excelApplication);
