@@ -238,7 +238,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
 
         private System.Collections.ArrayList arr;
 
-        private DesignPresets _designpersistes;
+        private DesignPresets _designPreset;
         private IApplicationLogger applicationLogger;
 
         #endregion
@@ -365,7 +365,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
                 // Globals.Default.SelectedDesignPreset. Se2DImage must run first so that the
                 // dimension fields exist. Otherwise the null reference exception is caught and
                 // logged.
-                if (_designpersistes == DesignPresets.LapSplices)
+                if (_designPreset == DesignPresets.LapSplices)
                 {
                     lps_sb_CIP_Horizontal.TextOverride = Convert.ToString(_pIR_LayoutViewModel.CIPBSpacing);
                     lps_sb_PI_CIP_Horizontal.TextOverride = Convert.ToString(_pIR_LayoutViewModel.PIBSpacingPIToCI);
@@ -409,7 +409,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
                     if (!viewportLayout_PIR.ActiveViewport.Labels.Contains(PIReinforcement_Diameter)) viewportLayout_PIR.ActiveViewport.Labels.Add(PIReinforcement_Diameter);
                     if (!viewportLayout_PIR.ActiveViewport.Labels.Contains(CIPReinforcement_Diameter)) viewportLayout_PIR.ActiveViewport.Labels.Add(CIPReinforcement_Diameter);
                 }
-                else if (_designpersistes == DesignPresets.StarterBars)
+                else if (_designPreset == DesignPresets.StarterBars)
                 {
 
                     ssb_h_Vertical.TextOverride = Convert.ToString(_pIR_LayoutViewModel.Thickness);
@@ -429,7 +429,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
 
                     if (!viewportLayout_PIR.ActiveViewport.Labels.Contains(ssb_PIReinforcement_Diameter)) viewportLayout_PIR.ActiveViewport.Labels.Add(ssb_PIReinforcement_Diameter);
                 }
-                else if (_designpersistes == DesignPresets.SpecialStructuralWall)
+                else if (_designPreset == DesignPresets.SpecialStructuralWall)
                 {
                     ssw_ld_Vertical.TextOverride = Convert.ToString(BusinessLogic.BusinessLogic.PIR.LapSplice.LapSplice.Instance._lapspliceBusinessObject.DevelopmentLength);
                     ssw_sb_PI_Horizontal.TextOverride = Convert.ToString(_pIR_LayoutViewModel.PIBSpacing);
@@ -448,7 +448,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
 
                     if (!viewportLayout_PIR.ActiveViewport.Labels.Contains(ssw_PIRReinforcement_Diameter)) viewportLayout_PIR.ActiveViewport.Labels.Add(ssw_PIRReinforcement_Diameter);
                 }
-                else if (_designpersistes == DesignPresets.ShearDowels)
+                else if (_designPreset == DesignPresets.ShearDowels)
                 {
                     ssd_ld_Horizontal.TextOverride = Convert.ToString(BusinessLogic.BusinessLogic.PIR.LapSplice.LapSplice.Instance._lapspliceBusinessObject.DevelopmentLength);
                     ssd_ww_Horizontal.TextOverride = Convert.ToString(_pIR_LayoutViewModel.WallWidth);
@@ -469,7 +469,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
                     if (!viewportLayout_PIR.ActiveViewport.Labels.Contains(ssd_PIReinforcement_Diameter)) viewportLayout_PIR.ActiveViewport.Labels.Add(ssd_PIReinforcement_Diameter);
 
                 }
-                else if (_designpersistes == DesignPresets.SpecialMomentFrame)
+                else if (_designPreset == DesignPresets.SpecialMomentFrame)
                 {
                     spm_ld_Horizontal.TextOverride = Convert.ToString(_pIR_LayoutViewModel.DevelopmentLength);
                     spm_wc_Horizontal.TextOverride = Convert.ToString(_pIR_LayoutViewModel.Thickness);
@@ -500,7 +500,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
             }
             catch (Exception ex)
             {
-                applicationLogger.ErrorAsync("PIR- Error in OnPIRLapSpliceMessageReceived ", ex, new Dictionary<string, object> { ["DesignPreset"] = _designpersistes, ["PIRLayoutViewmodel"] = _objpirlayoutviewmodel });
+                applicationLogger.ErrorAsync("PIR- Error in OnPIRLapSpliceMessageReceived ", ex, new Dictionary<string, object> { ["DesignPreset"] = _designPreset, ["PIRLayoutViewmodel"] = _objpirlayoutviewmodel });
             }
         }
 
@@ -523,7 +523,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
                 _pIR_LayoutViewModel.DevelopmentLength = obj.DevelopmentLength;
                 var ReinforcementShape = Globals.Default.SelectedDesignPreset;
                 Entity[] entities = Array.Empty<Entity>();
-                if (_designpersistes == DesignPresets.LapSplices)
+                if (_designPreset == DesignPresets.LapSplices)
                 {
                     lps_le_Horizontal.TextOverride = Convert.ToString(BusinessLogic.BusinessLogic.PIR.LapSplice.LapSplice.Instance._lapspliceBusinessObject.DrillingLength);
                     lps_ld_spi_Horizontal.TextOverride = Convert.ToString(BusinessLogic.BusinessLogic.PIR.LapSplice.LapSplice.Instance._lapspliceBusinessObject.DevelopmentLength);
@@ -561,7 +561,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
                     if (!viewportLayout_PIR.ActiveViewport.Labels.Contains(PIReinforcement_Diameter)) viewportLayout_PIR.ActiveViewport.Labels.Add(PIReinforcement_Diameter);
                     if (!viewportLayout_PIR.ActiveViewport.Labels.Contains(CIPReinforcement_Diameter)) viewportLayout_PIR.ActiveViewport.Labels.Add(CIPReinforcement_Diameter);
                 }
-                else if (_designpersistes == DesignPresets.StarterBars)
+                else if (_designPreset == DesignPresets.StarterBars)
                 {
                     ssb_ld_Vertical.TextOverride = Convert.ToString(BusinessLogic.BusinessLogic.PIR.LapSplice.LapSplice.Instance._lapspliceBusinessObject.DevelopmentLength);
                     ssb_h_Vertical.TextOverride = Convert.ToString(BusinessLogic.BusinessLogic.PIR.StarterBar.StarterBar.Instance._starterBarBusinessObject.Thickness);
@@ -580,7 +580,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
                     };
                     if (!viewportLayout_PIR.ActiveViewport.Labels.Contains(ssb_PIReinforcement_Diameter)) viewportLayout_PIR.ActiveViewport.Labels.Add(ssb_PIReinforcement_Diameter);
                 }
-                else if (_designpersistes == DesignPresets.SpecialStructuralWall)
+                else if (_designPreset == DesignPresets.SpecialStructuralWall)
                 {
                     // Development length comes from the lap splice business object for this preset
                     // as well.
@@ -601,7 +601,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
                     };
                     if (!viewportLayout_PIR.ActiveViewport.Labels.Contains(ssw_PIRReinforcement_Diameter)) viewportLayout_PIR.ActiveViewport.Labels.Add(ssw_PIRReinforcement_Diameter);
                 }
-                else if (_designpersistes == DesignPresets.ShearDowels)
+                else if (_designPreset == DesignPresets.ShearDowels)
                 {
                     ssd_ld_Horizontal.TextOverride = Convert.ToString(BusinessLogic.BusinessLogic.PIR.LapSplice.LapSplice.Instance._lapspliceBusinessObject.DevelopmentLength);
                     ssd_ww_Horizontal.TextOverride = Convert.ToString(BusinessLogic.BusinessLogic.PIR.ShearDowels.ShearDowels.Instance._shearDowelsBusinessObject.WallWidth);
@@ -622,7 +622,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
                    };
                     if (!viewportLayout_PIR.ActiveViewport.Labels.Contains(ssd_PIReinforcement_Diameter)) viewportLayout_PIR.ActiveViewport.Labels.Add(ssd_PIReinforcement_Diameter);
                 }
-                else if (_designpersistes == DesignPresets.SpecialMomentFrame)
+                else if (_designPreset == DesignPresets.SpecialMomentFrame)
                 {
                     // The moment frame development length is taken from the view model, which was
                     // set from obj just above.
@@ -651,7 +651,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
             }
             catch (Exception ex)
             {
-                applicationLogger.ErrorAsync("PIR- Error in OnCalculationResultReceived1 ", ex, new Dictionary<string, object> { ["DesignPreset"] = _designpersistes, ["DrillingLength"] = obj?.DrillingLength, ["DevelopmentLength"] = obj?.DevelopmentLength });
+                applicationLogger.ErrorAsync("PIR- Error in OnCalculationResultReceived1 ", ex, new Dictionary<string, object> { ["DesignPreset"] = _designPreset, ["DrillingLength"] = obj?.DrillingLength, ["DevelopmentLength"] = obj?.DevelopmentLength });
             }
         }
         #endregion
@@ -671,7 +671,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Modeling
             viewportLayout_PIR.ActiveViewport.Labels.Clear();
             // The preset is stored so later layout and result messages know which set of dimension
             // fields to fill.
-            _designpersistes = designPreset;
+            _designPreset = designPreset;
             switch (designPreset)
             {
                 case DesignPresets.LapSplices:
