@@ -1504,7 +1504,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2DModelling.Base_Plate_L
             }
         }
 
-        public void OnSelectionChanged(object spEndPointer, devDept.Eyeshot.Control.SelectionChangedEventArgs e)
+        public void OnSelectionChanged(object sender, devDept.Eyeshot.Control.SelectionChangedEventArgs e)
         {
             try
             {
