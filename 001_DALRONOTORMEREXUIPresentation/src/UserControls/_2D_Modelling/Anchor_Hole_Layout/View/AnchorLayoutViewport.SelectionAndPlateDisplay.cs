@@ -290,9 +290,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
         /// Box-selection using mouse dragged from left to right.
         /// Box-selection using mouse dragged from right to left.
         /// </summary>
-        /// <param name="spEndPointer">Object that triggered the event</param>
+        /// <param name="sender">Object that triggered the event</param>
         /// <param name="e">Event parameters</param>
-        public void viewportLayout1_SelectionChanged(object spEndPointer, SelectionChangedEventArgs e)
+        public void viewportLayout1_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             try
             {
