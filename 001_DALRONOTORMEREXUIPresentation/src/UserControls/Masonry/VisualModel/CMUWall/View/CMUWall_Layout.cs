@@ -4,7 +4,6 @@ using devDept;
 using devDept.Eyeshot.Control.Labels;
 using DALRONO.TORMEREX.Shared;
 using System;
-using System.Collections.Generic;
 using System.Windows.Controls;
 
 #endregion
