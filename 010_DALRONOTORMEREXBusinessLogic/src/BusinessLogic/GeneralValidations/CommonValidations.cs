@@ -2143,15 +2143,15 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.GeneralValidations
 
                                 // Round both values to three decimals for display
                                 minEmbedmentLimit = Math.Round(minEmbedmentLimit, 3);
-                                anchorDiameter = Math.Round(1.2 * anchorDiameter, 3);
+                                double requiredClearance = Math.Round(1.2 * anchorDiameter, 3);
 
                                 cMUWallBusinessObject.Errorskeys.Add("AnchorTooCloseToFixtureEdgeErrorMessage");
                                 cMUWallBusinessObject.Errors.Add(string.Format(
                                     LocalizedText.AnchorTooCloseToFixtureEdgeErrorMessage,
-                                    minEmbedmentLimit, LocalizedText.ShortInchMeasurement, anchorDiameter, LocalizedText.ShortInchMeasurement));
+                                    minEmbedmentLimit, LocalizedText.ShortInchMeasurement, requiredClearance, LocalizedText.ShortInchMeasurement));
                                 parametersList.Add(minEmbedmentLimit.ToString());
                                 parametersList.Add(LocalizedText.ShortInchMeasurement);
-                                parametersList.Add(anchorDiameter.ToString());
+                                parametersList.Add(requiredClearance.ToString());
                                 parametersList.Add(LocalizedText.ShortInchMeasurement);
 
                                 cMUWallBusinessObject.ErrorsParametersList["AnchorTooCloseToFixtureEdgeErrorMessage"] = parametersList;
