@@ -1572,9 +1572,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
         }
 
         /// <summary>
-        /// Two checks run here. The global errors-and-warnings notice and the returned value are
-        /// both driven by any non-empty message list, so an empty list left by a successful
-        /// validation does not count as an error.
+        /// One check drives both the global errors-and-warnings notice and the returned value:
+        /// any non-empty message list, so an empty list left by a successful validation does not
+        /// count as an error.
         /// </summary>
         public bool HasErrors
         {
@@ -1584,7 +1584,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 // Side effect on every read: WPF queries HasErrors often, and each read notifies
                 // Globals for the BME design condition.
                 Globals.OnErrorsAndWarningsChanged(DesignConditionTypes.BME, hasErrors);
-                return PropertyErrorsPresent();
+                return hasErrors;
             }
         }
 
@@ -1596,24 +1596,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
             foreach (var propertyKey in _PropertyErrors.Values)
             {
                 if (propertyKey != null && propertyKey.Count > 0)
-                {
-                    containsError = true;
-                    break;
-                }
-            }
-
-            return containsError;
-
-        }
-
-        private bool PropertyErrorsPresent()
-        {
-            Logger.DebugAsync("Checking if any validation errors are present.");
-            bool containsError = false;
-
-            foreach (var propertyKey in _PropertyErrors.Keys)
-            {
-                if (_PropertyErrors[propertyKey] != null && _PropertyErrors[propertyKey].Count > 0)
                 {
                     containsError = true;
                     break;
