@@ -105,7 +105,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                                 // Errors[k] and Errorskeys[k] still refer to the same entry.
                                 var keptErrorIndexes = Enumerable.Range(0, selectedMechanicalAanchorForce.Errors.Count).Where(k => selectedMechanicalAanchorForce.Errors.IndexOf(selectedMechanicalAanchorForce.Errors[k]) == k).ToList();
                                 selectedMechanicalAanchorForce.Errorskeys = keptErrorIndexes.Select(k => selectedMechanicalAanchorForce.Errorskeys[k]).ToList();
-                                selectedMechanicalAanchorForce.Errors = selectedMechanicalAanchorForce.Errors.Distinct().ToList(); 
+                                selectedMechanicalAanchorForce.Errors = keptErrorIndexes.Select(k => selectedMechanicalAanchorForce.Errors[k]).ToList();
 
 
                                 for (int k = 0; k < selectedMechanicalAanchorForce.Errors.Count; k++)
