@@ -313,8 +313,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Converters
                 {
                     double convertedValue = System.Convert.ToDouble(text);
                     if (fromUnitValue != toUnitValue)
-                        convertedValue = UnitsNet.UnitConverter.ConvertByName(System.Convert.ToDouble(theValue), quantityType.ToString(), fromUnitValue, toUnitValue);
-                    double convertedLength = convertedValue;
+                        convertedValue = UnitsNet.UnitConverter.ConvertByName(convertedValue, quantityType.ToString(), fromUnitValue, toUnitValue);
                     // Temperature and Length are the only quantities formatted from text input.
                     // Any other quantity falls through to empty text.
                     if (quantityType == QuantityAttribute.QuantityType.Temperature)
@@ -333,14 +332,14 @@ namespace DALRONO.TORMEREX.UIPresentation.Converters
                     }
                     if (quantityType == QuantityAttribute.QuantityType.Length)
                     {
-                        var lengthValue = Length.FromInches(convertedLength);
+                        var lengthValue = Length.FromInches(convertedValue);
                         switch (toUnitValue)
                         {
                             case nameof(LengthUnit.Foot):
-                                lengthValue = Length.FromFeet(convertedLength);
+                                lengthValue = Length.FromFeet(convertedValue);
                                 break;
                             case nameof(LengthUnit.Meter):
-                                lengthValue = Length.FromMeters(convertedLength);
+                                lengthValue = Length.FromMeters(convertedValue);
                                 break;
                         }
                         return lengthValue.ToString().Replace(",", string.Empty);
