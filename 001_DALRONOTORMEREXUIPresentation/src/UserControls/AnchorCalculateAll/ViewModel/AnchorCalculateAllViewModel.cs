@@ -294,13 +294,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
 
             // Create and cache the image if not found
             var ms = new MemoryStream(imageBytes);
-            {
-                // The stream is left open because GDI+ expects it to stay open for the life of
-                // an image made from it.
-                var image = System.Drawing.Image.FromStream(ms);
-                _imageCache[key] = image;
-                return image;
-            }
+            // The stream is left open because GDI+ expects it to stay open for the life of
+            // an image made from it.
+            var image = System.Drawing.Image.FromStream(ms);
+            _imageCache[key] = image;
+            return image;
         }
 
         private void EnsureReportDirectoryExists()
