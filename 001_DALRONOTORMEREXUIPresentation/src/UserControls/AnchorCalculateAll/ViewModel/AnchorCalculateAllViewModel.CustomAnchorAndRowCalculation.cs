@@ -67,11 +67,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                 {
                     // The existing panel is taken by Name, since its caption is localized or a
                     // file name.
-                    BaseLayoutItem blayoutitem = customAnchorTabItem[0];
-                    if (blayoutitem != null)
-                    {
-                        blayoutitem.IsActive = true;
-                    }
+                    customAnchorTabItem[0].IsActive = true;
                 }
                 else
                 {
