@@ -929,8 +929,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                             // list falls back to the first depth.
                             previousSelectedHnom = null;
                             // Hmin is set after Hef, because the Hef setter resets it. It is
-                            // computed from the business object's Hef and from the DrillBitId of
-                            // this anchor, which is updated first.
+                            // computed from the business object's Hef and from this anchor's drill
+                            // bit.
                             DrillBitId = firstModelObject.DrillBitID;
                             Hmin = Calc_Hmins_ADH(firstModelObject);
                             this.Cmin = firstModelObject.EdgeMin;
@@ -1085,13 +1085,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
 
         /// <summary>
         /// Returns 0 while the business object's Hef is 0. Otherwise it returns Hef + 1.25 for
-        /// anchor diameters up to 0.5, and Hef plus twice the drill bit diameter above that. The
-        /// addProp argument is not used.
+        /// anchor diameters up to 0.5, and Hef plus twice the diameter of addProp's drill bit above
+        /// that.
         /// </summary>
         private double Calc_Hmins_ADH(InsertSizeAdditionalPropertiesForAdhesiveAnchors addProp)
         {
             double result = 0;
-            double NomialDiameterForDrillBit = GetNominalDiameterForDrillBit(DrillBitId);
+            double NomialDiameterForDrillBit = GetNominalDiameterForDrillBit(addProp.DrillBitID);
             if (SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObject.Hef != 0)
             {
                 if (SoffitOfDeckMember.Instance._soffitOfDeckMemberBusinessObject.SelectedAnchorSize.AnchorDiameter <= 0.5)
