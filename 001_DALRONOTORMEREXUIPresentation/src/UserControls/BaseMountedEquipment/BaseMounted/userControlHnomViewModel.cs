@@ -305,7 +305,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                             Hef = Hnoms[0].Value;
                         }
                         previousSelectedHnom = null;
-                        res = AdditionalPropertiesOfSelectedAdhesiveAnchor.FirstOrDefault(x => x.HoleConditionID == Convert.ToInt32(BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedHoleCondition.Value)) ?? res;
+                        res = AdhesiveRowForSelectedHoleCondition();
                         // Must come after Hef is set. The Hef setter overwrites Hmin with Hef, so
                         // the reverse order would lose this value.
                         Hmin = DataAccess.Helper.Utility.Calc_Hmins_ADH(res.DrillBitID, Hef, BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedAnchorSize.AnchorDiameter);
@@ -335,6 +335,15 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Prefers the adhesive row for the selected hole condition and falls back to the first
+        /// row.
+        /// </summary>
+        private InsertSizeAdditionalPropertiesForAdhesiveAnchors AdhesiveRowForSelectedHoleCondition()
+        {
+            return AdditionalPropertiesOfSelectedAdhesiveAnchor.FirstOrDefault(x => x.HoleConditionID == Convert.ToInt32(BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedHoleCondition.Value)) ?? AdditionalPropertiesOfSelectedAdhesiveAnchor[0];
         }
 
         /// <summary>
@@ -510,13 +519,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                                     {
                                         return;
                                     }
-                                    // Prefers the row for the selected hole condition and falls
-                                    // back to the first row.
-                                    InsertSizeAdditionalPropertiesForAdhesiveAnchors res = AdditionalPropertiesOfSelectedAdhesiveAnchor.FirstOrDefault(x => x.HoleConditionID == Convert.ToInt32(BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.SelectedHoleCondition.Value));
-                                    if (res == null)
-                                    {
-                                        res = AdditionalPropertiesOfSelectedAdhesiveAnchor[0];
-                                    }
+                                    InsertSizeAdditionalPropertiesForAdhesiveAnchors res = AdhesiveRowForSelectedHoleCondition();
                                     if (BusinessLogic.BusinessLogic.BaseMountedEquipment.BaseMounted.BaseMounted.Instance._baseMountedBusinessObject.IsReducedTorque)
                                     {
                                         Cmin = res.EdgeMinReduced;

@@ -304,7 +304,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor.Hnom.V
                             Hef = Hnoms[0].Value;
                         }
                         previousSelectedHnom = null;
-                        res = AdditionalPropertiesOfSelectedAdhesiveAnchor.FirstOrDefault(x => x.HoleConditionID == Convert.ToInt32(RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedHoleCondition.Value)) ?? res;
+                        res = AdhesiveRowForSelectedHoleCondition();
                         // Must come after Hef is set. The Hef setter overwrites Hmin with Hef, so
                         // the reverse order would lose this value.
                         Hmin = DataAccess.Helper.Utility.Calc_Hmins_ADH(res.DrillBitID, Hef, RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedAnchorSize.AnchorDiameter);
@@ -334,6 +334,15 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor.Hnom.V
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// Prefers the adhesive row for the selected hole condition and falls back to the first
+        /// row.
+        /// </summary>
+        private InsertSizeAdditionalPropertiesForAdhesiveAnchors AdhesiveRowForSelectedHoleCondition()
+        {
+            return AdditionalPropertiesOfSelectedAdhesiveAnchor.FirstOrDefault(x => x.HoleConditionID == Convert.ToInt32(RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedHoleCondition.Value)) ?? AdditionalPropertiesOfSelectedAdhesiveAnchor[0];
         }
 
         /// <summary>
@@ -490,13 +499,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.SelectedAnchor.Hnom.V
                                     {
                                         return;
                                     }
-                                    // Prefers the row for the selected hole condition and falls
-                                    // back to the first row.
-                                    InsertSizeAdditionalPropertiesForAdhesiveAnchors res = AdditionalPropertiesOfSelectedAdhesiveAnchor.FirstOrDefault(x => x.HoleConditionID == Convert.ToInt32(RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedHoleCondition.Value));
-                                    if (res == null)
-                                    {
-                                        res = AdditionalPropertiesOfSelectedAdhesiveAnchor[0];
-                                    }
+                                    InsertSizeAdditionalPropertiesForAdhesiveAnchors res = AdhesiveRowForSelectedHoleCondition();
                                     if (RectangularSlab.Instance._rectangularSlabBusinessObject.IsReducedTorque)
                                     {
                                         Cmin = res.EdgeMinReduced;
