@@ -1,6 +1,5 @@
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
-using DevExpress.Data.Extensions;
 using DALRONO.TORMEREX.Shared;
 using System;
 using System.Collections.Generic;
@@ -35,33 +34,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     // toward -Y and -X, not signed coordinates.
                     startPoint = new Point3D(this.BMXmax, BMYmax, 0);
                     endPoint = new Point3D(this.BMXmax, -this.BMYmin, 0);
-                    Point3D roughStartPoint = null;
-                    Point3D roughEndPoint = null;
                     edgePoints = GetRoughEdgeVariations(startPoint, endPoint, Constants.Right_Edge);
-                    // Segment chaining: the first segment runs from the corner to point 0, each
-                    // middle segment runs from point i-1 to point i, and the final iteration runs
-                    // from the last point to the far corner. With an empty list the edge is one
-                    // segment from corner to corner.
-                    for (int i = 0; i <= edgePoints.Count; i++)
-                    {
-                        if (i == 0 && i < edgePoints.Count)
-                        {
-                            // TryGetValue on the list comes from the DevExpress.Data.Extensions
-                            // import and returns the item through the out parameter.
-                            edgePoints.TryGetValue(i, out roughEndPoint);
-                            displayLines.Add(new Line(startPoint, roughEndPoint));
-                        }
-                        else if (i == edgePoints.Count)
-                        {
-                            displayLines.Add(new Line(i == 0 ? startPoint : edgePoints[i - 1], endPoint));
-                        }
-                        else
-                        {
-                            edgePoints.TryGetValue(i - 1, out roughStartPoint);
-                            edgePoints.TryGetValue(i, out roughEndPoint);
-                            displayLines.Add(new Line(roughStartPoint, roughEndPoint));
-                        }
-                    }
+                    AddChain(displayLines, startPoint, edgePoints, endPoint);
                 }
                 else
                 {
@@ -74,27 +48,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 {
                     startPoint = new Point3D(this.BMXmax, (-this.BMYmin), 0);
                     endPoint = new Point3D(-this.BMXmin, (-this.BMYmin), 0);
-                    Point3D roughStartPoint = null;
-                    Point3D roughEndPoint = null;
                     edgePoints = GetRoughEdgeVariations(startPoint, endPoint, Constants.Front_Edge);
-                    for (int i = 0; i <= edgePoints.Count; i++)
-                    {
-                        if (i == 0 && i < edgePoints.Count)
-                        {
-                            edgePoints.TryGetValue(i, out roughEndPoint);
-                            displayLines.Add(new Line(startPoint, roughEndPoint));
-                        }
-                        else if (i == edgePoints.Count)
-                        {
-                            displayLines.Add(new Line(i == 0 ? startPoint : edgePoints[i - 1], endPoint));
-                        }
-                        else
-                        {
-                            edgePoints.TryGetValue(i - 1, out roughStartPoint);
-                            edgePoints.TryGetValue(i, out roughEndPoint);
-                            displayLines.Add(new Line(roughStartPoint, roughEndPoint));
-                        }
-                    }
+                    AddChain(displayLines, startPoint, edgePoints, endPoint);
                 }
                 else
                 {
@@ -107,8 +62,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 {
                     startPoint = new Point3D(-this.BMXmin, (-this.BMYmin), 0);
                     endPoint = new Point3D(-this.BMXmin, this.BMYmax, 0);
-                    Point3D roughStartPoint = null;
-                    Point3D roughEndPoint = null;
                     edgePoints = GetRoughEdgeVariations(startPoint, endPoint, Constants.Left_Edge);
                     // Dimension guide lines drop from each end of this edge down to
                     // -(BasePlateThickness + StandOffDistance), so they reach the bottom of the
@@ -116,24 +69,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                     // straight branch below starts them at z = 0.
                     CyMinusDimensionConnector = new Line(new Point3D(startPoint.X, startPoint.Y, 0.2), new Point3D(startPoint.X, startPoint.Y, -(this.BasePlateThickness + StandOffDistance)));
                     CyPlusDimensionConnector = new Line(new Point3D(endPoint.X, endPoint.Y, 0.2), new Point3D(endPoint.X, endPoint.Y, -(this.BasePlateThickness + StandOffDistance)));
-                    for (int i = 0; i <= edgePoints.Count; i++)
-                    {
-                        if (i == 0 && i < edgePoints.Count)
-                        {
-                            edgePoints.TryGetValue(i, out roughEndPoint);
-                            displayLines.Add(new Line(startPoint, roughEndPoint));
-                        }
-                        else if (i == edgePoints.Count)
-                        {
-                            displayLines.Add(new Line(i == 0 ? startPoint : edgePoints[i - 1], endPoint));
-                        }
-                        else
-                        {
-                            edgePoints.TryGetValue(i - 1, out roughStartPoint);
-                            edgePoints.TryGetValue(i, out roughEndPoint);
-                            displayLines.Add(new Line(roughStartPoint, roughEndPoint));
-                        }
-                    }
+                    AddChain(displayLines, startPoint, edgePoints, endPoint);
                 }
                 else
                 {
@@ -150,31 +86,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 {
                     startPoint = new Point3D(-this.BMXmin, this.BMYmax, 0);
                     endPoint = new Point3D(this.BMXmax, this.BMYmax, 0);
-                    Point3D roughStartPoint = null;
-                    Point3D roughEndPoint = null;
                     edgePoints = GetRoughEdgeVariations(startPoint, endPoint, Constants.Back_Edge);
                     // The Cx connectors come from the back edge corners, at -BMXmin and +BMXmax
                     // along Y = BMYmax. The Cy connectors come from the left edge corners.
                     CxMinusDimensionConnector = new Line(new Point3D(startPoint.X, startPoint.Y, 0), new Point3D(startPoint.X, startPoint.Y, -(this.BasePlateThickness + StandOffDistance)));
                     CxPlusDimensionConnector = new Line(new Point3D(endPoint.X, endPoint.Y, 0), new Point3D(endPoint.X, endPoint.Y, -(this.BasePlateThickness + StandOffDistance)));
-                    for (int i = 0; i <= edgePoints.Count; i++)
-                    {
-                        if (i == 0 && i < edgePoints.Count)
-                        {
-                            edgePoints.TryGetValue(i, out roughEndPoint);
-                            displayLines.Add(new Line(startPoint, roughEndPoint));
-                        }
-                        else if (i == edgePoints.Count)
-                        {
-                            displayLines.Add(new Line(i == 0 ? startPoint : edgePoints[i - 1], endPoint));
-                        }
-                        else
-                        {
-                            edgePoints.TryGetValue(i - 1, out roughStartPoint);
-                            edgePoints.TryGetValue(i, out roughEndPoint);
-                            displayLines.Add(new Line(roughStartPoint, roughEndPoint));
-                        }
-                    }
+                    AddChain(displayLines, startPoint, edgePoints, endPoint);
                 }
                 else
                 {
@@ -214,27 +131,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 {
                     startPoint = new Point3D(this.LBMXmax, this.LBMYmax, 0);
                     endPoint = new Point3D(this.LBMXmax, -this.LBMYmin, 0);
-                    Point3D roughStartPoint = null;
-                    Point3D roughEndPoint = null;
                     edgePoints = GetRoughEdgeVariations(startPoint, endPoint, Constants.Right_Edge);
-                    for (int i = 0; i <= edgePoints.Count; i++)
-                    {
-                        if (i == 0 && i < edgePoints.Count)
-                        {
-                            edgePoints.TryGetValue(i, out roughEndPoint);
-                            displayLines.Add(new Line(startPoint, roughEndPoint));
-                        }
-                        else if (i == edgePoints.Count)
-                        {
-                            displayLines.Add(new Line(i == 0 ? startPoint : edgePoints[i - 1], endPoint));
-                        }
-                        else
-                        {
-                            edgePoints.TryGetValue(i - 1, out roughStartPoint);
-                            edgePoints.TryGetValue(i, out roughEndPoint);
-                            displayLines.Add(new Line(roughStartPoint, roughEndPoint));
-                        }
-                    }
+                    AddChain(displayLines, startPoint, edgePoints, endPoint);
                 }
                 else
                 {
@@ -247,27 +145,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 {
                     startPoint = new Point3D(this.LBMXmax, (-this.LBMYmin), 0);
                     endPoint = new Point3D(-this.LBMXmin, (-this.LBMYmin), 0);
-                    Point3D roughStartPoint = null;
-                    Point3D roughEndPoint = null;
                     edgePoints = GetRoughEdgeVariations(startPoint, endPoint, Constants.Front_Edge);
-                    for (int i = 0; i <= edgePoints.Count; i++)
-                    {
-                        if (i == 0 && i < edgePoints.Count)
-                        {
-                            edgePoints.TryGetValue(i, out roughEndPoint);
-                            displayLines.Add(new Line(startPoint, roughEndPoint));
-                        }
-                        else if (i == edgePoints.Count)
-                        {
-                            displayLines.Add(new Line(i == 0 ? startPoint : edgePoints[i - 1], endPoint));
-                        }
-                        else
-                        {
-                            edgePoints.TryGetValue(i - 1, out roughStartPoint);
-                            edgePoints.TryGetValue(i, out roughEndPoint);
-                            displayLines.Add(new Line(roughStartPoint, roughEndPoint));
-                        }
-                    }
+                    AddChain(displayLines, startPoint, edgePoints, endPoint);
                 }
                 else
                 {
@@ -280,31 +159,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 {
                     startPoint = new Point3D(-this.LBMXmin, (-this.LBMYmin), 0);
                     endPoint = new Point3D(-this.LBMXmin, this.LBMYmax, 0);
-                    Point3D roughStartPoint = null;
-                    Point3D roughEndPoint = null;
                     edgePoints = GetRoughEdgeVariations(startPoint, endPoint, Constants.Left_Edge);
                     // Connector depth still uses BasePlateThickness + StandOffDistance, although
                     // the outline uses the LBM extents.
                     CyMinusDimensionConnector = new Line(new Point3D(startPoint.X, startPoint.Y, 0.2), new Point3D(startPoint.X, startPoint.Y, -(this.BasePlateThickness + StandOffDistance)));
                     CyPlusDimensionConnector = new Line(new Point3D(endPoint.X, endPoint.Y, 0.2), new Point3D(endPoint.X, endPoint.Y, -(this.BasePlateThickness + StandOffDistance)));
-                    for (int i = 0; i <= edgePoints.Count; i++)
-                    {
-                        if (i == 0 && i < edgePoints.Count)
-                        {
-                            edgePoints.TryGetValue(i, out roughEndPoint);
-                            displayLines.Add(new Line(startPoint, roughEndPoint));
-                        }
-                        else if (i == edgePoints.Count)
-                        {
-                            displayLines.Add(new Line(i == 0 ? startPoint : edgePoints[i - 1], endPoint));
-                        }
-                        else
-                        {
-                            edgePoints.TryGetValue(i - 1, out roughStartPoint);
-                            edgePoints.TryGetValue(i, out roughEndPoint);
-                            displayLines.Add(new Line(roughStartPoint, roughEndPoint));
-                        }
-                    }
+                    AddChain(displayLines, startPoint, edgePoints, endPoint);
                 }
                 else
                 {
@@ -319,29 +179,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 {
                     startPoint = new Point3D(-this.LBMXmin, this.LBMYmax, 0);
                     endPoint = new Point3D(this.LBMXmax, this.LBMYmax, 0);
-                    Point3D roughStartPoint = null;
-                    Point3D roughEndPoint = null;
                     edgePoints = GetRoughEdgeVariations(startPoint, endPoint, Constants.Back_Edge);
                     CxMinusDimensionConnector = new Line(new Point3D(startPoint.X, startPoint.Y, 0), new Point3D(startPoint.X, startPoint.Y, -(this.BasePlateThickness + StandOffDistance)));
                     CxPlusDimensionConnector = new Line(new Point3D(endPoint.X, endPoint.Y, 0), new Point3D(endPoint.X, endPoint.Y, -(this.BasePlateThickness + StandOffDistance)));
-                    for (int i = 0; i <= edgePoints.Count; i++)
-                    {
-                        if (i == 0 && i < edgePoints.Count)
-                        {
-                            edgePoints.TryGetValue(i, out roughEndPoint);
-                            displayLines.Add(new Line(startPoint, roughEndPoint));
-                        }
-                        else if (i == edgePoints.Count)
-                        {
-                            displayLines.Add(new Line(i == 0 ? startPoint : edgePoints[i - 1], endPoint));
-                        }
-                        else
-                        {
-                            edgePoints.TryGetValue(i - 1, out roughStartPoint);
-                            edgePoints.TryGetValue(i, out roughEndPoint);
-                            displayLines.Add(new Line(roughStartPoint, roughEndPoint));
-                        }
-                    }
+                    AddChain(displayLines, startPoint, edgePoints, endPoint);
                 }
                 else
                 {
@@ -357,6 +198,22 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                 applicationLogger.ErrorAsync("BME- Error in function getRoughEdgeCoordinates", ex);
             }
             return displayLines;
+        }
+
+        /// <summary>
+        /// Adds the segments joining start, each point of pts in order, and end: start to pts[0],
+        /// pts[i-1] to pts[i], then the last point to end. With an empty list the edge is one
+        /// segment from start to end.
+        /// </summary>
+        private static void AddChain(List<Line> lines, Point3D start, List<Point3D> pts, Point3D end)
+        {
+            Point3D previous = start;
+            foreach (Point3D point in pts)
+            {
+                lines.Add(new Line(previous, point));
+                previous = point;
+            }
+            lines.Add(new Line(previous, end));
         }
 
         /// <summary>
