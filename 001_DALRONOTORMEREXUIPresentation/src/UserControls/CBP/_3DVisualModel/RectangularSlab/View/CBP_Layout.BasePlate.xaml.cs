@@ -162,9 +162,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                                 //Define plate
                                 ICurve circle;
                                 // For a circular plate over a type-2 standoff with a positive
-                                // distance, this draws the pad and a first plate mesh together.
-                                // The next block then removes that plate mesh and replaces BPMesh,
-                                // so only one plate mesh stays in the viewport.
+                                // distance, this draws the pad. The next block always runs in
+                                // that case and draws the plate, so the plate follows the pad.
                                 if (standoffType != null && standoffType.Value == 2 && standoffDistanceToUse > 0)
                                 {
                                     Circle grountPadCircle = new Circle(Plane.XY, this.CircularBPSize / 2);
@@ -174,19 +173,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                                     this.GountPadMesh.Selectable = false;
                                     this.GountPadMesh.Translate(0, 0, -(standoffDistanceToUse + BPThickness));
                                     this.ViewportLayout_CBP.Entities.Add(this.GountPadMesh, 0, System.Drawing.Color.FromArgb(55, EquipmentColor));
-                                    Circle gpCircle1 = new Circle(Plane.XY, this.CircularBPSize / 2);
-                                    Region gpSection1 = new Region(new ICurve[] { gpCircle1 }, Plane.XY, false);
-                                    this.BPMesh = gpSection1.ExtrudeAsMesh(-this.BPThickness, VoidWidthForMesh, Mesh.natureType.MulticolorSmooth);
-                                    this.BPMesh.ApplyMaterial("plateMaterial", textureMappingType.Default, 1, 1);
-                                    // If the bottom is not at -BPThickness, the circular plate is
-                                    // shifted down by one thickness. The polygon branches shift up
-                                    // instead.
-                                    if (Math.Round(this.BPMesh.BoxMin.Z, 3) != Math.Round(-BPThickness, 3))
-                                    {
-                                        this.BPMesh.Translate(0, 0, -BPThickness);
-                                    }
-                                    this.BPMesh.Selectable = false;
-                                    this.ViewportLayout_CBP.Entities.Add(this.BPMesh);
                                 }
                                 else
                                 {
@@ -194,11 +180,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                                 }
                                 if ((standoffDistanceToUse > 0 && standoffType != null && standoffType.Value == 2) || standoffType.Value == 4 || standoffType.Value == 5)
                                 {
-                                    this.RemoveEntityFromViewport(this.BPMesh);
                                     Circle grountPadCircle = new Circle(Plane.XY, this.CircularBPSize / 2);
                                     Region grountPadSection = new Region(new ICurve[] { grountPadCircle }, Plane.XY, false);
                                     BPMesh = grountPadSection.ExtrudeAsMesh(-this.BPThickness, VoidWidthForMesh, Mesh.natureType.MulticolorSmooth);
                                     this.BPMesh.ApplyMaterial("plateMaterial", textureMappingType.Default, 1, 1);
+                                    // If the bottom is not at -BPThickness, the circular plate is
+                                    // shifted down by one thickness. The polygon branches shift up
+                                    // instead.
                                     if (Math.Round(this.BPMesh.BoxMin.Z, 3) != Math.Round(-BPThickness, 3))
                                     {
                                         this.BPMesh.Translate(0, 0, -BPThickness);
