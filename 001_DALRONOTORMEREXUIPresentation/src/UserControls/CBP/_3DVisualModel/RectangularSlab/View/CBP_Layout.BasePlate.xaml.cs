@@ -294,14 +294,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                                         this.GountPadMesh.Translate(0, 0, -(standoffDistanceToUse + BPThickness));
                                         this.GountPadMesh.Selectable = false;
                                         this.ViewportLayout_CBP.Entities.Add(this.GountPadMesh, 0, System.Drawing.Color.FromArgb(55, EquipmentColor));
-                                        this.BPMesh = grountPadSection.ExtrudeAsMesh(-this.BPThickness, VoidWidthForMesh, Mesh.natureType.MulticolorSmooth);
-                                        this.BPMesh.ApplyMaterial("plateMaterial", textureMappingType.Default, 1, 1);
-                                        if (Math.Round(this.BPMesh.BoxMin.Z, 3) != Math.Round(-BPThickness, 3))
-                                        {
-                                            this.BPMesh.Translate(0, 0, -BPThickness);
-                                        }
-                                        this.BPMesh.Selectable = false;
-                                        this.ViewportLayout_CBP.Entities.Add(this.BPMesh);
                                     }
                                     else
                                     {
@@ -310,7 +302,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
 
                                     if (standoffType.Value == 2 || standoffType.Value == 4 || standoffType.Value == 5)
                                     {
-                                        this.RemoveEntityFromViewport(this.BPMesh);
                                         Circle grountPadCircle = new Circle(Plane.XY, this.CustomCircularBPSize / 2);
                                         Region grountPadSection = new Region(new ICurve[] { grountPadCircle }, Plane.XY, false);
                                         this.BPMesh = grountPadSection.ExtrudeAsMesh(this.BPThickness, VoidWidthForMesh, Mesh.natureType.MulticolorSmooth);
