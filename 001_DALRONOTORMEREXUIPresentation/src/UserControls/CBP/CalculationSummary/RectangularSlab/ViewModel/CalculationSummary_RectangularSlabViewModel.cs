@@ -308,10 +308,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.CalculationSummary.Re
                             V_RD = Math.Round(obj.result.Shear.Breakout.VRD, 3);
                             Alpha_Gap = Math.Round(obj.result.Shear.Breakout.AlphaGap, 3);
                             Alpha_EQ_Shear = Math.Round(obj.result.Shear.Breakout.AlphaEQ, 3);
-                        }
-                        // K9 and the diameter need a breakout result; AnchorLengthEffective does not.
-                        if (obj.result.Shear.Breakout != null)
-                        {
                             K9 = Math.Round(obj.result.Shear.Breakout.K9, 3);
                             Diameter_V_Breakout = Math.Round(obj.result.Shear.Breakout.DiameterVBreakout, 3);
                         }
