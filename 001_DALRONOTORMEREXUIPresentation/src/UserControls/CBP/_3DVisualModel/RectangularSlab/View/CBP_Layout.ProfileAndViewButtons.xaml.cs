@@ -519,10 +519,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                             break;
                     }
                 }
-                // "None", or a name that drew no mesh, skips the placement, styling, storing and
-                // dimension steps below. Every other name goes on to use ProfileMesh and
-                // ProfileEntity.
-                if (PS != "None" && ProfileMesh != null)
+                // A name that drew no mesh, "None" included, skips the placement, styling,
+                // storing and dimension steps below.
+                if (ProfileMesh != null)
                 {
                     if (Globals.Default.PlateAndAnchorData.plateData != null)
                     {

@@ -178,9 +178,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 
                 }
 
-                // For "None", or a name that drew no mesh, the old profile is removed and
+                // For a name that drew no mesh, "None" included, the old profile is removed and
                 // nothing is drawn or published.
-                if (PT_EngName != "None" && ProfileMesh != null)
+                if (ProfileMesh != null)
                 {
 
                     if (Globals.Default.PlateAndAnchorData.plateData != null)
