@@ -558,12 +558,14 @@ public partial class CBP_Layout : UserControl
                     {
                         anchorMesh4 = GetCircualrDomeAnchorMesh(AnchorPointList[i]);
                         // ColorMethod is set only when the dome mesh exists.
-                        if (anchorMesh4 is not null) anchorMesh4.ColorMethod = colorMethodType.byEntity;
                         if (anchorMesh4 is not null)
+                        {
+                            anchorMesh4.ColorMethod = colorMethodType.byEntity;
                             if (TempAnchorPointsList is not null && TempAnchorPointsList.Count == 1 && NoBP)
                                 anchorMesh4.ApplyMaterial("anchorMaterial", textureMappingType.Box, 1, 1);
                             else
                                 anchorMesh4.Color = System.Drawing.Color.Red;
+                        }
 
                         anchorMesh9 = GetDomeAndPanHeadMesh(AnchorPointList[i]);
                         if (anchorMesh9 is not null)
