@@ -1020,9 +1020,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.BaseMountedEquipment.Base
                             {
                                 SelectedInsertMaterialType = InsertMaterialTypes.FirstOrDefault();
                             }
-                            if(_activeAnchorFromAnchorTree != null && InsertMaterialTypes.Any(x => x.MaterialSteelID == _activeAnchorFromAnchorTree.MaterialID))
+                            if(_activeAnchorFromAnchorTree != null)
                             {               
-                                SelectedInsertMaterialType = InsertMaterialTypes.FirstOrDefault(x => x.MaterialSteelID == _activeAnchorFromAnchorTree.MaterialID);
+                                var treeMaterialType = InsertMaterialTypes.FirstOrDefault(x => x.MaterialSteelID == _activeAnchorFromAnchorTree.MaterialID);
+                                if (treeMaterialType != null)
+                                {
+                                    SelectedInsertMaterialType = treeMaterialType;
+                                }
                             }
                         }
                     }
