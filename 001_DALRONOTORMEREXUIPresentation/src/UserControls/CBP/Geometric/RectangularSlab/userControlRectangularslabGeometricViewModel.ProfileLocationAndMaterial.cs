@@ -7,7 +7,6 @@ using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.UIPresentation.Base;
 using DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.RectangularSlab.View;
 using System;
-using System.Collections.Concurrent;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
@@ -235,7 +234,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.Rectangular
                             _PropertyErrors[nameof(Rotation)] = rotationValidationResult.ErrorMessages;
                             ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(Rotation)));
                         });
-                        Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(rectangularSlabValidationsAsync.Result.Key, rectangularSlabValidationsAsync.Result.Value));
+                        Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(rotationValidationResult.Key, rotationValidationResult.Value));
                         
                     }
                     catch (Exception ex)
