@@ -148,7 +148,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
             try
             {
                 double dX = 0;
-                double HalfLengthX = 0, HalfLengthY = 0;
+                double columnSpan = 0, rowSpan = 0;
                 double TempX = 0, Tempy = 0;
 
                 TempAnchorPointsList.Clear();
@@ -159,12 +159,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                 {
                     TempX = Space / 2;
 
-                    // Despite the name, this is the full span: spacing times (count - 1). The full
-                    // grid below halves it to get the first coordinate.
-                    HalfLengthX = Space * (NumberOfColumns - 1);
-                    HalfLengthY = Space * (NumberOfRows - 1);
+                    columnSpan = Space * (NumberOfColumns - 1);
+                    rowSpan = Space * (NumberOfRows - 1);
 
-                    if (HalfLengthX == 0)
+                    if (columnSpan == 0)
                     {
                         dX = 0.00;
                         for (int j = 0; j < NumberOfRows / 2; j++)
@@ -181,7 +179,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                             TempAnchorPointsList.Add(new AnchorPoint(dX, -Tempy, -BPThickness, false, false));
                         }
                     }
-                    else if (HalfLengthY == 0)
+                    else if (rowSpan == 0)
                     {
                         Tempy = 0.00;
                         for (int j = 0; j < NumberOfColumns / 2; j++)
@@ -205,10 +203,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                         // grid at spacing 100 gives X = 50 and -50 with Y = 100, 0 and -100.
                         for (int Rows = 0; Rows < NumberOfRows; Rows++)
                         {
-                            dX = (HalfLengthY / 2) - (Rows * Space);
+                            dX = (rowSpan / 2) - (Rows * Space);
                             for (int Col = 0; Col < NumberOfColumns; Col++)
                             {
-                                Tempy = (HalfLengthX / 2) - (Col * Space);
+                                Tempy = (columnSpan / 2) - (Col * Space);
                                 TempAnchorPointsList.Add(new AnchorPoint(dX, Tempy, -BPThickness, false, false));
 
                             }
@@ -221,10 +219,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                     // origin and adds pairs at ±offset.
                     TempX = Space / 2;
 
-                    HalfLengthX = Space * (NumberOfColumns - 1);
-                    HalfLengthY = Space * (NumberOfRows - 1);
+                    columnSpan = Space * (NumberOfColumns - 1);
+                    rowSpan = Space * (NumberOfRows - 1);
 
-                    if (HalfLengthX == 0)
+                    if (columnSpan == 0)
                     {
                         TempAnchorPointsList.Add(new AnchorPoint(0, 0, -BPThickness, false, false));
 
@@ -242,7 +240,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                         }
 
                     }
-                    else if (HalfLengthY == 0)
+                    else if (rowSpan == 0)
                     {
                         TempAnchorPointsList.Add(new AnchorPoint(0, 0, -BPThickness, false, false));
 
@@ -259,10 +257,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
                     {
                         for (int Rows = 0; Rows < NumberOfRows; Rows++)
                         {
-                            dX = (HalfLengthY / 2) - (Rows * Space);
+                            dX = (rowSpan / 2) - (Rows * Space);
                             for (int Col = 0; Col < NumberOfColumns; Col++)
                             {
-                                Tempy = (HalfLengthX / 2) - (Col * Space);
+                                Tempy = (columnSpan / 2) - (Col * Space);
 
                                 TempAnchorPointsList.Add(new AnchorPoint(dX, Tempy, -BPThickness, false, false));
                             }
