@@ -82,6 +82,36 @@ namespace DALRONO.TORMEREX.Shared
             return string.Format(format, args);
         }
 
+        /// <summary>
+        /// Trims typed dimension text to an optional leading minus, at most maxWhole whole digits
+        /// and at most two decimals. Every character other than a digit or the current culture's
+        /// decimal separator is dropped, so a minus anywhere but first is lost, and anything after
+        /// a second separator is dropped. For example, with maxWhole 7 and a "." separator,
+        /// "-12345678.919" becomes "-1234567.91" and "1a2.3.4" becomes "12.3".
+        /// </summary>
+        public static string TrimDimensionInput(string input, int maxWhole)
+        {
+            bool isNegative = input.StartsWith("-");
+            char sep = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
+            string cleaned = new string(input.Where(c => char.IsDigit(c) || c == sep).ToArray());
+            string[] parts = cleaned.Split(sep);
+
+            // Split always returns at least one element, so an empty cleaned string gives an empty
+            // whole part and a result of "" or "-".
+            string whole = parts.Length > 0 ? parts[0] : "";
+            if (whole.Length > maxWhole) whole = whole.Substring(0, maxWhole);
+
+            string decimals = "";
+            if (parts.Length > 1)
+            {
+                string d = parts[1];
+                if (d.Length > 2) d = d.Substring(0, 2);
+                decimals = sep + d;
+            }
+
+            return (isNegative ? "-" : "") + whole + decimals;
+        }
+
         public static void CreateEmptyFile(string filename)
         {
             File.Create(filename).Dispose();

@@ -1746,40 +1746,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
             if (!DimValue.IsKeyboardFocusWithin) return;
             isUpdating = true;
 
-            // Capture minus sign if exists
-            bool hasMinus = currentText.StartsWith("-");
-
-            // Remove all non-digit and non-decimal characters
-            char sep = global::System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
-            string cleaned = new string(currentText.Where(c => char.IsDigit(c) || c == sep).ToArray());
-
-            // Split integer and decimal parts
-            string[] parts = cleaned.Split(sep);
             // This limit has to stay in step with maxDigits set in the mouse-up handler. Unit 1
             // allows 7 integer digits and other units allow 4. For example, with unit 2, typing
             // 123456.789 becomes 1234.78.
             int maxIntegerDigits = Globals.Default.ToCurrentDesignUnit == 1 ? 7 : 4;
 
-            // Integer part limit
-            string integerPart = parts.Length > 0 ? parts[0] : "";
-            if (integerPart.Length > maxIntegerDigits)
-                integerPart = integerPart.Substring(0, maxIntegerDigits);
-
-            // Decimal part limit (2 digits)
-            string decimalPart = "";
-            // Split on the decimal separator puts anything after a second separator into parts[2]
-            // and later, and those parts are dropped. For example, 1.2.3 becomes 1.2. Only the
-            // first two digits after the separator are kept, so 3.14159 becomes 3.14.
-            if (parts.Length > 1)
-            {
-                string dp = parts[1];
-                if (dp.Length > 2)
-                    dp = dp.Substring(0, 2);
-                decimalPart = sep + dp;
-            }
-
-            // Final value with minus preserved
-            string finalValue = (hasMinus ? "-" : "") + integerPart + decimalPart;
+            // Keeps a leading minus, the integer digits up to the limit and two decimals.
+            string finalValue = Utilities.TrimDimensionInput(currentText, maxIntegerDigits);
 
             // The value is written back only when cleaning changed it. Writing it unconditionally
             // would raise EditValueChanged on every keystroke and move the caret even when nothing

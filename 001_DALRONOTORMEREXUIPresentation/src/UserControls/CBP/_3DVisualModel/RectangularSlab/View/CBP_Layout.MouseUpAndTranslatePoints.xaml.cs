@@ -357,28 +357,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP._3DVisualModel.Rectan
             if (!DimValue.IsKeyboardFocusWithin) return;
 
             isUpdating = true;
-            // The sign is read from the raw input before the filter below strips every '-'. A
-            // minus anywhere but first is dropped.
-            bool isNegative = input.StartsWith("-");
-            char sep = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
-            string cleaned = new string(input.Where(c => char.IsDigit(c) || c == sep).ToArray());
-            var parts = cleaned.Split(sep);
             int maxWhole = Globals.Default.ToCurrentDesignUnit == (int)UnitManager.UnitType.Metric ? 7 : 4;
-
-            // Split always returns at least one element, so an empty cleaned string gives an empty
-            // whole part and a result of "" or "-".
-            string whole = parts.Length > 0 ? parts[0] : "";
-            if (whole.Length > maxWhole) whole = whole.Substring(0, maxWhole);
-
-            string decimals = "";
-            if (parts.Length > 1)
-            {
-                string d = parts[1];
-                if (d.Length > 2) d = d.Substring(0, 2);
-                decimals = sep + d;
-            }
-
-            string final = (isNegative ? "-" : "") + whole + decimals;
+            string final = Utilities.TrimDimensionInput(input, maxWhole);
             // The value is only written back when trimming changed it, which avoids moving the
             // caret on ordinary keystrokes.
             if (input != final)
