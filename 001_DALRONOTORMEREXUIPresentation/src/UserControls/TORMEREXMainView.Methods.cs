@@ -177,10 +177,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 RecentFileList.MenuClick +=
                     (s, e) =>
                     {
-                        bool isOk;
-                        // The recent file opens only when the dirty-data check returns false
-                        // and any save it started completed.
-                        if (DirtyDataValidation(out isOk) || !isOk) return;
+                        // The recent file opens only when the dirty-data check returns false,
+                        // that is, not cancelled and any save it started completed.
+                        if (DirtyDataValidation()) return;
                         FileOpenCore(e.FileContent);
                     };
                 // The user details are copied from application resources once, so later changes to
@@ -646,10 +645,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 DALRONO.TORMEREX.Shared.Globals.Default.IsNewOrSavedDesignLoad = true;
                 DALRONO.TORMEREX.Shared.Globals.Default.IsNewDesignLoad = true;
 
-                bool isOk;
-                // The method stops both when the check asks to stop and when it reports not ok.
-                if (DirtyDataValidation(out isOk)) return;
-                if (!isOk) return;
+                // The method stops when the check asks to stop: a cancel or a failed save.
+                if (DirtyDataValidation()) return;
 
                 closePanel();
 

@@ -534,11 +534,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
             this._applicationLogger.LogEvent("Hardware Acceleration checkbox selected.");
             if (WPFMessageBoxLocalized.Show(LocalizedText.ApplyChangesTitle, LocalizedText.ApplyHardwareAccelerationMessage, UIPresentation.UserControls.MessageBox.WPFMessageBoxButtons.YesNo) == UIPresentation.UserControls.MessageBox.WPFMessageBoxResult.Yes)
             {
-                bool DirtyData;
                 // A restart only happens when DirtyDataValidation returns false and any save it
                 // started completed; otherwise, and when the user answers No, the checkbox is
                 // flipped back so the setting matches what is running.
-                if (DirtyDataValidation(out DirtyData) || !DirtyData)
+                if (DirtyDataValidation())
                 {
                     UndoIsHardwareAccelerationChecked();
                 }

@@ -54,12 +54,12 @@ public partial class TORMEREXMenuBar
 
     /// <summary>
     /// Asks the active preset's singleton whether it has unsaved changes and, if so, offers Yes, No
-    /// or Cancel. It returns true only when the user cancels. isFileSaved stays true unless a
+    /// or Cancel. It returns true, telling the caller to stop, when the user cancels or when a
     /// Yes-triggered save reports failure.
     /// </summary>
-    private bool DirtyDataValidation(out bool isFileSaved)
+    private bool DirtyDataValidation()
     {
-        isFileSaved = true;
+        bool isFileSaved = true;
         try
         {
             bool isNavigate = false;
@@ -142,9 +142,9 @@ public partial class TORMEREXMenuBar
                         closePanel();
                         break;
                     case WPFMessageBoxResult.Cancel:
-                        // Only Cancel makes this method return true, and callers such as FileOpen
-                        // treat true as "stop navigating". Yes and No both let navigation
-                        // continue.
+                        // Cancel makes this method return true, and callers such as FileOpen
+                        // treat true as "stop navigating". No lets navigation continue, and so
+                        // does Yes unless its save reports failure.
                         isNavigate = true;
                         break;
 
@@ -153,15 +153,15 @@ public partial class TORMEREXMenuBar
                 }
             }
 
-            return isNavigate;
+            return isNavigate || !isFileSaved;
         }
         catch (Exception exc)
         {
             _ = _applicationLogger.ErrorAsync("Error while dirtyDataValidation process-MenuBar", exc);
             WPFMessageBox.Show(LocalizedText.ZalleVo, LocalizedText.DocValidationError, WPFMessageBoxButtons.OK, WPFMessageBoxImage.Alert);
-            // On any failure the method returns false, so the caller goes on navigating even
-            // though the check did not finish.
-            return false;
+            // On any failure the method returns true only if a save it started reported failure;
+            // otherwise the caller goes on navigating even though the check did not finish.
+            return !isFileSaved;
         }
     }
 
@@ -574,7 +574,7 @@ public partial class TORMEREXMenuBar
 
             // The dirty check runs before the open dialog appears. Cancelling the save prompt,
             // or a Yes whose save does not complete, aborts the open; otherwise it continues to the dialog.
-            if (DirtyDataValidation(out bool isFileSaved) || !isFileSaved) return false;
+            if (DirtyDataValidation()) return false;
 
             Microsoft.Win32.OpenFileDialog openFileDlg = new Microsoft.Win32.OpenFileDialog();
             openFileDlg.InitialDirectory = Path.Combine(Globals.Default.AppSettingsFolderPath, "TORMEREX");
