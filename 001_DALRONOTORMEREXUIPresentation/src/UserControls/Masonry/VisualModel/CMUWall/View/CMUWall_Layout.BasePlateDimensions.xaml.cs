@@ -288,9 +288,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 						horizontalDimlabel.Selectable = true;
 						horizontalDimlabel.Alignment = ContentAlignment.MiddleCenter;
 						horizontalDimlabel.AutoHide = true;
-						// Remove-then-add is meant to prevent duplicate labels. This relies on the
-						// label collection's equality for a newly built TextOnly.
-						ViewportLayout_CMUWall.ActiveViewport.Labels.Remove(horizontalDimlabel);
 						ViewportLayout_CMUWall.ActiveViewport.Labels.Add(horizontalDimlabel);
 
 						BPVerticalDim = new LinearDim(verticalPlane, horizontalExtLine3, horizontalExtLine4, verticalExtLine3, DimensionFontSize);
@@ -328,7 +325,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 						verticalDimlabel.Selectable = true;
 						verticalDimlabel.Alignment = ContentAlignment.MiddleCenter;
 						verticalDimlabel.AutoHide = true;
-						ViewportLayout_CMUWall.ActiveViewport.Labels.Remove(verticalDimlabel);
 						ViewportLayout_CMUWall.ActiveViewport.Labels.Add(verticalDimlabel);
 
 						// These three points seed the thickness dimension built in the next block.
@@ -568,7 +564,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 					verticalDimlabel.Selectable = true;
 					verticalDimlabel.Alignment = ContentAlignment.MiddleCenter;
 					verticalDimlabel.AutoHide = true;
-					ViewportLayout_CMUWall.ActiveViewport.Labels.Remove(verticalDimlabel);
 					ViewportLayout_CMUWall.ActiveViewport.Labels.Add(verticalDimlabel);
 
 					ViewportLayout_CMUWall.Entities.Add(BPHeightDim);
