@@ -38,7 +38,7 @@ public partial class CMUWall_Layout : UserControl
 
                 // By default the dimension line sits at half the wall height. The dimension is
                 // built only once the wall reference exists.
-                double DimLineHeight = wallRef != null ? wallRef.BoxMax.Z / 2 : (wallHeight + 8) / 2;
+                double DimLineHeight = wallRef.BoxMax.Z / 2;
                 devDept.Geometry.Plane Dimplane = devDept.Geometry.Plane.YX;
 
                 // This is the midpoint between the anchor and BM Y extents. For example, BM 20 and
@@ -60,7 +60,7 @@ public partial class CMUWall_Layout : UserControl
                         break;
                     case 2:
                         Dimplane = devDept.Geometry.Plane.ZX;
-                        DimLineHeight = wallRef != null ? wallRef.BoxMax.Z + BPThickness : (wallHeight + 8) / 2;
+                        DimLineHeight = wallRef.BoxMax.Z + BPThickness;
                         break;
                 }
                 Point3D dimLinePosition = new(wallRef.BoxMin.X - DimensionCorrectionFactor2, BMMinMaxDistancetoY_3, 0);
@@ -125,7 +125,7 @@ public partial class CMUWall_Layout : UserControl
                 // For fixture location 1 with fixture type 2, the CY- value is the distance from the anchor
                 // to the bottom of the wall plus half a joint. It is pushed back to the controls unless
                 // _suppressCyMinusAutoPush is set.
-                if (_valuesTo3D.SelectedFixtureLocation.Value == 1 && _valuesTo3D.SelectedFixtureType.Value == 2 && !IsEdgeCyMinusInfinity && AnchorMinYPoint != null && wallRef != null && !_suppressCyMinusAutoPush)
+                if (_valuesTo3D.SelectedFixtureLocation.Value == 1 && _valuesTo3D.SelectedFixtureType.Value == 2 && !IsEdgeCyMinusInfinity && AnchorMinYPoint != null && !_suppressCyMinusAutoPush)
                 {
                     // CY- here is measured along Z from the wall bottom to the anchor, plus half a
                     // joint. For example, anchor Z 10, wall bottom 2 and JointH 0.375 give 8.375,
