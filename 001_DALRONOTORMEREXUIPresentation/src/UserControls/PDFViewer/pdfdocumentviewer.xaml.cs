@@ -11,25 +11,22 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.PDFViewer
     {
         private double pdfViewerVerticalOffset;
         private double pdfViewerHorizontalOffset;
-        public PDFDocumentViewer()
+        public PDFDocumentViewer() : this(true)
         {
-            InitializeComponent();
-            // Reads the Actions collection before RemoveAt. Removing index 3 drops whichever
-            // toolbar action sits at that position, and it throws if fewer than four actions
-            // exist.
-            var _ = pdfViewer.CommandProvider.Actions;
-            pdfViewer.CommandProvider.Actions.RemoveAt(3);
         }
 
         /// <summary>
-        /// This overload removes the toolbar action above only when isSaveDisabled is true; otherwise
-        /// that action stays available.
+        /// This overload removes the toolbar action below only when isSaveDisabled is true; otherwise
+        /// that action stays available. The parameterless constructor always removes it.
         /// </summary>
         public PDFDocumentViewer(bool isSaveDisabled)
         {
             InitializeComponent();
             if (isSaveDisabled)
             {
+                // Reads the Actions collection before RemoveAt. Removing index 3 drops whichever
+                // toolbar action sits at that position, and it throws if fewer than four actions
+                // exist.
                 var _ = pdfViewer.CommandProvider.Actions;
                 pdfViewer.CommandProvider.Actions.RemoveAt(3);
             }
