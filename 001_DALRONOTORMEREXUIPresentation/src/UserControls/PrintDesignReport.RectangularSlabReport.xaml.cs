@@ -75,13 +75,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 									});
 								}
 
-								competitorObject = competitorCalculationResult != null ? AssignValuestoCompetitorObject(competitorCalculationResult) : competitorObject;
-
 								double tensionUtil = 0;
 								double shearUtil = 0;
 
 								if (competitorCalculationResult != null)
 								{
+									competitorObject = AssignValuestoCompetitorObject(competitorCalculationResult);
+
 									GetCompetitorTensionGraphdata(competitorCalculationResult);
 									GetCompetitorShearGraphdata(competitorCalculationResult);
 
@@ -150,13 +150,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
 									});
 								}
 
-								competitorObject = competitorCalculationResult != null ? AssignValuestoCompetitorObject(competitorCalculationResult) : competitorObject;
-
 								double tensionUtil = 0;
 								double shearUtil = 0;
 
 								if (competitorCalculationResult != null)
 								{
+									competitorObject = AssignValuestoCompetitorObject(competitorCalculationResult);
+
 									GetCompetitorTensionGraphdata(competitorCalculationResult);
 									GetCompetitorShearGraphdata(competitorCalculationResult);
 
