@@ -41,61 +41,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 competitorResultObject.AnchorMaterial = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchorMaterial.AnchorTypeName;
                 competitorResultObject.AnchorType = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorTypeName;
 
-                // The diameter source depends on the anchor group. Group 2 reads the insert-size
-                // nominal diameter for adhesive anchors. Group 3 families 20, 36, 37, 38 and 72
-                // read the cast-in-place bolt property. Other group 3 families and group 1 read
-                // AnchorDiameter. An anchor matching none of these branches leaves Diameter at its
-                // default.
-                if (MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorGroupId == 2)
-                {
-                    competitorResultObject.Diameter = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors.NominalDiameter;
-                }
-                else if (MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorGroupId == 3 && (MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 20 || MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 36 || MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 37 || MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 72 || MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 38))
-                {
-                    competitorResultObject.Diameter = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForCastInPlaceBolt.NominalDiameter;
-                }
-                else if (MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorGroupId == 1 && MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchorSize.ConnectionStyleID == 2)
-                {
-                    // A missing mechanical-anchor property set, or an insert diameter of zero or
-                    // less, falls back to AnchorDiameter. For example, an insert of 0.375 is used
-                    // as is, while 0 takes the size's own AnchorDiameter.
-                    double insertDiameter = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors?.AnchorDiameterInsert ?? 0d;
-                    competitorResultObject.Diameter = (insertDiameter > 0) ? insertDiameter : MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchorSize.AnchorDiameter;
-                }
-                else if (MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorGroupId == 1 && MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchorSize.ConnectionStyleID != 2)
-                {
-                    competitorResultObject.Diameter = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchorSize.AnchorDiameter;
-                }
-                else if (MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorGroupId == 3 && MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID != 20 && MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID != 36 && MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID != 37 && MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID != 38 && MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID != 72)
-                {
-                    competitorResultObject.Diameter = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchorSize.AnchorDiameter;
-                }
-
-                // Same branch order as for the current design, applied to the competitor's design
-                // to fill CompetitorDiameter.
-                if (competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorGroupId == 2)
-                {
-                    competitorResultObject.CompetitorDiameter = competitorCalculationResult.CMUWallBusinessObject.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors.NominalDiameter;
-                }
-                else if (competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorGroupId == 3 && (competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 20 || competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 36 || competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 37 || competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 38 || competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID == 72))
-                {
-                    competitorResultObject.CompetitorDiameter = competitorCalculationResult.CMUWallBusinessObject.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForCastInPlaceBolt.NominalDiameter;
-                }
-                else if (competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorGroupId == 1 && competitorCalculationResult.CMUWallBusinessObject.SelectedAnchorSize.ConnectionStyleID == 2)
-                {
-                    // As for the current design, a missing or non-positive insert diameter falls
-                    // back to the competitor's AnchorDiameter.
-                    double selectedId = competitorCalculationResult.CMUWallBusinessObject.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors?.AnchorDiameterInsert ?? 0d;
-                    competitorResultObject.CompetitorDiameter = (selectedId > 0) ? selectedId : competitorCalculationResult.CMUWallBusinessObject.SelectedAnchorSize.AnchorDiameter;
-                }
-                else if (competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorGroupId == 1 && competitorCalculationResult.CMUWallBusinessObject.SelectedAnchorSize.ConnectionStyleID != 2)
-                {
-                    competitorResultObject.CompetitorDiameter = competitorCalculationResult.CMUWallBusinessObject.SelectedAnchorSize.AnchorDiameter;
-                }
-                else if (competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorGroupId == 3 && competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID != 20 && competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID != 36 && competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID != 37 && competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID != 38 && competitorCalculationResult.CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID != 72)
-                {
-                    competitorResultObject.CompetitorDiameter = competitorCalculationResult.CMUWallBusinessObject.SelectedAnchorSize.AnchorDiameter;
-                }
+                // A design matching none of the helper's branches gives 0, the value Diameter and
+                // CompetitorDiameter already hold on the new object.
+                competitorResultObject.Diameter = GetReportDiameter(MasonryCMUWall.Instance._CMUWallBusinessObject);
+                competitorResultObject.CompetitorDiameter = GetReportDiameter(competitorCalculationResult.CMUWallBusinessObject);
 
                 competitorResultObject.Embedment = MasonryCMUWall.Instance._CMUWallBusinessObject.Hef;
                 competitorResultObject.CompetitorEmbedment = competitorCalculationResult.CMUWallBusinessObject.Hef;
@@ -155,6 +104,43 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 logger.ErrorAsync("Error while Assigning Values to Competitor Object", ex);
                 return null;
             }
+        }
+
+        /// <summary>
+        /// The diameter shown in the comparison table for one design; the source depends on the
+        /// anchor group. Group 2 reads the insert-size nominal diameter for adhesive anchors.
+        /// Group 3 families 20, 36, 37, 38 and 72 read the cast-in-place bolt property. Other group 3
+        /// families and group 1 read AnchorDiameter, except that group 1 with connection style 2
+        /// uses a positive mechanical insert diameter when one exists. Any other group gives 0.
+        /// </summary>
+        private static double GetReportDiameter(CMUWallBusinessObject design)
+        {
+            if (design.SelectedAnchor.AnchorGroupId == 2)
+            {
+                return design.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForAdhesiveAnchors.NominalDiameter;
+            }
+            else if (design.SelectedAnchor.AnchorGroupId == 3 && (design.SelectedAnchor.AnchorFamilyID == 20 || design.SelectedAnchor.AnchorFamilyID == 36 || design.SelectedAnchor.AnchorFamilyID == 37 || design.SelectedAnchor.AnchorFamilyID == 38 || design.SelectedAnchor.AnchorFamilyID == 72))
+            {
+                return design.SelectedInsertSize.SelectedInsertSizeAdditionalPropertiesForCastInPlaceBolt.NominalDiameter;
+            }
+            else if (design.SelectedAnchor.AnchorGroupId == 1 && design.SelectedAnchorSize.ConnectionStyleID == 2)
+            {
+                // A missing mechanical-anchor property set, or an insert diameter of zero or
+                // less, falls back to AnchorDiameter. For example, an insert of 0.375 is used
+                // as is, while 0 takes the size's own AnchorDiameter.
+                double insertDiameter = design.SelectedAnchorSize.SelectedAnchorSizeAdditionalPropertiesForMechanicalAnchors?.AnchorDiameterInsert ?? 0d;
+                return (insertDiameter > 0) ? insertDiameter : design.SelectedAnchorSize.AnchorDiameter;
+            }
+            else if (design.SelectedAnchor.AnchorGroupId == 1 && design.SelectedAnchorSize.ConnectionStyleID != 2)
+            {
+                return design.SelectedAnchorSize.AnchorDiameter;
+            }
+            else if (design.SelectedAnchor.AnchorGroupId == 3 && design.SelectedAnchor.AnchorFamilyID != 20 && design.SelectedAnchor.AnchorFamilyID != 36 && design.SelectedAnchor.AnchorFamilyID != 37 && design.SelectedAnchor.AnchorFamilyID != 38 && design.SelectedAnchor.AnchorFamilyID != 72)
+            {
+                return design.SelectedAnchorSize.AnchorDiameter;
+            }
+
+            return 0d;
         }
 
         /// <summary>
