@@ -496,17 +496,19 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
             if (_valuesTo3D.SelectedFixtureLocation.Value == (int)EnumFixtureLocation.End)
             {
                 horizontal = devDept.Geometry.Plane.YZ;
-                LinearDim ld1 = new LinearDim(horizontal, new devDept.Geometry.Point3D((wallRef != null ? wallRef.BoxMax.X : AnchorMaxXPoint.X) + BPThickness, AnchorXMinDistance + (BlockW / 2), AnchorMaxXPoint.Z), new devDept.Geometry.Point3D((wallRef != null ? wallRef.BoxMax.X : AnchorMaxXPoint.X) + BPThickness, 0, wallRef != null ? wallRef.BoxMax.Z : AnchorMaxXPoint.Z), new devDept.Geometry.Point3D((wallRef != null ? wallRef.BoxMax.X : AnchorMaxXPoint.X) + BPThickness, (AnchorXMinDistance + (BlockW / 2)) / 2, wallRef != null ? wallRef.BoxMax.Z + (6 * ScaleFactor) : AnchorMaxXPoint.Z + (4 * ScaleFactor)), 0.3 * ScaleFactor);
+                double wallMaxX = wallRef != null ? wallRef.BoxMax.X : AnchorMaxXPoint.X;
+                LinearDim ld1 = new LinearDim(horizontal, new devDept.Geometry.Point3D(wallMaxX + BPThickness, AnchorXMinDistance + (BlockW / 2), AnchorMaxXPoint.Z), new devDept.Geometry.Point3D(wallMaxX + BPThickness, 0, wallRef != null ? wallRef.BoxMax.Z : AnchorMaxXPoint.Z), new devDept.Geometry.Point3D(wallMaxX + BPThickness, (AnchorXMinDistance + (BlockW / 2)) / 2, wallRef != null ? wallRef.BoxMax.Z + (6 * ScaleFactor) : AnchorMaxXPoint.Z + (4 * ScaleFactor)), 0.3 * ScaleFactor);
                 dict.Add("CxMinus", ld1.Distance);
             }
             else if (_valuesTo3D.SelectedFixtureLocation.Value == (int)EnumFixtureLocation.Top)
             {
                 horizontal = devDept.Geometry.Plane.YX;
+                double wallMaxZ = wallRef != null ? wallRef.BoxMax.Z : AnchorMaxXPoint.Z;
                 LinearDim ld1 = new LinearDim(
                     horizontal,
-                new devDept.Geometry.Point3D((_valuesTo3D.EccentricityX <= 0d ? -AnchorXMinDistance : AnchorXMinDistance), AnchorYMaxDistance + (_valuesTo3D.SelectedMasonryUnitSize.Width / 2), (wallRef != null ? wallRef.BoxMax.Z : AnchorMaxXPoint.Z) + BPThickness),
-                new devDept.Geometry.Point3D(wallRef != null ? wallRef.BoxMin.X : -(AnchorMaxXPoint.X + BPThickness - 0.5 * ScaleFactor), _valuesTo3D.SelectedMasonryUnitSize.Width, (wallRef != null ? wallRef.BoxMax.Z : AnchorMaxXPoint.Z) + BPThickness),
-                new devDept.Geometry.Point3D(wallRef != null ? wallRef.BoxMin.X - (3 * ScaleFactor) : -(AnchorMaxXPoint.X + BPThickness + (2 * ScaleFactor)), (AnchorYMaxDistance + (_valuesTo3D.SelectedMasonryUnitSize.Width / 2) + _valuesTo3D.SelectedMasonryUnitSize.Width) / 2, (wallRef != null ? wallRef.BoxMax.Z : AnchorMaxXPoint.Z) + BPThickness),
+                new devDept.Geometry.Point3D((_valuesTo3D.EccentricityX <= 0d ? -AnchorXMinDistance : AnchorXMinDistance), AnchorYMaxDistance + (_valuesTo3D.SelectedMasonryUnitSize.Width / 2), wallMaxZ + BPThickness),
+                new devDept.Geometry.Point3D(wallRef != null ? wallRef.BoxMin.X : -(AnchorMaxXPoint.X + BPThickness - 0.5 * ScaleFactor), _valuesTo3D.SelectedMasonryUnitSize.Width, wallMaxZ + BPThickness),
+                new devDept.Geometry.Point3D(wallRef != null ? wallRef.BoxMin.X - (3 * ScaleFactor) : -(AnchorMaxXPoint.X + BPThickness + (2 * ScaleFactor)), (AnchorYMaxDistance + (_valuesTo3D.SelectedMasonryUnitSize.Width / 2) + _valuesTo3D.SelectedMasonryUnitSize.Width) / 2, wallMaxZ + BPThickness),
                 0.3 * ScaleFactor);
                 dict.Add("CxMinus", ld1.Distance);
             }

@@ -163,9 +163,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                             break;
                         case (int)AnchorPlacementType.TopOfPage:
 
+                            double wallTopZ = wallRef != null ? wallRef.BoxMax.Z : wallHeight;
                             var zCoor = _valuesTo3D.SelectedFixtureType.Value == (int)FixtureType.CastInPlace ?
-                                        ((wallRef != null ? wallRef.BoxMax.Z : wallHeight) + NutHeight + WasherThickness + BasePlateTop) :
-                                        ((wallRef != null ? wallRef.BoxMax.Z : wallHeight) + NutHeight + WasherThickness + BPThickness + BasePlateTop);
+                                        (wallTopZ + NutHeight + WasherThickness + BasePlateTop) :
+                                        (wallTopZ + NutHeight + WasherThickness + BPThickness + BasePlateTop);
                             switch (_valuesTo3D.SelectedMasonryStructure.Value)
                             {
                                 case (int)ConstructionSeries.SingleWythe:
