@@ -53,7 +53,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls
                 // moved down so it spans from minus the thickness to zero.
                 if (radius > 0)
                 {
-                    BasePlate = Mesh.CreateCylinder(obj.PlateAndAnchorData.Radius, obj.BasePlateThickness, 40, Mesh.natureType.Smooth);
+                    BasePlate = Mesh.CreateCylinder(radius, obj.BasePlateThickness, 40, Mesh.natureType.Smooth);
                     BasePlate.Translate(0, 0, -obj.BasePlateThickness);
                 }
                 else if(p.Count>0)
