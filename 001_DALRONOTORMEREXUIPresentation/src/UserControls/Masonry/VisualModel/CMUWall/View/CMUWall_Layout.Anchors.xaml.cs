@@ -80,7 +80,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                                 && WasherOD > 0)
                     {
                         anchorRadiusOrDiameter = WasherOD;
-                        anchorFamilyId = MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor.AnchorFamilyID;
+                        anchorFamilyId = AnchorFamilyId;
                     }
                     else if ((WidthAcrossCorners > 0 && NutHeight > 0 && WasherThickness == 0) ||
                               (MasonryCMUWall.Instance._CMUWallBusinessObject.SelectedAnchor != null &&
