@@ -565,24 +565,6 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
         }
 
         /// <summary>
-        /// This function is used to check property present
-        /// </summary>
-        /// <returns></returns>
-        private bool PropertyErrorsPresent()
-        {
-            bool isErrorLevelChanged = false;
-            foreach (var item in _PropertyErrors.Keys)
-            {
-                if (_PropertyErrors[item] != null)
-                {
-                    isErrorLevelChanged = true;
-                    break;
-                }
-            }
-            return isErrorLevelChanged;
-        }
-
-        /// <summary>
         /// Returns null for a property that has never been validated. For a validated property, it
         /// returns the stored list, which may be empty.
         /// </summary>

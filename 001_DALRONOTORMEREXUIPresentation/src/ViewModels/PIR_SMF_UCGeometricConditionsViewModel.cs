@@ -339,20 +339,6 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
             return hasErrors;
         }
 
-        private bool PropertyErrorsPresent()
-        {
-            bool hasErrors = false;
-            foreach (var item in _PropertyErrors.Keys)
-            {
-                if (_PropertyErrors[item] != null)
-                {
-                    hasErrors = true;
-                    break; // Exit the loop once a property with errors is found
-                }
-            }
-            return hasErrors;
-        }
-
         /// <summary>
         /// Returns null for a property that was never validated, and otherwise the stored list
         /// itself.

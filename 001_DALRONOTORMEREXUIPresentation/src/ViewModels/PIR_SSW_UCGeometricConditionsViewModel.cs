@@ -387,19 +387,6 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
             }
             return hasError;
         }
-        private bool PropertyErrorsPresent()
-        {
-            bool hasError = false;
-            foreach (var prop in _PropertyErrors.Keys)
-            {
-                if (_PropertyErrors[prop] != null)
-                {
-                    hasError = true;
-                    break;
-                }
-            }
-            return hasError;
-        }
         /// <summary>
         /// Gets the validation errors for a specified property or for the entire object.
         /// </summary>

@@ -433,23 +433,6 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels
         }
 
         /// <summary>
-        /// True when any property has a non-null list, whether or not the list is empty.
-        /// </summary>
-        private bool PropertyErrorsPresent()
-        {
-            bool hasErrors = false;
-            foreach (var item in _PropertyErrors.Keys)
-            {
-                if (_PropertyErrors[item] != null)
-                {
-                    hasErrors = true;
-                    break; // Exit the loop once a property with errors is found
-                }
-            }
-            return hasErrors;
-        }
-
-        /// <summary>
         /// Returns null for a property that has never been validated; otherwise returns the stored
         /// list itself.
         /// </summary>
