@@ -20,8 +20,8 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
     public partial class SelectedAnchorDetails : INotifyPropertyChanged
     {
         /// <summary>
-        /// Finds the catalog anchor size matching the selections in obj and stores it in
-        /// selectedItem. That field is cleared first, so a call with no match returns null.
+        /// Finds the catalog anchor size matching the selections in obj and returns it; a call
+        /// with no match returns null.
         /// </summary>
         public AnchorSize GetSelectedItemDetailsBME(BaseMountedBusinessObject obj)
         {
@@ -39,9 +39,9 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
                 _applicationLogger = ServiceLocator.GetRequiredService<IApplicationLogger>();
             }
 
+            AnchorSize selectedItem = null;
             try
             {
-                selectedItem = null;
                 var unit = Globals.Default.CurrentDesignUnit;
 
                 // The target unit wins only while a unit switch is pending, that is, when it

@@ -30,9 +30,9 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
             if (_applicationLogger is null)
                 _applicationLogger = ServiceLocator.GetRequiredService<IApplicationLogger>();
 
+            AnchorSize selectedItem = null;
             try
             {
-                this.selectedItem = null;
                 ObservableCollection<AnchorSize> sizes = new ObservableCollection<AnchorSize>();
                 // The target unit wins only while a unit change is pending (target differs from
                 // the temporary unit) and has not yet been applied (target differs from the
@@ -115,11 +115,11 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
                                                               .SelectMany(x => x.AnchorConnectionstyles)
                                                               .SelectMany(x => x.AnchorMaterials)
                                                               .SelectMany(x => x.AnchorSizes).ToList();
-                            this.selectedItem = dataMetric.FirstOrDefault(x => x.AnchorGroupId == obj.SelectedAnchor.AnchorGroupId && x.AnchorFamilyId == obj.SelectedAnchor.AnchorFamilyID && x.Material == obj.SelectedInsertMaterialType.ProductMaterial && x.AnchorDisplaySize == obj.SelectedInsertSize.DisplayNominalDiameter && x.Embedement == obj.SelectedHnom?.Value && x.MaterialID == obj.SelectedInsertMaterialType?.MaterialSteelID);
+                            selectedItem = dataMetric.FirstOrDefault(x => x.AnchorGroupId == obj.SelectedAnchor.AnchorGroupId && x.AnchorFamilyId == obj.SelectedAnchor.AnchorFamilyID && x.Material == obj.SelectedInsertMaterialType.ProductMaterial && x.AnchorDisplaySize == obj.SelectedInsertSize.DisplayNominalDiameter && x.Embedement == obj.SelectedHnom?.Value && x.MaterialID == obj.SelectedInsertMaterialType?.MaterialSteelID);
                         }
                         else
                         {
-                            this.selectedItem = dataToSearch.FirstOrDefault(x => x.AnchorGroupId == obj.SelectedAnchor.AnchorGroupId && x.AnchorFamilyId == obj.SelectedAnchor.AnchorFamilyID && x.Material == obj.SelectedInsertMaterialType.ProductMaterial && x.AnchorDisplaySize == obj.SelectedInsertSize.DisplayNominalDiameter && (x.Embedement == obj.SelectedHnom?.Value || x.Embedement == Convert.ToDouble(obj.SelectedHnom?.Name) || Math.Round(x.Embedement, 3) == obj.SelectedHnom?.Value || Math.Round(x.Embedement, 2) == obj.SelectedHnom?.Value) && x.MaterialID == obj.SelectedInsertMaterialType.MaterialSteelID);
+                            selectedItem = dataToSearch.FirstOrDefault(x => x.AnchorGroupId == obj.SelectedAnchor.AnchorGroupId && x.AnchorFamilyId == obj.SelectedAnchor.AnchorFamilyID && x.Material == obj.SelectedInsertMaterialType.ProductMaterial && x.AnchorDisplaySize == obj.SelectedInsertSize.DisplayNominalDiameter && (x.Embedement == obj.SelectedHnom?.Value || x.Embedement == Convert.ToDouble(obj.SelectedHnom?.Name) || Math.Round(x.Embedement, 3) == obj.SelectedHnom?.Value || Math.Round(x.Embedement, 2) == obj.SelectedHnom?.Value) && x.MaterialID == obj.SelectedInsertMaterialType.MaterialSteelID);
                         }
                     }
                     else if (obj.SelectedAnchorSize != null)
@@ -129,18 +129,18 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
                             // When no insert material is chosen, the anchor material id is matched
                             // instead of the material grade.
                             if (obj.SelectedInsertMaterialType != null)
-                                this.selectedItem = AnchorGroups.SelectMany(x => x.AnchorType)
+                                selectedItem = AnchorGroups.SelectMany(x => x.AnchorType)
                                                                  .SelectMany(x => x.AnchorConnectionstyles)
                                                                  .SelectMany(x => x.AnchorMaterials)
                                                                  .SelectMany(x => x.AnchorSizes).FirstOrDefault(x => x.AnchorGroupId == obj.SelectedAnchor.AnchorGroupId && x.AnchorFamilyId == obj.SelectedAnchor.AnchorFamilyID && x.MaterialGrade == obj.SelectedInsertMaterialType.MaterialGrade && x.Embedement == obj.SelectedHnom.Value && x.AnchorDisplaySize == obj.SelectedAnchorSize.AnchorDisplaySize);
                             else
-                                this.selectedItem = AnchorGroups.SelectMany(x => x.AnchorType)
+                                selectedItem = AnchorGroups.SelectMany(x => x.AnchorType)
                                                                  .SelectMany(x => x.AnchorConnectionstyles)
                                                                  .SelectMany(x => x.AnchorMaterials)
                                                                  .SelectMany(x => x.AnchorSizes).FirstOrDefault(x => x.AnchorGroupId == obj.SelectedAnchor.AnchorGroupId && x.AnchorFamilyId == obj.SelectedAnchor.AnchorFamilyID && x.MaterialID == obj.SelectedAnchorMaterial.MaterialID && x.Embedement == obj.SelectedHnom.Value && x.AnchorDisplaySize == obj.SelectedAnchorSize.AnchorDisplaySize);
                         }
                         else
-                            this.selectedItem = dataToSearch.FirstOrDefault(x => x.AnchorGroupId == obj.SelectedAnchor.AnchorGroupId && x.AnchorFamilyId == obj.SelectedAnchor.AnchorFamilyID && x.MaterialGrade == obj.SelectedInsertMaterialType.MaterialGrade && x.MaterialSteelID == obj.SelectedInsertMaterialType.MaterialSteelID && x.Embedement == obj.SelectedHnom.Value && x.AnchorDisplaySize == obj.SelectedAnchorSize.AnchorDisplaySize);
+                            selectedItem = dataToSearch.FirstOrDefault(x => x.AnchorGroupId == obj.SelectedAnchor.AnchorGroupId && x.AnchorFamilyId == obj.SelectedAnchor.AnchorFamilyID && x.MaterialGrade == obj.SelectedInsertMaterialType.MaterialGrade && x.MaterialSteelID == obj.SelectedInsertMaterialType.MaterialSteelID && x.Embedement == obj.SelectedHnom.Value && x.AnchorDisplaySize == obj.SelectedAnchorSize.AnchorDisplaySize);
                     }
                 }
             }
@@ -151,7 +151,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
                 _applicationLogger.ErrorAsync("Error while run GetSelectedItemDetails()", ex);
             }
             // Null when nothing matched.
-            return this.selectedItem;
+            return selectedItem;
         }
 
     }

@@ -29,9 +29,9 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
             {
                 _applicationLogger = ServiceLocator.GetRequiredService<IApplicationLogger>();
             }
+            AnchorSize selectedItem = null;
             try
             {
-                selectedItem = null;
                 // The unit used for the search is normally the current design unit. A pending
                 // target unit wins only when it differs from both the temporary unit and the
                 // current unit.
@@ -248,12 +248,10 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
             }
             catch (Exception ex)
             {
-                // The logger call is not awaited. After a failure the selection stays cleared, so
-                // no result from an earlier call is returned.
+                // The logger call is not awaited. After a failure null is returned.
                 _applicationLogger.ErrorAsync("Error while run GetSelectedItemDetailsCEN()", ex);
             }
-            // selectedItem is a field and is cleared first. If no
-            // branch runs, or AnchorGroups is empty, null is returned. A branch
+            // If no branch runs, or AnchorGroups is empty, null is returned. A branch
             // that finds no match stores null, and the null-forgiving operator does not prevent
             // that.
             return selectedItem!;

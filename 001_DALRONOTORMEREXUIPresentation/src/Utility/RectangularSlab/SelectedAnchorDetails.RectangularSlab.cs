@@ -19,9 +19,8 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
     public partial class SelectedAnchorDetails : INotifyPropertyChanged
     {
         /// <summary>
-        /// Returns this.selectedItem: the first catalogue entry that matches the current selection.
-        /// If no branch matches, or an exception is caught, null is returned, so a match from an
-        /// earlier call never outlives the selection that produced it.
+        /// Returns the first catalogue entry that matches the current selection. If no branch
+        /// matches, or an exception is caught, null is returned.
         /// </summary>
         public AnchorSize GetSelectedItemDetails(RectangularSlabBusinessObject obj)
         {
@@ -38,7 +37,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
             }
 
 
-            this.selectedItem = null;
+            AnchorSize selectedItem = null;
 
             try
             {
@@ -131,7 +130,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
                   .SelectMany(x => x.AnchorConnectionstyles)
                   .SelectMany(x => x.AnchorMaterials)
                   .SelectMany(x => x.AnchorSizes).ToList();
-                            this.selectedItem = dataD.FirstOrDefault(x => x.AnchorGroupId == obj.SelectedAnchor.AnchorGroupId &&
+                            selectedItem = dataD.FirstOrDefault(x => x.AnchorGroupId == obj.SelectedAnchor.AnchorGroupId &&
                                               x.AnchorFamilyId == obj.SelectedAnchor.AnchorFamilyID &&
                                               x.AnchorDisplaySize == obj.SelectedInsertSize.DisplayNominalDiameter &&
                                               x.Embedement == obj.SelectedHnom?.Value &&
@@ -139,7 +138,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
                         }
                         else
                         {
-                            this.selectedItem = anchorData.FirstOrDefault(x => x.AnchorGroupId == obj.SelectedAnchor.AnchorGroupId &&
+                            selectedItem = anchorData.FirstOrDefault(x => x.AnchorGroupId == obj.SelectedAnchor.AnchorGroupId &&
                                            x.AnchorFamilyId == obj.SelectedAnchor.AnchorFamilyID &&
                                            x.AnchorDisplaySize == obj.SelectedInsertSize.DisplayNominalDiameter &&
                                            x.Embedement == obj.SelectedHnom?.Value &&
@@ -155,7 +154,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
                         {
                             if (currentDesignUnit == (int)eDesignUnit.Imperial)
                             {
-                                this.selectedItem = AnchorGroups.SelectMany(x => x.AnchorType)
+                                selectedItem = AnchorGroups.SelectMany(x => x.AnchorType)
                                     .SelectMany(x => x.AnchorConnectionstyles)
                                     .SelectMany(x => x.AnchorMaterials)
                                     .SelectMany(x => x.AnchorSizes)
@@ -172,7 +171,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
                                 // In metric units the size comes from the selected insert's
                                 // nominal diameter rather than the anchor size's display text, and
                                 // the material grade is not compared.
-                                this.selectedItem = anchorData.FirstOrDefault(x => x.AnchorGroupId == obj.SelectedAnchor.AnchorGroupId
+                                selectedItem = anchorData.FirstOrDefault(x => x.AnchorGroupId == obj.SelectedAnchor.AnchorGroupId
                                    && x.AnchorFamilyId == obj.SelectedAnchor.AnchorFamilyID
                                    && x.MaterialSteelID == obj.SelectedInsertMaterialType.MaterialSteelID
                                    && x.ConnectionStyleId == obj.SelectedAnchorSize.ConnectionStyleID
@@ -191,7 +190,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
                                    .SelectMany(x => x.AnchorConnectionstyles)
                                    .SelectMany(x => x.AnchorMaterials)
                                    .SelectMany(x => x.AnchorSizes).ToList();
-                                this.selectedItem = data.FirstOrDefault(x => x.AnchorGroupId == obj.SelectedAnchor.AnchorGroupId &&
+                                selectedItem = data.FirstOrDefault(x => x.AnchorGroupId == obj.SelectedAnchor.AnchorGroupId &&
                                                         x.AnchorFamilyId == obj.SelectedAnchor.AnchorFamilyID &&
                                                         x.Embedement == obj.SelectedHnom?.Value &&
                                                         x.ConnectionStyleId == obj.SelectedAnchorSize.ConnectionStyleID &&
@@ -202,7 +201,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
                             }
                             else
                             {
-                                this.selectedItem = AnchorGroups.SelectMany(x => x.AnchorType)
+                                selectedItem = AnchorGroups.SelectMany(x => x.AnchorType)
                                  .SelectMany(x => x.AnchorConnectionstyles)
                                  .SelectMany(x => x.AnchorMaterials)
                                  .SelectMany(x => x.AnchorSizes)
@@ -230,7 +229,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
                             .SelectMany(x => x.AnchorMaterials)
                             .SelectMany(x => x.AnchorSizes).ToList();
 
-                            this.selectedItem = data.FirstOrDefault(x => x.AnchorGroupId == obj.SelectedAnchor.AnchorGroupId
+                            selectedItem = data.FirstOrDefault(x => x.AnchorGroupId == obj.SelectedAnchor.AnchorGroupId
                            && x.AnchorFamilyId == obj.SelectedAnchor.AnchorFamilyID
                            && x.MaterialSteelID == obj.SelectedInsertMaterialType.MaterialSteelID
                            && x.AnchorDisplaySize == obj.SelectedInsertSize.DisplayNominalDiameter
@@ -238,7 +237,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
                            && x.InsertFamilyId == obj.SelectedInsertFamilyType.InsertFamilyId);
                         }
                         else
-                            this.selectedItem = anchorData.FirstOrDefault(x => x.AnchorGroupId == obj.SelectedAnchor.AnchorGroupId
+                            selectedItem = anchorData.FirstOrDefault(x => x.AnchorGroupId == obj.SelectedAnchor.AnchorGroupId
                              && x.AnchorFamilyId == obj.SelectedAnchor.AnchorFamilyID
                              && x.MaterialSteelID == obj.SelectedInsertMaterialType.MaterialSteelID
                              && x.AnchorDisplaySize == obj.SelectedInsertSize.DisplayNominalDiameter
@@ -253,7 +252,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
                             // insert material is selected. Otherwise the entry is matched on the
                             // anchor material's MaterialID.
                             if (obj.SelectedInsertMaterialType != null)
-                                this.selectedItem = AnchorGroups.SelectMany(x => x.AnchorType)
+                                selectedItem = AnchorGroups.SelectMany(x => x.AnchorType)
                                 .SelectMany(x => x.AnchorConnectionstyles)
                                 .SelectMany(x => x.AnchorMaterials)
                                 .SelectMany(x => x.AnchorSizes)
@@ -263,7 +262,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
                                && x.Embedement == obj.SelectedHnom.Value
                                && x.AnchorDisplaySize == obj.SelectedAnchorSize.AnchorDisplaySize);
                             else
-                                this.selectedItem = AnchorGroups.SelectMany(x => x.AnchorType)
+                                selectedItem = AnchorGroups.SelectMany(x => x.AnchorType)
                                  .SelectMany(x => x.AnchorConnectionstyles)
                                  .SelectMany(x => x.AnchorMaterials)
                                  .SelectMany(x => x.AnchorSizes)
@@ -279,7 +278,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
                             // without an insert material it throws and is caught below. The
                             // imperial path is the only one that falls back to the anchor
                             // material.
-                            this.selectedItem = AnchorGroups.SelectMany(x => x.AnchorType)
+                            selectedItem = AnchorGroups.SelectMany(x => x.AnchorType)
                                 .SelectMany(x => x.AnchorConnectionstyles)
                                 .SelectMany(x => x.AnchorMaterials)
                                 .SelectMany(x => x.AnchorSizes)
@@ -296,10 +295,10 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
             catch (Exception ex)
             {
                 // The asynchronous log call is not awaited. The exception is swallowed and the
-                // method still returns the current selectedItem.
+                // method returns null.
                 _applicationLogger.ErrorAsync($"Error while run GetSelectedItemDetails()", ex);
             }
-            return this.selectedItem;
+            return selectedItem;
         }
     }
 }

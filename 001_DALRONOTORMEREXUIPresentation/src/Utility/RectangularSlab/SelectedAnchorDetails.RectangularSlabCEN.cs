@@ -33,8 +33,8 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
     {
         
 /// <summary>
-/// Finds the catalogue entry for the slab's current anchor selection and stores it in selectedItem,
-/// which is also returned. When nothing matches, or the lookup throws, null is returned.
+/// Finds the catalogue entry for the slab's current anchor selection and returns it. When
+/// nothing matches, or the lookup throws, null is returned.
 /// </summary>
 public AnchorSize GetSelectedItemDetailsForCEN(RectangularSlabBusinessObject obj)
         {
@@ -49,9 +49,9 @@ public AnchorSize GetSelectedItemDetailsForCEN(RectangularSlabBusinessObject obj
             {
                 _applicationLogger = ServiceLocator.GetRequiredService<IApplicationLogger>();
             }
+            AnchorSize selectedItem = null;
             try
             {
-                selectedItem = null;
                 var methodId = Globals.Default.CurrentDesignUnit;
 
                 // A pending design-unit change wins over the current one only when it differs from

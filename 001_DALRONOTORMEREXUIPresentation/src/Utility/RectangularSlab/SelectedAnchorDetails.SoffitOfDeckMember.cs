@@ -28,9 +28,9 @@ public partial class SelectedAnchorDetails : INotifyPropertyChanged
 
         if (_applicationLogger == null)
             _applicationLogger = ServiceLocator.GetRequiredService<IApplicationLogger>();
+        AnchorSize selectedItem = null;
         try
         {
-            selectedItem = null;
             var unitsValue = Globals.Default.CurrentDesignUnit;
             // A pending unit change takes precedence. When ToCurrentDesignUnit differs from both
             // TempCurrentDesignUnit and CurrentDesignUnit, the match uses the target unit instead
@@ -245,8 +245,7 @@ public partial class SelectedAnchorDetails : INotifyPropertyChanged
             // still returns selectedItem.
             _applicationLogger.ErrorAsync("Error while run GetSelectedItemDetailsSODM()", ex);
         }
-        // selectedItem is a field and is cleared at the start of each call. When no branch assigns it,
-        // or when an exception is caught, the caller gets null.
+        // When no branch assigns selectedItem, or when an exception is caught, the caller gets null.
         return selectedItem;
 
     }

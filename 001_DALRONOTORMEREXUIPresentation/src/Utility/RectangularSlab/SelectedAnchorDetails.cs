@@ -5,7 +5,6 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility.RectangularSlab
 {
     public partial class SelectedAnchorDetails : INotifyPropertyChanged
     {
-        private BusinessLogic.BusinessObjects.AnchorTree.AnchorSize selectedItem;
         public static DataAccess.IRepository.IAnchorRepository _anchorRepository;
         protected static Logging.Interfaces.IApplicationLogger _applicationLogger;
         ObservableCollection<BusinessLogic.BusinessObjects.AnchorTree.AnchorGroup> _anchorGroups;
