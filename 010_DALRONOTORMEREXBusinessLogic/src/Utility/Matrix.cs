@@ -205,37 +205,36 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
                         }
                     }
 
-                    if (mat[i, i] != 0)
+                    for (var j = 0; j < n2; j++)
                     {
-                        for (var j = 0; j < n2; j++)
+                        if (j != i)
                         {
-                            if (j != i)
+                            // Row i is divided by the pivot, skipping the pivot itself so the
+                            // divisor stays unchanged until the loop ends; the pivot is then
+                            // set to 1.
+                            mat[i, j] /= mat[i, i]; // Set diagonal elements to 1.0
+                        }
+                    }
+
+                    mat[i, i] = 1;
+
+                    for (var k = 0; k < n1; k++)
+                    {
+                        if (k != i)
+                        {
+                            // mat[i, i] is already 1 here, so m is just mat[k, i].
+                            var m = mat[k, i] / mat[i, i]; // m : The multiplier
+                            for (var j = 0; j < n2; j++)
                             {
-                                // Row i is divided by the pivot, skipping the pivot itself so the
-                                // divisor stays unchanged until the loop ends; the pivot is then
-                                // set to 1.
-                                mat[i, j] /= mat[i, i]; // Set diagonal elements to 1.0
+                                mat[k, j] -= m * mat[i, j];
                             }
-                        }
-
-                        mat[i, i] = 1;
-
-                        for (var k = 0; k < n1; k++)
-                        {
-                            if (k != i)
-                            {
-                                // mat[i, i] is already 1 here, so m is just mat[k, i].
-                                var m = mat[k, i] / mat[i, i]; // m : The multiplier
-                                for (var j = 0; j < n2; j++)
-                                {
-                                    mat[k, j] -= m * mat[i, j];
-                                }
-                            } // end if
-                        }
+                        } // end if
                     }
                 }
 
-                // Check for the singularity
+                // A zero pivot has already returned null above, so for n1 >= 1 this pivot is 1.
+                // For an empty matrix the index is -1, which throws, and the catch logs it and
+                // returns null.
                 if (mat[n1 - 1, n1 - 1] == 0)
                 {
                     return null;

@@ -109,8 +109,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
         }
 
         /// <summary>
-        /// Gauss-Jordan on the augmented [matrix | I]; returns null when it fails or the last pivot
-        /// is zero. A non-square matrix uses only its first n columns.
+        /// Gauss-Jordan on the augmented [matrix | I]; returns null when it fails or any pivot is
+        /// zero and no lower row can be swapped in. A non-square matrix uses only its first n
+        /// columns.
         /// </summary>
         public static double[,] Inverse(double[,] matrix)
         {
@@ -152,37 +153,34 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
                         }
                     }
 
-                    if (iM[row, row] != 0)
+                    // The pivot is excluded while dividing, so it stays intact as the divisor
+                    // for the whole row.
+                    for (int c = 0; c < cols; c++)
                     {
-
-
-                        // The pivot is excluded while dividing, so it stays intact as the divisor
-                        // for the whole row.
-                        for (int c = 0; c < cols; c++)
+                        if (c != row) //ignore this part when dealing with the diagonal itself
                         {
-                            if (c != row) //ignore this part when dealing with the diagonal itself
-                            {
-                                iM[row, c] /= iM[row, row]; //divide by the diagonal number itself, so it becomes 1
-                            }
+                            iM[row, c] /= iM[row, row]; //divide by the diagonal number itself, so it becomes 1
                         }
-                        iM[row, row] = 1; // divide operation would come into scientific notation instead of true 1, fixing that beforehand
+                    }
+                    iM[row, row] = 1; // divide operation would come into scientific notation instead of true 1, fixing that beforehand
 
-                        //perform the transformation to most of the cell
-                        for (int i = 0; i < n; i++)
+                    //perform the transformation to most of the cell
+                    for (int i = 0; i < n; i++)
+                    {
+                        if (i != row)
                         {
-                            if (i != row)
+                            double q = iM[i, row] / iM[row, row]; //s must be equal to the column itself (instead from it becoming 0 with minus the number itself). but also make it proportional so the result is as accurate as possible
+                            for (int j = 0; j < cols; j++)
                             {
-                                double q = iM[i, row] / iM[row, row]; //s must be equal to the column itself (instead from it becoming 0 with minus the number itself). but also make it proportional so the result is as accurate as possible
-                                for (int j = 0; j < cols; j++)
-                                {
-                                    iM[i, j] -= q * iM[row, j]; //I'm going subtruct x with x for all the column values of the row
-                                }
+                                iM[i, j] -= q * iM[row, j]; //I'm going subtruct x with x for all the column values of the row
                             }
                         }
                     }
                 }
 
-                // A zero pivot in any column has already returned null above.
+                // A zero pivot in any column has already returned null above, so for n >= 1 this
+                // pivot is 1. For an empty matrix the index is -1, which throws, and the catch
+                // returns null.
                 if (iM[n - 1, n - 1] == 0)
                 {
                     return null;
