@@ -620,14 +620,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
                             AddEntity(m_listAnchorLines[i], 0, Constants.color_DynamicLine, 0.03);
                         }
                     }
-                    else
-                    {
-                        for (int i = 0; i < m_listAnchorLines.Count; i++)
-                        {
-                            // Remove dimension lines to view port
-                            RemoveEntity(m_listAnchorLines[i]);
-                        }
-                    }
                 }
                 // Update for circular pattern lines also
                 else if(m_ePatternType == estandardPatternType.Cir && m_cirPatternGrid != null)
