@@ -389,10 +389,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
             {
                 if (m_ePatternType == estandardPatternType.Matrix)
                 {
+                    // Show and hide both take the dimensions out of the scene first. With bShow
+                    // false the lists keep them until the next show rebuilds them.
+                    m_listAnchorDimsAlongX.ForEach(d => RemoveEntity(d));
+                    m_listAnchorDimsAlongY.ForEach(d => RemoveEntity(d));
+
                     if (bShow)
                     {
-                        m_listAnchorDimsAlongX.ForEach(d => RemoveEntity(d));
-                        m_listAnchorDimsAlongY.ForEach(d => RemoveEntity(d));
                         m_listAnchorDimsAlongX.Clear();
                         m_listAnchorDimsAlongY.Clear();
 
@@ -489,19 +492,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2D_Modelling.Anchor_Hole
                         for (int nHor = 0; nHor < m_listAnchorDimsAlongY.Count; nHor++)
                         {
                             AddEntity(m_listAnchorDimsAlongY[nHor], 0, Constants.color_Dimension, 0.03);
-                        }
-                    }
-                    else
-                    {
-                        // With bShow false the dimensions are only removed from the scene; the
-                        // lists keep them until the next show rebuilds them.
-                        for (int nCount = 0; nCount < m_listAnchorDimsAlongX.Count; nCount++)
-                        {
-                            RemoveEntity(m_listAnchorDimsAlongX[nCount]);
-                        }
-                        for (int nCount = 0; nCount < m_listAnchorDimsAlongY.Count; nCount++)
-                        {
-                            RemoveEntity(m_listAnchorDimsAlongY[nCount]);
                         }
                     }
                 }
