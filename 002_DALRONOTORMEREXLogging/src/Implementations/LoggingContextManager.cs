@@ -218,19 +218,7 @@ namespace DALRONO.TORMEREX.Logging.Implementations
             _semaphore.Wait();
             try
             {
-                // Cria uma propriedade "com escopo limitado" que é removida quando o objeto IDisposable é liberado
-                object originalValue = null;
-                // The earlier value is kept so that disposing restores it. A null value stored
-                // under the key also counts as present.
-                bool hadValue = _globalProperties.TryGetValue(key, out originalValue);
-
-                // Adiciona a propriedade
-                _globalProperties[key] = value;
-
-                var scopeDisposable = NLog.ScopeContext.PushProperty(key, value);
-
-                // Retorna um disposable que restaura o estado original
-                return Task.FromResult<IDisposable>(new ScopedPropertyDisposer(key, hadValue, originalValue, _globalProperties, scopeDisposable));
+                return Task.FromResult<IDisposable>(PushProperty(key, value));
             }
             finally
             {
@@ -242,6 +230,8 @@ namespace DALRONO.TORMEREX.Logging.Implementations
         {
             // Cria uma propriedade "com escopo limitado" que é removida quando o objeto IDisposable é liberado
             object originalValue = null;
+            // The earlier value is kept so that disposing restores it. A null value stored
+            // under the key also counts as present.
             bool hadValue = _globalProperties.TryGetValue(key, out originalValue);
 
             // Adiciona a propriedade
@@ -266,24 +256,7 @@ namespace DALRONO.TORMEREX.Logging.Implementations
             _semaphore.Wait();
             try
             {
-                var disposables = new List<IDisposable>();
-
-                foreach (var kvp in properties)
-                {
-                    // Cria uma propriedade "com escopo limitado" que é removida quando o objeto IDisposable é liberado
-                    object originalValue = null;
-                    bool hadValue = _globalProperties.TryGetValue(kvp.Key, out originalValue);
-
-                    // Adiciona a propriedade
-                    _globalProperties[kvp.Key] = kvp.Value;
-
-                    var scopeDisposable = NLog.ScopeContext.PushProperty(kvp.Key, kvp.Value);
-
-                    // Adiciona um disposable que restaura o estado original
-                    disposables.Add(new ScopedPropertyDisposer(kvp.Key, hadValue, originalValue, _globalProperties, scopeDisposable));
-                }
-
-                return Task.FromResult<IDisposable>(new CompositeDisposable(disposables));
+                return Task.FromResult<IDisposable>(PushProperties(properties));
             }
             finally
             {
