@@ -386,7 +386,7 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                             else
                             {
                                 // A bare "-" is handled by the branch above.
-                                if (input != " " && input != "-")
+                                if (input != " ")
                                 {
                                     if (input.Length == 1)
                                     {
@@ -397,12 +397,11 @@ namespace DALRONO.TORMEREX.UIPresentation.Utility
                                     }
                                     // Only text without a minus reaches here; it is tested
                                     // against maxX.
-                                    string input1 = input.Replace('-', ' ').Trim();
-                                    if (input1.Trim().Length >= 1)
+                                    if (input.Trim().Length >= 1)
                                     {
                                         // Reaching maxX is rejected too: with maxX 200, "200"
                                         // fails and "199.9" passes.
-                                        if (Convert.ToDouble(input1.Trim()) >= Math.Round(maxX.X, 2))
+                                        if (Convert.ToDouble(input.Trim()) >= Math.Round(maxX.X, 2))
                                         {
                                             SystemSounds.Beep.Play();
                                             var message = new List<double>();
