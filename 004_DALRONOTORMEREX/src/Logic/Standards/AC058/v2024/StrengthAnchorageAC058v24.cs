@@ -287,17 +287,17 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024
                 {
                     // The first row, in table order, whose short-term and long-term temperatures
                     // both reach the service temperatures is used, so the rows must be ordered
-                    // from least to most tolerant. When no row qualifies, no value results and
-                    // the empty defaults below are used.
-                    var strengthByTemp = adhesive.Performance.Taus.Where(d => d.Key.ShortTerm >= Condition.Environmental.Temps.ShortTerm && d.Key.LongTerm >= Condition.Environmental.Temps.LongTerm).Select(d => new[] { d }).FirstOrDefault()?.First();
+                    // from least to most tolerant. When no row qualifies, the default pair with a
+                    // null key results and the empty defaults below are used.
+                    var strengthByTemp = adhesive.Performance.Taus.FirstOrDefault(d => d.Key.ShortTerm >= Condition.Environmental.Temps.ShortTerm && d.Key.LongTerm >= Condition.Environmental.Temps.LongTerm);
 
                     var temp = new Data.Models.Tables.Performance.ServiceTemp();
                     var bonds = new Dictionary<StrengthLevel, Data.Models.Tables.Performance.StrengthBond>();
 
-                    if (strengthByTemp.HasValue)
+                    if (strengthByTemp.Key != null)
                     {
-                        temp = strengthByTemp.Value.Key;
-                        bonds = strengthByTemp.Value.Value;
+                        temp = strengthByTemp.Key;
+                        bonds = strengthByTemp.Value;
                     }
 
                     return new ConditionTension
@@ -337,16 +337,17 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024
                 else
                 {
                     // The same first-qualifying-row rule applies to the ungrouted strength table.
-                    // No value results when no row covers both service temperatures.
-                    var strengthByTemp = adhesive.Performance.Strengths.Where(d => d.Key.ShortTerm >= Condition.Environmental.Temps.ShortTerm && d.Key.LongTerm >= Condition.Environmental.Temps.LongTerm).Select(d => new[] { d }).FirstOrDefault()?.First();
+                    // The default pair with a null key results when no row covers both service
+                    // temperatures.
+                    var strengthByTemp = adhesive.Performance.Strengths.FirstOrDefault(d => d.Key.ShortTerm >= Condition.Environmental.Temps.ShortTerm && d.Key.LongTerm >= Condition.Environmental.Temps.LongTerm);
 
                     var temp = new Data.Models.Tables.Performance.ServiceTemp();
                     var strengths = new Dictionary<StrengthLevel, Data.Models.Tables.Performance.StrengthAnchor>();
 
-                    if (strengthByTemp != null)
+                    if (strengthByTemp.Key != null)
                     {
-                        temp = strengthByTemp.Value.Key;
-                        strengths = strengthByTemp.Value.Value;
+                        temp = strengthByTemp.Key;
+                        strengths = strengthByTemp.Value;
                     }
 
                     // Seismic level uses the cracked rating
@@ -440,15 +441,15 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024
 
                 if (substrateMasonry.Grouted)
                 {
-                    var strengthByTemp = adhesive.Performance.Taus.Where(d => d.Key.ShortTerm >= Condition.Environmental.Temps.ShortTerm && d.Key.LongTerm >= Condition.Environmental.Temps.LongTerm).Select(d => new[] { d }).FirstOrDefault()?.First();
+                    var strengthByTemp = adhesive.Performance.Taus.FirstOrDefault(d => d.Key.ShortTerm >= Condition.Environmental.Temps.ShortTerm && d.Key.LongTerm >= Condition.Environmental.Temps.LongTerm);
 
                     var temp = new Data.Models.Tables.Performance.ServiceTemp();
                     var bonds = new Dictionary<StrengthLevel, Data.Models.Tables.Performance.StrengthBond>();
 
-                    if (strengthByTemp.HasValue)
+                    if (strengthByTemp.Key != null)
                     {
-                        temp = strengthByTemp.Value.Key;
-                        bonds = strengthByTemp.Value.Value;
+                        temp = strengthByTemp.Key;
+                        bonds = strengthByTemp.Value;
                     }
 
                     return new ConditionShear
@@ -510,15 +511,15 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024
                 }
                 else
                 {
-                    var strengthByTemp = adhesive.Performance.Strengths.Where(d => d.Key.ShortTerm >= Condition.Environmental.Temps.ShortTerm && d.Key.LongTerm >= Condition.Environmental.Temps.LongTerm).Select(d => new[] { d }).FirstOrDefault()?.First();
+                    var strengthByTemp = adhesive.Performance.Strengths.FirstOrDefault(d => d.Key.ShortTerm >= Condition.Environmental.Temps.ShortTerm && d.Key.LongTerm >= Condition.Environmental.Temps.LongTerm);
 
                     var temp = new Data.Models.Tables.Performance.ServiceTemp();
                     var strengths = new Dictionary<StrengthLevel, Data.Models.Tables.Performance.StrengthAnchor>();
 
-                    if (strengthByTemp.HasValue)
+                    if (strengthByTemp.Key != null)
                     {
-                        temp = strengthByTemp.Value.Key;
-                        strengths = strengthByTemp.Value.Value;
+                        temp = strengthByTemp.Key;
+                        strengths = strengthByTemp.Value;
                     }
 
                     // Seismic level uses the cracked rating
