@@ -70,11 +70,6 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Strengths
 
 		private void EvaluateAdhesive()
 		{
-			if (this.Condition is null)
-			{
-				return;
-			}
-
 			// If there are no points, or no anchor has positive tension, a remark is recorded and
 			// the evaluation stops without a check.
 			if (this.Condition.AnchorForcePoints.Count < 1 || this.Condition.AnchorForcePoints.Values.Select(v=>v).Max() <= UnitsNet.Force.Zero)
@@ -158,11 +153,6 @@ namespace DALRONO.TORMEREX.Logic.Standards.AC058.v2024.Strengths
 
 		private void EvaluateMechanical()
 		{
-			if (this.Condition is null)
-			{
-				return;
-			}
-
 			if (this.Condition.AnchorForcePoints.Count < 1 || this.Condition.AnchorForcePoints.Values.Select(v => v).Max() <= UnitsNet.Force.Zero)
 			{
 				this.Statements.Add(new Data.Models.Messages.Remark() { Statement = "No Tensile Demand found for Pullout Strength Evaluation." });
