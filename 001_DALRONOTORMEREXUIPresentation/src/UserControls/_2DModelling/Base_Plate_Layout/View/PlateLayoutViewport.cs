@@ -475,7 +475,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2DModelling.Base_Plate_L
                                 AddEntity(region, 0, DALRONO.TORMEREX.Shared.Constants.color_Invalidpolygon);
                                 this.Invalidate();
                                 ShowError(LocalizedText.InsertCordinates);
-                                // Remove the bottom and add and move one
+                                // The tentative insert has already been undone and the closing
+                                // copy dropped, so only the closing copy of node 1 is restored here.
                                 AddFinalNode(GetNodeFromFinalList(0), true);
                                 //Remove temporary region
                                 RemoveEntity(region);

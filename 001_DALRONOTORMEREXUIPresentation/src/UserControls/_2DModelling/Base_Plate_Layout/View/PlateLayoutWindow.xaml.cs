@@ -151,8 +151,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls._2DModelling.Base_Plate_L
                 plate_Viewport.ActiveViewport.Grid.AutoSize = true;
                 
                 InitialzeControls();
-                // The idle hook and both key handlers are attached once in the constructor, so the
-                // singleton never registers them twice.
+                // ComponentDispatcher.ThreadIdle is a static event, so the handler is removed
+                // while the window is unloaded and added again when it loads. Both key handlers
+                // are attached once in the constructor, so the singleton never registers them
+                // twice.
                 ComponentDispatcher.ThreadIdle += ComponentDispatcher_ThreadIdle;
                 Unloaded += (s, args) => ComponentDispatcher.ThreadIdle -= ComponentDispatcher_ThreadIdle;
                 Loaded += (s, args) => { ComponentDispatcher.ThreadIdle -= ComponentDispatcher_ThreadIdle; ComponentDispatcher.ThreadIdle += ComponentDispatcher_ThreadIdle; };
