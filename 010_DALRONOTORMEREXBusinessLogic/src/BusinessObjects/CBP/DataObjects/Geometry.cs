@@ -248,7 +248,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.CBP.DataObjects
         public void ComputeEdgeDistances(List<PointXY> Coordinates, Dictionary<EdgeEnum, double> ConcreteLimits)
         {
             AnchorMemberEdgeDistances = new List<Dictionary<EdgeEnum, double>>();
-            EdgeSpacing_DesignAnalytics EdgeSpacings_DesignAnalytics = new EdgeSpacing_DesignAnalytics();
+            EdgeSpacing_DesignAnalytics EdgeSpacings_DesignAnalytics;
             List<EdgeSpacing_DesignAnalytics> EdgeSpacingsANAnalytics = new List<EdgeSpacing_DesignAnalytics>();
 
             double UEdgeDistance = double.PositiveInfinity;

@@ -266,9 +266,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
             AnchorMemberEdgeDistances = new List<Dictionary<EdgeEnum, double>>();
 
 
-            // The first record is made before the loop. Each anchor's four records are created
-            // fresh, starting with the one for XP, so no record is shared between anchors.
-            EdgeSpacing_DesignAnalytics edgeSpacing_DesignAnalytics = new EdgeSpacing_DesignAnalytics();
+            // Each anchor's four records are created fresh inside the loop, starting with the one
+            // for XP, so no record is shared between anchors.
+            EdgeSpacing_DesignAnalytics edgeSpacing_DesignAnalytics;
             List<EdgeSpacing_DesignAnalytics> edgeSpacings_DesignAnalytics = new List<EdgeSpacing_DesignAnalytics>();
 
             double cymin = double.PositiveInfinity;

@@ -283,7 +283,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
         {
             // Rebuilt on every call, one dictionary per anchor in input order.
             AnchorMemberEdgeDistances = new List<Dictionary<EdgeEnum, double>>();
-            EdgeSpacing_DesignAnalyticsDTO ed = new EdgeSpacing_DesignAnalyticsDTO();
+            EdgeSpacing_DesignAnalyticsDTO ed;
             List<EdgeSpacing_DesignAnalyticsDTO> _edgeSpacings_DesignAnalytics = new List<EdgeSpacing_DesignAnalyticsDTO>();
             double YaP = double.PositiveInfinity;
             double XaP = double.PositiveInfinity;

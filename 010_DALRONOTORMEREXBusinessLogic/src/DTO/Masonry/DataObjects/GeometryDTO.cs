@@ -253,7 +253,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
         public void ComputeEdgeDistances(List<PointXY> Coordinates, Dictionary<EdgeEnum, double> ConcreteLimits)
         {
             AnchorMemberEdgeDistances = new List<Dictionary<EdgeEnum, double>>();
-            EdgeSpacing_DesignAnalyticsDTO edgeAnalytics = new EdgeSpacing_DesignAnalyticsDTO();
+            EdgeSpacing_DesignAnalyticsDTO edgeAnalytics;
             List<EdgeSpacing_DesignAnalyticsDTO> designAnalytics = new List<EdgeSpacing_DesignAnalyticsDTO>();
 
 
