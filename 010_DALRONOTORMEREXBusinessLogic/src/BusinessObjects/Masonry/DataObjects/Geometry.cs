@@ -271,10 +271,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
             EdgeSpacing_DesignAnalytics edgeSpacing_DesignAnalytics;
             List<EdgeSpacing_DesignAnalytics> edgeSpacings_DesignAnalytics = new List<EdgeSpacing_DesignAnalytics>();
 
-            double cymin = double.PositiveInfinity;
-            double cxpmin = double.PositiveInfinity;
-            double cymmin = double.PositiveInfinity;
-            double cxmmin = double.PositiveInfinity;
             AMEdgeDistanceMin = double.PositiveInfinity;
 
 
@@ -287,11 +283,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
                 double cxp = Math.Round(Math.Abs(ConcreteLimits[EdgeEnum.XP] - pt.X), 2);
                 double cym = Math.Round(Math.Abs(pt.Y - ConcreteLimits[EdgeEnum.YM]), 2);
 
-
-                cymin = Math.Min(cymin, cy);
-                cxpmin = Math.Min(cxpmin, cxp);
-                cymmin = Math.Min(cymmin, cym);
-                cxmmin = Math.Min(cxmmin, cxm);
 
                 Dictionary<EdgeEnum, double> anchorMemberEdgeDistance = new Dictionary<EdgeEnum, double>()
                         {
@@ -350,10 +341,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
             //{ XM, YM, XP, YP };
             AnchorMemberEdgeDistances = new List<Dictionary<EdgeEnum, double>>();
 
-            double cymin = double.PositiveInfinity;
-            double cxpmin = double.PositiveInfinity;
-            double cymmin = double.PositiveInfinity;
-            double cxmmin = double.PositiveInfinity;
             AMEdgeDistanceMin = double.PositiveInfinity;
 
 
@@ -364,11 +351,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessObjects.Masonry.DataObjects
                 double cym = Math.Abs(pt.Y - ConcreteLimits[1]);
                 double cxm = Math.Abs(pt.X - ConcreteLimits[0]);
 
-
-                cymin = Math.Min(cymin, cy);
-                cxpmin = Math.Min(cxpmin, cxp);
-                cymmin = Math.Min(cymmin, cym);
-                cxmmin = Math.Min(cxmmin, cxm);
 
                 Dictionary<EdgeEnum, double> anchorMemberEdgeDistance = new Dictionary<EdgeEnum, double>()
                 {

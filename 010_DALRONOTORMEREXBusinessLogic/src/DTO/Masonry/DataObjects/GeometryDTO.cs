@@ -257,10 +257,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
             List<EdgeSpacing_DesignAnalyticsDTO> designAnalytics = new List<EdgeSpacing_DesignAnalyticsDTO>();
 
 
-            double cymin = double.PositiveInfinity;
-            double cxpmin = double.PositiveInfinity;
-            double cymmin = double.PositiveInfinity;
-            double cxmmin = double.PositiveInfinity;
             AMEdgeDistanceMin = double.PositiveInfinity;
 
 
@@ -272,10 +268,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
                 double cxm = Math.Round(Math.Abs(item.X - ConcreteLimits[EdgeEnum.XM]), 2);
                 double cxp = Math.Round(Math.Abs(ConcreteLimits[EdgeEnum.XP] - item.X), 2);
                 double cym = Math.Round(Math.Abs(item.Y - ConcreteLimits[EdgeEnum.YM]), 2);
-                cymin = Math.Min(cymin, cy);
-                cxpmin = Math.Min(cxpmin, cxp);
-                cymmin = Math.Min(cymmin, cym);
-                cxmmin = Math.Min(cxmmin, cxm);
 
                 // The value stored under YP is the gap between the YP limit and the anchor Y. XP
                 // takes the XP limit minus X, YM takes Y minus the YM limit, and XM takes X minus
@@ -349,10 +341,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
         {
             AnchorMemberEdgeDistances = new List<Dictionary<EdgeEnum, double>>();
 
-            double cymin = double.PositiveInfinity;
-            double cxpmin = double.PositiveInfinity;
-            double cymmin = double.PositiveInfinity;
-            double cxmmin = double.PositiveInfinity;
             AMEdgeDistanceMin = double.PositiveInfinity;
 
             foreach (var item in Coordinates)
@@ -364,10 +352,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
                 double cxp = Math.Abs(ConcreteLimits[2] - item.X);
                 double cym = Math.Abs(item.Y - ConcreteLimits[1]);
                 double cxm = Math.Abs(item.X - ConcreteLimits[0]);
-                cymin = Math.Min(cymin, cy);
-                cxpmin = Math.Min(cxpmin, cxp);
-                cymmin = Math.Min(cymmin, cym);
-                cxmmin = Math.Min(cxmmin, cxm);
 
                 // Entry [3] is paired with Y for YP, [2] with X for XP, [1] with Y for YM, and [0]
                 // with X for XM. The order of the limits list has to match this mapping.
