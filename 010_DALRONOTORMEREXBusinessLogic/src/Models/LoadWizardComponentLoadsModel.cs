@@ -19,7 +19,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
     public class LoadWizardComponentLoadsModel : INotifyPropertyChanged
     {
         #region Properties
-        bool propertyCheck = false;
         string _type;
         string _units;
         double _d;
@@ -462,36 +461,23 @@ namespace DALRONO.TORMEREX.BusinessLogic.Models
         }
 
         /// <summary>
-        /// Returns the value unchanged when Type is empty, when the source and target design units
-        /// match, or when the wizard tab is current. It also returns it unchanged when the wizard
-        /// has not been loaded.
+        /// Converts one stored value into the target design unit. Only ConvertStoredValuesOnce
+        /// calls it, after checking that Type is set, the units differ, the wizard tab is not
+        /// current and the wizard has been loaded.
         /// </summary>
         private double UpdateDValueBasedOnTypeAndUnits(double propertyValue)
         {
-            if (!string.IsNullOrEmpty(Type))
+            // A Type containing 'M' (Mux, Muy, Muz) is treated as a moment. Every other
+            // Type is treated as a plain force. This split matches the units returned by
+            // GetUnitsForLoadComponents.
+            if (Type.Contains('M'))
             {
-                bool checkCurrentTabIsloadWizard = Globals.Default.IsFromLoadWizard;
-                if (Globals.Default.TempCurrentDesignUnit == Globals.Default.ToCurrentDesignUnit)
-                {
-                    return propertyValue;
-                }
-                else if (Globals.Default.ToCurrentDesignUnit != Globals.Default.TempCurrentDesignUnit && !checkCurrentTabIsloadWizard && Globals.Default.IsLoadWizardLoaded)
-                {
-                    // A Type containing 'M' (Mux, Muy, Muz) is treated as a moment. Every other
-                    // Type is treated as a plain force. This split matches the units returned by
-                    // GetUnitsForLoadComponents.
-                    if (Type.Contains('M'))
-                    {
-                        return Convert.ToDouble(uc.Conversion_Loadwizard(propertyValue.ToString(), QuantityType.Moment));
-                    }
-                    else
-                    {
-                        return Convert.ToDouble(uc.Conversion_Loadwizard(propertyValue.ToString(), QuantityType.Force));
-                    }
-                }
+                return Convert.ToDouble(uc.Conversion_Loadwizard(propertyValue.ToString(), QuantityType.Moment));
             }
-            propertyCheck = false;
-            return propertyValue;
+            else
+            {
+                return Convert.ToDouble(uc.Conversion_Loadwizard(propertyValue.ToString(), QuantityType.Force));
+            }
         }
 
 
