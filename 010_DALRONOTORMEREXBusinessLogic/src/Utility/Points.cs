@@ -156,11 +156,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.Utility
                     PointF p = new PointF(x, y);
                     arResults.Add(p);
                 }
-                catch (FormatException)
-                {
-                    Console.WriteLine("Unable to parse '{0}'", txtLine);
-                }
-                catch (IndexOutOfRangeException)
+                catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
                 {
                     Console.WriteLine("Unable to parse '{0}'", txtLine);
                 }
