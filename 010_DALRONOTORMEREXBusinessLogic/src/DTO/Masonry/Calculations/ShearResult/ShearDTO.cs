@@ -36,7 +36,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.Calculations.ShearResult
                     if (tusiNames.Exists(a=>a == prop.Name))
                     {
                         var propVal = this.GetType().GetProperty(prop.Name).GetValue(this);
-                        DCRs.Add(prop.PropertyType.Name, (double)propVal.GetType().GetProperty("DCR").GetValue(propVal));
+                        DCRs.Add(prop.Name, (double)propVal.GetType().GetProperty("DCR").GetValue(propVal));
                     }
                 }
                 return DCRs.Values.Max();

@@ -170,8 +170,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.Calculations.TensionResult
         }
 
         /// <summary>
-        /// Zeroes the stored ratio of each listed mode through reflection. SetValue receives a
-        /// boxed int 0 for a double property.
+        /// Zeroes the stored ratio of each listed mode through reflection.
         /// </summary>
         public void ResetDCR()
         {
@@ -183,7 +182,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.Calculations.TensionResult
                 if (tusiNames.Exists(a => a == prop.Name))
                 {
                     var propVal = this.GetType().GetProperty(prop.Name).GetValue(this);
-                    propVal.GetType().GetProperty("DCR").SetValue(propVal, 0);
+                    propVal.GetType().GetProperty("DCR").SetValue(propVal, 0d);
                 }
             }
         }
