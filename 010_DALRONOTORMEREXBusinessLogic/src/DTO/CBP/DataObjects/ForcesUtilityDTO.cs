@@ -452,13 +452,14 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
             double slopeX = Bearing2_x - point1_x;
             double slopeY = Bearing2_y - point1_y;
             double slopeZ = Bearing2_z - point1_z;
+            double slopeLenSq = slopeX * slopeX + slopeY * slopeY;
 
             double CoeffA;
-            // A run of 0.001 or less along an axis gives a zero slope for that axis instead of a
-            // huge one.
+            // Each slope is divided by the squared bearing length, slopeX*slopeX + slopeY*slopeY.
+            // A run of 0.001 or less along an axis gives a zero slope for that axis.
             if (Math.Abs(slopeX) > 0.001)
             {
-                CoeffA = slopeZ * slopeX / (slopeX * slopeX + slopeY * slopeY);
+                CoeffA = slopeZ * slopeX / slopeLenSq;
             }
             else
             {
@@ -468,7 +469,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.CBP.DataObjects
             double CoeffB;
             if (Math.Abs(slopeY) > 0.001)
             {
-                CoeffB = slopeZ * slopeY / (slopeX * slopeX + slopeY * slopeY);
+                CoeffB = slopeZ * slopeY / slopeLenSq;
             }
             else
             {

@@ -504,15 +504,16 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
 			var difX = (pointBottom1X - pointTop1X);
 			var difY = (pointBottom1Y - pointTop1Y);
 			var difZ = (pointBottom1Z - pointTop1Z);
+			var difLenSq = difX * difX + difY * difY;
 
 			// In rare instances if our nail(s) are straight up and down the X axis for Moment_X will be 0
 			double m1;
 			double m2;
-			// A difference under 0.001 along an axis sets that gradient to 0 rather than dividing
-			// by a near-zero value.
+			// Each gradient is divided by the squared bearing length, difX*difX + difY*difY.
+			// A component of 0.001 or less gives that axis a zero gradient.
 			if (Math.Abs(difX) > .001)
 			{
-				m1 = difZ * difX / (difX * difX + difY * difY);
+				m1 = difZ * difX / difLenSq;
 			}
 			else
 			{
@@ -521,7 +522,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.DTO.Masonry.DataObjects
 
 			if (Math.Abs(difY) > .001)
 			{
-				m2 = difZ * difY / (difX * difX + difY * difY);
+				m2 = difZ * difY / difLenSq;
 			}
 			else
 			{
