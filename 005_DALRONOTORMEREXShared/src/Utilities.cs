@@ -1805,7 +1805,6 @@ namespace DALRONO.TORMEREX.Shared
             {
                 if (ProfileMesh != null && BasePlateMesh != null)
                 {
-                    IEnumerable<devDept.Geometry.Point3D[]> intersectionPoints = null;
                     // A profile whose bounding box is wider or deeper than the plate's is rejected
                     // before any curve test.
                     if (ProfileMesh.BoxSize.X > BasePlateMesh.BoxSize.X || ProfileMesh.BoxSize.Y > BasePlateMesh.BoxSize.Y)
@@ -1815,15 +1814,7 @@ namespace DALRONO.TORMEREX.Shared
                     else if (ProfileOffsetEntity != null && BasePlateOffsetEntity != null)
                     {
 
-                        foreach (var item in ProfileOffsetEntity)
-                        {
-                            intersectionPoints = BasePlateOffsetEntity.Select(x => x.IntersectWith(item));
-                            if (intersectionPoints.Any(p => p != null && p.Length > 0))
-                                break;
-                        }
-
-
-                        if (intersectionPoints != null && intersectionPoints.Any(p => p != null && p.Length > 0))
+                        if (ProfileOffsetEntity.Any(item => BasePlateOffsetEntity.Select(x => x.IntersectWith(item)).Any(p => p != null && p.Length > 0)))
                         {
                             isProfileOnPlate = false;
                         }
