@@ -83,9 +83,8 @@ namespace DALRONO.TORMEREX.DataAccess.Repository
         /// <returns></returns>
         public JsonData GetJsonDataByEmail(string type, string email)
         {
-            // The email argument is not used in the filter, so this returns the same row as
-            // GetJsonData for the given type.
-            return _context.JsonDatas.AsNoTracking().Where(x => x.Type.ToLower() == type.ToLower()).FirstOrDefault();
+            // The email argument is not used, so this returns the same row as GetJsonData.
+            return GetJsonData(type);
         }
 
         /// <summary>
