@@ -423,13 +423,13 @@ namespace DALRONO.TORMEREX.MasonryLogic.ForceRes
             var deltX = x2Old - x1Old;
             var deltY = y2Old - y1Old;
             var deltZ = z2Old - z1Old;
+            var deltLengthSquared = deltX * deltX + deltY * deltY;
 
             double Ac;
-            // A difference under 0.001 mm means the plane does not vary along that axis, so its
-            // slope is set to zero instead of dividing by near zero.
+            // A component under 0.001 mm is treated as no slope along that axis.
             if (Abs(deltX) > 0.001)
             {
-                Ac = deltZ * deltX / (deltX * deltX + deltY * deltY);
+                Ac = deltZ * deltX / deltLengthSquared;
             }
             else
             {
@@ -439,7 +439,7 @@ namespace DALRONO.TORMEREX.MasonryLogic.ForceRes
             double Bc;
             if (Abs(deltY) > 0.001)
             {
-                Bc = deltZ * deltY / (deltX * deltX + deltY * deltY);
+                Bc = deltZ * deltY / deltLengthSquared;
             }
             else
             {
