@@ -87,8 +87,8 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Strengths
             }
             
             // Order by utilization
-            var resultGroup = breakoutGroups.OrderByDescending(r => r.Result.Info.Utilization).FirstOrDefault() ?? new StrengthTensionBreakoutGroup();
-            if (resultGroup == null || resultGroup.Result == null || resultGroup.Result.Info.Utilization <= 0)
+            var resultGroup = breakoutGroups.OrderByDescending(r => r.Result.Info.Utilization).FirstOrDefault();
+            if (resultGroup?.Result == null || resultGroup.Result.Info.Utilization <= 0)
             {
                 Statements.Add(new Message { Statement = "AINT NO BREAKOUT HUR."});
                 return;
