@@ -44,7 +44,6 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
         {
             if (Hef.Value < HefLower)
             {
-                Satisfied = false;
                 Message = new Validation()
                 {
                     Ignorable = false,
@@ -56,7 +55,6 @@ namespace DALRONO.TORMEREX.Logic.Standards.ACI318.v2019.Evaluations
             }
             if (Hef.Value > HefUpper)
             {
-                Satisfied = false;
                 Message = new Validation()
                 {
                     Ignorable = false,
