@@ -1273,23 +1273,11 @@ namespace DALRONO.TORMEREX.DataAccess.Helper
             }
             set
             {
-                if (Shared.Globals.Default.ToCurrentDesignUnit == 1)
+                if (value != unitsCBP)
                 {
-                    if (value != unitsCBP)
-                    {
-                        unitsCBP = value;
-                    }
-
-                    RaisePropertyChanged("UnitsCBP");
+                    unitsCBP = value;
                 }
-                else
-                {
-                    if (value != unitsCBP)
-                    {
-                        unitsCBP = value;
-                    }
-                    RaisePropertyChanged("UnitsCBP");
-                }
+                RaisePropertyChanged("UnitsCBP");
             }
         }
 
