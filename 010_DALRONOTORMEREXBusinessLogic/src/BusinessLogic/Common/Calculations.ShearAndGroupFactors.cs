@@ -884,7 +884,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
 
                     Spacing_Min = 0;
                     Spacing_Temp = 0;
-                    Spacing_Max = 0;
                     I = 0;
                     //'==============Check "While" ============================================
                     while (I < anchorForce.AnchorLocations.Count)
@@ -1168,9 +1167,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common
                             //'==============Check "If" ============================================
                             if (anchorForce.A_Spacings_Max[J, I] < 3 * anchorForce.A_Heff)
                             {
-                                double Spacing_Max = anchorForce.A_Spacings_Max[J, I];
-                                double Current_Distance = Stress_Distance[J];
-                                Stress_Distance[J] = Math.Max(Spacing_Max, Current_Distance);
+                                Stress_Distance[J] = Math.Max(anchorForce.A_Spacings_Max[J, I], Stress_Distance[J]);
                                 anchorForce.Group_Index[J, I] = 1;
                             }
                             else
