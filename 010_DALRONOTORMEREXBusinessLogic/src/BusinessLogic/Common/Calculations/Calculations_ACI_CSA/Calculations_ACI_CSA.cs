@@ -680,7 +680,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
         {
             double a = 0;
             double _gamma_Max = 0;
-            double _horiz_Desktop = 0;
             double _gamma_Min = 0;
             double _face_Angle = 0;
             double _angle = 0;
