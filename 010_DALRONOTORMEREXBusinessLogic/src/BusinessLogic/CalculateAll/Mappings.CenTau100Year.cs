@@ -31,7 +31,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
             // All four temperature selections run before the switch, whichever limit state is
             // requested.
             double TauUncracked = CEN_Select_Tau_Temp(Tshort, Tlong, T1Uncracked, T2Uncracked, T3Uncracked, T4Uncracked, props);
-            double TauULS = CEN_Select_Tau_Temp(Tshort, Tlong, T1Cracked, T2Cracked, T3Cracked, T4Cracked, props);
+            double TauCracked = CEN_Select_Tau_Temp(Tshort, Tlong, T1Cracked, T2Cracked, T3Cracked, T4Cracked, props);
             double TauSeisC1 = CEN_Select_Tau_Temp(Tshort, Tlong, C1T1, C1T2, C1T3, C1T4, props);
             double TauSeisC2 = CEN_Select_Tau_Temp(Tshort, Tlong, C2T1, C2T2, C2T3, C2T4, props);
 
@@ -52,7 +52,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.CalculateAll
                     }
                     else
                     {
-                        returnValue = TauULS;
+                        returnValue = TauCracked;
                         design.Anchor.Attributes.NormalizationExponetUC = props.nExpCr;
                     }
 
