@@ -366,12 +366,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 basicStrength = Math.Round(Math.Min(basicStrengthA, basicStrengthB), 3);
 
                 StrengthBasicEquation = basicStrengthA > basicStrengthB ? ShearConcreteBreakoutStrengthEquation.Eq2 : ShearConcreteBreakoutStrengthEquation.Eq1;
-                int CurrentDesignUnit = Globals.Default.CurrentDesignUnit;
-                if (Globals.Default.ToCurrentDesignUnit != Globals.Default.TempCurrentDesignUnit)
-                    CurrentDesignUnit = Globals.Default.ToCurrentDesignUnit;
-                if (CurrentDesignUnit == 2)
-                    basicStrength /= 1000;
-
             }
             else
             {
@@ -379,15 +373,15 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
                 basicStrength = Math.Round(Math.Min(basicStrengthA, basicStrengthC), 3);
 
                 StrengthBasicEquation = basicStrengthA > basicStrengthC ? ShearConcreteBreakoutStrengthEquation.Eq0 : ShearConcreteBreakoutStrengthEquation.Eq1;
-                // ToCurrentDesignUnit overrides CurrentDesignUnit whenever it differs from
-                // TempCurrentDesignUnit. The same rule selects the factors in GetConstants.
-                int CurrentDesignUnit = Globals.Default.CurrentDesignUnit;
-                if (Globals.Default.ToCurrentDesignUnit != Globals.Default.TempCurrentDesignUnit)
-                    CurrentDesignUnit = Globals.Default.ToCurrentDesignUnit;
-                if (CurrentDesignUnit == 2)
-                    basicStrength /= 1000;
-
             }
+
+            // ToCurrentDesignUnit overrides CurrentDesignUnit whenever it differs from
+            // TempCurrentDesignUnit. The same rule selects the factors in GetConstants.
+            int CurrentDesignUnit = Globals.Default.CurrentDesignUnit;
+            if (Globals.Default.ToCurrentDesignUnit != Globals.Default.TempCurrentDesignUnit)
+                CurrentDesignUnit = Globals.Default.ToCurrentDesignUnit;
+            if (CurrentDesignUnit == 2)
+                basicStrength /= 1000;
 
             return basicStrength;
 
