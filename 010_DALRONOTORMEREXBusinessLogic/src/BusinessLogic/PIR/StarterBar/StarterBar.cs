@@ -273,7 +273,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.PIR.StarterBar
                 // C1, Sb, rebarCoating and rebarSpacing are never set after being
                 // initialised to 0, so these fields always go out as 0.
                 pirResultMessage.PIRCb = C1;
-                pirResultMessage.Ktr = _starterBarBusinessObject.Transverse_K_Factor;
                 pirResultMessage.PIRVarC = Sb;
                 pirResultMessage.LdMin = string.Format(Shared.Constants.DecimalFormat, Shared.Constants.LdMinValue()).ToString();
                 pirResultMessage.LstMin = string.Format(Shared.Constants.DecimalFormat, Shared.Constants.LdMinValue()).ToString();
