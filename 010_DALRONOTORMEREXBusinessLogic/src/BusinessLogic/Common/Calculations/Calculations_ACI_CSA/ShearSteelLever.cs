@@ -44,7 +44,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
         #region METHODS
         public void Calculate(double Capacity, double FAseV, double FutaV, double PhiSteel)
         {
-            double PhiGoverning, Elastic;
+            double Elastic;
             int GoverningAnchor = 0;
 
             double ArmLength = 0.0;
@@ -95,8 +95,6 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
 
             if (!design.Anchor.Classification.AllowBending) return;
 
-            PhiGoverning = PhiSteel;
-
             Elastic = GeneralRequirements.ComputeElastic(FAseV);
             ArmLength = ComputeLengthArm();
 
@@ -134,7 +132,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
             }
 
             Demand = force.V[GoverningAnchor];
-            Cap = VRKSor[GoverningAnchor] * PhiGoverning;
+            Cap = VRKSor[GoverningAnchor] * PhiSteel;
             DCR = Demand / Cap;
             // Infinite ratios are reported as 0, but NaN from 0 divided by 0 passes through.
             if (double.IsInfinity(DCR))
@@ -148,7 +146,7 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.Common.Calculations.Calcu
             result.M0RKS = M0RKSor[GoverningAnchor];
             result.MRKS = MRKSor[GoverningAnchor];
             result.VRKS = VRKSor[GoverningAnchor];
-            result.PhiSteel = PhiGoverning;
+            result.PhiSteel = PhiSteel;
             result.Demand = Demand;
             result.Capacity = Cap;
             result.DCR = DCR;
