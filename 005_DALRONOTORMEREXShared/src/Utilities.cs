@@ -737,7 +737,8 @@ namespace DALRONO.TORMEREX.Shared
                 else
                     return null;
             }
-            // Also returns null when this last diagonal entry is exactly zero.
+            // A zero pivot has already returned null above, so for n >= 1 this entry is 1;
+            // for an empty matrix the index is -1 and this throws.
             if (tMatrix[n - 1, n - 1] == 0)
                 return null; double[,] retMatrix = new double[n, n];
             for (int i = 0; i < n; i++)
