@@ -1001,11 +1001,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                         //Validating required rules for Designmethod
                         var commonValidationResult = CommonValidations.LoadReversalX(value);
 
-                        //Sending Error Messages                    
-                        ErrorsChanged(this, new DataErrorsChangedEventArgs("LoadReversalX"));
                         // Overwrites any earlier errors for this property. A null or empty list
                         // means the property is valid.
                         _PropertyErrors["LoadReversalX"] = commonValidationResult.Result.ErrorMessages;
+                        //Sending Error Messages                    
+                        ErrorsChanged(this, new DataErrorsChangedEventArgs("LoadReversalX"));
 
                         //Getting Error message to update status bar
                         Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(commonValidationResult.Result.Key,
@@ -1076,11 +1076,11 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorageIntoDeckMembers.
                         //Validating required rules for Designmethod
                         var commonValidationResult = CommonValidations.LoadReversalY(value);
 
-                        //Sending Error Messages
-                        ErrorsChanged(this, new DataErrorsChangedEventArgs("LoadReversalY"));
                         // Overwrites any earlier errors for this property. A null or empty list
                         // means the property is valid.
                         _PropertyErrors["LoadReversalY"] = commonValidationResult.Result.ErrorMessages;
+                        //Sending Error Messages
+                        ErrorsChanged(this, new DataErrorsChangedEventArgs("LoadReversalY"));
 
                         //Getting Error message to update status bar
                         Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(commonValidationResult.Result.Key,
