@@ -204,7 +204,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.Rectangular
                             IsProfileTypeEnabled = true;
                         }
                         ShowWarningOnBasePlateNotSelected();
-                        RectangularSlabLogic.Instance._rectangularSlabBusinessObject.CanCalculate = true;
 
                        
 
@@ -283,6 +282,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CBP.Geometric.Rectangular
                             Utilities.SendWarningsAndErrorMessages(new BusinessObjects.Messages.ErrorMessage.RandomErrorMessage(noPlateAnchorCount.Result.Key, noPlateAnchorCount.Result.Value));
                           }
                         }
+                        RectangularSlabLogic.Instance._rectangularSlabBusinessObject.CanCalculate = true;
                     }                  
                 }
                 catch (Exception ex)
