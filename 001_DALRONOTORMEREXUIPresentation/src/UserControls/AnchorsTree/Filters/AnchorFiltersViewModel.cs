@@ -469,10 +469,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorsTree.Filters
                 // to the shared warnings and errors channel. A value of 0, as set by reset, is
                 // validated like any other value.
                 var returnData = RectangularSlabValidations.ValidateDiameterMinValue(value);
-                ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(DiameterMinValue)));
                 // The stored list may be null or empty; HasErrors treats those two cases
                 // differently.
                 _PropertyErrors[nameof(DiameterMinValue)] = returnData.Result.ErrorMessages;
+                ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(DiameterMinValue)));
                 Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(returnData.Result.Key, returnData.Result.Errorparamters, returnData.Result.Value));
             }
         }
@@ -494,8 +494,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorsTree.Filters
                 // setters; the stored errors and messages are the same either way.
                 var returnData = RectangularSlabValidations.ValidateDiameterMaxValue(value);
                 RaisePropertyChanged(nameof(DiameterMaxValue));
-                ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(DiameterMaxValue)));
                 _PropertyErrors[nameof(DiameterMaxValue)] = returnData.Result.ErrorMessages;
+                ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(DiameterMaxValue)));
                 Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(returnData.Result.Key, returnData.Result.Errorparamters, returnData.Result.Value));
             }
         }
@@ -516,8 +516,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorsTree.Filters
 
                 RaisePropertyChanged(nameof(EmbedmentMinValue));
                 var returnData = RectangularSlabValidations.ValidateEmbedmentMinValue(value); 
-                ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(EmbedmentMinValue)));
                 _PropertyErrors[nameof(EmbedmentMinValue)] = returnData.Result.ErrorMessages;
+                ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(EmbedmentMinValue)));
                 Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(returnData.Result.Key, returnData.Result.Errorparamters, returnData.Result.Value));
             }
         }
@@ -538,8 +538,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorsTree.Filters
                 
                 RaisePropertyChanged(nameof(EmbedmentMaxValue));
                 var returnData = RectangularSlabValidations.ValidateEmbedmentMaxValue(value);
-                ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(EmbedmentMaxValue)));
                 _PropertyErrors[nameof(EmbedmentMaxValue)] = returnData.Result.ErrorMessages;
+                ErrorsChanged(this, new DataErrorsChangedEventArgs(nameof(EmbedmentMaxValue)));
                 Utilities.SendWarningsAndErrorMessages(new RandomErrorMessage(returnData.Result.Key, returnData.Result.Errorparamters, returnData.Result.Value));
             }
         }
