@@ -142,9 +142,10 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.CustomAnchor.ViewModel
             // object. Both flags are cleared again only by the Yes and No answers of the cancel
             // prompt.
             Globals.Default.IsCustomAnchorActive = true;
-            // Both fields hold the current singleton slab object at construction.
+            // The working field holds the current singleton slab object; the copy is a deep clone
+            // of it, so the edits written into the singleton do not reach it.
             _rectangularSlabBusinessObject = RectangularSlab.Instance._rectangularSlabBusinessObject;
-            _rectangularSlabBusinessObjectCopy = RectangularSlab.Instance._rectangularSlabBusinessObject;
+            _rectangularSlabBusinessObjectCopy = ObjectCopier.Clone(RectangularSlab.Instance._rectangularSlabBusinessObject);
             RectangularSlab.Instance._rectangularSlabBusinessObject.IsCustomAnchor = true;
         }
 
