@@ -102,11 +102,10 @@ public class DesignSummaryViewModel : LoggingViewModelBase,INotifyPropertyChange
             SelectedDesignMethod = DesignMethods.SingleOrDefault(t => t.Value == obj.SelectedDesignMethod.Value);
             DesignPresetsCollection = DesignPreset.LoadDesignPresets().ToList().ToObservableCollection();
             SelectedDesignType = DesignTypes.SingleOrDefault(t => t.Value == obj.SelectedDesignType.Value);
-            // This matches on the current SelectedDesignUnit's own Value, not on the message. It
-            // only re-picks the entry with the same Value from DesignUnits, and it needs
-            // SelectedDesignUnit to be non-null already, which the DesignUnits setter ensures when
-            // a unit matches.
-            SelectedDesignUnit = DesignUnits.SingleOrDefault(t => t.Value == SelectedDesignUnit.Value);
+            // This matches on Globals.Default.ToCurrentDesignUnit, which the opened design or
+            // template has just set, as the DesignUnits setter does; the message carries no unit
+            // value when a file is opened.
+            SelectedDesignUnit = DesignUnits.SingleOrDefault(t => t.Value == Globals.Default.ToCurrentDesignUnit);
             // A blank or whitespace-only project name or address becomes LocalizedText.Untitled,
             // so the validators and business objects never receive blank text from a load.
             ProjectName = string.IsNullOrWhiteSpace(obj.ProjectName) ? LocalizedText.Untitled : obj.ProjectName;
