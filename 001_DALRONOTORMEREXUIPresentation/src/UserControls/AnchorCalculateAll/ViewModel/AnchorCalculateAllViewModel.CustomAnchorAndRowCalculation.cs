@@ -295,7 +295,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                         {
                             // FirstOrDefault leaves AdhesiveAdditionalProperties null when no row
                             // matches the hole condition; the null check below then leaves
-                            // material and drill size empty.
+                            // the drill size empty and the material to the row's own grade.
                             SelectedAnchor.AdhesiveAdditionalProperties =
                            SelectedAnchor.AdhesiveAdditionalPropertiesList.FirstOrDefault(x =>
                                x.HoleConditionID == Convert.ToInt32(RectangularSlab.Instance._rectangularSlabBusinessObject.SelectedHoleCondition.Value));
@@ -392,7 +392,8 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.AnchorCalculateAll.ViewMo
                     }
                 }
 
-                mat = SelectedAnchor.MaterialGrade;
+                // The row's own grade stands in only where its properties gave none.
+                mat = string.IsNullOrEmpty(mat) ? SelectedAnchor.MaterialGrade : mat;
                 mat = (mat == null) ? string.Empty : mat;
                 int number = 0;
 
