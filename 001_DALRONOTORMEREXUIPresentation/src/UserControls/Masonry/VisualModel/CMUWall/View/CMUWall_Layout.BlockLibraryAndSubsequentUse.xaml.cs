@@ -437,9 +437,9 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
 
                     if (_valuesTo3D.SelectedFixtureLocation.Value == (int)FixtureLocation.TopCenter)
                     {
-                        // EdgeXLevy already includes ScaleFactor. In metric this product becomes
-                        // 16 × 25.4 × 25.4, while in imperial it stays at 16.
-                        EdgeCxPlusValue = EdgeCxMinusValue = EdgeXLevy * ScaleFactor;
+                        // EdgeXLevy and EdgeYLevy already include ScaleFactor, so they are used
+                        // as they are: 16 in imperial and 16 × 25.4 in metric.
+                        EdgeCxPlusValue = EdgeCxMinusValue = EdgeXLevy;
                         IsEdgeCxPlusInfinity = IsEdgeCxMinusInfinity = true;
                         if (_valuesTo3D.SelectedFixtureType?.Value == (int)FixtureType.RectangularCustomPlate)
                         {
@@ -452,13 +452,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                             }
                             else
                             {
-                                EdgeCyPlusValue = EdgeYLevy * ScaleFactor;
+                                EdgeCyPlusValue = EdgeYLevy;
                                 IsEdgeCyPlusInfinity = true;
                             }
                         }
                         else
                         {
-                            EdgeCyPlusValue = EdgeYLevy * ScaleFactor;
+                            EdgeCyPlusValue = EdgeYLevy;
                             IsEdgeCyPlusInfinity = true;
                         }
 
@@ -473,13 +473,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                             }
                             else
                             {
-                                EdgeCyMinusValue = EdgeYLevy * ScaleFactor;
+                                EdgeCyMinusValue = EdgeYLevy;
                                 IsEdgeCyMinusInfinity = true;
                             }
                         }
                         else
                         {
-                            EdgeCyMinusValue = EdgeYLevy * ScaleFactor;
+                            EdgeCyMinusValue = EdgeYLevy;
                             IsEdgeCyMinusInfinity = true;
                         }
                     }
@@ -488,7 +488,7 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                         // SetDefaultEdge runs first, so the DefaultEdgeVal read on the next lines
                         // is the current one.
                         SetDefaultEdge();
-                        EdgeCxPlusValue = EdgeCxMinusValue = EdgeXLevy * ScaleFactor;
+                        EdgeCxPlusValue = EdgeCxMinusValue = EdgeXLevy;
                         EdgeCyPlusValue = EdgeCyMinusValue = _valuesTo3D.SelectedFixtureType.Value == (int)FixtureType.BasePlate ? BlockW / 2.0 : DefaultEdgeVal;
                         IsEdgeCxPlusInfinity = IsEdgeCxMinusInfinity = true;
                     }
@@ -506,13 +506,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                             }
                             else
                             {
-                                EdgeCyPlusValue = EdgeYLevy * ScaleFactor;
+                                EdgeCyPlusValue = EdgeYLevy;
                                 IsEdgeCyPlusInfinity = true;
                             }
                         }
                         else
                         {
-                            EdgeCyPlusValue = EdgeYLevy * ScaleFactor;
+                            EdgeCyPlusValue = EdgeYLevy;
                             IsEdgeCyPlusInfinity = true;
                         }
                         if (_valuesTo3D.SelectedFixtureType?.Value == (int)FixtureType.BasePlate || _valuesTo3D.SelectedFixtureType?.Value == (int)FixtureType.RectangularCustomPlate)
@@ -524,13 +524,13 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                             }
                             else
                             {
-                                EdgeCyMinusValue = EdgeYLevy * ScaleFactor;
+                                EdgeCyMinusValue = EdgeYLevy;
                                 IsEdgeCyMinusInfinity = true;
                             }
                         }
                         else
                         {
-                            EdgeCyMinusValue = EdgeYLevy * ScaleFactor;
+                            EdgeCyMinusValue = EdgeYLevy;
                             IsEdgeCyMinusInfinity = true;
                         }
                     }
