@@ -376,10 +376,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                                     else
                                         envelope = CreateOpenEndLeftHalfBlockForEndlessBond(BlockH, l);
 
-                                    // This using block disposes the envelope as soon as it has
-                                    // been translated. BlockTrimAndAddWithBedJoint then receives a
-                                    // disposed solid after the if/else.
-                                    using (envelope)
                                     {
                                         if (envelope != null)
                                         {
@@ -394,7 +390,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                                     else
                                         envelope = CreateOpenEndRightHalfBlockForRightRunningBond(BlockH, l);
 
-                                    using (envelope)
                                     {
                                         if (envelope != null)
                                         {
@@ -413,7 +408,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                                     else
                                         envelope = CreateLeftCornerHalfBlock(BlockH);
 
-                                    using (envelope)
                                     {
                                         if (envelope != null)
                                         {
@@ -428,7 +422,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                                     else
                                         envelope = CreateOpenEndRightHalfBlockForRightRunningBond(BlockH, l);
 
-                                    using (envelope)
                                     {
                                         if (envelope != null)
                                         {
@@ -447,7 +440,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                                     else
                                         envelope = CreateRightCornerHalfBlock(BlockH);
 
-                                    using (envelope)
                                     {
                                         if (envelope != null)
                                         {
@@ -462,7 +454,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                                     else
                                         envelope = CreateOpenEndHalfBlockForRightRunningRightBond(BlockH, l);
 
-                                    using (envelope)
                                     {
                                         if (envelope != null)
                                         {
@@ -652,7 +643,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                                 envelope = _valuesTo3D.SelectedMasonryUnitForm.Value == 2
                                     ? CreateLeftCornerBlock(BlockH, l, false)
                                     : CreateRunningLeftBlock(BlockH, l);
-                                using (envelope)
                                 {
                                     if (envelope != null)
                                     {
@@ -673,7 +663,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                                     ? CreateCornerRightBlock(BlockH, l, true)
                                     : CreateRunningRightBlock(BlockH, l);
 
-                                using (envelope)
                                 {
                                     if (envelope != null)
                                     {
@@ -698,7 +687,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                                 if (_valuesTo3D.SelectedMasonryUnitForm.Value == 1)
                                 {
                                     envelope = CreateStructureBlock(4, BlockH, l);
-                                    using (envelope)
                                     {
                                         if (envelope != null)
                                         {
@@ -716,7 +704,6 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                                 else
                                 {
                                     envelope = CreateOpenBothEndsBlock(BlockH, l);
-                                    using (envelope)
                                     {
                                         if (envelope != null)
                                         {
@@ -918,8 +905,12 @@ namespace DALRONO.TORMEREX.UIPresentation.UserControls.Masonry.VisualModel.CMUWa
                             }
                         }
 
-                        // Trim height & add to wallBlock
-                        BlockTrimAndAddWithBedJoint(Selectedmasonry, envelope, candidateJoints, wallBlocks);
+                        // Trim height & add to wallBlock. The unit is disposed only after its
+                        // trimmed copies have been taken.
+                        using (envelope)
+                        {
+                            BlockTrimAndAddWithBedJoint(Selectedmasonry, envelope, candidateJoints, wallBlocks);
+                        }
                     }
                 }
 
