@@ -10,6 +10,7 @@ using DALRONO.TORMEREX.Logging.Interfaces;
 using DALRONO.TORMEREX.Shared;
 using DALRONO.TORMEREX.Shared.Utility;
 using DALRONO.TORMEREX.UIPresentation.UserControls.WarningsAndErrors.ViewModel;
+using DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.LoadConditions.ShearDowels;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
@@ -68,6 +69,26 @@ namespace Tormerex.Tests.Part001Screens
             finally
             {
                 LocalizedTexts.GlobalPropertyChanged -= handler;
+            }
+        }
+
+        [Fact]
+        public void AShearDowelLoadConditionListReloadedOnALanguageSwitchStillOffersOnlyItsOneCondition()
+        {
+            Part010.ProgramFixture.OpenTemplate("SampleDataShearDowels");
+            var screen = new userControlLoadConditionsShearDowelsViewModel(ServiceLocator.GetRequiredService<IApplicationLogger>());
+            try
+            {
+                Assert.Equal(new int?[] { 1 }, screen.LoadConditions.Select(c => c.Value));
+
+                screen.OnLanguageReload(true);
+
+                Assert.Equal(new int?[] { 1 }, screen.LoadConditions.Select(c => c.Value));
+                Assert.Equal(1, screen.SelectedLoadCondition.Value);
+            }
+            finally
+            {
+                Messenger.Default.Unregister("ChangeLanguageuserControlLoadConditionsShearDowelsViewModel", "OnLanguageChange");
             }
         }
 

@@ -128,21 +128,17 @@ namespace DALRONO.TORMEREX.UIPresentation.ViewModels.PIR.LoadConditions.ShearDow
                 // notification and, during a reload, re-picks the selection before any filtering
                 // below.
                 LoadConditions = new LoadCondition().GetLookups();
-                // Outside a language reload, only the condition with Value 1 is offered. During a
-                // reload the full lookup list is kept unfiltered, and the setter above re-picks
-                // the selection from it.
-                if (!isLangChange)
-                {
-                    var allLoadconditions = LoadConditions;
-                    LoadConditions = LoadConditions.Where(t => t.Value== 1).ToObservableCollection();
+                // Only the condition with Value 1 is offered, on a language reload as on the first
+                // load; during a reload the setter re-picks the selection from the filtered list.
+                var allLoadconditions = LoadConditions;
+                LoadConditions = LoadConditions.Where(t => t.Value== 1).ToObservableCollection();
 
-                    Logger.DebugAsync("Filtered load conditions for ShearDowels",
-                        new Dictionary<string, object>
-                        {
-                            ["AllConditionsCount"] = allLoadconditions?.Count,
-                            ["FilteredConditionsCount"] = LoadConditions?.Count
-                        });
-                }
+                Logger.DebugAsync("Filtered load conditions for ShearDowels",
+                    new Dictionary<string, object>
+                    {
+                        ["AllConditionsCount"] = allLoadconditions?.Count,
+                        ["FilteredConditionsCount"] = LoadConditions?.Count
+                    });
 
                 Logger.DebugAsync("Values loaded successfully for ShearDowels load conditions",
                     new Dictionary<string, object>
