@@ -4,6 +4,7 @@ using System.Linq;
 using BusinessObjects.BusinessObjects;
 using DALRONO.TORMEREX.BusinessObject;
 using DALRONO.TORMEREX.Shared;
+using DALRONO.TORMEREX.Shared.Utility;
 using Xunit;
 
 namespace Tormerex.Tests.Part005
@@ -101,6 +102,23 @@ namespace Tormerex.Tests.Part005
 
             Assert.Equal(0.5, anchor.AnchorDiameter);
             Assert.Equal(10000.0, anchor.Nsa);
+        }
+
+        [Fact]
+        public void LoadConvertsFromTheDesignUnitsToTheTargetUnits()
+        {
+            var (temp, to, current) = (Globals.Default.TempCurrentDesignUnit, Globals.Default.ToCurrentDesignUnit, Globals.Default.CurrentDesignUnit);
+            try
+            {
+                Globals.Default.TempCurrentDesignUnit = Globals.Default.CurrentDesignUnit = 1;
+                Globals.Default.ToCurrentDesignUnit = 2;
+
+                Assert.Equal(4.448222, new DynamicUnitsConversions().ConversionLoad(1000.0, BusinessObjects.QuantityAttribute.QuantityType.Force), 5);
+            }
+            finally
+            {
+                (Globals.Default.TempCurrentDesignUnit, Globals.Default.ToCurrentDesignUnit, Globals.Default.CurrentDesignUnit) = (temp, to, current);
+            }
         }
     }
 }

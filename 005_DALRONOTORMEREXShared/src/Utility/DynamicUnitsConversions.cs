@@ -100,16 +100,14 @@ namespace DALRONO.TORMEREX.Shared.Utility
         public double ConversionLoad(double value, BO.QuantityAttribute.QuantityType quantityType = BO.QuantityAttribute.QuantityType.Length)
         {
             double conValue = 0;
-            // The converted value computed here is always replaced below, because both branches of
-            // the following if assign the unconverted input.
+            // Converts when the design unit differs from the target; otherwise the input is kept.
             if (Globals.Default.ToCurrentDesignUnit != Globals.Default.TempCurrentDesignUnit && Globals.Default.CurrentDesignUnit != Globals.Default.ToCurrentDesignUnit)
             {
                 fromUnitValue = gmus.GetLengthMeasuringUnit(QuantityName(quantityType) + Globals.Default.TempCurrentDesignUnit.ToString());
                 toUnitValue = gmus.GetLengthMeasuringUnit(QuantityName(quantityType) + Globals.Default.ToCurrentDesignUnit.ToString());
                 conValue = UnitsNet.UnitConverter.ConvertByName(Convert.ToDouble(value), QuantityName(quantityType), fromUnitValue, toUnitValue);
             }
-
-            if (Globals.Default.CurrentDesignUnit == Globals.Default.ToCurrentDesignUnit)
+            else if (Globals.Default.CurrentDesignUnit == Globals.Default.ToCurrentDesignUnit)
             {
                 conValue = value;
             }
