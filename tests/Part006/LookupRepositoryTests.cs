@@ -126,6 +126,15 @@ namespace Tormerex.Tests.Part006
             Assert.Equal(new[] { 201, 202 }, library.LoadApprovalsOnAnchorGroupandAnchorTypeID(2, 3, "201,202", 1).Select(a => a.ApprovalId).OrderBy(id => id));
             Assert.Empty(library.LoadApprovalsOnAnchorGroupandAnchorTypeID(2, 3, "201,202", 2));
             Assert.Equal(202, Assert.Single(library.LoadApprovalsOnAnchorGroupandAnchorTypeID(2, 3, "0,202", 2)).ApprovalId);
+
+            // A style listed under both approvals (the test's own rows, under a group and type of their own) passes AND.
+            using (var connection = new System.Data.SQLite.SQLiteConnection(CommonDBHelper.ConnString))
+            {
+                connection.Open();
+                using var insert = new System.Data.SQLite.SQLiteCommand("INSERT INTO [vw_LoadApprovalsOnAnchorGroupandAnchorTypeID] (Value, AnchorGroupId, AnchorTypeId, ApprovalId, Name) VALUES (901, 9, 9, 911, 'S1'), (901, 9, 9, 912, 'S1'), (902, 9, 9, 911, 'S2')", connection);
+                insert.ExecuteNonQuery();
+            }
+            Assert.Equal(901, Assert.Single(library.LoadApprovalsOnAnchorGroupandAnchorTypeID(9, 9, "911,912", 2)).Value);
         }
 
         [Fact]

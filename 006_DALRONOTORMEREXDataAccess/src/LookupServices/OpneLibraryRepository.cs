@@ -118,10 +118,10 @@ namespace DALRONO.TORMEREX.DataAccess.LookupServices
                         {
                             // Filter where both approval IDs match (AND condition)
                             var query1 = query.Where(x => x.ApprovalId == approval1);
-                            // AND is built as the intersection of two row sets, so it returns only
-                            // rows equal in every mapped column that appear under both ids.
+                            // AND keeps the styles of the first id whose value is also listed
+                            // under the second id.
                             var query2 = query.Where(x => x.ApprovalId == approval2);
-                            return query1.Intersect(query2).ToList();
+                            return query1.Where(x => query2.Any(y => y.Value == x.Value)).ToList();
                         }
                     }
                     else if(approval1!=0 || approval2 != 0)
