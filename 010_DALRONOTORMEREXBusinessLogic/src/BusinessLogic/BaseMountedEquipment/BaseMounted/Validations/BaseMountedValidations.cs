@@ -646,12 +646,9 @@ namespace DALRONO.TORMEREX.BusinessLogic.BusinessLogic.BaseMountedEquipment.Base
       return Task.Factory.StartNew(() =>
       {
         RandomErrorMessage randomErrorMessage = new RandomErrorMessage();
-        // Key is assigned only when the value fails. A passing result leaves Key at whatever
-        // RandomErrorMessage starts with, so callers that match results by Key will not find
-        // "EquipmentCGzErrorMessage" on success.
+        randomErrorMessage.Key = "EquipmentCGzErrorMessage";
         if (value < 0)
         {
-          randomErrorMessage.Key = "EquipmentCGzErrorMessage";
           randomErrorMessage.ErrorMessages = new List<string>();
           randomErrorMessage.Value = LocalizedText.EquipmentCGzErrorMessage;
           randomErrorMessage.ErrorMessages.Add(randomErrorMessage.Value);
